@@ -1,0 +1,372 @@
+using System;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _MatrixTransformInfo : IMatrixTransformInfo
+	{
+		private double _rotation;
+		private double _skewX;
+		private double _skewY;
+		private double _scaleX = ds.d(1);
+		private double _scaleY = ds.d(1);
+
+		public _MatrixTransformInfo() { }
+
+		public virtual void init()
+		{
+			_rotation = ds.d(0);
+			_skewX = ds.d(0);
+			_skewY = ds.d(0);
+			_scaleX = ds.d(1);
+			_scaleY = ds.d(1);
+		}
+
+		public virtual void assign(ITransformInfo info)
+		{
+			IMatrixTransformInfo source = (object)info as IMatrixTransformInfo;
+			_rotation = source._getRotation();
+			_scaleX = source._getScaleX();
+			_scaleY = source._getScaleY();
+			_skewX = source._getSkewX();
+			_skewY = source._getSkewY();
+		}
+
+		public virtual void lerp(ITransformInfo start, ITransformInfo end, double t)
+		{
+			IMatrixTransformInfo from = (object)start as IMatrixTransformInfo;
+			IMatrixTransformInfo to = (object)end as IMatrixTransformInfo;
+			_rotation = cc.@a(from._getRotation(), to._getRotation(), t);
+			_scaleX = cc.@a(from._getScaleX(), to._getScaleX(), t);
+			_scaleY = cc.@a(from._getScaleY(), to._getScaleY(), t);
+			_skewX = cc.@a(from._getSkewX(), to._getSkewX(), t);
+			_skewY = cc.@a(from._getSkewY(), to._getSkewY(), t);
+		}
+
+		public virtual bool equalsWith(ITransformInfo other)
+		{
+			if (other is IMatrixTransformInfo)
+			{
+				IMatrixTransformInfo matrixInfo = (object)other as IMatrixTransformInfo;
+				if (_rotation == matrixInfo._getRotation()
+					&& _skewX == matrixInfo._getSkewX()
+					&& _skewY == matrixInfo._getSkewY()
+					&& _scaleX == matrixInfo._getScaleX()
+					&& _scaleY == matrixInfo._getScaleY())
+				{
+					return ds.@a(1) != 0;
+				}
+			}
+			return ds.@a(0) != 0;
+		}
+
+		public double _getRotation() => _rotation;
+
+		public void _setRotation(double value) => _rotation = value;
+
+		public double _getScaleX() => _scaleX;
+
+		public void _setScaleX(double value) => _scaleX = value;
+
+		public double _getScaleY() => _scaleY;
+
+		public void _setScaleY(double value) => _scaleY = value;
+
+		public double _getSkewX() => _skewX;
+
+		public double _getSkewY() => _skewY;
+
+		public virtual ITransformInfo clone()
+		{
+			_MatrixTransformInfo copy = new _MatrixTransformInfo();
+			copy.assign(this);
+
+			return copy;
+		}
+    }
+
+    public abstract class _RotatableAnnotation : _Annotation<IMatrixTransformInfo>, IRotatableAnnotation
+    {
+    	private double? _rotate;
+    	private double? _relativeRotate;
+    	protected IMatrix _matrix;
+
+    	public _RotatableAnnotation(double? rotateAngle = null) => rotate = rotateAngle;
+
+    	public IMatrixTransformInfo _getMatrixTransformInfo() => (object)_transformInfo as IMatrixTransformInfo;
+
+    	public double? relativeRotate
+    	{
+    		get => _relativeRotate;
+    		set
+    		{
+    			if (value == null)
+    			{
+    				_relativeRotate = null;
+    			}
+    			else if (!GrapeCity.DataVisualization.TypeScript.Functions.isNaN(value))
+    			{
+    				_relativeRotate = value * GrapeCity.DataVisualization.TypeScript.Math.PI / ds.a(79);
+    			}
+    		}
+    	}
+
+    	public double? rotate
+    	{
+    		get => _rotate;
+    		set
+    		{
+    			if (value == null)
+    			{
+    				_rotate = null;
+    			}
+    			else if (!GrapeCity.DataVisualization.TypeScript.Functions.isNaN(value))
+    			{
+    				_rotate = value * GrapeCity.DataVisualization.TypeScript.Math.PI / ds.a(79);
+    			}
+    		}
+    	}
+
+    	protected override void _beforeLayout(IRender render, IRenderContext context)
+    	{
+    		base._beforeLayout(render, context);
+    		if (_getMatrixTransformInfo() != null)
+    		{
+    			_getMatrixTransformInfo().init();
+    			_matrix = null;
+    		}
+    		else
+    		{
+    			_transformInfo = _createTransformInfo();
+    		}
+    	}
+
+    	public override void _render(IRender render, IRenderContext context)
+    	{
+    		if (_matrix != null)
+    		{
+    			base._render(render, context);
+    		}
+    	}
+
+    	protected virtual IMatrixTransformInfo _createTransformInfo() => new _MatrixTransformInfo();
+
+    	public void _updateMatrix(IMatrix matrix) => _matrix = matrix;
+    }
+
+    public class _CoordinateValueValidator : _BaseValidator<string>, IWithJsonSchemaDescription
+    {
+    	public _CoordinateValueValidator(bool strictMode = true)
+    		: base(strictMode)
+    	{
+    	}
+
+    	public override string validate(string value, string propName, object instance)
+    	{
+    		if (value == null)
+    		{
+    			return null;
+    		}
+    		if (_Utility._isNullOrEmptyString(value))
+    		{
+    			_processError<string>(value, propName, instance, (ErrorCode)ds.a(16), Array.Empty<object>());
+    			return null;
+    		}
+    		if (_CoordinateValueExpressionBuilder._defaultBuilder._build(value) == null)
+    		{
+    			_processError<string>(value, propName, instance, (ErrorCode)ds.a(16), Array.Empty<object>());
+    			return null;
+    		}
+    		return value;
+    	}
+
+    	public IJsonSchemaDescription _getJsonSchemaDescription() => new _JsonSchemaStringPatternDescription(dt.j("", 62598));
+    }
+
+    public abstract class _AnnotationOverlayItemView : _BaseOverlayItemView<IAnnotationOverlayView>, IAnnotationOverlayItemView, IOverlayItemView, IView, IQueryInterface, IHoverView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IViewModel, IModel
+    {
+    	private string _bindStateType;
+    	protected IView ___parentView;
+    	protected IAnnotation _annotation;
+
+    	public _AnnotationOverlayItemView(IAnnotationOverlayView overlayView)
+    		: base(overlayView)
+    	{
+    		___parentView = overlayView._getPlotView();
+    	}
+
+    	public override IView _getParentView() => ___parentView;
+
+    	public IAnnotation _getAnnotation() => _annotation;
+
+    	public void _updateAnnotation(IAnnotation value)
+    	{
+    		if (value != null)
+    		{
+    			_annotation = value;
+    		}
+    	}
+
+    	public string _parseExcelExpression(string str)
+    	{
+    		_ExcelSyntaxEngine engine = _ExcelSyntaxEngine._defaultSyntaxEngine();
+    		ISyntaxExpression expression = engine.parse(str);
+    		unchecked
+    		{
+    			if (expression == null)
+    			{
+    				return str;
+    			}
+    			IIdentifierProxy identifierProxy = _identifierProxy();
+    			DataValueType dataValueType = engine.evaluate(expression, identifierProxy, _owner._getDefinition()._getPlotDefinition()._plotConfigOption.plugins, _owner._getDefinition()._pluginCollection);
+    			return (dataValueType != (DataValueType)null) ? dataValueType.toString() : "";
+    		}
+    	}
+
+    	protected string bindStateType => _bindStateType;
+
+    	public void _destruct()
+    	{
+    		if (_annotation != null)
+    		{
+    			_annotation._destruct();
+    		}
+    	}
+
+    	public bool _bindAttachmentManager(AttachmentAgentManager attachManager, string bindStateType)
+    	{
+    		bool result = ds.@a(0) != 0;
+    		if (_annotation != null && attachManager != null)
+    		{
+    			IAttachmentAgent tabKeyAttachmentAgent = _annotation._bind(new ProxyAttachmentAgentManager(attachManager, this));
+    			if (tabKeyAttachmentAgent != null)
+    			{
+    				result = ds.@a(1) != 0;
+    				tabKeyAttachmentAgent._onAttached(this);
+    				_bindStateType = bindStateType;
+    			}
+    		}
+    		return result;
+    	}
+
+    	public override void _runConditionalFormatRules()
+    	{
+    		_OverlayItemConditionalFormattingRuleRunner _OverlayItemConditionalFormattingRuleRunner = new _OverlayItemConditionalFormattingRuleRunner();
+    		_OverlayItemConditionalFormattingRuleRunner._apply(this);
+    		_refresh();
+    	}
+
+    	protected virtual bool _isLayoutContextReady()
+    	{
+    		if (_annotation == null)
+    		{
+    			return ds.@a(0) != 0;
+    		}
+    		if (___parentView is IPointView)
+    		{
+    			IPointView pointView = ___parentView as IPointView;
+    			if (pointView._isFiltered())
+    			{
+    				return ds.a(0) != 0;
+    			}
+    		}
+    		return ds.a(1) != 0;
+    	}
+
+    	protected virtual void _customizeAnnotation(IAnnotation annotation)
+    	{
+    	}
+
+    	protected virtual void _customizeAnnotationStyle(IAnnotation annotation)
+    	{
+    		_CssColor _CssColor = default(_CssColor);
+    		IStyle style = _StyleCloneMaker._styleCloneMaker._cloneOf(_owner._annotationStyle());
+    		_OptionUtility._applyStyleOption(style, _internalStyleOptionModel);
+    		if (_isHover())
+    		{
+    			_CssColor = new _CssColor(dt.j("", 62890));
+    			_StyleUtility._applyFill(style, _CssColor);
+    			_StyleUtility._applyStroke(style, _CssColor);
+    		}
+    		annotation._applyCustomStyle(style);
+    	}
+
+    	public void _refresh()
+    	{
+    		_customizeAnnotation(_annotation);
+    		_customizeAnnotationStyle(_annotation);
+    	}
+
+    	protected virtual void _beforeAnnotationLayout()
+    	{
+    	}
+
+    	protected override void _layoutContent(IRender render, IRenderContext context)
+    	{
+    		if (_isLayoutContextReady())
+    		{
+    			_annotation._layout(render, context);
+    			_beforeAnnotationLayout();
+    		}
+    		else if (_annotation is IRotatableAnnotation)
+    		{
+    			(_annotation as IRotatableAnnotation)._updateMatrix(null);
+    		}
+    	}
+
+    	protected virtual bool _isRenderContextReady()
+    	{
+    		return (_annotation != null) ? (ds.a(1) != 0) : (ds.a(0) != 0);
+    	}
+
+    	protected override void _drawView(IRender render, IRenderContext context)
+    	{
+    		if (_isRenderContextReady())
+    		{
+    			_annotation._render(render, context);
+    		}
+    	}
+
+    	public override IQueryInterface queryInterface(string name)
+    	{
+    		if (name == dt.j("", 62451) && _annotation != null)
+    		{
+    			IQueryInterface queryInterface = _annotation.queryInterface(name);
+    			if (queryInterface != null)
+    			{
+    				return queryInterface;
+    			}
+    		}
+    		return base.queryInterface(name);
+    	}
+
+    	public override IHitTestResult _hitTest(IPoint point, int currentZLevel, IPrediction<IHitTestResult> prediction)
+    	{
+    		if (_zLevel != currentZLevel)
+    		{
+    			return null;
+    		}
+    		IAnnotation annotation = _annotation;
+    		if (annotation != null)
+    		{
+    			if (annotation._containStroke(point))
+    			{
+    				IHitTestResult hitTestResult = new HitTestResult(point, this, this, (ElementType)ds.a(32), null);
+    				if (prediction != null)
+    				{
+    					if (prediction == null || !prediction.predicate(hitTestResult))
+    					{
+    						return null;
+    					}
+    				}
+    				return hitTestResult;
+    			}
+    		}
+    		return null;
+    	}
+
+    	public IAnnotationOverlayView _getAnnotationOverlayView() => _owner;
+
+    	public override IOverlayView _getOverlayView() => _owner;
+    }
+}

@@ -1,0 +1,74 @@
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+  public class _AxisConditionalFormattingRulePlugin : IConditionalFormattingRuleBuilder, IQueryInterface, IPlugin
+  {
+    public readonly static _AxisConditionalFormattingRulePlugin _defaultPlugin = new _AxisConditionalFormattingRulePlugin();
+
+    public _AxisConditionalFormattingRulePlugin()
+    {
+      name = "axisCF";
+      type = "axisCF";
+      priority = -1;
+    }
+
+    public IConditionalFormattingRule buildConditionalFormattingRule(IRuleOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollection)
+    {
+      if (option != null && option.type == "axisCF")
+      {
+        return new _AxisLabelConditionalFormattingRule(option, pluginOptions, pluginCollection);
+      }
+
+      return null;
+    }
+
+    public string name { get; private set; }
+    public IQueryInterface queryInterface(string name)
+    {
+      if (name == "IPlugin" || name == "IConditionalFormattingRuleBuilder")
+        return this;
+
+      return null;
+
+    }
+
+    public string type { get; private set; }
+
+    public double priority { get; private set; }
+  }
+
+  /// <summary>
+  /// AxisLabel ConditionalFormattingRule
+  /// </summary>
+  public class _AxisLabelConditionalFormattingRule : _ConditionalFormattingRule<IAxisLabelView>
+  {
+    public _AxisLabelConditionalFormattingRule(IRuleOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollection = null) : base(option, pluginOptions, pluginCollection)
+    {
+    }
+
+    protected override IAxisLabelView _findActionTarget(IRuleActionOption option)
+    {
+      if (option.targetElement != null && option.targetElement == "AxisLabel")
+      {
+        return _current();
+      }
+
+      return null;
+    }
+
+    protected override ITargetElementAction<IAxisLabelView> _createTargetElementAction(IRuleActionOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollction)
+    {
+      return new _AxisLabelTargetElementAction(option, pluginOptions, pluginCollction);
+    }
+  }
+
+  public class _AxisLabelTargetElementAction : _TargetElementAction<IAxisLabelView>
+  {
+    public _AxisLabelTargetElementAction(IRuleActionOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollction) : base(option, pluginOptions, pluginCollction)
+    {
+    }
+  }
+}

@@ -1,0 +1,218 @@
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+using System;
+using static GrapeCity.DataVisualization.TypeScript.Functions;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IBelrovanSizeLegendDefinition : IAggregateNumberFieldEncodingLegendDefinition
+    {
+        IBelrovanSizeLegendOption _argumentsOption { get; }
+    }
+
+    public class _BelrovanSizeLegendDataModel : _BaseSingleLegendDataModel<IBelrovanSizeLegendDefinition>, ILinearSizeLegendDataModel
+    {
+        public double? _minValue { get; set; }
+
+        public double? _maxValue { get; set; }
+
+        public double _minSize { get; private set; }
+        public double _maxSize { get; private set; }
+
+        public _BelrovanSizeLegendDataModel(IBelrovanSizeLegendDefinition encodingDefinition, double minSize, double maxSize) :
+            base(encodingDefinition)
+        {
+            _minSize = minSize;
+            _maxSize = maxSize;
+        }
+
+        protected override ILegendInitializer _getDefaultLegendInitializer()
+        {
+            return new _BelrovanSizeLegendInitializer(this, _definition);
+        }
+
+        public double? _getSizeByPoint(IPointView pointView)
+        {
+            if (_minValue != null && _maxValue != null && _minValue != _maxValue)
+            {
+                if (_definition != null)
+                {
+                    var definition = _definition;
+                    var fieldValue = (double?)pointView._getAggregateValue(
+                        definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(),
+                        definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
+                    if (fieldValue != null)
+                    {
+                        if (!isNaN(fieldValue.Value))
+                        {
+                            double? numerator;
+                            if (fieldValue != null && _minValue != null)
+                            {
+                                numerator = fieldValue - _minValue;
+                            }
+                            else
+                            {
+                                numerator = null;
+                            }
+
+                            double? denominator;
+                            if (_maxValue != null && _minValue != null)
+                            {
+                                denominator = _maxValue - _minValue;
+                            }
+                            else
+                            {
+                                denominator = null;
+                            }
+
+                            var exponent = 0.5;
+
+                            return TypeScript.Math.pow(numerator / denominator, exponent) * (this._maxSize - this._minSize) + this._minSize;
+                        }
+                    }
+                }
+            }
+
+            return this._minSize;
+        }
+    }
+
+
+    public class _BelrovanSizeLegendDefinition : _AggregateNumberFieldEncodingLegendDefinition
+        , IBelrovanSizeLegendDefinition
+    {
+        public _BelrovanSizeLegendDefinition(IPlotDefinition plotDefinition,
+            IAggregateNumberFieldLegendEncodingDefinition encodingDefinition,
+            IBelrovanSizeLegendOption argumentsOption
+            ) : base(plotDefinition,
+            LegendType.sizeLegend, _LegendVisualType.Plot, encodingDefinition)
+        {
+            _argumentsOption = argumentsOption;
+        }
+
+        public IBelrovanSizeLegendOption _argumentsOption { get; private set; }
+
+
+        public override ILegendDataModel _createDataModel()
+        {
+            return new _BelrovanSizeLegendDataModel(this, _argumentsOption.minSize, _argumentsOption.maxSize);
+        }
+    }
+
+
+    public class BelrovanSizeLegendPlugin : _BaseEncodingLegendDefinitionBuilder
+    {
+        public BelrovanSizeLegendPlugin()
+        {
+            this.name = "BelrovanChart";
+            this.type = "Size";
+            this.priority = 0;
+        }
+
+        public string name { get; private set; }
+
+        public string type { get; private set; }
+
+        public double priority { get; private set; }
+
+        public override IQueryInterface queryInterface(string name)
+        {
+            if (name == nameof(BelrovanSizeLegendPlugin) || name == IEncodingLegendDefinitionBuilder.name)
+            {
+                return this;
+
+            }
+
+            return null;
+        }
+
+        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition,
+            IEncodingOption option, IConfigPluginOption pluginOption)
+        {
+            var legendType = this._legendType(option);
+
+            if (legendType != LegendType.sizeLegend)
+            {
+                return null;
+            }
+
+            var encoding = option as ISizeEncodingOption;
+
+            var field = _EncodingUtility._buildNumberDataFieldDefinition(encoding.field,
+                plotDefinition._dataSchema, encoding.label);
+
+            var sort = _DataUtility._buildSortDefinition(encoding.sort, plotDefinition._dataSchema, plotDefinition._dataSchema._getDataField(encoding.field));
+
+            if (field != null)
+            {
+                var aggregate = encoding.aggregate;
+                var aggregates = aggregate._toNonNullEnum(Aggregate.none);
+
+                var arguments = pluginOption?.arguments;
+                var strictMode = (arguments as IOptionStrictMode)?._strictMode;
+
+                var belrovanSizeLegendOption = (arguments as IBelrovanSizeLegendOption) ?? new _BelrovanSizeLegendOption(arguments?.option(), strictMode);
+
+                return new _BelrovanSizeLegendDefinition(plotDefinition,
+                    new _AggregateNumberFieldLegendEncodingDefinition(field, aggregates, sort),
+                    belrovanSizeLegendOption);
+            }
+
+
+            return null;
+        }
+
+        public static readonly BelrovanSizeLegendPlugin defaultPlugin = new BelrovanSizeLegendPlugin();
+
+    }
+
+    public class _BelrovanSizeLegendInitializer : _LegendInitializer<_BelrovanSizeLegendDataModel, IBelrovanSizeLegendDefinition>
+    {
+        public _BelrovanSizeLegendInitializer(_BelrovanSizeLegendDataModel legend, IBelrovanSizeLegendDefinition definition) : base(legend,
+            definition)
+        {
+        }
+
+        protected override void _setUp(IPlotAreaView plotAreaView)
+        {
+            var pluginOptions = plotAreaView._getDefinition()._plotAreaOption.plugins;
+            var plugins = plotAreaView._getDefinition()._pluginCollection;
+
+            var pointViews = _BuildInLegendDataPointsPolicyBuilderCollection._defaultBuildInLegendDataPointsPolicyBuilders()._dataPointsPolicy(
+                _legend, pluginOptions,
+                plugins)._getPointViews(plotAreaView, _legend);
+
+            double maxValue = MinMax.minValue;
+            double minValue = MinMax.maxValue;
+
+            foreach (var pointView in pointViews)
+            {
+                var aggregateValue = (double?)pointView._getAggregateValue(_definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), _definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
+                if (aggregateValue != null)
+                {
+                    if (!isNaN(aggregateValue))
+                    {
+                        if (maxValue < aggregateValue)
+                        {
+                            maxValue = (double)aggregateValue;
+                        }
+
+                        if (minValue > aggregateValue)
+                        {
+                            minValue = (double)aggregateValue;
+                        }
+
+                    }
+                }
+            }
+
+            _legend._minValue = minValue;
+            _legend._maxValue = maxValue;
+        }
+
+        protected override void _apply(IPlotAreaView plotAreaView)
+        {
+            _adopterApply(plotAreaView);
+        }
+    }
+}

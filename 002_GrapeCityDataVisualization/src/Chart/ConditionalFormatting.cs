@@ -1,0 +1,364 @@
+using GrapeCity.DataVisualization.Chart.Components;
+using GrapeCity.DataVisualization.Chart.Components.Charts.Bars_Columns;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    #region _ConditionalFormattingRule
+    public class _ConditionalFormattingRule<TView> : IConditionalFormattingRule, ICalculationEngineProxy
+        where TView : class, IView, ISupportConditionalFormattingRuleActionPropertyAccessor
+    {
+        private readonly List<IConfigPluginOption> _pluginOptions;
+
+        private readonly PluginCollection _pluginCollction;
+
+        private readonly ICalculationEngine _engine;
+
+        private TView _cur;
+
+        protected readonly _Map<string, IExpression> _cacheExpression;
+
+        private IRuleOption _ruleOption;
+
+        public _ConditionalFormattingRule(IRuleOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollction)
+        {
+            _option = option;
+            _pluginOptions = pluginOptions;
+            _pluginCollction = pluginCollction;
+            _cacheExpression = new _Map<string, IExpression>();
+            if (option.condition != null && option.condition.Length > 0 && option.actions != null && option.actions.Count > 0)
+            {
+                _engine = _BuildInCalculationEngineBuilderCollection._defaultBuildInCalculationEngineBuilders()._calculationEngine("conditionalFormattingRuleCondition", this, pluginOptions, pluginCollction);
+            }
+            else
+            {
+                _engine = null;
+            }
+        }
+
+        protected TView _current()
+        {
+            return _cur;
+        }
+
+        public void _applyActions()
+        {
+            var actions = _option.actions;
+            if (actions == null || actions.Count == 0)
+            {
+                return;
+            }
+            foreach (var action in actions)
+            {
+                if (action != null)
+                {
+                    var target = _findActionTarget(action);
+                    if (target != null)
+                    {
+                        _createTargetElementAction(action, _pluginOptions, _pluginCollction)._apply(target);
+                    }
+                }
+            }
+        }
+
+        protected virtual TView _findActionTarget(IRuleActionOption option)
+        {
+            return _current();
+        }
+
+        protected virtual ITargetElementAction<TView> _createTargetElementAction(IRuleActionOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollction)
+        {
+            return new _TargetElementAction<TView>(option, pluginOptions, pluginCollction);
+        }
+
+        protected virtual IExpression _createExpression(string identity)
+        {
+            var exp = _cacheExpression._get(identity);
+            if (exp != null)
+            {
+                return exp;
+            }
+            exp = _RuleExpressionBuilder._defaultBuilder().build(identity);
+            _cacheExpression._set(identity, exp);
+            return exp;
+        }
+
+        protected object _getExpressionValue(IExpression expression)
+        {
+            if (expression is IRuleExpression ruleExpression)
+            {
+                return ruleExpression._evaluate(_current());
+            }
+            return null;
+        }
+
+        public IRuleOption _option
+        {
+            get => _ruleOption; private set => _ruleOption = value;
+        }
+
+        public void _evaluate(IView context)
+        {
+            if (_engine != null)
+            {
+                _cur = (TView)context;
+                var r = _engine.evaluate("evaluate", _option.condition);
+                if (r != null && (bool)r)
+                {
+                    _applyActions();
+                }
+            }
+        }
+
+        public bool isIdentityExpression(string expression)
+        {
+            return (_createExpression(expression) != null);
+        }
+
+        public object getIdentityValue(string identity)
+        {
+            var exp = _createExpression(identity);
+            if (exp != null)
+            {
+                return _getExpressionValue(exp);
+            }
+            return null;
+        }
+
+    }
+    #endregion
+
+    #region _TargetElementAction
+    public class _TargetElementAction<TView> : ITargetElementAction<TView>, ICalculationEngineProxy
+        where TView : class, IView, ISupportConditionalFormattingRuleActionPropertyAccessor
+    {
+        protected readonly IRuleActionOption _option;
+
+        private readonly _Map<string, IExpression> _cacheExpression;
+
+        private readonly ICalculationEngine _engine;
+
+        private TView _cur;
+
+        public _TargetElementAction(IRuleActionOption option, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollction)
+        {
+            _option = option;
+            _cacheExpression = new _Map<string, IExpression>();
+            _engine = _BuildInCalculationEngineBuilderCollection._defaultBuildInCalculationEngineBuilders()._calculationEngine("conditionalFormattingRuleActionValue", this, pluginOptions, pluginCollction);
+        }
+
+        protected IExpression _createExpression(string identity)
+        {
+            var exp = _cacheExpression._get(identity);
+            if (exp != null)
+            {
+                return exp;
+            }
+            exp = _RuleExpressionBuilder._defaultBuilder().build(identity);
+            _cacheExpression._set(identity, exp);
+            return exp;
+        }
+
+        protected object _getExpressionValue(IExpression expression)
+        {
+            if (expression is IRuleExpression ruleExpression)
+            {
+                var r = ruleExpression._evaluate(_cur);
+                if (r != null && r is ICssColor color)
+                {
+                    r = color.color;
+                }
+                return r;
+            }
+            return null;
+        }
+
+        public void _apply(TView target)
+        {
+            _cur = target;
+            var properties = _option.properties;
+            if (properties == null || properties.Count == 0)
+            {
+                return;
+            }
+            foreach (var property in properties)
+            {
+                if (property != null && property.name != null)
+                {
+                    var value = property.value;
+                    if (Functions.TypeOf(property.value) == _ElementProxyLineBreakValue.d1740e72465d2b6ec1e83ed264f60f8df813d93ccd91257be4c7a66bc380055e)
+                    {
+                        var r = new RegExp(@"(\$\$|\$)\{(@.+)\}", "");
+                        var m = r.exec(_AnyTypeUtility._toStringOrNull(property.value));
+                        if (m != null)
+                        {
+                            var exp = _EscapedCharacterStringUtility._trim(m.@get(0)).substring(1);
+                            if (_engine != null)
+                            {
+                                var res = _engine.evaluate("getValue", exp);
+                                if (Functions.TypeOf(res) == _ElementProxyTextDecoration.f32a6fb9949ecd0b4d972f9a08c823ea42bda6f09f3d43b000f0b69f2f1d3abf || Functions.TypeOf(res) == _ElementProxyVerticalAlignment.a2b46468986f13855dd873399e7ad09044768dc63865af85c37dbd1faf740024 || Functions.TypeOf(res) == _ElementProxyLineBreakValue.d1740e72465d2b6ec1e83ed264f60f8df813d93ccd91257be4c7a66bc380055e || (res is Date))
+                                {
+                                    value = res;
+                                }
+                                else
+                                {
+                                    value = null;
+                                }
+                            }
+                        }
+                    }
+                    _assign(target, property.name, value);
+                }
+            }
+        }
+
+        protected virtual void _assign(TView target, string name, object value)
+        {
+            target._setRuleActionPropertyValue(name, value);
+        }
+
+        public bool isIdentityExpression(string expression)
+        {
+            return (_createExpression(expression) != null);
+        }
+
+        public object getIdentityValue(string identity)
+        {
+            var exp = _createExpression(identity);
+            if (exp != null)
+            {
+                return _getExpressionValue(exp);
+            }
+            return null;
+        }
+    }
+    #endregion
+
+    public class _RuleActionUtility
+    {
+        public static object _getValueFromPath(object instance, string path)
+        {
+            if (instance == null || _Utility._isNullOrEmptyString(path))
+            {
+                return null;
+            }
+            if (!Array.isArray(instance))
+            {
+                if (_Utility._hasProperty(instance, path, true))
+                {
+                    var value = _Utility._getPropertyValue(instance, path);
+                    if (value != null)
+                    {
+                        return value;
+                    }
+                    try
+                    {
+                        _Utility._setPropertyValue(instance, path, new object());
+                        return _Utility._getPropertyValue(instance, path);
+                    }
+                    catch
+                    {
+                        return null;
+                    }
+                }
+            }
+            else
+            {
+                if (path == "[current()]")
+                {
+                    return _Utility._getPropertyValue(instance, path);
+                }
+                else
+                {
+                    if (path.Length > 2 && path.charAt(0) == "[" && path.charAt(path.Length - 1) == "]")
+                    {
+                        path = path.substring(1, path.Length - 1);
+                        var index = Functions.parseInt(path, 10);
+                        if (Functions.isNaN(index))
+                        {
+                            return null;
+                        }
+                        var arr = instance.asArray<object>();
+                        if (0 <= index && index < arr.Count)
+                        {
+                            return arr.@get(index);
+                        }
+                        return null;
+                    }
+                }
+            }
+            return null;
+        }
+    }
+
+    #region _AlgorithmUtils
+    public class _AlgorithmUtils
+    {
+        public static bool _isCross(IPoint p, IPoint p2, IPoint q, IPoint q2)
+        {
+            return (_getCrossPoint(p, p2, q, q2) != null);
+        }
+
+        public static IPoint _getCrossPoint(IPoint p, IPoint p2, IPoint q, IPoint q2)
+        {
+            var qp = _Sub(p2, p);
+            var qp2 = _Sub(q2, q);
+
+            var sub = _GetSub(qp, qp2);
+            var sub2 = _GetSub(_Sub(q, p), qp);
+
+            if (sub == 0 && sub2 == 0)
+            {
+                if (p.equalsWith(q) || p.equalsWith(q2) || p2.equalsWith(q) || p2.equalsWith(q2))
+                {
+                    return null;
+                }
+                var isOutsideX = _AllSame(q.x - p.x < 0, q.x - p2.x < 0, q2.x - p.x < 0, q2.x - p2.x < 0);
+                var isOutsideY = _AllSame(q.y - p.y < 0, q.y - p2.y < 0, q2.y - p.y < 0, q2.y - p2.y < 0);
+                if (isOutsideX && isOutsideY)
+                {
+                    return null;
+                }
+            }
+            if (sub == 0)
+            {
+                return null;
+            }
+            var t = sub2 / sub;
+            var s = _GetSub(_Sub(q, p), qp2) / sub;
+            if (s <= 1 && s >= 0 && t <= 1 && t >= 0)
+            {
+                double x = p.x + s * qp.x;
+                var y = p.y + s * qp.y;
+                return DrawingFactory.buildPoint(x, y);
+            }
+            return null;
+        }
+
+        private static double _GetSub(IPoint a, IPoint b)
+        {
+            return a.x * b.y - a.y * b.x;
+        }
+
+        private static IPoint _Sub(IPoint a, IPoint b)
+        {
+            return DrawingFactory.buildPoint(a.x - b.x, a.y - b.y);
+        }
+
+        private static bool _AllSame(params bool[] a)
+        {
+            bool o = a[0];
+            for (var i = 1; i < a.Length; i += 1)
+            {
+                if (a[i] != o)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+    #endregion
+}

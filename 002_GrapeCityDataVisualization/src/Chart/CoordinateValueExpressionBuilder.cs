@@ -1,0 +1,40 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+	using GrapeCity.DataVisualization.TypeScript;
+
+	public class _CoordinateValueExpression : ICoordinateValueExpression
+	{
+		public _CoordinateValueExpression(string expression)
+		{
+			this._expression = expression;
+		}
+
+		public string _expression { get; private set; }
+	}
+    
+	public class _CoordinateValueExpressionBuilder
+	{
+		public static readonly _CoordinateValueExpressionBuilder _defaultBuilder = new _CoordinateValueExpressionBuilder();
+
+		public ICoordinateValueExpression _build(string expression)
+		{
+			if (expression == null)
+			{
+				return null;
+			}
+
+			var normalized = expression.replace(new RegExp(@"^\s*\${([\s\S]+)}\s*$"), "");
+
+			{
+				var regExp = new RegExp(@"^(\.+)\s*(%?)$", "");
+
+				if (regExp.test(normalized))
+				{
+					return new _CoordinateValueExpression(normalized);
+				}
+			}
+
+			return null;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _Globalize
+    {
+    }
+}

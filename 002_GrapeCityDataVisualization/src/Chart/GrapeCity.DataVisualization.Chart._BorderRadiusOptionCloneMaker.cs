@@ -1,0 +1,32 @@
+using System;
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Common.Utilities;
+using static GrapeCity.DataVisualization.Chart._GlobalFunctions;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.Enterprise.Data.Common;
+using GrapeCity.Data;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    using GrapeCity.DataVisualization.Options;
+    public class _BorderRadiusOptionCloneMaker : ICloneMaker<IBorderRadiusOption>
+    {
+        public IBorderRadiusOption _cloneOf(IBorderRadiusOption other)
+        {
+            if (other is ICloneable<IBorderRadiusOption> icloneable)
+            {
+                return icloneable.clone();
+            }
+            else
+            {
+                var _borderRadiusOption = new _BorderRadiusOption(_strictMode: other is IOptionStrictMode ? ((IOptionStrictMode)other)._strictMode : null);
+                _borderRadiusOption._setOption(other.option());
+                _borderRadiusOption.horizontalRadius = other.horizontalRadius == null ? null : _BorderRadiusValueOptionCloneMaker._borderRadiusValueOptionCloneMaker._cloneOf(other.horizontalRadius);
+                _borderRadiusOption.verticalRadius = other.verticalRadius == null ? null : _BorderRadiusValueOptionCloneMaker._borderRadiusValueOptionCloneMaker._cloneOf(other.verticalRadius);
+                return _borderRadiusOption;
+            } 
+        }
+
+        public static readonly _BorderRadiusOptionCloneMaker _borderRadiusOptionCloneMaker = new _BorderRadiusOptionCloneMaker();
+    }
+}

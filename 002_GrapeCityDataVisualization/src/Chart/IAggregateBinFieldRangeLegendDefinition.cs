@@ -1,0 +1,8 @@
+namespace GrapeCity.DataVisualization.Chart;
+
+
+public interface IAggregateBinFieldRangeLegendDefinition : IAggregateFieldLegendDefinition
+{
+    IBinDataFieldDefinition _getBinFieldDefinition();
+
+}

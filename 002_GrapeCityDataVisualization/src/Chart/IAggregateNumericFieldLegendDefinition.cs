@@ -1,0 +1,8 @@
+namespace GrapeCity.DataVisualization.Chart;
+
+
+public interface IAggregateNumericFieldLegendDefinition : IAggregateFieldLegendDefinition
+{
+    INumberDataFieldDefinition _getNumericFieldDefinition();
+
+}

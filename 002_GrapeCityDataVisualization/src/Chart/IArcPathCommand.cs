@@ -1,0 +1,11 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IArcPathCommand : IPathCommand
+    {
+        double rx { get; }
+
+        double ry { get; }
+
+        double rotation { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using System.Collections.Generic;
+
+    public interface ICartesianCategoryPlotDataModel : ICartesianPlotDataModel
+    {
+        List<ICategoryDataModel> categoryModels { get; }
+
+        List<IDimension> _getHierarchicalDimensions();
+    }
+}

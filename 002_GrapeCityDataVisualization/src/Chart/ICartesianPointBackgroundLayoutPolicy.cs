@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ICartesianPointBackgroundLayoutPolicy
+    {
+        /// <summary>
+        /// Returns the background shape for one point view.
+        /// </summary>
+        IGraphicsShape _layoutBackground(ICartesianPointView pointView);
+    }
+}

@@ -1,0 +1,4 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public partial interface ICartesianSeriesView:ISeriesView { }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IConnectLineWaterfallOverlayView : ICartesianOverlayView
+    {
+        IStyle _getDefaultStyle();
+    }
+}

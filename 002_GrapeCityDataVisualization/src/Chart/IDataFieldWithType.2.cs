@@ -1,0 +1,9 @@
+using System;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IDataFieldWithType : IDataField, IEquatable<IDataField>
+    {
+        string _getDataType();
+    }
+}

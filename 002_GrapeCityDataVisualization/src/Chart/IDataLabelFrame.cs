@@ -1,0 +1,12 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IDataLabelFrame : IDataLabelView
+    {
+        /// <summary>
+        /// Label frame with a shape prototype and transform information.
+        /// </summary>
+        ILabelShapePrototype _labelShape();
+
+        ITransformInfo _getTransformInfo();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Util;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IDataLabelsRender
+    {
+        /// <summary>
+        /// Receives the whole list of label views in one call rather than one label at a time.
+        /// </summary>
+        void _render(IRender render, List<IDataLabelView> labels, IRenderContext context);
+    }
+}

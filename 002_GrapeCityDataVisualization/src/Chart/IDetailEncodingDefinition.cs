@@ -1,0 +1,13 @@
+using GrapeCity.DataVisualization.Options;
+using System.Util;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IDetailEncodingDefinition : IEncodingDefinition
+    {
+        /// <summary>
+        /// Adds a sort definition on top of the base encoding.
+        /// </summary>
+        ISortDefinition _sortDefinition { get; }
+    }
+}

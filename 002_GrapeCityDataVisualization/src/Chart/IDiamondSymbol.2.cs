@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+	public interface IDiamondSymbol : ISymbol
+	{
+		IPolygonShape diamond { get; }
+	}
+}

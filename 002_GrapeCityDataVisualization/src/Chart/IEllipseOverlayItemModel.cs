@@ -1,0 +1,14 @@
+using System.Util;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IEllipseOverlayItemModel : IOverlayItemModel, IViewModel, IModel, IQueryInterface
+    {
+        double width { get; }
+        double height { get; }
+        /// <summary>
+        /// angle may be null, unlike width and height.
+        /// </summary>
+        double? angle { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using GrapeCity.DataVisualization.Options;
+using System;
+using System.Util;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IFieldSortDefinition : ISortDefinition, IEquatable<ISortDefinition>
+    {
+        /// <summary>
+        /// The aggregate here is not nullable, unlike the one in IDataSlicesAggregate.
+        /// </summary>
+        IDataField _dataField { get; }
+        Aggregate _aggregate { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// Plot definition whose encodings definition is typed to a concrete kind.
+    /// </summary>
+    public interface IGenericPlotDefinition<TEncodingsDefinition>
+        : IPlotDefinition
+            where TEncodingsDefinition : IEncodingsDefinition
+    {
+        TEncodingsDefinition _getGenericEncodingsDefinition();
+    }
+}

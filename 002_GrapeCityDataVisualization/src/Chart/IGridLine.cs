@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Util;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IGridLine : IQueryInterface
+    {
+        /// <summary>
+        /// Returns a list, so one source can yield several grid line models.
+        /// </summary>
+        List<IGridLineModel> gridLines();
+    }
+}

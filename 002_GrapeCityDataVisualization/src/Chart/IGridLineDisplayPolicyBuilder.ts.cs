@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IGridLineDisplayPolicyBuilder : IQueryInterface
+    {
+        IGridLineDisplayPolicy _buildGridLineDisplayPolicy();
+    }
+}

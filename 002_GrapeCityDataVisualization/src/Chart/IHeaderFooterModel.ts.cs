@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IHeaderFooterModel : IViewModel
+    {
+        string title { get; }
+    }
+}

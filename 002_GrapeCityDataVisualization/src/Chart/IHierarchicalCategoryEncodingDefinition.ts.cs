@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IHierarchicalCategoryEncodingDefinition : ICategoryEncodingDefinition
+    {
+        List<IDataFieldDefinition> _dataFieldDefinitions { get; }
+    }
+}

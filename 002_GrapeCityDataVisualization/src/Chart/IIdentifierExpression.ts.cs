@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IIdentifierExpression : IExpression
+    {
+        string _identifier { get; }
+    }
+}

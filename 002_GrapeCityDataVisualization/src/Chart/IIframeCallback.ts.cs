@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IIFrameCallBack
+    {
+        /// <summary>
+        /// Called once per animation frame.
+        /// </summary>
+        void _loop();
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IImageSymbol : ISymbol
+    {
+        IImageInfo image { get; }
+    }
+}

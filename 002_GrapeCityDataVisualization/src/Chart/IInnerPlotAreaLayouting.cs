@@ -1,0 +1,20 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IInnerPlotAreaLayouting : IQueryInterface
+    {
+        /// <summary>
+        /// Returns nothing, so its effect must show up through the arguments or other state.
+        /// </summary>
+        void layouting(IRectangle innerPlotRectangle, IPlotAreaModel plotArea);
+    }
+
+    public interface IInnerPlotAreaLayoutingBuilder : IQueryInterface
+    {
+        /// <summary>
+        /// Built from the plugin option of the configuration.
+        /// </summary>
+        IInnerPlotAreaLayouting buildInnterPlotAreaLayouting(IConfigPluginOption pluginOption);
+    }
+}

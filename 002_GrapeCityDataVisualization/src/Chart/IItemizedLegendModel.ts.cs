@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IItemizedLegendModel : ILegendModel
+    {
+        List<ILegendItemModel> items { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IItemizedOverlayLegendItemDataModel : IItemizedLegendItemDataModel
+    {
+        ILegendSymbolStyleBuilder _getLegendSymbolStyleBuilder();
+    }
+}

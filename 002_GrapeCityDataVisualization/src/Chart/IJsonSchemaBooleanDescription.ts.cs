@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IJsonSchemaBooleanDescription : IJsonSchemaDescription
+    {
+        string type { get; }
+    }
+}

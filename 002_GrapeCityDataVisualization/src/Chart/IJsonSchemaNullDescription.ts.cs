@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IJsonSchemaNullDescription : IJsonSchemaDescription
+    {
+        string type { get; }
+    }
+}

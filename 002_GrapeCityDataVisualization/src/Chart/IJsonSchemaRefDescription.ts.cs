@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IJsonSchemaRefDescription : IJsonSchemaDescription
+    {
+        /// <summary>
+        /// Reference to another schema description.
+        /// </summary>
+        string reference { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IJsonSerializer
+    {
+        void _serialize(IJsonWriter jsonWriter, object value);
+    }
+}

@@ -1,0 +1,8 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IJsonSerializerContext
+    {
+        IJsonSerializerSettings _getJsonSerializerSettings();
+        IJsonSerializer _getJsonSerializer();
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILabelView : IView
+    {
+        string _getText();
+    }
+}

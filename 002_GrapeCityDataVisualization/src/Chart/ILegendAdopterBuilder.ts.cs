@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILegendAdopterBuilder : IQueryInterface
+    {
+        ILegendAdopter _buildLegendAdopter(IPlotDefinition plotDefinition);
+    }
+}

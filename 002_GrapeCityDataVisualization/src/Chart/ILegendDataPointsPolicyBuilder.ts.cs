@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILegendDataPointsPolicyBuilder : IQueryInterface
+    {
+        ILegendDataPointsPolicy _buildDataPointsPolicy(ILegendDataModel legendDataModel);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILegendInitializerBuilder : IQueryInterface
+    {
+        ILegendInitializer _buildLegendInitializer(ILegendDataModel legend);
+    }
+}

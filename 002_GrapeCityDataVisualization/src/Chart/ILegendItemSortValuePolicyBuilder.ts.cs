@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILegendItemSortValuePolicyBuilder : IQueryInterface
+    {
+        ILegendItemSortValuePolicy _buildSortValuePolicy();
+    }
+}

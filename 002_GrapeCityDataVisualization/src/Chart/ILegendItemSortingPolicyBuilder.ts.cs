@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILegendItemSortingPolicyBuilder : IQueryInterface
+    {
+        ILegendItemSortingPolicy build(ILegendDataModel legend);
+    }
+}

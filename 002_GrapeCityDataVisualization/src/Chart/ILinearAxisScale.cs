@@ -1,0 +1,13 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+	/// <summary>
+	/// ILinearAxisScale
+	/// </summary>
+	public interface ILinearAxisScale : IAxisScale
+	{
+        /// <summary>
+        /// tickNumber的值。
+        /// </summary>
+        double? _getTickNumber();
+	}
+}

@@ -1,0 +1,8 @@
+using GrapeCity.DataVisualization.Options;
+
+
+namespace GrapeCity.DataVisualization.Chart;
+
+public partial interface IQueryGroupingDefinition
+{
+}

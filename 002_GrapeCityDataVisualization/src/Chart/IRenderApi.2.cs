@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+	/// <summary>
+	/// Identifies a render API by name.
+	/// </summary>
+	public interface IRenderApi
+    {
+        string api { get; }
+    }
+}

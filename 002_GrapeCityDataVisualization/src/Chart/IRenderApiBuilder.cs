@@ -1,0 +1,10 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart {
+    /// <summary>
+    /// Builds a render API from its name and a plugin option.
+    /// </summary>
+    public interface IRenderApiBuilder : IQueryInterface {
+        IRenderApi buildRenderApi(string api, IConfigPluginOption option);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IRenderPolicies : IQueryInterface
+    {
+        IStringWrapPolicy wordWrapPolicy { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IRootHierarchicalPointDataModel : IBaseHierarchicalPointDataModel
+    {
+        IHierarchicalPlotDataModel _plot();
+    }
+}

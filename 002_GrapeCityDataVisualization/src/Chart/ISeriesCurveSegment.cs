@@ -1,0 +1,11 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// The location type must be a reference type implementing IXyLocation.
+    /// </summary>
+    internal interface ISeriesCurveSegment<TLocation>: IWithContains,IWithLocations<TLocation> where TLocation:class,IXyLocation
+    {
+        IStyle _getStyle();
+        void _drawShape(IRender render,IRenderContext context);
+    }
+}

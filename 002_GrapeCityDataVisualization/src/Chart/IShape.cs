@@ -1,0 +1,13 @@
+using System;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// Shapes support equality and cloning, and their type is a string rather than an enum.
+    /// </summary>
+    internal interface IShape :
+        IQueryInterface, IEquatable<IShape>, ICloneable<IShape>
+    {
+        string type { get; }
+    }
+}

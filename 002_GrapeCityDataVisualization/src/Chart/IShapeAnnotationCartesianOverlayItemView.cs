@@ -1,0 +1,15 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface IShapeAnnotationCartesianOverlayItemView
+        : IAnnotationCartesianOverlayItemView
+    {
+        ICoordinateValue _coordinateValue();
+
+        /// <summary>
+        /// An annotation can be bound either to a point view or to a coordinate value.
+        /// </summary>
+        void _bindPointView(ICartesianPointView pointView);
+
+        void _bindCoordinateValue(ICoordinateValue coordinateValue);
+    }
+}

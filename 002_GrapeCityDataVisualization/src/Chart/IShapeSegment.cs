@@ -1,0 +1,13 @@
+using System;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// A segment between two cartesian point views, compared by value.
+    /// </summary>
+    internal interface IShapeSegment: IEquatable<IShapeSegment>
+    {
+        ICartesianPointView _prev { get; }
+        ICartesianPointView _next { get; }
+    }
+}

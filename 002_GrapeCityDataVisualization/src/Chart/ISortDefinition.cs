@@ -1,0 +1,12 @@
+using System;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// Compared by value, with the direction held in a single ascending flag.
+    /// </summary>
+    internal interface ISortDefinition : IEquatable<ISortDefinition>
+    {
+        bool _isAscending { get; }
+    }
+}

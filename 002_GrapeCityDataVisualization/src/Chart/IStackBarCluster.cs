@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface IStackBarCluster : IStackClusterView
+    {
+        /// <summary>
+        /// Bar stacks add a bounding rectangle to the shared stack cluster contract.
+        /// </summary>
+        IRectangle _rectangle();
+    }
+}

@@ -1,0 +1,14 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// Cartesian stock plot with a common bar width.
+    /// </summary>
+    public interface IStockPlotView : ICartesianPlotView, IPlotView, IView, IQueryInterface, IIdentityView,
+        IViewModel, IModel, IWithLabelViewTraversal, IWithDataPointStyleOption, IWithSelectedStyleOption,
+        IWithUnselectedStyleOption, IWithHoverStyleOption
+    {
+        double _barWidth();
+    }
+}

@@ -1,0 +1,12 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface IStockPlotView : ICartesianPlotView
+    {
+        /// <summary>
+        /// The stock shape width is given as a percentage, returned as a double.
+        /// </summary>
+        double _getStockShapeWidthPercentage();
+    }
+}

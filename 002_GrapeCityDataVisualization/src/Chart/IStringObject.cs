@@ -1,0 +1,13 @@
+using GrapeCity.DataVisualization.Chart.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface IStringObject
+    {
+        /// <summary>
+        /// Both type and value are plain mutable strings.
+        /// </summary>
+        string type { get; set; }
+        string value { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface IStringWrapResult
+    {
+        List<string> lines { get; }
+        /// <summary>
+        /// The wrapped lines come with a flag telling whether the string could wrap.
+        /// </summary>
+        bool canWrap { get; }
+    }
+}

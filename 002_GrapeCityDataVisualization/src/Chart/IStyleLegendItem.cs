@@ -1,0 +1,12 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface IStyleLegendItem : IColorLegendItem
+    {
+        string _shape { get; set; }
+
+        /// <summary>
+        /// Size is nullable, while the shape is held as a string.
+        /// </summary>
+        double? _size { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface ISupportConditionalFormattingRuleActionPropertyAccessor
+    {
+        /// <summary>
+        /// Sets a property by name with an untyped value.
+        /// </summary>
+        void _setRuleActionPropertyValue(string ruleActionPropertyName, object ruleActionPropertyValue);
+    }
+}

@@ -1,0 +1,13 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal interface ISymbol
+    {
+        IStyle style { get; }
+        /// <summary>
+        /// The matrix can be changed after creation, while the style is fixed.
+        /// </summary>
+        IMatrix matrix { get; set; }
+        void render(IRender render, IRenderContext context);
+        bool contains(IPoint point);
+    }
+}

@@ -1,0 +1,14 @@
+using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	/// <summary>
+	/// A symbol definition tied to a data value that wraps another definition.
+	/// </summary>
+	internal interface ISymbolWithDataDefinition : ISymbolDefinition
+    {
+        DataValueType value { get; }
+        ISymbolDefinition symbolDefinition { get; }
+    }
+}

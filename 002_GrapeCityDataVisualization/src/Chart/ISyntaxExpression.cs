@@ -1,0 +1,13 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// 表示一个语法表达式。
+    /// </summary>
+    internal interface ISyntaxExpression
+    {
+        /// <summary>
+        /// 获取当前语法树的表达式。
+        /// </summary>
+        string syntaxExpression { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ITextTooltipContent : ITooltipContent
+    {
+        IStyle style { get; }
+        string text { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public delegate void ITraverseCallback<TItem>(TItem item);
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IWaterfallTotalPointPolicy
+    {
+        /// <summary>
+        /// Returns nothing; groups, points and category models are passed in as mutable lists.
+        /// </summary>
+        void _addTotalPointDataModel(List<ICartesianGroupData> groups, List<ICartesianPointData> points, IDimension categoryDimension, List<ICategoryDataModel> categoryModels);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IWithClipping
+    {
+        IRegion _getClippingRegion();
+    }
+}

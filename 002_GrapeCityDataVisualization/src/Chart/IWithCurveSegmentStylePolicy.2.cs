@@ -1,0 +1,12 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IWithCurveSegmentStylePolicy
+    {
+        ICurveSegmentStylePolicy _getCurveSegmentStylePolicy();
+    }
+
+    public interface ICurveSegmentStylePolicy
+    {
+        IStyle _buildCurveSegmentStyle(IPointView pointView);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IWithPluginObjectBuilder
+    {
+        IPluginObjectBuilder _pluginObjectBuilder { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface IWithTooltipDefinition
+    {
+        ITooltipDefinition _getTooltipDefinition();
+    }
+}

@@ -1,0 +1,371 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.TreeMap;
+using GrapeCity.DataVisualization.Chart.Sankey;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Chart.Graph;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _LegendViewLayouter : ILegendViewLayouter   
+    {
+        IRectangle _rectangle;
+
+        public _LegendViewLayouter(IRectangle rectangle)
+        {
+            _rectangle = rectangle;
+        }
+
+        public void layoutHorizontal(List<_LegendRect> legends)
+        {
+            var rectangle = this._rectangle;
+
+            double maxWidth = rectangle.width;
+
+            foreach (var i in legends)
+            {
+                maxWidth = GrapeCity.DataVisualization.TypeScript.Math.max(i.rect.width + i.margin.left + i.margin.right, maxWidth);
+            }
+
+            foreach (var i in legends)
+            {
+                IRectangle rect = i.rect;
+                IMarginOption margin = i.margin;
+
+                double left = 0d;
+
+                HAlign? hAlign = i.view._option.hAlign;
+
+                if (hAlign == null)
+                {
+                    left = margin.left;
+                }
+                else
+                {
+                    switch (hAlign.Value)
+                    {
+                        case HAlign.left:
+                            left = margin.left;
+                            break;
+                        case HAlign.center:
+                            left = (maxWidth - rect.width - margin.left - margin.right) / 2;
+                            break;
+                        case HAlign.right:
+                            left = (maxWidth - rect.width - margin.right);
+                            break;
+                    }
+                }
+
+                rect.left = left + rectangle.left;
+            }
+        }
+
+        public void layoutVertical(List<_LegendRect> legends)
+        {
+            var rectangle = this._rectangle;
+
+            double maxHeight = rectangle.height;
+
+            foreach (var i in legends)
+            {
+                maxHeight = GrapeCity.DataVisualization.TypeScript.Math.max(i.rect.height + i.margin.top + i.margin.bottom, maxHeight);
+            }
+
+            foreach (var i in legends)
+            {
+                IRectangle rect = i.rect;
+                IMarginOption margin = i.margin;
+
+                double top = 0d;
+
+                VAlign? vAlign = i.view._option.vAlign;
+
+                if (vAlign == null)
+                {
+                    top = margin.top;
+                }
+                else
+                {
+                    switch (vAlign.Value)
+                    {
+                        case VAlign.top:
+                            top = margin.top;
+                            break;
+                        case VAlign.middle:
+                            top = (maxHeight - rect.height - margin.top - margin.bottom) / 2;
+                            break;
+                        case VAlign.bottom:
+                            top = (maxHeight - rect.height - margin.bottom);
+                            break;
+                    }
+                }
+
+                rect.top = top + rectangle.top;
+            }
+        }
+    }
+
+    public class _CombinedLegendDataModel : ICombinedLegendDataModel
+    {
+        public List<ILegendDataModel> _legends { get; private set; }
+        public List<string> _labels { get; private set; }
+        public List<ILegendItemDataModel> __items { get; private set; }
+
+        int k = 0;
+
+        public _CombinedLegendDataModel(List<ILegendDataModel> legends)
+        {
+            _legends = legends;
+            __items = new List<ILegendItemDataModel>();
+
+            _labels = legends.reduce((a, b) => a.concat(b._labels), new List<string>().asArray());
+
+            k = 0;
+
+            foreach (var i in legends)
+            {
+                _applyKind(i._kind());
+            }
+        }
+
+        public ILegendAdopter _getLegendAdopter()
+        {
+            if (_legends.Count <= 0)
+                return null;
+            return _legends[0]._getLegendAdopter();
+        }
+
+        public LegendVisualType _visualType()
+        {
+            return _getDefinition()._getVisualType();
+        }
+
+        public void _applyKind(int kind)
+        {
+            k |= kind;
+        }
+
+        public int _kind()
+        {
+            return k;
+        }
+
+        public bool _getAvailable() 
+        {
+            return true;
+        }
+
+        public ILegendOption _getOption()
+        {
+            if (_legends.Count <= 0)
+                return null;
+
+            return _legends[0]._getDefinition()._getLegendOption();
+        }
+
+        public ILegendDefinition _getDefinition()
+        {
+            return _legends[0]._getDefinition();
+        }
+
+        public List<ILegendItemDataModel> _items()
+        {
+            return __items;
+        }
+
+        public List<IPlotView> _findRelatedPlotViews(IPlotAreaView plotAreaView)
+        {
+            var use_plot_definitions = new List<IPlotDefinition>();
+
+            foreach (var i in _legends)
+            {
+                if (i is ISingleLegendDataModel)
+                {
+                    use_plot_definitions.push(((ISingleLegendDataModel)i)._getDefinition()._getPlotDefinition());
+                }
+                else if (i is IMergedLegendDataModel)
+                {
+                    use_plot_definitions.push(((IMergedLegendDataModel)i)._definitions.map(a => a._getPlotDefinition()).toArray());
+                }
+            }
+
+            return plotAreaView._getPlotViews().filter(a => use_plot_definitions.indexOf(a._getDefinition()) >= 0);
+        }
+
+        public void _refresh(IPlotAreaView plotAreaView)
+        {
+            foreach (var i in _legends)
+            {
+                i._refresh(plotAreaView);
+            }
+        }
+
+        public void _init(IPlotAreaView plotAreaView) 
+        {
+
+            foreach (var i in _legends)
+            {
+                i._init(plotAreaView);
+            }
+
+            var me = this;
+
+            foreach (var i in _legends)
+            {
+                if (i is IItemizedLegendDataModel)
+                {
+                    IItemizedLegendDataModel j = i as IItemizedLegendDataModel;
+
+                    me._items().push(j._items().toArray());
+                }
+            }
+        }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == "itemizedLegend")
+            {
+                return this;
+            }
+            else
+            {
+                return null;
+            }
+        }
+    }
+
+    public class _BuildInLegendDataPointsPolicyBuilderCollection : _BuildInObjectCollection<ILegendDataPointsPolicyBuilder>
+    {
+        private static _BuildInLegendDataPointsPolicyBuilderCollection _instance;
+        public const string _pluginType = "Compatible";
+
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        public static _BuildInLegendDataPointsPolicyBuilderCollection _defaultBuildInLegendDataPointsPolicyBuilders()
+        {
+            if (_instance == null)
+            {
+                _instance = new _BuildInLegendDataPointsPolicyBuilderCollection(new List<ILegendDataPointsPolicyBuilder>(), _pluginType);
+            }
+
+            return _instance;
+        }
+
+        public _BuildInLegendDataPointsPolicyBuilderCollection(List<ILegendDataPointsPolicyBuilder> extractors, string pluginType)
+            : base(extractors, pluginType)
+        {
+
+        }
+
+        protected override ILegendDataPointsPolicyBuilder _convert(IPlugin plugin)
+        {
+            if (plugin is ILegendDataPointsPolicyBuilder)
+            {
+                return (ILegendDataPointsPolicyBuilder)plugin;
+            }
+
+            return null;
+        }
+
+        public ILegendDataPointsPolicy _dataPointsPolicy(ILegendDataModel legendDataModel, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollection)
+        {
+            foreach(var i in _objects(pluginOptions, pluginCollection))
+            {
+                var definition = i.item._buildDataPointsPolicy(legendDataModel);
+                if (definition != null)
+                    return definition;
+            }
+
+            return _DefaultLegendDataPointsPolicy._legendDataPointsPolicy;
+        }
+    }
+
+    public class _DefaultLegendDataPointsPolicy : ILegendDataPointsPolicy, ILegendDataPointsPolicyBuilder
+    {
+        public static readonly _DefaultLegendDataPointsPolicy _legendDataPointsPolicy = new _DefaultLegendDataPointsPolicy();
+        public ILegendDataPointsPolicy _buildDataPointsPolicy(ILegendDataModel legendDataModel)
+        {
+            if (legendDataModel is ISingleLegendDataModel ||
+                legendDataModel is IMergedLegendDataModel)
+                return this;
+            return null;
+        }
+
+        public List<IPointView> _getPointViews(IPlotAreaView plotArea, ILegendDataModel legendDataModel)
+        {
+            List<IPointView> pointViews = new List<IPointView>();
+
+            foreach (var plotView in legendDataModel._findRelatedPlotViews(plotArea))
+            {
+                foreach(var point in plotView._getPointViews())
+                {
+                    pointViews.push(point);
+                }
+            }
+
+            pointViews.sort((a, b) => a._getDataIndex() - b._getDataIndex());
+
+            return pointViews;
+        }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == "legendDataPointsPolicy" || name == "legendDataPointsPolicyBuilder")
+            {
+                return this;
+            }
+
+            return null;
+        }
+    }
+
+    public class _BuildInLegendInitializerBuilderCollection : _BuildInObjectCollection<ILegendInitializerBuilder>
+    {
+        private static _BuildInLegendInitializerBuilderCollection _instance;
+        public const string _pluginType = "LegendInitializerBuilder";
+
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        public static _BuildInLegendInitializerBuilderCollection _buildInLegnedInitializerBuilders()
+        {
+            if (_instance == null)
+            {
+                _instance = new _BuildInLegendInitializerBuilderCollection(
+                    new List<ILegendInitializerBuilder>() { 
+                        new _MergedLegendInitializerBuilder()
+                    }, 
+                    _pluginType);
+            }
+
+            return _instance;
+        }
+
+        public _BuildInLegendInitializerBuilderCollection(List<ILegendInitializerBuilder> objects, string type) : base(objects, type)
+        {
+        }
+
+        protected override ILegendInitializerBuilder _convert(IPlugin plugin)
+        {
+            if (plugin is ILegendInitializerBuilder)
+            {
+                return plugin as ILegendInitializerBuilder;
+            }
+
+            return null;
+        }
+
+        public ILegendInitializer _findLegendInitializer(ILegendDataModel legend, List<IConfigPluginOption> pluginOptions, PluginCollection pluginCollection)
+        {
+            foreach(var i in _objects(pluginOptions, pluginCollection))
+            {
+                var initializer = i.item._buildLegendInitializer(legend);
+                if (initializer != null) return initializer;
+            }
+
+            return null;
+        }
+    }
+}

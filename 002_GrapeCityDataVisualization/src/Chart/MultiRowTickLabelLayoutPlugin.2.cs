@@ -1,0 +1,6 @@
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    
+}

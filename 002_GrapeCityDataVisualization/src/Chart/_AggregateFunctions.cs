@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _AggregateFunctions
+	{
+		static _AggregateFunctions _aggregateFunctions;
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public static _AggregateFunctions _getDefaultAggregateFunctions()
+		{
+			if (_aggregateFunctions == null)
+			{
+				_aggregateFunctions = new _AggregateFunctions();
+			}
+
+			return _aggregateFunctions;
+		}
+
+		private readonly _Map<Aggregate, IAggregate> _aggregateItems;
+		public _AggregateFunctions()
+		{
+			_aggregateItems = _createAggregateFunctions();
+		}
+
+		public IAggregate _getAggregateFunction(Aggregate aggregate)
+		{
+			return _aggregateItems._get(aggregate);
+		}
+
+		public List<Aggregate> _getAggregateKeys()
+		{
+			return _aggregateItems._keys;
+		}
+
+		protected _Map<Aggregate, IAggregate> _createAggregateFunctions()
+		{
+			var aggregateFunctions = new _Map<Aggregate, IAggregate>();
+			aggregateFunctions._set(Aggregate.first, _FirstAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.sum, _SumAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.count, _CountAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.average, _AverageAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.max, _CompareAggregate._getMaxAggregate());
+			aggregateFunctions._set(Aggregate.min, _CompareAggregate._getMinAggregate());
+			aggregateFunctions._set(Aggregate.range, _RangeAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.stDev, _StandardDeviationAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.var, _VarianceAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.stDevP, _PopulationStandardDeviationAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.varP, _PopulationVarianceAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.countOfAll, _CountOfAllAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.countDistinct, _CountDistinctAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.last, _LastAggregate._getDefaultAggregate());
+			return aggregateFunctions;
+		}
+	}
+}

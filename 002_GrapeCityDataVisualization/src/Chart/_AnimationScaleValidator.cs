@@ -1,0 +1,40 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using GrapeCity.DataVisualization.Options;
+
+    public class _AnimationScaleValidator : _BaseValidator<IValueOption>
+    {
+        public _AnimationScaleValidator(bool strictMode = true)
+            : base(strictMode)
+        {
+        }
+
+        public override IValueOption validate(IValueOption value, string propName, object instance)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            if (value.type == ValueOptionType.number)
+            {
+                return value;
+            }
+
+            if (value.type == ValueOptionType.percentage)
+            {
+                if (value.value >= 0)
+                {
+                    return value;
+                }
+
+                _processValueOptionError(value, threat: true, propName, instance, min: 0);
+                return _ValueOptionExtension._percentageValueOption(0);
+            }
+
+            _processValueOptionError(value, threat: false, propName, instance);
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using GrapeCity.DataVisualization.TypeScript;
+using _ = GrapeCity.DataVisualization.TypeService;
+using static GrapeCity.DataVisualization.TypeService.Dom;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.Annotations;
+using GrapeCity.DataVisualization.Chart.CoordinateSystems;
+using GrapeCity.DataVisualization.Chart.Geometries;
+using GrapeCity.DataVisualization.Chart.Options;
+ 
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _AnnotationOverlayItemViewColorBuilder
+	{
+		private readonly IAnnotationOverlayView _annotaionOverlayView;
+
+		public _AnnotationOverlayItemViewColorBuilder(IAnnotationOverlayView annotaionOverlayView)
+		{
+			this._annotaionOverlayView = annotaionOverlayView;
+		}
+
+		public bool _shouldApplyColorFromPalette()
+		{
+			if (!(this._annotaionOverlayView != null))
+			{
+				return false;
+			}
+			IAnnotationOverlayOption annotationOverlayOption = this._annotaionOverlayView._getAnnotationOverlayOption();
+			string type = annotationOverlayOption.type;
+			if (type == "rect" || type == "polyline")
+			{
+				if (annotationOverlayOption.style != null)
+				{
+					IAnnotationOverlayItemOption style = annotationOverlayOption.style;
+					return style.stroke == null;
+				}
+				return true;
+			}
+			if (!("circle" == type || "ellipse" == type))
+			{
+				return false;
+			}
+			if (annotationOverlayOption.style != null)
+			{
+				IAnnotationOverlayItemOption item = annotationOverlayOption.style;
+				if (item.fill != null)
+				{
+					IAnnotationOverlayItemOption style1 = annotationOverlayOption.style;
+					return style1.stroke == null;
+				}
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace GrapeCity.DataVisualization.Chart {
+	using GrapeCity.DataVisualization.Components;
+	using GrapeCity.DataVisualization.Infrastructure;
+	using GrapeCity.DataVisualization.Drawing;
+	using GrapeCity.DataVisualization.Chart.Style;
+	using GrapeCity.DataVisualization.Expressions;
+	using GrapeCity.DataVisualization.TypeUtilities;
+	using GrapeCity.DataVisualization.Scriptable;
+
+	public class _AreaCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner> where TOwner : class, ILayoutDefinition {
+		private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;
+
+		public override ICurveSegmentStylePolicy _getCurveSegmentStylePolicy() {
+			return this._curveSegmentStylePolicy;
+		}
+
+		protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData) {
+			if(plotData is ICartesianPlotData) {
+				return new _AreaCartesianPlotView<IPlotListLayoutView>(ownerView, this, plotData as ICartesianPlotData);
+			}
+			return null;
+		}
+	}
+}

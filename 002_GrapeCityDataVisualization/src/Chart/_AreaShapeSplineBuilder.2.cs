@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _AreaShapeSplineBuilder : IAreaShapeSegmentedLineBuilder
+    {
+        public ISegmentedLine _buildAreaShapeSegmentedLine<TLocation>(ISeriesAreaPiece seriesAreaPiece, List<TLocation> points, IPoint crossPoint1, IPoint crossPoint2) where TLocation : IXyLocation
+        {
+            if (points.Count <= 0)
+            {
+                return new _SegmentedLine(new List<List<double>>(), new List<List<double>>());
+            }
+
+            var pointsXs = new List<double>();
+            var pointsYs = new List<double>();
+            points.ForEach(p =>
+            {
+                var x = p._getX();
+                var y = p._getY();
+                if (x != null && y != null && !Functions.isNaN(x) && !Functions.isNaN(y))
+                {
+                    pointsXs.push(x.Value);
+                    pointsYs.push(y.Value);
+                }
+            });
+
+            double cycleLength = Math.c(pointsXs.Count, pointsYs.Count);
+
+            if (crossPoint1 != null)
+            {
+                if (cycleLength <= 0 || (cycleLength > 0 && (crossPoint1.x != pointsXs.get(0) || crossPoint1.y != pointsYs.get(0))))
+                {
+                    pointsXs.unshift(crossPoint1.x);
+                    pointsYs.unshift(crossPoint1.y);
+                }
+            }
+            if (crossPoint2 != null)
+            {
+                if (cycleLength <= 0 || (cycleLength > 0 && (crossPoint2.x != pointsXs.get(pointsXs.Count - 1) || crossPoint2.y != pointsYs.get(pointsYs.Count - 1))))
+                {
+                    pointsXs.push(crossPoint2.x);
+                    pointsYs.push(crossPoint2.y);
+                }
+            }
+
+            IPoint nextPoint = null, prePoint = null;
+            if (points.Count > 0)
+            {
+                prePoint = this.convertToPoint(seriesAreaPiece._getSeriesArea()._getPrePoint(points.get(0), false));
+                nextPoint = this.convertToPoint(seriesAreaPiece._getSeriesArea()._getNextPoint(points.get(points.Count - 1), false));
+            }
+
+            return new _SplineCurve(pointsXs, pointsYs, prePoint, nextPoint);
+        }
+
+        private IPoint convertToPoint(IXyLocation point)
+        {
+            if (point != null)
+            {
+                var x = point._getX();
+                var y = point._getY();
+                if (x != null && y != null && !Functions.isNaN(x) && !Functions.isNaN(y))
+                {
+                    return DrawingFactory.buildPoint(x.Value, y.Value);
+                }
+            }
+            return null;
+        }
+    }
+}

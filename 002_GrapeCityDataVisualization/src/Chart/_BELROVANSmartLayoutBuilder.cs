@@ -1,0 +1,25 @@
+using GrapeCity.DataVisualization.Chart.CSharpVisual;
+using GrapeCity.DataVisualization.Chart.JavaScriptVisual;
+using GrapeCity.DataVisualization.Drawing;
+using GrapeCity.DataVisualization.Layout;
+using GrapeCity.DataVisualization.Modules;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.Overlay;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart {
+	public class _BELROVANSmartLayoutBuilder {
+		public static IGCESLineSmartLayouter build(IPlotView plotView,IGCESDataLabelOption option) {
+			if(plotView is ICartesianPlotView) {
+				var  cartesianPlotView  =  plotView as ICartesianPlotView;
+				var  axisMode  =  cartesianPlotView._getAxisMode();
+				// Cartesian views use the Cartesian layouter, except in axis modes xy7 and xy11.
+				// Those modes, like non-Cartesian views, get the generic layouter.
+				if(axisMode!=GrapeCity.DataVisualization.Options.AxisMode.xy7&&axisMode!=GrapeCity.DataVisualization.Options.AxisMode.xy11) {
+					return new _BELROVANCartesianSmartLayouter(cartesianPlotView,option);
+				}
+			}
+			return new _BELROVANLabelSmartLayouter(plotView,option);
+		}
+	}
+}

@@ -1,0 +1,194 @@
+using GrapeCity.DataVisualization.Infra;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.Plugin;
+using GrapeCity.DataVisualization.TypeScript;
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// 布局列表定义的基类。
+    /// </summary>
+    public abstract class _BaseLayoutListDefinition<TOwnerDefinition>//Base
+        :
+        _BaseDefinition<TOwnerDefinition>,
+        ILayoutListDefinition
+        where TOwnerDefinition : class, IDefinition, IWithTooltipDefinition, IWithPaletteColorProvider, IWithValueColorProvider, IWithSymbolDefinitionProvider
+    {
+        private List<ILayoutDefinition> _layoutDefinitions;
+
+        /// <summary>
+        /// 获取布局选项列表。
+        /// </summary>
+        public List<IPlotOption> _plotOptions { get; private set; }
+
+        /// <summary>
+        /// 获取坐标轴选项列表。
+        /// </summary>
+        public List<IAxisOption> _axisOptions { get; private set; }
+
+        /// <summary>
+        /// 构造函数。
+        /// </summary>
+        public _BaseLayoutListDefinition(
+            TOwnerDefinition owner, 
+            List<IPlotOption> plotOptions, 
+            List<IAxisOption> axisOptions
+        ) 
+        : base(owner)
+        {
+            this._plotOptions = plotOptions;
+            this._axisOptions = axisOptions;
+        }
+
+        /// <summary>
+        /// 查找数据架构。
+        /// </summary>
+        public abstract IDataSchema _findDataSchema(string name);
+
+        /// <summary>
+        /// 获取 DataVisualization 配置选项。
+        /// </summary>
+        public abstract IConfigOption _getDvConfigOption();
+
+        /// <summary>
+        /// 获取绘图区选项。
+        /// </summary>
+        public abstract IPlotAreaOption _getPlotAreaOption();
+
+        /// <summary>
+        /// 获取提示定义。
+        /// </summary>
+        public ITooltipDefinition _getTooltipDefinition() {
+            return this._owner._getTooltipDefinition();
+        }
+
+        /// <summary>
+        /// 获取图例选项选取策略。
+        /// </summary>
+        public abstract ILegendOptionPickPolicy _getLegendOptionPickPolicy();
+
+        /// <summary>
+        /// 遍历布局定义。
+        /// </summary>
+        public void _traverseLayoutDefinition(ITraverseDefinitionCallBack<ILayoutDefinition> callback) {
+            if (this._layoutDefinitions == null) {
+                this._layoutDefinitions = _LayoutDefinitionListBuilder.__layoutDefinitionListBuilder._buildLayoutDefinitions(this, this._plotOptions, this._axisOptions);
+            }
+            foreach (var i in this._layoutDefinitions) {
+                callback(i);
+            }
+        }
+
+        /// <summary>
+        /// 获取调色板颜色定义。
+        /// </summary>
+        public IPaletteColorProvider _getPaletteColorProvider() {
+            return this._owner._getPaletteColorProvider();
+        }
+
+        /// <summary>
+        /// 获取数值颜色定义。
+        /// </summary>
+        public IValueColorProvider _getValueColorProvider() {
+            return this._owner._getValueColorProvider();
+        }
+
+        /// <summary>
+        /// 获取符号定义。
+        /// </summary>
+        public ISymbolDefinitionProvider _getSymbolDefinitionProvider() {
+            return this._owner._getSymbolDefinitionProvider();
+        }
+    }
+
+    /// <summary>
+    /// 布局列表视图基类。
+    /// </summary>
+    public abstract class _BaseLayoutListView<TOwnerView, TDefinition>//Base
+	    :
+		_RectangleView<TOwnerView>,
+        ILayoutListView
+		where TOwnerView : class, IView 
+        where TDefinition : class, ILayoutListDefinition
+    {
+        /// <summary>
+        /// 布局列表视图对应的布局定义。
+        /// </summary>
+        protected TDefinition _definition;
+
+        /// <summary>
+        /// 获取标识。
+        /// </summary>
+        public abstract string _id();
+
+        /// <summary>
+        /// 绘图区视图。
+        /// </summary>
+        public abstract IPlotAreaView _getPlotAreaView();
+
+        private List<ILayoutView> _layoutViews;
+
+        /// <summary>
+        /// 构造函数。
+        /// </summary>
+        public _BaseLayoutListView(TOwnerView ownerView, TDefinition definiiton) : base(ownerView) {
+            this._definition = definiiton;
+        }
+
+        /// <summary>
+        /// 布局数据。
+        /// </summary>
+        public virtual void _layoutData() {
+            foreach(var i in this._getLayoutViews()) {
+                i._layoutData();
+            }
+        }
+
+        /// <summary>
+        /// 创建布局视图列表。
+        /// </summary>
+        protected List<ILayoutView> _createLayoutViews() {
+            var views = new List<ILayoutView>();
+
+            this._definition._traverseLayoutDefinition((ILayoutDefinition definition)=> {
+                var view = this._createLayoutView(definition);
+
+                if(view != null) {
+                    views.push(view);
+                }
+            });
+
+            return views;
+        }
+
+        /// <summary>
+        /// 创建布局视图。
+        /// </summary>
+        protected ILayoutView _createLayoutView(ILayoutDefinition definition) {
+
+            return definition._createView(this);
+        }
+
+        /// <summary>
+        /// 获取布局视图列表。
+        /// </summary>
+        public List<ILayoutView> _getLayoutViews() {
+            if(this._layoutViews == null) {
+                this._layoutViews = this._createLayoutViews();
+            }
+            return this._layoutViews;
+        }
+
+        /// <summary>
+        /// 释放资源。
+        /// </summary>
+        public virtual void dispose() {
+            if(this._layoutViews != null) {
+                foreach(var i in this._layoutViews) {
+                    i.dispose();
+                }
+            }
+        }
+    }
+}

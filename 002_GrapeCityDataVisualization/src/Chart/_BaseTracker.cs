@@ -1,0 +1,28 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public abstract class _BaseTracker : ITracker, IWithContains
+	{
+		private ITrackerOption _option;
+		public ITrackerOption option
+		{
+			get
+			{
+				return _option;
+			}
+			private set
+			{
+				_option = value;
+			}
+		}
+		public _BaseTracker(ITrackerOption option)
+		{
+			this.option = option;
+		}
+		public virtual void _drawTracker(IRender render)
+		{
+		}
+		public abstract bool _contains(double x, double y);
+	}
+}

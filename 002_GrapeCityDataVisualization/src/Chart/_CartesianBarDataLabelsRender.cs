@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.Components;
+using GrapeCity.DataVisualization.Chart.Gantt.Components;
+using GrapeCity.DataVisualization.Chart.Sankey;
+using GrapeCity.DataVisualization.Chart.SunBurst;
+using GrapeCity.DataVisualization.Chart.Treemap;
+using GrapeCity.DataVisualization.Chart.Views;
+using GrapeCity.DataVisualization.Components;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _CartesianBarDataLabelsRender : _CartesianDataLabelsRender
+	{
+		public _CartesianBarDataLabelsRender(ICartesianPlotView plotView) : base(plotView)
+		{
+		}
+
+		public override void _render(IRender render, List<IDataLabelView> labels, IRenderContext context)
+		{
+			if (this.___overlappingLabels == default(OverlappingLabels))
+			{
+				this.___overlappingLabels = OverlappingLabels.@default;
+			}
+
+			base._render(render, labels, context);
+		}
+	}
+}

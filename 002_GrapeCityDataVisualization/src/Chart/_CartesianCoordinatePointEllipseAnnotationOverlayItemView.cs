@@ -1,0 +1,71 @@
+using System.Collections.Generic.Extensions;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+using GrapeCity.DataVisualization;
+using GrapeCity.DataVisualization.Annotation;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.Cartesian;
+using GrapeCity.DataVisualization.Chart.Styles;
+using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.Layout;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.Plotting;
+using GrapeCity.DataVisualization.Rendering;
+using GrapeCity.DataVisualization.Resources;
+using GrapeCity.DataVisualization.Serialization;
+using GrapeCity.DataVisualization.Specification;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public abstract class _CartesianCoordinatePointEllipseAnnotationOverlayItemView : _XyCoordinateValueCartesianAnnotationOverlayItemView, IEllipseOverlayItemModel
+    {
+        public _CartesianCoordinatePointEllipseAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
+        {
+        }
+
+        public double height
+        {
+            get
+            {
+                var annotationOption = _owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption() as IEllipseOverlayOption;
+                return _Utility._anyObjectToNumber(_innerProperty("height", annotationOption.height, true));
+            }
+        }
+
+        public double width
+        {
+            get
+            {
+                var annotationOption = _owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption() as IEllipseOverlayOption;
+                return _Utility._anyObjectToNumber(_innerProperty("width", annotationOption.width, true));
+            }
+        }
+
+        public double? angle
+        {
+            get
+            {
+                var annotationOption = _owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption() as IEllipseOverlayOption;
+                return _AnyTypeUtility._toNumberOrNull(_innerProperty("angle", annotationOption.angle, true));
+            }
+        }
+
+        protected override IAnnotation _createAnnotation()
+        {
+            return new _PositionEllipseAnnotation()
+            {
+                position = _owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption().position,
+                placement = _owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption().placement
+            };
+        }
+
+        protected override void _customizeAnnotation(IAnnotation annotation)
+        {
+            (annotation as _PositionEllipseAnnotation).width = width;
+            (annotation as _PositionEllipseAnnotation).height = height;
+            (annotation as _PositionEllipseAnnotation).rotate = angle;
+        }
+    }
+}

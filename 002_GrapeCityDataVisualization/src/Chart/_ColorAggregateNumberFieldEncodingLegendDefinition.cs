@@ -1,0 +1,54 @@
+#pragma warning disable CS0008
+using System;
+using System.Runtime.CompilerServices;
+using LongType = System.UInt64;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    using System.Text.Json;
+    using GrapeCity.DataVisualization.Drawing;
+    using GrapeCity.DataVisualization.Options;
+    using GrapeCity.DataVisualization.Mathematical;
+    using GrapeCity.DataVisualization.TypeScript;
+
+    public class _ColorAggregateNumberFieldEncodingLegendDefinition : _AggregateNumberFieldEncodingLegendDefinition
+    {
+        public _ColorAggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, LegendVisualType legendVisualType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
+            : base(plotDefinition, legendType, legendVisualType, encodingDefinition)
+        {
+        }
+
+        public override ILegendDataModel _createDataModel()
+        {
+            ILegendOption legend = this._getLegendOption();
+            if (legend != default && legend.ranges != default)
+            {
+                return new _RangeDataPointItemizedLegendDataModel(this);
+            }
+
+            if (this._getVisualType() == LegendVisualType.pseudoColorGradient)
+            {
+                return new _ColorLinearPointLegendDataModel(this);
+            }
+
+            return new _ValueDataPointItemizedLegendDataModel(this);
+        }
+
+        public override LegendVisualType _getVisualType()
+        {
+            ILegendOption legend = default;
+
+            LegendVisualType originalVisualType = base._getVisualType();
+            if (originalVisualType == LegendVisualType.pseudoColorGradient)
+            {
+                legend = this._getLegendOption();
+                if (legend != default && legend.gradient != default && !legend.gradient.enabled)
+                {
+                    return LegendVisualType.pseudo3DRect;
+                }
+            }
+
+            return originalVisualType;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace GrapeCity.DataVisualization.Chart {
+    using GrapeCity.DataVisualization.Options;
+    using GrapeCity.DataVisualization.TypeScript;
+    using System.Collections.Generic;
+    using TypeManager=GrapeCity.DataVisualization.TypeScript.TypeManager;
+    public class _ColorRangeOptionArrayValidator : _BaseValidator<List<IColorRangeOption>> {
+        public _ColorRangeOptionArrayValidator(bool strictMode = true) : base(strictMode){}public override List<IColorRangeOption> validate(List<IColorRangeOption> rangeOptions, string propName, object instance) {
+            double? prevRangeItemTo = null;
+            if (rangeOptions == null || rangeOptions.Count == 0) {
+                return rangeOptions;
+            }
+            List<IColorRangeOption> processedRangeOptions = new List<IColorRangeOption>();
+            foreach (var rangeOption in rangeOptions) {
+                if (rangeOption == null) {
+                    break;
+                }
+                var jsonOptionOrSelf = rangeOption.option() ?? (object)rangeOption;
+                var rangeOptionTo = rangeOption.to;
+                if (rangeOptionTo == null) {
+                    break;
+                }
+                if (prevRangeItemTo != null){if(prevRangeItemTo>=rangeOptionTo){ this._processError(jsonOptionOrSelf, propName, instance, ErrorCode.PiecewiseBoxRangeOptionIncorrectType);break;}}processedRangeOptions.push(rangeOption);prevRangeItemTo=rangeOption.to;}
+            return processedRangeOptions;
+        }
+    }public class _PiecewiseColorValidator : _BaseValidator<IColorOption> {
+        public _PiecewiseColorValidator(bool strictMode = true) : base(strictMode){}public override IColorOption validate(IColorOption value, string propName, object instance) {if(value==null){return null;}if(((object)value) is ICssColorOption){return value;}if(((object)value) is ILinearGradientOption){bool? strictMode=_getInstanceStrictMode(instance);if(strictMode!=null){if(strictMode.Value){this._processError(TypeManager.e(value), propName, instance, ErrorCode.PiecewiseBoxLinearGradientNotSupported);}}ILinearGradientOption g = (object)value as ILinearGradientOption;if((object)g.colorStops!=null){if(g.colorStops.Count>0){return new _CssColorOption(null, strictMode, null){color=g.colorStops.get(0).color};}}return null;}this._processError(TypeManager.e(value), propName, instance, ErrorCode.PiecewiseBoxLinearGradientNotSupported);return null;}}}

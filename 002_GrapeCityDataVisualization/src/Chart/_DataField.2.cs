@@ -1,0 +1,106 @@
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart {
+    //_BaseDataField
+    public abstract class _BaseDataField: IDataField {
+        private readonly DataType _type22;
+
+        //_name
+        // readonly
+        public string _name { get; private set; }
+        //_dataSource
+        // readonly
+        public string _dataSource { get; private set; }
+
+        //_BaseDataField
+        public _BaseDataField(
+            string       name,
+            DataType type,
+            string       dataSource
+            ) {
+            _name = name;
+            _type22 = type;
+            _dataSource = dataSource;
+        }
+
+        //[IDataField]
+        //_type
+        public DataType _type() {
+            return _type22;
+        }
+
+        //[IEquatable<IDataField>]
+        //equalsWith
+        public virtual bool equalsWith(IDataField other) {
+            if (this == other) {
+                return true;
+            } else if (!(other != null)) {
+                return false;
+            } else if (other._type() == _type()) {
+                return _name == other._name;
+            } else {
+                return false;
+            }
+        }
+    }
+
+    //BooleanDataField
+    public class _BooleanDataField: _BaseDataField, IBooleanDataField {
+        //_BooleanDataField
+        public _BooleanDataField(
+            string name,
+            string dataSource
+        ): base(name, DataType.Boolean, dataSource) {
+        }
+    }
+
+    //DateDataField
+    public class _DateDataField: _BaseDataField, IDateDataField {
+        private readonly IDateStringParser _dateParser33;
+        
+        //_dateParser
+        public IDateStringParser _dateParser() {
+            return _dateParser33;
+        }
+        
+        //_DateDataField
+        public _DateDataField(
+            string name,
+            string dataSource,
+            IDateStringParser dateParser
+        ): base(name, DataType.Date, dataSource) {
+            _dateParser33 = dateParser;
+        }
+    }
+
+    //NullDataField
+    public class _NullDataField: _BaseDataField, INullDataField {
+        //_NullDataField
+        public _NullDataField(
+            string name,
+            string dataSource
+        ): base(name, DataType.Null, dataSource) {
+        }
+    }
+
+    //NumberDataField
+    public class _NumberDataField: _BaseDataField, INumberDataField {
+        //_NumberDataField
+        public _NumberDataField(
+            string name,
+            string dataSource
+        ): base(name, DataType.Number, dataSource) {
+        }
+    }
+
+    //StringDataField
+    public class _StringDataField: _BaseDataField, IStringDataField {
+        //_StringDataField
+        public _StringDataField(
+            string name,
+            string dataSource
+        ): base(name, DataType.String, dataSource) {
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart {
+    //_DataSchema
+    public class _DataSchema: IDataSchema {
+        // readonly
+        protected readonly Dictionary< string, IDataField > _fields;
+        // _name
+        // readonly
+        public string _name { get; private set; }
+
+        //_DataSchema
+        public _DataSchema(
+            Dictionary<string, IDataField> fields,
+            string name
+        ) {
+            _fields = fields;
+            _name = name;
+        }
+
+        //_setDataField
+        public void _setDataField(string fieldName, IDataField dataField) {
+            if (fieldName == null) {
+                return;
+            }
+            _fields.@set(fieldName, dataField);
+        }
+
+        //_getDataField
+        public IDataField _getDataField(string fieldName) {
+            if (fieldName == null) {
+                return null;
+            }
+            return _fields.@get(fieldName);
+        }
+
+        //_getFieldNames
+        public List<string> _getFieldNames() {
+            return _Utility._getPropertyNames(_fields, false);
+        }
+
+        //equalsWith
+		public bool equalsWith(IDataSchema other) {
+			return this == other;
+		}
+	}
+
+    //_DataSchemaBuilder
+    public class _DataSchemaBuilder {
+        //_buildDataSchema
+        public IDataSchema _buildDataSchema(
+            List<object> items,
+            IDataOption dataOption,
+            PluginCollection pluginCollection = null
+        ) {
+            if (dataOption == null) throw new OptionError(ErrorCode.EmptyDataOption, dataOption);
+            var dateStringParser = new _DateStringParser(dataOption.dateFormats, pluginCollection);
+            var fields = _analyseItems(items, dateStringParser, dataOption);
+            return new _DataSchema(fields, dataOption.name);
+        }
+
+        //_buildEmptyDataSchema
+        public IDataSchema _buildEmptyDataSchema() {
+            return new _DataSchema(new Dictionary<string, IDataField>(),null);
+        }
+
+        //_analyseItems
+        // protected
+        protected virtual Dictionary<string, IDataField> _analyseItems(
+            List<object> items,
+            IDateStringParser dateStringParser,
+            IDataOption dataOption
+        ) {
+            var fields = new Dictionary<string, IDataField>();
+            foreach (var item in items) {
+                if (item == null) continue;
+                foreach (var propertyName in _Utility._getPropertyNames(item, false)) {
+                    var field = fields.@get(propertyName);
+                    if (field == null) {
+                        field = fields.@set(propertyName, new _NullDataField(propertyName, dataOption.name));
+                    }
+
+                    var value = _Utility._getPropertyValue(item, propertyName);
+                    if (field is INullDataField) {
+                        if (Functions.TypeOf(value) == dt.j("",58139)) {
+                            field = fields.@set(propertyName, new _NumberDataField(propertyName, dataOption.name));
+                        } else if (Functions.TypeOf(value) == dt.j("",61249)) {
+                            // @bug 367 priority of string is higher than date
+                            if (dateStringParser._parseDate(value as string) == null) {
+                                field = fields.@set(propertyName, new _StringDataField(propertyName, dataOption.name));
+                            } else {
+                                field = fields.@set(propertyName,
+                                    new _DateDataField(propertyName, dataOption.name, dateStringParser));
+                            }
+                        } else if (_Utility._anyObjectIsDate(value)) {
+                            field = fields.@set(propertyName,
+                                new _DateDataField(propertyName, dataOption.name, dateStringParser));
+                        } else if (Functions.TypeOf(value) == dt.j("",59768)) {
+                            field = fields.@set(propertyName, new _BooleanDataField(propertyName, dataOption.name));
+                        }
+                    }
+                }
+            }
+            return fields;
+        }
+    }
+}

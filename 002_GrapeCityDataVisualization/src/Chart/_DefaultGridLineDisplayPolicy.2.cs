@@ -1,0 +1,20 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using GrapeCity.DataVisualization.Chart;
+    using GrapeCity.DataVisualization.Options;
+
+    public class _DefaultGridLineDisplayPolicy : IGridLineDisplayPolicy
+    {
+        public static readonly _DefaultGridLineDisplayPolicy _defaultGridLineDisplayPolicy = new _DefaultGridLineDisplayPolicy();
+
+        public bool _shouldDisplay(AxisPosition axisPosition, IRenderContext context)
+        {
+            if (context._renderLabel ||  axisPosition != AxisPosition.near)
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _DefaultTrendlineExpressionTextStylePolicy : ITrendlineExpressionTextStylePolicy
+    {
+        public IStyle _getTextStyle(ITextStyleOption textStyleOption, IFunctionalTrendlineCartesianOverlayItemView trendlineItem)
+        {
+            IStyle style = _StyleUtility._buildTextStyle("blue", FontStyle.italic, "14px", "Tahoma");
+            _OptionUtility._applyTextStyleOption(style, textStyleOption);
+            return style;
+        }
+
+        public static readonly _DefaultTrendlineExpressionTextStylePolicy _defaultTrendlineExpressionTextStylePolicy = new _DefaultTrendlineExpressionTextStylePolicy();
+    }
+}

@@ -1,0 +1,21 @@
+using GrapeCity.DataVisualization.TypeScript;
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public abstract class _DiscretePointTrendline : IQueryInterface
+    {
+        public abstract IPolyline _calc(        
+            List<double> xs          
+          , List<double> ys          
+
+        );
+
+
+        public IQueryInterface queryInterface(string name)
+        {
+            return null;
+        }
+
+    }
+}

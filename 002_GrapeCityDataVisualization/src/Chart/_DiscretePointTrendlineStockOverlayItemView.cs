@@ -1,0 +1,19 @@
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _DiscretePointTrendlineStockOverlayItemView<TOption, TDefinition, TOwnerView> : _DiscretePointTrendlineCartesianOverlayItemView<TOption, TDefinition, TOwnerView>
+        where TOption : class, ITrendlineOverlayOption where TDefinition : class, ITrendlineDefinition
+        where TOwnerView : class, ITrendlineCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
+    {
+        public _DiscretePointTrendlineStockOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView, _CartesianOverlayDataSlice slice, _DiscretePointTrendline trendLine) : base(overlayView, overlayGroupView, slice, trendLine)
+        {
+        }
+
+        protected override IXyPoints _extractData(_CartesianOverlayDataSlice slice)
+        {
+            return _StockPointDataExtractor.extract(this._owner._getCartesianPlotView(), slice, slice._valueField());
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using GrapeCity.DataVisualization.Options;
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _ExponentialStockTrendlineOverlayPlugin : IOverlayDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        private string _name;
+
+        private string _type;
+
+        private double _priority;
+        public _ExponentialStockTrendlineOverlayPlugin()
+        {
+            name = "exponentialTrendline";
+            priority = 1;
+            type = "exponentialTrendline";
+        }
+
+        public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)
+        {
+            if (!_CandlestickPlotUtility._isCandlestickPlotDefinition(plotDefinition) && !_HlocPlotUtility._isHlocPlotDefinition(plotDefinition))
+                return null;
+            if (option is IExponentialTrendlineOverlayOption exponentialTrendlineOverlayOption1)
+                return new _StockTrendlineOverlayDefinition(plotDefinition, exponentialTrendlineOverlayOption1);
+            if (option is IOverlayOption overlayOption1 && overlayOption1.type == "exponentialTrendline")
+            {
+                var strictMode = overlayOption1 is IOptionStrictMode optionStrictMode ? optionStrictMode._strictMode : null;
+                return new _StockTrendlineOverlayDefinition(plotDefinition, new _ExponentialTrendlineOverlayOption(option.option(), strictMode));
+            }
+            return null;
+        }
+
+        public string name
+        {
+            get
+            {
+                return _name;
+            }
+            private set
+            {
+                _name = value;
+            }
+        }
+
+        public string type
+        {
+            get
+            {
+                return _type;
+            }
+            private set
+            {
+                _type = value;
+            }
+        }
+
+        public double priority
+        {
+            get
+            {
+                return _priority;
+            }
+            private set
+            {
+                _priority = value;
+            }
+        }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == "overlayDefinitionBuilder" || name == "IOverlayDefinitionBuilder")
+                return this;
+            return null;
+        }
+
+        public static readonly _ExponentialStockTrendlineOverlayPlugin _defaultPlugin = new _ExponentialStockTrendlineOverlayPlugin();
+
+    }
+}

@@ -1,0 +1,57 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using GrapeCity.DataVisualization.Options;
+
+    public class _ExponentialTrendlineOverlayPlugin : IOverlayDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        public static readonly _ExponentialTrendlineOverlayPlugin _defaultPlugin = new _ExponentialTrendlineOverlayPlugin();
+
+        public _ExponentialTrendlineOverlayPlugin()
+        {
+            this.name = PluginNames.ExponentialTrendlineOverlayPlugin;
+            this.type = BuildInOverlayTypes.ExponentialTrendline;
+            this.priority = BuildInOverlayPriority.ExponentialTrendline;
+        }
+
+        public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)
+        {
+            if (plotDefinition is IBarCartesianPlotDefinition
+                || plotDefinition is ILineCartesianPlotDefinition
+                || plotDefinition is IScatterCartesianPlotDefinition
+                || plotDefinition is IAreaCartesianPlotDefinition)
+            {
+                if (option is IExponentialTrendlineOverlayOption)
+                {
+                    var opt = option as IExponentialTrendlineOverlayOption;
+                    return new _TrendlineDefinition(plotDefinition, opt);
+                }
+                else if (option is IOverlayOption)
+                {
+                    var opt = option as IOverlayOption;
+                    if (opt.type == BuildInOverlayTypes.ExponentialTrendline)
+                    {
+                        bool? _strictMode = opt is IOptionStrictMode ? ((IOptionStrictMode)opt)._strictMode : null;
+                        var _opt = new _ExponentialTrendlineOverlayOption(option.option(), _strictMode);
+                        return new _TrendlineDefinition(plotDefinition, _opt);
+                    }
+                }
+            }
+            return null;
+        }
+
+        public string name { get; private set; }
+
+        public string type { get; private set; }
+
+        public double priority { get; private set; }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == PluginQueryInterfaceNames.OverlayDefinitionBuilder || name == PluginQueryInterfaceNames.Plugin)
+            {
+                return this;
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using static GrapeCity.DataVisualization.Chart.Functions;
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _FunnelPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin
+	{
+		private string _name;
+
+		private string _type;
+
+		private double _priority;
+
+		public _FunnelPlotPlugin() : base()
+		{
+			this.name = _chartModule.resource.funnel;
+			this.type = _chartModule.resource.cartesian;
+			this.priority = 1;
+		}
+
+		public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option, IPlotDefinitionBuildContext context)
+		{
+			if (option.type == _chartModule.resource.cartesian)
+			{
+				if (_FunnelUtility._isFunnel(layoutDefinition._getDvConfigOption(), option.config))
+				{
+					return new _FunnelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, null);
+				}
+			}
+			return null;
+		}
+
+		public string name
+		{
+			get
+			{
+				return this._name;
+			}
+			private set
+			{
+				this._name = value;
+			}
+		}
+
+		public string type
+		{
+			get
+			{
+				return this._type;
+			}
+			private set
+			{
+				this._type = value;
+			}
+		}
+
+		public double priority
+		{
+			get
+			{
+				return this._priority;
+			}
+			private set
+			{
+				this._priority = value;
+			}
+		}
+
+		public IQueryInterface queryInterface(string name)
+		{
+			if ((name == _chartModule.resource.IPlotDefinitionBuilder) || (name == _chartModule.resource.IPlugin))
+			{
+				return this;
+			}
+			return null;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _HlocPlotDefinition<TOwner> : _BaseStockPlotDefinition<TOwner>, IHlocPlotDefinition
+    where TOwner : ILayoutDefinition
+    {
+        public _HlocPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option) : base(layoutDefinition, schema, option, null)
+        {
+        }
+
+        protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
+        {
+            return new _HlocPlotView<IPlotListLayoutView>(ownerView, this, plotData as ICartesianPlotData);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using GrapeCity.DataVisualization.Drawing;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.Style;
+using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.Chart.Models;
+using GrapeCity.DataVisualization.Chart.Components;
+using GrapeCity.DataVisualization.Annotation;
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _HlocPlotView<TOwnerView> : _BaseStockPlotView<TOwnerView, ICartesianPlotDefinition, ICartesianPlotData, ICartesianGroupView>, IHlocPlotView
+        where TOwnerView : class, IPlotListLayoutView
+    {
+        public _HlocPlotView(TOwnerView ownerView, ICartesianPlotDefinition definition, ICartesianPlotData plotData) : base(ownerView, definition, plotData)
+        {
+        }
+        protected override ICartesianGroupView _createCartesianGroupView(ICartesianGroupData data, int index)
+        {
+            return new _HlocGroupView<_HlocPlotView<TOwnerView>, ICartesianGroupData>(this, data);
+        }
+
+        protected override ICartesianPlotLayoutPolicy _createDefaultPlotLayoutPolicy()
+        {
+            return new _CartesianPlotLayoutPolicy();
+        }
+    }
+}

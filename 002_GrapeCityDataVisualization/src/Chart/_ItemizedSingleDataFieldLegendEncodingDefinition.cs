@@ -1,0 +1,38 @@
+#pragma warning disable CS0008
+using System;
+using System.Runtime.CompilerServices;
+using LongType = System.UInt64;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    using System.Text.Json;
+    using GrapeCity.DataVisualization.Drawing;
+    using GrapeCity.DataVisualization.Options;
+    using GrapeCity.DataVisualization.Mathematical;
+    using GrapeCity.DataVisualization.TypeScript;
+
+    public class _ItemizedSingleDataFieldLegendEncodingDefinition : _BaseAggregateFieldEncodingLegendDefinition<IAggregateFieldLegendEncodingDefinition>
+    {
+        public _ItemizedSingleDataFieldLegendEncodingDefinition(IPlotDefinition plotDefinition, LegendType legendType, IAggregateFieldLegendEncodingDefinition encodingDefinition)
+            : base(plotDefinition, legendType, LegendVisualType.pseudo3DRect, encodingDefinition)
+        {
+        }
+
+        public override ILegendDataModel _createDataModel()
+        {
+            if (this._legendType == LegendType.color)
+            {
+                return new _ValueDataPointItemizedLegendDataModel(this);
+            }
+            else if (this._legendType == LegendType.shape)
+            {
+                return new _ValueDataPointItemizedLegendDataModel(this);
+            }
+            else if (this._legendType == LegendType.visible)
+            {
+                return new _ValueDataPointItemizedLegendDataModel(this);
+            }
+            return default;
+        }
+    }
+}

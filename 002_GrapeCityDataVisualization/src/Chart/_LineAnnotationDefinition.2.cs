@@ -1,0 +1,34 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _LineAnnotationDefinition<TOption> : _BaseAnnotationOverlayDefinition<TOption>, ILineAnnotationDefinition
+        where TOption : ILineOverlayOption
+    {
+        public ILineOverlayOption _getLineOverlayOption()
+        {
+            return (ILineOverlayOption)this._option;
+        }
+
+        public override IOverlayView _buildOverlayView(IPlotView plotView)
+        {
+            if (this._getLineOverlayOption().type == Options.OverlayOption.TypeName.Param[0])
+            {
+                if (plotView as ITextCartesianPlotView == null)
+                {
+                    if (plotView as ICartesianPlotView != null)
+                    {
+                        return new _CartesianLineCoordinateAnnotationOverlayView(plotView as ICartesianPlotView, this);
+                    }
+                }
+            }
+            return null;
+        }
+
+        public override IOverlayLegendItemsBuilder _getLegendItemsBuilder()
+        {
+            return new _LineAnnotationOverlayLegendItemsBuilder();
+        }
+    }
+
+}

@@ -1,0 +1,38 @@
+using GrapeCity.DataVisualization.Options;
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _LineXyParallelPlotDefinition<TOwner>
+		: _BaseParallelPlotDefinition<TOwner>,
+		ILineParallelPlotDefinition
+		where TOwner : ILayoutDefinition
+	{
+		public _LineXyParallelPlotDefinition(
+			TOwner layoutDefinition,
+			IDataSchema schema,
+			IPlotOption option,
+			string coordianteSystemType,
+			ILegendSymbolViewBuilder legendSymbolViewBuilder)
+			: base(layoutDefinition, schema, option, coordianteSystemType, legendSymbolViewBuilder, new _ParallelLegendAdopter())
+		{
+		}
+
+		protected override IParallelEncodingsDefinition _createEmptyEncodingsDefinition()
+		{
+			return new _ParallelEncodingsDefinition(this, default, new List<ISingleFieldDetailEncodingDefinition>(), new List<IValueEncodingDefinition>(), default, default, default, default, default, new List<IAggregateContentEncodingDefinition>(), new List<IAggregateContentEncodingDefinition>(), new List<IAggregateContentEncodingDefinition>(), default);
+		}
+
+		protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
+		{
+			if (_plotOption.type == "lineXyParallel")
+			{
+				if (plotData is IParallelPlotData)
+				{
+					return new _LineXyParallelPlotView<IPlotListLayoutView>(ownerView, this, plotData as IParallelPlotData);
+				}
+			}
+			return default;
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using dp = GrapeCity.DataVisualization.Basic._CharactorMap;
+using dq = GrapeCity.DataVisualization.TypeScript._StringCreator;
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _LineXyParallelPlotDefinition<TOwner> :
+        _BaseParallelPlotDefinition<TOwner>,
+        ILineParallelPlotDefinition where TOwner : class, ILayoutDefinition
+    {
+        private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;
+
+        public _LineXyParallelPlotDefinition(
+            TOwner layoutDefinition,
+            IDataSchema schema,
+            Options.IPlotOption option,
+            string coordianteSystemType,
+            ILegendSymbolViewBuilder legendSymbolViewBuilder)
+            : base(layoutDefinition, schema, option, coordianteSystemType, legendSymbolViewBuilder, new _ParallelLegendAdopter())
+        {
+            _curveSegmentStylePolicy = new _LineCurveSegmentStylePolicy();
+        }
+
+        public override ICurveSegmentStylePolicy _getCurveSegmentStylePolicy()
+        {
+            return _curveSegmentStylePolicy;
+        }
+
+        protected override IParallelEncodingsDefinition _createEmptyEncodingsDefinition()
+        {
+            return new _ParallelEncodingsDefinition(
+                this,
+                null,
+                new List<ISingleFieldDetailEncodingDefinition>(),
+                new List<IValueEncodingDefinition>(),
+                null,
+                null,
+                null,
+                null,
+                null,
+                new List<IAggregateContentEncodingDefinition>(),
+                new List<IAggregateContentEncodingDefinition>(),
+                new List<IAggregateContentEncodingDefinition>(),
+                null);
+        }
+
+        protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
+        {
+            if (_plotOption.type == dq.j("", 63240))
+            {
+                if (plotData is IParallelPlotData)
+                {
+                    return new _LineXyParallelPlotView<IPlotListLayoutView>(ownerView, this, plotData as IParallelPlotData);
+                }
+            }
+            return null;
+        }
+    }
+}

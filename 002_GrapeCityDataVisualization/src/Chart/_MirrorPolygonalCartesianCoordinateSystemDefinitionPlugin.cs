@@ -1,0 +1,44 @@
+using GrapeCity.DataVisualization.Options;
+
+using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
+using IPlus = GrapeCity.DataVisualization.Chart._Plus;
+using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart._Core_IPlotListLayoutDefinition;
+using ICoordinateSystemDefinitionBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinitionBuilder;
+using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
+using IPlugin = GrapeCity.DataVisualization.Chart._Core_IPlugin;
+using HAlign = GrapeCity.DataVisualization.Options.HAlign;
+using VAlign = GrapeCity.DataVisualization.Options.VAlign;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public partial class _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+    {
+        public _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin()
+        {
+            this.name = "Default";
+            this.type = "CartesianPolygonal";
+            this.priority = 6;
+        }
+
+        public static readonly _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin _defaultPlugin = new _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin();
+        public ICoordinateSystemDefinition? _buildCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, string type, HAlign? hAlign, VAlign? vAlign)
+        {
+            if (type == _getCoordinateSystemType3())
+            {
+                return new _MirrorPolygonalCartesianCoordinateSystemDefinition(layoutDefinition, hAlign, vAlign);
+            }
+
+            return null;
+        }
+        private string _name = "";
+        private string _type = "";
+        private double _priority = 0;
+
+        public string name { get => this._name; private set => this._name = value; }
+        public string type { get => this._type; private set => this._type = value; }
+        public double priority { get => this._priority; private set => this._priority = value; }
+
+        public IQueryInterface? queryInterface(string name) => name == "_Plugin_ICoordinateSystemDefinitionBuilder" || name == "_ICoordinateSystemDefinitionBuilder" ? this : null;
+    }
+
+}

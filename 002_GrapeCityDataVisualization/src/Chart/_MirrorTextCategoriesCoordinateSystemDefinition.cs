@@ -1,0 +1,26 @@
+using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
+using IPlus = GrapeCity.DataVisualization.Chart._Plus;
+using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart._Core_IPlotListLayoutDefinition;
+using ICoordinateSystemDefinitionBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinitionBuilder;
+using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
+using IPlugin = GrapeCity.DataVisualization.Chart._Core_IPlugin;
+using HAlign = GrapeCity.DataVisualization.Options.HAlign;
+using VAlign = GrapeCity.DataVisualization.Options.VAlign;
+using IAxisDefinition = GrapeCity.DataVisualization.Chart._Core_IAxisDefinition;
+using ICoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemView;
+using ILayoutView = GrapeCity.DataVisualization.Chart._Core_ILayoutView;
+using System.Text.Json;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _MirrorTextCategoriesCoordinateSystemDefinition : _BaseCoordinateSystemDefinition
+    {
+        public const string _type = "MirrorTextCategories";
+        public _MirrorTextCategoriesCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, HAlign? hAlign, VAlign? vAlign) : base(layoutDefinition, _MirrorTextCategoriesCoordinateSystemDefinition._type, hAlign, vAlign) { }
+
+        public override ICoordinateSystemView _createView(ILayoutView ownerView)
+        {
+            return new _MirrorTextCategoriesCoordinateSystemView(ownerView, this);
+        }
+    }
+}

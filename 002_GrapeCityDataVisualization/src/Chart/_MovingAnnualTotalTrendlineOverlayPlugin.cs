@@ -1,0 +1,54 @@
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.Cartesian;
+using GrapeCity.DataVisualization.Chart.Drawing;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _MovingAnnualTotalTrendlineOverlayPlugin : IOverlayDefinitionBuilder
+	{
+		public static readonly _MovingAnnualTotalTrendlineOverlayPlugin _defaultPlugin = new _MovingAnnualTotalTrendlineOverlayPlugin();
+		public _MovingAnnualTotalTrendlineOverlayPlugin()
+		{
+			this.name = "movingAnnualTotalTrendline";
+			this.type = "movingAnnualTotalTrendline";
+			this.priority = 0; 
+		}
+
+		public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)
+		{
+			if (_CartesianPlotUtility._isBarCartesianPlotDefinition(plotDefinition) ||
+			_CartesianPlotUtility._isLineCartesianPlotDefinition(plotDefinition) ||
+			_CartesianPlotUtility._isScatterCartesianPlotDefinition(plotDefinition)||
+			_CartesianPlotUtility._isAreaCartesianPlotDefinition(plotDefinition))
+			{
+				if (option is IMovingAnnualTotalTrendlineOverlayOption)
+				{
+					var olo = (IMovingAnnualTotalTrendlineOverlayOption)option;
+					return new _TrendlineDefinition(plotDefinition, olo);
+				}
+				if (option is IOverlayOption)
+				{
+					var iop = (option as IOverlayOption);
+					if (iop.type == "movingAnnualTotalTrendline")
+					{
+						var strictMode = (iop is IOptionStrictMode ? ((IOptionStrictMode)iop)._strictMode : (bool?)null);
+						return new _TrendlineDefinition(plotDefinition, new _MovingAnnualTotalTrendlineOverlayOption(option.option(), strictMode));
+					}
+
+				}
+			}
+			return null;
+		}
+		public string name { get; private set; }
+		public string type { get; private set; }
+		public double priority { get; private set; }
+
+		public IQueryInterface queryInterface(string name)
+		{
+			if (name == "overlayDefinition" || name == "plugin")
+				return this;
+			return null;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart {
+    public class _MultiFunctionalJunctionLayouterBuilder {
+        public static IJunctionLayouter? _build(IMultiFunctionalDataLabelOption option, IShapePrototype shape) {
+            if (shape is _LabelShape) {
+                return new _MultiFunctionalJunctionLayouter(option, shape as _LabelShape);
+            }
+            if (shape is _BubbleLabel) {
+                return new _MultiFunctionalBubbleJunctionLayouter(option, shape as _BubbleLabel);
+            }
+            return null;
+        }
+    }
+}

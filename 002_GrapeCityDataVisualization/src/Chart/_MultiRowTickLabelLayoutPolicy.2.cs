@@ -1,0 +1,7 @@
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    
+}

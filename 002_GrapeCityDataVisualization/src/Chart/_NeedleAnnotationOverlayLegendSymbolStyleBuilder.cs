@@ -1,0 +1,36 @@
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Common.Core;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    internal class _NeedleAnnotationOverlayLegendSymbolStyleBuilder : ILegendSymbolStyleBuilder
+    {
+        private readonly IStyle _style = default(IStyle);
+
+        public _NeedleAnnotationOverlayLegendSymbolStyleBuilder(IStyle style)
+        {
+            this._style = style;
+        }
+
+        public IStyle _buildLegendSymbolStyle(ILegendSymbolView symbolView, IRenderContext context, bool flag)
+        {
+            IStyle result = default(IStyle);
+            result = _StyleUtility._buildStyle((double?)null, (string)null, (double?)null, (string)null, (double?)null, (string)null, (bool?)null);
+            if ((this._style.stroke != null))
+                result.stroke = this._style.stroke;
+
+            if ((this._style.fill != null))
+                result.fill = this._style.fill;
+
+            if ((this._style.strokeDasharray != null))
+                result.strokeDasharray = this._style.strokeDasharray;
+
+            if (this._style.strokeWidth.HasValue)
+                result.strokeWidth = this._style.strokeWidth.Value;
+            else
+                result.strokeWidth = 1;
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using GrapeCity.DataVisualization.TypeScript;
+    /**
+     * @internal
+     */
+    public class _NumberDataFieldDefinition : _DataFieldDefinition, INumberDataFieldDefinition
+    {
+		public _NumberDataFieldDefinition(INumberDataField field, string format, string label)
+            : base(field, format, label)
+        {
+        }
+
+        /// <summary>
+        /// numberDataField
+        /// </summary>
+		public INumberDataField numberDataField()
+        {
+            return _dataField as INumberDataField;
+        }
+    }
+}

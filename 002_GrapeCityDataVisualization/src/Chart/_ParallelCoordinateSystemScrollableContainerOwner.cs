@@ -1,0 +1,53 @@
+using System.Dynamic;
+using GrapeCity.DataVisualization.Chart.Localization;
+using GrapeCity.DataVisualization.TypeScript.Compatible;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Array;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Audit;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Debug;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Math;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Object;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Reflection;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Text;
+using GrapeCity.DataVisualization.TypeScript.Compatible.Serialization;
+using GrapeCity.DataVisualization.TypeScript.Compatible;
+using GrapeCity.DataVisualization.TypeScript;
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _ParallelCoordinateSystemScrollableContainerOwner<TOwnerView> : _BaseScrollableContainerOwner<TOwnerView> where TOwnerView : class, IParallelCoordinateSystemView
+	{
+		public _ParallelCoordinateSystemScrollableContainerOwner(TOwnerView owner, bool horizontalScrollbarVisible, bool verticalScrollbarVisible) : base(owner, horizontalScrollbarVisible, verticalScrollbarVisible)
+		{
+		}
+
+		protected override IScrollUIContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
+		{
+			IRectangle rectangle = this._owner._rectangle();
+
+			double width = (double)rectangle.width;
+
+			double horizontalViewSize = this._owner._getHorizontalViewSize();
+
+			double height = (double)rectangle.height;
+
+			double verticalViewSize = this._owner._getVerticalViewSize();
+			return _ScrollUtility._buildScrollableContainer(this, this._owner, rectangle, rectangle, DrawingFactory.buildSize(width / horizontalViewSize, height / verticalViewSize), horizontalScrollbarVisible, verticalScrollbarVisible);
+		}
+
+		public override void _scrollTo(double x, double y)
+		{
+			bool flag = !this._owner._canScroll();
+			if (!flag)
+			{
+				this._owner.__scrollX = x;
+				this._owner.__scrollY = y;
+				this._owner._redraw();
+			}
+			this._owner._getPlotListView()._scrollTo(x, y);
+			bool flag2 = this._owner.__axesView != null;
+			if (flag2)
+			{
+				this._owner.__axesView._scrollTo(x, y);
+			}
+		}
+	}
+}

@@ -1,0 +1,25 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _ParallelPlotViewModelUtility
+    {
+        public static IParallelSeriesModel _toParallelSeriesModel(IViewModel model)
+        {
+            if (!model.hasInterface(typeof(IParallelSeriesModel)))
+            {
+                return null;
+            }
+
+            return model as IParallelSeriesModel;
+        }
+
+        public static IParallelPointModel _toParallelPointModel(IViewModel model)
+        {
+            if (!model.hasInterface(typeof(IParallelPointModel)))
+            {
+                return null;
+            }
+
+            return model as IParallelPointModel;
+        }
+    }
+}

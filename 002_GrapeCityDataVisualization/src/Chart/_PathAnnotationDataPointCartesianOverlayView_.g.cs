@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _PathAnnotationDataPointCartesianOverlayView<TOwnerView, TOption, TDefinition> : _BaseShapeAnnotationDataPointCartesianOverlayView<TOwnerView, TOption, TDefinition>
+        where TOwnerView : class, ICartesianPlotView
+        where TOption : class, IPathAnnotationOption
+        where TDefinition : class, IOverlayDefinition, IWithOption<TOption>
+    {
+        public _PathAnnotationDataPointCartesianOverlayView(TOwnerView ownerView, TDefinition definition, List<IDataPointPointPathExpression> dataPointPointPathExpressions) : base(ownerView, definition, dataPointPointPathExpressions)
+        {
+        }
+
+        protected override IShapeAnnotationCartesianOverlayItemView _createOverlayItemView(ICartesianPointView pointView, ICartesianOverlayGroupView overlayGroupView)
+        {
+            var overlayItemView = new _PathAnnotationDataPointCartesianOverlayItemView<TOption, TDefinition, _PathAnnotationDataPointCartesianOverlayView<TOwnerView, TOption, TDefinition>>(this, overlayGroupView, pointView);
+            overlayItemView._bindPointView(pointView);
+            return overlayItemView;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Core.JsonSchemaDescription;
+using A = GrapeCity.DataVisualization.Options._Attribute;
+using D = GrapeCity.DataVisualization.Core.JsonSchemaDescription._DataTypes;
+
+#nullable enable
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _PlotConfigTooltipArrayValidator : _BaseValidator<List<IPlotConfigTooltipOption>>
+	{
+		public _PlotConfigTooltipArrayValidator(bool strictMode = true) : base(strictMode)
+		{
+
+		}
+		public override List<IPlotConfigTooltipOption>? validate(List<IPlotConfigTooltipOption>? tooltipArray, string propName, object instance)
+		{
+			if (tooltipArray == null)
+			{
+				return null;
+			}
+			var isHaveAll = false;
+			foreach (var item in tooltipArray)
+			{
+				if (item != null)
+				{
+					if (item.scope != null && item.scope != A.All && item.scope != A.SubElement)
+					{
+						continue;
+					}
+					isHaveAll = true;
+					break;
+				}
+			}
+			if (!isHaveAll)
+			{
+				tooltipArray.push(new _PlotConfigTooltipOption());
+			}
+			return tooltipArray;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    ///<summary>
+    ///_PlotListLayoutDefinition
+    ///</summary>
+    public class _PlotListLayoutDefinition : _BasePlotListLayoutDefinition<ILayoutListDefinition>
+    {
+        /// <summary>
+        ///constructor
+        /// </summary>
+        ///<param name="owner"></param>
+        ///<param name="plotOptions"></param>
+        ///<param name="axisOptions"></param>
+        ///<param name="layoutViewBuilderCallback"></param>
+        public _PlotListLayoutDefinition(ILayoutListDefinition owner, List<IPlotOption> plotOptions, List<IAxisOption> axisOptions, ILayoutViewBuilderCallback<IPlotListLayoutDefinition> layoutViewBuilderCallback) : base(owner, plotOptions, axisOptions, layoutViewBuilderCallback) { }
+
+
+        ///<inheritdoc/>
+        public override IDataSchema _findDataSchema(string name)
+        {
+            return _owner._findDataSchema(name);
+        }
+    }
+
+    ///<summary>
+    ///_PlotOptionWithAxisOptions
+    ///</summary>
+    public class _PlotOptionWithAxisOptions : IPlotOptionWithAxisOptions
+    {
+        ///<summary>
+        /// constructor
+        ///</summary>
+        ///<param name="plotOption"></param>
+        ///<param name="axisOptions"></param>
+        public _PlotOptionWithAxisOptions(IPlotOption plotOption, List<IAxisOption> axisOptions)
+        {
+            _plotOption = plotOption;
+            _axisOptions = axisOptions;
+        }
+
+        ///<inheritdoc/>
+        public IPlotOption _plotOption { get; private set; }
+
+        ///<inheritdoc/>
+        public List<IAxisOption> _axisOptions { get; private set; }
+    }
+}

@@ -1,0 +1,46 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public abstract class _PointDataLabelFrame<TShape> : _BaseDataLabelFrame<TShape>, IPointDataLabelFrame where TShape : ILabelShapePrototype
+    {
+        private string _identity;
+        protected IPointView ___pointView;
+
+        public string _id()
+        {
+            if (this._identity == null)
+            {
+                this._identity = _pointView()._id() + "." + _createIdentityContent();
+            }
+            return this._identity;
+        }
+
+        protected string _createIdentityContent()
+        {
+            return _Utility._hashCode("PointDataLabelBase");
+        }
+
+        public IPointView _pointView()
+        {
+            return ___pointView;
+        }
+
+        public override IViewModel parent => ___pointView;
+
+        protected override IColor _defaultStrokeColor()
+        {
+            return ___pointView._getPointColor();
+        }
+
+        public override bool _isVisible()
+        {
+            if (!(_pointView()._isVisible()))
+            {
+                return false;
+            }
+
+            return _visible;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using GrapeCity.DataVisualization.Chart.CoordinateSystems;
+using GrapeCity.DataVisualization.Chart.Drawing;
+using GrapeCity.DataVisualization.Chart.Styles;
+using GrapeCity.DataVisualization.TypeScript;
+namespace GrapeCity.DataVisualization.Chart {
+public
+class _PolarCoordinateSystemDefinition : _BaseCoordinateSystemDefinition, IPolarCoordinateSystemDefinition {
+	public override ICoordinateSystemView _createView(ILayoutView ownerView) {
+		return new _PolarCoordinateSystemView<_PolarCoordinateSystemDefinition>(ownerView, this);
+	}
+	public new const string _type = "Polar";
+}
+}

@@ -1,0 +1,47 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _PolygonalAxisDefinitionBuilder : IAxisDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        public static readonly _PolygonalAxisDefinitionBuilder _defaultPolygonalAxisDefinitionBuilder = new _PolygonalAxisDefinitionBuilder();
+
+        public _PolygonalAxisDefinitionBuilder()
+        {
+            this.name = "polygon";
+            this.type = "polygon";
+            this.priority = 1;
+        }
+
+        public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
+        {
+            if ((plotDefinition._getCoordinateSystemType() != "polygon") && (plotDefinition._getCoordinateSystemType() != "polar"))
+            {
+                return null;
+            }
+
+            var orientation = plotDefinition._plotConfigOption.swapAxes ?
+                     (axisOption.type == AxisType.x ? Orientation.Vertical : Orientation.Horizontal) :
+                     (axisOption.type == AxisType.x ? Orientation.Horizontal : Orientation.Vertical);
+                return new _PolygonalAxisDefinition(coordinateSystemDefinition, axisOption, orientation);
+        }
+
+        public string name { get; private set; }
+        public string type { get; private set; }
+        public double priority { get; private set; }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == "IAxisDefinitionBuilder")
+            {
+                return this;
+            }
+            if (name == "IPlugin")
+            {
+                return this;
+            }
+            return null;
+        }
+    }
+
+}

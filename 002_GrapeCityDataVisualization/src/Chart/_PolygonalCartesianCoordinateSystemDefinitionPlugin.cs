@@ -1,0 +1,50 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using System.Text.Json.Serialization;
+    using GrapeCity.DataVisualization.TypeScript;
+    using GrapeCity.DataVisualization.Options;
+    using static GrapeCity.DataVisualization.TypeScript.ArrayExtension;
+    
+    
+    public class _PolygonalCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+    {
+        public _PolygonalCartesianCoordinateSystemDefinitionPlugin()
+        {
+            this.name = _PolygonalCartesianCoordinateSystemDefinition._type;
+            this.type = _PolygonalCartesianCoordinateSystemDefinition._type;
+            this.priority = 0;
+        }
+        
+        public string name { get; private set; }
+        
+        public string type { get; private set; }
+        
+        public double priority { get; private set; }
+        
+        public ICoordinateSystemDefinition _buildCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, string type, HAlign? hAlign, VAlign? vAlign)
+        {
+            if ((type == _PolygonalCartesianCoordinateSystemDefinition._type))
+            {
+                return new _PolygonalCartesianCoordinateSystemDefinition(layoutDefinition, hAlign, vAlign);
+            }
+            else
+            {
+                return null;
+            }
+        }
+        
+        public IQueryInterface queryInterface(string name)
+        {
+            if (((name == "ICoordinateSystemDefinitionBuilder") || (name == "IPlugin")))
+            {
+                return this;
+            }
+            else
+            {
+                return null;
+            }
+        }
+        
+        public static readonly _PolygonalCartesianCoordinateSystemDefinitionPlugin _defaultPlugin = new _PolygonalCartesianCoordinateSystemDefinitionPlugin();
+    }
+}

@@ -1,0 +1,48 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _PolynomialTrendlineOverlayPlugin : IOverlayDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        public _PolynomialTrendlineOverlayPlugin()
+        {
+            this.name = "polynomialTrendline";
+            this.type = "polynomialTrendline";
+            this.priority = 0;
+        }
+    
+		public static readonly _PolynomialTrendlineOverlayPlugin _defaultPlugin = new _PolynomialTrendlineOverlayPlugin();
+
+        public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)
+        {
+            if (plotDefinition is IBarCartesianPlotDefinition || 
+                plotDefinition is ILineCartesianPlotDefinition ||
+                plotDefinition is IScatterCartesianPlotDefinition ||
+                plotDefinition is IAreaCartesianPlotDefinition)
+            {
+                if (option is IPolynomialTrendlineOverlayOption)
+                {
+                    var cur = option as IPolynomialTrendlineOverlayOption;
+                    return new _TrendlineDefinition(plotDefinition, cur);
+                }
+                else if (option is IOverlayOption && (option as IOverlayOption).type == "polynomialTrendline")
+                {
+                    var cur = option as IOverlayOption;
+                    bool? strictMode = cur is IOptionStrictMode ? (cur as IOptionStrictMode)._strictMode : default(bool?);
+                    return new _TrendlineDefinition(plotDefinition, new _PolynomialTrendlineOverlayOption(option.option(), strictMode));
+                }
+            }
+
+            return null;
+        }
+
+        public string name{get; private set;}
+        public string type { get; private set;}
+        public double priority { get; private set; }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            return (name == "IPlugin" || name == "IOverlayDefinitionBuilder") ? this : null;
+        }
+    }
+}

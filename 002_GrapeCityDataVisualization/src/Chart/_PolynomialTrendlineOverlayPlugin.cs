@@ -1,0 +1,54 @@
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Chart.Cartesian;
+using GrapeCity.DataVisualization.Chart.Drawing;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _PolynomialTrendlineOverlayPlugin : IOverlayDefinitionBuilder
+	{
+		public static readonly _PolynomialTrendlineOverlayPlugin _defaultPlugin = new _PolynomialTrendlineOverlayPlugin();
+		public _PolynomialTrendlineOverlayPlugin()
+		{
+			this.name = "polynomialTrendline";
+			this.type = "polynomialTrendline";
+			this.priority = 0; 
+		}
+
+		public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)
+		{
+			if (_CartesianPlotUtility._isBarCartesianPlotDefinition(plotDefinition) ||
+			_CartesianPlotUtility._isLineCartesianPlotDefinition(plotDefinition) ||
+			_CartesianPlotUtility._isScatterCartesianPlotDefinition(plotDefinition)||
+			_CartesianPlotUtility._isAreaCartesianPlotDefinition(plotDefinition))
+			{
+				if (option is IPolynomialTrendlineOverlayOption)
+				{
+					var olo = (option as IPolynomialTrendlineOverlayOption);
+					return new _TrendlineDefinition(plotDefinition, olo);
+				}
+				if (option is IOverlayOption)
+				{
+					var iop = (option as IOverlayOption);
+					if (iop.type == "polynomialTrendline")
+					{
+						var strictMode = (iop is IOptionStrictMode ? ((IOptionStrictMode)iop)._strictMode : (bool?)null);
+						return new _TrendlineDefinition(plotDefinition, new _PolynomialTrendlineOverlayOption(option.option(), strictMode));
+					}
+
+				}
+			}
+			return null;
+		}
+		public string name { get; private set; }
+		public string type { get; private set; }
+		public double priority { get; private set; }
+
+		public IQueryInterface queryInterface(string name)
+		{
+			if (name == "overlayDefinition" || name == "plugin")
+				return this;
+			return null;
+		}
+	}
+}

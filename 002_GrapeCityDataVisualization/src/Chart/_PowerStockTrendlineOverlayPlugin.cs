@@ -1,0 +1,66 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /*_ts GrapeCity.DataVisualization.Chart._PowerStockTrendlineOverlayPlugin*/
+    public class _PowerStockTrendlineOverlayPlugin /*_ts implements IOverlayDefinitionBuilder, IQueryInterface, IPlugin*/ : IOverlayDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        /*_sourceFile C2VisNet/_Plot/_Overlay/_PowerStockTrendlineOverlayPlugin.ts*/
+        public static readonly _PowerStockTrendlineOverlayPlugin _defaultPlugin = new _PowerStockTrendlineOverlayPlugin();
+
+        public _PowerStockTrendlineOverlayPlugin()
+        {
+            this.name = "powerStockTrendline";
+            this.type = "powerStockTrendline";
+            this.priority = 1;
+
+        }
+
+        /*_ts public*/ /*_ts*/public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)
+        {
+            if (!_CandlestickPlotUtility._isCandlestickPlotDefinition(plotDefinition) && !_HlocPlotUtility._isHlocPlotDefinition(plotDefinition))
+            {
+                return null;
+            }
+
+            if (option is IPowerTrendlineOverlayOption)
+            {
+                /*_ts const*/var pOption = option as IPowerTrendlineOverlayOption;
+
+                return new _StockTrendlineOverlayDefinition(plotDefinition, pOption);
+            }
+            else if (option is IOverlayOption)
+            {
+                /*_ts const*/var overlayOption = option as IOverlayOption;
+                if (overlayOption.type == "powerStockTrendline")
+                {
+                    /*_ts const strictMode*/
+                    var strictMode = (overlayOption as IOptionStrictMode)?._strictMode;
+
+                    return new _StockTrendlineOverlayDefinition(plotDefinition, new _PowerTrendlineOverlayOption(option.option(), strictMode));
+                }
+            }
+
+            return null;
+        }
+
+        /*_ts public readonly*/
+        public string name { get; private set; }
+
+        /*_ts public readonly*/
+        public string type { get; private set; }
+
+        /*_ts public readonly*/
+        public double priority { get; private set; }
+
+        /*_ts public*/ /*_ts*/public IQueryInterface queryInterface(string name)
+        {
+            if (name == "IOverlayDefinitionBuilder" || name == "IPlugin")
+            {
+                return this;
+            }
+
+            return null;
+        }
+    }
+}

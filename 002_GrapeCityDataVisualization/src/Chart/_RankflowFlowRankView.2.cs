@@ -1,0 +1,48 @@
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _RankflowFlowRankView : _BaseRankflowLabelView< IRankflowFlowView>
+	{
+		public _RankflowFlowRankView( IRankflowFlowView  ownerView, string text,  IRankflowPlotConfigTextOption  textOption) : base(ownerView,text,textOption)
+		{
+			this._defaultStyle = null;
+		}
+		public override IRectangleViewMetricsResult _measure(IRender render, ISize suggestedSize)
+		{
+			var size = suggestedSize.clone();
+			System.Nullable< double>  width = (this._textOption==null?default(System.Nullable< double>):this._textOption.maxWidth);
+			if ((((width.HasValue?0:1) == 0)))
+			{
+				size.width = Math.d(size.width,width.Value);
+			}
+			var r = base._measure(render,size);
+			double  w = Math.a(r._size.height,84);
+			if ((((width.HasValue?0:1) == 0) && w>width.Value))
+			{
+				w = width.Value;
+			}
+			r._size.width = w;
+			return r;
+		}
+		private IStyle  _defaultStyle = null;
+		protected override IStyle  _getDefaultStyle()
+		{
+			if ((((this._defaultStyle==null?0:1) == 0)))
+			{
+				this._defaultStyle = _StyleUtility._buildStyle(null,null,null,null,null,null,null);
+				this._defaultStyle.fill = new  _CssColor( "#ebebeb" );
+				this._defaultStyle.textFill = "#3e3b3b";
+			}
+			return this._defaultStyle;
+		}
+		protected override void  _layoutContent( IRender  render, IRectangle  rectangle, IRenderContext context)
+		{
+			ISize  textSize = default(ISize);
+			this._measure(render,DrawingFactory.buildSize(rectangle.width,rectangle.height));
+			textSize = DrawingFactory.buildSize(rectangle.width,rectangle.height);
+			_DefaultRankflowLabelViewLayoutPolicy._defaultLayoutPolicy._layoutRankflowLableView(render,rectangle,context,this,textSize);
+		}
+	}
+}

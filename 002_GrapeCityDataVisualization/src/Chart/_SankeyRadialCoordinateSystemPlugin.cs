@@ -1,0 +1,76 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _SankeyRadialCoordinateSystemPlugin : ICoordinateSystemDefinitionBuilder
+    {
+        public _SankeyRadialCoordinateSystemPlugin()
+        {
+            this.name = "sankeyradial";
+            this.type = "sankeyradial";
+            this.priority = 0;
+        }
+
+        private string _name;
+        public string name
+        {
+            get
+            {
+                return _name;
+            }
+            private set
+            {
+                _name = value;
+            }
+        }
+
+        private string _typeName;
+        public string type
+        {
+            get
+            {
+                return _typeName;
+            }
+            private set
+            {
+                _typeName = value;
+            }
+        }
+
+        private double _priority;
+        public double priority
+        {
+            get
+            {
+                return _priority;
+            }
+            private set
+            {
+                _priority = value;
+            }
+        }
+
+        public ICoordinateSystemDefinition _buildCoordinateSystemDefinition(
+            IPlotListLayoutDefinition layoutDefinition,
+            string type,
+            Options.HAlign? hAlign,
+            Options.VAlign? vAlign
+        )
+        {
+            if (type == "sankeyradial")
+            {
+                return new _SankeyRadialCoordinateSystemDefinition(layoutDefinition, type, hAlign, vAlign);
+            }
+            return null;
+        }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == "plugin" || name == "coordinateSystemDefinitionBuilder")
+            {
+                return this;
+            }
+            return null;
+        }        
+        
+        public static readonly _SankeyRadialCoordinateSystemPlugin _defaultPlugin = new _SankeyRadialCoordinateSystemPlugin();
+    }
+}

@@ -1,0 +1,22 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <inheritdoc />
+    public class _ScatterCartesianGroupView<TOwnerView, TData> : _BaseCartesianGroupView<ICartesianPlotDefinition, TOwnerView, TData, ICartesianSeriesView>
+        where TOwnerView : class, ICartesianPlotView, IWithDefinition<ICartesianPlotDefinition>
+        where TData : class, ICartesianGroupData
+    {
+        /// <inheritdoc />
+        public _ScatterCartesianGroupView(TOwnerView ownerView, TData data)
+            : base(ownerView, data)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override ICartesianSeriesView _createCartesianSeriesView(ICartesianSeriesData data, int index)
+        {
+            return new _ScatterCartesianSeriesView<_ScatterCartesianGroupView<TOwnerView, TData>>(this, data);
+        }
+    }
+}

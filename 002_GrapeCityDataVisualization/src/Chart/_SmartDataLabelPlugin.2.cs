@@ -1,0 +1,54 @@
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+	public class _SmartDataLabelPlugin : IDataLabelDefinitionBuilder, IQueryInterface, IPlugin
+	{
+		public static readonly _SmartDataLabelPlugin _defaultPlugin = new _SmartDataLabelPlugin();
+
+		public _SmartDataLabelPlugin()
+		{
+			name = "_SmartDataLabelPlugin";
+			priority = 1;
+			type = "chart";
+		}
+
+		private bool _isVertical(IPlotDefinition plotDefinition)
+		{
+			return plotDefinition._plotConfigOption.axisMode == _AxisMode.horizontal ||
+				   plotDefinition._plotConfigOption.axisMode == _AxisMode.bidirectional;
+		}
+
+		public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plotDefinition, IPlotConfigTextOption option, IConfigPluginOption pluginOption)
+		{
+			if (option.scope != null && option.scope != "xy" && option.scope != "hloc")
+			{
+				return null;
+			}
+			if (_isVertical(plotDefinition))
+			{
+				var position = option.position;
+				if (position == TextPosition.outsideEnd)
+				{
+					return new _SmartDataPointLabelDefinition(plotDefinition, option);
+				}
+			}
+			return null;
+		}
+
+		public string name { get; private set; }
+		public string type { get; private set; }
+		public double priority { get; private set; }
+
+		public IQueryInterface queryInterface(string name)
+		{
+			if (name == "IDataLabelClickable" || name == "_IChartComponent")
+			{
+				return this;
+			}
+
+			return null;
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+    using GrapeCity.DataVisualization.Options;
+    using GrapeCity.DataVisualization.TypeScript;
+
+    public class _StandardDeviationAggregate : IAggregate
+    {
+        private static IAggregate defaultAggregate;
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        public static IAggregate _getDefaultAggregate()
+        {
+            if (defaultAggregate == null)
+            {
+                defaultAggregate = new _StandardDeviationAggregate();
+            }
+            return defaultAggregate;
+
+        }
+        public DataValueType _aggregate(List<object> items, IBinding<DataValueType> binding)
+        {
+            return (DataValueType)Math.sqrt((double)_VarianceAggregate._getDefaultAggregate()._aggregate(items, binding));
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using GrapeCity.DataVisualization.Options;
+namespace GrapeCity.DataVisualization.Chart {
+
+    public class _SunburstPlotDefinition<TOwner>: _BaseHierarchicalPlotDefinition<TOwner> where TOwner: class, ILayoutDefinition {
+
+        public _SunburstPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option)
+            : base(layoutDefinition, schema, option, null) {
+        }
+
+        protected override IPlotView? _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData) {
+            if (plotData is IHierarchicalPlotData)
+            {
+                if (_plotConfigOption.axisMode == DataAxisMode.radial || _plotConfigOption.axisMode == DataAxisMode.polygonal)
+                {
+                    var encodingDefinition = _getGenericEncodingsDefinition()._getHierarchicalFieldsDetailEncodingDefinition();
+                    if (encodingDefinition != null)
+                    {
+                        if (encodingDefinition._dataFieldDefinitions != null)
+                        {
+                            if (encodingDefinition._dataFieldDefinitions.Count > 1)
+                            {
+                                return new _SunburstPlotView<IPlotListLayoutView>(ownerView, this, plotData as IHierarchicalPlotData);
+                            }
+                        }
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        public override string? _getType() {
+            return "sunburst";
+        }
+
+        public override string? _getCoordinateSystemType() {
+            return "polar";
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _TextAxisDefinitionBuilder : IAxisDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        public static readonly _TextAxisDefinitionBuilder _defaultTextAxisDefinitionBuilder = new _TextAxisDefinitionBuilder();
+
+        public _TextAxisDefinitionBuilder()
+        {
+            this.name = "text";
+            this.type = "text";
+            this.priority = 1;
+        }
+
+        public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
+        {
+            if ((plotDefinition._getCoordinateSystemType() != "text") && (plotDefinition._getCoordinateSystemType() != "normal"))
+            {
+                return null;
+            }
+            return new _TextAxisDefinition(coordinateSystemDefinition, axisOption, Orientation.Horizontal);
+        }
+
+        public string name { get; private set; }
+        public string type { get; private set; }
+        public double priority { get; private set; }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            if (name == "IAxisDefinitionBuilder")
+            {
+                return this;
+            }
+            if (name == "IPlugin")
+            {
+                return this;
+            }
+            return null;
+        }
+    }
+
+}

@@ -1,0 +1,31 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _UnpivotCategoryOptionValidator : _BaseValidator<IUnpivotCategoryOption>
+    {
+        public _UnpivotCategoryOptionValidator(bool strictMode = true) : base(strictMode)
+        {
+        }
+
+        public override IUnpivotCategoryOption validate(IUnpivotCategoryOption value, string propName, object instance)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            if(value.fieldAs == null)
+            {
+                return null;
+            }
+
+            if (value.fieldAs == "")
+            {
+                this._processError(value.fieldAs, propName, instance, ErrorCode.InvalidFieldName);
+                return null;
+            }
+
+            return value;
+        }
+    }
+}

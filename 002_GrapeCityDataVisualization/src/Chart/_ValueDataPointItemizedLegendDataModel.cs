@@ -1,0 +1,16 @@
+using GrapeCity.DataVisualization.Options;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _ValueDataPointItemizedLegendDataModel : _BaseDataPointItemizedLegendDataModel<IAggregateFieldEncodingLegendDefinition>
+    {
+        public ISymbolDefinitionIterator __symbolDefinitionIterator { get; set; }
+
+        public _ValueDataPointItemizedLegendDataModel(IAggregateFieldEncodingLegendDefinition definition) : base(definition) { }
+
+        protected override ILegendInitializer _getDefaultLegendInitializer()
+        {
+            return new _ValueLegendInitializer(this, this._definition);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    // [平行坐标轴<垂直方向>]
+    public class _VerticalXyParallelCoordinateSystemView : _BaseParallelCoordinateSystemView<ILineParallelAxisView>, IXyParallelCoordinateSystemView
+    {
+        public _VerticalXyParallelCoordinateSystemView(ILayoutView ownerView, IParallelCoordinateSystemDefinition coordinateSystemDefinition)
+            : base(ownerView, coordinateSystemDefinition)
+        {
+        }
+        protected override ICoordinateSystemViewLayoutPolicy _getLayoutPolicy()
+        {
+            var targetPlugins = _definition._getPlotAreaOption().plugins;
+            PluginCollection pluginCollection = _definition._pluginCollection;
+            ICoordinateSystemViewLayoutPolicy coordinateSystemLayoutPolicy = _BuildInCoordinateSystemViewLayoutPolicyBuilderCollection._defaultBuildInCoordinateSystemLayoutBuilderCollection()._coordinateSystemLayoutPolicy(this, targetPlugins, pluginCollection);
+
+            if (coordinateSystemLayoutPolicy != null)
+            {
+                return coordinateSystemLayoutPolicy;
+            }
+            return new _DefaultVerticalXyParallelCoordinateSystemViewLayoutPolicy();
+        }
+
+        protected override ILineParallelAxisView _createAxisView(ICoordinateSystemView coordinateSystemView, IAxisDefinition axisDefinition)
+        {
+            var axisViewBuilder = axisDefinition.queryInterface(_ChartDefinition._interfaceDefinition_AxisViewBuilder) as IAxisViewBuilder;
+            if (axisViewBuilder != null)
+            {
+                var axisView = axisViewBuilder.buildAxisView(coordinateSystemView, axisDefinition);
+                if (axisView != null)
+                {
+                    if (axisView is ILineParallelAxisView && axisView._getDefinition()._orientation == AxisOrientation.Bottom)
+                    {
+                        return axisView as ILineParallelAxisView;
+                    }
+                }
+
+                return null;
+            }
+            return null;
+        }
+    }
+}

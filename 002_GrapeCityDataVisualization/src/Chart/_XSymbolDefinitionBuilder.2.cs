@@ -1,0 +1,36 @@
+using System;
+using GrapeCity.DataVisualization;
+using GrapeCity.Framework;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _XSymbolDefinitionBuilder : ISymbolDefinitionBuilder, IQueryInterface, IPlugin
+    {
+        public _XSymbolDefinitionBuilder()
+        {
+            this.name = "x";
+            this.type = "x";
+            this.priority = 2;
+        }
+
+        public ISymbolDefinition buildSymbolDefinition()
+        {
+            return new _XSymbolDefinition();
+        }
+
+        public String name { get; private set; }
+
+        public String type { get; private set; }
+
+        public double priority { get; private set; }
+
+        public IQueryInterface queryInterface(String name)
+        {
+            if (name == "XSymbolDefinitionBuilder" || name == "ISymbolDefinitionBuilder")
+                return this;
+            return null;
+        }
+
+        public static readonly _XSymbolDefinitionBuilder _xSymbolDefinitionBuilder = new _XSymbolDefinitionBuilder();
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public delegate void CallbackGroupContentDraw(IRender render);
+
+    public interface IAdornerSelectingView : ISelectingView
+    {
+        List<IPoint> _getAdornerLocations();
+    }
+}

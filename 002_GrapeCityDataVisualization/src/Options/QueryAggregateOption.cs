@@ -1,0 +1,54 @@
+using System.Text.Json;
+using static GrapeCity.DataVisualization.Chart.ExpressionRuntimeType;
+using static GrapeCity.DataVisualization.Chart.MetaclassFactory;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+	public class QueryAggregateOption{
+
+		#region ordinary properties
+
+		IDataFieldDefinition _dataFieldDefinition;
+
+		Aggregate _aggregate;
+
+		string _aggregateField;
+
+		public IDataFieldDefinition dataFieldDefinition{
+			get{
+				return _dataFieldDefinition;
+			}
+			set{
+				_dataFieldDefinition = value;
+			}
+		}
+
+		public Aggregate aggregate{
+			get{
+				return _aggregate;
+			}
+			set{
+				_aggregate = value;
+			}
+		}
+
+		public string  aggregateField{
+			get{
+				return _aggregateField;
+			}
+			set{
+				_aggregateField = value;
+			}
+		}
+		#endregion
+
+		#region ctor
+		public QueryAggregateOption(IDataFieldDefinition dataFieldDefinition, Aggregate aggregate, string aggregateField){
+			this.dataFieldDefinition = dataFieldDefinition;
+			this.aggregate = aggregate;
+			this.aggregateField = aggregateField;
+		}
+		#endregion
+	}
+}

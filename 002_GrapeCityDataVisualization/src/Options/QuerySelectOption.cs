@@ -1,0 +1,30 @@
+using System.Text.Json;
+using static GrapeCity.DataVisualization.Chart.ExpressionRuntimeType;
+using static GrapeCity.DataVisualization.Chart.MetaclassFactory;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+	public class QuerySelectOption{
+
+		#region ordinary properties
+
+		IDataFieldDefinition _dataFieldDefinition;
+
+		public IDataFieldDefinition dataFieldDefinition{
+			get{
+				return _dataFieldDefinition;
+			}
+			set{
+				_dataFieldDefinition = value;
+			}
+		}
+		#endregion
+
+		#region ctor
+		public QuerySelectOption(IDataFieldDefinition dataFieldDefinition){
+			this.dataFieldDefinition = dataFieldDefinition;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _JsonArrayConcatOptionConverter : _BaseJsonArrayConverter<IConcatOption>
+    {
+        public _JsonArrayConcatOptionConverter(bool strictMode)
+            : base(strictMode)
+        {
+        }
+
+        public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
+        {
+            if (base._canConvert(json, context))
+            {
+                foreach (var item in json._getArray())
+                {
+                    if (item._isNull())
+                    {
+                        var strictMode = context._strictMode;
+                        if (!strictMode.HasValue)
+                        {
+                            continue;
+                        }
+                        if (!strictMode.Value)
+                        {
+                            continue;
+                        }
+                        _processError(item, context, ErrorCode.ExpectOtherValue);
+                        continue;
+                    }
+                    if (item._isNumber())
+                    {
+                        var strictMode = context._strictMode;
+                        if (strictMode.HasValue && !strictMode.Value)
+                        {
+                            continue;
+                        }
+                        if (!_Utility._isInteger(item._getNumber()))
+                        {
+                            _processError(item, context, ErrorCode.ExpectInt);
+                            return false;
+                        }
+                        continue;
+                    }
+                    _processError(item, context, ErrorCode.ExpectOtherValue);
+                    return false;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        public override IConcatOption _fromJson(JsonElement json, IJsonDeserializerContext context)
+        {
+            var customArray = new List<int>();
+            foreach (var item in json._getArray())
+            {
+                if (!item._isNull())
+                {
+                    customArray.push(item._getInt());
+                }
+            }
+            return new _ConcatOption(null, context._strictMode) 
+            {
+                type = ConcatType.custom,
+                customArray = customArray
+            };
+        }
+
+        protected override IJsonSchemaArrayDescription _createJsonSchemaDescription()
+        {
+            return new _JsonSchemaArrayDescription(new List<IJsonSchemaDescription>
+            {
+                new _JsonSchemaIntegerDescription()
+            });
+        }
+    }
+}

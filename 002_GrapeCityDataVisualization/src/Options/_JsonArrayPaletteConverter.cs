@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _JsonArrayPaletteConverter : _JsonDeserializerConverter<List<string>>
+    {
+        private readonly _JsonArrayStringArrayConverter _jsonArrayStringArrayConverter;
+
+        public _JsonArrayPaletteConverter(bool strictMode) : base(strictMode)
+        {
+            this._jsonArrayStringArrayConverter = new _JsonArrayStringArrayConverter(strictMode, true);
+        }
+
+        public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
+        {
+            return this._jsonArrayStringArrayConverter._canConvert(json, context);
+        }
+
+        public override List<string> _fromJson(JsonElement json, IJsonDeserializerContext context)
+        {
+            return this._jsonArrayStringArrayConverter._fromJson(json, context);
+        }
+    }
+}

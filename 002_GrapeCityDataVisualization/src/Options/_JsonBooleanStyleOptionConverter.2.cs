@@ -1,0 +1,22 @@
+#pragma warning disable 1591
+using GrapeCity.DataVisualization.Chart;
+using static GrapeCity.DataVisualization.Options._JsonValueFunctions;
+
+namespace GrapeCity.DataVisualization.Options {
+    /// <summary>
+    /// A truthy value gives a style with no stroke and a width of 1, while falsy gives null.
+    /// </summary>
+    public class _JsonBooleanStyleOptionConverter : _BaseJsonBooleanConverter<IStyleOption> {
+        public _JsonBooleanStyleOptionConverter(bool strictMode) : base(strictMode) {
+        }
+
+        public override IStyleOption _fromJson(System.Text.Json.JsonElement json, IJsonDeserializerContext context) {
+            if (isTruthy(json)) {
+                return new _StyleOption(null, context._strictMode) {stroke = null, strokeWidth = 1};
+            }
+
+            return null;
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,182 @@
+using System.Text.Json;
+using System.Collections.Generic;
+
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.TypeScript;
+
+namespace GrapeCity.DataVisualization.Options 
+{
+	public class _JsonObjectPaletteItemOptionConverter :_BaseJsonObjectConverter<IPaletteItemOption>
+	{
+		public _JsonObjectPaletteItemOptionConverter(bool strictMode) : base(strictMode)
+		{
+		}
+		public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
+		{
+			var canConvert = base._canConvert(json,context);
+			if (canConvert)
+			{
+				if(_strictMode != null && _strictMode == true)
+				{
+					return true;
+				}
+				if (_JsonHelpers.hasProperty(json,"color"))
+				{
+					if (!_JsonHelpers.isUndefined(_JsonHelpers.getProperty(json, "color")))
+					{
+						JsonElement color = _JsonHelpers.getProperty(json, "color");
+						int? itemType = _EnumExtension._toEnumValueOrNull(color, typeof(PaletteItemType));
+						int? colorType = _EnumExtension._toEnumValueOrNull(color, typeof(ColorOptionType));
+						if (itemType != null)
+						{
+							if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+							{
+								return true;
+							}
+						}
+						else
+						{
+							if (colorType != null)
+							{
+								if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+								{
+									return true;
+								}
+							}
+							else
+							{
+								this._processError(color, context, ErrorCode._JsonConverter_ReadFailed_InvalidKeyValue);
+								return false;
+							}
+						}
+					}
+				}
+				return this._checkOption(json,context);
+			}
+			return false;
+		}
+		private bool _checkOption(JsonElement json, IJsonDeserializerContext context)
+		{
+			if (_JsonHelpers.hasProperty(json,"item"))
+			{
+				JsonElement item = _JsonHelpers.getProperty(json, "item");
+				if (!_JsonHelpers.isJsonObject(item))
+				{
+					this._processError((item), context, ErrorCode._JsonConverter_ReadFailed_InvalidKeyValue);
+					return false;
+				}
+			}
+			if (_JsonHelpers.hasProperty(json,"color"))
+			{
+				if (!this._checkColorOrType(_JsonHelpers.getProperty(json, "color"), context))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+		private bool _checkColorOrType(JsonElement color, IJsonDeserializerContext context)
+		{
+			if (_JsonHelpers.isUndefined(color))
+			{
+				return true;
+			}
+			if (_JsonHelpers.isJsonString(color))
+			{
+				return (new _JsonStringColorOptionConverter(_strictMode)._canConvert(color, context));
+			}
+			else if (_JsonHelpers.isJsonObject(color))
+			{
+				return (new _JsonObjectColorOptionConverter(_strictMode)._canConvert(color, context));
+			}
+			this._processError((color), context, ErrorCode._JsonConverter_ReadFailed_InvalidKeyValue);
+			return false;
+		}
+		private IColorOption _fromJsonColor(JsonElement color, IJsonDeserializerContext context)
+		{
+			if (_JsonHelpers.isJsonString(color))
+			{
+				return (new _JsonStringColorOptionConverter(_strictMode)._fromJson((color), context));
+			}
+			else if (_JsonHelpers.isJsonObject(color))
+			{
+				return (new _JsonObjectColorOptionConverter(_strictMode)._fromJson((color), context));
+			}
+			return default(IColorOption);
+		}
+		public override IPaletteItemOption _fromJson(JsonElement json, IJsonDeserializerContext context)
+		{
+			if (_JsonHelpers.hasProperty(json,"item"))
+			{
+				if (!_JsonHelpers.isUndefined(_JsonHelpers.getProperty(json, "item")))
+				{
+					JsonElement item = _JsonHelpers.getProperty(json, "item");
+					int? itemType = _EnumExtension._toEnumValueOrNull(item, typeof(PaletteItemType));
+					int? colorType = _EnumExtension._toEnumValueOrNull(item, typeof(ColorOptionType));
+					if (itemType != null)
+					{
+						if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+						{
+							IPaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
+							_OptionJsonLoader._load(option, json, context);
+							if (option.type == PaletteItemType.item && !_JsonHelpers.hasProperty(json, "type"))
+							{
+								option.type = PaletteItemType.color;
+							}
+							return (option);
+						}
+						if (colorType != null)
+						{
+							_PaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
+							option.type = PaletteItemType.color;
+							IColorOption color1 = this._fromJsonColor(json, context);
+							if (color1 != null)
+							{
+								option.color = color1;
+							}
+							return option;
+						}
+						return (new _PaletteItemOption(default(JsonElement?), context._strictMode));
+					}
+					else
+					{
+						if (colorType != null)
+						{
+							_PaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
+							option.type = PaletteItemType.color;
+							IColorOption color2 = this._fromJsonColor(json, context);
+							if (color2 != null)
+							{
+								option.color = color2;
+							}
+							return (option);
+						}
+						return null;
+					}
+				}
+			}
+			if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+			{
+				_PaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
+				_OptionJsonLoader._load(option, json, context);
+				if (_JsonHelpers.hasProperty(json, "item"))
+				{
+					option.type = PaletteItemType.item;
+				}
+				return (option);
+			}
+			return (new _PaletteItemOption((json), context._strictMode));
+		}
+		protected override IJsonSchemaDescription _createJsonSchemaDescription()
+		{
+			var options = new List<IJsonSchemaDescription>();
+			ArrayExtension.push(options, new IJsonSchemaDescription[] {
+				new _JsonSchemaRefDescription("#/definitions/PaletteItemType"),
+			});
+			ArrayExtension.push(options, new IJsonSchemaDescription[] {
+				new _JsonObjectColorOptionConverter(_strictMode)._getJsonSchemaDescription(),
+			});
+			return new _JsonSchemaAnyOfDescription(options);
+		}
+	}
+}

@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Chart;
+
+#nullable enable
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _JsonStringPaletteItemOptionArrayConverter : _BaseJsonStringPatternConverter<List<IPaletteItemOption>>
+    {
+        public _JsonStringPaletteItemOptionArrayConverter(bool strictMode, string? pattern = null, bool ignoreCase = false)
+     : base(strictMode, pattern, ignoreCase)
+        {
+        }
+
+        public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
+        {
+            if (base._canConvert(json, context))
+            {
+                if (context._strictMode == false)
+                {
+                    return true;
+                }
+                var result = json._toEnumValueOrNull(typeof(Palette));
+                if (result != null)
+                {
+                    return true;
+                }
+                var str = json._getStringValue()!;
+                if (str == "" || _ColorOptionConverterUtility._toColorOptionFromString(str, context) != null)
+                {
+                    return true;
+                }
+                this._processError(json, context, ErrorCode.OptionImcompatibleValueError);
+                return false;
+            }
+            return false;
+        }
+
+        public override List<IPaletteItemOption> _fromJson(JsonElement json, IJsonDeserializerContext context)
+        {
+            int? paletteIndex = json._toEnumValueOrNull(typeof(Palette));
+
+            if (paletteIndex != null)
+            {
+                return PaletteColorUtility.getPaletteColors(paletteIndex.Value._toEnumStringFromEnumValue(typeof(Palette)))
+                    .map((css)=>{
+                          var item = new _PaletteItemOption(null, context._strictMode)
+                          {
+                              type = PaletteItemType.Color,
+                              color = _ColorOptionFactory._buildCssColorOptionFromCss(css)
+                          };
+                          return (IPaletteItemOption)item;
+                      }
+                    );
+            }
+            else
+            {
+                var str = json._getStringValue()!;
+                if (str == "")
+                {
+                    str = PaletteColorUtility.DefaultPaletteName;
+                }
+                var color = _ColorOptionConverterUtility._toColorOptionFromString(str, context);
+                if (color != null)
+                {
+                    var item = new _PaletteItemOption(null, context._strictMode);
+                    item.type = PaletteItemType.Color;
+                    item.color = color;
+                    return new List<IPaletteItemOption>() { item };
+                }
+                else
+                {
+                    return new List<IPaletteItemOption>();
+                }
+            }
+        }
+
+        protected override IJsonSchemaDescription _createJsonSchemaDescription()
+        {
+            var items = new List<IJsonSchemaDescription>();
+            items.push(new _JsonSchemaStringEnumDescription(typeof(Palette)._getEnumStringValues()));
+            items.push(new _JsonStringColorOptionConverter(this._strictMode)._getJsonSchemaDescription());
+            return new _JsonSchemaAnyOfDescription(items);
+        }
+    }
+}

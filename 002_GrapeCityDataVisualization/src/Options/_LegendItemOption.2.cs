@@ -1,0 +1,37 @@
+using GrapeCity.DataVisualization.Chart;
+using System.Text.Json;
+namespace GrapeCity.DataVisualization.Options
+{
+	public partial class _LegendItemOption: _Option, ILegendItemOption{
+		string _text;
+		[_JsonDeserializerConverter(typeof( _JsonNullConverter ), true )]
+		[_JsonDeserializerConverter(typeof( _JsonStringConverter ), true )]
+		public string text{
+			get => _text;
+			set{
+				if( value != null ){
+					_text = value;
+				}
+			}
+		}
+		ITextStyleOption _textStyle;
+		[_JsonDeserializerConverter(typeof( _JsonNullConverter ), false )]
+		[_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), false, "_TextStyleOption" )]
+		public ITextStyleOption textStyle{
+			get => _textStyle;
+			set{
+				if( _textStyle != value ){
+					_textStyle = value;
+				}
+			}
+		}
+
+        public  _LegendItemOption(JsonElement? option = null, bool? strictMode = null): base( null, strictMode ){
+			_text = null;
+			_textStyle = null;
+            if ( option != null ) {
+                _deserializeFromJson(this, option, strictMode );
+            }
+        }
+	}
+}

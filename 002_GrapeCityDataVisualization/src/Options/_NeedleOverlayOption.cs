@@ -1,0 +1,116 @@
+using System;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _NeedleOverlayOption : _AnnotationOverlayOption, INeedleOverlayOption
+    {
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        public override string type
+        {
+            get
+            {
+                return __type;
+            }
+            set
+            {
+
+            }
+        }
+
+        private double _endOffset;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true, arguments: Array.Empty<object>())]
+        public double endOffset
+        {
+            get
+            {
+                return _endOffset;
+            }
+            set
+            {
+                if (_endOffset != value)
+                {
+                    _endOffset = value;
+                }
+            }
+        }
+
+        private double _width;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true, arguments: Array.Empty<object>())]
+        public double width
+        {
+            get
+            {
+                return _width;
+            }
+            set
+            {
+                if (_width != value)
+                {
+                    _width = value;
+                }
+            }
+        }
+
+        private string _start;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        public string start
+        {
+            get
+            {
+                return _start;
+            }
+            set
+            {
+                if (_start != value)
+                {
+                    _start = value;
+                }
+            }
+        }
+
+        private string _end;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        public string end
+        {
+            get
+            {
+                return _end;
+            }
+            set
+            {
+                if (_end != value)
+                {
+                    _end = value;
+                }
+            }
+        }
+
+        public _NeedleOverlayOption(JsonElement? option = null, bool? strictMode = null)
+            : base(null, strictMode)
+        {
+            __type = "";
+            _end = null;
+            _start = null;
+
+            if (option.HasValue)
+            {
+                _OptionLoader.load<_NeedleOverlayOption>(this, option, strictMode);
+            }
+        }
+    }
+}

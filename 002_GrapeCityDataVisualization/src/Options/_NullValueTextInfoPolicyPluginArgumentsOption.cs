@@ -1,0 +1,40 @@
+using System;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _NullValueTextInfoPolicyPluginArgumentsOption : _Option, INullValueTextInfoPolicyPluginArgumentsOption
+    {
+
+        private DataValueType _value;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonDataValueTypeConverter), true, arguments: Array.Empty<object>())]
+        public DataValueType value
+        {
+            get
+            {
+                return _value;
+            }
+            set
+            {
+                if (_value != value)
+                {
+                    _value = value;
+                }
+            }
+        }
+
+        public _NullValueTextInfoPolicyPluginArgumentsOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
+        {
+            _value = default(DataValueType);
+            if (option is JsonElement value)
+            {
+
+                _OptionLoader.load<_NullValueTextInfoPolicyPluginArgumentsOption>(this, option, strictMode);
+            }
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _OverlayOption : _Option, IOverlayOption
+    {
+        protected string __type;
+
+
+        private OverlayDisplay? _display;
+
+
+        private List<IRuleOption> _rules;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonArrayOptionArrayConverter), true, arguments: new object[] { "_RuleOption" })]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionArrayConverter), true, arguments: new object[] { "_RuleOption" })]
+        public List<IRuleOption> rules
+        {
+            get
+            {
+                return _rules;
+            }
+            set
+            {
+                if (_rules != value)
+                {
+                    _rules = value;
+                }
+            }
+        }
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        public virtual string type
+        {
+            get
+            {
+                return __type;
+            }
+            set
+            {
+                if (__type == null || __type != value)
+                {
+                    __type = value;
+                }
+            }
+        }
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, arguments: new object[] { typeof(OverlayDisplay) })]
+        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, arguments: new object[] { typeof(OverlayDisplay) })]
+        public OverlayDisplay? display
+        {
+            get
+            {
+                return _display;
+            }
+            set
+            {
+                if (_display != value)
+                {
+                    _display = value;
+                }
+            }
+        }
+
+        private IAnimationOption _loadAnimation;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonBooleanLoadingAnimationOptionConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, arguments: new object[] { "_AnimationOption" })]
+        public IAnimationOption loadAnimation
+        {
+            get
+            {
+                return _loadAnimation;
+            }
+            set
+            {
+                if (_loadAnimation != value)
+                {
+                    _loadAnimation = value;
+                }
+            }
+        }
+
+        private IAnimationOption _updateAnimation;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonBooleanAnimationOptionConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, arguments: new object[] { "_AnimationOption" })]
+        public IAnimationOption updateAnimation
+        {
+            get
+            {
+                return _updateAnimation;
+            }
+            set
+            {
+                if (_updateAnimation != value)
+                {
+                    _updateAnimation = value;
+                }
+            }
+        }
+
+        private IHoverAnimationOption _hoverAnimation;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonBooleanHoverAnimationOptionConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, arguments: new object[] { "_HoverAnimationOption" })]
+        [Validator(typeof(_HoverAnimationOptionValidator), false, arguments: Array.Empty<object>())]
+        public IHoverAnimationOption hoverAnimation
+        {
+            get
+            {
+                return _hoverAnimation;
+            }
+            set
+            {
+                value = new _HoverAnimationOptionValidator(false).validate(value, "hoverAnimation", this);
+                if (_hoverAnimation != value)
+                {
+                    _hoverAnimation = value;
+                }
+            }
+        }
+
+        public _OverlayOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
+        {
+            _display = null;
+            __type = null;
+            _rules = null;
+            _updateAnimation = null;
+            _loadAnimation = null;
+            _hoverAnimation = null;
+
+            if (option.HasValue)
+            {
+                _OptionLoader.load<_OverlayOption>(this, option, strictMode);
+            }
+        }
+    }
+}

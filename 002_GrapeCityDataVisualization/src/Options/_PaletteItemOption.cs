@@ -1,0 +1,83 @@
+using System;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using GrapeCity.DataVisualization.Chart;
+
+
+namespace GrapeCity.DataVisualization.Options
+{
+    public class _PaletteItemOption : _Option, IPaletteItemOption
+    {
+        private DataValueType _data;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonDataValueTypeConverter), false, arguments: Array.Empty<object>())]
+        public DataValueType data
+        {
+            get
+            {
+                return _data;
+            }
+            set
+            {
+                if (_data != value)
+                {
+                    _data = value;
+                }
+            }
+        }
+
+        IColorOption _color;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter), true, arguments: Array.Empty<object>())]
+        public IColorOption color
+        {
+            get
+            {
+                return _color;
+            }
+            set
+            {
+                if (_color != value)
+                {
+                    _color = value;
+                }
+            }
+        }
+
+        PaletteItemType _type;
+
+
+        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, arguments: new object[] { typeof(PaletteItemType) })]
+        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, arguments: new object[] { typeof(PaletteItemType) })]
+        public PaletteItemType type
+        {
+            get
+            {
+                return _type;
+            }
+            set
+            {
+                if (_type != value)
+                {
+                    _type = value;
+                }
+            }
+        }
+
+        public _PaletteItemOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
+        {
+            _type = default(PaletteItemType);
+            _data = default(DataValueType);
+            _color = null;
+
+            if (option.HasValue)
+            {
+                _OptionLoader.load<_PaletteItemOption>(this, option, strictMode);
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace GrapeCity.DataVisualization.Options;
+
+using System.Text.Json;
+using GrapeCity.DataVisualization.Chart;
+
+
+public class _PlotConfigOptionConverter : _BaseOptionConverter<IPlotConfigOption?>
+{
+    public _PlotConfigOptionConverter(bool strictMode) : base(strictMode)
+    {
+    }
+
+    public override IPlotConfigOption? _fromJson(JsonElement json, Chart.IJsonDeserializerContext context)
+    {
+        if (json._isNull()) return null;
+        if (json._isObject()) return new _PlotConfigOption(json, context._strictMode);
+
+        _processError(json, context, ErrorCode.AN0103);
+        return null;
+    }
+}

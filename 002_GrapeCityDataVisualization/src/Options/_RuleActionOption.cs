@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options
+{
+    /// <summary>
+    /// 定义当条件满足时执行的修改.
+    /// </summary>
+    public class _RuleActionOption : _Option, IRuleActionOption
+    {
+
+        private string _targetElement;
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
+        public string targetElement
+        {
+            get
+            {
+                return _targetElement;
+            }
+            set
+            {
+                if (_targetElement != value)
+                {
+                    _targetElement = value;
+                }
+            }
+        }
+
+        private List<IRuleActionPropertyOption> _properties;
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionArrayConverter), nameof(_RuleActionPropertyOption), true)]
+        [_JsonDeserializerConverter(typeof(_JsonArrayOptionArrayConverter), nameof(_RuleActionPropertyOption), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
+        public List<IRuleActionPropertyOption> properties
+        {
+            get { return _properties; }
+            set
+            {
+                if (_properties != value)
+                {
+                    _properties = value;
+                }
+            }
+        }
+
+        public _RuleActionOption(System.Nullable<System.Text.Json.JsonElement> option = null, bool? strictMode = null) : base(null,strictMode)
+        {
+            _targetElement = null;
+            _properties = null;
+            if (option != null)
+            {
+                JsonHelper.readObjectFromJson(this, option.Value, strictMode);
+            }
+        }
+    }
+}

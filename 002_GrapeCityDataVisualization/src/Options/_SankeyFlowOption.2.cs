@@ -1,0 +1,116 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.Options {
+  /// <internalonly />
+  public class _SankeyFlowOption : _Option, ISankeyFlowOption {
+
+    /// <internalonly />
+    [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+    [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), false, "_DataPointStyleOption")]
+    public IDataPointStyleOption style {
+      get {
+        return this._style;
+      }
+      set {
+        if (this._style != value) {
+          this._style = value;
+        }
+      }
+    }
+    private IDataPointStyleOption _style;
+
+    /// <internalonly />
+    [_JsonDeserializerConverter(typeof(_JsonArrayPaletteItemOptionArrayConverter), true)]
+    [_JsonDeserializerConverter(typeof(_JsonObjectPaletteItemOptionArrayConverter), true)]
+    [_JsonDeserializerConverter(typeof(_JsonStringPaletteItemOptionArrayConverter), true)]
+    [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+    [_JsonDeserializerConverter(typeof(_JsonNumberPaletteItemOptionArrayConverter), true)]
+    [_JsonDeserializerConverter(typeof(_JsonBooleanPaletteItemOptionArrayConverter), true)]
+    [Validator(typeof(_PaletteItemOptionsValidator), false)]
+    public List<IPaletteItemOption> palette {
+      get { return this._palette; }
+      set {
+        value = new _PaletteItemOptionsValidator(_releaseDebug != 0).validate(value, "Chart.Overlay.Series", this);
+        if (this._palette != value) {
+          this._palette = value;
+        }
+      }
+    }
+    private List<IPaletteItemOption> _palette;
+
+    /// <internalonly />
+    [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(SankeyColorMode))]
+    [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(SankeyColorMode))]
+    public SankeyColorMode colorMode {
+      get { return this._colorMode; }
+      set {
+        if (this._colorMode != value) {
+          this._colorMode = value;
+        }
+      }
+    }
+    private SankeyColorMode _colorMode;
+
+
+    /// <inheritdoc />
+    [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+    [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), false, "_DataPointStyleOption")]
+    public IDataPointStyleOption hoverStyle {
+      get { return this._hoverStyle; }
+      set {
+        if (this._hoverStyle != value) {
+          this._hoverStyle = value;
+        }
+      }
+    }
+    private IDataPointStyleOption _hoverStyle;
+
+    /// <inheritdoc />
+    [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+    [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), false, "_SelectionStyleOption")]
+    public ISelectionStyleOption selectedStyle {
+      get {
+        return this._selectedStyle;
+      }
+      set {
+        if (this._selectedStyle != value) {
+          this._selectedStyle = value;
+        }
+      }
+    }
+    private ISelectionStyleOption _selectedStyle;
+
+    /// <inheritdoc />
+    [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+    [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), false, "_SelectionStyleOption")]
+    public ISelectionStyleOption unselectedStyle {
+      get {
+        return this._unselectedStyle;
+      }
+      set {
+        if (this._unselectedStyle != value) {
+          this._unselectedStyle = value;
+        }
+      }
+    }
+    private ISelectionStyleOption _unselectedStyle;
+
+
+    public _SankeyFlowOption(JsonElement? option = null, bool? strictMode = null)
+      : base(null, strictMode) {
+
+      this._style = null;
+      this._palette = null;
+      this._colorMode = default(SankeyColorMode);
+      this._hoverStyle = null;
+      this._selectedStyle = null;
+      this._unselectedStyle = null;
+
+      if (option != null) {
+        this._setOption<_SankeyFlowOption>(option, strictMode);
+      }
+    }
+  }
+}

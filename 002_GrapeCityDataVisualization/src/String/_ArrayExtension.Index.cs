@@ -1,0 +1,11 @@
+using GrapeCity.DataVisualization.Chart;
+
+namespace GrapeCity.DataVisualization.String {
+
+internal static partial class _ArrayExtension
+{
+    public static _IStringExpression get(this _IStringExpression[] array, string index)  {
+        return array.first(item => item.name == index);
+    }
+}
+}

@@ -1,0 +1,10 @@
+namespace GrapeCity.DataVisualization.TypeScript
+{
+    public sealed class Array 
+    {
+        public static bool isArray(object obj)
+        {
+            return obj != null && obj.GetType().Name == typeof(Array).Name;
+        }
+    }
+}
