@@ -145,24 +145,6 @@ namespace GrapeCity.DataVisualization.Chart
         }
     }
 
-    public class _TimeAxisScalePolicy : _BaseTimeAxisScalePolicy, IAxisScalePolicyBuilder
-    {
-        public static readonly _TimeAxisScalePolicy _timeAxisScalePolicy = new _TimeAxisScalePolicy();
-        public IAxisScalePolicy buildAxisScalePolicy(IAxisModel owner, ValueScaleType scaleType)
-        {
-            if (scaleType == ValueScaleType.Time)
-                return this;
-            return null;
-        }
-
-        public override IQueryInterface queryInterface(string name)
-        {
-            if (name == "IAxisScalePolicyBuilder")
-                return this;
-            return base.queryInterface(name);
-        }
-    }
-
     public class _LinearAxisScaleBuilder : IAxisScaleBuilder
     {
         public static readonly _LinearAxisScaleBuilder defaultLinearAxisScaleBuilder = new _LinearAxisScaleBuilder();
@@ -181,70 +163,6 @@ namespace GrapeCity.DataVisualization.Chart
             if (option.max != null && (option.max.type == AxisRangeType.Value || option.max.type == null))
             {
                 v = option.max.value;
-            }
-            return v;
-        }
-    }
-
-    public class _LogAxisScaleBuilder : IAxisScaleBuilder
-    {
-        public static readonly _LogAxisScaleBuilder defaultLogAxisScaleBuilder = new _LogAxisScaleBuilder();
-
-        double? minValue(IAxisOption option)
-        {
-            double? v = null;
-            if (option.min != null)
-            {
-                if (option.min.type == null ||
-                    option.min.type == AxisRangeType.Value)
-                {
-                    v = option.min.value;
-                }
-            }
-            return v;
-        }
-        double? maxValue(IAxisOption option)
-        {
-            double? v = null;
-            if (option.max != null)
-            {
-                if (option.max.type == null ||
-                    option.max.type == AxisRangeType.Value)
-                {
-                    v = option.max.value;
-                }
-            }
-            return v;
-        }
-    }
-
-    public class _OrdinalAxisScaleBuilder : IAxisScaleBuilder
-    {
-        public static readonly _OrdinalAxisScaleBuilder defaultOrdinalAxisScaleBuilder = new _OrdinalAxisScaleBuilder();
-
-        double? minValue(IAxisOption option)
-        {
-            double? v = null;
-            if (option.min != null)
-            {
-                if (option.min.type == null ||
-                    option.min.type == AxisRangeType.Value)
-                {
-                    v = option.min.value;
-                }
-            }
-            return v;
-        }
-        double? maxValue(IAxisOption option)
-        {
-            double? v = null;
-            if (option.max != null)
-            {
-                if (option.max.type == null ||
-                    option.max.type == AxisRangeType.Value)
-                {
-                    v = option.max.value;
-                }
             }
             return v;
         }

@@ -40,83 +40,10 @@ namespace GrapeCity.DataVisualization.Chart
 		IDataSchema _findDataSchema(string name);
 	}
 
-	public interface ICoordinateSystemDefinitionBuilder : IQueryInterface
-	{
-		/// <summary>
-		/// Alignments pass through as nullable, matching the nullable properties of the built
-		/// definition.
-		/// </summary>
-		ICoordinateSystemDefinition _buildCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, string type,
-			HAlign? hAlign, VAlign? vAlign);
-	}
-
 	#endregion
-
 	#region LayoutPolicy
-
-	/// <summary>
-	/// Layout output: the logical rectangle and the rectangle the plot is drawn into.
-	/// </summary>
-	public interface ICoordinateSystemLayoutResult
-	{
-		IRectangle _plotLogicRect { get; }
-		IRectangle _plotRect { get; }
-	}
-
-	public interface ICoordinateSystemViewLayoutPolicy
-	{
-		/// <summary>
-		/// Needs the render as well as the rectangle, since measuring content can depend on the
-		/// render.
-		/// </summary>
-		ICoordinateSystemLayoutResult _layoutCoordinateSystem(IRender render, IRectangle rectangle, IRenderContext context, ICoordinateSystemView coordinateSystemView);
-	}
-
-	public interface ICoordinateSystemViewLayoutPolicyBuilder : IQueryInterface
-	{
-		/// <summary>
-		/// Takes a plugin option so the layout policy can come from a plugin.
-		/// </summary>
-		ICoordinateSystemViewLayoutPolicy _buildCoordinateSystemViewLayoutPolicy(ICoordinateSystemView view, IConfigPluginOption option);
-	}
-
 	#endregion
-
 	#region CoordinateSystemView
-
-	/// <summary>
-	/// Live view of a coordinate system; it is disposable and also acts as a model.
-	/// </summary>
-	public interface ICoordinateSystemView : IView, IQueryInterface, IIdentityView,
-		IRectangleLayoutView, IDisposable, IModel
-	{
-		ICoordinateSystemDefinition _getDefinition();
-
-		ILayoutView _getLayoutView();
-		IPlotListView _getPlotListView();
-		IPlotView[] _getPlotViews();
-		/// <summary>
-		/// Plot views can be added after construction.
-		/// </summary>
-		void _addPlotView(IPlotView plotView);
-
-		/// <summary>
-		/// View sizes are get/set pairs so layout can write back the size it computed.
-		/// </summary>
-		double _getHorizontalViewSize();
-		void _setHorizontalViewSize(double value);
-		double _getVerticalViewSize();
-		void _setVerticalViewSize(double value);
-
-		IRectangle _rectangle();
-
-		//layout
-		void _resetData();
-		/// <summary>
-		/// Recompute layout from data; pair with _resetData when the data changes.
-		/// </summary>
-		void _layoutData();
-	}
 
 	public interface ICoordinateSystemViewBuilder
 	{

@@ -1,16 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
 	using GrapeCity.DataVisualization.TypeScript;
-
-	public class _CoordinateValueExpression : ICoordinateValueExpression
-	{
-		public _CoordinateValueExpression(string expression)
-		{
-			this._expression = expression;
-		}
-
-		public string _expression { get; private set; }
-	}
     
 	public class _CoordinateValueExpressionBuilder
 	{

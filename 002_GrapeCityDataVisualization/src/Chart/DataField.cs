@@ -3,18 +3,8 @@ using System;
 
 namespace GrapeCity.DataVisualization.Chart
 {
+
 	#region DataField
-
-	/// <summary>
-	/// A named field within a named data source, with its data type.
-	/// </summary>
-	public interface IDataField: IEquatable<IDataField>
-	{
-		string _name { get; }
-		string _dataSource { get; }
-
-		DataType _type();
-	}
 	
 	#endregion
 
@@ -33,18 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
 	}
 
 	#endregion
-
 	#region DataFieldQueryGroupingDefinition
-
-	/// <summary>
-	/// Grouping by a field; _dateMode is null when no date grouping mode is given.
-	/// </summary>
-	public interface IDataFieldQueryGroupingDefinition : IQueryGroupingDefinition
-	{
-		IDataFieldDefinition _groupingFieldDefinition { get; }
-
-		DateMode? _dateMode { get; }
-	}
 
 	#endregion
 }

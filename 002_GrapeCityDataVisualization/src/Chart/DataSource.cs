@@ -3,18 +3,6 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	/// <summary>
-	/// A data source exposes its schema and can be cut into slices.
-	/// </summary>
-	public interface IDataSource
-	{
-		IDataSchema _schema { get; }
-
-		/// <summary>
-		/// Null start or end leaves that side of the range open.
-		/// </summary>
-		IDataSlices _buildDataSlices(int? start = null, int? end = null);
-	}
 
 	public interface IDataSourceBuilder : IQueryInterface
 	{
@@ -23,17 +11,6 @@ namespace GrapeCity.DataVisualization.Chart
 		/// Wraps existing slices as a data source of its own.
 		/// </summary>
 		IDataSource _buildDataSourceWithSlices(IDataSlices dataSlices);
-	}
-
-	/// <summary>
-	/// Data sources looked up by name.
-	/// </summary>
-	public interface IDataSourceDictionary
-	{
-		List<IDataSource> _getDataSources();
-
-		IDataSource _getDataSource(string name);
-		void _add(IDataSource dataSource);
 	}
 
 	public interface IDataSourceDictionaryWithDefaultDataSource : IDataSourceDictionary

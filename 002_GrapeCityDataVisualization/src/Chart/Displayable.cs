@@ -13,27 +13,4 @@ namespace GrapeCity.DataVisualization.Chart
 	}
 
 	public delegate bool IDisplayableCheckCallBack(IDisplayable displayable);
-
-	/// <summary>
-	/// Ordered queue of drawables; order of items decides draw order on _flush.
-	/// </summary>
-	public interface IDisplayablePipeLine : IQueryInterface
-	{
-		void _push(IDisplayable op);
-		/// <summary>
-		/// Puts an item at the front, so it is drawn before the others.
-		/// </summary>
-		void _unshift(IDisplayable op);
-		IDisplayable _shift();
-		IDisplayable _pop();
-		void _delete(IDisplayable op);
-
-		/// <summary>
-		/// Position returned as double.
-		/// </summary>
-		double _indexOf(IDisplayable op);
-		void _flush(IRender render, IRenderContext context);
-
-		List<IDisplayable> _filter(IDisplayableCheckCallBack callback);
-	}
 }

@@ -11,12 +11,4 @@ namespace GrapeCity.DataVisualization.Chart
         IDataSource _getDataSource(string name);
         void _add(IDataSource dataSource);
     }
-
-    /// <summary>
-    /// Adds a default source for callers that do not name one.
-    /// </summary>
-    public interface IDataSourceDictionaryWithDefaultDataSource : IDataSourceDictionary
-    {
-        IDataSource _getDefaultDataSource();
-    }
 }

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public interface IDataSourceTransform : IQueryInterface
+	public partial interface IDataSourceTransform : IQueryInterface
 	{
 		/// <summary>
 		/// Changes the dictionary in place according to the transform option; the plugin collection

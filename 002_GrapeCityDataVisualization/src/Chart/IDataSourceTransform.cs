@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IDataSourceTransform : IQueryInterface
+    public partial interface IDataSourceTransform : IQueryInterface
     {
         /// <summary>
         /// Returns nothing, so callers see results only through side effects; the plugin collection

@@ -1,7 +1,4 @@
 namespace GrapeCity.DataVisualization.Chart { 
-	internal interface IFlexDvModel:IDvModel,IViewModel,IModel,IQueryInterface {
-		IControl control { get; }
-	}
 
 	class _FlexDvModel:_DvView,IFlexDvModel {
 		IControl _control;public IControl control {

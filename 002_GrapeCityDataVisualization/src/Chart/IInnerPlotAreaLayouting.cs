@@ -9,12 +9,4 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         void layouting(IRectangle innerPlotRectangle, IPlotAreaModel plotArea);
     }
-
-    public interface IInnerPlotAreaLayoutingBuilder : IQueryInterface
-    {
-        /// <summary>
-        /// Built from the plugin option of the configuration.
-        /// </summary>
-        IInnerPlotAreaLayouting buildInnterPlotAreaLayouting(IConfigPluginOption pluginOption);
-    }
 }

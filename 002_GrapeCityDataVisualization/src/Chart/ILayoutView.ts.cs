@@ -26,6 +26,4 @@ namespace GrapeCity.DataVisualization.Chart
         void _layout(IRender render, IRectangle rectangle, IRenderContext context);
         void _layoutData();
     }
-
-    public delegate ILayoutView ILayoutViewBuilderCallback<TDefinition>(ILayoutListView ownerView, TDefinition definition) where TDefinition : ILayoutDefinition;
 }

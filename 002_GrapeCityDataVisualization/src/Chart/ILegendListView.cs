@@ -28,12 +28,4 @@ namespace GrapeCity.DataVisualization.Chart
 
         IRectangle _getScrollRect();
     }
-
-    public interface ILegendListViewBuilder
-    {
-        /// <summary>
-        /// Built from a legend layer view and the legend views it will hold.
-        /// </summary>
-        ILegendListView _buildLegendListView(ILegendLayerView legendLayerView, List<ILegendView> legendViews);
-    }
 }

@@ -9,9 +9,4 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         List<ILegendDataModel> _merge(List<ILegendDataModel> legends, ILegendOptionPickPolicy legendOptionPickPolicy);
     }
-
-    public interface ILegendMergePolicyBuilder : IQueryInterface
-    {
-        ILegendMergePolicy _buildLegendMergePolicy(List<ILegendDataModel> legends);
-    }
 }

@@ -4,11 +4,6 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    [Obsolete]
-    public interface IOverlayDetailKeyPolicyBuilder
-    {
-        IOverlayDetailKeyPolicy _buildOverlayDetailKeyPolicy();
-    }
 
     public class _BuildInOverlayDetailKeyPolicyBuilderCollection : _BuildInObjectCollection<IOverlayDetailKeyPolicyBuilder>
     {

@@ -1,9 +1,5 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IRectangleViewMetricsResult
-    {
-        ISize _size { get; }
-    }
 
     /// <summary>
     /// Measuring is given a suggested size and returns its own resulting size.

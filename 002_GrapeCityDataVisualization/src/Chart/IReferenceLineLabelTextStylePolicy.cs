@@ -9,9 +9,4 @@ namespace GrapeCity.DataVisualization.Chart
     {
         IStyle _getTextStyle(ITextStyleOption textStyleOption, IReferenceLineCartesianOverlayItemView referenceLineItem);
     }
-
-    public interface IReferenceLineLabelTextStylePolicyBuilder: IQueryInterface
-    {
-        IReferenceLineLabelTextStylePolicy _buildReferenceLineLabelTextStylePolicy();
-    }
 }

@@ -10,9 +10,4 @@ namespace GrapeCity.DataVisualization.Chart
     {
         object _evaluate(IView current);
     }
-
-    public interface IRuleExpressionBuilder
-    {
-        IRuleExpression build(string expression);
-    }
 }

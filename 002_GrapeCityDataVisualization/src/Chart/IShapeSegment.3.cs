@@ -2,12 +2,6 @@ using System;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public interface IShapeSegment : IEquatable<IShapeSegment>
-	{
-		ICartesianPointView _prev { get; }
-
-		ICartesianPointView _next { get; }
-	}
 
 	public class _ShapeSegment : IShapeSegment
 	{

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Cartesian stock plot with a common bar width.
     /// </summary>
-    public interface IStockPlotView : ICartesianPlotView, IPlotView, IView, IQueryInterface, IIdentityView,
+    public partial interface IStockPlotView : ICartesianPlotView, IPlotView, IView, IQueryInterface, IIdentityView,
         IViewModel, IModel, IWithLabelViewTraversal, IWithDataPointStyleOption, IWithSelectedStyleOption,
         IWithUnselectedStyleOption, IWithHoverStyleOption
     {

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Formats a data value using a format string.
     /// </summary>
-    public interface IStringFormatting
+    public partial interface IStringFormatting
     {
         /// <summary>
         /// The type argument is optional and defaults to null.

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Breaks a string into lines within a width limit, measuring text with the render engine.
     /// </summary>
-    public interface IStringWrapPolicy : IQueryInterface
+    public partial interface IStringWrapPolicy : IQueryInterface
     {
         /// <summary>
         /// The separators list sets where breaks may happen.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStringWrapPolicy
+    internal partial interface IStringWrapPolicy
     {
         /// <summary>
         /// Wraps s against the limit, breaking at the listed separators.

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Builds a wrap policy.
     /// </summary>
-    public interface IStringWrapPolicyBuilder : IQueryInterface
+    public partial interface IStringWrapPolicyBuilder : IQueryInterface
     {
         IStringWrapPolicy buildStringWrapPolicy();
     }

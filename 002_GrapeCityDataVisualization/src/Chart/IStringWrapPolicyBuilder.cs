@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStringWrapPolicyBuilder : IQueryInterface
+    internal partial interface IStringWrapPolicyBuilder : IQueryInterface
     {
         /// <summary>
         /// Builds a wrap policy from one option and is found through IQueryInterface.

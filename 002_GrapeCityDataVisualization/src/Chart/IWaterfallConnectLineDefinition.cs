@@ -2,13 +2,6 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-  public interface IWaterfallConnectLineDefinition : IOverlayDefinition
-  {
-    /// <summary>
-    ///  Get waterfall overlay option.
-    /// </summary>
-    IWaterfallConnectLineOverlayOption _getWaterfallConnectLineOverlayOption();
-  }
 
   public class _WaterfallConnectLineDefinition: _BaseOverlayDefinition<IWaterfallConnectLineOverlayOption>, IWaterfallConnectLineDefinition
   {

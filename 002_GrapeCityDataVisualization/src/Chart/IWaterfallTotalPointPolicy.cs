@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IWaterfallTotalPointPolicy
+    public partial interface IWaterfallTotalPointPolicy
     {
         /// <summary>
         /// Returns nothing; groups, points and category models are passed in as mutable lists.

@@ -10,15 +10,4 @@ namespace GrapeCity.DataVisualization.Chart
     {
 
     }
-    public class _JsonDeserializerContext : IJsonDeserializerContext
-    {
-        public _JsonDeserializerContext(bool? strictMode = null)
-        {
-            _strictMode = strictMode;
-            _isIgnored = false;
-        }
-
-        public bool? _strictMode { get; private set; }
-        public bool _isIgnored { get; set; }
-    }
 }

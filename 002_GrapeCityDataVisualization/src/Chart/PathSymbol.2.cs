@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class PathSymbol : Symbol, IPathSymbol
+    public partial class PathSymbol : Symbol, IPathSymbol
     {
         public PathSymbol(
             IPath path,

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal class PathSymbol
+    internal partial class PathSymbol
     {
         private string _name;
         private string _expression;

@@ -27,28 +27,4 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
     }
-
-    internal class _SankeyRadialNodeLabelViewBuilder : ISankeyNodeLabelViewBuilder
-    {
-        public ISankeyNodeLabelView _buildNodeLabelView(ISankeyNodeView parentView, string value, IPlotConfigTextOption option)
-        {
-            if (parentView is ISankeyRadialNodeView)
-            {
-                return new _SankeyRadialNodeLabelView(parentView as ISankeyRadialNodeView, value, option);
-            }
-            return null;
-        }
-    }
-
-    internal class _SankeyXyNodeLabelViewBuilder : ISankeyNodeLabelViewBuilder
-    {
-        public ISankeyNodeLabelView _buildNodeLabelView(ISankeyNodeView parentView, string value, IPlotConfigTextOption option)
-        {
-            if (parentView is ISankeyXyNodeView)
-            {
-                return new _SankeyXyNodeLabelView(parentView as ISankeyXyNodeView, value, option);
-            }
-            return null;
-        }
-    }
 }

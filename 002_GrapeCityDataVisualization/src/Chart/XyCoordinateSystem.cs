@@ -13,15 +13,6 @@ namespace GrapeCity.DataVisualization.Chart
     }
   }
 
-  public class _XyCoordinateSystemDefinition : _BaseCoordinateSystemDefinition
-  {
-    public const string _type = "Xy";
-    public _XyCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition
-      , HAlign? hAlign, VAlign? vAlign) : base(layoutDefinition, _type, hAlign, vAlign, _XyCoordinateSystemViewBuilder._instance)
-    {
-    }
-  }
-
   public class _XyCoordinateSystemPlugin : ICoordinateSystemDefinitionBuilder, IQueryInterface, IPlugin
   {
     public readonly static _XyCoordinateSystemPlugin _defaultPlugin = new _XyCoordinateSystemPlugin();

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _AggregateUtility
+	public partial class _AggregateUtility
 	{
 		public static T _reduce<T>(System.Collections.Generic.List<object> items, IBinding<GrapeCity.DataVisualization.Options.DataValueType> binding, AggregateReduceCallback<T> callback, T initialValue)
 		{

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _AggregateUtility
+    public partial class _AggregateUtility
     {
         public static T _reduce<T>(List<object> items,IBinding<DataValueType> binding, AggregateReduceCallback<T> callback, T initialValue)
         {

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _AreaShapeSplineBuilder : IAreaShapeSegmentedLineBuilder
+    public partial class _AreaShapeSplineBuilder : IAreaShapeSegmentedLineBuilder
     {
         public ISegmentedLine _buildAreaShapeSegmentedLine<TLocation>(ISeriesAreaPiece seriesAreaPiece, List<TLocation> points, IPoint crossPoint1, IPoint crossPoint2) where TLocation : IXyLocation
         {

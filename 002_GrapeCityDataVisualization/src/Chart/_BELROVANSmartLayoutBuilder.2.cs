@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
   /// <summary>
   /// Picks a layouter from the plot type and its axis mode.
   /// </summary>
-  public class _BELROVANSmartLayoutBuilder
+  public partial class _BELROVANSmartLayoutBuilder
   {
     public static IGCESLineSmartLayouter build(IPlotView plotView, Options.IGCESDataLabelOption option)
     {

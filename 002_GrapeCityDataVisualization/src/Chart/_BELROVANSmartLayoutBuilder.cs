@@ -8,7 +8,7 @@ using GrapeCity.DataVisualization.Overlay;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart {
-	public class _BELROVANSmartLayoutBuilder {
+	public partial class _BELROVANSmartLayoutBuilder {
 		public static IGCESLineSmartLayouter build(IPlotView plotView,IGCESDataLabelOption option) {
 			if(plotView is ICartesianPlotView) {
 				var  cartesianPlotView  =  plotView as ICartesianPlotView;

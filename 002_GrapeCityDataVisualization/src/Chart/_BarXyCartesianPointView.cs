@@ -11,10 +11,6 @@ namespace GrapeCity.DataVisualization.Chart
     {
     }
 
-    public interface IBarXyCartesianPointView : IBarCartesianPointView, IWithSwapAxes, IWithAxisMode, IXyCartesianPointModel, IRectangleView, IGraphicsShapeView, IBarGraphicsShape
-    {
-    }
-
     public class _BarXyCartesianPointView<TDefinition, TOwnerView, TData> : _BaseBarCartesianPointView<TDefinition, TOwnerView, TData>, IBarXyCartesianPointView
         where TDefinition : class, ICartesianPlotDefinition
         where TOwnerView : class, IBarCartesianSeriesView, IWithDefinition<TDefinition>

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-  public class _BezierSeriesCurveSegment<TLocation> :
+  public partial class _BezierSeriesCurveSegment<TLocation> :
     _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation,
       ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>, IWithAuxiliaryControlPoint
     where TLocation : class, IDataPointXyLocation

@@ -30,10 +30,4 @@ namespace GrapeCity.DataVisualization.Chart {
 			return new _BuildInDateParser();
 		}
 	}
-
-	public class _BuildInDateParser:IDateParser {
-		public TypeScript.Date parse(string value,string format) {
-			return _Globalize._parseDate(value,format);
-		}
-	}
 }

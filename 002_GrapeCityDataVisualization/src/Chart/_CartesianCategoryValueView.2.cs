@@ -25,7 +25,7 @@ using GrapeCity.DataVisualization.Infrastructure.collections;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _CartesianCategoryValueView : _CategoryValueView
+    public partial class _CartesianCategoryValueView : _CategoryValueView
     {
         public _CartesianCategoryValueView(DataValueType dimension, IAxisView axisView, List<IPointView> pointViews, _RectangleShape region, double scaleValue) : base(dimension, axisView, pointViews, region, scaleValue)
         {

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
 	/**
 	 * @internal
 	 */
-	public class _CartesianCategoryValueView : _CategoryValueView
+	public partial class _CartesianCategoryValueView : _CategoryValueView
 	{
 		public _CartesianCategoryValueView(DataValueType dimension, IAxisView? axisView, List<IPointView> pointViews, _RectangleShape region, double scaleValue)
 			: base(dimension, axisView, pointViews, region, scaleValue)

@@ -15,7 +15,7 @@ using GrapeCity.DataVisualization.Chart.Cartesian.Models.image;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _DataModelUtility
+    public partial class _DataModelUtility
     {
         public static IPointDataModel _toPointDataModel(IPointData data)
         {

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
 	/**
 	 * @internal
 	 */
-	public class _DataModelUtility
+	public partial class _DataModelUtility
 	{
 		public static IPointDataModel? _toPointDataModel(IPointData? data)
 		{

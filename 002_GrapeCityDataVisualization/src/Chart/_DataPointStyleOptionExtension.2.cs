@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _DataPointStyleOptionExtension
+    public partial class _DataPointStyleOptionExtension
     {
         public static void _mergeDataPointStyleOption(IDataPointStyleOption dst, IDataPointStyleOption src)
         {

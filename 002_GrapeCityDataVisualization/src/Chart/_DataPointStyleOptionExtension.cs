@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.Infrastructure;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _DataPointStyleOptionExtension
+	public partial class _DataPointStyleOptionExtension
 	{
 		#region extension
 

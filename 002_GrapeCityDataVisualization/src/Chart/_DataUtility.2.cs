@@ -6,7 +6,7 @@ using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _DataUtility
+    public partial class _DataUtility
     {
         public static GrapeCity.DataVisualization.Options.IDataOption _buildData(string name, List<object> values, List<string>? dateFormats)
         {

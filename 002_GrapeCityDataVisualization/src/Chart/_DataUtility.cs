@@ -2,7 +2,7 @@ using Options = GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _DataUtility
+	public partial class _DataUtility
 	{
 		public static ISortDefinition _buildSortDefinition(Options.ISortEncodingOption option, IDataSchema dataSchema, IDataField baseField = null, System.Nullable<Options.Aggregate> baseAggregate = default)
 		{

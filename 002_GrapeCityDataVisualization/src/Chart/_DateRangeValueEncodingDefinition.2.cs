@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _DateRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition, IRangeValueEncodingDefinition
+    public partial class _DateRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition, IRangeValueEncodingDefinition
     {
         public _DateRangeValueEncodingDefinition(
             IGenericDataFieldDefinition<IDateDataField> lowerFieldDefinition,

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Represents encoding definition for measure values with lower & upper limits.
     /// </summary>
-    public class _DateRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition
+    public partial class _DateRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition
     {
         /// <summary>
         /// Creates new instance of the <see cref="_DateRangeValueEncodingDefinition"/> class.

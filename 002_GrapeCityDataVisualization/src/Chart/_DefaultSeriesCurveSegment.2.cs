@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _DefaultSeriesCurveSegment<TSymbolPoint>
+    public partial class _DefaultSeriesCurveSegment<TSymbolPoint>
         : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>
         , ILineAspectSeriesCurveSegment
         where TSymbolPoint : ISymbolPoint

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Line segment that joins the plotted points directly, one straight piece per pair of
     /// neighbouring points.
     /// </summary>
-    public class _DefaultSeriesCurveSegment<TLocation> : _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation, ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>
+    public partial class _DefaultSeriesCurveSegment<TLocation> : _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation, ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>
         where TLocation : class, IDataPointXyLocation
     {
         public _DefaultSeriesCurveSegment(ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>> owner, System.Collections.Generic.IReadOnlyList<TLocation> locations, IStyle style) : base(owner, locations, style)

@@ -69,31 +69,4 @@ namespace GrapeCity.DataVisualization.Chart
             ((annotation as _PositionEllipseAnnotation)!).rotate = this.angle;
         }
     }
-
-    public class _EllipseAnnotationCoordinateValueCartesianOverlayItemView<TOption, TDefinition, TOwnerView> : _BaseEllipseAnnotationCartesianOverlayItemView<TOption, TDefinition, TOwnerView> where TOption : class, IEllipseOverlayOption where TDefinition : class, IOverlayDefinition where TOwnerView : class, IAnnotationCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
-    {
-        public _EllipseAnnotationCoordinateValueCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
-        {
-        }
-
-        protected override String _createIdentityContent()
-        {
-            return _Utility._hashCode("coordinateValueOverlay" + this._owner._id() + this._owner._getAnnotationOverlayItemViews().Count.ToString());
-        }
-    }
-
-    public class _EllipseAnnotationDataPointCartesianOverlayItemView<TOption, TDefinition, TOwnerView> : _BaseEllipseAnnotationCartesianOverlayItemView<TOption, TDefinition, TOwnerView> where TOption : class, IEllipseOverlayOption where TDefinition : class, IOverlayDefinition where TOwnerView : class, IAnnotationCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
-    {
-        protected readonly ICartesianPointView _pointView;
-
-        public _EllipseAnnotationDataPointCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView) : base(overlayView, overlayGroupView)
-        {
-            this._pointView = pointView;
-        }
-
-        protected override String _createIdentityContent()
-        {
-            return _Utility._hashCode("dataPointOverlay" + this._pointView._id() + this._owner._id());
-        }
-    }
 }

@@ -3,10 +3,6 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public partial class _FilterConfig : IFilterConfig
-    {
-        public bool _ignoreCase { get; private set; }
-    }
 
     public class _FieldFilterCondition : IFieldFilterCondition, IFilterCondition
     {

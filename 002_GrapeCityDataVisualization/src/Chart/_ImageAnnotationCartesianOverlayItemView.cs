@@ -118,33 +118,6 @@ namespace GrapeCity.DataVisualization.Chart
         }
     }
 
-    public class _ImageAnnotationCoordinateValueCartesianOverlayItemView<TOption, TDefinition, TOwnerView> : _BaseImageAnnotationCartesianOverlayItemView<TOption, TDefinition, TOwnerView> where TOption : class, IImageOverlayOption where TDefinition : class, IOverlayDefinition where TOwnerView : class, IAnnotationCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
-    {
-        public _ImageAnnotationCoordinateValueCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
-        {
-        }
-
-        protected override String _createIdentityContent()
-        {
-            return _Utility._hashCode("coordinateValueOverlay" + this._owner._id() + this._owner._getAnnotationOverlayItemViews().Count.ToString());
-        }
-    }
-
-    public class _ImageAnnotationDataPointCartesianOverlayItemView<TOption, TDefinition, TOwnerView> : _BaseImageAnnotationCartesianOverlayItemView<TOption, TDefinition, TOwnerView> where TOption : class, IImageOverlayOption where TDefinition : class, IOverlayDefinition where TOwnerView : class, IAnnotationCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
-    {
-        protected readonly ICartesianPointView _pointView;
-
-        public _ImageAnnotationDataPointCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView) : base(overlayView, overlayGroupView)
-        {
-            this._pointView = pointView;
-        }
-
-        protected override String _createIdentityContent()
-        {
-            return _Utility._hashCode("dataPointOverlay" + this._pointView._id() + this._owner._id());
-        }
-    }
-
     public class _PointViewImageOverlayLayouter
     {
         public _PointViewImageOverlayLayouter()

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _NumberRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition, IRangeValueEncodingDefinition
+    public partial class _NumberRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition, IRangeValueEncodingDefinition
     {
         public _NumberRangeValueEncodingDefinition(
             IGenericDataFieldDefinition<INumberDataField> lowerFieldDefinition,

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Represents encoding definition for measure values with lower & upper limits.
     /// </summary>
-    public class _NumberRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition
+    public partial class _NumberRangeValueEncodingDefinition : _BaseRangeValueEncodingDefinition
     {
         /// <summary>
         /// Creates new instance of the <see cref="_NumberRangeValueEncodingDefinition"/> class.

@@ -10,12 +10,4 @@ namespace GrapeCity.DataVisualization.Chart
         public const string PathBalloon2 = "m50,0c-14.9112,0 -27.000001,12.6793 -27.000001,28.318866c0,15.643342 27.000001,68.422157 27.000001,68.422157s27.000001,-52.778815 27.000001,-68.422157c0,-15.639566 -12.0852,-28.318866 -27.000001,-28.318866z";
         public static readonly List<double> PathBalloonBBox = new List<double>() { 0, 0, 100, 100 };
     }
-
-    public class _OverlayRange : IOverlayRange
-    {
-        public double? minX { get; set; }
-        public double? maxX { get; set; }
-        public double? minY { get; set; }
-        public double? maxY { get; set; }
-    }
 }

@@ -9,17 +9,4 @@ namespace GrapeCity.DataVisualization.Chart {
             return this._textView()._measure(render, suggestedSize);
         }
     }
-    public class _OverlayLegendItemLabelViewBuilder : ILegendItemLabelViewBuilder {
-        private static ILegendItemLabelViewBuilder __legendItemLabelViewBuilder;
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public static ILegendItemLabelViewBuilder _legendItemLabelViewBuilder() {
-            if (__legendItemLabelViewBuilder == null) {
-                __legendItemLabelViewBuilder = new _OverlayLegendItemLabelViewBuilder();
-            }
-            return __legendItemLabelViewBuilder;
-        }
-        public ILegendItemLabelView _buildLegendItemLabelView(ILegendItemView ownerView) {
-            return new _OverlayLegendItemLabelView(ownerView);
-        }
-    }
 }

@@ -181,16 +181,4 @@ namespace GrapeCity.DataVisualization.Chart
             ((annotation as _PathsAnnotation)!).height = this.height;
         }
     }
-
-    public class _PathAnnotationCoordinateValueCartesianOverlayItemView<TOption, TDefinition, TOwnerView> : _BasePathAnnotationCartesianOverlayItemView<TOption, TDefinition, TOwnerView> where TOption : class, IPathAnnotationOption where TDefinition : class, IOverlayDefinition where TOwnerView : class, IAnnotationCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
-    {
-        public _PathAnnotationCoordinateValueCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
-        {
-        }
-
-        protected override String _createIdentityContent()
-        {
-            return _Utility._hashCode("coordinateValueOverlay" + this._owner._id() + this._owner._getAnnotationOverlayItemViews().Count.ToString());
-        }
-    }
 }

@@ -24,27 +24,4 @@ namespace GrapeCity.DataVisualization.Chart
             return _owner._findDataSchema(name);
         }
     }
-
-    ///<summary>
-    ///_PlotOptionWithAxisOptions
-    ///</summary>
-    public class _PlotOptionWithAxisOptions : IPlotOptionWithAxisOptions
-    {
-        ///<summary>
-        /// constructor
-        ///</summary>
-        ///<param name="plotOption"></param>
-        ///<param name="axisOptions"></param>
-        public _PlotOptionWithAxisOptions(IPlotOption plotOption, List<IAxisOption> axisOptions)
-        {
-            _plotOption = plotOption;
-            _axisOptions = axisOptions;
-        }
-
-        ///<inheritdoc/>
-        public IPlotOption _plotOption { get; private set; }
-
-        ///<inheritdoc/>
-        public List<IAxisOption> _axisOptions { get; private set; }
-    }
 }

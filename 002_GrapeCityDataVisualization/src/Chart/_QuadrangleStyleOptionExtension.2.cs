@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _QuadrangleStyleOptionExtension
+    public partial class _QuadrangleStyleOptionExtension
     {
         public static void _mergeQuadrangleStyleOption(IQuadrangleStyleOption dst, IQuadrangleStyleOption src)
         {

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.Infrastructure;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _QuadrangleStyleOptionExtension
+	public partial class _QuadrangleStyleOptionExtension
 	{
 		#region extension
 

@@ -25,7 +25,7 @@ using GrapeCity.DataVisualization.Infrastructure.collections;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _RadialCategoryValueView : _CategoryValueView
+    public partial class _RadialCategoryValueView : _CategoryValueView
     {
         public _RadialCategoryValueView(DataValueType dimension, IAxisView axisView, List<IPointView> pointModels, _DonutShape region, double scaleValue) : base(dimension, axisView, pointModels, region, scaleValue)
         {

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 	/**
 	 * @internal
 	 */
-	public class _RadialCategoryValueView : _CategoryValueView
+	public partial class _RadialCategoryValueView : _CategoryValueView
 	{
 		public _RadialCategoryValueView(DataValueType dimension, IAxisView? axisView, List<IPointView> pointModels, _DonutShape region, double scaleValue)
 			: base(dimension, axisView, pointModels, region, scaleValue)

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Segment of a series curve drawn as steps around a radial center, built from one run of
     /// same-styled symbol points.
     /// </summary>
-    public class _RadialStepSeriesCurveSegment<TSymbolPoint> : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>, ILineAspectSeriesCurveSegment
+    public partial class _RadialStepSeriesCurveSegment<TSymbolPoint> : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>, ILineAspectSeriesCurveSegment
         where TSymbolPoint : ISymbolPoint
     {
         public _RadialStepSeriesCurveSegment(ISeriesCurve owner, List<TSymbolPoint> pointViews, IStyle style, LineAspect lineAspect, bool swapAxes, double radialCenterX, double radialCenterY)

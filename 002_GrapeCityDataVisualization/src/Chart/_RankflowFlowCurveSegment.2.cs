@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public  class _RankflowFlowCurveSegment : _BaseSeriesCurveSegment< ISeriesCurve,IRankflowNodeView>,ILineAspectSeriesCurveSegment
+	public  partial class _RankflowFlowCurveSegment : _BaseSeriesCurveSegment< ISeriesCurve,IRankflowNodeView>,ILineAspectSeriesCurveSegment
 	{
 		public _RankflowFlowCurveSegment( ISeriesCurve  owner, System.Collections.Generic.List< IRankflowNodeView>  pointViews, IStyle  style) : base(owner,pointViews,style)
 		{

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _RankflowLabelContainerView : _BaseDataLabelContainerView<IRankflowPlotView, IRankflowLabelDefinition, IRankflowLabelView>
+    public partial class _RankflowLabelContainerView : _BaseDataLabelContainerView<IRankflowPlotView, IRankflowLabelDefinition, IRankflowLabelView>
     {
         public _RankflowLabelContainerView(IRankflowPlotView owner, IRankflowLabelDefinition definition) : base(owner, definition)
         {

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal class _RankflowLabelContainerView : _BaseDataLabelDefinition<IRankflowPlotConfigTextOption>
+    internal partial class _RankflowLabelContainerView : _BaseDataLabelDefinition<IRankflowPlotConfigTextOption>
     {
         public _RankflowLabelContainerView(IRankflowPlotDefinition plotDefinition, IRankflowPlotConfigTextOption textOption)
             : base(plotDefinition, textOption)

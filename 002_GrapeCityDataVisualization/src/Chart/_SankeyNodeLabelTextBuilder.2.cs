@@ -4,7 +4,7 @@ using static GrapeCity.DataVisualization.TypeScript.Global;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
 namespace GrapeCity.DataVisualization.Chart{
-public class _SankeyNodeLabelTextBuilder:ISankeyNodeLabelTextBuilder{
+public partial class _SankeyNodeLabelTextBuilder:ISankeyNodeLabelTextBuilder{
 public string _buildNodeLabelText(ISankeyNodeView nodeView, IPlotConfigTextOption textOption){
 var plotView=nodeView._getSankeyPlotView();
 var template=this._getTemplate(textOption);

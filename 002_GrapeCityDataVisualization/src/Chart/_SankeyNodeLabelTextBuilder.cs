@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _SankeyNodeLabelTextBuilder : ISankeyNodeLabelTextBuilder
+    public partial class _SankeyNodeLabelTextBuilder : ISankeyNodeLabelTextBuilder
     {
         public string _buildNodeLabelText(ISankeyNodeView nodeView, GrapeCity.DataVisualization.Options.IPlotConfigTextOption textOption)
         {

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
 	using GrapeCity.DataVisualization.TypeScript;
 	using System.Collections.Generic;
 
-	public class _SankeyRadialPlotView<TOwnerView> : _SankeyPlotView<TOwnerView, ISankeyRadialPlotDefinition, ISankeyRadialNodeView, ISankeyRadialFlowView>, ISankeyRadialPlotView where TOwnerView : IPlotListLayoutView
+	public partial class _SankeyRadialPlotView<TOwnerView> : _SankeyPlotView<TOwnerView, ISankeyRadialPlotDefinition, ISankeyRadialNodeView, ISankeyRadialFlowView>, ISankeyRadialPlotView where TOwnerView : IPlotListLayoutView
 	{
 		public _SankeyRadialPlotView(TOwnerView layoutView,ISankeyRadialPlotDefinition definition,ISankeyPlotData plotData):base(layoutView,definition,plotData)
 		{

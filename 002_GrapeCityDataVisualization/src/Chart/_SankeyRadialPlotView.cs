@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Represents the SankeyRadial plot view.
     /// </summary>
     /// <typeparam name="TDefinition">plot list layout definition.</typeparam>
-    public class _SankeyRadialPlotView<TDefinition> :_BaseSankeyPlotView<TDefinition>,ISankeyRadialPlotView  where TDefinition : IPlotListLayoutView
+    public partial class _SankeyRadialPlotView<TDefinition> :_BaseSankeyPlotView<TDefinition>,ISankeyRadialPlotView  where TDefinition : IPlotListLayoutView
    {
         /// <summary>
         /// Initialize a new instance of the plot view.

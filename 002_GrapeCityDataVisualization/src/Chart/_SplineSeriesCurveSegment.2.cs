@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Segment of a series curve drawn as a spline through one run of same-styled symbol points.
     /// </summary>
-    public class _SplineSeriesCurveSegment<TSymbolPoint> : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>, ILineAspectSeriesCurveSegment
+    public partial class _SplineSeriesCurveSegment<TSymbolPoint> : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>, ILineAspectSeriesCurveSegment
         where TSymbolPoint : ISymbolPoint
     {
         public _SplineSeriesCurveSegment(ISeriesCurve owner, List<TSymbolPoint> pointViews, IStyle style)

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Smooth curve segment. It also records the owner's locations just outside this segment so the
     /// curve can bend toward them at both ends.
     /// </summary>
-    public class _SplineSeriesCurveSegment<TLocation> : _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation, ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>, IWithAuxiliaryControlPoint
+    public partial class _SplineSeriesCurveSegment<TLocation> : _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation, ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>, IWithAuxiliaryControlPoint
         where TLocation : class, IDataPointXyLocation
     {
         private readonly IXyLocation _startAuxiliaryControlPoint;

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Segment of a series curve drawn as horizontal and vertical steps, built from one run of
     /// same-styled symbol points.
     /// </summary>
-    public class _StepSeriesCurveSegment<TSymbolPoint> : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>, ILineAspectSeriesCurveSegment
+    public partial class _StepSeriesCurveSegment<TSymbolPoint> : _BaseSeriesCurveSegment<ISeriesCurve, TSymbolPoint>, ILineAspectSeriesCurveSegment
      where TSymbolPoint : ISymbolPoint
     {
         public _StepSeriesCurveSegment(ISeriesCurve owner, List<TSymbolPoint> pointViews, IStyle style, LineAspect lineAspect, bool swapAxes)

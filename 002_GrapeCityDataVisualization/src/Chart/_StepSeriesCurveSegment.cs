@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Step line over cartesian axes. swapAxes is passed to the step line unchanged.
     /// </summary>
-    public class _StepSeriesCurveSegment<TLocation> : _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation, ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>
+    public partial class _StepSeriesCurveSegment<TLocation> : _BaseSeriesCurveSegment<ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>>, TLocation, ILineAspectSeriesCurveSegment<TLocation>>, ILineAspectSeriesCurveSegment<TLocation>
         where TLocation : class, IDataPointXyLocation
     {
         public _StepSeriesCurveSegment(ISeriesCurve<TLocation, ILineAspectSeriesCurveSegment<TLocation>> owner, System.Collections.Generic.IReadOnlyList<TLocation> locations, IStyle style, LineAspect lineAspect, bool swapAxes) : base(owner, locations, style)

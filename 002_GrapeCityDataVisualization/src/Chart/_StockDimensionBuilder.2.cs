@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart {
 
-    public class _StockDimensionBuilder {
+    public partial class _StockDimensionBuilder {
         public IDimension build(IEncodingDefinition encodingDefinition, IAxisOption axisOption) {
             if (encodingDefinition == null) {
                 return null;

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _StockDimensionBuilder
+    public partial class _StockDimensionBuilder
     {
         public IDimension build(IEncodingDefinition encodingDefinition,
             Options.IAxisOption axisOption,

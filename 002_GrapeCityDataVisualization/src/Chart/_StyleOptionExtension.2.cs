@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Static helpers that copy or compare the fill and stroke parts of chart style options. Every
     /// comparison treats a null style the same as a style whose properties are all unset.
     /// </summary>
-    public class _StyleOptionExtension
+    public partial class _StyleOptionExtension
     {
         /// <summary>
         /// Overlays src onto dst. Only properties that are set in src get copied, so dst keeps its

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
 	using GrapeCity.DataVisualization.Chart.Cartesian;
 
 	/// @internal
-	public class  _StyleOptionExtension
+	public partial class  _StyleOptionExtension
 	{
 		/// @internal
 		static public void _mergeStyleOption(IStyleOption dst, IStyleOption src)

@@ -7,9 +7,4 @@ namespace GrapeCity.DataVisualization.Chart
             return new _SwingLineCartesianCoordinateSystemView(layoutView, definition);
         }
     }
-
-    public class _SwingXyCartesianCoordinateSystemConstants
-    {
-        public const string _layoutType = "SwingXy";
-    }
 }

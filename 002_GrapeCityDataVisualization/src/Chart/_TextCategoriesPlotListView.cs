@@ -9,10 +9,6 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.Chart.Options;
     using GrapeCity.DataVisualization.Chart.Components;
 
-    public interface ITextCategoriesPlotListView : IPlotListView
-    {
-    }
-
     public class _TextCategoriesPlotListView : _PlotListView<ITextCategoriesCoordinateSystemView>, ITextCategoriesPlotListView
     {
         public _TextCategoriesPlotListView(ITextCategoriesCoordinateSystemView ownerView)

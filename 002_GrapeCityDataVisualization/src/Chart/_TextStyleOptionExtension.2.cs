@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Static helper for overlaying text style options.
     /// </summary>
-    public class _TextStyleOptionExtension
+    public partial class _TextStyleOptionExtension
     {
         /// <summary>
         /// Copies only the properties that are set in src into des through its setters. Unset

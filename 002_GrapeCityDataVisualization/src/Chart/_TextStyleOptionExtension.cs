@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _TextStyleOptionExtension
+    public partial class _TextStyleOptionExtension
     {
         public static void _mergeToInternalTextStyleOption(IInternalTextStyleOption des, ITextStyleOption src)
         {

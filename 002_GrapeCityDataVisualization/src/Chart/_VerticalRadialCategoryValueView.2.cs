@@ -27,7 +27,7 @@ using Math = GrapeCity.DataVisualization.TypeScript.Math;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _VerticalRadialCategoryValueView : _RadialCategoryValueView
+    public partial class _VerticalRadialCategoryValueView : _RadialCategoryValueView
     {
         public _VerticalRadialCategoryValueView(DataValueType dimension, IAxisView axisView, List<IPointView> pointViews, _DonutShape region, double scaleValue) : base(dimension, axisView, pointViews, region, scaleValue)
         {

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _VerticalRadialCategoryValueView : _RadialCategoryValueView
+    public partial class _VerticalRadialCategoryValueView : _RadialCategoryValueView
     {
         public _VerticalRadialCategoryValueView(GrapeCity.DataVisualization.Options.DataValueType dimension, IAxisView axisView, System.Collections.Generic.List<IPointView> pointViews, _DonutShape region, double scaleValue) : base(dimension, axisView, pointViews, region, scaleValue) { }
 

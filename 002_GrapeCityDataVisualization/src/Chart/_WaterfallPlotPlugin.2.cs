@@ -100,19 +100,4 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
     }
-
-    public class _WaterfallPlotUtility
-    {
-        static private IPlugin _plugin;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        static public IPlugin _buildPlotPlugin()
-        {
-            if (_plugin == null)
-            {
-                _plugin = new _WaterfallPlotPlugin();
-            }
-            return _plugin;
-        }
-    }
 }

@@ -6,20 +6,6 @@ using GrapeCity.DataVisualization.Infrastructure;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _SjsTreeMapHeaderPolicy : ITreeMapHeaderPolicy
-    {
-        private readonly bool _showHeader;
-
-        public _SjsTreeMapHeaderPolicy(bool showHeader)
-        {
-            _showHeader = showHeader;
-        }
-
-        public bool _getHeaderVisible()
-        {
-            return _showHeader;
-        }
-    }
 
     public class SjsTreeMapHeaderPolicyFactory
     {

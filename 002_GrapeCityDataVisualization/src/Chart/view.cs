@@ -3,9 +3,4 @@ using System.Collections.Generic;
 namespace GrapeCity.DataVisualization.Chart
 {
     public delegate void CallbackGroupContentDraw(IRender render);
-
-    public interface IAdornerSelectingView : ISelectingView
-    {
-        List<IPoint> _getAdornerLocations();
-    }
 }

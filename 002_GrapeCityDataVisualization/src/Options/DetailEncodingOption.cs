@@ -3,15 +3,6 @@ namespace GrapeCity.DataVisualization.Options
     using System.Text.Json;
     using TypeScript.Core;
     using GrapeCity.DataVisualization.Chart;
-
-    
-    partial interface IDetailEncodingOption
-    {
-        ISortEncodingOption sort { get; set; }
-        Group group { get; set; }
-        bool excludeNulls { get; set; }
-        bool onlySortBeforeGrouping { get; set; }
-    }
     
     public class _DetailEncodingOption : _EncodingOption, IDetailEncodingOption, IEncodingOption, IOption
     {

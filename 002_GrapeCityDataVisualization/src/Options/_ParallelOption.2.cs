@@ -2,7 +2,7 @@ using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Options
 {
-  public class _ParallelOption : _Option, IParallelOption
+  public partial class _ParallelOption : _Option, IParallelOption
   {
     public _ParallelOption(JsonElement? option = null, bool? strictMode = null) 
       : base(option, strictMode)
