@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Options;
-using Lib._;
+using GrapeCity.DataVisualization.String;
 
 
 namespace GrapeCity.DataVisualization.Chart

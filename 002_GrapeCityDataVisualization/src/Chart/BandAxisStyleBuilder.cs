@@ -1,5 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Styles;
+using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -2,8 +2,6 @@ namespace GrapeCity.DataVisualization.Chart
 {
     using System;
     using GrapeCity.DataVisualization.TypeScript;
-    using Rectangle = GrapeCity.DataVisualization.Chart.Rectangle;
-    using Object = GrapeCity.DataVisualization.TypeScript.Object;
 
 
     public class BELROVANDonutFlippingDataLabelPlugin : IDataLabelDefinitionBuilder, IQueryInterface, IPlugin

@@ -1,6 +1,5 @@
 using System.Text.Json;
-using GrapeCity.DataVisualization.Components;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

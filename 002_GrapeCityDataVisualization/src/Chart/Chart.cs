@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Elements;
-using GrapeCity.DataVisualization.Resources;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

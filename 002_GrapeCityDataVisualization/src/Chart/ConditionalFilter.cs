@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Infrastructure;
 
 namespace GrapeCity.DataVisualization.Chart
 {

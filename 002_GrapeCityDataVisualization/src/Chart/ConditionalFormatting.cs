@@ -1,5 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Components.Charts.Bars_Columns;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;

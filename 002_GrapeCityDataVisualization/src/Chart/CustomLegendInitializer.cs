@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.PluginC;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;

@@ -1,30 +1,8 @@
 using System.Collections.Generic;
 using System.Text.Json;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.AxisViews;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.CoordinateSystem;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.DataModel;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.Datasource;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.Definition;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.Localization;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.PluginSystem;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.PluginSystem.PluginInterfaces;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.Render;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.StringFormat;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.View;
-using GrapeCity.DataVisualization.Chart.Internal.Scripts.ViewContexts;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using JsonHelper = GrapeCity.DataVisualization.Options.JsonHelper;
-using JsonNumberHelper = GrapeCity.DataVisualization.Options.JsonNumberHelper;
-using JsonNumberPercentageHelper = GrapeCity.DataVisualization.Options.JsonNumberPercentageHelper;
-using JsonBooleanHelper = GrapeCity.DataVisualization.Options.JsonBooleanHelper;
-using JsonFormatHelper = GrapeCity.DataVisualization.Options.JsonFormatHelper;
-using JsonPaletteHelper = GrapeCity.DataVisualization.Options.JsonPaletteHelper;
-using JsonFontHelper = GrapeCity.DataVisualization.Options.JsonFontHelper;
-using JsonBorderHelper = GrapeCity.DataVisualization.Options.JsonBorderHelper;
-using JsonStringEscapesHelper = GrapeCity.DataVisualization.Options.JsonStringEscapesHelper;
-using Internal = GrapeCity.DataVisualization.Chart.Internal.Scripts;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,7 +1,7 @@
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Hit;
+using GrapeCity.DataVisualization.String;
 namespace GrapeCity.DataVisualization.Chart {
     public class _TextAnnotationCoordinateValueCartesianOverlayView<TOwnerView, TOption, TDefinition> : _BaseShapeAnnotationCoordinateValueCartesianOverlayView<TOwnerView, TOption, TDefinition>, IAnnotationCartesianOverlayView, ITextAnnotationCoordinateValueCartesianOverlayView
         where TOwnerView : class, ICartesianPlotView

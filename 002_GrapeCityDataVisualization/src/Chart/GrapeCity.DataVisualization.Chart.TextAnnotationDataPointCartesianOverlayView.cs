@@ -1,7 +1,6 @@
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Hit;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Drawing;
 

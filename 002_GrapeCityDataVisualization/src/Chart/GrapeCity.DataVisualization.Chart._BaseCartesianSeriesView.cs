@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.Common.System;
-using GrapeCity.DataVisualization.TypeScript.Linq;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Drawing;
 using System.Linq;

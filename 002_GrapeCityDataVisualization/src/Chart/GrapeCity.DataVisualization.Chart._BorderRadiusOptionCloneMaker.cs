@@ -1,10 +1,7 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Common.Utilities;
 using static GrapeCity.DataVisualization.Chart._GlobalFunctions;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.Enterprise.Data.Common;
-using GrapeCity.Data;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,13 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.CoordinateSystem;
-using GrapeCity.DataVisualization.Chart.Drawing;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Resource;
-using Path = GrapeCity.DataVisualization.Chart.Drawing.Path;
-using GrapeCity.DataVisualization.Chart.PolarCoordinateSystem;
-using GrapeCity.DataVisualization.Chart._Plot.PointView;
-using GrapeCity.DataVisualization.Chart._Component;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Chart._ConditionalFormattingRule;
 
 

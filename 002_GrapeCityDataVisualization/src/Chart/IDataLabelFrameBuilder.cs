@@ -1,4 +1,3 @@
-using System.Util;
 
 namespace GrapeCity.DataVisualization.Chart
 {

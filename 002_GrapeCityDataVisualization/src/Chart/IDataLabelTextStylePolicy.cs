@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Themes;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Util;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,3 @@
-using System.Util;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

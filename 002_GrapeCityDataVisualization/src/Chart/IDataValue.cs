@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Options;
-using System.Util;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using System.Util;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

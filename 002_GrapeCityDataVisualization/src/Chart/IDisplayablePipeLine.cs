@@ -1,6 +1,6 @@
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using System.Util;
+using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
-using System.Util;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,4 @@
-using System.Util;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

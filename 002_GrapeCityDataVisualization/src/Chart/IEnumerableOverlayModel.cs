@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Util;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

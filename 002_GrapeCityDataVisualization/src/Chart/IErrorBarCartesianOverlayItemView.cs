@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
-using System.Util;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

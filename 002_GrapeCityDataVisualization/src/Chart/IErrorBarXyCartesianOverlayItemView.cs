@@ -1,4 +1,4 @@
-using System.Util;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using System.Util;
 
 namespace GrapeCity.DataVisualization.Chart
 {

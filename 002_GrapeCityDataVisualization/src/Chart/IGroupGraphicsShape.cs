@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using System.Util;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.Options;
-using System.Util;
 
 namespace GrapeCity.DataVisualization.Chart
 {

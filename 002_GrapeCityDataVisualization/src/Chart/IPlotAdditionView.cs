@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.Overlays;
 
 namespace GrapeCity.DataVisualization.Chart
 {

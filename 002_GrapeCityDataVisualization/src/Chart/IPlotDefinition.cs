@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Overlays;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 

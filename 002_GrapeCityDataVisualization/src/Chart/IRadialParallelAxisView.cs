@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.CoordinateSystem;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Geometric;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart

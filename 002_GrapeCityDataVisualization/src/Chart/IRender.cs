@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Geometric;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Geometric;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
     

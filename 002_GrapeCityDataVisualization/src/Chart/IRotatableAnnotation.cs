@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Geometric;
 
 
 namespace GrapeCity.DataVisualization.Chart

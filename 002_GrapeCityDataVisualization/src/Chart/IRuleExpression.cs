@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Common.Expressions;
 using System.Dynamic;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Canvas;
 
 namespace GrapeCity.DataVisualization.Chart
 {

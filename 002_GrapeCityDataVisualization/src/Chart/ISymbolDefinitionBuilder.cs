@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Format;
 
 namespace GrapeCity.DataVisualization.Chart
 {

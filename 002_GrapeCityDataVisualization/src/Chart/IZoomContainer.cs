@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.UI;
+using GrapeCity.DataVisualization.String;
 using System;
 
 namespace GrapeCity.DataVisualization.Chart

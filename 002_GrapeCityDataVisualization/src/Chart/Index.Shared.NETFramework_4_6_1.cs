@@ -1,8 +1,7 @@
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Data;
-using GrapeCity.DataVisualization.Events;
+using GrapeCity.DataVisualization.String;
+using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Resource;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -3,7 +3,6 @@ namespace GrapeCity.DataVisualization.Chart
     using System;
     using System.Text.Json;
     using TypeScript;
-    using TypeScript.Core;
     using GrapeCity.DataVisualization.Options;
 
 

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.TreeMap;
-using GrapeCity.DataVisualization.Chart.Sankey;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Graph;
 
 namespace GrapeCity.DataVisualization.Chart
 {

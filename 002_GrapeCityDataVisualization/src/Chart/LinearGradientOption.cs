@@ -2,7 +2,6 @@ namespace GrapeCity.DataVisualization.Chart
 {
     using System.Collections.Generic;
     using DynamicJsonElement = System.Text.Json.JsonElement;
-    using Optionality = GrapeCity.DataVisualization.TypeScript.Optionality;
     using Options = GrapeCity.DataVisualization.Options;
 
     class _LinearGradientOptionCloneMaker : ICloneMaker<Options.ILinearGradientOption>

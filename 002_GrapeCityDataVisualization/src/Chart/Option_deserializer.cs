@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
 

@@ -2,17 +2,10 @@ namespace GrapeCity.DataVisualization.Chart {
     using System.Text.RegularExpressions;
     using System.Collections.Generic;
     using GrapeCity.DataVisualization.TypeScript;
-    using GrapeCity.DataVisualization.Chart.Styles;
+    using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.Drawing;
-    using GrapeCity.DataVisualization.Facilities;
-    using GrapeCity.DataVisualization.Infographics;
     using GrapeCity.DataVisualization.Options;
     using System.Text.Json;
-    using GrapeCity.DataVisualization.Chart.Layouting;
-    using GrapeCity.DataVisualization.Chart.Composing;
-    using GrapeCity.DataVisualization.Chart.Arrangement;
-    using GrapeCity.DataVisualization.Chart.Palettes;
-    using GrapeCity.DataVisualization.Chart.Models;
 
     public class _CartesianTrendlineOverlayView:_CartesianOverlayView<ICartesianPlotView, ITrendlineDefinition>,ITrendlineCartesianOverlayView,IWithLabelViewTraversal,IEnumerableOverlayModel,IOverlayRangeBuilder{
 

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Cartesian;
 
 namespace GrapeCity.DataVisualization.Chart
 {

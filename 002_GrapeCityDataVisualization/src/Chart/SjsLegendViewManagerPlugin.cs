@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 
 using pd = GrapeCity.DataVisualization.Chart.___PluginObfuscationData;
-using dp = GrapeCity.DataVisualization.TypeScript.__TypeScript__;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 

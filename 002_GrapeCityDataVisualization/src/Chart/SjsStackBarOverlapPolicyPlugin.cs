@@ -1,8 +1,6 @@
-using GrapeCity.DataVisualization.Basic;
-using GrapeCity.DataVisualization.Basic.Interpolation;
+using GrapeCity.DataVisualization.String;
 using System.Diagnostics.CodeAnalysis;
 using pd = GrapeCity.DataVisualization.Chart.___PluginObfuscationData;
-using dp = GrapeCity.DataVisualization.TypeScript.__TypeScript__;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 

@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Definition;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System;

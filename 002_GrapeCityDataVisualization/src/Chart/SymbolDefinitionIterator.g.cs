@@ -2,7 +2,6 @@ using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Symbols;
 
 namespace GrapeCity.DataVisualization.Chart
 {

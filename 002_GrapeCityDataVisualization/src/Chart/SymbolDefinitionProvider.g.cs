@@ -2,8 +2,8 @@ using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Symbols;
-using GrapeCity.DataVisualization.Infra.Paints;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

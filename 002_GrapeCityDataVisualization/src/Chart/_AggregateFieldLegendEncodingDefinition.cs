@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Internal;
+using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,8 +1,7 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Charts;
-using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

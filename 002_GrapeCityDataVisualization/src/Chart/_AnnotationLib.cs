@@ -1,18 +1,8 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using _ = GrapeCity.DataVisualization.TypeService;
 using static GrapeCity.DataVisualization.TypeService.Dom;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Annotations;
-using GrapeCity.DataVisualization.Chart.Core;
-using GrapeCity.DataVisualization.Chart.CoordinateSystems;
-using GrapeCity.DataVisualization.Chart.Geometries;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.T4Transform;
-using GrapeCity.DataVisualization.Chart.Text;
-using GrapeCity.DataVisualization.Chart.Themes;
 
 namespace GrapeCity.DataVisualization.Chart
 {

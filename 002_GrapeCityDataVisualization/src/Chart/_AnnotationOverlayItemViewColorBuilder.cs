@@ -1,12 +1,7 @@
 using GrapeCity.DataVisualization.TypeScript;
-using _ = GrapeCity.DataVisualization.TypeService;
 using static GrapeCity.DataVisualization.TypeService.Dom;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Annotations;
-using GrapeCity.DataVisualization.Chart.CoordinateSystems;
-using GrapeCity.DataVisualization.Chart.Geometries;
-using GrapeCity.DataVisualization.Chart.Options;
  
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,11 +1,5 @@
 namespace GrapeCity.DataVisualization.Chart {
-	using GrapeCity.DataVisualization.Components;
-	using GrapeCity.DataVisualization.Infrastructure;
 	using GrapeCity.DataVisualization.Drawing;
-	using GrapeCity.DataVisualization.Chart.Style;
-	using GrapeCity.DataVisualization.Expressions;
-	using GrapeCity.DataVisualization.TypeUtilities;
-	using GrapeCity.DataVisualization.Scriptable;
 
 	public class _AreaCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner> where TOwner : class, ILayoutDefinition {
 		private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;

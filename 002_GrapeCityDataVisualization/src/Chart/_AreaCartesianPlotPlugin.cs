@@ -1,10 +1,8 @@
 namespace GrapeCity.DataVisualization.Chart {
-	using GrapeCity.DataVisualization.Components;
-	using GrapeCity.DataVisualization.Infrastructure;
+	using GrapeCity.DataVisualization.Options;
+	using GrapeCity.DataVisualization.String;
 	using GrapeCity.DataVisualization.Drawing;
-	using GrapeCity.DataVisualization.Chart.Style;
-	using GrapeCity.DataVisualization.TypeUtilities;
-	using GrapeCity.DataVisualization.Expressions;
+	using GrapeCity.DataVisualization.TypeScript;
 
 	public class _AreaCartesianPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin
 	{

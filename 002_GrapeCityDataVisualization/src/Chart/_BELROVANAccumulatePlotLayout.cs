@@ -1,10 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Axis;
-using GrapeCity.DataVisualization.Chart.CommonPanel;
-using GrapeCity.DataVisualization.Chart.ConstAxes;
-using GrapeCity.DataVisualization.Chart.VisualStyle;
-using GrapeCity.DataVisualization.Kits;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Properties;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using static GrapeCity.DataVisualization.TypeScript.Math;

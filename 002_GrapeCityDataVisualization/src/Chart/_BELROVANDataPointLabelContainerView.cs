@@ -1,11 +1,9 @@
 using GrapeCity.DataVisualization;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Data;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.EnterpriseServer;
-using GrapeCity.DataVisualization.Windows;
 
 namespace GrapeCity.DataVisualization.Chart {
 	/// <summary>

@@ -1,7 +1,6 @@
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Layout;
+using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Toolkit;
 
 namespace GrapeCity.DataVisualization.Chart
 {

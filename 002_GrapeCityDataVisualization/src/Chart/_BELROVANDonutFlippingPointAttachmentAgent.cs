@@ -2,8 +2,6 @@ namespace GrapeCity.DataVisualization.Chart
 {
     using System;
     using GrapeCity.DataVisualization.TypeScript;
-    using Object = GrapeCity.DataVisualization.TypeScript.Object;
-    using Rectangle = GrapeCity.DataVisualization.Chart.Rectangle;
     using GrapeCity.DataVisualization.Options;
 
     public class _BELROVANDonutFlippingPointAttachInfo : PointAttachInfo

@@ -1,10 +1,6 @@
-using GrapeCity.DataVisualization.Chart.CSharpVisual;
-using GrapeCity.DataVisualization.Chart.JavaScriptVisual;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Layout;
-using GrapeCity.DataVisualization.Modules;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Overlay;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart {

@@ -1,7 +1,5 @@
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Layout;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Drawing.Transforms;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,28 +1,10 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     using System.Collections.Generic;
-    using GrapeCity.DataVisualization.Chart.CartesianChart.Interface;
-    using GrapeCity.DataVisualization.Chart.Components.Interface;
-    using GrapeCity.DataVisualization.Chart.Interface;
-    using ns129 = GrapeCity.DataVisualization.Chart._CartesianPlot;
     using GrapeCity.DataVisualization.Options;
-    using GrapeCity.DataVisualization.Infra;
     using System;
-    using GrapeCity.DataVisualization.Chart.Series;
     using GrapeCity.DataVisualization.Core;
-    using GrapeCity.DataVisualization.Chart.SeriesDefinition.Interface;
-    using GrapeCity.DataVisualization.Chart.Series.Interface;
     using GrapeCity.DataVisualization.TypeScript;
-    using GrapeCity.VisualBasic.CompilerServices;
-    using GrapeCity.DataVisualization.Chart.Core.Interface;
-    using GrapeCity.DataVisualization.Chart.CartesianChart;
-    using GrapeCity.DataVisualization.Chart.Components;
-    using GrapeCity.DataVisualization.Infra.Interface;
-    using ns131 = GrapeCity.DataVisualization.Chart._Box;
-    using GrapeCity.DataVisualization.Core.Data;
-    using GrapeCity.DataVisualization.Core.ArgDefinition;
-    using GrapeCity.DataVisualization.Core.Data.Interface;
-    using GrapeCity.DataVisualization.Core.Data.ValueSource;
     using ns128 = GrapeCity.DataVisualization.Chart._CartesianPointViewRectangleAttachmentAgent;
     using static GrapeCity.DataVisualization.Chart._Chart;
 

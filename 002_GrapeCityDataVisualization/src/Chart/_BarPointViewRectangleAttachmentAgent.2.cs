@@ -1,24 +1,8 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    using GrapeCity.DataVisualization.Chart.CartesianChart.Interface;
-    using GrapeCity.DataVisualization.Chart.Components;
-    using GrapeCity.DataVisualization.Chart.Components.Interface;
-    using GrapeCity.DataVisualization.Chart.Core.Interface;
-    using GrapeCity.DataVisualization.Chart.Interface;
-    using GrapeCity.DataVisualization.Chart.Options;
-    using GrapeCity.DataVisualization.Chart.Series;
-    using GrapeCity.DataVisualization.Chart.Series.Interface;
     using GrapeCity.DataVisualization.Core;
-    using GrapeCity.DataVisualization.Core.ArgDefinition;
-    using GrapeCity.DataVisualization.Core.Data;
-    using GrapeCity.DataVisualization.Core.Data.Interface;
-    using GrapeCity.DataVisualization.Core.Data.ValueSource;
-    using GrapeCity.DataVisualization.Infra;
-    using GrapeCity.DataVisualization.Infra.Interface;
     using GrapeCity.DataVisualization.Options;
     using GrapeCity.DataVisualization.TypeScript;
-    using GrapeCity.VisualBasic.CompilerServices;
-    using ns131 = GrapeCity.DataVisualization.Chart._Box;
     using static GrapeCity.DataVisualization.Chart._Chart;
     /// <summary>
     /// _BarPointViewRectangleAttachmentAgent

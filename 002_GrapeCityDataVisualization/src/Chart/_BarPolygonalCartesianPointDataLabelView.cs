@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Styles;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

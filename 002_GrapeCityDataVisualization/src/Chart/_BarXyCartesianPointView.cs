@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Style;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;

@@ -1,7 +1,6 @@
-using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Infra;
 
 namespace GrapeCity.DataVisualization.Chart
 {

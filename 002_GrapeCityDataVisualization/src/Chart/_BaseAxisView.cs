@@ -1,6 +1,6 @@
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Toolkit;
+using GrapeCity.DataVisualization.String;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
 

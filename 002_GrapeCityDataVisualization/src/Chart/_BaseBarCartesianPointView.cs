@@ -2,13 +2,6 @@ using GrapeCity.DataVisualization.Drawing;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.BarCartesianChart;
-using GrapeCity.DataVisualization.Chart.BarCartesianChart.IChart.IData;
-using GrapeCity.DataVisualization.Chart.Style.IChart;
-using GrapeCity.DataVisualization.Chart.BarCartesianChart.IChart;
-using GrapeCity.DataVisualization.Chart.Style;
-using GrapeCity.DataVisualization.Chart.CoordinateSystem.IChart.IData;
-using GrapeCity.DataVisualization.Chart.CoordinateSystem.IChart;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Lightweight;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 #pragma warning disable CS0676, CS0252

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.TypeScript.Dom;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

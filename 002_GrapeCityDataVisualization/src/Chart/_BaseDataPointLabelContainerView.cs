@@ -1,19 +1,10 @@
 namespace GrapeCity.DataVisualization.Chart
 {
 	using System.Collections.Generic;
-	using GrapeCity.DataVisualization.Common;
 	using GrapeCity.DataVisualization.TypeScript;
-	using GrapeCity.DataVisualization.Chart.Models;
 	using GrapeCity.DataVisualization.Options;
 
-	using _GrapeCity_Component_Dv_Interface_Common.GrapeCity_Component_Dv_Common;
-	using _TypeScript_Interface__Common;
-	using _Diagnostics_Interface__Common;
-	using _Chart_Renders_Interface;
-	using _GrapeCity_Component_Dv_Interface_Chart;
 
-	using dp=GrapeCity.DataVisualization.Chart.TypeScriptSupport;
-	using dq=GrapeCity.DataVisualization.Chart.JavaScriptStrings;
 
 	public abstract class _BaseDataPointLabelContainerView<TOwnerView, TOption, TDefinition, TDataLabelView> : _BaseDataLabelContainerView<TOwnerView, TOption, TDefinition, TDataLabelView>
 		where TOwnerView : class, IPlotView

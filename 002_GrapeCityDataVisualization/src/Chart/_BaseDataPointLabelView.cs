@@ -3,18 +3,11 @@ namespace GrapeCity.DataVisualization.Chart
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using GrapeCity.DataVisualization.Common;
+	using GrapeCity.DataVisualization.String;
 	using GrapeCity.DataVisualization.TypeScript;
-	using GrapeCity.DataVisualization.Chart.Models;
 	using GrapeCity.DataVisualization.Options;
 
-	using _GrapeCity_Component_Dv_Interface_Common.GrapeCity_Component_Dv_Common;
-	using _TypeScript_Interface__Common;
-	using _Diagnostics_Interface__Common;
-	using _Chart_Renders_Interface;
-	using _GrapeCity_Component_Dv_Interface_Chart;
 
-	using dp=GrapeCity.DataVisualization.Chart.TypeScriptSupport;
 	using dq=GrapeCity.DataVisualization.Chart.JavaScriptStrings;
 
 	public abstract class _BaseDataPointLabelView<TPointView, TOption> : _BaseDataLabelView<TPointView, TOption>, IDataPointLabelView

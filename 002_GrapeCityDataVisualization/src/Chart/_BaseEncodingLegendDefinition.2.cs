@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     using System.Text.Json;
     using GrapeCity.DataVisualization.Drawing;
     using GrapeCity.DataVisualization.Options;
-    using GrapeCity.DataVisualization.Mathematical;
+    using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.TypeScript;
 
     public abstract class _BaseEncodingLegendDefinition<TEncodingDefinition> : _BaseDefinition<IPlotDefinition>, IEncodingLegendDefinition where TEncodingDefinition : ILegendEncodingDefinition

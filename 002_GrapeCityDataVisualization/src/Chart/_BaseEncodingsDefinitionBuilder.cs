@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Infrastructure;
 
 namespace GrapeCity.DataVisualization.Chart
 {

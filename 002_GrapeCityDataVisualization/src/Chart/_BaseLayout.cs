@@ -1,8 +1,7 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Plugin;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Infra;
 
 namespace GrapeCity.DataVisualization.Chart
 {

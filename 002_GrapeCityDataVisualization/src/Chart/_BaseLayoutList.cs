@@ -1,6 +1,5 @@
-using GrapeCity.DataVisualization.Infra;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Plugin;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 

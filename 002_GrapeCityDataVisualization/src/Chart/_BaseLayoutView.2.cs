@@ -8,8 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     using System.Text.Json;
     using GrapeCity.DataVisualization.Drawing;
-    using GrapeCity.DataVisualization.Mathematical;
-    using GrapeCity.DataVisualization.Mathematical.Structures;
+    using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;
 

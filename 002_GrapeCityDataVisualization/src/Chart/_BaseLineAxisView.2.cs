@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Components.OverlayItems;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,6 +1,4 @@
-using GrapeCity.DataVisualization.Chart.CoreVisualization;
-using GrapeCity.DataVisualization.Chart.CoreVisualization.Render;
-using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System;

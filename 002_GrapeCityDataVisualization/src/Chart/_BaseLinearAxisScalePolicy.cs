@@ -4,8 +4,6 @@ using System.Text.Json.Serialization;
 using System.Linq;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using _Length = GrapeCity.DataVisualization.TypeScript._NumberArray;
-using _ObjectDisposeFunc = GrapeCity.DataVisualization.TypeScript._Callback_void;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GrapeCity.Common;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {

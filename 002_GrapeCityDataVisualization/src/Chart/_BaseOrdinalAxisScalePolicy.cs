@@ -4,7 +4,6 @@ using GrapeCity.DataVisualization.Options;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 using String = GrapeCity.DataVisualization.TypeScript.String;
 using Number = GrapeCity.DataVisualization.TypeScript.Number;
-using Console = GrapeCity.DataVisualization.TypeScript.Console;
 using System.Collections.Generic;
 namespace GrapeCity.DataVisualization.Chart{
 public class _BaseOrdinalAxisScalePolicy: IOrdinalAxisScalePolicy{

@@ -1,17 +1,6 @@
 using System.Collections.Generic;
 using System.Dynamic;
-using GrapeCity.DataVisualization.Chart.Localization;
-using GrapeCity.DataVisualization.TypeScript.Compatible;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Array;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Audit;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Debug;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Math;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Object;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Reflection;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Text;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Serialization;
-using GrapeCity.DataVisualization.TypeScript.Compatible;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 namespace GrapeCity.DataVisualization.Chart

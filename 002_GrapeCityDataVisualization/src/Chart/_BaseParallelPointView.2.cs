@@ -1,10 +1,7 @@
-using GrapeCity.DataVisualization.Chart.LabelStyle;
-using GrapeCity.DataVisualization.Chart.Open.Enums;
-using GrapeCity.DataVisualization.Component.Data;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.TypeScript.Html;
-using GrapeCity.DataVisualization.TypeScript.Numerics;
 using System.Collections.Generic;
 using System.Text.Json;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Text;
-using GrapeCity.DataVisualization.Chart.Styles.FillStyle;
-using GrapeCity.DataVisualization.Chart.Styles;
-using GrapeCity.DataVisualization.Chart.Texts;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,33 +1,14 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using static GrapeCity.DataVisualization.TypeScript._Utility;
+using static GrapeCity.DataVisualization.Chart._Utility;
 using static GrapeCity.DataVisualization.Chart.Components._BuildInMapHelper;
-using _Font = GrapeCity.DataVisualization.Chart._Font;
-using _TextDecoration = GrapeCity.DataVisualization.Chart._TextDecoration;
-using _CustomComponentUtility = GrapeCity.DataVisualization.Chart.Components._CustomComponentUtility;
-using _CommonUtility = GrapeCity.DataVisualization.Chart.Components._CommonUtility;
-using _EncodingContents = GrapeCity.DataVisualization.Chart.Components._EncodingContents;
-using _LineInfo = GrapeCity.DataVisualization.Chart.Components._LineInfo;
-using _PolarCoordinateConverter = GrapeCity.DataVisualization.Chart.Components._PolarCoordinateConverter;
-using _RenderResult = GrapeCity.DataVisualization.Chart.Components._RenderResult;
-using _BoundsOfRotatedRectangle = GrapeCity.DataVisualization.Chart.Components._BoundsOfRotatedRectangle;
 
-using Query = GrapeCity.DataVisualization.TypeScript.Expressions.query._Query;
-using RawValue = GrapeCity.DataVisualization.Options.RawValue;
-using Accessibility = GrapeCity.DataVisualization.Options.Accessibility;
-using ColorScheme = GrapeCity.DataVisualization.Options.ColorScheme;
-using _CoordinateOffset = GrapeCity.DataVisualization.Options._CoordinateOffset;
-using _ResultTransform = GrapeCity.DataVisualization.Chart.Components._ResultTransform;
+using Query = GrapeCity.DataVisualization.Chart._Query;
 using Aggregate = GrapeCity.DataVisualization.Options.Aggregate;
-using ContentType = GrapeCity.DataVisualization.Options.ContentType;
-using _QueryUtility = GrapeCity.DataVisualization.Chart.Expressions._QueryUtility;
+using _QueryUtility = GrapeCity.DataVisualization.Chart._QueryUtility;
 using _QueryFilterOption = GrapeCity.DataVisualization.Options._QueryFilterOption;
-using _SelectFieldOption = GrapeCity.DataVisualization.Options._SelectFieldOption;
-using _OrderByFieldOption = GrapeCity.DataVisualization.Options._OrderByFieldOption;
-using _AggregateFieldOption = GrapeCity.DataVisualization.Options._AggregateFieldOption;
-using _ValueInfo = GrapeCity.DataVisualization.Chart.Components._ValueInfo;
-using _IndexItem = GrapeCity.DataVisualization.Chart.Components._IndexItem;
+using _ValueInfo = GrapeCity.DataVisualization.Chart._ValueInfo;
 using DataValueType = GrapeCity.DataVisualization.Options.DataValueType;
 
 namespace GrapeCity.DataVisualization.Chart {

@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Ef;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Charts;
-using GrapeCity.DataVisualization.Chart.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

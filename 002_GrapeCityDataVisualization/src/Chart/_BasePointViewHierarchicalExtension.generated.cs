@@ -4,14 +4,8 @@ using System.Linq;
 using System.Text.Json;
 using System.Text.Encodings.Web;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Reflection;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Primitives;
-using GrapeCity.DataVisualization.Chart.Components.Styles;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Localization;
-using GrapeCity.DataVisualization.Chart.Interfaces;
 using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart{
 public abstract class _BaseHierarchicalPointView<TOwnerView, TParentView>: _BasePointView<TOwnerView, IBaseHierarchicalPointData>,IHierarchicalPointView, IHierarchicalPointModel, ITemplateProxy, ITokenProxy, IIdentifierProxy, ITextFormatProxy where TOwnerView: IHierarchicalPlotView where TParentView: IHierarchicalPointView{

@@ -1,16 +1,8 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Style;
-using GrapeCity.DataVisualization.Chart.SankeyChart.Definition;
-using GrapeCity.DataVisualization.Chart.SankeyChart.Model;
-using GrapeCity.DataVisualization.Chart.Text;
-using GrapeCity.DataVisualization.Chart.Styling;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.SankeyChart.View.Style;
-using GrapeCity.DataVisualization.Chart.Definition;
-using GrapeCity.DataVisualization.Chart.ConditionalFormatting;
 using GrapeCity.DataVisualization.Chart.Expression;
-using GrapeCity.DataVisualization.Chart.Templating;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

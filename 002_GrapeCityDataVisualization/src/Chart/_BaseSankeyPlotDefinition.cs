@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Data;
-using GrapeCity.DataVisualization.Chart.Drawing;
-using GrapeCity.DataVisualization.Chart.Labels;
-using GrapeCity.DataVisualization.Chart.Styles.Axes;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Chart.Styles.Symbols.Geometries;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;

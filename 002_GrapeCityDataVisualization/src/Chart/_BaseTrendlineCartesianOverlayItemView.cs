@@ -1,14 +1,8 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.ChartExtension.Trendline;
-using GrapeCity.DataVisualization.Basic;
-using GrapeCity.DataVisualization.ChartExtension.Overlay;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Shapes;
-using GrapeCity.DataVisualization.Rendering;
-using GrapeCity.DataVisualization.Chart.Style;
-using GrapeCity.DataVisualization.Chart.CartesianChart.Overlay;
 
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,25 +1,8 @@
-using Tscp_206ebd98248d42ce98c0ca0897bbd8db;
-using Tscp_fce2c29c7af1414e8c641849015fbf73;
-using Tscp_9978ce59b7ec4c859e04c8863f9981c6;
-using Tscp_b6acc51e4a91468abd1da04c1cc269ba;
-using Tscp_8452b117c44c4eb88ce0fb994eec7431;
-using Tscp_32912a947f624089b8ee13be08de7b00;
-using Tscp_21a6cb2786d14d2a8ea937adea59776b;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.String;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using Tscp_60a679eeb6e243ad95d6a4f5d82b98e8;
-using Tscp_36fb5a72ff0749f0bd72c64a1e03a069;
-using Tscp_c881824e86664cd1b37edfa8172a8eaf;
-using Tscp_187ce2ec129c46158c2c38ad8c60a7a4;
-using Tscp_624b273f3c7b47378f01ec5caee191ab;
-using Tscp_7d4c93a01cf24295a9e225b8020dd48c;
-using Tscp_3cbbf116f0db4f6c89cf06e2b6738d04;
-using Tscp_83f7e19da37a4c539ef92137c2dbbb20;
-using Tscp_590fa928505d474e835090bcf7278c6b;
-using Tscp_22ace686095f41eb9b35a1a2703e4114;
-using Tscp_965f31bf734d41aeaaed707817e147d8;
 using static Tscp_9978ce59b7ec4c859e04c8863f9981c6._DvUtil;
-using Tscp_0f114b23fb4b48fda735bbb8491273df;
 
 namespace GrapeCity.DataVisualization.Chart
 {

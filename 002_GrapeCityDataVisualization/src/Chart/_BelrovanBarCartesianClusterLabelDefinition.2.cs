@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Kits;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

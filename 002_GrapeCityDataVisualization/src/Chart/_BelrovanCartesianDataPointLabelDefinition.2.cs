@@ -1,7 +1,4 @@
-using Tscp_22ace686095f41eb9b35a1a2703e4114;
-using Tscp_c881824e86664cd1b37edfa8172a8eaf;
-using Tscp_21a6cb2786d14d2a8ea937adea59776b;
-using Tscp_790b6cf5f02642819603a620230b8d5f;
+using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

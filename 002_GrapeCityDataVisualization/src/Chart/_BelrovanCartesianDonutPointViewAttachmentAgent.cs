@@ -8,7 +8,6 @@ using IPoint = GrapeCity.DataVisualization.Chart.IPoint;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 using ICartesianPointView = GrapeCity.DataVisualization.Chart.ICartesianPointView;
 using IBarRadialCartesianPointView = GrapeCity.DataVisualization.Chart.IBarRadialCartesianPointView;
-using IPolarPointView = GrapeCity.DataVisualization.Chart.IPolarPointView;
 using IPointView = GrapeCity.DataVisualization.Chart.IPointView;
 using ICartesianPlotView = GrapeCity.DataVisualization.Chart.ICartesianPlotView;
 using IRadialAxisView = GrapeCity.DataVisualization.Chart.IRadialAxisView;

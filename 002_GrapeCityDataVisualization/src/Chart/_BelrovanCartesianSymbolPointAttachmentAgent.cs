@@ -8,7 +8,6 @@ using IRadialAxisView = GrapeCity.DataVisualization.Chart.IRadialAxisView;
 using IPoint = GrapeCity.DataVisualization.Chart.IPoint;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 using AxisMode = GrapeCity.DataVisualization.Options.AxisMode;
-using IDataPoint = GrapeCity.DataVisualization.Chart.IDataPoint;
 using ICartesianPointView = GrapeCity.DataVisualization.Chart.ICartesianPointView;
 using IPointView = GrapeCity.DataVisualization.Chart.IPointView;
 using IRectangle = GrapeCity.DataVisualization.Chart.IRectangle;

@@ -1,8 +1,5 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    using GrapeCity.DataVisualization.Chart._Interface.DataBinding;
-    using GrapeCity.DataVisualization.Chart.Styling.DataLabel;
-    using GrapeCity.DataVisualization.Infra.Common;
     using GrapeCity.DataVisualization.Options;
     using GrapeCity.DataVisualization.TypeScript;
     using System.Collections.Generic;

@@ -1,8 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     using GrapeCity.DataVisualization.TypeScript;
-    using Object = GrapeCity.DataVisualization.TypeScript.Object;
-    using Rectangle = GrapeCity.DataVisualization.Chart.Rectangle;
 
 
     public class _BelrovanDonutFlippingDataPointLabelDefinition : _BaseDataLabelDefinition<IPlotDefinition, GrapeCity.DataVisualization.Options.IGCESDonutFlippingDataLabelOption>

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.CoordinateSystem;
-using GrapeCity.DataVisualization.Chart.PointView;
-using GrapeCity.DataVisualization.Chart.CoordinateSystem.View;
 
 namespace GrapeCity.DataVisualization.Chart
 {

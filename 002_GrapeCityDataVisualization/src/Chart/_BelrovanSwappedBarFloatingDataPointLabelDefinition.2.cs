@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Geometries;
-using GrapeCity.DataVisualization.Components;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

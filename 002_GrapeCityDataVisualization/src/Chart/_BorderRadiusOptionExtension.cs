@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Text.Json;
-using GrapeCity.DataVisualization.Common;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

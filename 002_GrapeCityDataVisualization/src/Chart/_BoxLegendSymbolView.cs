@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.CSharp;
 
 namespace GrapeCity.DataVisualization.Chart {
     public class _BoxLegendSymbolView : _LegendSymbolView {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Options;
 using System.Runtime.CompilerServices;
 using GrapeCity.DataVisualization.Options;
 

@@ -1,6 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Components.Primitive;
-using GrapeCity.DataVisualization.Chart.Primitive;
-using GrapeCity.DataVisualization.Chart.Styles;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.Enterprise.Data.Common;
 using System.Runtime.CompilerServices;
 
 namespace GrapeCity.DataVisualization.Chart

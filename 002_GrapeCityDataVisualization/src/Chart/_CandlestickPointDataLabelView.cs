@@ -1,7 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Chart.Style;
 
 namespace GrapeCity.DataVisualization.Chart
 {

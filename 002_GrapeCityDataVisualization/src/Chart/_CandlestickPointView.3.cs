@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

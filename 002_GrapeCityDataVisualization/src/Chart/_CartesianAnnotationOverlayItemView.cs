@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Rendering;
 using GrapeCity.DataVisualization.TypeScript;
 using static GrapeCity.DataVisualization.TypeScript.Functions;
 using static GrapeCity.DataVisualization.TypeScript.Ts;

@@ -1,20 +1,10 @@
-using System.Collections.Generic.Extensions;
+using GrapeCity.DataVisualization.String;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
 using GrapeCity.DataVisualization;
-using GrapeCity.DataVisualization.Annotation;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Cartesian;
-using GrapeCity.DataVisualization.Chart.Styles;
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Layout;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Plotting;
-using GrapeCity.DataVisualization.Rendering;
-using GrapeCity.DataVisualization.Resources;
-using GrapeCity.DataVisualization.Serialization;
-using GrapeCity.DataVisualization.Specification;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Model;
 
 using static GrapeCity.DataVisualization.TypeScript.Ts;
 namespace GrapeCity.DataVisualization.Chart

@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Lightweight;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

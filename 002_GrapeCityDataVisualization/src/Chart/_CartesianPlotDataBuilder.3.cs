@@ -1,11 +1,4 @@
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Gantt.Components;
-using GrapeCity.DataVisualization.Chart.Sankey;
-using GrapeCity.DataVisualization.Chart.SunBurst;
-using GrapeCity.DataVisualization.Chart.Treemap;
-using GrapeCity.DataVisualization.Chart.Views;
-using GrapeCity.DataVisualization.Components;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

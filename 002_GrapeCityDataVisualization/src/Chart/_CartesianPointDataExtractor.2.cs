@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Core.Models;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

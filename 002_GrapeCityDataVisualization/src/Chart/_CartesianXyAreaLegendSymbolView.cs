@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization._Core._Utilities;
 
 namespace GrapeCity.DataVisualization.Chart
 {

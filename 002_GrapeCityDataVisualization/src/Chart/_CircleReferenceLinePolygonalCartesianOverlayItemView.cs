@@ -1,5 +1,5 @@
-using GrapeCity.DataVisualization.Chart.CartesianCharts;
-using GrapeCity.DataVisualization.Chart.CartesianCharts.Shape;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
-using GrapeCity.DataVisualization.Chart.CartesianCharts;
-using GrapeCity.DataVisualization.Chart.CartesianCharts.Shape;
+using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 

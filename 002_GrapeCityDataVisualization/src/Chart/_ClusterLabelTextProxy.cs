@@ -1,7 +1,5 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    using GrapeCity.DataVisualization.Chart._Interface.DataBinding;
-    using GrapeCity.DataVisualization.Chart.Styling.DataLabel;
     using GrapeCity.DataVisualization.Options;
     using System;
 

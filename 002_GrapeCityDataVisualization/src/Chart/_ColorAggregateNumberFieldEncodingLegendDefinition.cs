@@ -8,7 +8,6 @@ namespace GrapeCity.DataVisualization.Chart
     using System.Text.Json;
     using GrapeCity.DataVisualization.Drawing;
     using GrapeCity.DataVisualization.Options;
-    using GrapeCity.DataVisualization.Mathematical;
     using GrapeCity.DataVisualization.TypeScript;
 
     public class _ColorAggregateNumberFieldEncodingLegendDefinition : _AggregateNumberFieldEncodingLegendDefinition

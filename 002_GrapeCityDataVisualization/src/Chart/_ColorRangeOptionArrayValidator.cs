@@ -2,7 +2,6 @@ namespace GrapeCity.DataVisualization.Chart {
     using GrapeCity.DataVisualization.Options;
     using GrapeCity.DataVisualization.TypeScript;
     using System.Collections.Generic;
-    using TypeManager=GrapeCity.DataVisualization.TypeScript.TypeManager;
     public class _ColorRangeOptionArrayValidator : _BaseValidator<List<IColorRangeOption>> {
         public _ColorRangeOptionArrayValidator(bool strictMode = true) : base(strictMode){}public override List<IColorRangeOption> validate(List<IColorRangeOption> rangeOptions, string propName, object instance) {
             double? prevRangeItemTo = null;

@@ -1,9 +1,7 @@
 using System;
 using System.Text.Json;
-using GrapeCity.DataVisualization.Chart.Definition;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

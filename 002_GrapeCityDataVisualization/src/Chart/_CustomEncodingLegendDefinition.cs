@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Service;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 

@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Service;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;

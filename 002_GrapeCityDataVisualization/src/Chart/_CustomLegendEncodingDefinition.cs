@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Service;
 using System.Collections.Generic;
 
 using GrapeCity.DataVisualization.Options;

@@ -1,5 +1,4 @@
 using dp = GrapeCity.DataVisualization.Basic._CharactorMap;
-using dq = GrapeCity.DataVisualization.TypeScript._StringCreator;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,13 +1,6 @@
-using v3000.DataTypeStructure;
-using v3000.collections;
-using GrapeCity.DataVisualization.MechSerializer;
-using GrapeCity.DataVisualization.JSEngine;
-using GrapeCity.Framework.Common;
-using GrapeCity.DataVisualization.MechSerializer.serializeSources;
-using GrapeCity.DataVisualization.Basic;
+using GrapeCity.DataVisualization.String;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Web;
 using GrapeCity.DataVisualization.Chart;
 
 

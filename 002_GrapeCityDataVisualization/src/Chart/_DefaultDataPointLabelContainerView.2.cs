@@ -2,13 +2,7 @@ using System;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.TypeScript.HTMLPlatform;
-using GrapeCity.DataVisualization.TypeScript.HTMLPlatform.Events;
-using GrapeCity.DataVisualization.TypeScript.SVGPlatform;
-using GrapeCity.DataVisualization.TypeScript.SVGPlatform.Events;
-using ArcGraphicsElement = GrapeCity.DataVisualization.TypeScript.SVGPlatform.ArcGraphicsElement;
 using Object = System.Object;
-using TextMeasure = GrapeCity.DataVisualization.TypeScript.SVGPlatform.TextMeasure;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -8,10 +8,6 @@ using IRenderContext = GrapeCity.DataVisualization.Chart._Core_IRenderContext;
 using IRender = GrapeCity.DataVisualization.Chart._Core_IRender;
 using IRectangle = GrapeCity.DataVisualization.Chart._Core_IRectangle;
 using IPoint = GrapeCity.DataVisualization.Chart._Core_IPoint;
-using IAxisView = GrapeCity.DataVisualization.Chart._Core_IAxisView;
-using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
-using ICoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicy;
-using IAxisDefinition = GrapeCity.DataVisualization.Chart._Core_IAxisDefinition;
 using ICartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICartesianCoordinateSystemView;
 
 namespace GrapeCity.DataVisualization.Chart

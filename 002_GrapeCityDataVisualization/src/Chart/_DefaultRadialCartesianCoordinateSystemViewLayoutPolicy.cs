@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.TypeScript.Objects;
+using GrapeCity.DataVisualization.String;
 using System.Linq;
 using GrapeCity.DataVisualization.Options;
 using Math = System.Math;

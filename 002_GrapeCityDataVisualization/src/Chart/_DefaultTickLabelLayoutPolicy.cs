@@ -1,4 +1,3 @@
-using ct = GrapeCity.DataVisualization.TypeScript.Conversion;
 using bq = GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,6 @@
-using GrapeCity.DataVisualization.Shapes;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.ChartExtension.Trendline;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Basic;
-using GrapeCity.DataVisualization.Chart.CartesianChart.Overlay;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Rendering;
-using GrapeCity.DataVisualization.ChartExtension.Overlay;
 
 namespace GrapeCity.DataVisualization.Chart
 {

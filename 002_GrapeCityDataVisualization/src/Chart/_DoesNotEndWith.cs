@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Options;
 
-using GrapeCity.DataVisualization.Data;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Text.Json;
-using GrapeCity.DataVisualization.Chart.DataProvider;
-using GrapeCity.DataVisualization.Chart.Interactivity;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.TypeScript.SVGPlatform;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,5 @@
 using System;
-using GrapeCity.DataVisualization.Chart.Styles;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;

@@ -1,4 +1,4 @@
-using static GrapeCity.DataVisualization.Chart.Functions;
+using static GrapeCity.DataVisualization.TypeScript.Functions;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public class _EmptyCartesianPlotView<TOwnerView> : _BaseCartesianPlotView<TOwnerView, ICartesianPlotDefinition, ICartesianPlotData, ICartesianGroupView> where TOwnerView : class, IPlotListLayoutView

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.PluginC;
 
 namespace GrapeCity.DataVisualization.Chart
 {

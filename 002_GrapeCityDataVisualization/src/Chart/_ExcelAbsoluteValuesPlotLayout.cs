@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.TypeScript.Dom;
+using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using static GrapeCity.DataVisualization.TypeScript.Math;
 

@@ -3,8 +3,6 @@ using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 using System.Text.Json;
 
-using pd = GrapeCity.DataVisualization.Chart.___PluginObfuscationData;
-using dp = GrapeCity.DataVisualization.TypeScript.__TypeScript__;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

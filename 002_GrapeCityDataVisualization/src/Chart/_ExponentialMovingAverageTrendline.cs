@@ -1,5 +1,5 @@
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Helper;
+using GrapeCity.DataVisualization.String;
+using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;
 using SystemMath = System.Math;

@@ -2,18 +2,9 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Chart.DataSeries;
-using GrapeCity.DataVisualization.Option;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.RBush;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.CoordinateSystem;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart._Internal;
-using GrapeCity.DataVisualization.Chart.Components.GeometryMaps;
-using GrapeCity.Common.Drawing;
-using GrapeCity.DataVisualization.Chart.Components.Geometries;
 
 
 

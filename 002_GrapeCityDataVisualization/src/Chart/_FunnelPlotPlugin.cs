@@ -1,4 +1,4 @@
-using static GrapeCity.DataVisualization.Chart.Functions;
+using static GrapeCity.DataVisualization.TypeScript.Functions;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public class _FunnelPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using Enums = GrapeCity.DataVisualization.TypeScript.Enums;
-using d = GrapeCity.DataVisualization.TypeScript.DataContract;
 using GrapeCity.DataVisualization.Drawing;
 using System.Text.Json.Serialization;
-using DVIModels = GrapeCity.DataVisualization.Infrastructure.Models;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.String;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Components;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

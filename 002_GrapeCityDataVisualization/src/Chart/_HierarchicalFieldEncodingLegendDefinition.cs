@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Legends;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

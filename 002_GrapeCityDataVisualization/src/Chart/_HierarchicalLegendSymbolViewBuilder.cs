@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Legends;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,9 +1,5 @@
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Style;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Annotation;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _HlocGroupView<TOwnerView, TData> : _BaseCartesianGroupView<ICartesianPlotDefinition, TOwnerView, TData, ICartesianSeriesView>

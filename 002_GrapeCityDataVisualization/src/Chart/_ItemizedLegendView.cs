@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Jit.Options;
+using GrapeCity.DataVisualization.String;
 
-using GrapeCity.DataVisualization.Chart.Rendering;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Title;
-using GrapeCity.DataVisualization.Chart.Styles;
-using GrapeCity.DataVisualization.Chart.Dependency;
 
 
 using GrapeCity.DataVisualization.TypeScript;
 
-using gc.dv.jit.core;
 
 namespace GrapeCity.DataVisualization.Chart
 {

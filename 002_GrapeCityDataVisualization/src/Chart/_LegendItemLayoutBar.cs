@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-using GrapeCity.DataVisualization.Chart.Rendering;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Dependency;
+using GrapeCity.DataVisualization.String;
 
 
 using GrapeCity.DataVisualization.TypeScript;

@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Common.Core;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Infra;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,11 +1,9 @@
 using GrapeCity.DataVisualization.Options;
 
 using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
-using IPlus = GrapeCity.DataVisualization.Chart._Plus;
 using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart._Core_IPlotListLayoutDefinition;
 using ICoordinateSystemDefinitionBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinitionBuilder;
 using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
-using IPlugin = GrapeCity.DataVisualization.Chart._Core_IPlugin;
 using HAlign = GrapeCity.DataVisualization.Options.HAlign;
 using VAlign = GrapeCity.DataVisualization.Options.VAlign;
 

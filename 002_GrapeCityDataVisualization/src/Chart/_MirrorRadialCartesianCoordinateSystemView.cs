@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using IPoint = GrapeCity.DataVisualization.Chart._Core_IPoint;
 using ILayoutView = GrapeCity.DataVisualization.Chart._Core_ILayoutView;
 using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
 using ICoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicy;
 using IAxisView = GrapeCity.DataVisualization.Chart._Core_IAxisView;
 using IAxisDefinition = GrapeCity.DataVisualization.Chart._Core_IAxisDefinition;
-using IAxisTitleViewLayout = GrapeCity.DataVisualization.Chart._Core_IAxisTitleViewLayout;
-using IAxisLabelCollectionView = GrapeCity.DataVisualization.Chart._Core_IAxisLabelCollectionView;
-using IRenderContext = GrapeCity.DataVisualization.Chart._Core_IRenderContext;
-using IRender = GrapeCity.DataVisualization.Chart._Core_IRender;
-using IRectangle = GrapeCity.DataVisualization.Chart._Core_IRectangle;
 using IMirrorRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_IMirrorRadialCartesianCoordinateSystemView;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,12 +1,6 @@
-using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
-using IPlus = GrapeCity.DataVisualization.Chart._Plus;
 using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart._Core_IPlotListLayoutDefinition;
-using ICoordinateSystemDefinitionBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinitionBuilder;
-using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
-using IPlugin = GrapeCity.DataVisualization.Chart._Core_IPlugin;
 using HAlign = GrapeCity.DataVisualization.Options.HAlign;
 using VAlign = GrapeCity.DataVisualization.Options.VAlign;
-using IAxisDefinition = GrapeCity.DataVisualization.Chart._Core_IAxisDefinition;
 using ICoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemView;
 using ILayoutView = GrapeCity.DataVisualization.Chart._Core_ILayoutView;
 using System.Text.Json;

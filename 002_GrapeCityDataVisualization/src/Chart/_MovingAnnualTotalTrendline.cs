@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.String;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using GrapeCity.DataVisualization;

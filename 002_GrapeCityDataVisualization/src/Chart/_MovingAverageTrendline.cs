@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Common.Core;
 
 namespace GrapeCity.DataVisualization.Chart
 {

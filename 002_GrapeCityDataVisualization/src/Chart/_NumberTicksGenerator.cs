@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Designers;
-using GrapeCity.DataVisualization.Infrastructure;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using SystemMath = System.Math;
-using JS = GrapeCity.DataVisualization.TypeScript.Js;
 
 namespace GrapeCity.DataVisualization.Chart
 {

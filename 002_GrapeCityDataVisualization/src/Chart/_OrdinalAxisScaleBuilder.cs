@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Resources;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -2,7 +2,6 @@ using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Linq;
-using GrapeCity.DataVisualization.Expression;
 
 namespace GrapeCity.DataVisualization.Chart
 {

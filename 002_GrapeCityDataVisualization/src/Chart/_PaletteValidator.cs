@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text.Json;
 using GrapeCity.DataVisualization;
 using GrapeCity.DataVisualization.TypeScript;
-using D = GrapeCity.DataVisualization.Core.JsonSchemaDescription._DataTypes;
 
 #nullable enable
 

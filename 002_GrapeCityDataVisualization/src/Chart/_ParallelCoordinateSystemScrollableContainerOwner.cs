@@ -1,15 +1,4 @@
 using System.Dynamic;
-using GrapeCity.DataVisualization.Chart.Localization;
-using GrapeCity.DataVisualization.TypeScript.Compatible;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Array;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Audit;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Debug;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Math;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Object;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Reflection;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Text;
-using GrapeCity.DataVisualization.TypeScript.Compatible.Serialization;
-using GrapeCity.DataVisualization.TypeScript.Compatible;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Chart.PointUtility;
-using GrapeCity.DataVisualization.Chart.Styles;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using D = GrapeCity.DataVisualization.Core.JsonSchemaDescription._DataTypes;
 
 #nullable enable
 

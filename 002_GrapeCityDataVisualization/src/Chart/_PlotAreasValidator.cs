@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Core.JsonSchemaDescription;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
-using D = GrapeCity.DataVisualization.Core.JsonSchemaDescription._DataTypes;
 
 #nullable enable
 

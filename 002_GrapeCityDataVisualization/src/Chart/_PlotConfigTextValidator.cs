@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Core.JsonSchemaDescription;
 using A = GrapeCity.DataVisualization.Options._Attribute;
-using D = GrapeCity.DataVisualization.Core.JsonSchemaDescription._DataTypes;
 
 #nullable enable
 

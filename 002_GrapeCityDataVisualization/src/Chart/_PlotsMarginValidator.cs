@@ -1,8 +1,6 @@
 using System.Text.Json;
-using GrapeCity.DataVisualization.Core.JsonSchemaDescription;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using D = GrapeCity.DataVisualization.Core.JsonSchemaDescription._DataTypes;
 
 #nullable enable
 

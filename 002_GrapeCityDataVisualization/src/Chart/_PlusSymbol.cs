@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Common;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

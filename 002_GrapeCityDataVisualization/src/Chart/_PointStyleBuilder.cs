@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Styles;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,7 +1,4 @@
 using System.Runtime.CompilerServices;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Styles;
-using GrapeCity.DataVisualization.Chart.Styles.Text;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

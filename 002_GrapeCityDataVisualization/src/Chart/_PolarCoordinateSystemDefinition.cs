@@ -1,6 +1,3 @@
-using GrapeCity.DataVisualization.Chart.CoordinateSystems;
-using GrapeCity.DataVisualization.Chart.Drawing;
-using GrapeCity.DataVisualization.Chart.Styles;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart {
 public

@@ -1,12 +1,8 @@
 using dp = GrapeCity.DataVisualization.Resources.Cs;
-using GrapeCity.DataVisualization.JsInterfaces;
+using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization;
 using da = GrapeCity.DataVisualization.Options;
-using db = GrapeCity.DataVisualization.Chart.Internal;
-using dc = GrapeCity.DataVisualization.Common;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Common;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,10 +1,6 @@
 using System;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Core;
-using GrapeCity.DataVisualization.Chart.Style;
+using GrapeCity.DataVisualization.Options;
 using static System.Math;
-using GrapeCity.DataVisualization.Chart.Data;
-using GrapeCity.DataVisualization.Chart.Core.Models.Geometries;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,6 @@
 using System.Text.Json;
 
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Data;
 
-using GrapeCity.DataVisualization.Chart._Util;
 
 namespace GrapeCity.DataVisualization.Chart;
 

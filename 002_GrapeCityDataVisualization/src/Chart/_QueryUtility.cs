@@ -1,9 +1,7 @@
 using GrapeCity.DataVisualization.Options;
 
-using GrapeCity.DataVisualization.Chart._Util;
 using GrapeCity.DataVisualization.TypeScript;
 
-using GrapeCity.DataVisualization.Data;
 
 namespace GrapeCity.DataVisualization.Chart;
 

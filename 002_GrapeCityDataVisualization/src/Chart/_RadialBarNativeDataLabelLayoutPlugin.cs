@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.Serialization;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

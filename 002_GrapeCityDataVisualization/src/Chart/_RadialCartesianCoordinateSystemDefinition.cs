@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Options;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

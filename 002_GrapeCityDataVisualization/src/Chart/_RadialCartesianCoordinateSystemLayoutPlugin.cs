@@ -2,21 +2,9 @@ using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 
 using ICoordinateSystemViewLayoutPolicyBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicyBuilder;
-using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
 using ICoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemView;
-using IRectangle = GrapeCity.DataVisualization.Chart._Core_IRectangle;
 using ICoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicy;
 using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
-using IPoint = GrapeCity.DataVisualization.Chart._Core_IPoint;
-using IPlugin = GrapeCity.DataVisualization.Chart._Core_IPlugin;
-using IAxisView = GrapeCity.DataVisualization.Chart._Core_IAxisView;
-using IAxisDefinition = GrapeCity.DataVisualization.Chart._Core_IAxisDefinition;
-using IRenderContext = GrapeCity.DataVisualization.Chart._Core_IRenderContext;
-using IRender = GrapeCity.DataVisualization.Chart._Core_IRender;
-using IView = GrapeCity.DataVisualization.Chart._Core_IView;
-using ILegendView = GrapeCity.DataVisualization.Chart._Core_ILegendView;
-using ISize = GrapeCity.DataVisualization.Chart._Core_ISize;
-using DefaultEChartsCoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart._Core_DefaultEChartsCoordinateSystemViewLayoutPolicy;
 using ICartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICartesianCoordinateSystemView;
 using IRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_IRadialCartesianCoordinateSystemView;
 

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.CSharp;
-using GrapeCity.DataVisualization.Chart.Data;
-using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 
-using jQueryLib = GrapeCity.DataVisualization.Chart.Components.jQueryLib;
 
 namespace GrapeCity.DataVisualization.Chart
 {

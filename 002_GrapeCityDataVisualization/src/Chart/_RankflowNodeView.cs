@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Theme;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;

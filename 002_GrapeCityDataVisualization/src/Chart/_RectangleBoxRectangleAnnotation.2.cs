@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Invalidation;
-using GrapeCity.DataVisualization.TypeScript.Serialization;
+using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.String;
 
-using GrapeCity.ActiveReports.Json.Internal;
 
 namespace GrapeCity.DataVisualization.Chart
 {

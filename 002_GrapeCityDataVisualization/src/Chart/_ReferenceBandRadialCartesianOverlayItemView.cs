@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.ComponentModel;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using static GrapeCity.DataVisualization.TypeScript.TypeScriptHelpers;

@@ -1,13 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Core.Models;
-using GrapeCity.DataVisualization.Chart.Element;
-using GrapeCity.DataVisualization.Chart.Utilities;
-using GrapeCity.DataVisualization.Chart.Utilities.Math;
-using GrapeCity.DataVisualization.Chart.Utilities.Style;
-using GrapeCity.DataVisualization.Chart.Utilities.Text;
-using GrapeCity.DataVisualization.Chart.Views.Models.Components;
-using GrapeCity.DataVisualization.Chart.Views.Utilities.Layout;
-using GrapeCity.DataVisualization.Chart.Views.Utilities.Math;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using System.Runtime.CompilerServices;
 

@@ -6,7 +6,6 @@ using System;
 using TsMath = System.Math;
 using static GrapeCity.DataVisualization.TypeScript.ArrayExtension;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Core.Utilities;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Styles;
-using GrapeCity.DataVisualization.Chart.Styles.Stroke;
 
 namespace GrapeCity.DataVisualization.Chart
 {

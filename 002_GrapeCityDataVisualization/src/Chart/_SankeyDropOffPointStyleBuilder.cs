@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Styles;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

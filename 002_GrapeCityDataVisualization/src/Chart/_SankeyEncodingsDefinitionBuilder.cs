@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Fields;
-using GrapeCity.DataVisualization.Chart.Labels;
-using GrapeCity.DataVisualization.Chart.Styles;
-using GrapeCity.DataVisualization.Chart.Styles.Axes;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

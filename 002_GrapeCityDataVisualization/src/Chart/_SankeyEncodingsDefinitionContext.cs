@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Fields;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,16 +1,10 @@
-using GrapeCity.DataVisualization.Common;
-using GrapeCity.DataVisualization.Interaction;
-using GrapeCity.DataVisualization.Layout;
+using GrapeCity.DataVisualization.String;
 using System.Text.Encodings.Web;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Options.Internal;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.Diagnostics.Telemetry;
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart._PlotExtension;
-using GrapeCity.DataVisualization.TypeScript.Mapping;
 
 namespace GrapeCity.DataVisualization.Chart
 {

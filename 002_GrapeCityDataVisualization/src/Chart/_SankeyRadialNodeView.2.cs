@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using _TypeScriptExtensions_;
+using GrapeCity.DataVisualization.String;
 
 using ds = GrapeCity.DataVisualization.Definitions.DefinitionSheet;
 using dt = GrapeCity.DataVisualization.Definitions.DefinitionTranslator;

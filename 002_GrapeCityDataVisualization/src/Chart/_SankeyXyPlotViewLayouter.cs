@@ -1,24 +1,10 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Molecules.Axis;
-using GrapeCity.DataVisualization.ChartDeveloper.Annotations;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart.CSharp;
-using GrapeCity.DataVisualization.Debug;
-using GrapeCity.DataVisualization.TypeScript.Serialization;
-using GrapeCity.DataVisualization.Chart.Serializers;
-using GrapeCity.DataVisualization.Basic;
-using GrapeCity.DataVisualization.Chart.Globalization;
-using GrapeCity.DataVisualization.TypeScript.Linq;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Rendering;
-using GrapeCity.DataVisualization.Chart.Themes;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Chart.Cache;
-using GrapeCity.DataVisualization.Chart.Localization;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Chart.CoordinateSystems;
-using GrapeCity.DataVisualization.Chart.Drawing;
 namespace GrapeCity.DataVisualization.Chart {
 public
 abstract class _ScrollableCoordinateSystemView<TOwnerView, TDefinition, TPlotListView>

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using GrapeCity.DataVisualization.Chart.Geometry;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,4 @@
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Helper;
+using GrapeCity.DataVisualization.String;
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;

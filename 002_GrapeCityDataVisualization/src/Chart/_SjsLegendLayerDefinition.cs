@@ -1,9 +1,7 @@
-using GrapeCity.DataVisualization.Basic;
+using GrapeCity.DataVisualization.String;
 using System.Diagnostics.CodeAnalysis;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Basic.Drawing;
-using pd = GrapeCity.DataVisualization.Chart.___PluginObfuscationData;
-using dp = GrapeCity.DataVisualization.TypeScript.__TypeScript__;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,13 +1,10 @@
-using GrapeCity.DataVisualization.Basic;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Basic.Drawing;
-using pd = GrapeCity.DataVisualization.Chart.___PluginObfuscationData;
-using dp = GrapeCity.DataVisualization.TypeScript.__TypeScript__;
-using static GrapeCity.DataVisualization.Basic.DrawingFactory;
+using static GrapeCity.DataVisualization.Chart.DrawingFactory;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,4 @@
 using GrapeCity.DataVisualization.Options;
-using pd = GrapeCity.DataVisualization.Chart.___PluginObfuscationData;
-using dp = GrapeCity.DataVisualization.TypeScript.__TypeScript__;
 
 namespace GrapeCity.DataVisualization.Chart
 {

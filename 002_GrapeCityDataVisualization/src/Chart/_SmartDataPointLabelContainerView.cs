@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.Common.Text;
 
 namespace GrapeCity.DataVisualization.Chart
 {

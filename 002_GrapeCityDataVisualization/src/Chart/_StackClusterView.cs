@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    using GrapeCity.DataVisualization.Chart._Interface.DataBinding;
+    using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.Options;
     using System.Collections.Generic;
 

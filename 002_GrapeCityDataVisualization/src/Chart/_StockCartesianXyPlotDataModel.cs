@@ -1,8 +1,5 @@
-using GrapeCity.DataVisualization.Chart.Geometries;
-using GrapeCity.DataVisualization.Interactions;
-using GrapeCity.DataVisualization.Layout;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Rendering;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

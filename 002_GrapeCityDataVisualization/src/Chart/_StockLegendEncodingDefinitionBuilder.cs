@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Common.TypeScript;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

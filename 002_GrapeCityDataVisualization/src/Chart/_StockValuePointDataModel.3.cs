@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using GrapeCity.DataVisualization.Chart.Utilities;
+using GrapeCity.DataVisualization.String;
 
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using GrapeCity.DataVisualization.Chart.Options;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
 	using GrapeCity.DataVisualization.Options;
-	using GrapeCity.DataVisualization.Chart.Cartesian;
+	using GrapeCity.DataVisualization.TypeScript;
 
 	/// @internal
 	public partial class  _StyleOptionExtension

@@ -1,7 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -3,7 +3,6 @@ using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using SystemMath = System.Math;
-using JS = GrapeCity.DataVisualization.TypeScript.Js;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Text.Json;
-using GrapeCity.Common;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Infographics;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
-using ErrorCode = GrapeCity.Common.ErrorCode;
+using ErrorCode = GrapeCity.DataVisualization.Chart.ErrorCode;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.CartesianPlot;
+using GrapeCity.DataVisualization.Options;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.Common.Json;
+using GrapeCity.DataVisualization.String;
 using System.Text.Json;
 using System.Text.Json.Serialization;using GrapeCity.DataVisualization.Options;
 

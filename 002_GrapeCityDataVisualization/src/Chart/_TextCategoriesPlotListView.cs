@@ -4,10 +4,6 @@ namespace GrapeCity.DataVisualization.Chart
 
     using GrapeCity.DataVisualization.TypeScript;
     using M = GrapeCity.DataVisualization.TypeScript.Math;
-    using GrapeCity.DataVisualization.Chart.Styles;
-    using GrapeCity.DataVisualization.Chart.CSharp;
-    using GrapeCity.DataVisualization.Chart.Options;
-    using GrapeCity.DataVisualization.Chart.Components;
 
     public class _TextCategoriesPlotListView : _PlotListView<ITextCategoriesCoordinateSystemView>, ITextCategoriesPlotListView
     {

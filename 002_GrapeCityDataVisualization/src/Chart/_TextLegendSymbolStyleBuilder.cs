@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization._Core._Utilities;
+using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.Json;

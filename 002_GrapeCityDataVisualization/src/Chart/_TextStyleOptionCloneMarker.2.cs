@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.PropertiedObject;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Diagnostics.CodeAnalysis;
 using GrapeCity.DataVisualization.Options;

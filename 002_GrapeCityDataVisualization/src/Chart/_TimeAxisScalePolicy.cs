@@ -4,7 +4,6 @@ using GrapeCity.DataVisualization.Options;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 using String = GrapeCity.DataVisualization.TypeScript.String;
 using Number = GrapeCity.DataVisualization.TypeScript.Number;
-using Console = GrapeCity.DataVisualization.TypeScript.Console;
 namespace GrapeCity.DataVisualization.Chart{
 public class _TimeAxisScalePolicy:_BaseTimeAxisScalePolicy,IAxisScalePolicyBuilder{
 public static readonly _TimeAxisScalePolicy _timeAxisScalePolicy=new _TimeAxisScalePolicy();

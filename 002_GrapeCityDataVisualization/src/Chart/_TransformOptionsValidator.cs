@@ -1,10 +1,10 @@
-using ErrorCode = GrapeCity.Common.ErrorCode;
+using ErrorCode = GrapeCity.DataVisualization.Chart.ErrorCode;
 using GrapeCity.DataVisualization.Options;
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.Common;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,18 +1,9 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Style;
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Attributes;
-using GrapeCity.DataVisualization.Chart.JsonConverters;
-using Enums = GrapeCity.DataVisualization.Chart.Enums;
-using GrapeCity.DataVisualization.Chart.Settings.Plots.HighLevelView;
-using GrapeCity.DataVisualization.Chart.Settings;
+using GrapeCity.DataVisualization.String;
 using System.Text.Json.Serialization;
 using System.Linq;
-using GrapeCity.DataVisualization.Chart.Components.Builders;
-using GrapeCity.DataVisualization.Chart.Settings.Plots.Treemap.Builders;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

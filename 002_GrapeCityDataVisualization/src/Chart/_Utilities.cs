@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.CandleStick;
-using GrapeCity.DataVisualization.Chart.Web;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

@@ -7,14 +7,9 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Numeric;
-using GrapeCity.DataVisualization.Common;
-using GrapeCity.DataVisualization.Config;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using T = System.Text.Json;
-using GrapeCity.DataVisualization.HighLevelChart.Options;
-using GrapeCity.DataVisualization.Doc;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,8 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using System.Text.Json;
 using GrapeCity.DataVisualization.TypeScript;
-using v_BoxStyle = GrapeCity.DataVisualization.Interface.BoxStyle;
-using v_ICloneMarker = GrapeCity.DataVisualization.Interface.ICloneMarker;
 // import values of IValueOption.type
 using ValueOptionType = GrapeCity.DataVisualization.Options.ValueOptionType;
 namespace GrapeCity.DataVisualization.Chart

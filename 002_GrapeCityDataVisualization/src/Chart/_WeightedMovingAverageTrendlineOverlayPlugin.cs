@@ -1,11 +1,9 @@
 namespace GrapeCity.DataVisualization.Chart {
-	using GrapeCity.DataVisualization.Components;
-	using GrapeCity.DataVisualization.Infrastructure;
+	using GrapeCity.DataVisualization.Options;
+	using GrapeCity.DataVisualization.String;
 	using GrapeCity.DataVisualization.Drawing;
-	using GrapeCity.DataVisualization.Chart.Style;
-	using GrapeCity.DataVisualization.TypeUtilities;
+	using GrapeCity.DataVisualization.TypeScript;
 	using GrapeCity.DataVisualization;
-	using GrapeCity.DataVisualization.Scriptable;
 
 	public class _WeightedMovingAverageTrendlineOverlayPlugin : IOverlayDefinitionBuilder, IQueryInterface, IPlugin {
 		public _WeightedMovingAverageTrendlineOverlayPlugin() {

@@ -1,6 +1,6 @@
 using System;
 using GrapeCity.DataVisualization;
-using GrapeCity.Framework;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {

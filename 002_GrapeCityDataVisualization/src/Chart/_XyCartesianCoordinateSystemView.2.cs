@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Style;
 namespace GrapeCity.DataVisualization.Chart{
   public class _XyCartesianCoordinateSystemView : _BaseCartesianCoordinateSystemView, IXyCartesianCoordinateSystemView{
     private IRectangleGraphicsShape _plotBackgroundShape;

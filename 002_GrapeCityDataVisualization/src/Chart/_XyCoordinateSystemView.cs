@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.CoordinateSystems;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -3,10 +3,6 @@ namespace GrapeCity.DataVisualization.Chart
 	using GrapeCity.DataVisualization.TypeScript;
 	using System.Text.Json.Serialization;
 	using GrapeCity.DataVisualization.Options;
-	using GrapeCity.DataVisualization.Infrastructure;
-	using GrapeCity.DataVisualization.Chart.Options;
-	using GrapeCity.DataVisualization.Chart.Components;
-	using GrapeCity.DataVisualization.TypeScript.Text.Json;
 	public class _XyHlocStockValueEncodingDefinition : _HlocStockValueEncodingDefinition, IHlocStockValueEncodingDefinition, IXyStyleValueEncodingDefinition
 	{
 		private readonly IXFieldEncodingDefinition _xFieldDefinition;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Common;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 

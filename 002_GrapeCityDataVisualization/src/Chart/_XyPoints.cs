@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Text;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;

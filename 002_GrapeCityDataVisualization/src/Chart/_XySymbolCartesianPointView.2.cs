@@ -6,13 +6,8 @@ using System.Text.Json.Nodes;
 using System.Text.Json.Serialization.Metadata;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Components;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Option.Json;
-using GrapeCity.DataVisualization.Chart.Series;
-using GrapeCity.DataVisualization.Chart.Axes;
-using GrapeCity.DataVisualization.Option;
 
 
 namespace GrapeCity.DataVisualization.Chart

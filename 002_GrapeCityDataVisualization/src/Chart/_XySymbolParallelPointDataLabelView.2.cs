@@ -1,6 +1,4 @@
-using GrapeCity.DataVisualization.Charts;
 using GrapeCity.DataVisualization.Drawing;
-using GrapeCity.DataVisualization.Infra;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -5,7 +5,6 @@ using static GrapeCity.DataVisualization.TypeScript.Functions;
 using PI = GrapeCity.DataVisualization.TypeScript.Math.MathConstants;
 using LN = GrapeCity.DataVisualization.TypeScript.Math.MathConstants.Ln;
 using Z = GrapeCity.DataVisualization.TypeScript.Math.MathConstants.Sqrt;
-using GrapeCity.DataVisualization.Serialization;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 

@@ -1,6 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Styles.Dataview;
-using GrapeCity.DataVisualization.Events;
-using GrapeCity.DataVisualization.Infrastructure;
+using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;

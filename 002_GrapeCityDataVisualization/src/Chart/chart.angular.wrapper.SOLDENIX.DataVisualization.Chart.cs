@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Text.Json.Serialization;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Infrastructure;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Styling;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Chart.Utilities;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Chart.Series;
 namespace GrapeCity.DataVisualization.Options {
     internal class _PathWithStyleOptionCloneMaker : ICloneMaker<IPathWithStyleOption> {
         public static readonly _PathWithStyleOptionCloneMaker _pathWithStyleOptionCloneMaker = new _PathWithStyleOptionCloneMaker();

@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Options
 {
     using System.Text.Json;
-    using TypeScript.Core;
+    using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.Chart;
     
     public class _DetailEncodingOption : _EncodingOption, IDetailEncodingOption, IEncodingOption, IOption

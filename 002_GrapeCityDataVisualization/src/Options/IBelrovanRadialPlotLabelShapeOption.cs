@@ -1,6 +1,5 @@
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Options.Common.Template;
-using GrapeCity.DataVisualization.Chart.Serialization;
+using GrapeCity.DataVisualization.String;
+using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Serialization;

@@ -1,5 +1,5 @@
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart.Serialization;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Options
 {

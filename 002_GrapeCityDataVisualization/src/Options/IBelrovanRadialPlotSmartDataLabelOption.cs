@@ -1,4 +1,4 @@
-using GrapeCity.DataVisualization.Chart.Serialization;
+using GrapeCity.DataVisualization.Chart;
 using System.Text.Json.Serialization;
 
 namespace GrapeCity.DataVisualization.Options

@@ -2,11 +2,6 @@ using System;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart.Globalization;
-using GrapeCity.DataVisualization.Chart.Serialization;
-using __Interfaces = GrapeCity.DataVisualization.Chart.Interfaces;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Options.Validators;
 
 namespace GrapeCity.DataVisualization.Options
 {

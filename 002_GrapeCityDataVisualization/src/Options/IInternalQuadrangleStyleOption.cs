@@ -1,7 +1,4 @@
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart.Serialization;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Options.Validators;
 
 namespace GrapeCity.DataVisualization.Options
 {

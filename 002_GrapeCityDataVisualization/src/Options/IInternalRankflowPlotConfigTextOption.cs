@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart.Serialization;
 
 namespace GrapeCity.DataVisualization.Options
 {

@@ -1,10 +1,5 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using GrapeCity.DataVisualization.Chart.Globalization;
-using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Chart.Options.Common.Template;
-using GrapeCity.DataVisualization.Chart.Options.Validators;
-using GrapeCity.DataVisualization.Chart.Serialization;
 
 namespace GrapeCity.DataVisualization.Options
 {

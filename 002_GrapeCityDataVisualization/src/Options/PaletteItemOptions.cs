@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Options
 {
     using System.Collections.Generic;
     using System.Text.Json;
-    using TypeScript.Core;
+    using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.Chart;
     
     partial interface IDvOption

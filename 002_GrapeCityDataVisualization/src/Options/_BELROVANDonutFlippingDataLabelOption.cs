@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Theming;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Options
 {

@@ -3,8 +3,7 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using GrapeCity.DataVisualization.Chart;
 
-using GrapeCity.DataVisualization.PhxScriptAdapter;
-using Object=GrapeCity.DataVisualization.PhxScriptAdapter.Object;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Options
 {

@@ -2,7 +2,6 @@
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.CSharp.Options;
 
 namespace GrapeCity.DataVisualization.Options
 {

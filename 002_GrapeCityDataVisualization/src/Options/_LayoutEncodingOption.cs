@@ -2,7 +2,7 @@
 using System.Text.Json;
 using System.Runtime.CompilerServices;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.CSharp.Options;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Options
 {

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.CSharp.Options;
+using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Options
 {

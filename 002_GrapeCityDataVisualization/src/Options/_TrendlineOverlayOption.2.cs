@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Chart;
 #region using 2.1
-using GrapeCity.DataVisualization.Ogre;
+using GrapeCity.DataVisualization.String;
 #endregion using 2.1
 
 namespace GrapeCity.DataVisualization.Options

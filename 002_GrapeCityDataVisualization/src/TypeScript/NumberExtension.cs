@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Options;
 using System;
 using System.Globalization;
 
