@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -95,7 +94,7 @@ namespace ChatService
                     reply = Error("No route " + ctx.Request.HttpMethod + " " + path + ".");
                 }
             }
-            catch (Exception ex) when (ex is JsonException || ex is InvalidOperationException || ex is FormatException)
+            catch (Exception ex)
             {
                 status = 400;
                 reply = Error("Bad request: " + ex.Message);
