@@ -4,7 +4,6 @@ using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 using System.Text.Json.Nodes;
-using static GrapeCity.DataVisualization.Chart.CartesianChart.Layout.StandardLabelLayouter;
 
 namespace GrapeCity.DataVisualization.Chart
 {

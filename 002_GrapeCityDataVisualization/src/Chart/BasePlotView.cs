@@ -408,7 +408,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public virtual void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public virtual void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             foreach (var item in _getDataLabelContainerViews())
             {

@@ -28,9 +28,9 @@ namespace GrapeCity.DataVisualization.Chart
 /// <summary>
 ///Returns a string from the value by the specified filter config
 ///</summary>
-		public static String _toString(GrapeCity.DataVisualization.Options.DataValueType value,GrapeCity.DataVisualization.Chart.IFilterConfig config)
+		public static string _toString(GrapeCity.DataVisualization.Options.DataValueType value,GrapeCity.DataVisualization.Chart.IFilterConfig config)
 		{
-			String text=bc.n(value);
+			string text=bc.n(value);
 			if(config!=null)
 			{
 				if(config._ignoreCase)

@@ -95,3 +95,60 @@ namespace GrapeCity.DataVisualization.Chart
         }
     }
 }
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public abstract class Query : IQuery
+    {
+        protected List<QueryGroupByOption> _groupByOptions;
+
+        protected List<QueryOrderByOption> _orderByOptions;
+
+        protected List<QueryFilterOption> _filterOptions;
+
+        protected List<QueryAggregateOption> _aggregateOptions;
+
+        protected List<QuerySelectOption> _selectOptions;
+
+        public abstract QueryResult query();
+
+        public Query()
+        {
+            this._groupByOptions = new List<QueryGroupByOption>();
+            this._selectOptions = new List<QuerySelectOption>();
+            this._orderByOptions = new List<QueryOrderByOption>();
+            this._filterOptions = new List<QueryFilterOption>();
+            this._aggregateOptions = new List<QueryAggregateOption>();
+        }
+
+        public IQuery groupBy(List<QueryGroupByOption> queryOptions)
+        {
+            this._groupByOptions.push(queryOptions.toArray());
+            return this;
+        }
+
+        public IQuery orderBy(List<QueryOrderByOption> queryOptions)
+        {
+            this._orderByOptions.push(queryOptions.toArray());
+            return this;
+        }
+
+        public IQuery filter(List<QueryFilterOption> queryOptions)
+        {
+            this._filterOptions.push(queryOptions.toArray());
+            return this;
+        }
+
+        public IQuery aggregate(List<QueryAggregateOption> queryOptions)
+        {
+            this._aggregateOptions.push(queryOptions.toArray());
+            return this;
+        }
+
+        public IQuery select(List<QuerySelectOption> queryOptions)
+        {
+            this._selectOptions.push(queryOptions.toArray());
+            return this;
+        }
+    }
+}

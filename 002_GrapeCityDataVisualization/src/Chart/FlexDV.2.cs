@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IDvDefinition _buildDvDefinition(IDvOption option, IDataSourceDictionary dataSources, IImageInfoBuilder imageInfoBuilder, List<IConfigPluginOption> configPlugins, PluginCollection pluginCollection)
         {
             var def = _BuildInDvDefinitionBuilderCollection._buildInDvDefinitionBuilders()._dvDefinition(option, dataSources, imageInfoBuilder, configPlugins, pluginCollection);
-            return def == null ? new _DvDefinition(option, dataSources, pluginCollection, imageInfoBuilder, (o) => new DvView(o, null, null)) : def;
+            return def == null ? new _DvDefinition(option, dataSources, pluginCollection, imageInfoBuilder, (o) => new _FlexDvModel(o, null, null)) : def;
         }
         #endregion
 

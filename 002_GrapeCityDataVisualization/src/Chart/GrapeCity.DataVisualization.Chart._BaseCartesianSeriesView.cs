@@ -520,7 +520,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return false;
 		}
 
-		public void _traverseCartesianPointView<TContext>(ITraverseCallbackWithContext<ICartesianPointView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+		public void _traverseCartesianPointView<TContext>(ITraverseCallbackWithContext<ICartesianPointView, TContext> callback, TContext context) where TContext : ITraverseContext
 		{
 			_TraverseUtility._traverseArrayWithTraverseContext<ICartesianPointView, TPointView, TContext>(callback, this._getPointViews(), context, false);
 		}

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISankeyRadialPlotDefinition : ISankeyPlotDefinition
+    public interface ISankeyRadialPlotDefinition : ISankeyPlotDefinition
     {
         /// <summary>
         /// Node thickness is a share of the radius, while the gap between nodes is an angle.

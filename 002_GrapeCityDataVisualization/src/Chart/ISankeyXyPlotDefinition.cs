@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISankeyXyPlotDefinition:ISankeyPlotDefinition
+    public interface ISankeyXyPlotDefinition:ISankeyPlotDefinition
     {
         /// <summary>
         /// Gap and width are plain lengths, unlike the radial definition's radians and percentages.

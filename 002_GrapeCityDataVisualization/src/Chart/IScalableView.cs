@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IScalableView :IView
+    public interface IScalableView :IView
     {
         /// <summary>
         /// Scale is a plain double, and this contract places no range on it.

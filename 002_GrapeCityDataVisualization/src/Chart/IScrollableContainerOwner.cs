@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Also IDisposable, so whoever creates an owner is responsible for disposing it.
     /// </summary>
-    internal interface IScrollableContainerOwner:IDisposable
+    public interface IScrollableContainerOwner:IDisposable
     {
         void _scrollTo(double x, double y);
     }

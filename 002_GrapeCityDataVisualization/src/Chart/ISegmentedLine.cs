@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISegmentedLine
+    public interface ISegmentedLine
     {
         List<List<double>> _getSegmentXs();
 

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISeriesArea
+    public interface ISeriesArea
     {
         //获取seriesGraphicShape
         IAreaSeriesGraphicShapeView _getSeriesView();

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISeriesConfig
+    public interface ISeriesConfig
     {
         IDataPointStyleOption style { get; }
         /// <summary>

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// A line series made of curve segments, with point navigation.
     /// </summary>
-    public interface ISeriesCurve
+    public interface ISeriesCurve : ISeriesSegment
     {
         ILineSeriesGraphicShapeView _getSeriesShapeView();
         /// <summary>

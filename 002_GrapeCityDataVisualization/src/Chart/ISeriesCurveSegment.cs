@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// The location type must be a reference type implementing IXyLocation.
     /// </summary>
-    internal interface ISeriesCurveSegment<TLocation>: IWithContains,IWithLocations<TLocation> where TLocation:class,IXyLocation
+    public interface ISeriesCurveSegment<TLocation>: IWithContains,IWithLocations<TLocation> where TLocation:class,IXyLocation
     {
         IStyle _getStyle();
         void _drawShape(IRender render,IRenderContext context);

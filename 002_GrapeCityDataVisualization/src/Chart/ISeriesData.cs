@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISeriesData
+    public interface ISeriesData
     {
         /// <summary>
         /// The filtered flag can be written, while the data slices are read-only.

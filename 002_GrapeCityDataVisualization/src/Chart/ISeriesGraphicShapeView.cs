@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISeriesGraphicShapeView
+    public interface ISeriesGraphicShapeView
     {
         /// <summary>
         /// Draws and hit-tests the series-level shape as a single unit.

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Joins hit-testing, hover, selection, identity, conditional formatting and style options, so
     /// an implementer must meet every inherited contract.
     /// </summary>
-    internal interface ISeriesView : IView, IModelView, IViewWithHitTest, IViewModel, IHoverView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IWithDataPointStyleOption, IWithSelectedStyleOption, IWithUnselectedStyleOption
+    public interface ISeriesView : IView, IModelView, IViewWithHitTest, IViewModel, IHoverView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IWithDataPointStyleOption, IWithSelectedStyleOption, IWithUnselectedStyleOption
     {
         IPlotView _getPlotView();
 

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Shapes support equality and cloning, and their type is a string rather than an enum.
     /// </summary>
-    internal interface IShape :
+    public interface IShape :
         IQueryInterface, IEquatable<IShape>, ICloneable<IShape>
     {
         string type { get; }

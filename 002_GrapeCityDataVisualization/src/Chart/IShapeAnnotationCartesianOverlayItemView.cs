@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IShapeAnnotationCartesianOverlayItemView
+    public interface IShapeAnnotationCartesianOverlayItemView
         : IAnnotationCartesianOverlayItemView
     {
         ICoordinateValue _coordinateValue();

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IShapePrototype
+    public interface IShapePrototype
     {
         IRectangle _box();
         /// <summary>

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// A segment between two cartesian point views, compared by value.
     /// </summary>
-    internal interface IShapeSegment: IEquatable<IShapeSegment>
+    public interface IShapeSegment: IEquatable<IShapeSegment>
     {
         ICartesianPointView _prev { get; }
         ICartesianPointView _next { get; }

@@ -3,7 +3,7 @@ using System;
 namespace GrapeCity.DataVisualization.Chart
 {
     //类似 System.Size，但是可重用的
-    internal interface ISize : ICloneable<ISize>, IEquatable<ISize>, IReadOnlySize
+    public interface ISize : ICloneable<ISize>, IEquatable<ISize>, IReadOnlySize
     {
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Compared by value, with the direction held in a single ascending flag.
     /// </summary>
-    internal interface ISortDefinition : IEquatable<ISortDefinition>
+    public interface ISortDefinition : IEquatable<ISortDefinition>
     {
         bool _isAscending { get; }
     }

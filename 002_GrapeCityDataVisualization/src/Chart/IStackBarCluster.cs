@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStackBarCluster : IStackClusterView
+    public interface IStackBarCluster : IStackClusterView
     {
         /// <summary>
         /// Bar stacks add a bounding rectangle to the shared stack cluster contract.

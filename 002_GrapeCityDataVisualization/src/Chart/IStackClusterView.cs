@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStackClusterView
+    public interface IStackClusterView
     {
         bool _visible();
 

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStackRadialBarCluster : IStackClusterView
+    public interface IStackRadialBarCluster : IStackClusterView
     {
         double _startAngle();
 

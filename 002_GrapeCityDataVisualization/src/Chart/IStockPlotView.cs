@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal partial interface IStockPlotView : ICartesianPlotView
+    public partial interface IStockPlotView : ICartesianPlotView
     {
         /// <summary>
         /// The stock shape width is given as a percentage, returned as a double.

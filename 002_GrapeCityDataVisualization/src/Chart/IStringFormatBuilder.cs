@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStringFormatBuilder : IQueryInterface
+    public interface IStringFormatBuilder : IQueryInterface
     {
         /// <summary>
         /// Builds a formatter and is found through IQueryInterface.

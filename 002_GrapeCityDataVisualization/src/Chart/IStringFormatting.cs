@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	internal partial interface IStringFormatting
+	public partial interface IStringFormatting
     {
         /// <summary>
         /// type defaults to null when the caller leaves it out.

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStringObject
+    public interface IStringObject
     {
         /// <summary>
         /// Both type and value are plain mutable strings.

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal partial interface IStringWrapPolicyBuilder : IQueryInterface
+    public partial interface IStringWrapPolicyBuilder : IQueryInterface
     {
         /// <summary>
         /// Builds a wrap policy from one option and is found through IQueryInterface.

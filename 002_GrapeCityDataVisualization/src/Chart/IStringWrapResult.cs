@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStringWrapResult
+    public interface IStringWrapResult
     {
         List<string> lines { get; }
         /// <summary>

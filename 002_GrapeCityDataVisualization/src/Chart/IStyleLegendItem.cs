@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStyleLegendItem : IColorLegendItem
+    public interface IStyleLegendItem : IColorLegendItem
     {
         string _shape { get; set; }
 

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISunburstPlotViewLayout
+    public interface ISunburstPlotViewLayout
     {
         /// <summary>
         /// The offset is nullable, while the angles and inner radius are plain doubles.

@@ -1,7 +1,7 @@
 using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
-	internal interface ISunburstPlotViewLayoutBuilder : IQueryInterface
+	public interface ISunburstPlotViewLayoutBuilder : IQueryInterface
     {
         /// <summary>
         /// Builds a layout for one plot view from a single plugin option.

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISupportConditionalFormattingRuleActionPropertyAccessor
+    public interface ISupportConditionalFormattingRuleActionPropertyAccessor
     {
         /// <summary>
         /// Sets a property by name with an untyped value.

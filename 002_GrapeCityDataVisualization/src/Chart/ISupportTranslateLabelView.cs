@@ -2,7 +2,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     //只有特征类型的LabelView，它会允许在TranslateInterpreter进行平移
-    internal interface ISupportTranslateLabelView : ILabelView, IViewWithHitTest
+    public interface ISupportTranslateLabelView : ILabelView, IViewWithHitTest
     {
         /// <summary>
         /// Moves the label by a relative offset in x and y.

@@ -3,7 +3,7 @@ using System;
 namespace GrapeCity.DataVisualization.Chart
 {
     // 可释放的渲染器
-    internal interface ISurfaceRender : IDisposable
+    public interface ISurfaceRender : IDisposable
     {
         /// <summary>
         /// Gives access to the render backed by this disposable surface.

@@ -7,6 +7,6 @@ namespace GrapeCity.DataVisualization.Chart
     /// </summary>
     public interface ISvgPath:IPath, IEquatable<IPath>
     {
-        String _getExpression();
+        string _getExpression();
     }
 }

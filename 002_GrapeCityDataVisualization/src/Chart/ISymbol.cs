@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISymbol
+    public interface ISymbol
     {
         IStyle style { get; }
         /// <summary>

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISymbolDefinition
+    public interface ISymbolDefinition
     {
         string type { get; }
         /// <summary>

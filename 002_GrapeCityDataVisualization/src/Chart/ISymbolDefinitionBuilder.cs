@@ -1,7 +1,7 @@
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISymbolDefinitionBuilder : IQueryInterface
+    public interface ISymbolDefinitionBuilder : IQueryInterface
     {
         ISymbolDefinition buildSymbolDefinition();
     }

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISymbolDefinitionProvider
+    public interface ISymbolDefinitionProvider
     {
         List<ISymbolDefinition> symbolDefinitions { get; }
         List<ISymbolWithDataDefinition> symbolWithDataDefinitions { get; }

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ISymbolRippleAnimationGraphicsShapeView : IAnimationGraphicsShapeView
+    public interface ISymbolRippleAnimationGraphicsShapeView : IAnimationGraphicsShapeView
     {
         /// <summary>
         /// Ripple symbols are sized either by pixels or by a percentage.

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 	/// <summary>
 	/// A symbol definition tied to a data value that wraps another definition.
 	/// </summary>
-	internal interface ISymbolWithDataDefinition : ISymbolDefinition
+	public interface ISymbolWithDataDefinition : ISymbolDefinition
     {
         DataValueType value { get; }
         ISymbolDefinition symbolDefinition { get; }

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// 语法树结点访问器。
     /// 使用访问者模式，实现通用的表达式语法树使用。 
     /// </summary>
-    internal interface ISyntaxTreeVisitor<TResult>
+    public interface ISyntaxTreeVisitor<TResult>
     {
         TResult _visitBinary(IBinaryExpressionSyntaxTree that);
 

@@ -7,6 +7,6 @@ namespace GrapeCity.DataVisualization.Chart
     {
         ISyntaxExpression syntaxExpression { get; }
         string format { get; }
-        String evaluate(ITemplateProxy proxy, List<GrapeCity.DataVisualization.Options.IConfigPluginOption> pluginOptions, PluginCollection pluginCollection);
+        string evaluate(ITemplateProxy proxy, List<GrapeCity.DataVisualization.Options.IConfigPluginOption> pluginOptions, PluginCollection pluginCollection);
     }
 }

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Builds one segment from each segment expression and is found through IQueryInterface.
     /// </summary>
-    internal interface ITemplateSegmentBuilder : IQueryInterface
+    public interface ITemplateSegmentBuilder : IQueryInterface
     {
         /// <summary>
         /// 构建模板分段。

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// 模板语法分段。
     /// </summary>
-    internal interface ITemplateSyntaxExpression : ISyntaxExpression
+    public interface ITemplateSyntaxExpression : ISyntaxExpression
     {
         /// <summary>
         /// Segments taken in list order make up the template.

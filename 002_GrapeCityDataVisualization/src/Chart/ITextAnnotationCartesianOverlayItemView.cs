@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// A text annotation item that can group other annotation views under a group name.
     /// </summary>
-    internal interface ITextAnnotationCartesianOverlayItemView
+    public interface ITextAnnotationCartesianOverlayItemView
         : IShapeAnnotationCartesianOverlayItemView
     {
         string _groupName();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface ITextBlock
+    public interface ITextBlock
     {
         /// <summary>
         /// 测量文字尺寸

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Text.Json;
 using System.Linq;
 using static GrapeCity.DataVisualization.Chart._Utility;
-using static GrapeCity.DataVisualization.Chart._JsExtension;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -6,7 +6,6 @@ namespace GrapeCity.DataVisualization.Chart
     using System.Text;
     using TypeScript;
     using System.Text.Json;
-    using TypeScript.Core;
     using GrapeCity.DataVisualization.Options;
 
     partial class JsonOption

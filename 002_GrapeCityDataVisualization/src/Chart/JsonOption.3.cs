@@ -3,7 +3,6 @@ namespace GrapeCity.DataVisualization.Chart
     using System;
     using System.Collections.Generic;
     using System.Text.Json;
-    using TypeScript.Core;
     using GrapeCity.DataVisualization.Options;
 
     partial class JsonOption

@@ -1,5 +1,4 @@
 using System.Text.Json;
-using static GrapeCity.DataVisualization.Chart._JsExtension;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal partial class PathSymbol
+    public partial class PathSymbol
     {
         private string _name;
         private string _expression;

@@ -220,7 +220,7 @@ namespace GrapeCity.DataVisualization.Chart {
         double rotation { get; }
     }
 
-    public interface IArcShape: IShape, IQueryInterface, System.IEquatable<IShape>, ICloneable<IShape> {
+    public interface IArcShape: IShape, IQueryInterface, IEquatable<IShape>, ICloneable<IShape> {
         IPoint center { get; }
         double xRadius { get; }
         double yRadius { get; }

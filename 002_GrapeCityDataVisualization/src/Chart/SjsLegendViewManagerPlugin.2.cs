@@ -1,11 +1,10 @@
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.TypeScript.System.Text.Json;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class SjsLegendViewManagerPlugin : ILegendLayerDefinitionBuilder
+    public class SjsLegendViewManagerPlugin : ILegendLayerDefinitionBuilder, IQueryInterface, IPlugin
     {
         public static readonly SjsLegendViewManagerPlugin defaultPlugin = new SjsLegendViewManagerPlugin();
 

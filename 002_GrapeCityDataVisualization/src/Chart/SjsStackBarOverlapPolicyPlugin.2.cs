@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class SjsStackBarOverlapPolicyPlugin : IClusterKeyBuilder
+    public class SjsStackBarOverlapPolicyPlugin : IClusterKeyBuilder, IQueryInterface, IPlugin
     {
         public string name { get; private set; }
         public string type { get; private set; }

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         public ICoordinateSystemDefinition _buildCoordinateSystemDefinition(
-			IPlotListLayoutDefinition layoutDefinition, String type, HAlign? hAlign, VAlign? vAlign)
+			IPlotListLayoutDefinition layoutDefinition, string type, HAlign? hAlign, VAlign? vAlign)
         {
             if (type == _SwingXyCartesianCoordinateSystemConstants._layoutType)
             {
@@ -35,9 +35,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         #region IPlugin
 
-        public String name { get; private set; }
+        public string name { get; private set; }
 
-        public String type { get; private set; }
+        public string type { get; private set; }
 
         public Double priority { get; private set; }
 
@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         #region IQueryInterface
 
-        public IQueryInterface queryInterface( String name )
+        public IQueryInterface queryInterface( string name )
         {
             switch(name)
             {

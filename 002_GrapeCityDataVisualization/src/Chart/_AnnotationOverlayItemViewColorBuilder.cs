@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.TypeService.Dom;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
  

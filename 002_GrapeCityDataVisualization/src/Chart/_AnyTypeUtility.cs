@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// Converts the object to a string, or returns null if the object is null.
         /// </summary>
-        public static String _toStringOrNull(Object value){
+        public static string _toStringOrNull(Object value){
             if (value == null)
             {
                 return null;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.TypeScript.TypeScriptLanguageFactory;
 
 namespace GrapeCity.DataVisualization.Chart {
     public class _AxesView :

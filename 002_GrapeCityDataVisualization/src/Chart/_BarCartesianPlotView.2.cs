@@ -252,7 +252,7 @@ namespace GrapeCity.DataVisualization.Chart
             return this._barOverlapValue.Value;
         }
 
-        public void _resetClusterGroups(_Map<string, _Map<String, double>> clusterGroups)
+        public void _resetClusterGroups(_Map<string, _Map<string, double>> clusterGroups)
         {
             this._analysisClusterGroups(clusterGroups);
         }

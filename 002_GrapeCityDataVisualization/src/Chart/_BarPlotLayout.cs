@@ -3,10 +3,8 @@ namespace GrapeCity.DataVisualization.Chart
     using System.Collections.Generic;
     using GrapeCity.DataVisualization.Options;
     using System;
-    using GrapeCity.DataVisualization.Core;
     using GrapeCity.DataVisualization.TypeScript;
     using ns128 = GrapeCity.DataVisualization.Chart._CartesianPointViewRectangleAttachmentAgent;
-    using static GrapeCity.DataVisualization.Chart._Chart;
 
     /// <summary>
     /// _BarPlotLayout

@@ -3,7 +3,6 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.Core;
     using GrapeCity.DataVisualization.Options;
     using GrapeCity.DataVisualization.TypeScript;
-    using static GrapeCity.DataVisualization.Chart._Chart;
     /// <summary>
     /// _BarPointViewRectangleAttachmentAgent
     /// </summary>

@@ -406,7 +406,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		public void _traverseAxisView<TContext>(ITraverseCallbackWithContext<IAxisView, TContext> callback, TContext context)
-			where TContext : ITraverseContext
+			where TContext : class, ITraverseContext
 		{
 			_TraverseUtility._traverseArrayWithTraverseContext<IAxisView, IAxisView, TContext>(callback, this._getHorizontalAxisViews(), context, false);
 

@@ -382,7 +382,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _getSeriesViews().Count;
         }
 
-        public void _traverseCartesianSeriesView<TContext>(ITraverseCallbackWithContext<ICartesianSeriesView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public void _traverseCartesianSeriesView<TContext>(ITraverseCallbackWithContext<ICartesianSeriesView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext<ICartesianSeriesView, TSeriesView, TContext>(callback, _getSeriesViews(), context, false);
         }

@@ -156,7 +156,7 @@ namespace GrapeCity.DataVisualization.Chart
             return definition._getDataLabelOption().overlappingLabels;
         }
 
-        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext(callback, _labelViews, context, false);
         }

@@ -7,7 +7,6 @@ namespace GrapeCity.DataVisualization.Chart
 	using GrapeCity.DataVisualization.Options;
 
 
-	using dq=GrapeCity.DataVisualization.Chart.JavaScriptStrings;
 
 	public abstract class _BaseDataLabelContainerView<TOwnerView, TOption, TDefinition, TLabelView> : _BaseView<TOwnerView>, IDataLabelContainerView, IWithOption<TOption>
 		where TOwnerView : class, IPlotView

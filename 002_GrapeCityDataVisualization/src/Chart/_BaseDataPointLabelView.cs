@@ -8,7 +8,6 @@ namespace GrapeCity.DataVisualization.Chart
 	using GrapeCity.DataVisualization.Options;
 
 
-	using dq=GrapeCity.DataVisualization.Chart.JavaScriptStrings;
 
 	public abstract class _BaseDataPointLabelView<TPointView, TOption> : _BaseDataLabelView<TPointView, TOption>, IDataPointLabelView
 		where TPointView : class, IPointView

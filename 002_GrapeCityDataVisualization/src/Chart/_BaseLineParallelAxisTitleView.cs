@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._rectangleField = rectangle.clone();
             this._layoutContent(render, rectangle, context);
         }
-        protected void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context)
+        protected virtual void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context)
         {
             base._layout(render, rectangle, context);
         }

@@ -301,7 +301,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
-        public void _traverseAxisView<TContext>(ITraverseCallbackWithContext<IAxisView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public void _traverseAxisView<TContext>(ITraverseCallbackWithContext<IAxisView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext<IAxisView, TAxisView, TContext>(callback, this._valueAxisViews, context, false);
         }

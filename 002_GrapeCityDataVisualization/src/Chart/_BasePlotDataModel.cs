@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
 using static GrapeCity.DataVisualization.Chart._Utility;
-using static GrapeCity.DataVisualization.Chart.Components._BuildInMapHelper;
 
 using Query = GrapeCity.DataVisualization.Chart._Query;
 using Aggregate = GrapeCity.DataVisualization.Options.Aggregate;

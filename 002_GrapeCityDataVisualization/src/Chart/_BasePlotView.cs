@@ -477,7 +477,7 @@ namespace GrapeCity.DataVisualization.Chart
             return this._owner;
         }
 
-        public virtual void _traversePointView<TContext>(ITraverseCallbackWithContext<IPointView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public virtual void _traversePointView<TContext>(ITraverseCallbackWithContext<IPointView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             foreach (var v in _getPointViews())
             {
@@ -490,7 +490,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public void _traverseAdditionView<TContext>(ITraverseCallbackWithContext<IPlotAdditionView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseAdditionView<TContext>(ITraverseCallbackWithContext<IPlotAdditionView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             foreach (var v in this._getAllAdditionViews())
             {
@@ -503,7 +503,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public void _traverseOverlayView<TContext>(ITraverseCallbackWithContext<IOverlayView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseOverlayView<TContext>(ITraverseCallbackWithContext<IOverlayView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             foreach (var v in _getOverlayViews())
             {
@@ -516,7 +516,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public void _traverseDataLabelContainerView<TContext>(ITraverseCallbackWithContext<IDataLabelContainerView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseDataLabelContainerView<TContext>(ITraverseCallbackWithContext<IDataLabelContainerView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             foreach (var v in this._getDataLabelContainerViews())
             {

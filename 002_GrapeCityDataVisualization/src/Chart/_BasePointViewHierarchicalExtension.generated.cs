@@ -20,7 +20,7 @@ this._children = this.__createHdtChildren(dataModel);
 }
 
 protected override string _createIdentityContent(){
-var hierarchicalField_ = this.__getHierarchicalFieldNames() + "_" + String.Join("_", _data._path());
+var hierarchicalField_ = this.__getHierarchicalFieldNames() + "_" + string.Join("_", _data._path());
 var hashSource_ = "," + hierarchicalField_;
 return _Utility._hashCode(hashSource_);
 }
@@ -38,7 +38,7 @@ return children;
 string __getHierarchicalFieldNames(){
 var hierarchicalDefinition_ = _owner._getHierarchicalPlotDefinition()._getGenericEncodingsDefinition()._getHierarchicalFieldsDetailEncodingDefinition();
 if(hierarchicalDefinition_ != null){
-return String.Join("_", hierarchicalDefinition_._dataFieldDefinitions.slice(0, _data._depth()).map((fieldDefinition) => {return fieldDefinition._getFieldName();}));
+return string.Join("_", hierarchicalDefinition_._dataFieldDefinitions.slice(0, _data._depth()).map((fieldDefinition) => {return fieldDefinition._getFieldName();}));
 }
 return "";
 }
@@ -88,7 +88,7 @@ dataLabelTemplates_.push(fieldDefinition_._getFieldName());
 }
 var contentEncodingtemplates_ = _getTemplatesFromContentEncodingDefinitions(contentEncodingDefinitions, dataLabelTemplates_, false);
 hierarchicalFieldDatalabelTemplates_ = hierarchicalFieldDatalabelTemplates_.concat(contentEncodingtemplates_);
-return String.Join("\n", hierarchicalFieldDatalabelTemplates_);
+return string.Join("\n", hierarchicalFieldDatalabelTemplates_);
 }
 protected override string _getDefaultTooltipTemplate(List<IAggregateContentEncodingDefinition> contentEncodingDefinitions){
 var tooltipTemplates_ = new List<string>();
@@ -117,7 +117,7 @@ tooltipTemplates_.push(fieldDefinition_._getFieldName());
 }
 var contentEncodingtemplates_ = _getTemplatesFromContentEncodingDefinitions(contentEncodingDefinitions, tooltipTemplates_, true);
 hierarchicalFieldTooltipTemplates_ = hierarchicalFieldTooltipTemplates_.concat(contentEncodingtemplates_);
-return String.Join("\n", hierarchicalFieldTooltipTemplates_);
+return string.Join("\n", hierarchicalFieldTooltipTemplates_);
 }
 public override IViewModel parent{
 get{
@@ -127,9 +127,9 @@ return this._getPlotView();
 return (IViewModel)this._parentPointView;
 }
 }
-public String valueDefinition => _data._valueDefinition();
+public string valueDefinition => _data._valueDefinition();
 public DataValueType detail => _data.key;
-public String name => this._getName();
+public string name => this._getName();
 public int depth => _data._depth();
 public Nullable<double> value => _data._value();
 public List<IHierarchicalPointModel> children => this._children.map(_HierarchicalViewModelUtility._toHierarchicalPointModel).filter((o) => {return o != null;});
@@ -325,7 +325,7 @@ return null;
 return null;
 }
 
-public IValue getTokenValue(String token, String path, Nullable<double> index){
+public IValue getTokenValue(string token, string path, Nullable<double> index){
 if(token == null){
 return null;
 }
@@ -349,7 +349,7 @@ return null;
 public object getIdentifierValue(string identifier){
 return _PointViewIdentifierProxyUtility.getIdentifierValue(this, identifier);
 }
-public override IQueryInterface queryInterface(String name){
+public override IQueryInterface queryInterface(string name){
 switch(name){
 case "hierarchicalPointView":
 case "pointView":

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Chart.Expression;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

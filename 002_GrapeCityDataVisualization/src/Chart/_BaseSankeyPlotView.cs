@@ -180,7 +180,7 @@ namespace GrapeCity.DataVisualization.Chart
         public List<ISankeyNodeModel> nodes { get => _nodeViews.map<ISankeyNodeModel, TNodeView>(nodeView => nodeView._toSankeyNodeModel()); }
         public List<ISankeyFlowModel> flows { get => _flowViews.map<ISankeyFlowModel, TFlowView>(flowView => flowView._toSankeyFlowModel()); }
 
-        public abstract void _traverseNodeView<TContext>(ITraverseCallbackWithContext<ISankeyNodeView, TContext> callback, TContext context) where TContext : class, ITraverseContext;
-        public abstract void _traverseFlowView<TContext>(ITraverseCallbackWithContext<ISankeyFlowView, TContext> callback, TContext context) where TContext : class, ITraverseContext;
+        public abstract void _traverseNodeView<TContext>(ITraverseCallbackWithContext<ISankeyNodeView, TContext> callback, TContext context) where TContext : ITraverseContext;
+        public abstract void _traverseFlowView<TContext>(ITraverseCallbackWithContext<ISankeyFlowView, TContext> callback, TContext context) where TContext : ITraverseContext;
     }
 }

@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
             return base._isVisible();
         }
 
-        public override IQueryInterface? queryInterface(String name)
+        public override IQueryInterface? queryInterface(string name)
         {
             if (name == "__IAnnotationOverlayItemView")
             {

@@ -24,5 +24,13 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 		}
 		public abstract bool _contains(double x, double y);
+		public void draw(IRender render)
+		{
+			_drawTracker(render);
+		}
+		public bool contains(IPoint point)
+		{
+			return _contains(point.x, point.y);
+		}
 	}
 }

@@ -39,7 +39,12 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			return @field._dateParser();
 		}
-		public List<double> _toSteps(double minimum, double maximum)
+		public IDataField originalField()
+		{
+			return this.@field;
+		}
+
+		public List<double> toSteps(double minimum, double maximum)
 		{
 			var dataBinOption = _option.bin;
 			if (dataBinOption != null)

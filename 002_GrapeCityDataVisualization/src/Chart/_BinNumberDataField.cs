@@ -35,7 +35,12 @@ namespace GrapeCity.DataVisualization.Chart
             return _ForceDBConstants.dataType;
         }
 
-        public List<double> _toSteps(double minimum, double maximum)
+        public IDataField originalField()
+        {
+            return _field;
+        }
+
+        public List<double> toSteps(double minimum, double maximum)
         {
             var bin = _option.bin;
             if(bin!=null)

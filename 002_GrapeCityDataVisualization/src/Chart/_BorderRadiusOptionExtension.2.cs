@@ -8,14 +8,14 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _BorderRadiusOptionExtension
     {
-        public static List<IValueOption> _parseString(String str)
+        public static List<IValueOption> _parseString(string str)
         {
             var arr = str.trim().split(" ");
-            String tl, tr, br, bl;
+            string tl, tr, br, bl;
             tl = tr = br = bl = "";
             if (arr != null && arr.Count > 0) {
                 if (arr.Count == 1) {
-                    String tmp = arr.get(0);
+                    string tmp = arr.get(0);
                     tl = tmp;
                     tr = tmp;
                     br = tmp;

@@ -6,7 +6,6 @@ using ts = GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
 using util = GrapeCity.DataVisualization.Chart._Utility;
 
-using pt = GrapeCity.DataVisualization.Options.PluginType;
 using opt = GrapeCity.DataVisualization.Options;
 using date = System.DateTime;
 
@@ -20,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_buildInRenderApiBuildersInstance == null)
             {
-                _buildInRenderApiBuildersInstance = new _BuildInRenderApiBuilderCollection(new List<IRenderApiBuilder>(), pt.RenderApi);
+                _buildInRenderApiBuildersInstance = new _BuildInRenderApiBuilderCollection(new List<IRenderApiBuilder>(), _pluginType);
             }
             return _buildInRenderApiBuildersInstance;
         }

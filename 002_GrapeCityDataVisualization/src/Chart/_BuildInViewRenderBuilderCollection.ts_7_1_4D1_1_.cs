@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _defaultBuildInViewRenderBuildersField;
         }
 
-        public _BuildInViewRenderBuilderCollection(List<IViewRenderBuilder> objects,String type) : base(objects,type)
+        public _BuildInViewRenderBuilderCollection(List<IViewRenderBuilder> objects,string type) : base(objects,type)
         {
         }
 
@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
 
-        public IViewRender _viewRender(String type, IView owner, List<Options.IConfigPluginOption> options, PluginCollection pluginCollection = null)
+        public IViewRender _viewRender(string type, IView owner, List<Options.IConfigPluginOption> options, PluginCollection pluginCollection = null)
         {
 
             foreach (var item in this._objects(options, pluginCollection))

@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
 	// (75,1)-(87,2)
-	public class _CandlestickPlotDefinition<TOwner> : _BaseStockPlotDefinition<TOwner>, ICandlestickPlotDefinition, ICartesianPlotDefinition, IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider where TOwner : ILayoutDefinition
+	public class _CandlestickPlotDefinition<TOwner> : _BaseStockPlotDefinition<TOwner>, ICandlestickPlotDefinition, ICartesianPlotDefinition, IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider where TOwner : class, ILayoutDefinition
 	{
 		public _CandlestickPlotDefinition(TOwner layoutDefinition, IDataSchema schema, GrapeCity.DataVisualization.Options.IPlotOption option) : base(layoutDefinition, schema, option, null) // (78,3)-(80,22)
 		{

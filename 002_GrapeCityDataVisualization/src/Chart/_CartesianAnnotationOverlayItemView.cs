@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using static GrapeCity.DataVisualization.TypeScript.Functions;
-using static GrapeCity.DataVisualization.TypeScript.Ts;
 using static GrapeCity.DataVisualization.TypeScript.Math;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 
-using static GrapeCity.DataVisualization.TypeScript.Ts;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _CartesianOverlayDataSlicer

@@ -1,7 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using static GrapeCity.DataVisualization.TypeScript.Helper;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _CartesianOverlayDataSlice

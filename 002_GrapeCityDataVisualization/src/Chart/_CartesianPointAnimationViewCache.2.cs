@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _CartesianPointAnimationViewCache<TView> : _BasePointAnimationViewCache<TView>, ICartesianPointAnimationViewCache, IPointAnimationViewCache, IAnimationViewCache, IEquatable<IAnimationViewCache> where TView : ICartesianPointView
+    public class _CartesianPointAnimationViewCache<TView> : _BasePointAnimationViewCache<TView>, ICartesianPointAnimationViewCache, IPointAnimationViewCache, IAnimationViewCache, IEquatable<IAnimationViewCache> where TView : class, ICartesianPointView
     {
         private double? _value;
         private DataValueType _dimension;

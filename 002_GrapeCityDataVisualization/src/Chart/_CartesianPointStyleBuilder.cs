@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Builds point styling by layering options, each later layer applied over the earlier ones.
     /// </summary>
-    public class _CartesianPointStyleBuilder<TPointView> : _PointStyleBuilder<TPointView> where TPointView : ICartesianPointView
+    public class _CartesianPointStyleBuilder<TPointView> : _PointStyleBuilder<TPointView> where TPointView : class, ICartesianPointView
     {
         #region override methods
 

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
-        private String _color(IColor color)
+        private string _color(IColor color)
         {
             var cssColor = color as _CssColor;
             if (cssColor != null)

@@ -1,5 +1,4 @@
 using static GrapeCity.DataVisualization.Chart._Constants;
-using static GrapeCity.DataVisualization.Chart._Options;
 using static GrapeCity.DataVisualization.Chart._Utility;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.TypeScript;

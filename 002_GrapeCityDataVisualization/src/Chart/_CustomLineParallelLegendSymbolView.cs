@@ -1,4 +1,3 @@
-using dp = GrapeCity.DataVisualization.Basic._CharactorMap;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-  public class _DataFieldDefinition<TDataField> : IGenericDataFieldDefinition<TDataField> where TDataField : IDataField
+  public class _DataFieldDefinition<TDataField> : IGenericDataFieldDefinition<TDataField> where TDataField : class, IDataField
   {
     public _DataFieldDefinition(TDataField dataField, string? format, string? label)
     {

@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using ICoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemView;
-using IRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_IRadialCartesianCoordinateSystemView;
-using IRadialAxisView = GrapeCity.DataVisualization.Chart._Core_IRadialAxisView;
-using IRenderContext = GrapeCity.DataVisualization.Chart._Core_IRenderContext;
-using IRender = GrapeCity.DataVisualization.Chart._Core_IRender;
-using IRectangle = GrapeCity.DataVisualization.Chart._Core_IRectangle;
-using IPoint = GrapeCity.DataVisualization.Chart._Core_IPoint;
-using ICartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICartesianCoordinateSystemView;
+using ICoordinateSystemView = GrapeCity.DataVisualization.Chart.ICoordinateSystemView;
+using IRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart.IRadialCartesianCoordinateSystemView;
+using IRadialAxisView = GrapeCity.DataVisualization.Chart.IRadialAxisView;
+using IRenderContext = GrapeCity.DataVisualization.Chart.IRenderContext;
+using IRender = GrapeCity.DataVisualization.Chart.IRender;
+using IRectangle = GrapeCity.DataVisualization.Chart.IRectangle;
+using IPoint = GrapeCity.DataVisualization.Chart.IPoint;
+using ICartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart.ICartesianCoordinateSystemView;
 
 namespace GrapeCity.DataVisualization.Chart
 {

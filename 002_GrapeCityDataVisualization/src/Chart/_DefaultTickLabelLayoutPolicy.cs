@@ -2,7 +2,6 @@ using bq = GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.DataVisualization.Options;
-using dp = GrapeCity.DataVisualization.TypeScript.IntCs;
 namespace GrapeCity.DataVisualization.Chart
 {
     /// <summary>

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _EmptyCartesianPlotDefinition<TOwner> :
         _BaseCartesianPlotDefinition<TOwner>,
         IEmptyCartesianPlotDefinition
-        where TOwner : ILayoutDefinition
+        where TOwner : class, ILayoutDefinition
     {
         public _EmptyCartesianPlotDefinition(
             TOwner layoutDefinition,

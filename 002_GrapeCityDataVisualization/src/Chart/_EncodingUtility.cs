@@ -219,7 +219,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <param name="labelExpression">显示文本</param>
         /// <param name="dataFieldDefinition">将数据字段生成数据字段定义的委托方法</param>
         /// <returns>数据字段定义</returns>
-        private static IGenericDataFieldDefinition<TDataField> _buildDataFieldDefinition<TDataField>(string fieldWithFormat, IDataSchema dataSchema, string labelExpression, Func<IDataField, string, string, IGenericDataFieldDefinition<TDataField>> dataFieldDefinition) where TDataField : IDataField
+        private static IGenericDataFieldDefinition<TDataField> _buildDataFieldDefinition<TDataField>(string fieldWithFormat, IDataSchema dataSchema, string labelExpression, Func<IDataField, string, string, IGenericDataFieldDefinition<TDataField>> dataFieldDefinition) where TDataField : class, IDataField
         {
             if (!_Utility._isNullOrEmptyString(fieldWithFormat))
             {

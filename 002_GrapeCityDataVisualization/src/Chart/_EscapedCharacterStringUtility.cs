@@ -95,7 +95,7 @@ namespace GrapeCity.DataVisualization.Chart
             int i = 0;
             do
             {
-                string candidate = String.fromCharCode(i);
+                string candidate = TypeScript.String.fromCharCode(i);
                 if (StringExtension.indexOf(value, candidate) == -1)
                 {
                     return candidate;
@@ -112,8 +112,8 @@ namespace GrapeCity.DataVisualization.Chart
             int i = 0x1f;
             do
             {
-                string first = String.fromCharCode(i);
-                string second = String.fromCharCode(i + 1);
+                string first = TypeScript.String.fromCharCode(i);
+                string second = TypeScript.String.fromCharCode(i + 1);
                 if (StringExtension.indexOf(value, first) == -1 && StringExtension.indexOf(value, second) == -1)
                 {
                     return first + second;

@@ -140,9 +140,9 @@ namespace GrapeCity.DataVisualization.Chart
 			this._rectangleBoxTextSymbolAnnotation().maxWidth = rectangle.width;
 		}
 
-		private GrapeCity.DataVisualization.Options.IStyle __internalCacheStyle = default(GrapeCity.DataVisualization.Options.IStyle);
+		private GrapeCity.DataVisualization.Chart.IStyle __internalCacheStyle = default(GrapeCity.DataVisualization.Chart.IStyle);
 
-		private GrapeCity.DataVisualization.Options.IStyle __prepareGroupOption()
+		private GrapeCity.DataVisualization.Chart.IStyle __prepareGroupOption()
 		{
 			if (this.__internalCacheStyle == null)
 			{

@@ -5,7 +5,7 @@ using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _HLOCValueInfo : _ValueInfo, IHLOCValue, IValue, GrapeCity.DataVisualization.TypeScript.IQueryInterface 
+	public class _HLOCValueInfo : _ValueInfo, IHLOCValue, IValue, GrapeCity.DataVisualization.Chart.IQueryInterface 
 	{
 		
 		public IHLOCValue value

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _HierarchicalPlotDefinition<TLayoutDefinition> : _BasePlotDefinition<TLayoutDefinition, IHierarchicalEncodingsDefinition>, IHierarchicalPlotDefinition where TLayoutDefinition : ILayoutDefinition
+    public abstract class _HierarchicalPlotDefinition<TLayoutDefinition> : _BasePlotDefinition<TLayoutDefinition, IHierarchicalEncodingsDefinition>, IHierarchicalPlotDefinition where TLayoutDefinition : class, ILayoutDefinition
     {
         IAggregateValueEncodingDefinition _aggregateValueDefinition;
         IHierarchicalDetailEncodingDefinition _hierarchicalDetailDefinition;

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _HlocPlotDefinition<TOwner> : _BaseStockPlotDefinition<TOwner>, IHlocPlotDefinition
-    where TOwner : ILayoutDefinition
+    where TOwner : class, ILayoutDefinition
     {
         public _HlocPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option) : base(layoutDefinition, schema, option, null)
         {

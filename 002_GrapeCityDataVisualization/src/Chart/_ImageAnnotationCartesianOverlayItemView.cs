@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _AnyTypeUtility._toNumberOrNull(this._innerProperty(nameof(height), (Object)this._getOption().height, true));
         }
 
-        public String? source
+        public string? source
         {
             get
             {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using static GrapeCity.DataVisualization.TypeScript.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

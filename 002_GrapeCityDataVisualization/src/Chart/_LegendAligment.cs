@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static GrapeCity.DataVisualization.TypeScript.SideEffects;
-using static GrapeCity.DataVisualization.TypeScript.TypeGuardExtension;
-using static GrapeCity.DataVisualization.TypeScript.MetaRuntime;
-using static GrapeCity.DataVisualization.TypeScript.TSSpecific;
 namespace GrapeCity.DataVisualization.Chart
 {
     internal class _LegendAligment

@@ -1,7 +1,3 @@
-using static GrapeCity.DataVisualization.TypeScript.SideEffects;
-using static GrapeCity.DataVisualization.TypeScript.TypeGuardExtension;
-using static GrapeCity.DataVisualization.TypeScript.MetaRuntime;
-using static GrapeCity.DataVisualization.TypeScript.TSSpecific;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _LegendContentView : _ScrollableView<ILegendView>, ILegendContentView

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static GrapeCity.DataVisualization.TypeScript.SideEffects;
-using static GrapeCity.DataVisualization.TypeScript.TypeGuardExtension;
-using static GrapeCity.DataVisualization.TypeScript.MetaRuntime;
-using static GrapeCity.DataVisualization.TypeScript.TSSpecific;
 namespace GrapeCity.DataVisualization.Chart
 {
     class _LegendItemStringProvider

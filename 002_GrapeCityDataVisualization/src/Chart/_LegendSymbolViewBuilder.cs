@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
             this.useSymbolStyle = useSymbolStyle;
         }
 
-        public bool Equals(IPlotConfigOption? a, IPlotConfigOption? b)
+        public bool _equalsWith(IPlotConfigOption? a, IPlotConfigOption? b)
         {
             if (!this.showSymbols)
             {

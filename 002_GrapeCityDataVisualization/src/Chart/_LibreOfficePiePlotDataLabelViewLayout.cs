@@ -6,7 +6,7 @@ using Math = GrapeCity.DataVisualization.TypeScript.Math;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _LibreOfficePiePlotDataLabelViewLayout<TPlotView>:_RadialCartesianPlotDataLabelViewListLayoutPolicy<TPlotView>
-        where TPlotView: IBarCartesianPlotView
+        where TPlotView: class, IBarCartesianPlotView
     {
         public _LibreOfficePiePlotDataLabelViewLayout(TPlotView plotView)
             :base(plotView)

@@ -24,13 +24,13 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
-		public _LineAxisGroupLabelView(IAxisView axisView, String label, DataValueType value,
+		public _LineAxisGroupLabelView(IAxisView axisView, string label, DataValueType value,
 			List<DataValueType> keys, List<string> wordSeparators = null) 
 			: base(axisView, label, value, keys, wordSeparators)
 		{
 		}
 
-		protected override String _createIdentityContent()
+		protected override string _createIdentityContent()
 		{
 			var keys = this._keys.join("");
 			return _Utility._hashCode("$group-at$" + keys);

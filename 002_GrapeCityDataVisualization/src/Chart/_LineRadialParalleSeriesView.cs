@@ -1,4 +1,3 @@
-using dp = GrapeCity.DataVisualization.Basic._CharactorMap;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using dq = GrapeCity.DataVisualization.TypeScript._StringCreator;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,5 +1,3 @@
-using dp = GrapeCity.DataVisualization.Basic._CharactorMap;
-using dq = GrapeCity.DataVisualization.TypeScript._StringCreator;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,11 +1,11 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 
-using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart._Core_IPlotListLayoutDefinition;
+using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart.IPlotListLayoutDefinition;
 using HAlign = GrapeCity.DataVisualization.Options.HAlign;
 using VAlign = GrapeCity.DataVisualization.Options.VAlign;
-using ICoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemView;
-using ILayoutView = GrapeCity.DataVisualization.Chart._Core_ILayoutView;
+using ICoordinateSystemView = GrapeCity.DataVisualization.Chart.ICoordinateSystemView;
+using ILayoutView = GrapeCity.DataVisualization.Chart.ILayoutView;
 using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,9 +1,9 @@
 using GrapeCity.DataVisualization.Options;
 
-using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
-using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart._Core_IPlotListLayoutDefinition;
-using ICoordinateSystemDefinitionBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinitionBuilder;
-using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
+using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart.ICoordinateSystemDefinition;
+using IPlotListLayoutDefinition = GrapeCity.DataVisualization.Chart.IPlotListLayoutDefinition;
+using ICoordinateSystemDefinitionBuilder = GrapeCity.DataVisualization.Chart.ICoordinateSystemDefinitionBuilder;
+using IQueryInterface = GrapeCity.DataVisualization.Chart.IQueryInterface;
 using HAlign = GrapeCity.DataVisualization.Options.HAlign;
 using VAlign = GrapeCity.DataVisualization.Options.VAlign;
 

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
-using ILayoutView = GrapeCity.DataVisualization.Chart._Core_ILayoutView;
-using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemDefinition;
-using ICoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicy;
-using IAxisView = GrapeCity.DataVisualization.Chart._Core_IAxisView;
-using IAxisDefinition = GrapeCity.DataVisualization.Chart._Core_IAxisDefinition;
-using IMirrorRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_IMirrorRadialCartesianCoordinateSystemView;
+using ILayoutView = GrapeCity.DataVisualization.Chart.ILayoutView;
+using ICoordinateSystemDefinition = GrapeCity.DataVisualization.Chart.ICoordinateSystemDefinition;
+using ICoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart.ICoordinateSystemViewLayoutPolicy;
+using IAxisView = GrapeCity.DataVisualization.Chart.IAxisView;
+using IAxisDefinition = GrapeCity.DataVisualization.Chart.IAxisDefinition;
+using IMirrorRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart.IMirrorRadialCartesianCoordinateSystemView;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _OLSMultipleLinearRegression<T> : _AbstractLinearRegression<T> where T:IEquation
+    public class _OLSMultipleLinearRegression<T> : _AbstractLinearRegression<T> where T:class, IEquation
     {
         public _OLSMultipleLinearRegression(T equation,List<double?> xs,List<double?> ys):base(equation,xs,ys)
         { }

@@ -220,7 +220,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var fieldNames = _EncodingUtility._decodeFieldNameWithFromatExpressionFromParallelFieldExpression(valueEncodingOption.field);
                 var labelText = valueEncodingOption.label;
 
-                var labels = labelText == null ? new List<String>() : _EscapedCharacterStringUtility._split(labelText, "\n");
+                var labels = labelText == null ? new List<string>() : _EscapedCharacterStringUtility._split(labelText, "\n");
                 var fieldDefinitions = new List<IDataFieldDefinition>();
 
                 for (var i = 0; i < fieldNames.Count; i++)
@@ -265,7 +265,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var fieldNames = _EncodingUtility._decodeFieldNameWithFromatExpressionFromParallelFieldExpression(valueEncodingOption.field);
                 var labelText = valueEncodingOption.label;
 
-                var labels = labelText == null ? new List<String>() : labelText.split("\n");
+                var labels = labelText == null ? new List<string>() : labelText.split("\n");
                 for (var i = 0; i < fieldNames.Count; i++)
                 {
                     var labelText2 = i < labels.Count ? labels.get(i) : null;

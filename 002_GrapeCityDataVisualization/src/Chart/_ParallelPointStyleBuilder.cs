@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _ParallelPointStyleBuilder<TPointView> : _PointStyleBuilder<TPointView> where TPointView : IParallelPointView
+    public class _ParallelPointStyleBuilder<TPointView> : _PointStyleBuilder<TPointView> where TPointView : class, IParallelPointView
     {
         protected override TPointView _toPointView(IPointView pointView)
         {

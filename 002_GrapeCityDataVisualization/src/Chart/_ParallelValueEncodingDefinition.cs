@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// 初始化Parallel值编码定义。
         /// </summary>
-        public _ParallelValueEncodingDefinition(List<IDataFieldDefinition> fieldDefinitions, bool excludeNulls, IFilterDefinition filterDefinition, String label)
+        public _ParallelValueEncodingDefinition(List<IDataFieldDefinition> fieldDefinitions, bool excludeNulls, IFilterDefinition filterDefinition, string label)
         : base(excludeNulls, filterDefinition, null)
         {
             this._label = label;

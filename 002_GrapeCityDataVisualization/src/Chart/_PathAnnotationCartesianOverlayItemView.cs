@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.String;
-using GrapeCity.DataVisualization.Core;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
@@ -22,12 +21,12 @@ namespace GrapeCity.DataVisualization.Chart
 
         private double? _angle;
 
-        private readonly Dictionary<String, JoinPoint> _joinPoints;
+        private readonly Dictionary<string, JoinPoint> _joinPoints;
 
         public _BasePathAnnotationCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
         {
             this._paths = new List<IPath>();
-            this._joinPoints = new Dictionary<String, JoinPoint>() { {
+            this._joinPoints = new Dictionary<string, JoinPoint>() { {
 "CM", new JoinPoint("CM", "circumMidJoin", DrawingFactory.buildPoint(0.5, 0.5)) }, {
 "P", new JoinPoint("P", "parallelJoin", DrawingFactory.buildPoint(0.5, 0.5)) }, {
 "T", new JoinPoint("T", "topJoin", DrawingFactory.buildPoint(0.5, 0))}};
@@ -123,7 +122,7 @@ namespace GrapeCity.DataVisualization.Chart
             IPath? path;
             TOption option;
             option = this._getOption();
-            List<String>? path_1 = option.path;
+            List<string>? path_1 = option.path;
             
             if (path_1 != null) {
                 var joinPoints = this._joinPoints;

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
-using static GrapeCity.DataVisualization.TypeScript.Helper;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _XYDirection

@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private void _invokeBaseRenderContent(IRender render, IRenderContext context) => base._renderContent(render, context);
 
-        protected void _drawOverlayViews(List<IPlotAdditionView> overlayViews, IRender render, IRenderContext context)
+        protected virtual void _drawOverlayViews(List<IPlotAdditionView> overlayViews, IRender render, IRenderContext context)
         {
             foreach (var view in overlayViews)
             {

@@ -1,4 +1,3 @@
-using dp = GrapeCity.DataVisualization.Resources.Cs;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization;

@@ -1,12 +1,6 @@
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 
-using ICoordinateSystemViewLayoutPolicyBuilder = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicyBuilder;
-using ICoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemView;
-using ICoordinateSystemViewLayoutPolicy = GrapeCity.DataVisualization.Chart._Core_ICoordinateSystemViewLayoutPolicy;
-using IQueryInterface = GrapeCity.DataVisualization.Chart._Core_IQueryInterface;
-using ICartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_ICartesianCoordinateSystemView;
-using IRadialCartesianCoordinateSystemView = GrapeCity.DataVisualization.Chart._Core_IRadialCartesianCoordinateSystemView;
 
 namespace GrapeCity.DataVisualization.Chart
 {

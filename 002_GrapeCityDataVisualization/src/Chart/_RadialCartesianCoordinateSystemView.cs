@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		public void _traverseRayAxisView<TContext>(ITraverseCallbackWithContext<IRadialAxisView, TContext> callback, TContext context)
-			where TContext : class, ITraverseContext
+			where TContext : ITraverseContext
 		{
 			var views = _getHorizontalAxisViews();
 			foreach (var view in views)
@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		public void _traverseCircleAxisView<TContext>(ITraverseCallbackWithContext<IRadialAxisView, TContext> callback, TContext context)
-			where TContext : class, ITraverseContext
+			where TContext : ITraverseContext
 		{
 			var views = _getVerticalAxisViews();
 			foreach (var view in views)

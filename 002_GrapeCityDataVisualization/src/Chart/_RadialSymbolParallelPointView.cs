@@ -1,10 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.Components.ArrayUtilityFunctions;
 using static GrapeCity.DataVisualization.TypeScript.Functions;
-using PI = GrapeCity.DataVisualization.TypeScript.Math.MathConstants;
-using LN = GrapeCity.DataVisualization.TypeScript.Math.MathConstants.Ln;
-using Z = GrapeCity.DataVisualization.TypeScript.Math.MathConstants.Sqrt;
 using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -74,19 +74,19 @@ namespace GrapeCity.DataVisualization.Chart
 
             return new _RankflowFlowHeadRankView(this, flowHeadRank, flowHeadRankOption);
         }
-        private IRankflowLabelView _createFlowTitleView(String flowTitle, GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption flowTitleOption)
+        private IRankflowLabelView _createFlowTitleView(string flowTitle, GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption flowTitleOption)
         {
             return new _RankflowFlowTitleView(this, flowTitle, flowTitleOption);
         }
-        private IRankflowLabelView _createFlowRankView(String flowRank, GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption flowRankOption)
+        private IRankflowLabelView _createFlowRankView(string flowRank, GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption flowRankOption)
         {
             return new _RankflowFlowRankView(this, flowRank, flowRankOption);
         }
-        private IRankflowLabelView _createRightRankView(String rightRank, GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption rightRankOption)
+        private IRankflowLabelView _createRightRankView(string rightRank, GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption rightRankOption)
         {
             return new _RankflowFlowRankView(this, rightRank, rightRankOption);
         }
-        private GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption _findDataLabelConfigOption(String scope)
+        private GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption _findDataLabelConfigOption(string scope)
         {
             foreach (var item in _owner._getDefinition()._dataLabelDefinitions())
             {
@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return null;
         }
-        private String _syntaxEvaluate(GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption textOption, String defaultTemplate)
+        private string _syntaxEvaluate(GrapeCity.DataVisualization.Options.IRankflowPlotConfigTextOption textOption, string defaultTemplate)
         {
             var template = textOption != null && textOption.template != null ? textOption.template : defaultTemplate;
 

@@ -275,7 +275,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <param name="callback"></param>
         /// <param name="context"></param>
         public void _traverseNodeView<TContext>(ITraverseCallbackWithContext<IRankflowNodeView, TContext> callback, TContext context)
-           where TContext : class, ITraverseContext
+           where TContext : ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext<IRankflowNodeView, IRankflowNodeView, TContext>(callback, _getPointViews(), context);
         }

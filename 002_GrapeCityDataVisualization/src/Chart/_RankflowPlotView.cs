@@ -357,12 +357,12 @@ namespace GrapeCity.DataVisualization.Chart
                 );
         }
 
-        public void _traverseRankflowFlowView<TContext>(ITraverseCallbackWithContext<IRankflowFlowView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseRankflowFlowView<TContext>(ITraverseCallbackWithContext<IRankflowFlowView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             _TraverseUtility._traverseReadonlyArrayWithTraverseContext(callback, this._seriesViews, context);
         }
 
-        public void _traverseRankflowCategoryTitleView<TContext>(ITraverseCallbackWithContext<IRankflowLabelView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseRankflowCategoryTitleView<TContext>(ITraverseCallbackWithContext<IRankflowLabelView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext(callback, this._categoryTitleViews, context);
         }

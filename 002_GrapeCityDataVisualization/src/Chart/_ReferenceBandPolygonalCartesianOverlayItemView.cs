@@ -2,7 +2,6 @@ using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using static GrapeCity.DataVisualization.TypeScript.TypeScriptHelpers;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.TypeScript.TypeScriptHelpers;
 
 namespace GrapeCity.DataVisualization.Chart
 {

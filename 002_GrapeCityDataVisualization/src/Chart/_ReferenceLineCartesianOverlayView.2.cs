@@ -351,7 +351,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return _itemViews().slice().map(a => (IOverlayItemModel)a._toOverlayItemModel());
             }
         }
-        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             foreach (var itemView in _itemViews())
             {

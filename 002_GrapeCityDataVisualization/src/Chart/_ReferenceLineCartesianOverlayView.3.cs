@@ -7,97 +7,11 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using GrapeCity.DataVisualization.Drawing;
 using static GrapeCity.DataVisualization.Chart.Symbol;
-using static GrapeCity.DataVisualization.TypeScript.Iterable;
-using static GrapeCity.DataVisualization.TypeScript.RegExpGroupCollection;
-using static GrapeCity.DataVisualization.TypeScript.IArguments;
-using static GrapeCity.DataVisualization.TypeScript.RegExpMatchArrayExtension;
-using static GrapeCity.DataVisualization.TypeScript.Partial;
-using static GrapeCity.DataVisualization.TypeScript.ObjectExtension;
-using static GrapeCity.DataVisualization.TypeScript.NeverlessPartial;
-using static GrapeCity.DataVisualization.TypeScript.ArrayBufferView;
-using static GrapeCity.DataVisualization.TypeScript.RegExpStringIterator;
-using static GrapeCity.DataVisualization.TypeScript.NeverlessRequired;
-using static GrapeCity.DataVisualization.TypeScript.NeverlessExcept;
-using static GrapeCity.DataVisualization.TypeScript.ArrayIterator;
 using static GrapeCity.DataVisualization.TypeScript.Array;
 using static GrapeCity.DataVisualization.TypeScript.Date;
-using static GrapeCity.DataVisualization.TypeScript.RegExpIterator;
 using static GrapeCity.DataVisualization.TypeScript.Error;
-using static GrapeCity.DataVisualization.TypeScript.ArrayLike;
-using static GrapeCity.DataVisualization.TypeScript.RegExpMatchArray;
-using static GrapeCity.DataVisualization.TypeScript.Iterator;
-using static GrapeCity.DataVisualization.TypeScript.NeverlessOmit;
 using static GrapeCity.DataVisualization.TypeScript.ArrayExtension;
-using static GrapeCity.DataVisualization.TypeScript.RegExpExecArray;
-using static GrapeCity.DataVisualization.TypeScript.ArrayBuffer;
 using static GrapeCity.DataVisualization.TypeScript.RegExp;
-using static GrapeCity.DataVisualization.TypeScript.ArrayBufferLike;
-using static GrapeCity.DataVisualization.TypeScript.TemplateStringsArray;
-using static GrapeCity.DataVisualization.TypeScript.Omit;
-using static GrapeCity.DataVisualization.TypeScript.Promise;
-using static GrapeCity.DataVisualization.TypeScript.TypeElement;
-using static GrapeCity.DataVisualization.TypeScript.PromiseLike;
-using static GrapeCity.DataVisualization.TypeScript.HTMLCollection;
-using static GrapeCity.DataVisualization.TypeScript.MessageEvent;
-using static GrapeCity.DataVisualization.TypeScript.StyleSheetList;
-using static GrapeCity.DataVisualization.TypeScript.Storage;
-using static GrapeCity.DataVisualization.TypeScript.SourceBuffer;
-using static GrapeCity.DataVisualization.TypeScript.HTMLElement;
-using static GrapeCity.DataVisualization.TypeScript.Node;
-using static GrapeCity.DataVisualization.TypeScript.Attr;
-using static GrapeCity.DataVisualization.TypeScript.NamedNodeMap;
-using static GrapeCity.DataVisualization.TypeScript.ShadowRoot;
-using static GrapeCity.DataVisualization.TypeScript.NodeList;
-using static GrapeCity.DataVisualization.TypeScript.Document;
-using static GrapeCity.DataVisualization.TypeScript.HTMLMediaElement;
-using static GrapeCity.DataVisualization.TypeScript.HTMLCanvasElement;
-using static GrapeCity.DataVisualization.TypeScript.File;
-using static GrapeCity.DataVisualization.TypeScript.WebSocket;
-using static GrapeCity.DataVisualization.TypeScript.Timeout;
-using static GrapeCity.DataVisualization.TypeScript.RequestInit;
-using static GrapeCity.DataVisualization.TypeScript.WebAssembly;
-using static GrapeCity.DataVisualization.TypeScript.Global;
-using static GrapeCity.DataVisualization.TypeScript.Buffer;
-using static GrapeCity.DataVisualization.TypeScript.InvalidCharacterError;
-using static GrapeCity.DataVisualization.TypeScript.Buffer.BufferEncoding;
-using static GrapeCity.DataVisualization.TypeScript.ErrorEvent;
-using static GrapeCity.DataVisualization.TypeScript.CustomEvent;
-using static GrapeCity.DataVisualization.TypeScript.RegExpConstructor;
-using static GrapeCity.DataVisualization.TypeScript.TemplateStringsArrayExtension;
-using static GrapeCity.DataVisualization.TypeScript.IteratorYieldResultExtension;
-using static GrapeCity.DataVisualization.TypeScript.HTMLElementTagNameMap;
-using static GrapeCity.DataVisualization.TypeScript.NeverlessExclude;
-using static GrapeCity.DataVisualization.TypeScript.NeverlessExtract;
-using static GrapeCity.DataVisualization.TypeScript.IteratorReturnResult;
-using static GrapeCity.DataVisualization.TypeScript.ProgressEvent;
-using static GrapeCity.DataVisualization.TypeScript.IArgumentsExtension;
-using static GrapeCity.DataVisualization.TypeScript.IteratorResult;
-using static GrapeCity.DataVisualization.TypeScript.Generator;
-using static GrapeCity.DataVisualization.TypeScript.IteratorYieldResult;
-using static GrapeCity.DataVisualization.TypeScript.TaskRunner;
-using static GrapeCity.DataVisualization.TypeScript.FunctionExtension;
-using static GrapeCity.DataVisualization.TypeScript.PromiseConstructor;
-using static GrapeCity.DataVisualization.TypeScript.ArgumentsRest;
-using static GrapeCity.DataVisualization.TypeScript.StyleMedia;
-using static GrapeCity.DataVisualization.TypeScript.CookieDefaults;
-using static GrapeCity.DataVisualization.TypeScript.IterableIterator;
-using static GrapeCity.DataVisualization.TypeScript.ResponseInit;
-using static GrapeCity.DataVisualization.TypeScript.GeneratorFunction;
-using static GrapeCity.DataVisualization.TypeScript.ProgressEventInit;
-using static GrapeCity.DataVisualization.TypeScript.AsyncIterable;
-using static GrapeCity.DataVisualization.TypeScript.ErrorEventInit;
-using static GrapeCity.DataVisualization.TypeScript.AsyncGenerator;
-using static GrapeCity.DataVisualization.TypeScript.CSSStyleSheet;
-using static GrapeCity.DataVisualization.TypeScript.SourceBufferList;
-using static GrapeCity.DataVisualization.TypeScript.SyntaxError;
-using static GrapeCity.DataVisualization.TypeScript.URIError;
-using static GrapeCity.DataVisualization.TypeScript.AsyncGeneratorFunction;
-using static GrapeCity.DataVisualization.TypeScript.AsyncIterableIterator;
-using static GrapeCity.DataVisualization.TypeScript.CustomEventInit;
-using static GrapeCity.DataVisualization.TypeScript.TypedArray;
-using static GrapeCity.DataVisualization.TypeScript.BufferEncoding;
-using static GrapeCity.DataVisualization.TypeScript.TextDecoderOptions;
-using static GrapeCity.DataVisualization.TypeScript.EvalError;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _ReferenceLineCartesianOverlayView<TOwnerView, TOption, TDefinition> : _BaseCartesianOverlayView<TOwnerView, TOption, TDefinition>, ICartesianOverlayView, IModelView, IOverlayView, IPlotAdditionView, IQueryInterface, IViewModel, IViewWithHitTest, IWithLabelViewTraversal, IOverlayModel, IEnumerableOverlayModel, IReferenceLineCartesianOverlayView, IOverlayRangeBuilder where TOwnerView: class, ICartesianPlotView where TOption: class, IReferenceLineOverlayOption where TDefinition: class, IOverlayDefinition, IWithOption<TOption>  {
@@ -249,7 +163,7 @@ namespace GrapeCity.DataVisualization.Chart
             return !swapAxes;
         }
         
-        private String _getLabel()
+        private string _getLabel()
         {
             var option = _getOption() as IReferenceLineOverlayOption;
             if (option.label != null)
@@ -259,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
         
-        private String _getLegendText()
+        private string _getLegendText()
         {
             return _getOption().legendText;
         }

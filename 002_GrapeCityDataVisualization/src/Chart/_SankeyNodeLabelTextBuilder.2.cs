@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.TypeScript.Global;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
 namespace GrapeCity.DataVisualization.Chart{

@@ -2,7 +2,6 @@ using static GrapeCity.DataVisualization.Chart._StyleUtility;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using static GrapeCity.DataVisualization.Chart._XyPlotFlowViewLayouter;
 using static GrapeCity.DataVisualization.Chart._Utility;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -4,8 +4,7 @@ using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.String;
 
-using ds = GrapeCity.DataVisualization.Definitions.DefinitionSheet;
-using dt = GrapeCity.DataVisualization.Definitions.DefinitionTranslator;
+using dt = dq;
 
 namespace GrapeCity.DataVisualization.Chart
 {

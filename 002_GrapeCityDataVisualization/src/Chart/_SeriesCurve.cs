@@ -128,7 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     }
 
-    internal interface IStyleSplitSeriesCurve : ISeriesCurve
+    public interface IStyleSplitSeriesCurve : ISeriesCurve
     {
 
     }

@@ -329,7 +329,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._parentPointView;
         }
-        public void _traversePointView<TContext>(ITraverseCallbackWithContext<ISunburstPointView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traversePointView<TContext>(ITraverseCallbackWithContext<ISunburstPointView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             if (context != null && context._cancel)
             {

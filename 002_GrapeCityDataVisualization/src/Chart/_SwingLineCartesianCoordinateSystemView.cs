@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             return new _SwingLineAxisViewBuilder().buildAxisView(coordinateSystemView, axisDefinition);
         }
 
-        public override String _getLayoutType()
+        public override string _getLayoutType()
         {
             return _SwingXyCartesianCoordinateSystemConstants._layoutType;
         }

@@ -317,7 +317,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._horizontalAxesView()._scrollTo(x, y);
         }
 
-        public void _traverseAxisView<TContext>(ITraverseCallbackWithContext<IAxisView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public void _traverseAxisView<TContext>(ITraverseCallbackWithContext<IAxisView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext(callback, this._horizontalAxisViews(), context, false);
         }

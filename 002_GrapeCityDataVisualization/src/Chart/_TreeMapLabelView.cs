@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.TypeScript.TransformExtension;
-using static GrapeCity.DataVisualization.TypeScript.DTSPseudo;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.TypeScript.TransformExtension;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart {
         private string _name;
         private string _type;
         private double _priority;
-        public void transform(global::GrapeCity.DataVisualization.Chart.IDataSourceDictionary dataSourceDictionary, global::GrapeCity.DataVisualization.Options.ITransformOption option, global::GrapeCity.DataVisualization.Chart.IDateParser dateParser, global::GrapeCity.DataVisualization.PluginCollection pluginCollection = null) {
+        public void transform(global::GrapeCity.DataVisualization.Chart.IDataSourceDictionary dataSourceDictionary, global::GrapeCity.DataVisualization.Options.ITransformOption option, global::GrapeCity.DataVisualization.Chart.IDateParser dateParser, global::GrapeCity.DataVisualization.Chart.PluginCollection pluginCollection = null) {
             if (option is global::GrapeCity.DataVisualization.Options.IUnpivotTransformOption) {
                 if (dataSourceDictionary is global::GrapeCity.DataVisualization.Chart.IDataSourceDictionaryWithDefaultDataSource) {
                     global::GrapeCity.DataVisualization.Options.IUnpivotTransformOption _unpivotOption = (option as global::GrapeCity.DataVisualization.Options.IUnpivotTransformOption);

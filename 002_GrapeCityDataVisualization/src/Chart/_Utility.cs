@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _Utility
     {
-        public static String _getDefaultFontFamily()
+        public static string _getDefaultFontFamily()
         {
             if(_NativeExtension._isMacOS()){
                 return "system-ui";
@@ -194,17 +194,17 @@ namespace GrapeCity.DataVisualization.Chart
             return _NativeExtension._getPropertyNames(obj, inherit);
         }
 
-        public static object _getPropertyValue(Object obj, String name)
+        public static object _getPropertyValue(Object obj, string name)
         {
             return _NativeExtension._getPropertyValue(obj, name);
         }
 
-        public static void _setPropertyValue(Object obj, String name, Object value)
+        public static void _setPropertyValue(Object obj, string name, Object value)
         {
             _NativeExtension._setPropertyValue(obj, name, value);
         }
 
-        public static String _format(string format, params object[] args)
+        public static string _format(string format, params object[] args)
         {
             return _NativeExtension._format(format, args);
         }
@@ -302,7 +302,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public static Double? _parseStringToNumber(String str)
+        public static Double? _parseStringToNumber(string str)
         {
             if (_isNullOrEmptyString(str))
             {

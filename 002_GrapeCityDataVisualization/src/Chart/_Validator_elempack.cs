@@ -13,9 +13,7 @@ using T = System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    using static GrapeCity.DataVisualization.Chart._Validator_7_;
-    using static GrapeCity.DataVisualization.Chart._Validator_0_;
-    using _string = String;
+    using _string = System.String;
     public partial class _NumberValidator : _BaseValidator<double>, IWithJsonSchemaDescription
     {
         private _NumberOrNullValidator validator;
@@ -54,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
     }
 
-    public partial class _StringArrayValidator : _BaseValidator<List<String>>
+    public partial class _StringArrayValidator : _BaseValidator<List<string>>
     {
         private readonly bool emptyAsNull;
         private readonly bool nullAsEmpty;
@@ -69,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
             this.acceptEmptyItem = acceptEmptyItem;
             this.expectedCount = expectedCount;
         }
-        public override List<String> validate(List<String> value, String propName, Object instance)
+        public override List<string> validate(List<string> value, string propName, Object instance)
         {
             var result = value;
             if (filterOutNullItem)

@@ -8,23 +8,23 @@ namespace GrapeCity.DataVisualization.Chart
     {
         private readonly ICalculationEngine _calculationEngine;
 
-        readonly List<String> _value;
+        readonly List<string> _value;
 
-        readonly _Map<String, IExpression> _rootExpressionCache;
+        readonly _Map<string, IExpression> _rootExpressionCache;
 
-        readonly _Map<String, IBinding<object>> _rootBindingCache;
+        readonly _Map<string, IBinding<object>> _rootBindingCache;
 
         IPointView currentView;
 
-        public _VectorConditionalRule(String condition, PluginCollection pluginCollection = null)
+        public _VectorConditionalRule(string condition, PluginCollection pluginCollection = null)
         {
             List<Options.IConfigPluginOption> buildInPlugins = new List<Options.IConfigPluginOption>();
             
             this._value = this._valueExpressionSplite(condition);
 
-            this._rootBindingCache = new _Map<String, IBinding<object>>();
+            this._rootBindingCache = new _Map<string, IBinding<object>>();
 
-            this._rootExpressionCache = new _Map<String, IExpression>();
+            this._rootExpressionCache = new _Map<string, IExpression>();
 
             this._calculationEngine = _BuildInCalculationEngineBuilderCollection._defaultBuildInCalculationEngineBuilders()._calculationEngine("CS", this, buildInPlugins, pluginCollection);
         }
@@ -135,7 +135,7 @@ namespace GrapeCity.DataVisualization.Chart
             return s;
         }
 
-        private object _getIdentityValue(String a)
+        private object _getIdentityValue(string a)
         {
             var point = this._current();
             try
@@ -155,7 +155,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
-        public Boolean isIdentityExpression(String expression)
+        public Boolean isIdentityExpression(string expression)
         {
             return this._createExpression(expression) != null;
         }

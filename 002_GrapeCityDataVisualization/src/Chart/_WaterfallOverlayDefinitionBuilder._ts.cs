@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript; // ArrayExtensions for Extensions.cs
-using GrapeCity.DataVisualization.Chart.Models; // Definition for Extensions.cs
 using GrapeCity.DataVisualization.Options;
 using System; // Stream for Extensions.cs
 using System.Collections.Generic;

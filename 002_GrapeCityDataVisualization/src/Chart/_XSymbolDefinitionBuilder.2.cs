@@ -18,13 +18,13 @@ namespace GrapeCity.DataVisualization.Chart
             return new _XSymbolDefinition();
         }
 
-        public String name { get; private set; }
+        public string name { get; private set; }
 
-        public String type { get; private set; }
+        public string type { get; private set; }
 
         public double priority { get; private set; }
 
-        public IQueryInterface queryInterface(String name)
+        public IQueryInterface queryInterface(string name)
         {
             if (name == "XSymbolDefinitionBuilder" || name == "ISymbolDefinitionBuilder")
                 return this;

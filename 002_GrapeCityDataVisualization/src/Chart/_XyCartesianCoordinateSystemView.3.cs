@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Chart
             return "xy";
         }
 
-        public void _traverseHorizontalAxisView<TContext>(ITraverseCallbackWithContext<ILineAxisView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseHorizontalAxisView<TContext>(ITraverseCallbackWithContext<ILineAxisView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             foreach (var axisView in this._getHorizontalAxisViews())
             {
@@ -206,7 +206,7 @@ namespace GrapeCity.DataVisualization.Chart
                 callback(axisView as ILineAxisView, context);
             }
         }
-        public void _traverseVerticalAxisView<TContext>(ITraverseCallbackWithContext<ILineAxisView, TContext> callback, TContext context) where TContext : class, ITraverseContext
+        public void _traverseVerticalAxisView<TContext>(ITraverseCallbackWithContext<ILineAxisView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             foreach (var axisView in this._getVerticalAxisViews())
             {

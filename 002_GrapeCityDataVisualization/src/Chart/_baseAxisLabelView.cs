@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected string _label;
         private IStyle _style = null;
         private IStyle _hoverStyle = null;
-        protected List<String> _wordSeparators;
+        protected List<string> _wordSeparators;
         private IAxisHierarchicalLabelView _parent;
         private readonly List<IAxisHierarchicalLabelView> _children;
         private bool? _overlap;
@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected virtual string _createIdentityContent()
         {
-            String content = _DataValueTypeUtility._toSystemString(this._value) + this.label;
+            string content = _DataValueTypeUtility._toSystemString(this._value) + this.label;
             return _Utility._hashCode("" + content);
         }
         public bool hover
@@ -345,7 +345,7 @@ namespace GrapeCity.DataVisualization.Chart
                 string subPath = propertyObjectPath[i];
                 if (currentObject is ISupportConditionalFormattingRuleActionPropertyAccessor)
                 {
-                    (currentObject as ISupportConditionalFormattingRuleActionPropertyAccessor)._setRuleActionPropertyValue(String.Join(_Constants._PROPERTY_SEPARATOR, propertyObjectPath), ruleActionPropertyValue);
+                    (currentObject as ISupportConditionalFormattingRuleActionPropertyAccessor)._setRuleActionPropertyValue(string.Join(_Constants._PROPERTY_SEPARATOR, propertyObjectPath), ruleActionPropertyValue);
                     return;
                 }
                 currentObject = _RuleActionUtility._getValueFromPath(currentObject, subPath);

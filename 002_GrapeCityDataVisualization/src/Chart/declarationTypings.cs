@@ -87,7 +87,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// The equality comparer is exposed so callers can compare plot config options by usage,
         /// for example when finding duplicates, instead of by reference.
         /// </summary>
-        System.Collections.Generic.IEqualityComparer<GrapeCity.DataVisualization.Options.IPlotConfigOption> _plotConfigOptionUsageEqualityComparer { get; } // GrapeCity.DataVisualization.Chart.ILegendSymbolViewBuilder._plotConfigOptionUsageEqualityComparer
+        IEqualityComparer<GrapeCity.DataVisualization.Options.IPlotConfigOption> _plotConfigOptionUsageEqualityComparer { get; } // GrapeCity.DataVisualization.Chart.ILegendSymbolViewBuilder._plotConfigOptionUsageEqualityComparer
     }
 }
 namespace GrapeCity.DataVisualization.Chart

@@ -1,6 +1,4 @@
 using System.Text.Json;
-using static GrapeCity.DataVisualization.Chart.ExpressionRuntimeType;
-using static GrapeCity.DataVisualization.Chart.MetaclassFactory;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.TypeScript;
 

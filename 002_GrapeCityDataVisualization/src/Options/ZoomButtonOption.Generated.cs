@@ -144,9 +144,9 @@ namespace GrapeCity.DataVisualization.Options
         }
 
         /// <inheritdoc cref="IZoomButtonOption.hAlign"/>
-        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(GrapeCity.DataVisualization.Chart.HAlign))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(GrapeCity.DataVisualization.Chart.HAlign))]
-        public GrapeCity.DataVisualization.Chart.HAlign hAlign
+        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(GrapeCity.DataVisualization.Options.HAlign))]
+        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(GrapeCity.DataVisualization.Options.HAlign))]
+        public GrapeCity.DataVisualization.Options.HAlign hAlign
         {
             get
             {
@@ -162,9 +162,9 @@ namespace GrapeCity.DataVisualization.Options
         }
 
         /// <inheritdoc cref="IZoomButtonOption.vAlign"/>
-        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(GrapeCity.DataVisualization.Chart.VAlign))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(GrapeCity.DataVisualization.Chart.VAlign))]
-        public GrapeCity.DataVisualization.Chart.VAlign vAlign
+        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(GrapeCity.DataVisualization.Options.VAlign))]
+        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(GrapeCity.DataVisualization.Options.VAlign))]
+        public GrapeCity.DataVisualization.Options.VAlign vAlign
         {
             get
             {
@@ -200,8 +200,8 @@ namespace GrapeCity.DataVisualization.Options
         public _ZoomButtonOption(JsonElement? option = null, bool? strictMode = null) : base(default, strictMode)
         {
             this._space = default;
-            this._hAlign = GrapeCity.DataVisualization.Chart.HAlign.Right;
-            this._vAlign = GrapeCity.DataVisualization.Chart.VAlign.Bottom;
+            this._hAlign = GrapeCity.DataVisualization.Options.HAlign.Right;
+            this._vAlign = GrapeCity.DataVisualization.Options.VAlign.Bottom;
             this._style = null;
             this._showButtons = true;
             this._showZoomInButton = true;

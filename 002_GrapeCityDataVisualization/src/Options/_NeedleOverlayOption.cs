@@ -8,8 +8,8 @@ namespace GrapeCity.DataVisualization.Options
     public class _NeedleOverlayOption : _AnnotationOverlayOption, INeedleOverlayOption
     {
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public override string type
         {
             get
@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Options
         private double _endOffset;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         public double endOffset
         {
             get
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Options
         private double _width;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         public double width
         {
             get
@@ -63,8 +63,8 @@ namespace GrapeCity.DataVisualization.Options
         private string _start;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public string start
         {
             get
@@ -83,8 +83,8 @@ namespace GrapeCity.DataVisualization.Options
         private string _end;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public string end
         {
             get

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Options
         private DataValueType _value;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonDataValueTypeConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonDataValueTypeConverter), true)]
         public DataValueType value
         {
             get

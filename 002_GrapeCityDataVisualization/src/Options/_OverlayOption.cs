@@ -17,9 +17,9 @@ namespace GrapeCity.DataVisualization.Options
         private List<IRuleOption> _rules;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonArrayOptionArrayConverter), true, arguments: new object[] { "_RuleOption" })]
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonObjectOptionArrayConverter), true, arguments: new object[] { "_RuleOption" })]
+        [_JsonDeserializerConverter(typeof(_JsonArrayOptionArrayConverter), true, "_RuleOption")]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionArrayConverter), true, "_RuleOption")]
         public List<IRuleOption> rules
         {
             get
@@ -35,8 +35,8 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public virtual string type
         {
             get
@@ -52,9 +52,9 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, arguments: new object[] { typeof(OverlayDisplay) })]
-        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, arguments: new object[] { typeof(OverlayDisplay) })]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(OverlayDisplay))]
+        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(OverlayDisplay))]
         public OverlayDisplay? display
         {
             get
@@ -73,9 +73,9 @@ namespace GrapeCity.DataVisualization.Options
         private IAnimationOption _loadAnimation;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonBooleanLoadingAnimationOptionConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, arguments: new object[] { "_AnimationOption" })]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonBooleanLoadingAnimationOptionConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, "_AnimationOption")]
         public IAnimationOption loadAnimation
         {
             get
@@ -94,9 +94,9 @@ namespace GrapeCity.DataVisualization.Options
         private IAnimationOption _updateAnimation;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonBooleanAnimationOptionConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, arguments: new object[] { "_AnimationOption" })]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonBooleanAnimationOptionConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, "_AnimationOption")]
         public IAnimationOption updateAnimation
         {
             get
@@ -115,10 +115,10 @@ namespace GrapeCity.DataVisualization.Options
         private IHoverAnimationOption _hoverAnimation;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonBooleanHoverAnimationOptionConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, arguments: new object[] { "_HoverAnimationOption" })]
-        [Validator(typeof(_HoverAnimationOptionValidator), false, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonBooleanHoverAnimationOptionConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, "_HoverAnimationOption")]
+        [Validator(typeof(_HoverAnimationOptionValidator), false)]
         public IHoverAnimationOption hoverAnimation
         {
             get

@@ -19,11 +19,11 @@ namespace GrapeCity.DataVisualization.Options
         protected IValueOption __bottom;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, arguments: new object[] { false })]
-        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [Validator(typeof(_ValueOptionWithPixelValidator), false, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, false)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false)]
+        [Validator(typeof(_ValueOptionWithPixelValidator), false)]
         public virtual IValueOption left
         {
             get
@@ -40,11 +40,11 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, arguments: new object[] { false })]
-        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [Validator(typeof(_ValueOptionWithPixelValidator), false, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, false)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false)]
+        [Validator(typeof(_ValueOptionWithPixelValidator), false)]
         public virtual IValueOption top
         {
             get
@@ -61,11 +61,11 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, arguments: new object[] { false })]
-        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [Validator(typeof(_ValueOptionWithPixelValidator), false, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, false)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false)]
+        [Validator(typeof(_ValueOptionWithPixelValidator), false)]
         public virtual IValueOption right
         {
             get
@@ -82,11 +82,11 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, arguments: new object[] { false })]
-        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false, arguments: Array.Empty<object>())]
-        [Validator(typeof(_ValueOptionWithPixelValidator), false, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberPixelValueOptionConverter), false)]
+        [_JsonDeserializerConverter(typeof(_JsonStringPixelValueOptionConverter), false, false)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectValueOptionConverter), false)]
+        [Validator(typeof(_ValueOptionWithPixelValidator), false)]
         public virtual IValueOption bottom
         {
             get

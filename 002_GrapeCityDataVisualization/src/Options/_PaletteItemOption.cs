@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Options
         private DataValueType _data;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonDataValueTypeConverter), false, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonDataValueTypeConverter), false)]
         public DataValueType data
         {
             get
@@ -30,9 +30,9 @@ namespace GrapeCity.DataVisualization.Options
         IColorOption _color;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter), true, arguments: Array.Empty<object>())]
-        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter), true, arguments: Array.Empty<object>())]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter), true)]
         public IColorOption color
         {
             get
@@ -51,8 +51,8 @@ namespace GrapeCity.DataVisualization.Options
         PaletteItemType _type;
 
 
-        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, arguments: new object[] { typeof(PaletteItemType) })]
-        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, arguments: new object[] { typeof(PaletteItemType) })]
+        [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(PaletteItemType))]
+        [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(PaletteItemType))]
         public PaletteItemType type
         {
             get

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Text.Json;
-using static GrapeCity.DataVisualization.Chart.ExpressionRuntimeType;
-using static GrapeCity.DataVisualization.Chart.MetaclassFactory;
 using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Options

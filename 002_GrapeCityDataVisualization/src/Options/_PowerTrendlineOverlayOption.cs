@@ -1,7 +1,5 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using static GrapeCity.DataVisualization.Chart.ExpressionRuntimeType;
-using static GrapeCity.DataVisualization.Chart.MetaclassFactory;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.TypeScript;
 

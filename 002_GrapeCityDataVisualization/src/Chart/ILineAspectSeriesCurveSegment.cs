@@ -1,0 +1,18 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// A curve segment of a line-aspect series (straight, spline, bezier or step lines).
+    /// </summary>
+    public interface ILineAspectSeriesCurveSegment : ISeriesCurveSegment
+    {
+    }
+
+    /// <summary>
+    /// A curve segment of a line-aspect series over locations; it can measure its length and hit-test a point.
+    /// </summary>
+    public interface ILineAspectSeriesCurveSegment<TLocation> : ISeriesCurveSegment<TLocation> where TLocation : class, IXyLocation
+    {
+        double _getSegmentLength();
+        double _hittest(IPoint point);
+    }
+}
