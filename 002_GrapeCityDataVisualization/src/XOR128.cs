@@ -50,4 +50,14 @@ internal sealed partial class XOR128 : System.Security.Cryptography.SymmetricAlg
     public int InputBlockSize => 16;
 
     public int OutputBlockSize => 16;
+
+    public override void GenerateIV()
+    {
+        IVValue = RandomNumberGenerator.GetBytes(BlockSizeValue / 8);
+    }
+
+    public override void GenerateKey()
+    {
+        KeyValue = RandomNumberGenerator.GetBytes(KeySizeValue / 8);
+    }
 }

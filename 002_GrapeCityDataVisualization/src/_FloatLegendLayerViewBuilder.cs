@@ -1,7 +1,6 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Collections.Generic;
-using static GrapeCity.DataVisualization.TypeScript.HtmlElementUtility;
 using GrapeCity.DataVisualization.TypeScript;
 
 internal class _FloatLegendLayerViewBuilder : GrapeCity.DataVisualization.Chart.ILegendLayerViewBuilder

@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.Options;
 /// Holds a plot together with the legend kind and options used for it. The values are fixed at
 /// construction because the setters are private.
 /// </summary>
-internal class _PlotLegendItem : aj
+internal class _PlotLegendItem : ILegendPlotContext
 {
     private IPlotDefinition _plotDefinition;
 

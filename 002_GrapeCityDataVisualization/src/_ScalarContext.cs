@@ -1,12 +1,12 @@
 using GrapeCity.DataVisualization.Chart;
 
-internal class _ScalarContext : _TraverseContext, v, ITraverseContext {
-    public double a { get; set; }
+internal class _ScalarContext : _TraverseContext, INumberTraverseContext, ITraverseContext {
+    public double value { get; set; }
 
     /// <summary>
-    /// The constructor sets a explicitly, so each new context starts from dp.d(0).
+    /// The constructor sets value explicitly, so each new context starts from dp.d(0).
     /// </summary>
     public _ScalarContext() {
-        this.a = dp.d(0);
+        this.value = dp.d(0);
     }
 }

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// 获取属性值，只查询已经赋值的属性
         /// </summary>
         /// <param name="path">属性值，用“.”分割。例如：markers[0].areas[0]</param>
-        public PropertyValueResult get(List<string> path)
+        public _PropertyValueResult get(List<string> path)
         {
             //读值
             var value = (object)this._rootValue;
@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (!_Utility._hasProperty(value, path[i], false))
                         return null;
 
-                    return new PropertyValueResult(_Utility._getPropertyValue(value, path[i]));
+                    return new _PropertyValueResult(_Utility._getPropertyValue(value, path[i]));
                 }
 
                 value = _Utility._getPropertyValue(value, path[i]);

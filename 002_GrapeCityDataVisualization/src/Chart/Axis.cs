@@ -147,6 +147,12 @@ namespace GrapeCity.DataVisualization.Chart
     public class _LinearAxisScaleBuilder : IAxisScaleBuilder
     {
         public static readonly _LinearAxisScaleBuilder defaultLinearAxisScaleBuilder = new _LinearAxisScaleBuilder();
+
+        public IAxisScale build(IAxisOption option, ITickValueModelBuilder majorTickValueModelBuilder, IAxisScalePolicy axisScalePolicy = null, AxisScaleChangeCallback dataTicksChangeCallBack = null)
+        {
+            return new _LinearAxisScale(minValue(option), maxValue(option), option.useActualMin == true, option.useActualMax == true, axisScalePolicy as ILinearAxisScalePolicy, majorTickValueModelBuilder);
+        }
+
         double? minValue(IAxisOption option)
         {
             double? v = null;

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static readonly BelrovanTrendlineExpressionTextStylePolicyPlugin defaultPlugin = new BelrovanTrendlineExpressionTextStylePolicyPlugin();
         
-        public IStyle _getTextStyle(ITextStyleOption textStyleOption, _CartesianFunctionalTrendlineOverlayItemView trendlineItem)
+        public IStyle _getTextStyle(ITextStyleOption textStyleOption, IFunctionalTrendlineCartesianOverlayItemView trendlineItem)
         {
             IStyle textStyle = null;
             IColor stroke = null;

@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart
     }
 
     ///#UNSEALED
-    public interface ITextCoordinateCartesianAnnotationOverlayView : ICartesianAnnotationOverlayView
+    public interface ITextCoordinateCartesianAnnotationOverlayView : IAnnotationCartesianOverlayView
     {
         ///
         /// @internal _textAnnotationOverlayDefinition

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public static readonly DefaultTrendlineExpressionTextStylePolicy _defaultTrendlineExpressionTextStylePolicy = new DefaultTrendlineExpressionTextStylePolicy();
 
-        public IStyle _getTextStyle(ITextStyleOption textStyleOption, _CartesianFunctionalTrendlineOverlayItemView trendlineItem)
+        public IStyle _getTextStyle(ITextStyleOption textStyleOption, IFunctionalTrendlineCartesianOverlayItemView trendlineItem)
         {
             var style = _StyleUtility._buildStyle();
             style.fontFamily = "Segoe UI, Arial, sans-serif";

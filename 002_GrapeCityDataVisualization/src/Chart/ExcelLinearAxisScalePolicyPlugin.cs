@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Interop;
-using GrapeCity.DataVisualization.Data;
 
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -23,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisScalePolicy buildAxisScalePolicy(IAxisModel owner, ValueScaleType scaleType)
         {
-            if (scaleType == ValueScaleType.Log10)
+            if (scaleType == ValueScaleType.Linear)
             {
                 return this;
             }

@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (dvDefinition == null)
             {
-                dvDefinition = new _DvDefinition(option, dataSources, pluginCollection, _buildPluginObjectBuilder(), imageInfoBuilder, (e) => { return new DvView(e); });
+                dvDefinition = new _DvDefinition(option, dataSources, pluginCollection, _buildPluginObjectBuilder(), imageInfoBuilder, (e) => { return new _FlexDvModel(e, null, null); });
             }
 
             return dvDefinition;
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (this.render == null)
             {
-                options = this._DvView._getDvDefinition()._dvConfigOption.plugins;
+                options = this._DvView._getDefinition()._dvConfigOption.plugins;
                 pluginCollection = this.pluginCollection;
 
                 this.render = new _Render(this._RenderEngine, this._buildPluginObjectBuilder()._buildStringWrapPolicy(options), options, pluginCollection);

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace GrapeCity.DataVisualization.Chart
 {
     /// <summary>
@@ -14,5 +16,6 @@ namespace GrapeCity.DataVisualization.Chart
     {
         double _getSegmentLength();
         double _hittest(IPoint point);
+        List<IPoint> _getPoints();
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    internal interface IStringWrapPolicyPluginBuilder
+    public interface IStringWrapPolicyPluginBuilder
     {
         /// <summary>
         /// Builds a wrap policy from a whole list of plugin options.

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (!option.HasValue)
                 return target;
             ((_Option)(object)target)._setOption(option);
-            return to(target, option.Value, context);
+            return _JsonDeserializer._deserializeObject(target, option, context);
         }
 
         public static T toOption<T>(string optionClassName, JsonElement? option, IJsonDeserializerContext context) where T:IOption

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         //取图元属性
-        public PropertyValueResult get(string path, bool onlyCheckProxy = false)
+        public _PropertyValueResult get(string path, bool onlyCheckProxy = false)
         {
             var paths = _EscapedCharacterStringUtility.slicePathArray(path);
             if (paths.Count <= 0)
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (!onlyCheckProxy)
                 {
                     var valueBinding = new _AnyValueBinding(path);
-                    v = new PropertyValueResult(valueBinding._getValue(this._model));
+                    v = new _PropertyValueResult(valueBinding._getValue(this._model));
                 }
             }
 

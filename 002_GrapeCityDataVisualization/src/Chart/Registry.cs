@@ -147,12 +147,13 @@ namespace GrapeCity.DataVisualization.Chart
             PluginCollection.defaultPluginCollection.register(_UnpivotDataSourceTransformPlugin._defaultPlugin, true);
             PluginCollection.defaultPluginCollection.register(_ExcelLegendInitializerBuilder._defaultPlugin, false);
             PluginCollection.defaultPluginCollection.register(BELROVANPointSpacePolicyPlugin._defaultPlugin, false);
-            // Native data label layouts for the default, radial bar and pie cases are separate
-            // entries. The zero-value bar layouts are also split: the donut one near the top and
-            // the rectangle one just below.
+            // Native data label layouts for the default, radial bar, pie and LibreOffice pie cases
+            // are separate entries; the LibreOffice one passes false. The zero-value bar layouts are
+            // also split: the donut one near the top and the rectangle one below.
             PluginCollection.defaultPluginCollection.register(_DefaultNativeDataLabelLayoutPlugin._defaultPlugin, true);
             PluginCollection.defaultPluginCollection.register(_RadialBarNativeDataLabelLayoutPlugin._defaultPlugin, true);
             PluginCollection.defaultPluginCollection.register(_PieNativeDataLabelLayoutPlugin._defaultPlugin, true);
+            PluginCollection.defaultPluginCollection.register(_LibreOfficePieNativeDataLabelLayoutPlugin._defaultPlugin, false);
             PluginCollection.defaultPluginCollection.register(_ShowZeroValueBarRectangleDataPointViewLayoutPlugin.defaultPlugin, false);
             PluginCollection.defaultPluginCollection.register(_YLinearAxisScalePolicyV1Plugin.defaultPlugin, false);
             PluginCollection.defaultPluginCollection.register(_ExcelLegendItemSortingPolicyPlugin._defaultPlugin, false);

@@ -174,7 +174,7 @@ namespace GrapeCity.DataVisualization.Chart {
     /// The anchored box is held as separate left, top, width and height values, plus two reference
     /// points that are set through x and y coordinates.
     /// </summary>
-    public interface IAnchoredTransformInfo: IMatrixTransformInfo, ITransformInfo, System.IEquatable<ITransformInfo>, ICloneable<ITransformInfo> {
+    public interface IAnchoredTransformInfo: IMatrixTransformInfo, ITransformInfo, IEquatable<ITransformInfo>, ICloneable<ITransformInfo> {
         double _getLeft();
         void _setLeft(double value);
         double _getTop();
@@ -214,7 +214,7 @@ namespace GrapeCity.DataVisualization.Chart {
         IStyle _annotationStyle();
     }
 
-    public interface IArcPathCommand: IPathCommand, ICloneable<IPathCommand>, System.IEquatable<IPathCommand> {
+    public interface IArcPathCommand: IPathCommand, ICloneable<IPathCommand>, IEquatable<IPathCommand> {
         double rx { get; }
         double ry { get; }
         double rotation { get; }

@@ -164,24 +164,24 @@ namespace GrapeCity.DataVisualization.Chart {
             return null;
         }
 
-        private MovingAnnualTotalTrendline _createMovingAnnualTotalTrendline(IMovingAnnualTotalTrendlineOverlayOption option){
-            return new MovingAnnualTotalTrendline(option.period);
+        private _MovingAnnualTotalTrendline _createMovingAnnualTotalTrendline(IMovingAnnualTotalTrendlineOverlayOption option){
+            return new _MovingAnnualTotalTrendline(option.period);
         }
 
-        private CumulativeMovingAverageTrendline _createCumulativeMovingAverageTrendline(ICumulativeMovingAverageTrendlineOverlayOption option){
-            return new CumulativeMovingAverageTrendline(option.period);
+        private _CumulativeMovingAverageTrendline _createCumulativeMovingAverageTrendline(ICumulativeMovingAverageTrendlineOverlayOption option){
+            return new _CumulativeMovingAverageTrendline(option.period);
         }
     
-        private SimpleMovingAverageTrendline _createSimpleMovingAverageTrendline(ISimpleMovingAverageTrendlineOverlayOption option){
-            return new SimpleMovingAverageTrendline(option.period);
+        private _SimpleMovingAverageTrendline _createSimpleMovingAverageTrendline(ISimpleMovingAverageTrendlineOverlayOption option){
+            return new _SimpleMovingAverageTrendline(option.period);
         }
 
-        private WeightedMovingAverageTrendline _createWeightedMovingAverageTrendline(IWeightedMovingAverageTrendlineOverlayOption option){
-            return new WeightedMovingAverageTrendline(option.period);
+        private _WeightedMovingAverageTrendline _createWeightedMovingAverageTrendline(IWeightedMovingAverageTrendlineOverlayOption option){
+            return new _WeightedMovingAverageTrendline(option.period);
         }
 
-        private ExponentialMovingAverageTrendline _createExponentialMovingAverageTrendline(IExponentialMovingAverageTrendlineOverlayOption option){
-            return new ExponentialMovingAverageTrendline();
+        private _ExponentialMovingAverageTrendline _createExponentialMovingAverageTrendline(IExponentialMovingAverageTrendlineOverlayOption option){
+            return new _ExponentialMovingAverageTrendline();
         }
 
         private _PowerTrendline _createPowerTrendline(IPowerTrendlineOverlayOption option){
@@ -237,7 +237,7 @@ namespace GrapeCity.DataVisualization.Chart {
             }
         }
 
-        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context)where TContext:ITraverseContext {
+        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context)where TContext:class,ITraverseContext {
             foreach (var itemView in this._itemViews()){
                 if (itemView is IFunctionalTrendlineCartesianOverlayItemView functionalOverlayItemView){
                     var labelView=functionalOverlayItemView._getExpressionsLabelView();
@@ -270,9 +270,9 @@ namespace GrapeCity.DataVisualization.Chart {
 
         private IPolylineShape _shape;
 
-        private readonly DiscretePointTrendline _trendline;
+        private readonly _DiscretePointTrendline _trendline;
 
-        public _CartesianDiscretePointTrendlineOverlayItemView(ITrendlineCartesianOverlayView overlayView,ICartesianOverlayGroupView overlayGroupView,_CartesianOverlayDataSlice slice,DiscretePointTrendline trendLine):base(overlayView, overlayGroupView, slice){
+        public _CartesianDiscretePointTrendlineOverlayItemView(ITrendlineCartesianOverlayView overlayView,ICartesianOverlayGroupView overlayGroupView,_CartesianOverlayDataSlice slice,_DiscretePointTrendline trendLine):base(overlayView, overlayGroupView, slice){
             this._trendline=trendLine;
         }
         

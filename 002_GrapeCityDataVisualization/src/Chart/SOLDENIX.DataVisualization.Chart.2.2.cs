@@ -1,60 +1,6 @@
-internal class q : GrapeCity.DataVisualization.Chart._TraverseContext, p, GrapeCity.DataVisualization.Chart.ITraverseContext
-{
-  private bool _cValue;
-
-  private bool _dValue;
-
-  private GrapeCity.DataVisualization.Chart.IXyLocation _location;
-
-  public bool c
-  {
-    get
-    {
-      return this._cValue;
-    }
-
-    set
-    {
-      this._cValue = value;
-    }
-  }
-
-  public bool d
-  {
-    get
-    {
-      return this._dValue;
-    }
-
-    set
-    {
-      this._dValue = value;
-    }
-  }
-
-  public GrapeCity.DataVisualization.Chart.IXyLocation f
-  {
-    get
-    {
-      return this._location;
-    }
-
-    set
-    {
-      this._location = value;
-    }
-  }
-
-  public q()
-  {
-    this.c = false;
-    this.d = false;
-    this.f = null;
-  }
-}
 namespace GrapeCity.DataVisualization.Chart
 {
-  public partial class _BarCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IBarCartesianPlotDefinition, ICartesianPlotDefinition, IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider where TOwner : ILayoutDefinition
+  public partial class _BarCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IBarCartesianPlotDefinition, ICartesianPlotDefinition, IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider where TOwner : class, ILayoutDefinition
   {
     protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
     {

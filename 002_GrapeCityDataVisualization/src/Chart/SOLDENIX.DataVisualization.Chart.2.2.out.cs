@@ -200,3 +200,58 @@ namespace GrapeCity.DataVisualization.Chart
     }
   }
 }
+
+internal class q : GrapeCity.DataVisualization.Chart._TraverseContext, p, GrapeCity.DataVisualization.Chart.ITraverseContext
+{
+  private bool _cValue;
+
+  private bool _dValue;
+
+  private GrapeCity.DataVisualization.Chart.IXyLocation _location;
+
+  public bool c
+  {
+    get
+    {
+      return this._cValue;
+    }
+
+    set
+    {
+      this._cValue = value;
+    }
+  }
+
+  public bool d
+  {
+    get
+    {
+      return this._dValue;
+    }
+
+    set
+    {
+      this._dValue = value;
+    }
+  }
+
+  public GrapeCity.DataVisualization.Chart.IXyLocation f
+  {
+    get
+    {
+      return this._location;
+    }
+
+    set
+    {
+      this._location = value;
+    }
+  }
+
+  public q()
+  {
+    this.c = false;
+    this.d = false;
+    this.f = null;
+  }
+}

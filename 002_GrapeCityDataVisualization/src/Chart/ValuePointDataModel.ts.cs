@@ -53,6 +53,14 @@ namespace GrapeCity.DataVisualization.Chart
             return this._detailVal;
         }
 
+        public DataValueType detail
+        {
+            get
+            {
+                return this._detailVal != null ? this._detailVal._key() : null;
+            }
+        }
+
         public _ValuePointDataModel(
             ICartesianPlotDataModel plot,
             ICartesianGroupDataModel group,

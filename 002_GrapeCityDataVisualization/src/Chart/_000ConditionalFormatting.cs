@@ -7,7 +7,7 @@ using JsonPropertyName = System.Text.Json.Serialization.JsonPropertyNameAttribut
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _ConditionalFormattingRule<TView> : IConditionalFormattingRule, ICalculationEngineProxy where TView : IView, ISupportConditionalFormattingRuleActionPropertyAccessor
+    public class _ConditionalFormattingRule<TView> : IConditionalFormattingRule, ICalculationEngineProxy where TView : class, IView, ISupportConditionalFormattingRuleActionPropertyAccessor
     {
         #region fields
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
+using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _AreaRadialParallelPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin

@@ -202,6 +202,44 @@ namespace GrapeCity.DataVisualization.Chart
             return _scale._getMajorTicks();
         }
 
+        public void _adjustScaleDomain(Options.IAxisOption option, List<double?> otherOrigins)
+        {
+            // Widens the domain so the origins of the other axes stay inside it. A bound the
+            // option fixes, or one the domain does not have yet, is left as it is.
+            if (_scale == null || otherOrigins == null)
+            {
+                return;
+            }
+
+            var domain = _scale._getDomain();
+            double? min = domain != null && domain.Count > 0 ? domain[0] : null;
+            double? max = domain != null && domain.Count > 1 ? domain[1] : null;
+            bool changed = false;
+            foreach (var origin in otherOrigins)
+            {
+                if (origin == null || double.IsNaN(origin.Value))
+                {
+                    continue;
+                }
+                if ((option == null || option.min == null) && min != null && origin < min)
+                {
+                    min = origin;
+                    changed = true;
+                }
+                if ((option == null || option.max == null) && max != null && origin > max)
+                {
+                    max = origin;
+                    changed = true;
+                }
+            }
+
+            if (changed)
+            {
+                _scale._setDomain(new List<double?> { min, max });
+                _scale._refresh();
+            }
+        }
+
         public bool _hasScale()
         {
             // Check this before calling members that use the scale without a null test.

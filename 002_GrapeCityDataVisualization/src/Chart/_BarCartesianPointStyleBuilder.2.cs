@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart {
   using GrapeCity.DataVisualization.Options;
 
-  public class _BarCartesianPointStyleBuilder<TPointView> : _CartesianPointStyleBuilder<TPointView> where TPointView : IBarCartesianPointView {
+  public class _BarCartesianPointStyleBuilder<TPointView> : _CartesianPointStyleBuilder<TPointView> where TPointView : class, IBarCartesianPointView {
     public _BarCartesianPointStyleBuilder(bool useSymbolStyle = false, IPointColorBuilder pointColorBuilder = null) : base(useSymbolStyle, pointColorBuilder) {
     }
 

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
-	public abstract class _BaseAnnotationOverlayDefinition<TOption> : _BaseOverlayDefinition<TOption>, IAnnotationOverlayDefinition, ILegendOverlayDefinition where TOption : IAnnotationOverlayOption
+	public abstract class _BaseAnnotationOverlayDefinition<TOption> : _BaseOverlayDefinition<TOption>, IAnnotationOverlayDefinition, ILegendOverlayDefinition where TOption : class, IAnnotationOverlayOption
 	{
 		public _BaseAnnotationOverlayDefinition(IPlotDefinition plotDefinition, TOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Normal))
 		{

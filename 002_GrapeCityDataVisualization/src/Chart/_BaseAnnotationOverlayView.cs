@@ -16,6 +16,11 @@ namespace GrapeCity.DataVisualization.Chart
             this._overlayShader = new _OverlayShader(this);
         }
 
+        public IAnnotationOverlayDefinition _getAnnotationOverlayDefinition()
+        {
+            return (IAnnotationOverlayDefinition)this._definition;
+        }
+
         public string _type()
         {
             return this._definition._getOption().type;

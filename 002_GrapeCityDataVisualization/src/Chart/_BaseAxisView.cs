@@ -382,6 +382,25 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return null;
         }
+        /// <summary>
+        /// Fixes where this axis crosses the other one: at the origin its option gives, unless the other axis is
+        /// logarithmic and the origin is not positive, where it falls back to the default position.
+        /// </summary>
+        public void _adjustOrigin(IAxisOption otherOption, IAxisView otherAxisView)
+        {
+            var origin = _origin();
+            if (origin != null && origin <= 0)
+            {
+                var otherIsLog = (otherOption != null && otherOption.scale?.type == ValueScaleType.Logarithmic)
+                    || (otherAxisView != null && otherAxisView._scaleModel != null && otherAxisView._scaleModel._scale is ILogAxisScale);
+                if (otherIsLog)
+                {
+                    origin = null;
+                }
+            }
+            _actualOrigin = origin;
+        }
+
         public double? _getAcutalOrigin()
         {
             double? original = _actualOrigin;

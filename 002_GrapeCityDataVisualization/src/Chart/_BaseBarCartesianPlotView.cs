@@ -58,6 +58,13 @@ namespace GrapeCity.DataVisualization.Chart
 
             return this._barTp.Value;
         }
+        /// <summary>
+        /// A funnel draws its bars narrowing from the bottom width to the top width.
+        /// </summary>
+        public virtual bool _isFunnel()
+        {
+            return this._barBottom() != this._barTop();
+        }
         private double? _nck;
         public double _neckHeight()
         {

@@ -238,6 +238,36 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
+		public IAxisView _attachAxisView(GrapeCity.DataVisualization.Options.IAxisOption axisOption, IPlotDefinition plotDefinition, bool? isForwardDirection = null)
+		{
+			var axisDefinition = this._findAxisDefintion(this._definition._axisDefinitions, plotDefinition, axisOption);
+			if(axisDefinition == null)
+			{
+				return null;
+			}
+
+			var attachedAxisViews = this._getAttachedAxisViews(axisDefinition, isForwardDirection);
+			if(attachedAxisViews.Count > 0)
+			{
+				return attachedAxisViews[0];
+			}
+
+			var axisView = this._createAxisView(this, axisDefinition);
+			if(axisView != null)
+			{
+				axisView._setIsForwardDirection(isForwardDirection);
+				if(axisDefinition._orientation == Orientation.Horizontal)
+				{
+					this._horizontalAxisViews.Add(axisView);
+				}
+				else
+				{
+					this._verticalAxisViews.Add(axisView);
+				}
+			}
+			return axisView;
+		}
+
 		protected virtual List<IAxisView> _getAttachedAxisViews(IAxisDefinition axisDefinition, bool? isForwardDirection)
 		{
 			if(axisDefinition._orientation == Orientation.Horizontal)

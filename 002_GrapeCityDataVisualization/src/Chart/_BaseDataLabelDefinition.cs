@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseDataLabelDefinition<TOwnerDefinition, TOption> : _BaseDefinition<TOwnerDefinition>, IDataLabelDefinition
-        where TOwnerDefinition : IPlotDefinition
+        where TOwnerDefinition : class, IPlotDefinition
         where TOption : IDataLabelOption
     {
         private ICloneMaker<TOption> _dataLabelOptionCloneMarker;

@@ -347,6 +347,69 @@ namespace GrapeCity.DataVisualization.Chart
             return this._borderStyle;
         }
 
+        public IDvDefinition _getDefinition()
+        {
+            return _definition;
+        }
+
+        public void _traversePlotAreaView<TContext>(ITraverseCallbackWithContext<IPlotAreaView, TContext> callback, TContext context) where TContext : ITraverseContext
+        {
+            _TraverseUtility._traverseArrayWithTraverseContext<IPlotAreaView, IPlotAreaView, TContext>(callback, _plotAreaViews, context);
+        }
+
+        public void _traversePlotView<TContext>(ITraverseCallbackWithContext<IPlotView, TContext> callback, TContext context) where TContext : ITraverseContext
+        {
+            _traversePlotAreaView<TContext>(delegate (IPlotAreaView plotAreaView, TContext plotAreaContext)
+            {
+                foreach (var layoutView in plotAreaView._getLayoutViews())
+                {
+                    foreach (var plotView in layoutView._findAllPlotViews())
+                    {
+                        if (plotAreaContext != null && plotAreaContext._cancel)
+                        {
+                            return;
+                        }
+
+                        callback(plotView, plotAreaContext);
+                    }
+                }
+            }, context);
+        }
+
+        public void _select(List<IPointModel> points, string additionalKind = null)
+        {
+            foreach (var plotArea in this.plotAreas)
+            {
+                foreach (var plotsPane in plotArea.plotsPanes)
+                {
+                    foreach (var plot in plotsPane.plots)
+                    {
+                        foreach (var point in plot.points)
+                        {
+                            point.selected = points.indexOf(point) < 0 ? false : true;
+                            point.additionalKind = additionalKind;
+                        }
+                    }
+                }
+            }
+
+            foreach (var plotArea in this.plotAreas)
+            {
+                _LegendUtility._updateLegendItemSelectedState(plotArea);
+            }
+        }
+
+        private _WidgetLayer _overlayLayer;
+
+        public _WidgetLayer _widgetLayer()
+        {
+            if (_overlayLayer == null)
+            {
+                _overlayLayer = new _WidgetLayer();
+            }
+            return _overlayLayer;
+        }
+
         public IDvDefinition _getDvDefinition()
         {
             return this._definition;

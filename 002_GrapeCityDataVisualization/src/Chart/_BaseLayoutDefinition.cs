@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseLayoutDefinition<TOwnerDefinition> : _BaseDefinition<TOwnerDefinition>, ILayoutDefinition
-        where TOwnerDefinition : IDefinition, IWithDvConfigOption, IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider, IWithValueColorProvider, IWithSymbolDefinitionProvider
+        where TOwnerDefinition : class, IDefinition, IWithDvConfigOption, IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider, IWithValueColorProvider, IWithSymbolDefinitionProvider
     {
         public _BaseLayoutDefinition(TOwnerDefinition owner, List<IPlotOption> plotOptions) : base(owner)
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseLayoutListView<TOwnerView,TDefinition>: _RectangleView<TOwnerView>, ILayoutListView
-        where  TOwnerView : IView
+        where  TOwnerView : class, IView
         where TDefinition : ILayoutListDefinition
     {
         private List<ILayoutView> _layoutViews;

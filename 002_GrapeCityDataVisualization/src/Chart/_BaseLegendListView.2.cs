@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         private readonly double _scrollThreshold = ChartCore._Constants.c;
         private readonly List<ChartCore.ILegendView> _views;
         protected abstract bool _isVertical();
-        protected abstract void _layoutRectangle(List<GrapeCity.DataVisualization.Drawing.ISize> originalSizes, List<GrapeCity.DataVisualization.Drawing.ISize> sizes, List<ChartCore.ILegendView> views, GrapeCity.DataVisualization.Drawing.IRectangle containerRect, double allSpace);
+        protected abstract void _layoutRectangle(List<ISize> originalSizes, List<ISize> sizes, List<ChartCore.ILegendView> views, IRectangle containerRect, double allSpace);
         public _BaseLegendListView(ChartCore.ILegendLayerView legendLayerView, List<ChartCore.ILegendView> legendViews) : base(legendLayerView)
         {
             var _this = this;
@@ -28,10 +28,10 @@ namespace GrapeCity.DataVisualization.Chart
             var _this = this;
             return _this._getLegendLayerView()._getPlotAreaView();
         }
-        public GrapeCity.DataVisualization.Drawing.IRectangle _getScrollRect()
+        public IRectangle _getScrollRect()
         {
             var _this = this;
-            return _RectangleUtility._intersectionOfRectangle(new GrapeCity.DataVisualization.Drawing.IRectangle[] { _this._getPlotAreaView()._getRectangle(), _this._getRectangle() });
+            return _RectangleUtility._intersectionOfRectangle(new IRectangle[] { _this._getPlotAreaView()._getRectangle(), _this._getRectangle() });
         }
         protected ChartCore.IScrollableContainerOwner _createScrollableContainerOwner()
         {
@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return true;
             return size.height - rect.height >= _this._scrollThreshold;
         }
-        protected override void _layoutContent(ChartCore.IRender render, GrapeCity.DataVisualization.Drawing.IRectangle rectangle, ChartCore.IRenderContext context)
+        protected override void _layoutContent(ChartCore.IRender render, IRectangle rectangle, ChartCore.IRenderContext context)
         {
             var _this = this;
             base._layoutContent(render, rectangle, context);
@@ -157,7 +157,7 @@ namespace GrapeCity.DataVisualization.Chart
                 _this._scrollableContainerOwner = _this._createScrollableContainerOwner();
             }
         }
-        protected override void _layoutInnerContent(ChartCore.IRender render, GrapeCity.DataVisualization.Drawing.IRectangle rectangle, ChartCore.IRenderContext context)
+        protected override void _layoutInnerContent(ChartCore.IRender render, IRectangle rectangle, ChartCore.IRenderContext context)
         {
             var _this = this;
             rectangle = rectangle.clone();
@@ -167,14 +167,14 @@ namespace GrapeCity.DataVisualization.Chart
                 rectangle.height = 0;
             List<ChartCore.ILegendView> views = _this._legendViews();
             var markerTypeOptionsSizes = _this._measureLegendSizes(views, render);
-            List<GrapeCity.DataVisualization.Drawing.ISize> originalSizes = markerTypeOptionsSizes[0];
-            List<GrapeCity.DataVisualization.Drawing.ISize> sizes = markerTypeOptionsSizes[1];
+            List<ISize> originalSizes = markerTypeOptionsSizes[0];
+            List<ISize> sizes = markerTypeOptionsSizes[1];
             double allSpace = _this._computeAllSpace(views, _this._isVertical());
             _this._layoutRectangle(originalSizes, sizes, views, rectangle, allSpace);
             var layouter = new _LegendTypesLayouter(_this._getVisibleSize(rectangle.size), _this._isVertical(), allSpace);
             layouter._layout(render, views);
             var layouter1 = _this._createLayouter(_this._getRectangle());
-            List<GrapeCity.DataVisualization.Drawing.IRectangle> rects = sizes.map(a => DrawingFactory.buildRectangle(0, 0, a.width, a.height));
+            List<IRectangle> rects = sizes.map(a => DrawingFactory.buildRectangle(0, 0, a.width, a.height));
             var count = views.Count;
             for (var i = 0; i < count; i++)
             {
@@ -189,19 +189,19 @@ namespace GrapeCity.DataVisualization.Chart
                 context._originalLegendSize = null;
             }
         }
-        protected virtual GrapeCity.DataVisualization.Drawing.ISize _getVisibleSize(GrapeCity.DataVisualization.Drawing.ISize container)
+        protected virtual ISize _getVisibleSize(ISize container)
         {
             var _this = this;
             return container.clone();
         }
-        private ILegendListViewLayouter _createLayouter(GrapeCity.DataVisualization.Drawing.IRectangle rectangle)
+        private ILegendListViewLayouter _createLayouter(IRectangle rectangle)
         {
             var _this = this;
             if (_this._isVertical())
                 return new _VLayouter(rectangle);
             return new _HLayouter(rectangle);
         }
-        protected virtual GrapeCity.DataVisualization.Drawing.ISize _inflateLegendSize(GrapeCity.DataVisualization.Drawing.ISize origin, GrapeCity.DataVisualization.Options.ILegendOption option)
+        protected virtual ISize _inflateLegendSize(ISize origin, GrapeCity.DataVisualization.Options.ILegendOption option)
         {
             var _this = this;
             var newSize = origin.clone();
@@ -235,11 +235,11 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return newSize;
         }
-        private List<List<GrapeCity.DataVisualization.Drawing.ISize>> _measureLegendSizes(List<ChartCore.ILegendView> views, ChartCore.IRender render)
+        private List<List<ISize>> _measureLegendSizes(List<ChartCore.ILegendView> views, ChartCore.IRender render)
         {
             var _this = this;
-            var sizes = new List<GrapeCity.DataVisualization.Drawing.ISize>();
-            var originalSizes = new List<GrapeCity.DataVisualization.Drawing.ISize>();
+            var sizes = new List<ISize>();
+            var originalSizes = new List<ISize>();
             var count = views.Count;
             for (var i = 0; i < count; i++)
             {
@@ -249,7 +249,7 @@ namespace GrapeCity.DataVisualization.Chart
                 size = _this._inflateLegendSize(size, view._option);
                 sizes.push(size);
             }
-            return new List<List<GrapeCity.DataVisualization.Drawing.ISize>>() { originalSizes, sizes };
+            return new List<List<ISize>>() { originalSizes, sizes };
         }
         private double _alignmentIndex(ChartCore.ILegendView view)
         {
@@ -273,7 +273,7 @@ namespace GrapeCity.DataVisualization.Chart
             var program = new _LegendSeriesLayouter(comLayouts.map(a => a._margin()), isVertical);
             return program._allSpace();
         }
-        protected override void _renderInnerContent(ChartCore.IRender render, GrapeCity.DataVisualization.Drawing.IRectangle rectangle, ChartCore.IRenderContext context)
+        protected override void _renderInnerContent(ChartCore.IRender render, IRectangle rectangle, ChartCore.IRenderContext context)
         {
             var _this = this;
             foreach (ChartCore.ILegendView legendView in _this._views)
@@ -283,7 +283,7 @@ namespace GrapeCity.DataVisualization.Chart
                 legendView._render(render, context);
             }
         }
-        public override GrapeCity.DataVisualization.Drawing.ISize _getLogicSize()
+        public override ISize _getLogicSize()
         {
             var _this = this;
             var rect = _this._getRectangle();
@@ -301,7 +301,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return DrawingFactory.buildSize(width, height);
         }
-        protected override ChartCore.IHitTestResult _hitTestContent(GrapeCity.DataVisualization.Drawing.IPoint point, int currentZLevel, GrapeCity.DataVisualization.Drawing.IPrediction<ChartCore.IHitTestResult> prediction)
+        protected override ChartCore.IHitTestResult _hitTestContent(IPoint point, int currentZLevel, IPrediction<ChartCore.IHitTestResult> prediction)
         {
             var _this = this;
             foreach (ChartCore.ILegendView legendView in new List<ChartCore.ILegendView>(_this._views).concat().reverse())

@@ -37,6 +37,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._owner._plotConfigOption;
         }
+        public IPlotDefinition _getPlotDefinition()
+        {
+            return this._owner;
+        }
         /// <inheritdoc/>
         public IOverlayOption _getOverlayOption()
         {

@@ -53,6 +53,11 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
+        public IOverlayDefinition _getOverlayDefinition()
+        {
+            return (IOverlayDefinition)_definition;
+        }
+
         public IOverlayDefinition _getDefinition()
         {
             return (IOverlayDefinition)_definition;

@@ -23,6 +23,10 @@ namespace GrapeCity.DataVisualization.Chart
             _axisOption = this._formatParallelAxisOption(this._getPlotAreaOption());
         }
 
+        public IImageProvider _imageProvider => _ownerDefinition._imageProvider;
+
+        public IPluginObjectBuilder _pluginObjectBuilder => _ownerDefinition._pluginObjectBuilder;
+
         private IParallelAxisOption _formatParallelAxisOption(IPlotAreaOption option)
         {
             if (option is IParallelPlotAreaOption)

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         where TAxisView : IParallelAxisView
     {
         private IScrollableContainerOwner _containerOwner;
-        public IScrollableView __axesView { get; set; }
+        public IParallelAxesView __axesView { get; set; }
         private IReferenceGroupRenderEngineElement _scrollRenderElement;
         private IRectangleGraphicsShape _shape;
         protected readonly List<TAxisView> _valueAxisViews;

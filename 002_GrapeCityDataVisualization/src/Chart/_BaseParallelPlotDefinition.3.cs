@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _BaseParallelPlotDefinition<TLayoutDefinition, TParallelEncodingsDefinition> : _BasePlotDefinition<TLayoutDefinition, TParallelEncodingsDefinition>, IParallelPlotDefinition where TLayoutDefinition : ILayoutDefinition where TParallelEncodingsDefinition : IParallelEncodingsDefinition
+    public abstract class _BaseParallelPlotDefinition<TLayoutDefinition, TParallelEncodingsDefinition> : _BasePlotDefinition<TLayoutDefinition, TParallelEncodingsDefinition>, IParallelPlotDefinition where TLayoutDefinition : class, ILayoutDefinition where TParallelEncodingsDefinition : class, IParallelEncodingsDefinition
     {
         IValueEncodingDefinition[] _valueDefinitions;
         ISingleDataFieldDetailEncodingDefinition[] _detailDefinitions;

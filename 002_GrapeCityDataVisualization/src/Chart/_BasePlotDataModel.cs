@@ -31,6 +31,10 @@ namespace GrapeCity.DataVisualization.Chart {
 
         }
 
+        public IPlotDefinition _getDefinition() {
+            return _definition;
+        }
+
         public TEncodingsDefinition _getGenericEncodingsDefinition() {
             return _definition._getGenericEncodingsDefinition();
         }

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
 	public abstract class _BasePlotListLayoutDefinition<TOwnerDefinition> : _BaseLayoutDefinition<TOwnerDefinition>,
 		IPlotListLayoutDefinition
-		where TOwnerDefinition : IDefinition, IWithDvConfigOption, IWithPlotAreaOption, IWithLegendOptionPicker,
+		where TOwnerDefinition : class, IDefinition, IWithDvConfigOption, IWithPlotAreaOption, IWithLegendOptionPicker,
 		IWithPaletteColorProvider, IWithValueColorProvider, IWithSymbolDefinitionProvider
 	{
 		private readonly IAxisOption _emptyXAxisOption;

@@ -50,6 +50,24 @@ namespace GrapeCity.DataVisualization.Chart
             return _definition;
         }
 
+        IPlotDefinition IPlotView._getDefinition()
+        {
+            return _definition;
+        }
+
+        public virtual bool _hasSelectedPointView()
+        {
+            foreach (var pointView in this._getPointViews())
+            {
+                if (pointView._isSelected())
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
         protected virtual string _createIdentityContent()
         {
             var index = _getLayoutView()._findAllPlotViews().indexOf(this).toString();

@@ -139,7 +139,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private ITextView _textView;
 
-		public override IRegion _getClipping()
+		protected override IRegion _getClipping()
 		{
 			// When the option or text style is missing this stays null, which does not equal
 			// default(TextOverflow), so such labels get no clipping.

@@ -6,7 +6,7 @@ using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseSankeyPlotDefinition<TOwner> : _BasePlotDefinition<TOwner,
-        ISankeyEncodingsDefinition>, ISankeyPlotDefinition where TOwner : ILayoutDefinition
+        ISankeyEncodingsDefinition>, ISankeyPlotDefinition where TOwner : class, ILayoutDefinition
     {
         /// <summary>
         ///     The node label definition.

@@ -22,6 +22,11 @@ namespace GrapeCity.DataVisualization.Chart
 			return base._createDataLabelContainerView(definition);
 		}
 
+		public double _barWidth()
+		{
+			return _getStockShapeWidthPercentage();
+		}
+
 		public double _getStockShapeWidthPercentage()
 		{
 			IPlotBarOption plotBarOption = this._definition._plotConfigOption.bar;

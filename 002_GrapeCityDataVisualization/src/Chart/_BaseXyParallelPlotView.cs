@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             _axisViews = new List<ILineParallelAxisView>();
         }
-        public override IRegion _getClipping()
+        protected override IRegion _getClipping()
         {
             IRectangle clippingRectangle = _getClippingRectangle();
             if (clippingRectangle != null)

@@ -2,7 +2,6 @@ using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.String;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
-using static Tscp_9978ce59b7ec4c859e04c8863f9981c6._DvUtil;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _CartesianAnnotationOverlayItemView : _AnnotationOverlayItemView, ICartesianAnnotationOverlayItemView
     {
-        public _CartesianAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView)
+        public _CartesianAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView)
         {
             _overlayGroupView = overlayGroupView;
             var offset = AnnotationLib._parseCoordinateValue(this._owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption().offset);
@@ -22,9 +22,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected abstract IAnnotation _createAnnotation();
 
-        public virtual ICartesianAnnotationOverlayView _cartesianAnnotationOverlayView()
+        public virtual IAnnotationCartesianOverlayView _cartesianAnnotationOverlayView()
         {
-            return this._getAnnotationOverlayView() as ICartesianAnnotationOverlayView;
+            return this._getAnnotationOverlayView() as IAnnotationCartesianOverlayView;
         }
 
         public virtual List<double> _xs()

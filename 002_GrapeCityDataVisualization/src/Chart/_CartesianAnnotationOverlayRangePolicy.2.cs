@@ -90,9 +90,9 @@ namespace GrapeCity.DataVisualization.Chart
             return result;
         }
 
-        private readonly ICartesianAnnotationOverlayView _overlayView;
+        private readonly IAnnotationCartesianOverlayView _overlayView;
 
-        public _CartesianAnnotationOverlayRangePolicy(ICartesianAnnotationOverlayView overlayView)
+        public _CartesianAnnotationOverlayRangePolicy(IAnnotationCartesianOverlayView overlayView)
         {
             this._overlayView = overlayView;
         }

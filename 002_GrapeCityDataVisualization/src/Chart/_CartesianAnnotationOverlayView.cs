@@ -9,7 +9,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _CartesianAnnotationOverlayView<TPlotView> : _BaseAnnotationOverlayView<TPlotView, IAnnotationOverlayDefinition, IAnnotationOverlayItemView>, ICartesianAnnotationOverlayView where TPlotView : class, ICartesianPlotView
+    public abstract class _CartesianAnnotationOverlayView<TPlotView> : _BaseAnnotationOverlayView<TPlotView, IAnnotationOverlayDefinition, IAnnotationOverlayItemView>, IAnnotationCartesianOverlayView where TPlotView : class, ICartesianPlotView
     {
         private readonly List<IAnnotationOverlayItemView> _annotationOverlayItemViews;
         private List<ICartesianOverlayGroupView> _overlayGroupViews;

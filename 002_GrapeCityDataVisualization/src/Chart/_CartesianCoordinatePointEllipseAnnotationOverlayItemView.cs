@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _CartesianCoordinatePointEllipseAnnotationOverlayItemView : _XyCoordinateValueCartesianAnnotationOverlayItemView, IEllipseOverlayItemModel
     {
-        public _CartesianCoordinatePointEllipseAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
+        public _CartesianCoordinatePointEllipseAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
         {
         }
 

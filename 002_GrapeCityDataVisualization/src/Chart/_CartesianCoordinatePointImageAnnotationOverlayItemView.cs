@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         private double? _innerHeight;
         private double? _innerWidth;
 
-        public _CartesianCoordinatePointImageAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
+        public _CartesianCoordinatePointImageAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
         {
         }
 

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         private double? _angleValue;
         private readonly System.Collections.Generic.Dictionary<string, PathSymbol> _symbols;
 
-        public _CartesianCoordinatePointPathAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
+        public _CartesianCoordinatePointPathAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
             : base(overlayView, overlayGroupView)
         {
             this._pathList = new List<IPath>();
@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public class _CartesianCoordinateValuePathAnnotationOverlayItemView : _CartesianCoordinatePointPathAnnotationOverlayItemView
     {
-        public _CartesianCoordinateValuePathAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
+        public _CartesianCoordinateValuePathAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
             : base(overlayView, overlayGroupView)
         {
         }
@@ -158,7 +158,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         protected readonly ICartesianPointView _pointView;
 
-        public _CartesianPointPathAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView)
+        public _CartesianPointPathAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView)
             : base(overlayView, overlayGroupView)
         {
             this._pointView = pointView;

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.TypeScript;
     public abstract class _CartesianCoordinatePointRectangleAnnotationOverlayItemView : _XyCoordinateValueCartesianAnnotationOverlayItemView, IRectangleOverlayItemModel
     {
-        public _CartesianCoordinatePointRectangleAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
+        public _CartesianCoordinatePointRectangleAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
             : base(overlayView, overlayGroupView)
         {
         }
@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public class _CartesianCoordinateValueRectangleAnnotationOverlayItemView : _CartesianCoordinatePointRectangleAnnotationOverlayItemView
     {
-        public _CartesianCoordinateValueRectangleAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
+        public _CartesianCoordinateValueRectangleAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView)
             : base(overlayView, overlayGroupView)
         {
         }
@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         protected readonly ICartesianPointView _pointView;
 
-        public _CartesianPointRectangleAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView)
+        public _CartesianPointRectangleAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView)
             : base(overlayView, overlayGroupView)
         {
             this._pointView = pointView;

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _CartesianCoordinateValueEllipseAnnotationOverlayItemView : _CartesianCoordinatePointEllipseAnnotationOverlayItemView
     {
-        public _CartesianCoordinateValueEllipseAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
+        public _CartesianCoordinateValueEllipseAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
         {
         }
 

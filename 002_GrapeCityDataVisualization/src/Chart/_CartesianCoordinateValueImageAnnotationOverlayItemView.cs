@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _CartesianCoordinateValueImageAnnotationOverlayItemView : _CartesianCoordinatePointImageAnnotationOverlayItemView
     {
-        public _CartesianCoordinateValueImageAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
+        public _CartesianCoordinateValueImageAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) : base(overlayView, overlayGroupView)
         {
         }
 

@@ -36,7 +36,7 @@ public string? start{get{var startValue=this._start();return startValue==null?nu
 ///属性
 ///<para>终点数据</para></summary>
 public string? end{get{var endValue=this._end();return endValue==null?null:endValue._toString();}}
-public _CartesianLineCoordinateAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView,ICartesianOverlayGroupView overlayGroupView):base(overlayView,overlayGroupView){var positioner=this.
+public _CartesianLineCoordinateAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView,ICartesianOverlayGroupView overlayGroupView):base(overlayView,overlayGroupView){var positioner=this.
 _getAttachmentAgentManager();this.
 _bindAttachmentManager(positioner,"Line");}
 /// <summary>

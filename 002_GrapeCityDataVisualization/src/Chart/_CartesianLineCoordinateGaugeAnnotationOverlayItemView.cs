@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart{/// <summary>
 ///<para>Gauge cartesian line coordinate annotation overlay view.</para>
 ///<para>仪表笛卡尔线型标记视图</para></summary>
 public class _CartesianLineCoordinateGaugeAnnotationOverlayItemView:_CartesianLineCoordinateAnnotationOverlayItemView,INeedleOverlayItemModel
-{public _CartesianLineCoordinateGaugeAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView,ICartesianOverlayGroupView overlayGroupView):base(overlayView,overlayGroupView){}
+{public _CartesianLineCoordinateGaugeAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView,ICartesianOverlayGroupView overlayGroupView):base(overlayView,overlayGroupView){}
 /// <inheritdoc/>
 protected override IAnnotation _createAnnotation() {var annotation=new _LineGaugeAnnotation(null,null);var option=this.@_owner._getAnnotationOverlayDefinition()._getAnnotationOverlayOption()as INeedleOverlayOption;
 annotation.width=option!.

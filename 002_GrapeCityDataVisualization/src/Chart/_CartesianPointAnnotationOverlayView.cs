@@ -9,7 +9,7 @@ public class _CartesianPointAnnotationOverlayView:_CartesianAnnotationOverlayVie
 protected virtual IXyCoordinateValueCartesianAnnotationOverlayItemView _createOverlayItemView(ICartesianPointView pointView,ICartesianOverlayGroupView overlayGroupView) {var overlayItemView=this.
 _newCartesianPointAnnotationOverlayItemView(this,overlayGroupView,pointView);if(overlayItemView!=null) overlayItemView.
 _bindPointView(pointView);return overlayItemView;}
-private IXyCoordinateValueCartesianAnnotationOverlayItemView _newCartesianPointAnnotationOverlayItemView(ICartesianAnnotationOverlayView @this,ICartesianOverlayGroupView overlayGroupView,ICartesianPointView pointView) {var type= @this.
+private IXyCoordinateValueCartesianAnnotationOverlayItemView _newCartesianPointAnnotationOverlayItemView(IAnnotationCartesianOverlayView @this,ICartesianOverlayGroupView overlayGroupView,ICartesianPointView pointView) {var type= @this.
 _type();if(type=="Rectangle")return new _CartesianPointRectangleAnnotationOverlayItemView(@this,overlayGroupView,pointView);if(type=="Ellipse")return new _CartesianPointEllipseAnnotationOverlayItemView(@this,overlayGroupView,pointView);if(type=="Image")return new _CartesianPointImageAnnotationOverlayItemView(@this,overlayGroupView,pointView);if(type=="Path")return new _CartesianPointPathAnnotationOverlayItemView(@this,overlayGroupView,pointView);return default;}
 /// <inheritdoc/>
 public override void _buildOverlayItemViews() {base._buildOverlayItemViews();foreach(var pointView in this.

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _CartesianPointEllipseAnnotationOverlayItemView : _CartesianCoordinatePointEllipseAnnotationOverlayItemView
     {
         protected readonly ICartesianPointView _pointView;
-        public _CartesianPointEllipseAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView) : base(overlayView, overlayGroupView)
+        public _CartesianPointEllipseAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView) : base(overlayView, overlayGroupView)
         {
             _pointView = pointView;
         }

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _CartesianPointImageAnnotationOverlayItemView : _CartesianCoordinatePointImageAnnotationOverlayItemView
     {
         protected readonly ICartesianPointView _pointView;
-        public _CartesianPointImageAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView) : base(overlayView, overlayGroupView)
+        public _CartesianPointImageAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView) : base(overlayView, overlayGroupView)
         {
             _pointView = pointView;
         }

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region IEncodingLegendDefinitionBuilder接口实现
 
         /// <inheritdoc />
-        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition, Options.IEncodingOption option, IEncodingsDefinitionContext context, Options.IConfigPluginOption pluginOption)
+        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition, Options.IEncodingOption option, Options.IConfigPluginOption pluginOption)
         {
             if (plotDefinition is ICartesianPlotDefinition)
             {

@@ -15,6 +15,16 @@ namespace GrapeCity.DataVisualization.Chart
         public string _format { get; private set; }
         public string _label { get; private set; }
 
+        public IDataField _getDataField()
+        {
+            return _dataField;
+        }
+
+        public string _getFieldName()
+        {
+            return _dataField._name;
+        }
+
         public bool equalsWith(IDataFieldDefinition definition)
         {
             if (this == definition)

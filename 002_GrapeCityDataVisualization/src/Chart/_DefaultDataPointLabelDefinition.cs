@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _DefaultDataPointLabelDefinition<TOwnerDefinition>
         : _BaseDataLabelDefinition<TOwnerDefinition, IPlotConfigTextOption>, IDefaultDataPointLabelDefinition
-        where TOwnerDefinition : IPlotDefinition
+        where TOwnerDefinition : class, IPlotDefinition
     {
         public _DefaultDataPointLabelDefinition(TOwnerDefinition plotDefinition, IPlotConfigTextOption option)
             :base(plotDefinition, option)

@@ -258,7 +258,7 @@ namespace GrapeCity.DataVisualization.Chart
             return new _StringWrapResult(lines, canFitWidhtStrings);
         }
 
-        public IStringWrapPolicy buildStringWrapPolicy()
+        public IStringWrapPolicy buildStringWrapPolicy(GrapeCity.DataVisualization.Options.IOption option)
         {
             return this;
         }

@@ -67,19 +67,4 @@ namespace GrapeCity.DataVisualization.Chart
 			this._aggregateValues = aggregateValues;
 		}
 	}
-
-	public class _TotalDimensionValue : _DimensionValue, ITotalDimensionValue
-	{
-		private readonly string _totalLabel;
-
-		public _TotalDimensionValue(DataValueType rawValue, List<DataValueType> keys, string totalLabel) : base(rawValue, keys, null)
-		{
-			this._totalLabel = totalLabel;
-		}
-
-		public string _getTotalLabel()
-		{
-			return this._totalLabel;
-		}
-	}
 }

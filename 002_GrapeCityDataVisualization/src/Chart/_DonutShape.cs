@@ -212,9 +212,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IShape clone() => new _DonutShape(this.center.clone(), this.radius, this.innerRadius, this.startAngle, this.sweepAngle);
 
-        public override bool _contains(double x, double y)
+        public override bool _contains(IPoint point)
         {
-            var point = DrawingFactory.buildPoint(x, y);
             return this.isPointInside(point);
         }
     }

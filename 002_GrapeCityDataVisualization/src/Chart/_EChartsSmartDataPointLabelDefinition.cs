@@ -2,14 +2,14 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _EChartsSmartDataPointLabelDefinition : _BaseDataLabelDefinition<IPlotDefinition, IBelrovanRadialPlotSmartDataLabelOption>
+	public class _EChartsSmartDataPointLabelDefinition : _BaseDataLabelDefinition<IPlotDefinition, IDataLabelOption>
 	{
 		public _EChartsSmartDataPointLabelDefinition(IPlotDefinition plotDefinition, IBelrovanRadialPlotSmartDataLabelOption echartsSmartDataLabelOption)
 			: base(plotDefinition, echartsSmartDataLabelOption)
 		{
 		}
 
-		public override ICloneMaker<IDataLabelOption> _getDataLabelOptionCloneMarker()
+		protected override ICloneMaker<IDataLabelOption> _createDataLabelOptionCloneMarker()
 		{
 			return _EChartsDataLabelOptionCloneMarker._defaultCloneMarker;
 		}

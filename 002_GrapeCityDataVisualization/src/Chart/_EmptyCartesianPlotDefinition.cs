@@ -1,4 +1,4 @@
-using static GrapeCity.DataVisualization.Chart.Functions;
+using static GrapeCity.DataVisualization.TypeScript.Functions;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public class _EmptyCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner> where TOwner : class, ILayoutDefinition

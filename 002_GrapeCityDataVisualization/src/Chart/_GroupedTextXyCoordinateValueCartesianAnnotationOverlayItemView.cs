@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 			this._owner._id() + this._owner._getAnnotationOverlayItemViews().Count.ToString());
 		}
 
-		public _GroupedTextXyCoordinateValueCartesianAnnotationOverlayItemView(GrapeCity.DataVisualization.Chart.ICartesianAnnotationOverlayView overlayView, GrapeCity.DataVisualization.Chart.ICartesianOverlayGroupView overlayGroupView, GrapeCity.DataVisualization.Chart.ITextXyCoordinateValueCartesianAnnotationOverlayItemView hostItemView) : base(overlayView, overlayGroupView, hostItemView)
+		public _GroupedTextXyCoordinateValueCartesianAnnotationOverlayItemView(GrapeCity.DataVisualization.Chart.IAnnotationCartesianOverlayView overlayView, GrapeCity.DataVisualization.Chart.ICartesianOverlayGroupView overlayGroupView, GrapeCity.DataVisualization.Chart.ITextXyCoordinateValueCartesianAnnotationOverlayItemView hostItemView) : base(overlayView, overlayGroupView, hostItemView)
 		{
 		}
 	}

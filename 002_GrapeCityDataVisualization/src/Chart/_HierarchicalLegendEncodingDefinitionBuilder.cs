@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         public string name { get; private set; }
         public string type { get; private set; }
         public double priority { get; private set; }
-        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition, IEncodingOption option, IEncodingsDefinitionContext context, IConfigPluginOption pluginOption)
+        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition, IEncodingOption option, IConfigPluginOption pluginOption)
         {
             if (plotDefinition is IHierarchicalPlotDefinition)
             {

@@ -746,6 +746,11 @@ namespace GrapeCity.DataVisualization.Chart
             return base.queryInterface(name);
         }
 
+        public bool _contains(IPoint point)
+        {
+            return this._contains(point.x, point.y);
+        }
+
         public override bool _contains(double x, double y)
         {
             var point = DrawingFactory.buildPoint(x, y);

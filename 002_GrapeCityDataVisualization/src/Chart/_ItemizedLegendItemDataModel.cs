@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region IEncodingLegendDefinitionBuilder接口实现
 
         /// <inheritdoc />
-        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition, Options.IEncodingOption option, IEncodingsDefinitionContext context, Options.IConfigPluginOption pluginOption)
+        public override IEncodingLegendDefinition _buildLegendDefinition(IPlotDefinition plotDefinition, Options.IEncodingOption option, Options.IConfigPluginOption pluginOption)
         {
             var legendType = _legendType(option);
             if (legendType == null)

@@ -865,7 +865,7 @@ namespace GrapeCity.DataVisualization.Chart
             return this._legendListView_;
         }
         //IElementView
-        public virtual void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public virtual void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             callback.Invoke(this._titleView_, context);
         }

@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
         }
-        public override bool _contains(double x, double y)
+        public override bool _contain(IPoint point)
         {
             var lineTransformInfo = this._getLineTransformInfo();
 
@@ -99,7 +99,7 @@ namespace GrapeCity.DataVisualization.Chart
                       begin.x,
                       begin.y,
                       end.x,
-                      end.y, x, y
+                      end.y, point.x, point.y
                     );
                     return distance < strokeWidth;
                 }

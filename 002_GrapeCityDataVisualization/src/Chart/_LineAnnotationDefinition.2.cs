@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _LineAnnotationDefinition<TOption> : _BaseAnnotationOverlayDefinition<TOption>, ILineAnnotationDefinition
-        where TOption : ILineOverlayOption
+        where TOption : class, ILineOverlayOption
     {
         public ILineOverlayOption _getLineOverlayOption()
         {

@@ -301,6 +301,11 @@ namespace GrapeCity.DataVisualization.Chart
             return this._contains(point.x, point.y);
         }
 
+        public bool _contains(IPoint point)
+        {
+            return this._contains(point.x, point.y);
+        }
+
         public ITooltipContent _tooltipContent()
         {
             return null;

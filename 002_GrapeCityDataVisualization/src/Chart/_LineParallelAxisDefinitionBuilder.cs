@@ -1,3 +1,5 @@
+using GrapeCity.DataVisualization.Options;
+
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _LineParallelAxisDefinitionBuilder : IAxisDefinitionBuilder, IQueryInterface, IPlugin

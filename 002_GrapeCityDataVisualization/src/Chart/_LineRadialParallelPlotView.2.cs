@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
 		: _RadialParallelPlotView<TOwnerView, IParallelSeriesView, IParallelPlotDefinition, IParallelPlotData>,
 		ILineRadialParallelPlotView
 
-		where TOwnerView : IPlotListLayoutView
+		where TOwnerView : class, IPlotListLayoutView
 	{
 		public _LineRadialParallelPlotView(TOwnerView layoutView, IParallelPlotDefinition definition, IParallelPlotData plotData)
 			: base(layoutView, definition, plotData)

@@ -8,22 +8,22 @@ namespace GrapeCity.DataVisualization.Chart
         #region constructor
         public _LocationTraverseContext()
         {
-            this.found = false;
-            this.stopped = false;
+            this.hit = false;
+            this.handled = false;
             this.location = null;
         }
         #endregion
 
         #region properties
         private bool _found;
-        public bool found
+        public bool hit
         {
             get { return this._found; }
             set { this._found = value; }
         }
 
         private bool _stopped;
-        public bool stopped
+        public bool handled
         {
             get { return this._stopped; }
             set { this._stopped = value; }

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 		}
 
-		protected override IScrollUIContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
+		protected override IScrollableContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
 		{
 			IRectangle rectangle = this._owner._rectangle();
 

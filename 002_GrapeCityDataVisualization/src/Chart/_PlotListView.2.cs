@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _PlotListView<TOwnerView> : _ScrollableView<TOwnerView>, IPlotListView where TOwnerView : ICoordinateSystemView
+    public class _PlotListView<TOwnerView> : _ScrollableView<TOwnerView>, IPlotListView where TOwnerView : class, ICoordinateSystemView
     {
         private readonly string styleCategory = "";
         readonly List<IPlotAdditionView> underPlotOverlayViews;

@@ -66,6 +66,6 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IShape clone() => new _PolygonalLineShape(this.center, this.radius, this.angles, this.strokeWidth);
 
-        public override bool _contains(double x, double y) => false;
+        public override bool _contains(IPoint point) => false;
     }
 }

@@ -5,11 +5,11 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _RadialParallelPlotView<TOwnerView, TSeriesView, TPlotDefinition, TPlotDataModel>
-        : _BaseParallelPlotView<TOwnerView, TSeriesView, TPlotDefinition, TPlotDataModel>, IRadialParallelPlotView
-        where TOwnerView : IPlotListLayoutView
-        where TSeriesView : IParallelSeriesView
-        where TPlotDefinition : IParallelPlotDefinition
-        where TPlotDataModel : IParallelPlotData
+        : _BaseParallelPlotView<TOwnerView, TPlotDefinition, TPlotDataModel, TSeriesView>, IRadialParallelPlotView
+        where TOwnerView : class, IPlotListLayoutView
+        where TSeriesView : class, IParallelSeriesView
+        where TPlotDefinition : class, IParallelPlotDefinition
+        where TPlotDataModel : class, IParallelPlotData
     {
 
         public _RadialParallelPlotView(

@@ -20,7 +20,7 @@ public abstract class _RangeValueEncodingDefinition : _ValueEncodingDefinition,
 
     public Aggregate? _getAggregate() => _aggregate;
 
-    private readonly Aggregate? _aggregate;
+    public Aggregate? _aggregate { get; private set; }
 
     // #endregion
 

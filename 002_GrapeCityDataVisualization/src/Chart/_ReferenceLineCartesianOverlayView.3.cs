@@ -23,6 +23,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return _getOption() as IReferenceLineOverlayOption;
         }
+
+        public IReferenceLineDefinition _referenceLineOverlayDefinition()
+        {
+            return (IReferenceLineDefinition)_definition;
+        }
         
         protected virtual bool _shouldApplyColorFromPalette()
         {

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// ReferenceLine定义
     /// </summary>
-    public class _ReferenceLineDefinition : _BaseOverlayDefinition<IReferenceLineOverlayOption>, ILegendOverlayDefinition
+    public class _ReferenceLineDefinition : _BaseOverlayDefinition<IReferenceLineOverlayOption>, IReferenceLineDefinition
     {
         private IOverlayLegendDefinition __overlayLegendDefinition;
         public IOverlayLegendDefinition _overlayLegendDefinition { get { return this.__overlayLegendDefinition; } private set { this.__overlayLegendDefinition = value; } }
@@ -16,6 +16,11 @@ namespace GrapeCity.DataVisualization.Chart
             this._overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, legendSymbolViewBuilder);
         }
 
+
+        public IReferenceLineOverlayOption _getReferenceLineOverlayOption()
+        {
+            return _option;
+        }
 
         public override IOverlayView _buildOverlayView(IPlotView plotView)
         {

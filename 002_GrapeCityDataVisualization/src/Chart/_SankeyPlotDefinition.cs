@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Describes the chart's sankey plot.
     /// </summary>
     /// <typeparam name="TLayoutDefinition">Type describing chart's layout.</typeparam>
-    public abstract class _SankeyPlotDefinition<TLayoutDefinition> : _BasePlotDefinition<TLayoutDefinition, ISankeyEncodingsDefinition>, ISankeyPlotDefinition  where TLayoutDefinition : ILayoutDefinition
+    public abstract class _SankeyPlotDefinition<TLayoutDefinition> : _BasePlotDefinition<TLayoutDefinition, ISankeyEncodingsDefinition>, ISankeyPlotDefinition  where TLayoutDefinition : class, ILayoutDefinition
     {
         private ISankeyNodeLabelDefinition _nodeLabelDefinition;
 

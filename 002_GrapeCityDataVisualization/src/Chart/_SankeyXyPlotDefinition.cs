@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
 	using GrapeCity.DataVisualization.Options;
 
 	public class _SankeyXyPlotDefinition<TOwner> : _BaseSankeyPlotDefinition<TOwner>, ISankeyXyPlotDefinition 
-		where TOwner: ILayoutDefinition
+		where TOwner: class, ILayoutDefinition
 	{
 		public _SankeyXyPlotDefinition(TOwner layoutDefinition, IDataSchema schema,IPlotOption option) : base(layoutDefinition, schema, option)
 		{

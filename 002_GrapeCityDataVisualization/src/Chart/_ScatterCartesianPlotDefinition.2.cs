@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// cartesian scatter definition
     /// </summary>
     /// <typeparam name="TOwner">Layout definition type</typeparam>
-    public class _ScatterCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IScatterCartesianPlotDefinition where TOwner : ILayoutDefinition
+    public class _ScatterCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IScatterCartesianPlotDefinition where TOwner : class, ILayoutDefinition
     {
         /// <summary>
         /// override for new encoding definition builder

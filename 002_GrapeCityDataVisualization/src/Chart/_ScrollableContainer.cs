@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public IScrollbar _vScrollbar => _vscrollbar;
 
-		public bool _active()
+		public bool _activate()
 		{
 			bool result = false;
 
@@ -96,7 +96,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return result;
 		}
 
-		public void _inactive()
+		public void _deactivate()
 		{
 			if (this._hscrollbar != null)
 			{

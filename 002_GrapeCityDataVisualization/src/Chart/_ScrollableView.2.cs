@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _ScrollableView<TOwnerView> : _RectangleLayoutView<TOwnerView>, IScrollableView where TOwnerView : IView
+    public abstract class _ScrollableView<TOwnerView> : _RectangleLayoutView<TOwnerView>, IScrollableView where TOwnerView : class, IView
     {
         private double _scrollX;
         private double _scrollY;

@@ -4,8 +4,8 @@ using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _SeriesArea<TLocation, TSeriesAreaPiece> : _BaseSeriesArea<TLocation, TSeriesAreaPiece>, ICrossPointSplitSeriesArea
-   where TLocation : IXyLocation
-   where TSeriesAreaPiece : ISeriesAreaPiece
+   where TLocation : class, IXyLocation
+   where TSeriesAreaPiece : class, ISeriesAreaPiece
     {
         private readonly ICreateSeriesAreaPieceCallback<ICrossPointSplitSeriesArea, TLocation, TSeriesAreaPiece> _createSeriesAreaPieceCallback;
 

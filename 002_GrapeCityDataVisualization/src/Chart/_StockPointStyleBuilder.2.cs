@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _StockPointStyleBuilder<TPointView> : _CartesianPointStyleBuilder<TPointView> where TPointView : IStockPointView
+    public class _StockPointStyleBuilder<TPointView> : _CartesianPointStyleBuilder<TPointView> where TPointView : class, IStockPointView
     {
         public _StockPointStyleBuilder(bool useSymbolStyle = false, IPointColorBuilder pointColorBuilder = null) : base(useSymbolStyle, pointColorBuilder)
         {

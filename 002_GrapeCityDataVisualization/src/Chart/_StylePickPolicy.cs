@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
 
-    public abstract class _BaseItemizedLegendDataModel<TDefinition> : _BaseSingleLegendDataModel<TDefinition>, IItemizedLegendDataModel where TDefinition : ILegendDefinition
+    public abstract class _BaseItemizedLegendDataModel<TDefinition> : _BaseSingleLegendDataModel<TDefinition>, IItemizedLegendDataModel where TDefinition : class, ILegendDefinition
     {
         public _BaseItemizedLegendDataModel(TDefinition definition) : base(definition)
         {
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
             return this._titleText;
         }
 
-        public GrapeCity.DataVisualization.Options.ILegendItemOption _getOption()
+        public GrapeCity.DataVisualization.Options.ILegendItemOption _getLegendItemOption()
         {
             return this._option;
         }

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public class _SunburstPlotDefinition<TOwner> : _BaseHierarchicalPlotDefinition<TOwner>
-		 where TOwner : ILayoutDefinition
+		 where TOwner : class, ILayoutDefinition
 	{
 		public _SunburstPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option):base(layoutDefinition,schema,option,null)
 		{}

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
 						{
 							return;
 						}
-						if (!(view is GrapeCity.DataVisualization.Chart.ICartesianAnnotationOverlayView))
+						if (!(view is GrapeCity.DataVisualization.Chart.IAnnotationCartesianOverlayView))
 						{
 							return;
 						}

@@ -36,6 +36,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         readonly private IStringFormatting stringFormatting;
 
+        public IStyle style { get; private set; }
+
         public string _format()
         {
             return format;

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         private readonly string __groupName;
         private IStyle __style;
         private GrapeCity.DataVisualization.Options.ITextStyleOption __textStyle;
-        public _TextXyCoordinatePointAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, string groupName) :
+        public _TextXyCoordinatePointAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, string groupName) :
             base(overlayView, overlayGroupView)
         {
             __groupedViews = new List<IGroupedTextXyCoordinateValueCartesianAnnotationOverlayItemView> { };
@@ -133,7 +133,7 @@ namespace GrapeCity.DataVisualization.Chart
     }
     public class _TextXyCoordinateValueAnnotationOverlayItemView : _TextXyCoordinatePointAnnotationOverlayItemView
     {
-        public _TextXyCoordinateValueAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, string groupName) :
+        public _TextXyCoordinateValueAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, string groupName) :
             base(overlayView, overlayGroupView, groupName)
         {
         }

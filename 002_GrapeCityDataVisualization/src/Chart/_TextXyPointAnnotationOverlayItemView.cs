@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _TextXyPointAnnotationOverlayItemView : _TextXyCoordinatePointAnnotationOverlayItemView
     {
         protected readonly ICartesianPointView _pointView;
-        public _TextXyPointAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView, string groupName) :
+        public _TextXyPointAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, ICartesianPointView pointView, string groupName) :
             base(overlayView, overlayGroupView, groupName)
         {
             this._pointView = pointView;

@@ -86,6 +86,10 @@ namespace GrapeCity.DataVisualization.Chart
         }
         #endregion
         #region _DrawContext
+        public ITreeMapPlotDefinition _getTreeMapPlotDefinition()
+        {
+            return _definition as ITreeMapPlotDefinition;
+        }
         public ITreeMapPointView _getRootTreeMapPointView()
         {
             return _rootPointView;

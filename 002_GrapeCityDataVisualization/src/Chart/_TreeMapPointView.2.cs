@@ -428,6 +428,18 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._parentPointView;
         }
+        public bool _isSelfOrParentSelected()
+        {
+            if (this._isSelected())
+            {
+                return true;
+            }
+            if (this._parentPointView != null)
+            {
+                return this._parentPointView._isSelfOrParentSelected();
+            }
+            return false;
+        }
         public IRectangle _getLayoutRectangle()
         {
             return _layoutRect;

@@ -16,6 +16,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
         }
 
+        public ITrendlineDefinition _trendlineOverlayDefinition()
+        {
+            return this._definition;
+        }
+
         bool _isOneGroup()
         {
             return (int)_getOption().detailLevel == NumberTable.a(0);

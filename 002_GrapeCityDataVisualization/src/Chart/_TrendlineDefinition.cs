@@ -13,6 +13,11 @@ namespace GrapeCity.DataVisualization.Chart
             this._overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, overlayLegendSymbolViewBuilder);
         }
 
+        public ITrendlineOverlayOption _getTrendlineOverlayOption()
+        {
+            return _option;
+        }
+
         public double? _getDensity()
         {
             return null;

@@ -1,3 +1,4 @@
+using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 
@@ -5,8 +6,9 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _UnpivotDataSchemaBuilder: _DataSchemaBuilder
     {
-        protected override Dictionary<string, IDataField> _analyseItems(string dataSourceName, List<object> items, IDateStringParser dateStringParser)
+        protected override Dictionary<string, IDataField> _analyseItems(List<object> items, IDateStringParser dateStringParser, IDataOption dataOption)
         {
+            var dataSourceName = dataOption.name;
             var fields = new Dictionary<string, IDataField>();
             foreach(var item in items)
             {

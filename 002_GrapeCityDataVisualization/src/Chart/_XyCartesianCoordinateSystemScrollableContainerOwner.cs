@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
         }
 
-        protected override IScrollUIContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
+        protected override IScrollableContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
         {
             var axesAreaRect = _getAxesAreaRectangle();
 

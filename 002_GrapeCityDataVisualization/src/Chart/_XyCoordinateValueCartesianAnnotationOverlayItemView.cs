@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     public abstract class _XyCoordinateValueCartesianAnnotationOverlayItemView : _CartesianAnnotationOverlayItemView, IXyCoordinateValueCartesianAnnotationOverlayItemView, ICartesianAnnotationOverlayItemView, IAnnotationOverlayItemView, IOverlayItemView, IView, IQueryInterface, IHoverView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IViewModel, IModel, ICartesianOverlayItemView
     {
         private ICoordinateValue __coordinateValue;
-        public _XyCoordinateValueCartesianAnnotationOverlayItemView(ICartesianAnnotationOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) :
+        public _XyCoordinateValueCartesianAnnotationOverlayItemView(IAnnotationCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView) :
             base(overlayView, overlayGroupView)
         {
         }
@@ -65,9 +65,9 @@ namespace GrapeCity.DataVisualization.Chart
                 this._bindAttachmentManager(attachmentManager, "coordinateValue");
             }
         }
-        public override ICartesianAnnotationOverlayView _cartesianAnnotationOverlayView()
+        public override IAnnotationCartesianOverlayView _cartesianAnnotationOverlayView()
         {
-            return this._getAnnotationOverlayView() as ICartesianAnnotationOverlayView;
+            return this._getAnnotationOverlayView() as IAnnotationCartesianOverlayView;
         }
         public override bool _isVisible()
         {

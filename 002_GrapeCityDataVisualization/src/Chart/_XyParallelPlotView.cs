@@ -7,12 +7,12 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _XyParallelPlotView<TOwnerView, TSeriesView, TPlotDefinition, TPlotDataModel> :
-        _BaseParallelPlotView<TOwnerView, TSeriesView, TPlotDefinition, TPlotDataModel>,
+        _BaseParallelPlotView<TOwnerView, TPlotDefinition, TPlotDataModel, TSeriesView>,
         IXyParallelPlotView
-        where TOwnerView : IPlotListLayoutView
-        where TSeriesView : IParallelSeriesView
-        where TPlotDefinition : IParallelPlotDefinition
-        where TPlotDataModel : IParallelPlotData
+        where TOwnerView : class, IPlotListLayoutView
+        where TSeriesView : class, IParallelSeriesView
+        where TPlotDefinition : class, IParallelPlotDefinition
+        where TPlotDataModel : class, IParallelPlotData
     {
         protected List<ILineParallelAxisView> _axisViews;
 

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _CartesianCoordinateSystemScrollableContainerOwner(TOwnerView owner, bool horizontalScrollbarVisible, bool verticalScrollbarVisible) : base(owner, horizontalScrollbarVisible, verticalScrollbarVisible) {
         }
 
-        protected override IScrollUIContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
+        protected override IScrollableContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
         {
             var plotListRect = _owner._getPlotListView()._getRectangle();
             return _ScrollUtility._buildScrollableContainer(this, _owner, plotListRect, plotListRect, _owner._getPlotListView()._getLogicSize(), horizontalScrollbarVisible, verticalScrollbarVisible);

@@ -241,7 +241,7 @@ namespace GrapeCity.DataVisualization.Chart
 }
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface ILineToPathCommand : IPathCommand, ICloneable<IPathCommand>, System.IEquatable<IPathCommand> /* GrapeCity.DataVisualization.Chart.ILineToPathCommand */
+    public interface ILineToPathCommand : IPathCommand, ICloneable<IPathCommand>, IEquatable<IPathCommand> /* GrapeCity.DataVisualization.Chart.ILineToPathCommand */
     {
         double x { get; } // GrapeCity.DataVisualization.Chart.ILineToPathCommand.x
         double y { get; } // GrapeCity.DataVisualization.Chart.ILineToPathCommand.y
@@ -249,7 +249,7 @@ namespace GrapeCity.DataVisualization.Chart
 }
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface ILineTransformInfo : ITransformInfo, System.IEquatable<ITransformInfo>, ICloneable<ITransformInfo> /* GrapeCity.DataVisualization.Chart.ILineTransformInfo */
+    public interface ILineTransformInfo : ITransformInfo, IEquatable<ITransformInfo>, ICloneable<ITransformInfo> /* GrapeCity.DataVisualization.Chart.ILineTransformInfo */
     {
         IPoint _getStart(); // GrapeCity.DataVisualization.Chart.ILineTransformInfo._getStart
         IPoint _getEnd(); // GrapeCity.DataVisualization.Chart.ILineTransformInfo._getEnd
@@ -292,7 +292,7 @@ namespace GrapeCity.DataVisualization.Chart
 }
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface ILinearGradientColor : IColor, System.IEquatable<IColor> /* GrapeCity.DataVisualization.Chart.ILinearGradientColor */
+    public interface ILinearGradientColor : IColor, IEquatable<IColor> /* GrapeCity.DataVisualization.Chart.ILinearGradientColor */
     {
         GrapeCity.DataVisualization.Options.GradientUnits gradientUnits { get; } // GrapeCity.DataVisualization.Chart.ILinearGradientColor.gradientUnits
         double x1 { get; } // GrapeCity.DataVisualization.Chart.ILinearGradientColor.x1
@@ -480,7 +480,7 @@ namespace GrapeCity.DataVisualization.Chart
 }
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IMatrixTransformInfo : ITransformInfo, System.IEquatable<ITransformInfo>, ICloneable<ITransformInfo> /* GrapeCity.DataVisualization.Chart.IMatrixTransformInfo */
+    public interface IMatrixTransformInfo : ITransformInfo, IEquatable<ITransformInfo>, ICloneable<ITransformInfo> /* GrapeCity.DataVisualization.Chart.IMatrixTransformInfo */
     {
         double _getRotation(); // GrapeCity.DataVisualization.Chart.IMatrixTransformInfo._getRotation
         void _setRotation(double value); // GrapeCity.DataVisualization.Chart.IMatrixTransformInfo._setRotation
@@ -526,13 +526,13 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// When onlyCheckProxy is true, the lookup is limited to the proxy itself.
         /// </summary>
-        PropertyValueResult get(string path, bool onlyCheckProxy = false); // GrapeCity.DataVisualization.Chart.IModelProxy.get
+        _PropertyValueResult get(string path, bool onlyCheckProxy = false); // GrapeCity.DataVisualization.Chart.IModelProxy.get
         void set(string path, object value); // GrapeCity.DataVisualization.Chart.IModelProxy.set
     }
 }
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IMoveToPathCommand : IPathCommand, ICloneable<IPathCommand>, System.IEquatable<IPathCommand> /* GrapeCity.DataVisualization.Chart.IMoveToPathCommand */
+    public interface IMoveToPathCommand : IPathCommand, ICloneable<IPathCommand>, IEquatable<IPathCommand> /* GrapeCity.DataVisualization.Chart.IMoveToPathCommand */
     {
         double x { get; } // GrapeCity.DataVisualization.Chart.IMoveToPathCommand.x
         double y { get; } // GrapeCity.DataVisualization.Chart.IMoveToPathCommand.y

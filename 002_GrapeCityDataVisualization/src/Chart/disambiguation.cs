@@ -572,7 +572,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public interface IClippingRegion : IRegion, IEquatable<IRegion>
     {
-        bool _contains(IPoint point);
+        bool _contains(double x, double y);
     }
 
     public interface IColorIterator

@@ -7,7 +7,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Core
 {
-    class DelegateCompararer<T0> : IComparer<T0>, IComparer
+    class DelegateCompararer<T0> : System.Collections.Generic.IComparer<T0>, IComparer
     {
         public DelegateCompararer(Func<T0, T0, double> cmp)
         {
@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Core
 
     class List<T0>
     {
-        public List(IComparer<T0> cmp)
+        public List(System.Collections.Generic.IComparer<T0> cmp)
         {
             if (cmp == null)
             {
@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Core
             _cmp = cmp;
         }
 
-        private IComparer<T0> _cmp;
+        private System.Collections.Generic.IComparer<T0> _cmp;
 
         public void sort(System.Collections.Generic.List<T0> list)
         {

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Options
             this._height = null;
             if (option.HasValue)
             {
-                global::d.a<_SizeOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Options
             this._height = default(global::System.Nullable<double>);
             if (option.HasValue)
             {
-                global::d.a<_SjsLegendSymbolSizeOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Options
             this._symbolSize = null;
             if (option.HasValue)
             {
-                global::d.a<_SjsLegendViewManagerOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Options {
             this._end = null;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Options {
             this.forecast = null;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -107,7 +107,7 @@ namespace GrapeCity.DataVisualization.Options {
             this.bottom = 0;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Options {
             this.type = null;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -244,7 +244,7 @@ namespace GrapeCity.DataVisualization.Options {
             this._period = null;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -289,7 +289,7 @@ namespace GrapeCity.DataVisualization.Options {
             this.shape = null;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -452,7 +452,7 @@ namespace GrapeCity.DataVisualization.Options {
             this._row = null;
 
             if (option != null) {
-                _JsonOption.from(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -312,7 +312,7 @@ namespace GrapeCity.DataVisualization.Options
             this._shapes = null;
             this._plugins = null;
             if ((option != null)) {
-                _OptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }
@@ -370,7 +370,7 @@ namespace GrapeCity.DataVisualization.Options
             this._type = null;
             this._arguments = null;
             if ((option != null)) {
-                _OptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }
@@ -417,7 +417,7 @@ namespace GrapeCity.DataVisualization.Options
             this._aggregate = null;
             this._alias = null;
             if ((option != null)) {
-                _OptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }
@@ -445,7 +445,7 @@ namespace GrapeCity.DataVisualization.Options
                 base(null, strictMode) {
             this._padding = null;
             if ((option != null)) {
-                _OptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }
@@ -491,7 +491,7 @@ namespace GrapeCity.DataVisualization.Options
             this._plots = new System.Collections.Generic.List<string>();
             this._layoutMode = null;
             if ((option != null)) {
-                _OptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

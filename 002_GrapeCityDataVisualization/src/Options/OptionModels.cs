@@ -79,7 +79,7 @@ namespace GrapeCity.DataVisualization.Options
         _extentKeyword = GradientExtentKeyword.farthestCorner;
         if (option != null)
         {
-          Deserialize<_RadialGradientOption>(this, option, strictMode);
+          JsonOption.to(this, option, strictMode);
         }
       }
 
@@ -198,7 +198,7 @@ namespace GrapeCity.DataVisualization.Options
         _upper = null;
         if (option != null)
         {
-          Deserialize<_RangeFieldOption>(this, option, strictMode);
+          JsonOption.to(this, option, strictMode);
         }
       }
 
@@ -339,7 +339,7 @@ namespace GrapeCity.DataVisualization.Options
         _filter = null;
         if (option != null)
         {
-          Deserialize<_RangeFieldValueEncodingOption>(this, option, strictMode);
+          JsonOption.to(this, option, strictMode);
         }
       }
 
@@ -473,7 +473,7 @@ namespace GrapeCity.DataVisualization.Options
         _separationSpace = null;
         if (option != null)
         {
-          Deserialize<_RankflowOption>(this, option, strictMode);
+          JsonOption.to(this, option, strictMode);
         }
       }
 
@@ -515,7 +515,7 @@ namespace GrapeCity.DataVisualization.Options
         _rankflow = null;
         if (option != null)
         {
-          Deserialize<_RankflowPlotConfigOption>(this, option, strictMode);
+          JsonOption.to(this, option, strictMode);
         }
       }
 

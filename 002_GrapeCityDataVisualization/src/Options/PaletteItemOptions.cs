@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Options
     using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.Chart;
     
-    partial interface IDvOption
+    public partial interface IDvOption : IOption
     {
         List<IPlotOption> plots { get; set; }
         IConfigOption config { get; set; }

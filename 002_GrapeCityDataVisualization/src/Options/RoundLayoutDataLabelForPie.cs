@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Options
             _length2 = null;
             if (option != null)
             {
-                _JsonUtils.parseJsonElementTo(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Options
             _distanceToConnectingLine = 0;
             if (option != null)
             {
-                _JsonUtils.parseJsonElementTo(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
@@ -208,7 +208,7 @@ namespace GrapeCity.DataVisualization.Options
             _labelCenter = null;
             if (option != null)
             {
-                _JsonUtils.parseJsonElementTo(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Options
             _ignoreCase = null;
             if (option.HasValue)
             {
-                this.fromJson(option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Options
             this._period = default;
             if ((option != null))
             {
-                Serializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

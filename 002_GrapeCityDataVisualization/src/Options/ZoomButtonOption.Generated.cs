@@ -211,7 +211,7 @@ namespace GrapeCity.DataVisualization.Options
             this._orientation = GrapeCity.DataVisualization.Chart.Orientation.Vertical;
             if ((option != null))
             {
-                Serializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -92,7 +92,7 @@ namespace GrapeCity.DataVisualization.Options
             this._zoomMode = null;
             if ((option != null))
             {
-                Serializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Options
     this.ascendingDimension = dp.a(0) != 0;
     if (option != null)
     {
-    d.a<_AxisDataModelArgumentsOption>(this, option, strictMode);
+    JsonOption.to(this, option, strictMode);
     }
   }
  }

@@ -1290,7 +1290,7 @@ namespace GrapeCity.DataVisualization.Options
             this._axisPadding = 0;
             if (option.HasValue)
             {
-                _OptionDeserializer.deserialize<_AxisOption>(this, option, strictMode);
+                GrapeCity.DataVisualization.Chart.JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonOption.Apply(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Options
         {
 
             if(option.HasValue)
-                Deserializer.deserialize<_BELROVANDataLabelOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
 
         public IGCESDataLabelOption clone(){

@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Options
             #endregion
             if (option.HasValue)
             {
-                OptionUtil.MergeOption<_BELROVANDonutFlippingDataLabelOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Options
         {
             if (option != null)
             {
-                JsonSerializerHelper.FillOptionProperties(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Options
             bs = null;
             if (option != null)
             {
-                _JsonScriptableOptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Options
             bv = null;
             if (option != null)
             {
-                _JsonScriptableOptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

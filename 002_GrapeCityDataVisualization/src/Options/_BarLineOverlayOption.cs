@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Options
             m = null;
             if (option != null)
             {
-                _JsonScriptableOptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

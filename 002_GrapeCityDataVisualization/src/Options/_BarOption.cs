@@ -113,7 +113,7 @@ namespace GrapeCity.DataVisualization.Options
             : base(null, strictMode)
         {
             if (option.HasValue)
-                _OptionDeserializer.deserialize<_BarOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
     }
 }

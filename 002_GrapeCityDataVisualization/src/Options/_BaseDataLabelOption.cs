@@ -91,7 +91,7 @@ namespace GrapeCity.DataVisualization.Options
             : base(null, strictMode)
         {
             if (option.HasValue)
-                _OptionDeserializer.deserialize<_BaseDataLabelOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
 
         protected void _copyDataLabelTo(_BaseDataLabelOption other)

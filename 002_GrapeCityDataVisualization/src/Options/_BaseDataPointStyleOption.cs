@@ -245,7 +245,7 @@ namespace GrapeCity.DataVisualization.Options
       _altStyle = null;
       if (option != null)
       {
-        _Option.deserialize(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
 

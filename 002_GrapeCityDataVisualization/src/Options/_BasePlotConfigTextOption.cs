@@ -148,7 +148,7 @@ namespace GrapeCity.DataVisualization.Options
       _connectingLineStyle = null;
       if (option != null)
       {
-        _Option.deserialize(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
 

@@ -211,7 +211,7 @@ namespace GrapeCity.DataVisualization.Options
             this._fill = null;
             if (option != null)
             {
-                _Option.assign(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Options
 			_verticalRadius = null;
 			if (option.HasValue)
 			{
-				_OptionDeserializer.deserialize<_BorderRadiusOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

@@ -96,7 +96,7 @@ namespace GrapeCity.DataVisualization.Options
 			_bottomLeft = null;
 			if (option.HasValue)
 			{
-				_OptionDeserializer.deserialize<_BorderRadiusValueOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

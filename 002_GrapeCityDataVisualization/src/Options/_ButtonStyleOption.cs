@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Options
 			_stroke = null;
 			if (option.HasValue)
 			{
-				_OptionDeserializer.deserialize<_ButtonStyleOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Options
 			_outputAs = null;
 			if (option.HasValue)
 			{
-				_OptionDeserializer.deserialize<_CalculateTransformOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

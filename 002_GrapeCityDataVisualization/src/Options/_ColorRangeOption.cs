@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Options
             // if option is not provided, create default options.
             if (option == null) return;
 
-            this._apply_default_value(option.Value, strictMode);
+            JsonOption.to(this, option, strictMode);
         }
 
 

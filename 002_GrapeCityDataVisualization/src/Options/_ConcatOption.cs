@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Options
             _type = ConcatType.Horizontal;
             _customArray = null;
             if (option != null)
-                _JsonDeserializer.JsonDeserializer(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
     }
 }

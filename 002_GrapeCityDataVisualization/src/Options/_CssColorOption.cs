@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
         public _CssColorOption(JsonElement? option = null, bool? strictMode = null, string color = null) : base(null, strictMode)
         {
             _color = null;
-            if (option != null) { _FromJson(this, option, strictMode); }
+            if (option != null) { JsonOption.to(this, option, strictMode); }
             if (color != null) { _color = color; }
         }
 

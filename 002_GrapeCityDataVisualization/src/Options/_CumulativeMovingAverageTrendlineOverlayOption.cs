@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Options
         {
             __type = "cumulativeMovingAverage";
             _period = null;
-            if (option != null) _FromJson(this, option, strictMode);
+            if (option != null) JsonOption.to(this, option, strictMode);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Options
             _type = null;
             _values = null;
             _dateFormats = null;
-            if (option != null) { _FromJson(this, option, strictMode); }
+            if (option != null) { JsonOption.to(this, option, strictMode); }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._labelCenter = null;
 			if (option.HasValue)
 			{
-				__init<_EChartsLabelShapeOption>(option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

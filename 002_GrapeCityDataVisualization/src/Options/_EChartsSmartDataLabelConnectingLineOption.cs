@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Options
 			this.length2 = 15;
 			if (option.HasValue)
 			{
-				__init<_EChartsSmartDataLabelConnectingLineOption>(option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._shape = new _EChartsLabelShapeOption();
 			if (option.HasValue)
 			{
-				__init<_EChartsSmartDataLabelOption>(option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

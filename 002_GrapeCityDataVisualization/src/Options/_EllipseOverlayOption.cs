@@ -79,7 +79,7 @@ this.__type="annotation.ellipse";
     {
         if(option.HasValue)
         {
-            _JsonDeserializer.create<_EllipseOverlayOption>().deserializeOption(this, option, strictMode);
+            JsonOption.to(this, option, strictMode);
 
         }
     }

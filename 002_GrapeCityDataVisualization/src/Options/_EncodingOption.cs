@@ -47,7 +47,7 @@ public _EncodingOption(JsonElement? option=null,bool? strictMode=null): base(nul
     {
         if(option.HasValue)
         {
-            _JsonDeserializer.create<_EncodingOption>().deserializeOption(this, option, strictMode);
+            JsonOption.to(this, option, strictMode);
 
         }
     }

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Options {
     public _ErrorBarOption(System.Nullable<System.Text.Json.JsonElement> option = null, System.Nullable<bool> strictMode = null) : base(null, strictMode) {
       __type = "errorBar";
       if (option != null) {
-        _IOptionMetadata.parseJsonObject(this, option, strictMode);
+        GrapeCity.DataVisualization.Chart.JsonOption.to(this, option, strictMode);
       }
     }
     private double? _value = null;

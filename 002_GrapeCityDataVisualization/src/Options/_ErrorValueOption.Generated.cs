@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Options {
   public class _ErrorValueOption : _Option, IErrorValueOption {
     public _ErrorValueOption(System.Nullable<System.Text.Json.JsonElement> option = null, System.Nullable<bool> strictMode = null) : base(null, strictMode) {
       if (option != null) {
-        _IOptionMetadata.parseJsonObject(this, option, strictMode);
+        GrapeCity.DataVisualization.Chart.JsonOption.to(this, option, strictMode);
       }
     }
     private double? _positive = null;

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Options
     this.plotNames = null;
     if (option != null)
     {
-    d.a<_ExcelAxisDataModelArgumentsOption>(this, option, strictMode);
+    JsonOption.to(this, option, strictMode);
     }
   }
  }

@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonDeserializer.DeserializeObjectOption<_ExcelIntervalHiddenAxisPluginOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

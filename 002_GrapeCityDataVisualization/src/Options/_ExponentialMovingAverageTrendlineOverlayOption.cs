@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonDeserializer.DeserializeObjectOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonDeserializer.DeserializeObjectOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

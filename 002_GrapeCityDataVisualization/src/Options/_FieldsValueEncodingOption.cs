@@ -130,7 +130,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonDeserializer.DeserializeObjectOption<_FieldsValueEncodingOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonDeserializer.DeserializeObjectOption<_FilterConditionsEncodingOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

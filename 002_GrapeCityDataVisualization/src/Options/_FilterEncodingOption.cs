@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                _JsonDeserializer.DeserializeObjectOption<_FilterEncodingOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

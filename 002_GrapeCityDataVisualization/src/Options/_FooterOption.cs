@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Options
         {
 
             if(option.HasValue)
-                Deserializer.deserialize<_FooterOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Options
         {
 
             if(option.HasValue)
-                Deserializer.deserialize<_FormatOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
 
         public IFormatOption clone(){

@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Options
         {
 __type = "FourierTrendline";
             if(option.HasValue)
-                Deserializer.deserialize<_FourierTrendlineOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
     }
 }

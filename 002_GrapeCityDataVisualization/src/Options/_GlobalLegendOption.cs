@@ -248,7 +248,7 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			if (option != null)
 			{
-				OptionHelper.setProperties<_GlobalLegendOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

@@ -266,7 +266,7 @@ namespace GrapeCity.DataVisualization.Options
             this._width = (IValueOption)null;
             this._maxHeight = (IValueOption)null;
 
-            if (option != null) _Option._parseOption<_HeaderOption>(this, option, _strictMode);
+            if (option != null) JsonOption.to(this, option, _strictMode);
         }
     }
 }

@@ -160,7 +160,7 @@ namespace GrapeCity.DataVisualization.Options
             _angle = (double?)null;
             _source = (string)null;
 
-            if (option != null) _Option._parseOption<_ImageOverlayOption>(this, option, _strictMode);
+            if (option != null) JsonOption.to(this, option, _strictMode);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Options
     public override bool _canConvert(JsonElement json, IJsonDeserializerContext context) {
       if (base._canConvert(json, context)) {
         JsonElement? optionJson = null;
-        _OptionDeserializer._deserialize<_ColorStopOption>(new _ColorStopOption(optionJson, context._strictMode), json, context);
+        JsonOption.to(new _ColorStopOption(optionJson, context._strictMode), json, context);
         return true;
       }
       return false;
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Options
 
       JsonElement? optionJson = null;
       _ColorStopOption option = new _ColorStopOption(optionJson, context._strictMode);
-      _OptionDeserializer._deserialize<_ColorStopOption>(option, json, context);
+      JsonOption.to(option, json, context);
       if (option.color != null && json.getProperty("color").isNotNull())
       {
         return option;

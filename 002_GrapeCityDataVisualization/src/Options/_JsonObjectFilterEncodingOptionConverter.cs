@@ -13,18 +13,18 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		override public IFilterEncodingOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.hasProperty(json,"conditions"))
+			if (_JsonElementExtension._hasProperty(json,"conditions"))
 			{
 				_FilterConditionsEncodingOption option = new _FilterConditionsEncodingOption(default(JsonElement?), context._strictMode);
-				_OptionJsonLoader._load(option, json, context);
+				JsonOption.to(option, json, context);
 				return option;
 			}
-			else if (_JsonHelpers.hasProperty(json,"field"))
+			else if (_JsonElementExtension._hasProperty(json,"field"))
 			{
-				if (_JsonHelpers.hasProperty(json,"value"))
+				if (_JsonElementExtension._hasProperty(json,"value"))
 				{
 					_FieldValueFilterEncodingOption option = new _FieldValueFilterEncodingOption(default(JsonElement?), context._strictMode);
-					_OptionJsonLoader._load(option, json, context);
+					JsonOption.to(option, json, context);
 					return option;
 				}
 			}

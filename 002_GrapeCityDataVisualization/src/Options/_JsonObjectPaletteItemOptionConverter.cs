@@ -20,16 +20,16 @@ namespace GrapeCity.DataVisualization.Options
 				{
 					return true;
 				}
-				if (_JsonHelpers.hasProperty(json,"color"))
+				if (_JsonElementExtension._hasProperty(json,"color"))
 				{
-					if (!_JsonHelpers.isUndefined(_JsonHelpers.getProperty(json, "color")))
+					if (!_JsonElementExtension._isUndefined(_JsonElementExtension._getProperty(json, "color")))
 					{
-						JsonElement color = _JsonHelpers.getProperty(json, "color");
+						JsonElement color = _JsonElementExtension._getProperty(json, "color");
 						int? itemType = _EnumExtension._toEnumValueOrNull(color, typeof(PaletteItemType));
 						int? colorType = _EnumExtension._toEnumValueOrNull(color, typeof(ColorOptionType));
 						if (itemType != null)
 						{
-							if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+							if (_JsonElementExtension._hasProperty(json, "type") || _JsonElementExtension._hasProperty(json, "color"))
 							{
 								return true;
 							}
@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Options
 						{
 							if (colorType != null)
 							{
-								if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+								if (_JsonElementExtension._hasProperty(json, "type") || _JsonElementExtension._hasProperty(json, "color"))
 								{
 									return true;
 								}
@@ -57,18 +57,18 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		private bool _checkOption(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.hasProperty(json,"item"))
+			if (_JsonElementExtension._hasProperty(json,"item"))
 			{
-				JsonElement item = _JsonHelpers.getProperty(json, "item");
-				if (!_JsonHelpers.isJsonObject(item))
+				JsonElement item = _JsonElementExtension._getProperty(json, "item");
+				if (!_JsonElementExtension._isObject(item))
 				{
 					this._processError((item), context, ErrorCode._JsonConverter_ReadFailed_InvalidKeyValue);
 					return false;
 				}
 			}
-			if (_JsonHelpers.hasProperty(json,"color"))
+			if (_JsonElementExtension._hasProperty(json,"color"))
 			{
-				if (!this._checkColorOrType(_JsonHelpers.getProperty(json, "color"), context))
+				if (!this._checkColorOrType(_JsonElementExtension._getProperty(json, "color"), context))
 				{
 					return false;
 				}
@@ -77,15 +77,15 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		private bool _checkColorOrType(JsonElement color, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.isUndefined(color))
+			if (_JsonElementExtension._isUndefined(color))
 			{
 				return true;
 			}
-			if (_JsonHelpers.isJsonString(color))
+			if (_JsonElementExtension._isString(color))
 			{
 				return (new _JsonStringColorOptionConverter(_strictMode)._canConvert(color, context));
 			}
-			else if (_JsonHelpers.isJsonObject(color))
+			else if (_JsonElementExtension._isObject(color))
 			{
 				return (new _JsonObjectColorOptionConverter(_strictMode)._canConvert(color, context));
 			}
@@ -94,11 +94,11 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		private IColorOption _fromJsonColor(JsonElement color, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.isJsonString(color))
+			if (_JsonElementExtension._isString(color))
 			{
 				return (new _JsonStringColorOptionConverter(_strictMode)._fromJson((color), context));
 			}
-			else if (_JsonHelpers.isJsonObject(color))
+			else if (_JsonElementExtension._isObject(color))
 			{
 				return (new _JsonObjectColorOptionConverter(_strictMode)._fromJson((color), context));
 			}
@@ -106,20 +106,20 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		public override IPaletteItemOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.hasProperty(json,"item"))
+			if (_JsonElementExtension._hasProperty(json,"item"))
 			{
-				if (!_JsonHelpers.isUndefined(_JsonHelpers.getProperty(json, "item")))
+				if (!_JsonElementExtension._isUndefined(_JsonElementExtension._getProperty(json, "item")))
 				{
-					JsonElement item = _JsonHelpers.getProperty(json, "item");
+					JsonElement item = _JsonElementExtension._getProperty(json, "item");
 					int? itemType = _EnumExtension._toEnumValueOrNull(item, typeof(PaletteItemType));
 					int? colorType = _EnumExtension._toEnumValueOrNull(item, typeof(ColorOptionType));
 					if (itemType != null)
 					{
-						if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+						if (_JsonElementExtension._hasProperty(json, "type") || _JsonElementExtension._hasProperty(json, "color"))
 						{
 							IPaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
-							_OptionJsonLoader._load(option, json, context);
-							if (option.type == PaletteItemType.item && !_JsonHelpers.hasProperty(json, "type"))
+							JsonOption.to(option, json, context);
+							if (option.type == PaletteItemType.item && !_JsonElementExtension._hasProperty(json, "type"))
 							{
 								option.type = PaletteItemType.color;
 							}
@@ -155,11 +155,11 @@ namespace GrapeCity.DataVisualization.Options
 					}
 				}
 			}
-			if (_JsonHelpers.hasProperty(json, "type") || _JsonHelpers.hasProperty(json, "color"))
+			if (_JsonElementExtension._hasProperty(json, "type") || _JsonElementExtension._hasProperty(json, "color"))
 			{
 				_PaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
-				_OptionJsonLoader._load(option, json, context);
-				if (_JsonHelpers.hasProperty(json, "item"))
+				JsonOption.to(option, json, context);
+				if (_JsonElementExtension._hasProperty(json, "item"))
 				{
 					option.type = PaletteItemType.item;
 				}

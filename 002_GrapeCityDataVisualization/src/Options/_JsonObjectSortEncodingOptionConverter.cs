@@ -12,10 +12,10 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		override public ISortEncodingOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.isJsonObject(json))
+			if (_JsonElementExtension._isObject(json))
 			{
 				_SortEncodingOption option = new _SortEncodingOption(default(JsonElement?), context._strictMode);
-				_OptionJsonLoader._load(option, json, context);
+				JsonOption.to(option, json, context);
 				return option;
 			}
 			return default(ISortEncodingOption);

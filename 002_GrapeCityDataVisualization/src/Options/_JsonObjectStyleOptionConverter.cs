@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		override public bool _canConvert(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (!_JsonHelpers.isUndefined(json))
+			if (!_JsonElementExtension._isUndefined(json))
 			{
 				return true;
 			}
@@ -21,10 +21,10 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		override public IStyleOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (_JsonHelpers.isJsonObject(json))
+			if (_JsonElementExtension._isObject(json))
 			{
 				_StyleOption option = new _StyleOption(default(JsonElement?), context._strictMode);
-				_OptionJsonLoader._load(option, json, context);
+				JsonOption.to(option, json, context);
 				return option;
 			}
 			throw new RuntimeError(ErrorCode._ChartElement_Invalid_style, json);

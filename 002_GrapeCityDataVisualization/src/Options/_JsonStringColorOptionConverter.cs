@@ -4,9 +4,9 @@ namespace GrapeCity.DataVisualization.Options
     using System.Text.Json;
     using GrapeCity.DataVisualization.Chart;
     using GrapeCity.DataVisualization.TypeScript;
-    using JsonStrings = GrapeCity.DataVisualization.TypeScript._JSONStringUtility;
-    using ObjectUtility = GrapeCity.DataVisualization.TypeScript._ObjectUtility;
-    using Strings = GrapeCity.DataVisualization.TypeScript.StringHelper;
+    using JsonStrings = GrapeCity.DataVisualization.Chart._JsonElementExtension;
+    using ObjectUtility = global::dp;
+    using Strings = global::dq;
 
     public class _JsonStringColorOptionConverter : _JsonDeserializerConverter<IColorOption>, IWithJsonSchemaDescription
     {
@@ -22,9 +22,9 @@ namespace GrapeCity.DataVisualization.Options
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            if (JsonStrings.c(json))
+            if (JsonStrings._isString(json))
             {
-                string js = JsonStrings.l(json);
+                string js = JsonStrings._getString(json);
                 if (js == "")
                 {
                     return true;
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override IColorOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            string s = JsonStrings.l(json);
+            string s = JsonStrings._getString(json);
             if (s == "")
             {
                 s = Strings.j("", 62464);

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Options
         if (!this._isStrictMode(context))
           return true;
 
-        var jsonString = _Json.stringValue(json);
+        var jsonString = _JsonElementExtension._getString(json);
         if (jsonString != "")
         {
           if (_ColorOptionConverterUtility._toColorOptionFromString(jsonString, context) == null)
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Options
     /** @override */
     public override IPaletteItemOption _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-      var jsonString = _Json.stringValue(json);
+      var jsonString = _JsonElementExtension._getString(json);
       if (jsonString == "")
         jsonString = "_@_auto";
 

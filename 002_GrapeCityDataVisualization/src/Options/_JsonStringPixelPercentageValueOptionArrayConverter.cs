@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Options
       /** @override */
       public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
       {
-        if (_Json.isString(json))
+        if (_JsonElementExtension._isString(json))
         {
           if (context._strictMode.HasValue && context._strictMode.Value)
             return base._canConvert(json, context);

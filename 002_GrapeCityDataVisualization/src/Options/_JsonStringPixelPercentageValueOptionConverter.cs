@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Options
     /** @override */
     protected override IValueOption _createValueOption(JsonElement json, IJsonDeserializerContext context)
     {
-      return _ValueOptionExtension._parseStringPixelPercentageValueOption(_Json.stringValue(json), json, this._minPercentage, this._maxPercentage, this._leftClose, this._rightClose);
+      return _ValueOptionExtension._parseStringPixelPercentageValueOption(_JsonElementExtension._getString(json), json, this._minPercentage, this._maxPercentage, this._leftClose, this._rightClose);
     }
   }
 }

@@ -13,9 +13,9 @@ namespace GrapeCity.DataVisualization.Options
     /** @override */
     public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
     {
-      if (_Json.isString(json))
+      if (_JsonElementExtension._isString(json))
       {
-        if (_Json.stringValue(json) == "auto")
+        if (_JsonElementExtension._getString(json) == "auto")
           return true;
       }
 
@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Options
     /** @override */
     protected override IValueOption _createValueOption(JsonElement json, IJsonDeserializerContext context)
     {
-      var jsonString = _Json.stringValue(json);
+      var jsonString = _JsonElementExtension._getString(json);
 
       if (jsonString == "auto")
       {

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Options
     /** @override */
     protected override IValueOption _createValueOption(JsonElement json, IJsonDeserializerContext context)
     {
-      return _ValueOptionExtension._parseStringPixelValueOption(_Json.stringValue(json), json);
+      return _ValueOptionExtension._parseStringPixelValueOption(_JsonElementExtension._getString(json), json);
     }
   }
 }

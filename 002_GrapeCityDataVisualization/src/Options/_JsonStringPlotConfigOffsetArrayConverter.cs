@@ -15,9 +15,9 @@ namespace GrapeCity.DataVisualization.Options
       /** @override */
       public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
       {
-        if (_Json.isString(json))
+        if (_JsonElementExtension._isString(json))
         {
-          if (_Utility._isNullOrEmptyString(_Json.stringValue(json)))
+          if (_Utility._isNullOrEmptyString(_JsonElementExtension._getString(json)))
             return true;
 
           if (context._strictMode.HasValue && context._strictMode.Value)
@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Options
       {
 
         var values = new List<IValueOption>();
-        var jsonString = _Json.stringValue(json);
+        var jsonString = _JsonElementExtension._getString(json);
         if (_Utility._isNullOrEmptyString(jsonString))
           return values;
 

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Options
       JsonElement? arg = null;
       var shape = new _SymbolShapeOption(arg, context._strictMode);
       shape.content = null;
-      shape.name = _Json.stringValue(json);
+      shape.name = _JsonElementExtension._getString(json);
       return new _SymbolItemOption(arg, context._strictMode)
       {
         data = null,

@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                Json._fromJson(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -546,7 +546,7 @@ namespace GrapeCity.DataVisualization.Options {
             this._left = default(Nullable<double>);
             this._plugins = null;
             if (option != null) {
-                _JsonUtils.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				_OptionJsonSerializer.deserialize<_LegendRangeOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				_OptionJsonSerializer.deserialize<_LegendSymbolSizeOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

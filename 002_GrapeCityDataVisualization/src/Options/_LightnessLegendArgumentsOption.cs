@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				_OptionJsonSerializer.deserialize<_LightnessLegendArgumentsOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

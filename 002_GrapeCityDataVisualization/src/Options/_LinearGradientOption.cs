@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				_OptionJsonSerializer.deserialize<_LinearGradientOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Options
 				var s = new List<IColorStopOption>();
 				foreach (var x in this._colorStops)
 				{
-					s.push(new IColorStopOption[1] { x == null ? null : _CloneHelper.instance._cloneOf(x) });
+					s.push(new IColorStopOption[1] { x == null ? null : _ColorStopOptionCloneMaker._colorStopOptionCloneMaker._cloneOf(x) });
 				}
 				o._colorStops = s;
 			}

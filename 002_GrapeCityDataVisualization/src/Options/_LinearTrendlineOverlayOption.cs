@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				_OptionJsonSerializer.deserialize<_LinearTrendlineOverlayOption>(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

@@ -109,7 +109,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option.HasValue)
             {
-                _OptionLoader.load<_NeedleOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

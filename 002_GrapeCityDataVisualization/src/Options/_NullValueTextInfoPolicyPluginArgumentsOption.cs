@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Options
             if (option is JsonElement value)
             {
 
-                _OptionLoader.load<_NullValueTextInfoPolicyPluginArgumentsOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Options
             if (option is JsonElement value)
             {
 
-                _OptionLoader.load<_Option>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -3,6 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using _T = System.Boolean;
 
 #nullable disable
 

@@ -146,7 +146,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option.HasValue)
             {
-                _OptionLoader.load<_OverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option.HasValue)
             {
-                _OptionLoader.load<_PaddingOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

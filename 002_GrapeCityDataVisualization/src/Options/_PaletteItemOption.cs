@@ -76,7 +76,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option.HasValue)
             {
-                _OptionLoader.load<_PaletteItemOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

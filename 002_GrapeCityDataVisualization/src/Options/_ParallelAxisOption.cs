@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Options
             __titleGap = default(double?);
             if (option.HasValue)
             {
-                _setOption<_ParallelAxisOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
             __axis = default(IParallelAxisOption);
             if (option.HasValue)
             {
-                _setOption<_ParallelConfigOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
             __parallel = default(IParallelConfigOption);
             if (option.HasValue)
             {
-                _setOption<_ParallelPlotAreaOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

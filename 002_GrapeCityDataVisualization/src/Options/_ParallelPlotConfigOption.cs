@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
             __parallel = default(IParallelOption);
             if (option.HasValue)
             {
-                _setOption<_ParallelPlotConfigOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -146,7 +146,7 @@ namespace GrapeCity.DataVisualization.Options
             __join = default(string);
             if (option.HasValue)
             {
-                _setOption<_PathAnnotationOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Options
             __style = default(IStyleOption);
             if (option.HasValue)
             {
-                _setOption<_PathWithStyleOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

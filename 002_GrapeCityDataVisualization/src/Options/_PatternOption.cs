@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Options
             __pattern = default(List<IPathWithStyleOption>);
             if (option.HasValue)
             {
-                _setOption<_PatternOption>(option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				Serialization.JsonDeserializer.deserializePropertiesFromObject(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

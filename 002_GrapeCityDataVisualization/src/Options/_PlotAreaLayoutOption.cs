@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				Serialization.JsonDeserializer.deserializePropertiesFromObject(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Options
             _innerMinSize = null;
 
             if (option != null)
-                ReflectionUtility.LoadOption<_PlotAreaOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
 
         private int? _row;

@@ -191,7 +191,7 @@ namespace GrapeCity.DataVisualization.Options
             _waterfall = default;
             if (option != null)
             {
-                PopulateFromDynamicOptionObject(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

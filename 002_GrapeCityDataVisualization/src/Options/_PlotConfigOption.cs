@@ -770,7 +770,7 @@ namespace GrapeCity.DataVisualization.Options
             this._space = null;
             if (option.HasValue)
             {
-                JsonDeserializer._setOptions<_PlotConfigOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

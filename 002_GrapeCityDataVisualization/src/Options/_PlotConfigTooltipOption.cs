@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._scope = null;
 			if (option != null)
 			{
-				_JsonOptionDeserializer.deserialize(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

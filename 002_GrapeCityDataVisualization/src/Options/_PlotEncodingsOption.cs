@@ -263,7 +263,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._values = null;
 			if (option != null)
 			{
-				_JsonOptionDeserializer.deserialize(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

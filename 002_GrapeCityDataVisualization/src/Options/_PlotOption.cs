@@ -121,7 +121,7 @@ namespace GrapeCity.DataVisualization.Options
             this._name = null;
             if (option != null)
             {
-                _JsonOptionDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

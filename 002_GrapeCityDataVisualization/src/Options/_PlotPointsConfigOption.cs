@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._axes = null;
 			if (option != null)
 			{
-				_JsonOptionDeserializer.deserialize(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._config = null;
 			if (option != null)
 			{
-				_JsonOptionDeserializer.deserialize(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

@@ -85,11 +85,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			// #region 2. 设置属性值(根据option和缺省值规则)
 			if(option != null){
-				_JsonOptionConverter._fromJsonString(
-					this, 
-					option, 
-					strictMode
-				);
+				JsonOption.to(this, option, strictMode);
 			}
 			// #endregion 2
 		}

@@ -78,7 +78,7 @@ public class _RankflowPlotConfigTextOption : _BasePlotConfigTextOption, IRankflo
 		_showNullRankflowLabel = false;
 		if (option.HasValue)
 		{
-			OptionReader.read<_RankflowPlotConfigTextOption>(this, option, strictMode);
+			JsonOption.to(this, option, strictMode);
 		}
 	}
 

@@ -88,7 +88,7 @@ public class _RectangleOverlayOption : _AnnotationOverlayOption, IRectangleOverl
 		_angle = null;
 		if (option.HasValue)
 		{
-			OptionReader.read<_RectangleOverlayOption>(this, option, strictMode);
+			JsonOption.to(this, option, strictMode);
 		}
 	}
 }

@@ -108,7 +108,7 @@ public class _ReferenceBandOverlayOption : _OverlayOption, IReferenceBandOverlay
 		_end = null;
 		if (option.HasValue)
 		{
-			OptionReader.read<_ReferenceBandOverlayOption>(this, option, strictMode);
+			JsonOption.to(this, option, strictMode);
 		}
 	}
 }

@@ -109,7 +109,7 @@ public class _ReferenceLineLabelOption : _Option, IOverlayLabelOption, IOption
 		_style = null;
 		if (option.HasValue)
 		{
-			OptionReader.read<_ReferenceLineLabelOption>(this, option, strictMode);
+			JsonOption.to(this, option, strictMode);
 		}
 	}
 }

@@ -51,7 +51,7 @@ public class _ReferenceLineOverlayArgumentsOption : _Option, IReferenceLineOverl
 		_percentileType = default(PercentileType);
 		if (option.HasValue)
 		{
-			OptionReader.read<_ReferenceLineOverlayArgumentsOption>(this, option, strictMode);
+			JsonOption.to(this, option, strictMode);
 		}
 	}
 }

@@ -194,7 +194,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (option != null)
             {
-                JsonHelper.readObjectFromJson(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

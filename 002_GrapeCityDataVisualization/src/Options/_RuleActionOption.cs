@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Options
             _properties = null;
             if (option != null)
             {
-                JsonHelper.readObjectFromJson(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Options
       _value = null;
       if (option != null)
       {
-        Merge<_RuleActionPropertyOption>(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
   }

@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Options
       this._actions = null;
       if (option != null)
       {
-        Merge<_RuleOption>(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
   }

@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Options
       this._unselectedStyle = null;
       if (option != null)
       {
-        Merge<_SankeyFlowOption>(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
   }

@@ -188,7 +188,7 @@ namespace GrapeCity.DataVisualization.Options
       this._borderRadius = null;
       if (option != null)
       {
-        Merge<_SankeyNodeOption>(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
   }

@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Options
       this._flow = null;
       if (option != null)
       {
-        Merge<_SankeyPlotConfigOption>(this, option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
 

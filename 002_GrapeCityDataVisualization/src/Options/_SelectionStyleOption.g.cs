@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Options
             _adorners = false;
             if (option != null)
             {
-                this._setOption(option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Options
             _showHeader = default;
             if (option != null)
             {
-                _JsonDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

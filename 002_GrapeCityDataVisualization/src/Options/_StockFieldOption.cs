@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Options
             _x = default;
             if (option != null)
             {
-                _JsonDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -93,7 +93,7 @@ namespace GrapeCity.DataVisualization.Options
             _filter = default;
             if (option != null)
             {
-                _JsonDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Options
             _radius = default;
             if (option != null)
             {
-                _JsonDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Options
             _type = default;
             if (option != null)
             {
-                _JsonDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

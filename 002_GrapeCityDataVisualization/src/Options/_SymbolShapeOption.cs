@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Options
             _content = default;
             if (option != null)
             {
-                _JsonDeserializer.deserialize(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

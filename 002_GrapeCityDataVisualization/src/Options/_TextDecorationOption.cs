@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Options
 
 
             if (option.HasValue)
-                _JsonSerializer.Deserialize<_TextDecorationOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
 
         public ITextDecorationOption clone()

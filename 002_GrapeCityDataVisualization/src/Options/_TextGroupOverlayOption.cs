@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Options
             _hAlign = default(AnnotationAlign);
             _vAlign = default(AnnotationAlign);
             if (option.HasValue)
-                _JsonSerializer.Deserialize<_TextGroupOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
     }
 }

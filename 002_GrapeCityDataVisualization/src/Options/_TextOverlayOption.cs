@@ -99,7 +99,7 @@ namespace GrapeCity.DataVisualization.Options
             _text = null;
 
             if (option.HasValue)
-                _JsonSerializer.Deserialize<_TextOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
 
         public void _copy(ITextOverlayOption option)

@@ -134,7 +134,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._height = null;
 			if (option != null)
 			{
-				_initFrom(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 

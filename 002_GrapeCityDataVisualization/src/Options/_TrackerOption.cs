@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Options
             m = null;
             if (option != null)
             {
-                loadOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

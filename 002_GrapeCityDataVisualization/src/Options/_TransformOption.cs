@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Options
             ___names = null;
             if (option != null)
             {
-                loadOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -87,7 +87,7 @@ namespace GrapeCity.DataVisualization.Options
             gl = null;
             if (option != null)
             {
-                loadOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Options
             lq = 0;
             if (option != null)
             {
-                loadOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

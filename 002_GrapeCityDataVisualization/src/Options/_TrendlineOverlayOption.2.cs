@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			if (option.HasValue)
 			{
-				giveProperties(option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 		[_JsonDeserializerConverter(typeof(_JsonNullConverter),false)]
@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Options
 		
 		[_JsonDeserializerConverter(typeof(_JsonNullConverter),true)]
         [_JsonDeserializerConverter(typeof(_JsonStringConverter),true)]
-        public String label
+        public string label
 		{
 
 			get

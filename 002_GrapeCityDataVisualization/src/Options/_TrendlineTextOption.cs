@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Options
             rSquaredValue = false;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Options
             style = null;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Options
             fieldAs = null;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Options
             outputAs = null;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

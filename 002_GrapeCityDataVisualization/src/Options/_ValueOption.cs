@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Options
             type = ValueOptionType.Value;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Options
             _type = null;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

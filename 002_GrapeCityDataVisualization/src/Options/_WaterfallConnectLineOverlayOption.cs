@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Options
             connectorLineStyle = null;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Options
             totalLabel = null;
             if (option != null)
             {
-                _assignOption(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

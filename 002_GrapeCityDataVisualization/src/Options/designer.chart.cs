@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Options
             this._minSize = ds.d(1);
             this._maxSize = ds.d(28);
             if (option.HasValue)
-                c.a<_BelrovanSizeLegendOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
         [_JsonDeserializerConverter(typeof(_JsonNumberConverter), false)]
         [Validator(typeof(_NumberValidator), false, 0, null, true)]
@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Options
             this._angle = default;
             this._connectingLineStyle = null;
             if (option.HasValue)
-                c.a<_BELROVANSwappedBarAlignmentDataLabelOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
         [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
         [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(DataLabelShapeType))]
@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Options
             this._paddingOutside = ds.d(0);
             this._connectingLineStyle = null;
             if (option.HasValue)
-                c.a<_BELROVANSwappedBarFloatingDataLabelOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
         }
         [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         [Validator(typeof(_NumberValidator), true, 0, null, true)]

@@ -84,7 +84,7 @@ namespace GrapeCity.DataVisualization.Options
             this._rightBorder = null;
             this._bottomBorder = null;
             if (option != null)
-                _Option.initFromJson(this, option, strictMode);
+                GrapeCity.DataVisualization.Chart.JsonOption.to(this, option, strictMode);
         }
 
         public global::GrapeCity.DataVisualization.Options.IQuadrangleStyleOption clone()

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Options
             this._symbols = default(global::System.Nullable<bool>);
             if (option.HasValue)
             {
-                global::d.a<_SeriesStyleOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Options
             this._sort = null;
             if (option.HasValue)
             {
-                global::d.a<_ShapeEncodingOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Options
             this._period = default(global::System.Nullable<double>);
             if (option.HasValue)
             {
-                global::d.a<_SimpleMovingAverageTrendlineOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 
