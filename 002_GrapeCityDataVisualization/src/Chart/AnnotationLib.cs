@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
             AxisMode axisMode = groupView._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
             IVector2d yDir = _Vector2dFactory._buildVerticalVector();
 
-            if (axisMode == AxisMode.polarFirst || axisMode == AxisMode.polarSecond)
+            if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)
             {
                 if (sweep == null)
                 {
@@ -107,7 +107,7 @@ namespace GrapeCity.DataVisualization.Chart
             IVector2d xDir = null;
             IVector2d yDir = null;
             AxisMode axisMode = pointView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-            if (axisMode == AxisMode.polarFirst || axisMode == AxisMode.polarSecond)
+            if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)
             {
                 if (pointView is IBarRadialCartesianPointView)
                 {
@@ -194,7 +194,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static double? getRadialOriginAngle(ICartesianGroupView groupView)
         {
             AxisMode axisMode = groupView._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-            if (axisMode == AxisMode.polarFirst || axisMode == AxisMode.polarSecond)
+            if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)
             {
                 IRadialAxisView horizontalRadialAxisView = groupView._horizontalAxisView() as IRadialAxisView;
                 if (horizontalRadialAxisView._getOriginAngle() != null)

@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisScalePolicy buildAxisScalePolicy(IAxisModel owner, ValueScaleType scaleType)
         {
-            return scaleType == ValueScaleType.ordinal ? this : null;
+            return scaleType == ValueScaleType.Ordinal ? this : null;
         }
 
         public override IQueryInterface queryInterface(string name)

@@ -15,18 +15,18 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static double yAxisPositionValue(IStackClusterView view, DataLabelAxisPlacement placement)
         {
-            if (placement == DataLabelAxisPlacement.center)
+            if (placement == DataLabelAxisPlacement.Center)
             {
                 return 0;
             }
             Boolean flag = view._sum() < 0;
             if (view._plotView()._yAxisView()._scaleModel._getReversed())
             {
-                return BELROVANLabelUtil.xor(flag == true, DataLabelAxisPlacement.far == placement) ? -1 : 1;
+                return BELROVANLabelUtil.xor(flag == true, DataLabelAxisPlacement.Far == placement) ? -1 : 1;
             }
             else
             {
-                return BELROVANLabelUtil.xor(flag, DataLabelAxisPlacement.far == placement) ? -1 : 1;
+                return BELROVANLabelUtil.xor(flag, DataLabelAxisPlacement.Far == placement) ? -1 : 1;
             }
         }
 
@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     AxisMode axisMode = barCartesianPlotView._getCartesianPlotDefinition()._getAxisMode();
 
-                    if (axisMode == AxisMode.radial || axisMode == AxisMode.parallel)
+                    if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)
                     {
                         return clusters.map(cluster => (IStackClusterView)new _StackRadialBarCluster(barCartesianPlotView, cluster));
                     }

@@ -539,7 +539,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public bool _cutOff() => false;
 
-        public ElementType type => ElementType.plot;
+        public ElementType type => ElementType.Plot;
 
         public IViewModel parent => _getLayoutView();
 

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var axisMode = plotDefinition._plotConfigOption.axisMode;
 			if (plotDefinition is IBarCartesianPlotDefinition)
 			{
-				if (axisMode == AxisMode.cartesian || axisMode == AxisMode.radial)
+				if (axisMode == AxisMode.Cartesian || axisMode == AxisMode.Radial)
 				{
 					var arguments = pluginOption != null ? pluginOption.arguments : null;
 					var strictMode = arguments is IOptionStrictMode ari ? ari._strictMode : null;

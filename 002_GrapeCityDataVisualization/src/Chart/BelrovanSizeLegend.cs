@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var legendType = this._legendType(option);
 
-            if (legendType != LegendType.sizeLegend)
+            if (legendType != LegendType.Size)
             {
                 return null;
             }

@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (referPoint == null)
 			{
-				throw new AssertError(ErrorCode.ArgumentNull, Array.Empty<object>());
+				throw new AssertError(ErrorCode.ArgumentNull, System.Array.Empty<object>());
 			}
 			if (angleStep <= 0.0)
 			{

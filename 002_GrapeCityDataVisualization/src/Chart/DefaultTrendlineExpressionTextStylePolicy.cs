@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
             var style = _StyleUtility._buildStyle();
             style.fontFamily = "Segoe UI, Arial, sans-serif";
             style.textFill = "#000000";
-            style.fontStyle = FontStyle.italic;
+            style.fontStyle = FontStyle.Italic;
             style.fontSize = "12px";
 
             _OptionUtility._applyTextStyleOption(style, textStyleOption);

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
             string coordinateSystemName = plotDefinition._getCoordinateSystemType();
             if (!(coordinateSystemName == CoordinateSystemTypeNames.Cartesian || coordinateSystemName == CoordinateSystemTypeNames.CategoryAxisCartesian))
                 return (null);
-            Orientation orientation = !plotDefinition._plotConfigOption.swapAxes ? (axisOption.type == AxisType.Major ? Orientation.Horizontal : Orientation.Vertical) : (axisOption.type == AxisType.Major ? Orientation.Vertical : Orientation.Horizontal);
+            Orientation orientation = !plotDefinition._plotConfigOption.swapAxes ? (axisOption.type == AxisType.X ? Orientation.Horizontal : Orientation.Vertical) : (axisOption.type == AxisType.X ? Orientation.Vertical : Orientation.Horizontal);
             IOption option = pluginOption != null ? pluginOption.arguments : null;
             bool? strictMode = (option as IOptionStrictMode) != null ? ((IOptionStrictMode)option)._strictMode : (bool?)(null);
             IExcelIntervalHiddenAxisPluginOption excelIntervalHiddenAxisPluginOption = (option as IExcelIntervalHiddenAxisPluginOption) != null ? (IExcelIntervalHiddenAxisPluginOption)(option) : new _ExcelIntervalHiddenAxisPluginOption(option != null ? option.option() : (JsonElement?)(null), strictMode);

@@ -36,8 +36,8 @@ namespace GrapeCity.DataVisualization.Chart
         public FlexDV(IDvOption option, ISize size, IRenderEngine renderEngine, PluginCollection pluginCollection = null, IImageInfoBuilder imageInfoBuilder = null)
         {
             this.option = option;
-            this.dataSources = _createDataSources(this.option, pluginCollection);
             this.pluginCollection = pluginCollection;
+            this.dataSources = _createDataSources(this.option, pluginCollection);
 
             var dvDefinition = _getDvDefinitionBuilder(option, this.dataSources, imageInfoBuilder, new List<IConfigPluginOption>(), this.pluginCollection);
             this._DvView = dvDefinition._createView();

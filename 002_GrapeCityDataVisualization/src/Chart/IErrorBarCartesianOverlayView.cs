@@ -1,7 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using System.Util;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -6,8 +6,8 @@ namespace GrapeCity.DataVisualization.Chart
     /// Plot definition whose encodings definition is typed to a concrete kind.
     /// </summary>
     public interface IGenericPlotDefinition<TEncodingsDefinition>
-        : IPlotDefinition
-            where TEncodingsDefinition : IEncodingsDefinition
+        : IPlotDefinition, IWithEncodingsDefinition<TEncodingsDefinition>
+            where TEncodingsDefinition : class, IEncodingsDefinition
     {
         TEncodingsDefinition _getGenericEncodingsDefinition();
     }

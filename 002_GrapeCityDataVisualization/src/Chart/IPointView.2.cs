@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         void cloneId(IPointView source);
         IModelProxy _modelProxy();
-        AttachmentAgentManager _getAttachmentAgentManager();
+        _AttachmentAgentManager _getAttachmentAgentManager();
         IDataLabelContent _dataLabel();
         /// <summary>
         /// Passing an instance supplies the label view; null is the default.
@@ -89,7 +89,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// The aggregate can be null here.
         /// </summary>
-        DataValueType _getAggregateValue(IDataField dataField, Aggregate? aggregate);
+        DataValueType _getAggregateValue(IDataFieldDefinition dataFieldDefinition, Aggregate? aggregate);
         IDataSlices _getDataSlices();
         double _getDataIndex();
     }

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
 
   public class _WaterfallConnectLineDefinition: _BaseOverlayDefinition<IWaterfallConnectLineOverlayOption>, IWaterfallConnectLineDefinition
   {
-    public _WaterfallConnectLineDefinition(IPlotDefinition plotDefinition, IWaterfallConnectLineOverlayOption option) : base(plotDefinition, option, OverlayDisplay.BelowPlot)
+    public _WaterfallConnectLineDefinition(IPlotDefinition plotDefinition, IWaterfallConnectLineOverlayOption option) : base(plotDefinition, option, OverlayDisplay.BackOfPlot)
     {
  
     }

@@ -3,6 +3,7 @@ using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

@@ -26,9 +26,9 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (option.sortOrder)
             {
-                case SortOrder.descending:
+                case SortOrder.Descending:
                     break;
-                case SortOrder.ascending:
+                case SortOrder.Ascending:
                     ArrayExtension.reverse(itemViews);
                     break;
                 case SortOrder.ascendingByValue:

@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
 						if (_propertyConverter != null)
 						{
 							context._isIgnored = false;
-							var propertyValue = _propertyConverter.GetType().GetMethod("_deserialize").Invoke(_propertyConverter, new object[] { member.Value, context });
+							var propertyValue = _propertyConverter.GetType().GetMethod("_fromJson").Invoke(_propertyConverter, new object[] { member.Value, context });
 							if (context._isIgnored == true)
 							{
 								continue;
@@ -80,6 +80,43 @@ namespace GrapeCity.DataVisualization.Chart
 				return _JsonDeserializer.getRealError(innerTargetInovcationError);
 			}
 			return targetInvocationError.InnerException;
+		}
+
+		/// <summary>
+		/// Builds the converters that the property's converter attributes name, in their order, and
+		/// returns the first one that can convert the value; null when none can.
+		/// </summary>
+		private static object _getPropertyConverter(PropertyInfo property, JsonElement value, IJsonDeserializerContext context)
+		{
+			foreach (_JsonDeserializerConverterAttribute attribute in property.GetCustomAttributes(typeof(_JsonDeserializerConverterAttribute)))
+			{
+				var converter = _JsonDeserializer._createConverter(attribute.ConverterType, attribute.ConverterArguments);
+				var canConvert = converter.GetType().GetMethod("_canConvert");
+				if (canConvert == null || (bool)canConvert.Invoke(converter, new object[] { value, context }))
+				{
+					return converter;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The attribute's arguments are the converter's constructor arguments; parameters left out
+		/// take their default values.
+		/// </summary>
+		private static object _createConverter(System.Type converterType, object[] arguments)
+		{
+			foreach (var constructor in converterType.GetConstructors())
+			{
+				var parameters = constructor.GetParameters();
+				if (parameters.Length < arguments.Length || parameters.Skip(arguments.Length).Any(a => !a.HasDefaultValue))
+				{
+					continue;
+				}
+				var values = arguments.Concat(parameters.Skip(arguments.Length).Select(a => a.DefaultValue)).ToArray();
+				return constructor.Invoke(values);
+			}
+			return Activator.CreateInstance(converterType, arguments);
 		}
 
 		private static object _getBasicValue(JsonElement jsonInputValue, System.Type type)

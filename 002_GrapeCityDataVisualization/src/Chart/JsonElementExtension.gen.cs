@@ -4,29 +4,29 @@ using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	internal class _JsonElementExtension
+	internal static class _JsonElementExtension
 	{
-		public static bool _isBoolean(JsonElement @this)
+		public static bool _isBoolean(this JsonElement @this)
 		{
 			return @this.ValueKind == JsonValueKind.True || @this.ValueKind == JsonValueKind.False;
 		}
 
-		public static bool _isNumber(JsonElement @this)
+		public static bool _isNumber(this JsonElement @this)
 		{
 			return @this.ValueKind == JsonValueKind.Number;
 		}
 
-		public static bool _isString(JsonElement @this)
+		public static bool _isString(this JsonElement @this)
 		{
 			return @this.ValueKind == JsonValueKind.String;
 		}
 
-		public static bool _isUndefined(JsonElement @this)
+		public static bool _isUndefined(this JsonElement @this)
 		{
 			return false;
 		}
 
-		public static bool _isObject(JsonElement @this)
+		public static bool _isObject(this JsonElement @this)
 		{
 			return @this.ValueKind == JsonValueKind.Object;
 		}
@@ -36,17 +36,22 @@ namespace GrapeCity.DataVisualization.Chart
 			return @this is JsonElement && ((JsonElement)@this).ValueKind == JsonValueKind.Object;
 		}
 
-		public static bool _isArray(JsonElement @this)
+		public static bool _isArray(this JsonElement @this)
 		{
 			return @this.ValueKind == JsonValueKind.Array;
 		}
 
-		public static bool _isNull(JsonElement? @this)
+		public static bool _isNull(this JsonElement? @this)
 		{
 			return @this == null || @this.Value.ValueKind == JsonValueKind.Null;
 		}
 
-		public static bool _isEmptyObject(JsonElement @this)
+		public static bool _isNull(this JsonElement @this)
+		{
+			return @this.ValueKind == JsonValueKind.Null;
+		}
+
+		public static bool _isEmptyObject(this JsonElement @this)
 		{
 			if (_isObject(@this))
 			{
@@ -59,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return false;
 		}
 
-		public static double _getNumber(JsonElement @this)
+		public static double _getNumber(this JsonElement @this)
 		{
 			if (!_JsonElementExtension._isNumber(@this))
 			{
@@ -68,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return @this.GetDouble();
 		}
 
-		public static int _getInt(JsonElement @this)
+		public static int _getInt(this JsonElement @this)
 		{
 			if (!_JsonElementExtension._isNumber(@this))
 			{
@@ -77,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return (int)@this.GetDouble();
 		}
 
-		public static string _getString(JsonElement @this)
+		public static string _getString(this JsonElement @this)
 		{
 			if (!_JsonElementExtension._isString(@this))
 			{
@@ -86,7 +91,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return @this.GetString();
 		}
 
-		public static bool _getBoolean(JsonElement @this)
+		public static bool _getBoolean(this JsonElement @this)
 		{
 			if (!_JsonElementExtension._isBoolean(@this))
 			{
@@ -95,12 +100,17 @@ namespace GrapeCity.DataVisualization.Chart
 			return @this.GetBoolean();
 		}
 
-		public static GrapeCity.DataVisualization.TypeScript.Date _getDate(JsonElement @this)
+		public static GrapeCity.DataVisualization.TypeScript.Date _getDate(this JsonElement @this)
 		{
 			return null;
 		}
 
-		public static List<JsonElement> _getArray(JsonElement @this)
+		public static bool _isDate(this JsonElement @this)
+		{
+			return false;
+		}
+
+		public static List<JsonElement> _getArray(this JsonElement @this)
 		{
 			if (!_JsonElementExtension._isArray(@this))
 			{
@@ -114,7 +124,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return result;
 		}
 
-		public static JsonElement _getProperty(JsonElement @this, string name)
+		public static JsonElement _getProperty(this JsonElement @this, string name)
 		{
 			if (!_JsonElementExtension._hasProperty(@this, name))
 			{
@@ -123,12 +133,12 @@ namespace GrapeCity.DataVisualization.Chart
 			return @this.GetProperty(name);
 		}
 
-		public static JsonElement? _getProperty(JsonElement? @this, string name)
+		public static JsonElement? _getProperty(this JsonElement? @this, string name)
 		{
 			return @this == null ? (JsonElement?)null : _JsonElementExtension._getProperty(@this.Value, name);
 		}
 
-		public static bool _hasProperty(JsonElement @this, string name)
+		public static bool _hasProperty(this JsonElement @this, string name)
 		{
 			if (!_isObject(@this))
 			{
@@ -138,7 +148,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return @this.TryGetProperty(name, out element);
 		}
 
-		public static bool _hasProperty(JsonElement? @this, string name)
+		public static bool _hasProperty(this JsonElement? @this, string name)
 		{
 			if (@this == null)
 			{

@@ -47,13 +47,13 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     switch (hAlign.Value)
                     {
-                        case HAlign.left:
+                        case HAlign.Left:
                             left = margin.left;
                             break;
-                        case HAlign.center:
+                        case HAlign.Center:
                             left = (maxWidth - rect.width - margin.left - margin.right) / 2;
                             break;
-                        case HAlign.right:
+                        case HAlign.Right:
                             left = (maxWidth - rect.width - margin.right);
                             break;
                     }
@@ -91,13 +91,13 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     switch (vAlign.Value)
                     {
-                        case VAlign.top:
+                        case VAlign.Top:
                             top = margin.top;
                             break;
-                        case VAlign.middle:
+                        case VAlign.Middle:
                             top = (maxHeight - rect.height - margin.top - margin.bottom) / 2;
                             break;
-                        case VAlign.bottom:
+                        case VAlign.Bottom:
                             top = (maxHeight - rect.height - margin.bottom);
                             break;
                     }

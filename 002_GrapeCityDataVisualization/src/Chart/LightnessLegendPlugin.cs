@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
             var legendType = this._legendType(option);
             if (legendType == null) return null;
             var legendType0 = legendType.Value;
-            if (legendType0 == LegendType.color)
+            if (legendType0 == LegendType.Color)
                 if (option.field != null)
                 {
                     IGenericDataFieldDefinition<INumberDataField> number = null;
@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart
                         var argumentsValue = pluginOption?.arguments;
                         bool? strictMode = (argumentsValue as IOptionStrictMode)?._strictMode;
                         var argumentsOption = argumentsValue as ILightnessLegendArgumentsOption ?? new _LightnessLegendArgumentsOption(argumentsValue?.option(), strictMode);
-                        return new _LightnessLegendDefinition(plotDefinition, legendType0, new _AggregateNumberFieldLegendEncodingDefinition(number, _EnumExtension._toNonNullEnum(lDefOption.aggregate, Aggregate.__avg), null), argumentsOption);
+                        return new _LightnessLegendDefinition(plotDefinition, legendType0, new _AggregateNumberFieldLegendEncodingDefinition(number, _EnumExtension._toNonNullEnum(lDefOption.aggregate, Aggregate.Average), null), argumentsOption);
                     }
                 }
             return null;

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
 					}
 					else if (bc.e(dataValue))
 					{
-						format = formatting.defaultFormat(DataType.DateTime, false);
+						format = formatting.defaultFormat(DataType.Date, false);
 					}
 				}
 				return formatting.format(format, dataValue, culture);

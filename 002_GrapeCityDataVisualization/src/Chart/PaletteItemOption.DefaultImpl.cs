@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _ClosePathCommand()
         {
-            this._type = PathCommandType.ClosePath;
+            this._type = PathCommandType.Close;
         }
 
         public IPathCommand clone()

@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IDateParser _buildDateParser(List<GrapeCity.DataVisualization.Options.IConfigPluginOption> pluginOptions)
         {
-            IDateParser dateParser = _BuildInDateParserBuilderCollection._buildInDateParserBuilders()._buildDateParser("DateParser", pluginOptions, _pluginCollection);
+            IDateParser dateParser = _BuildInDateParserBuilderCollection._defaultBuildInDateParserBuilders()._dateParser(_BuildInDateParserBuilderCollection._pluginType, pluginOptions, _pluginCollection);
             if(dateParser != null)
             {
                 return dateParser;

@@ -106,11 +106,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (that._kind)
             {
-                case SyntaxTreeKind.FalseLiteral: return (bool)false;
-                case SyntaxTreeKind.TrueLiteral: return (bool)true;
-                case SyntaxTreeKind.NumberLiteral:
-                case SyntaxTreeKind.StringLiteral: return that._value;
-                case SyntaxTreeKind.NullLiteral: return null;
+                case SyntaxTreeKind.False: return (bool)false;
+                case SyntaxTreeKind.True: return (bool)true;
+                case SyntaxTreeKind.Number:
+                case SyntaxTreeKind.String: return that._value;
+                case SyntaxTreeKind.Null: return null;
                 default: return null;
             }
         }
@@ -250,23 +250,23 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (value == null)
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.NullLiteral, value);
+                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.Null, value);
             }
             else if (Functions.TypeOf(value) == "string")
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.StringLiteral, value);
+                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.String, value);
             }
             else if (Functions.TypeOf(value) == "number")
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.NumberLiteral, value);
+                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.Number, value);
             }
             else if ((bool)value == false)
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.FalseLiteral, value);
+                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.False, value);
             }
             else if ((bool)value == true)
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.TrueLiteral, value);
+                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.True, value);
             }
             else
             {

@@ -137,7 +137,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             //layout adjust
             position = _option.position;
-            if(position == OverlayLabelPosition.top || position == OverlayLabelPosition.bottom || OverlayLabelPosition.center == position)
+            if(position == OverlayLabelPosition.TopCenter || position == OverlayLabelPosition.BottomCenter || OverlayLabelPosition.MiddleCenter == position)
             {
                 return;
             }

@@ -142,7 +142,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
         public _ElementAccessExpressionSyntaxTree(IExpressionSyntaxTree expression, IExpressionSyntaxTree argumentExpression)
-            : base(_SyntaxTreeKind.Element)
+            : base(_SyntaxTreeKind.ElementAccess)
         {
             _expression = expression;
             _argumentExpression = argumentExpression;
@@ -271,7 +271,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
         public _PropertyAccessExpressionSyntaxTree(IExpressionSyntaxTree expression, string name)
-            : base(_SyntaxTreeKind.Property)
+            : base(_SyntaxTreeKind.PropertyAccess)
         {
             _expression = expression;
             _name = name;

@@ -18,10 +18,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 bool isCircle = _axisView()._getDefinition()._orientation == AxisOrientation.Radial;
                 var defaultPadding = new _PaddingOption(default(JsonElement?), default(bool?));
-                defaultPadding.left = new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.px, value = ds.d(0) };
-                defaultPadding.right = new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.px, value = ds.d(0) };
-                defaultPadding.top = (isCircle) ? (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.px, value = ds.d(0) }) : (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.px, value = _axisView()._getDefinition()._getDefaultTitlePadding() });
-                defaultPadding.bottom = (isCircle) ? (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.px, value = ds.d(0) }) : (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.px, value = _axisView()._getDefinition()._getDefaultTitlePadding() });
+                defaultPadding.left = new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = ds.d(0) };
+                defaultPadding.right = new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = ds.d(0) };
+                defaultPadding.top = (isCircle) ? (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = ds.d(0) }) : (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = _axisView()._getDefinition()._getDefaultTitlePadding() });
+                defaultPadding.bottom = (isCircle) ? (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = ds.d(0) }) : (new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = _axisView()._getDefinition()._getDefaultTitlePadding() });
                 _setTextPadding(defaultPadding);
                 return;
             }

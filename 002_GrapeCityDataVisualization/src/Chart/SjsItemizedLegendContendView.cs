@@ -21,19 +21,19 @@ namespace GrapeCity.DataVisualization.Chart
             // then the config-level option, with the list view's suggestion as the fallback.
             if (this._legendView()._option.orientation != null)
             {
-                return _EnumExtension._toNonNullEnum(this._legendView()._option.orientation, Orientation.horizontal);
+                return _EnumExtension._toNonNullEnum(this._legendView()._option.orientation, Orientation.Horizontal);
             }
 
             var opt1 = this._legendView()._getPlotAreaView()._getDefinition()._plotAreaOption.legend;
             if ((opt1 == null ? null : opt1.orientation) != null)
             {
-                return _EnumExtension._toNonNullEnum(opt1.orientation, Orientation.horizontal);
+                return _EnumExtension._toNonNullEnum(opt1.orientation, Orientation.Horizontal);
             }
 
             var opt2 = this._legendView()._getPlotAreaView()._getDefinition()._getDvConfigOption().legend;
             if ((opt2 == null ? null : opt2.orientation) != null)
             {
-                return _EnumExtension._toNonNullEnum(opt2.orientation, Orientation.horizontal);
+                return _EnumExtension._toNonNullEnum(opt2.orientation, Orientation.Horizontal);
             }
 
             var listView = this._legendView()._legendListView() as SjsLegendListView;
@@ -99,7 +99,7 @@ namespace GrapeCity.DataVisualization.Chart
             // Otherwise the given contentSize is used as it is.
             if (!Functions.isFinite(contentSize.width) || !Functions.isFinite(contentSize.height))
             {
-                if (this._orientation() == Orientation.horizontal)
+                if (this._orientation() == Orientation.Horizontal)
                 {
                     var width = contentSize.width;
                     // When everything fits on one row, each entry gets one spacing, capped at the

@@ -95,8 +95,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var excelPosition = this._sjsLegendOption.excelPosition;
                 switch (excelPosition)
                 {
-                    case SjsLegendPosition.left:
-                    case SjsLegendPosition.right:
+                    case SjsLegendPosition.Left:
+                    case SjsLegendPosition.Right:
                         {
                             return _MarginUtility._buildMargin(0, 6, 0, 6);
                         }

@@ -115,7 +115,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if(format == null || format == "")
                 {
-                    format = defaultFormat(DataType.DateTime);
+                    format = defaultFormat(DataType.Date);
                 }
                     
                 return _Globalize._format(dateValue, format);
@@ -134,7 +134,7 @@ namespace GrapeCity.DataVisualization.Chart
                         return "p2";
                     }
                     return "n";
-                case DataType.DateTime:
+                case DataType.Date:
                     return "G";
                 default:
                     return null;

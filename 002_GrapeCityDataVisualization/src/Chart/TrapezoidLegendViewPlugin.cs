@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public ILegendView _buildLegendView(IPlotAreaView plotAreaView, ILegendDataModel legend)
         {
-            if (legend._getAvailable() && _LegendUtility._isType(legend, LegendType.linearSize) && legend is ILinearSizeLegendDataModel)
+            if (legend._getAvailable() && _LegendUtility._isType(legend, LegendType.Size) && legend is ILinearSizeLegendDataModel)
             {
                 return new _TrapezoidLegendView(plotAreaView, legend as ILinearSizeLegendDataModel);
             }

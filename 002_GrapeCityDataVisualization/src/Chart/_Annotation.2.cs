@@ -61,6 +61,8 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         public virtual bool _contain(IPoint p) { return false; }
 
+        public virtual bool _contains(double x, double y) { return _contain(DrawingFactory.buildPoint(x, y)); }
+
         /// <summary>
         /// bind
         /// </summary>

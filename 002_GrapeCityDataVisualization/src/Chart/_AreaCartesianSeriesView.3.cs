@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _AreaCartesianSeriesView<TOwnerView> : _BaseCartesianSeriesView<ICartesianPlotDefinition, TOwnerView, ICartesianSeriesData, ISymbolCartesianPointView>, IAreaCartesianSeriesView, IAreaSeriesGraphicShapeView, IDisplayable, IWithContains, IQueryShowTooltipModel, IShowTooltipModel where TOwnerView : class, IAreaCartesianGroupView
+    public class _AreaCartesianSeriesView<TOwnerView> : _BaseCartesianSeriesView<ICartesianPlotDefinition, TOwnerView, ICartesianSeriesData, ISymbolCartesianPointView>, IAreaCartesianSeriesView, IAreaSeriesGraphicShapeView, IDisplayable, IWithContains, IQueryShowTooltipModel, IShowTooltipModel where TOwnerView : class, IAreaCartesianGroupView, IWithDefinition<ICartesianPlotDefinition>
     {
         private readonly _DisplayablePipeLine _pipeline;
         private LineAspect? _lineAspect;
@@ -794,11 +794,17 @@ namespace GrapeCity.DataVisualization.Chart
             var point = DrawingFactory.buildPoint(x, y);
             return _seriesShapeContains(point);
         }
+
+        public bool _contains(IPoint point)
+        {
+            return _seriesShapeContains(point);
+        }
         #endregion
 
         private class _IsLowerAllZeroTraverseContext : ITraverseContext
         {
             public bool _cancel { get; set; }
+            public int _index { get; set; }
             public bool _allZero { get; set; }
             public bool _hasNegativeRange { get; set; }
             public IXyLocation _previousPoint { get; set; }

@@ -282,6 +282,132 @@ namespace GrapeCity.DataVisualization.Chart
             return iptViewShape;
         }
 
+        /// <summary>
+        /// Runs the layout frame by frame: each movable label is pushed away from the labels and data points it
+        /// overlaps and pulled back toward where it started. When every label has settled (or after a bounded
+        /// number of frames) the connecting lines are updated and the axis-label check is asked for.
+        /// </summary>
+        public void _loop()
+        {
+            while (true)
+            {
+                if (this._step())
+                {
+                    this.updateConnectingLines(this.labelPacks);
+                    this.requestAxisLabelCheck();
+                    this.loopStarted = false;
+                    return;
+                }
+
+                IDvView dvView = this.plotView._getLayoutView()._getPlotAreaView()._getDvView();
+                IControl control = _DvViewUtility._control(dvView);
+                IRequestAnimationFrame requestAnimationFrame = di.a(dvView);
+                if (requestAnimationFrame != null && control != null)
+                {
+                    requestAnimationFrame.requestAnimationFrame((IIFrameCallBack)this, control);
+                    return;
+                }
+            }
+        }
+
+        private const double _maxFrames = 300;
+
+        /// <summary>
+        /// Moves the labels one frame; true when the layout is finished.
+        /// </summary>
+        private bool _step()
+        {
+            if (this.labelPacks == null || this.isDone())
+            {
+                return true;
+            }
+
+            this.time += 1;
+            bool settled = true;
+            for (int index = 0; index < this.labelPacks.Count; ++index)
+            {
+                SmartLabelPack pack = this.labelPacks[index];
+                if (!pack.visible || !this.isOverlapOrOutside(pack) || pack.shape() == null)
+                {
+                    continue;
+                }
+
+                IRectangle box = pack.box();
+                double centerX = box.left + box.width / 2.0;
+                double centerY = box.top + box.height / 2.0;
+
+                // Pull back toward the original place.
+                IPoint position = pack.position();
+                IPoint origin = this.originalPositions[index];
+                double forceX = 0;
+                double forceY = 0;
+                if (position != null && origin != null)
+                {
+                    forceX = (origin.x - position.x) * 0.05;
+                    forceY = (origin.y - position.y) * 0.05;
+                }
+
+                // Push away from the other labels it overlaps.
+                for (int other = 0; other < this.labelPacks.Count; ++other)
+                {
+                    SmartLabelPack otherPack = this.labelPacks[other];
+                    if (other == index || !otherPack.visible || otherPack.shape() == null)
+                    {
+                        continue;
+                    }
+                    if (_ShapeUtil._whetherIntersect((IShape)otherPack.shape(), (IShape)pack.shape()))
+                    {
+                        IRectangle otherBox = otherPack.box();
+                        this._addRepulsion(centerX, centerY, otherBox.left + otherBox.width / 2.0, otherBox.top + otherBox.height / 2.0, ref forceX, ref forceY);
+                    }
+                }
+
+                // Push away from the data points it covers.
+                foreach (IShape pointShape in this.pointShapes)
+                {
+                    if (_ShapeUtil._whetherIntersect(pointShape, (IShape)pack.shape()))
+                    {
+                        IRectangle pointBox = (pointShape as _RectangleShape)?.getBoundRectangle();
+                        if (pointBox != null)
+                        {
+                            this._addRepulsion(centerX, centerY, pointBox.left + pointBox.width / 2.0, pointBox.top + pointBox.height / 2.0, ref forceX, ref forceY);
+                        }
+                    }
+                }
+
+                // Damped motion.
+                IVector2d velocity = pack.velocity._add(_Vector2dFactory._buildVector(forceX, forceY))._scalar(0.5);
+                pack.velocity = velocity;
+                pack.translate(velocity._x, velocity._y);
+                if (!this.isSettled(pack))
+                {
+                    settled = false;
+                }
+            }
+
+            foreach (SmartLabelPack pack in this.labelPacks)
+            {
+                pack.update();
+            }
+
+            return settled || this.time >= _maxFrames;
+        }
+
+        private void _addRepulsion(double x, double y, double fromX, double fromY, ref double forceX, ref double forceY)
+        {
+            double dx = x - fromX;
+            double dy = y - fromY;
+            double distance = System.Math.Sqrt(dx * dx + dy * dy);
+            if (distance < 1e-6)
+            {
+                // Same centre: move up, away from the point below.
+                forceY -= 1;
+                return;
+            }
+            forceX += dx / distance;
+            forceY += dy / distance;
+        }
+
         private void runLoop()
         {
             this._loop();

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return _pointView is _StackRadialBarCluster;
         }
-        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _getPointInfo(_pointView as IStackRadialBarCluster, _option.xPlacement, _option.yPlacement, _option.angle);
         }
@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return false;
         }
-        protected _PointAttachInfo _getPointInfo(IStackRadialBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
+        protected PointAttachInfo _getPointInfo(IStackRadialBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
         {
             var _plot = view._plotView();
             if (view._visible() == false)

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._pointView is _StackBarCluster;
         }
-        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _getPointInfo(this._pointView as IStackBarCluster, this._option.xPlacement, this._option.yPlacement, this._option.angle);
         }
@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
             _option = option;
             _shape._setJunctionLayouter(new _BELROVANLabelJunctionLayouter(option, shape));
         }
-        protected _PointAttachInfo _getPointInfo(IStackBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
+        protected PointAttachInfo _getPointInfo(IStackBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
         {
             var _plot = view._plotView();
             var pointRect = view._rectangle();

@@ -23,6 +23,8 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         public List<IPoint> linePoints { get; set; }
 
+        IPlotConfigTextOption IBarRadialCartesianPointDataLabelView.__option => this.__option;
+
         public _BarRadialCartesianPointDataLabelView(TPointView pointView, IDataLabelContent content, TOption option) : base(
             pointView, content, option)
         {

@@ -393,6 +393,11 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
+        public bool _contains(IPoint point)
+        {
+            return _contains(point.x, point.y);
+        }
+
         #endregion
 
         public IStyleOption _getAltStyleOption()

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             _dataModel = dataModel;
         }
 
-        protected AxisMode _getAxisMode()
+        public AxisMode _getAxisMode()
         {
             return _owner._getCartesianPlotDefinition()._getAxisMode();
         }
@@ -29,6 +29,38 @@ namespace GrapeCity.DataVisualization.Chart
         protected bool _isSwapedAxes()
         {
             return _owner._isSwapedAxes();
+        }
+
+        public bool _getSwapAxes()
+        {
+            return _isSwapedAxes();
+        }
+
+        public int _getSeriesViewCount()
+        {
+            return _getSeriesViews().Count;
+        }
+
+        public int _getPointViewCount()
+        {
+            int count = 0;
+            foreach (var seriesView in _getSeriesViews())
+            {
+                count += seriesView._getCartesianPointViews().Count;
+            }
+            return count;
+        }
+
+        public bool _hasSelection()
+        {
+            foreach (var seriesView in _getSeriesViews())
+            {
+                if (seriesView._hasSelectedPointView())
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         protected List<TSeriesView> _getSeriesViews()
@@ -399,7 +431,7 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
-        public List<ICartesianSeriesView> _getCartesianSeriesViews()
+        public IReadOnlyList<ICartesianSeriesView> _getCartesianSeriesViews()
         {
             return _getSeriesViews().asArray<ICartesianSeriesView>();
         }

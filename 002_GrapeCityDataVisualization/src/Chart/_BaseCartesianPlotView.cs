@@ -24,13 +24,13 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IStringFormatting _stringFormattingValue;
 
-        public List<IView> _visualViews { get; private set; }
+        public List<IModelView> _visualViews { get; private set; }
 
         public IQueryInterface _pointViewLayouter { get; protected set; }
 
         public _BaseCartesianPlotView(TOwnerView ownerView, TDefinition definition, TData plotData) : base(ownerView, definition, plotData)
         {
-            _visualViews = new List<IView>();
+            _visualViews = new List<IModelView>();
             _groupViews = new List<TGroupView>();
             var groupsData = plotData._getCartesianGroupsData();
             for (int i = 0; i < groupsData.Count; i++)

@@ -1657,6 +1657,32 @@ namespace GrapeCity.DataVisualization.Chart
             return _owner._getSeriesColor();
         }
 
+        private string _waterfallPointType;
+
+        public void _setWaterfallPointType(string type)
+        {
+            _waterfallPointType = type;
+        }
+
+        public string _getWaterfallPointType()
+        {
+            return _waterfallPointType;
+        }
+
+        public IShowTrackerViewModel _queryRelatedViewModel(double x, double y)
+        {
+            if (contains(DrawingFactory.buildPoint(x, y)))
+            {
+                return this;
+            }
+            return null;
+        }
+
+        public virtual bool showSymbol()
+        {
+            return _Utility._toNonNullBoolean(_getCartesianSeriesView()._symbols(), _getCartesianPlotView().showSymbol()) == true;
+        }
+
         public override IQueryInterface queryInterface(string name)
         {
             if (name == "ICartesianPointView")

@@ -67,13 +67,13 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		public void _traverseHierarchicalChildView<TContext>(ITraverseCallbackWithContext<IHierarchicalPointView, TContext> callback, TContext context)
-			where TContext : class, ITraverseContext
+			where TContext : ITraverseContext
 		{
 			_TraverseUtility._traverseArrayWithTraverseContext<IHierarchicalPointView, IHierarchicalPointView, TContext>(callback, this._children, context, false);
 		}
 
 		public void _traverseHierarchicalPointView<TContext>(ITraverseCallbackWithContext<IHierarchicalPointView, TContext> callback, TContext context)
-			where TContext : class, ITraverseContext
+			where TContext : ITraverseContext
 		{
 			if (context != null && context._cancel)
 			{
@@ -86,6 +86,24 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				child._traverseHierarchicalPointView(callback, context);
 			}
+		}
+
+		public bool _hasSelectedPointView()
+		{
+			if (this._isSelected())
+			{
+				return true;
+			}
+
+			foreach (IHierarchicalPointView child in this._children)
+			{
+				if (child._hasSelectedPointView())
+				{
+					return true;
+				}
+			}
+
+			return false;
 		}
 
 		public bool _hasSelection()

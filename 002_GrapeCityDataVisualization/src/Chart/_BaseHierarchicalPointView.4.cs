@@ -1,7 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
 	using System.Collections.Generic;
-	using GrapeCity.DataVisualization.Chart.Styles;
 	using GrapeCity.DataVisualization.Options;
 	using GrapeCity.DataVisualization.TypeScript;
 

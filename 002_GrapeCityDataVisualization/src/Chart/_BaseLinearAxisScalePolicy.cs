@@ -264,6 +264,11 @@ namespace GrapeCity.DataVisualization.Chart
             return _calculateCustomMinMax(new _DataDomain(min, max), min, max, customMin, customMax, useActualMin, useActualMax);
         }
 
+        public IDataDomain calculateCustomMinMax(double? min, double? max, double? customMin, double? customMax, bool useActualMin, bool useActualMax)
+        {
+            return calculateMinMax(min, max, customMin, customMax, useActualMin, useActualMax);
+        }
+
         public IDataDomain adjustMinMaxByOrigin(double min, double max, double origin)
         {
             if (!double.IsNaN(origin))

@@ -19,6 +19,8 @@ private List<Double> _getSubTicks(Double min,Double max,Double unit){
 var list=new List<Double>();for(var cur=min;cur <= max;cur+=unit)list.push(cur);return list;}
 public IDataDomain calculateMinMax(Double? min,Double? max,Double? customMin=null,Double? customMax=null){
 var dataDomain=new _DataDomain(min,max);if(customMin != default(Double?))dataDomain._min=customMin;if(customMax != default(Double?))dataDomain._max=customMax;return dataDomain;}
+public IDataDomain calculateCustomMinMax(Double? min,Double? max,Double? customMin,Double? customMax){
+return calculateMinMax(min,max,customMin,customMax);}
 public IDataDomain adjustMinMaxByOrigin(Double min,Double max,Double origin){
 if(!Functions.isNaN(origin)){switch(origin){
 case Double v when v<min:{

@@ -316,6 +316,16 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
+		public void _traversePlotDefinitions(ITraverseDefinitionCallBack<IPlotDefinition> callback)
+		{
+			_traversePlotDefinition(callback);
+		}
+
+		public ITooltipDefinition _getTooltipDefinition()
+		{
+			return (_owner as IWithTooltipDefinition)?._getTooltipDefinition();
+		}
+
 		public override ILayoutView _createView(ILayoutListView ownerView)
 		{
 			if (_layoutViewBuilderCallback != null) return _layoutViewBuilderCallback(ownerView,  this);

@@ -159,6 +159,16 @@ public abstract class _BasePointView<TDefinition, TOwnerView, TData, TStyleBuild
 
     public double _scale { get; set; } = 1;
 
+    public virtual double _getScale()
+    {
+        return _scale;
+    }
+
+    public virtual void _setScale(double value)
+    {
+        _scale = value;
+    }
+
     public virtual List<double>? _getXs()
     {
         return _xs;

@@ -73,6 +73,11 @@ namespace GrapeCity.DataVisualization.Chart
             return this._symbolDef;
         }
     
+        public IStyle _getStyle1()
+        {
+            return _getStyle(new _RenderContext());
+        }
+    
         public IStyle _getStyle(IRenderContext context)
         {
             var style= _calculateStyle(context);

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using F;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _ErrorBarDefinition : _BaseOverlayDefinition<IErrorBarOption>

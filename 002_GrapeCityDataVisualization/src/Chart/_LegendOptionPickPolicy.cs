@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
                 plotDefinition._traverseLegendDefinition(_traverseLegendDefinition);
             }
 
-            layoutListDefinition._traverseLayoutDefinition(layoutDefinition => layoutDefinition._traversePlotDefinitions(_traversePlotDefinition));
+            layoutListDefinition._traverseLayoutDefinition(layoutDefinition => layoutDefinition._traversePlotDefinition(_traversePlotDefinition));
 
             foreach (var item in childLayoutLists)
             {

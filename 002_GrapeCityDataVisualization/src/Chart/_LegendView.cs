@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected readonly TLegendDataModel _data;
 
         public ILegendOption _option { get; private set; }
-        public string _title()
+        public string _getTitle()
         {
             if (this._cacheTitle == null)
             {
@@ -311,7 +311,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return this._title();
+                return this._getTitle();
             }
         }
 

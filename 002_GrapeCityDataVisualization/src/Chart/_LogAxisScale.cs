@@ -198,7 +198,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected void _calculateMinMax()
         {
-            var __policy = this._policy.calculateMinMax(this.___min, this.___max, this.__minValue, this.__maxValue);
+            var __policy = this._policy.calculateCustomMinMax(this.___min, this.___max, this.__minValue, this.__maxValue);
             this.___min = __policy._min.Value;
             this.___max = __policy._max.Value;
         }

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (view is IPointView && view is IBarXyCartesianPointView barView)
             {
                 List<ISymbolDefinitionProvider> symbolDefinitionProviderList = barView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getSymbolDefinitionProviderList();
-                Dom.IRectangle barRectangle = barView._getBarRectangle();
+                IRectangle barRectangle = barView._getBarRectangle();
                 var symbolDefinition = _SymbolDefinitionGetPolicy.defaultSymbolDefinitionGetPolicy().getSymbolDefinitionWithName(symbolDefinitionProviderList, symbolShape);
                 if (symbolDefinition == null)
                     return;
@@ -70,7 +70,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
-        private void renderRepeatedSymbols(IRender render, IRenderContext context, ISymbolDefinition symbolDefinition, Dom.IRectangle barRectangle, bool swapAxes, bool reversed, bool positive)
+        private void renderRepeatedSymbols(IRender render, IRenderContext context, ISymbolDefinition symbolDefinition, IRectangle barRectangle, bool swapAxes, bool reversed, bool positive)
         {
             double rotation = this.getSymbolRotation(symbolRotate, swapAxes, reversed);
             while (true)
@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
                             left = barRectangle.right - ((index + 1.0) * symbolWidth) - (index * margin);
                         }
 
-                        Dom.IRectangle symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
+                        IRectangle symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
                         var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.stretch);
                         if (symbol != null)
                         {
@@ -134,7 +134,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
 
-        private double getSymbolWidth(List<IValueOption> sizes, Dom.IRectangle rectangle, bool swapAxes, bool repeat)
+        private double getSymbolWidth(List<IValueOption> sizes, IRectangle rectangle, bool swapAxes, bool repeat)
         {
             var defaultValue = this.getDefaultSymbolWidth(rectangle, swapAxes, repeat);
             var symbolSize = defaultValue;
@@ -172,7 +172,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
 
-        private double getSymbolHeight(List<IValueOption> sizes, Dom.IRectangle rectangle, bool swapAxes, bool repeat)
+        private double getSymbolHeight(List<IValueOption> sizes, IRectangle rectangle, bool swapAxes, bool repeat)
         {
             var defaultValue = this.getDefaultSymbolHeight(rectangle, swapAxes, repeat);
             var symbolSize2 = defaultValue;
@@ -217,7 +217,7 @@ namespace GrapeCity.DataVisualization.Chart
             return symbolSize2;
         }
 
-        private double getDefaultSymbolWidth(Dom.IRectangle rectangle, bool swapAxes, bool repeat)
+        private double getDefaultSymbolWidth(IRectangle rectangle, bool swapAxes, bool repeat)
         {
             if (repeat)
             {
@@ -233,7 +233,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        private double getDefaultSymbolHeight(Dom.IRectangle rectangle, bool swapAxes, bool repeat)
+        private double getDefaultSymbolHeight(IRectangle rectangle, bool swapAxes, bool repeat)
         {
             if (repeat)
             {
@@ -249,7 +249,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        private void renderSingleSymbol(IRender render, IRenderContext context, ISymbolDefinition symbolDefinition, Dom.IRectangle barRectangle, bool swapAxes, bool reversed, bool positive)
+        private void renderSingleSymbol(IRender render, IRenderContext context, ISymbolDefinition symbolDefinition, IRectangle barRectangle, bool swapAxes, bool reversed, bool positive)
         {
             double rotation = this.getSymbolRotation(symbolRotate, swapAxes, reversed);
             while (true)
@@ -269,7 +269,7 @@ namespace GrapeCity.DataVisualization.Chart
                     top = barRectangle.bottom - symbolHeight;
                 }
 
-                Dom.IRectangle symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
+                IRectangle symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
                 var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.stretch);
                 if (symbol != null)
                 {

@@ -206,7 +206,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         private double  _getDeltaR(double R, ISankeyRadialCoordinateSystemView coordinateSystemView)
         {
-            IRadialSankeyPlotView DeltaR = coordinateSystemView._getSankeyPlotView();
+            ISankeyRadialPlotView DeltaR = coordinateSystemView._getSankeyPlotView();
             return (1 - DeltaR._getSankeyRadialPlotDefinition()._nodeHeightInPercentageOfRadius) * R;
        
         }
@@ -260,7 +260,7 @@ namespace GrapeCity.DataVisualization.Chart
             // Taken out the actually layout shapes to get the actually area Rectangle.
             foreach (var plotView in plotListView._getPlotViews())
             {
-                layoutShapes.push((plotView as IRadialSankeyPlotView)._getLayoutShapes().toArray());
+                layoutShapes.push((plotView as ISankeyRadialPlotView)._getLayoutShapes().toArray());
             }
 
             result = minPlotAreaPlotAreaingRect.clone();

@@ -13,9 +13,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         }
 
-        public IRadialSankeyPlotView _getSankeyPlotView()
+        public ISankeyRadialPlotView _getSankeyPlotView()
         {
-            return ArrayExtension.get<IPlotView>(_getPlotViews(), 0) as IRadialSankeyPlotView;
+            return ArrayExtension.get<IPlotView>(_getPlotViews(), 0) as ISankeyRadialPlotView;
         }
     }
 }

@@ -26,6 +26,11 @@ namespace GrapeCity.DataVisualization.Chart
             return this._owner as ISankeyRadialPlotView;
         }
 
+        public IRegion _getClippingRegion()
+        {
+            return this._getClipping();
+        }
+
         public IGraphicsShape1 _getGraphicsShape() { return this; }
 
         private IPolarCoordinateValue _start;

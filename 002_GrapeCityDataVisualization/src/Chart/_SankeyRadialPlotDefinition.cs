@@ -76,7 +76,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
         {
-            return new _RadialSankeyPlotView<IPlotListLayoutView>(ownerView, this, plotData as ISankeyPlotData);
+            return new _SankeyRadialPlotView<IPlotListLayoutView>(ownerView, this, plotData as ISankeyPlotData);
         }
 
         protected override IPlotData _createPlotData(IDataSource dataSource)

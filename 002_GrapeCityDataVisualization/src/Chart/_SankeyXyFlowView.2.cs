@@ -47,6 +47,11 @@ namespace GrapeCity.DataVisualization.Chart
             return _owner as ISankeyXyPlotView;
         }
 
+        public virtual IRegion _getClippingRegion()
+        {
+            return _getClipping();
+        }
+
         public override ISankeyPlotView _getSankeyPlotView()
         {
             return _sankeyPlotView();

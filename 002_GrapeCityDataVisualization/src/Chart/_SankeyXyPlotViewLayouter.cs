@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         public static readonly _SankeyXyPlotViewLayouter _defaultLayouter = new _SankeyXyPlotViewLayouter();
 
-        public void _layout(IRender render, IRenderContext context, IXySankeyPlotView plotView)
+        public void _layout(IRender render, IRenderContext context, ISankeyXyPlotView plotView)
         {
             var rect = plotView._rectangle();
             var nodeWidth = _getNodesWidth(plotView._getSankeyXyPlotDefinition());
@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
             _LayoutFlows(render, context, plotView, scaleWeight);
         }
 
-        private List<_NodesByRow> _groupByNodeRow(IXySankeyPlotView plotView)
+        private List<_NodesByRow> _groupByNodeRow(ISankeyXyPlotView plotView)
         {
             var nodeRows = new List<_NodesByRow>();
             foreach (var nodeView in plotView._nodeViews)
@@ -243,7 +243,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// Recomputes the endpoints set in _layout, ordering each node's flows by the vertical
         /// position of the node at the other end.
         /// </summary>
-        private void _LayoutFlows(IRender render, IRenderContext context, IXySankeyPlotView plotView,
+        private void _LayoutFlows(IRender render, IRenderContext context, ISankeyXyPlotView plotView,
             double scaleWeight)
         {
             var sourceNodes = plotView._getSourceNodeViews().slice()

@@ -30,6 +30,10 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			return this._center;
 		}
+		public IRegion _getClippingRegion()
+		{
+			return this._getClipping();
+		}
 		private double _radius;
 		public double _getRadius()
 		{

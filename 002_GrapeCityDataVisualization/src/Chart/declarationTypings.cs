@@ -268,7 +268,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// Both bounds are nullable, so an implementation has to cope with data that supplies no
         /// min or no max, for example an empty series.
         /// </summary>
-        IDataDomain calculateMinMax(System.Nullable<double> min, System.Nullable<double> max); // GrapeCity.DataVisualization.Chart.ILinearAxisScalePolicy.calculateMinMax
+        IDataDomain calculateMinMax(System.Nullable<double> min, System.Nullable<double> max, System.Nullable<double> customMin = default, System.Nullable<double> customMax = default, bool useActualMin = false, bool useActualMax = false); // GrapeCity.DataVisualization.Chart.ILinearAxisScalePolicy.calculateMinMax
         /// <summary>
         /// The two bool flags come only with the linear policy. The log and ordinal versions of
         /// calculateCustomMinMax take just the four nullable bounds.
@@ -642,7 +642,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public interface IOrdinalAxisScalePolicy : IAxisScalePolicy, IQueryInterface /* GrapeCity.DataVisualization.Chart.IOrdinalAxisScalePolicy */
     {
-        IDataDomain calculateMinMax(System.Nullable<double> min, System.Nullable<double> max); // GrapeCity.DataVisualization.Chart.IOrdinalAxisScalePolicy.calculateMinMax
+        IDataDomain calculateMinMax(System.Nullable<double> min, System.Nullable<double> max, System.Nullable<double> customMin = default, System.Nullable<double> customMax = default); // GrapeCity.DataVisualization.Chart.IOrdinalAxisScalePolicy.calculateMinMax
         IDataDomain calculateCustomMinMax(System.Nullable<double> min, System.Nullable<double> max, System.Nullable<double> customMin, System.Nullable<double> customMax); // GrapeCity.DataVisualization.Chart.IOrdinalAxisScalePolicy.calculateCustomMinMax
         IDataDomain adjustMinMaxByOrigin(double min, double max, double origin); // GrapeCity.DataVisualization.Chart.IOrdinalAxisScalePolicy.adjustMinMaxByOrigin
         /// <summary>

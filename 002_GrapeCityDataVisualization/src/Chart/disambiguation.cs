@@ -307,7 +307,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// </summary>
     public interface ICartesianPlotView : IPlotView, IView, IQueryInterface, IIdentityView, IViewModel, IModel, IWithLabelViewTraversal, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, GrapeCity.DataVisualization.Options.IWithHoverStyleOption
     {
-        System.Collections.Generic.List<IView> _visualViews { get; }
+        System.Collections.Generic.List<IModelView> _visualViews { get; }
         ICartesianPlotDefinition _getCartesianPlotDefinition();
         ICartesianPlotData _getCartesianPlotDataModel();
         bool _isSwapedAxes();

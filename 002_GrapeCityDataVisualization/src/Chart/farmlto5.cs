@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IBarCartesianPointView _createPointView(ICartesianPointData data)
         {
-            if (this._getAxisMode() == AxisMode.cartesian)
+            if (this._getAxisMode() == AxisMode.Cartesian)
             {
                 FunnelType funnelType = _FunnelUtility._calculateFunnelType(this._getDefinition()._getDvConfigOption(), this._getDefinition()._plotConfigOption);
                 if (funnelType == FunnelType.@default)
@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
                         );
                     }
                 }
-                else if (funnelType == FunnelType.equalBar)
+                else if (funnelType == FunnelType.EqualBar)
                 {
                     return new _EqualBarFunnelCartesianPointView<TDefinition, _FunnelSeriesView<TDefinition, TOwnerView>, ICartesianPointData>
                     (
@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
                         this._getPointViews().Count
                     );
                 }
-                else if (funnelType == FunnelType.bar)
+                else if (funnelType == FunnelType.Bar)
                 {
                     return new _BarFunnelPointView<TDefinition, _FunnelSeriesView<TDefinition, TOwnerView>, ICartesianPointData>
                     (
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
                         this._getPointViews().Count
                     );
                 }
-                else if (funnelType == FunnelType.pyramid)
+                else if (funnelType == FunnelType.Pyramid)
                 {
                     return new _PyramidFunnelCartesianPointView<TDefinition, _FunnelSeriesView<TDefinition, TOwnerView>, ICartesianPointData>
                     (

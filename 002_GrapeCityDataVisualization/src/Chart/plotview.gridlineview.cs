@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public List<IShape> shapes => new List<IShape>() { _shape() };
 
-        public Orientation orientation => _axisView()._getDefinition()._orientation == _AxisOrientation._horizontal ? Orientation._horizontal : Orientation._vertical;
+        public Orientation orientation => _axisView()._getDefinition()._orientation == _AxisOrientation._horizontal ? Orientation.Horizontal : Orientation.Vertical;
 
         public bool isMajor
         {

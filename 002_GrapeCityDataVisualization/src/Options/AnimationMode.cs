@@ -8,5 +8,6 @@ namespace GrapeCity.DataVisualization.Options
         All = 0,
         Point = 1,
         Group = 2,
+        Grow = 3,
     }
 }

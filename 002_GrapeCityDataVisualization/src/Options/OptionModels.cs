@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Options
           @object._colorStops = new List<IColorStopOption>();
           foreach (IColorStopOption colorStop in _colorStops)
           {
-            @object._colorStops.push(new IColorStopOption[] { colorStop != null ? (IColorStopOption)GrapeCity.DataVisualization.TypeScript.TypeScriptExtension.cloneOf(colorStop) : null });
+            @object._colorStops.push(new IColorStopOption[] { colorStop != null ? _ColorStopOptionCloneMaker._colorStopOptionCloneMaker._cloneOf(colorStop) : null });
           }
         }
         if (_position != null)
@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Options
           @object._position = new List<IGradientPositionOption>();
           foreach (IGradientPositionOption gradientPosition in _position)
           {
-            @object._position.push(new IGradientPositionOption[] { gradientPosition != null ? (IGradientPositionOption)GrapeCity.DataVisualization.TypeScript.TypeScriptExtension.cloneOf(gradientPosition) : null });
+            @object._position.push(new IGradientPositionOption[] { gradientPosition != null ? _GradientPositionOptionCloneMaker._gradientPositionOptionCloneMaker._cloneOf(gradientPosition) : null });
           }
         }
       }

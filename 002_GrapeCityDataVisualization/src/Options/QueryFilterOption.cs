@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Options
 {
-	public class QueryFilterOption{
+	public class QueryFilterOption : IQueryFilterOption{
 
 		#region ordinary properties
 

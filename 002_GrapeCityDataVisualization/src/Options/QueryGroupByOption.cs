@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Options
 {
-	public class QueryGroupByOption{
+	public class QueryGroupByOption : IQueryGroupByOption{
 
 		#region ordinary properties
 

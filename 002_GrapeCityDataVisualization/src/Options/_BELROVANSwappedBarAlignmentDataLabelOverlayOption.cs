@@ -2,11 +2,10 @@ using System.Runtime.CompilerServices;
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Theming;
 
 namespace GrapeCity.DataVisualization.Options
 {
-    public class _BELROVANSwappedBarAlignmentDataLabelOverlayOption : _BaseDataLabelOption, IGCESSwappedBarAlignmentDataLabelOption
+    public class _BELROVANSwappedBarAlignmentDataLabelOverlayOption : _BaseDataLabelOption, IGCESSwappedBarAlignmentDataLabelOption, ICloneable<IGCESSwappedBarAlignmentDataLabelOption>
     {
         private string _offset;
         private VAlign _vAlign;
@@ -115,7 +114,7 @@ namespace GrapeCity.DataVisualization.Options
             #endregion
             if (option.HasValue)
             {
-                OptionUtil.MergeOption<_BELROVANSwappedBarAlignmentDataLabelOverlayOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
 

@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Options {
         public double minPaddingInside{
             get => this.minPaddingInsideValue;
             set {
-                var newValue = new _NumberValidator(minValue:0, canEqualMin:true).validate(value, "minPaddingInside", this);
+                var newValue = new _NumberValidator(true, 0, null, true).validate(value, "minPaddingInside", this);
                 if (newValue != this.minPaddingInsideValue) {
                     this.minPaddingInsideValue = newValue;
                 }
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Options {
         public double paddingOutside{
             get => this.paddingOutsideValue;
             set {
-                var newValue = new _NumberValidator(minValue:0, canEqualMin:true).validate(value, "paddingOutside", this);
+                var newValue = new _NumberValidator(true, 0, null, true).validate(value, "paddingOutside", this);
                 if (newValue != this.paddingOutsideValue) {
                     this.paddingOutsideValue = newValue;
                 }
@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Options {
             JsonElement? option = default,
             bool? strictMode = default):base(option:default, strictMode:strictMode) {
                 if (option != null) {
-                    this.mergeOption<_BELROVANSwappedBarFloatingDataLabelOption>(option:option, strictMode:strictMode);
+                    JsonOption.to(this, option, strictMode);
                 } 
         }
     }

@@ -11,29 +11,29 @@ namespace GrapeCity.DataVisualization.Options
         public _BaseJsonDataValueTypeConverter(bool strictMode) : base(strictMode) { }
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
-        { return !ReferenceEquals(json, null) && json._isNull() || json._isString() || json._isNumber() || json._isBoolean() || json._isDate(); }
+        { return !ReferenceEquals(json, null) && _JsonElementExtension._isNull(json) || _JsonElementExtension._isString(json) || _JsonElementExtension._isNumber(json) || _JsonElementExtension._isBoolean(json) || _JsonElementExtension._isDate(json); }
 
         protected DataValueType _convertToDataValueType(JsonElement json, IJsonDeserializerContext context)
         {
-            if (ReferenceEquals(json, null) || json._isNull())
+            if (ReferenceEquals(json, null) || _JsonElementExtension._isNull(json))
             {
                 return null;
             }
-            if (json._isString())
+            if (_JsonElementExtension._isString(json))
             {
-                return _DataValueTypeUtility._toDataValueTypeOrNull((object)json._string());
+                return _DataValueTypeUtility._toDataValueTypeOrNull((object)_JsonElementExtension._getString(json));
             }
-            if (json._isNumber())
+            if (_JsonElementExtension._isNumber(json))
             {
-                return _DataValueTypeUtility._toDataValueTypeOrNull((object)json._number());
+                return _DataValueTypeUtility._toDataValueTypeOrNull((object)_JsonElementExtension._getNumber(json));
             }
-            if (json._isBoolean())
+            if (_JsonElementExtension._isBoolean(json))
             {
-                return _DataValueTypeUtility._toDataValueTypeOrNull(json._boolean());
+                return _DataValueTypeUtility._toDataValueTypeOrNull(_JsonElementExtension._getBoolean(json));
             }
-            if (json._isDate())
+            if (_JsonElementExtension._isDate(json))
             {
-                return _DataValueTypeUtility._toDataValueTypeOrNull(json._date());
+                return _DataValueTypeUtility._toDataValueTypeOrNull(_JsonElementExtension._getDate(json));
             }
             return null;
         }

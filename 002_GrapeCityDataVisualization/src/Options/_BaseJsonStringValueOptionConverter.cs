@@ -19,11 +19,11 @@ namespace GrapeCity.DataVisualization.Options
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            if (!json._isString())
+            if (!_JsonElementExtension._isString(json))
             {
                 return false;
             }
-            if (json._getString().Length == 0)
+            if (_JsonElementExtension._getString(json).Length == 0)
             {
                 if (!this._acceptEmptyString)
                 {
@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override IValueOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json._getString().Length == 0)
+            if (_JsonElementExtension._getString(json).Length == 0)
             {
                 return null;
             }

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Theming;
 
 namespace GrapeCity.DataVisualization.Options
 {
@@ -49,7 +48,7 @@ namespace GrapeCity.DataVisualization.Options
             #endregion
             if (option.HasValue)
             {
-                OptionUtil.MergeOption<_BelrovanSizeLegendOption>(this, option, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

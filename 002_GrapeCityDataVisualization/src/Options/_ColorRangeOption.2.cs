@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Options{
 		public _ColorRangeOption(JsonElement? option=null, bool? strictMode=null):base(null, strictMode) {
 		    _to = default;
 		    _color = default;
-		    if (option!=null) this._setOption(option.Value, strictMode);
+		    if (option!=null) JsonOption.to(this, option, strictMode);
 		}
     }
 }

@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Options{
 		public _ColorStopOption(JsonElement? option=null, bool? strictMode=null):base(null, strictMode) {
 		    _color = default;
 		    _stop = default;
-		    if (option!=null) this._setOption(option.Value, strictMode);
+		    if (option!=null) JsonOption.to(this, option, strictMode);
 		}
 
         public IColorStopOption clone() {

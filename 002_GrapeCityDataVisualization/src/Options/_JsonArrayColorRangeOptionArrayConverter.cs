@@ -20,23 +20,23 @@ namespace GrapeCity.DataVisualization.Options
         public override List<IColorRangeOption> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             var result = new List<IColorRangeOption>();
-            foreach (var item in json._getArray())
+            foreach (var item in _JsonElementExtension._getArray(json))
             {
-                if (item._isNull())
+                if (_JsonElementExtension._isNull(item))
                 {
                     break;
                 }
-                if (!item._isPlainObject())
+                if (!_JsonElementExtension._isObject(item))
                 {
                     break;
                 }
-                if (item._isUndefined())
+                if (_JsonElementExtension._isUndefined(item))
                 {
                     break;
                 }
                 JsonElement? value = null;
                 var v = new _ColorRangeOption(value, context._strictMode);
-                _OptionDeserializer._deserialize<IColorRangeOption>(v, item, context);
+                JsonOption.to(v, item, context);
                 result.push(v);
             }
             return result;
@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Options
         {
             return new _JsonSchemaArrayDescription(new List<IJsonSchemaDescription> 
             {
-                new _JsonSchemaRefDescription(typeof(JsonElement)._getName())
+                new _JsonSchemaRefDescription(typeof(JsonElement).Name)
             });
         }
     }

@@ -16,9 +16,9 @@ namespace GrapeCity.DataVisualization.Options
         {
             if (base._canConvert(json, context))
             {
-                foreach (var item in json._getArray())
+                foreach (var item in _JsonElementExtension._getArray(json))
                 {
-                    if (item._isNull())
+                    if (_JsonElementExtension._isNull(item))
                     {
                         var strictMode = context._strictMode;
                         if (!strictMode.HasValue)
@@ -32,14 +32,14 @@ namespace GrapeCity.DataVisualization.Options
                         _processError(item, context, ErrorCode.ExpectOtherValue);
                         continue;
                     }
-                    if (item._isNumber())
+                    if (_JsonElementExtension._isNumber(item))
                     {
                         var strictMode = context._strictMode;
                         if (strictMode.HasValue && !strictMode.Value)
                         {
                             continue;
                         }
-                        if (!_Utility._isInteger(item._getNumber()))
+                        if (!_Utility._isInteger(_JsonElementExtension._getNumber(item)))
                         {
                             _processError(item, context, ErrorCode.ExpectInt);
                             return false;
@@ -57,11 +57,11 @@ namespace GrapeCity.DataVisualization.Options
         public override IConcatOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             var customArray = new List<int>();
-            foreach (var item in json._getArray())
+            foreach (var item in _JsonElementExtension._getArray(json))
             {
-                if (!item._isNull())
+                if (!_JsonElementExtension._isNull(item))
                 {
-                    customArray.push(item._getInt());
+                    customArray.push(_JsonElementExtension._getInt(item));
                 }
             }
             return new _ConcatOption(null, context._strictMode) 

@@ -15,27 +15,27 @@ namespace GrapeCity.DataVisualization.Options
         public override List<DataValueType> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             var result = new List<DataValueType>();
-            foreach (var item in json._getArray())
+            foreach (var item in _JsonElementExtension._getArray(json))
             {
-                if (item._isNull())
+                if (_JsonElementExtension._isNull(item))
                 {
                     result.push(null);
                 }
-                else if (item._isBoolean())
+                else if (_JsonElementExtension._isBoolean(item))
                 {
-                    result.push(_DataValueTypeHelper._fromValue(item._getBoolean()));
+                    result.push(_DataValueTypeUtility._toDataValueTypeOrNull((object)_JsonElementExtension._getBoolean(item)));
                 }
-                else if (item._isNumber())
+                else if (_JsonElementExtension._isNumber(item))
                 {
-                    result.push(_DataValueTypeHelper._fromValue(item._getNumber()));
+                    result.push(_DataValueTypeUtility._toDataValueTypeOrNull((object)_JsonElementExtension._getNumber(item)));
                 }
-                else if (item._isString())
+                else if (_JsonElementExtension._isString(item))
                 {
-                    result.push(_DataValueTypeHelper._fromValue(item._getString()));
+                    result.push(_DataValueTypeUtility._toDataValueTypeOrNull((object)_JsonElementExtension._getString(item)));
                 }
-                else if (item._isObject())
+                else if (_JsonElementExtension._isObject(item))
                 {
-                    result.push(_DataValueTypeHelper._fromValue(item._getObject()));
+                    result.push(_DataValueTypeUtility._toDataValueTypeOrNull((object)item));
                 }
             }
             return result;

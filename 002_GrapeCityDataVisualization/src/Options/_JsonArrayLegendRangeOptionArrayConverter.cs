@@ -18,11 +18,11 @@ namespace GrapeCity.DataVisualization.Options
         {
             List<ILegendRangeOption> result = new List<ILegendRangeOption>();
 
-            foreach (var item in json._asJsonArray())
+            foreach (var item in _JsonElementExtension._getArray(json))
             {
-                if (item._isObject())
+                if (_JsonElementExtension._isObject(item))
                 {
-                    if (item._isArray())
+                    if (_JsonElementExtension._isArray(item))
                         break;
 
                     _LegendRangeOption option = new _LegendRangeOption(null, context._strictMode);

@@ -15,17 +15,17 @@ namespace GrapeCity.DataVisualization.Options
             {
                 if (this._isStrictMode(context))
                 {
-                    List<JsonElement> jsonArray = json._asJsonArray();
+                    List<JsonElement> jsonArray = _JsonElementExtension._getArray(json);
                     RegExp pattern = new RegExp(@"^(?!(\d)\1+$)(\d+),(\d+)$", "");
 
                     foreach (var item in jsonArray)
                     {
-                        if (item._isNull())
+                        if (_JsonElementExtension._isNull(item))
                             continue;
 
-                        if (item._isString())
+                        if (_JsonElementExtension._isString(item))
                         {
-                            string s = item._asString();
+                            string s = _JsonElementExtension._getString(item);
 
                             if (s.split(",").Count == 2)
                             {
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Options
                             return false;
                         }
 
-                        if (!item._isObject())
+                        if (!_JsonElementExtension._isObject(item))
                         {
                             this._processError(item, context, ErrorCode.InvalidSingleMergeLegendTypeOption);
 
@@ -65,17 +65,17 @@ namespace GrapeCity.DataVisualization.Options
         {
             List<IMergeLegendTypeOption> result = new List<IMergeLegendTypeOption>();
 
-            foreach (var item in json._asJsonArray())
+            foreach (var item in _JsonElementExtension._getArray(json))
             {
-                if (item._isString())
+                if (_JsonElementExtension._isString(item))
                 {
-                    var mergeLegendTypeOption = _JsonStringMergeLegendTypeOptionArrayConverter._fromString(item._asString(), context);
+                    var mergeLegendTypeOption = _JsonStringMergeLegendTypeOptionArrayConverter._fromString(_JsonElementExtension._getString(item), context);
                     if (mergeLegendTypeOption != null)
                         result.push(mergeLegendTypeOption);
                 }
-                else if (item._isObject())
+                else if (_JsonElementExtension._isObject(item))
                 {
-                    if (!item._isArray())
+                    if (!_JsonElementExtension._isArray(item))
                     {
                         IMergeLegendTypeOption option = new _MergeLegendTypeOption(null, context._strictMode);
                         option._assign(item, context);

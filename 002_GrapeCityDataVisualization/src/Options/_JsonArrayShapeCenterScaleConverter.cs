@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Options
             );
 
             // The schema asks for exactly two whole, non-negative numbers.
-            return new _JsonSchemaArrayDescription(schemaItemDescriptions, maximumItems: 2, minimumItems: 2);
+            return new _JsonSchemaArrayDescription(schemaItemDescriptions, maxItems: 2, minItems: 2);
         }
     }
 }

@@ -12,10 +12,10 @@ namespace GrapeCity.DataVisualization.Options {
         /// from the same number.
         /// </summary>
         public override IBorderRadiusOption _fromJson(JsonElement json, IJsonDeserializerContext context){
-            var value = json.GetNumber();
+            var value = json.GetDouble();
             return new _BorderRadiusOption(null, context._strictMode){
-                horizontalRadius = value._parseNumber(context),
-                verticalRadius = value._parseNumber(context)
+                horizontalRadius = _BorderRadiusOptionExtension._parseNumber(value, context),
+                verticalRadius = _BorderRadiusOptionExtension._parseNumber(value, context)
             };
         }
     }

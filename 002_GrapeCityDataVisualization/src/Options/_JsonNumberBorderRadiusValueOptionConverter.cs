@@ -11,8 +11,8 @@ namespace GrapeCity.DataVisualization.Options {
         /// it.
         /// </summary>
         public override IBorderRadiusValueOption _fromJson(JsonElement json, IJsonDeserializerContext context){
-            var value = json.GetNumber();
-            return value._parseNumber(context);
+            var value = json.GetDouble();
+            return _BorderRadiusOptionExtension._parseNumber(value, context);
         }
     }
 }

@@ -19,10 +19,10 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override double _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var enumValue = json._toEnumValueOrNull(typeof(GradientSideOrCorner));
+			var enumValue = _EnumExtension._toEnumValueOrNull(json, typeof(GradientSideOrCorner));
 			if (enumValue != null)
 				return _toAngleFromGradientSideOrCorner(_EnumExtension._enumValueToEnum<GradientSideOrCorner>(enumValue.Value, typeof(GradientSideOrCorner)));
-			var numberValue = json._toNumber();
+			var numberValue = _JsonElementExtension._getNumber(json);
 			{
 				return numberValue;
 			}

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override IMarginOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var numberValue = json._toNumber();
+			var numberValue = _JsonElementExtension._getNumber(json);
 			{
 				// One number sets all four sides to the same value.
 				return new _MarginOption(null, context._strictMode) { left = numberValue, right = numberValue, top = numberValue, bottom = numberValue };

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override IPaddingOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var numberValue = json._toNumber();
+			var numberValue = _JsonElementExtension._getNumber(json);
 			{
 				// A single pixel value option is built once and the same instance is assigned to
 				// all four sides.

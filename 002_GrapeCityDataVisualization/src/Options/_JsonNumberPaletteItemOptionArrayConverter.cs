@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			// Non-integer numbers are always rejected. When strict mode is explicitly off, any
 			// integer passes; otherwise the base enum check decides.
-			if (json._isNumberTypeAndIsInteger())
+			if ((_JsonElementExtension._isNumber(json) && _Utility._isInteger(_JsonElementExtension._getNumber(json))))
 			{
 				// Any integer is accepted when strict mode is explicitly off.
 				if (context._strictMode == false)
@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override List<IPaletteItemOption> _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var enumValue = json._toEnumValueOrNull(typeof(Palette));
+			var enumValue = _EnumExtension._toEnumValueOrNull(json, typeof(Palette));
 			if (enumValue != null)
 			{
 				var paletteColors = PaletteColorUtility.getPaletteColors((string)(_EnumExtension._toEnumStringFromEnumValue(enumValue.Value, typeof(Palette))));

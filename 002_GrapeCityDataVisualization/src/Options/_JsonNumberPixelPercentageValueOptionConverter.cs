@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override IValueOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var numberValue = json._toNumber();
+			var numberValue = _JsonElementExtension._getNumber(json);
 			{
 				// The choice between pixel and percentage, and the bound check, are both left to
 				// _parseNumberPixelPercentageValueOption.

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override IValueOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var numberValue = json._toNumber();
+			var numberValue = _JsonElementExtension._getNumber(json);
 			{
 				return new _ValueOption(null, context._strictMode) { type = ValueOptionType.pixel, value = numberValue };
 			}

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Options
 		// _fromJson：
 		public override ISortEncodingOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			var enumValue = json._toEnumValueOrNull(typeof(OrderType));
+			var enumValue = _EnumExtension._toEnumValueOrNull(json, typeof(OrderType));
 			if (enumValue != null)
 			{
 				var order = _EnumExtension._enumValueToEnum<OrderType>(enumValue.Value, typeof(OrderType));

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			// The number is a bit mask: 1 overline, 2 line-through, 4 underline. For example, 5
 			// gives overline and underline. The int cast drops any fraction.
-			var flags = (int)json._toNumber();
+			var flags = (int)_JsonElementExtension._getNumber(json);
 			// overline
 			var overline = (flags & 1) != 0;
 			// linethrough

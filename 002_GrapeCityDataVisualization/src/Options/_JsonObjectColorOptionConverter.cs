@@ -17,10 +17,10 @@ namespace GrapeCity.DataVisualization.Options
     public override bool _canConvert(JsonElement json, IJsonDeserializerContext context) {
       if (base._canConvert(json, context))
       {
-        if (json.hasProperty("type"))
+        if (_JsonElementExtension._hasProperty(json, "type"))
         {
-          JsonElement typeElement = json.getProperty("type");
-          if (_JsonElementExtension.isNull(typeElement))
+          JsonElement typeElement = _JsonElementExtension._getProperty(json, "type");
+          if (_JsonElementExtension._isNull(typeElement))
           {
             return true;
           }
@@ -37,12 +37,12 @@ namespace GrapeCity.DataVisualization.Options
     }
 
     public override IColorOption _fromJson(JsonElement json, IJsonDeserializerContext context) {
-      if (json._isUndefinedOrNull()) {
+      if (_JsonElementExtension._isNull(json)) {
         return null;
       }
 
-      if (json.hasProperty("colorOption")) {
-        if (_JsonElementExtension.isNull(json.getProperty("colorOption"))) {
+      if (_JsonElementExtension._hasProperty(json, "colorOption")) {
+        if (_JsonElementExtension._isNull(_JsonElementExtension._getProperty(json, "colorOption"))) {
           return null;
         }
       }

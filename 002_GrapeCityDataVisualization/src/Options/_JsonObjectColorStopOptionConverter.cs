@@ -22,13 +22,13 @@ namespace GrapeCity.DataVisualization.Options
     }
 
     public override IColorStopOption _fromJson(JsonElement json, IJsonDeserializerContext context) {
-      if (!json.hasProperty("color"))
+      if (!_JsonElementExtension._hasProperty(json, "color"))
         return null;
 
       JsonElement? optionJson = null;
       _ColorStopOption option = new _ColorStopOption(optionJson, context._strictMode);
       JsonOption.to(option, json, context);
-      if (option.color != null && json.getProperty("color").isNotNull())
+      if (option.color != null && !_JsonElementExtension._isNull(_JsonElementExtension._getProperty(json, "color")))
       {
         return option;
       }

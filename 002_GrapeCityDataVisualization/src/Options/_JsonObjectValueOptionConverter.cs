@@ -25,12 +25,12 @@ namespace GrapeCity.DataVisualization.Options
 
 		protected bool _isValidJsonValueType(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (json.has("type"))
+			if (_JsonElementExtension._hasProperty(json, "type"))
 			{
-				var type = json.get("type");
+				var type = _JsonElementExtension._getProperty((JsonElement?)json, "type");
 				if (type != null)
 				{
-					if (type._toEnumValueOrNull(typeof(ValueOptionType)) == null)
+					if (_EnumExtension._toEnumValueOrNull(type, typeof(ValueOptionType)) == null)
 					{
 						this._processError(type, context, ErrorCode.InvalidOptionValue);
 						return false;
@@ -42,12 +42,12 @@ namespace GrapeCity.DataVisualization.Options
 
 		protected virtual bool _isValidJsonValueValue(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (json.has("value"))
+			if (_JsonElementExtension._hasProperty(json, "value"))
 			{
-				var value = json.get("value");
+				var value = _JsonElementExtension._getProperty((JsonElement?)json, "value");
 				if (value != null)
 				{
-					if ((value.isNumber() && !double.IsNaN(value.toNumber())) == false)
+					if ((_JsonElementExtension._isNumber(value.Value) && !double.IsNaN(_JsonElementExtension._getNumber(value.Value))) == false)
 					{
 						this._processError(value, context, ErrorCode.InvalidOptionValue);
 						return false;
@@ -61,34 +61,34 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			if (this._emptyJsonObjectAsNull)
 			{
-				if (json.isEmptyObject())
+				if (_JsonElementExtension._isEmptyObject(json))
 				{
 					return null;
 				}
 			}
-			if (json.has("type"))
+			if (_JsonElementExtension._hasProperty(json, "type"))
 			{
-				var type = json.get("type");
+				var type = _JsonElementExtension._getProperty((JsonElement?)json, "type");
 				if (type != null)
 				{
-					if (type._toEnumValueOrNull(typeof(ValueOptionType)) == null)
+					if (_EnumExtension._toEnumValueOrNull(type, typeof(ValueOptionType)) == null)
 					{
 						return null;
 					}
 				}
 			}
-			if (json.has("value"))
+			if (_JsonElementExtension._hasProperty(json, "value"))
 			{
-				var value = json.get("value");
+				var value = _JsonElementExtension._getProperty((JsonElement?)json, "value");
 				if (value != null)
 				{
-					if ((value.isNumber() && !double.IsNaN(value.toNumber())) == false)
+					if ((_JsonElementExtension._isNumber(value.Value) && !double.IsNaN(_JsonElementExtension._getNumber(value.Value))) == false)
 					{
 						return null;
 					}
 				}
 			}
-			return new _ValueOption(null, context._strictMode).__setOption(json, context);
+			return JsonOption.to(new _ValueOption(null, context._strictMode), json, context);
 		}
 
 		protected override IJsonSchemaDescription _createJsonSchemaDescription()

@@ -11,15 +11,15 @@ namespace GrapeCity.DataVisualization.Options
 		}
 		protected override bool _isValidJsonValueValue(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (json.has("type"))
+			if (_JsonElementExtension._hasProperty(json, "type"))
 			{
-				var optionType = json.get("type")?._toEnumValueOrNull(typeof(ValueOptionType))?._enumValueToEnum<ValueOptionType>(typeof(ValueOptionType));
+				var optionType = _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, "type"), typeof(ValueOptionType)) is int typeValue ? _EnumExtension._enumValueToEnum<ValueOptionType>(typeValue, typeof(ValueOptionType)) : (ValueOptionType?)null;
 				switch (optionType)
 				{
 					case ValueOptionType.scale:
 						{
-							var widthOptionType = json.get("widthOptionType");
-							if (widthOptionType._toEnumValueOrNull(typeof(HeaderFooterWidthOptionType)) == null)
+							var widthOptionType = _JsonElementExtension._hasProperty(json, "widthOptionType") ? _JsonElementExtension._getProperty(json, "widthOptionType") : default(JsonElement);
+							if (_EnumExtension._toEnumValueOrNull(widthOptionType, typeof(HeaderFooterWidthOptionType)) == null)
 							{
 								this._processError(widthOptionType, context, ErrorCode.InvalidOptionValue);
 								return false;
@@ -33,14 +33,13 @@ namespace GrapeCity.DataVisualization.Options
 
 		public override IValueOption _fromJson(JsonElement json, IJsonDeserializerContext context)
 		{
-			if (json.has("type"))
+			if (_JsonElementExtension._hasProperty(json, "type"))
 			{
-				var optionType = json.get("type")?._toEnumValueOrNull(typeof(ValueOptionType))
-					?._enumValueToEnum<ValueOptionType>(typeof(ValueOptionType));
+				var optionType = _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, "type"), typeof(ValueOptionType)) is int typeValue ? _EnumExtension._enumValueToEnum<ValueOptionType>(typeValue, typeof(ValueOptionType)) : (ValueOptionType?)null;
 				switch (optionType)
 				{
 					case ValueOptionType.scale:
-						if (json.get("widthOptionType")._toEnumValueOrNull(typeof(HeaderFooterWidthOptionType)) == null)
+						if (!_JsonElementExtension._hasProperty(json, "widthOptionType") || _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, "widthOptionType"), typeof(HeaderFooterWidthOptionType)) == null)
 						{
 							return null;
 						}

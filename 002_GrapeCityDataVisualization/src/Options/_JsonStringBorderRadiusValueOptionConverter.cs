@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json._isJsonNull() == false)
+            if (_JsonElementExtension._isNull(json) == false)
             {
                 if (context._strictMode.HasValue == false)
                 {
@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
                     return true;
                 }
 
-                if (json._toStringOrUndefined().Length == 0)
+                if (_JsonElementExtension._getString(json).Length == 0)
                 {
                     return true;
                 }
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override IBorderRadiusValueOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            var text = json._toStringOrUndefined();
+            var text = _JsonElementExtension._getString(json);
             if (_Utility._isNullOrEmptyString(text))
             {
                 return null;

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Options
         }
         public override IFormatOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            var text = json._toStringOrUndefined();
+            var text = _JsonElementExtension._getString(json);
             return new _FormatOption(null, context._strictMode) { value = text };
         }
     }

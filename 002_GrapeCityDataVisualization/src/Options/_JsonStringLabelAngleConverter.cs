@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Options
         {
             var list = new List<double?>();
 
-            var text = json._toStringOrUndefined();
+            var text = _JsonElementExtension._getString(json);
             var parts = text.split(",");
             foreach (var part in parts)
             {

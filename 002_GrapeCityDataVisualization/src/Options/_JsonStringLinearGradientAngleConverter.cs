@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Options
                     typeof(GradientSideOrCorner));
                 return _JsonNumberLinearGradientAngleConverter._toAngleFromGradientSideOrCorner(side);
             }
-            var angle = Functions.parseFloat(json._toStringOrUndefined());
+            var angle = Functions.parseFloat(_JsonElementExtension._getString(json));
             if (Functions.isNaN(angle) == false)
             {
                 return angle;

@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override IMarginOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            var text = json._toStringOrUndefined();
+            var text = _JsonElementExtension._getString(json);
             if (text.Length == 0)
             {
                 return null;

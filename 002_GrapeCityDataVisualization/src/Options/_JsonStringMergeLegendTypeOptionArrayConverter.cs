@@ -16,13 +16,13 @@ namespace GrapeCity.DataVisualization.Options
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json._getValueKind() == JsonValueKind.String)
+            if (json.ValueKind == JsonValueKind.String)
             {
                 if (context._strictMode == null || context._strictMode == false)
                 {
                     return true;
                 }
-                var parts = json._getStringValue()!.split(",");
+                var parts = _JsonElementExtension._getString(json)!.split(",");
                 foreach (var part in parts)
                 {
                     if (part.split("_")!.Count != 2)
@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Options
         public override List<IMergeLegendTypeOption> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             List<IMergeLegendTypeOption> options = new List<IMergeLegendTypeOption>();
-            var parts = json._getStringValue()!.split(",");
+            var parts = _JsonElementExtension._getString(json)!.split(",");
             foreach (var part in parts)
             {
                 IMergeLegendTypeOption? option = _fromString(part, context);

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override IOverlayLabelOption? _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            var text = json._getStringValue();
+            var text = _JsonElementExtension._getString(json);
             var overlayLabel = new _ReferenceLineLabelOption(null, context._strictMode);
             ((IOverlayLabelOption)overlayLabel).text = text;
             return overlayLabel;

@@ -15,9 +15,9 @@ namespace GrapeCity.DataVisualization.Options
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json._getValueKind() == JsonValueKind.String)
+            if (json.ValueKind == JsonValueKind.String)
             {
-                if (json._getStringValue()!.Length == 0)
+                if (_JsonElementExtension._getString(json)!.Length == 0)
                 {
                     return true;
                 }
@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override IPaddingOption? _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            var str = json._getStringValue()!;
+            var str = _JsonElementExtension._getString(json)!;
             if (_Utility._isNullOrEmptyString(str) == true)
             {
                 return null;

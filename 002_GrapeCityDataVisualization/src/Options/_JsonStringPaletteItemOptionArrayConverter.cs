@@ -22,12 +22,12 @@ namespace GrapeCity.DataVisualization.Options
                 {
                     return true;
                 }
-                var result = json._toEnumValueOrNull(typeof(Palette));
+                var result = _EnumExtension._toEnumValueOrNull(json, typeof(Palette));
                 if (result != null)
                 {
                     return true;
                 }
-                var str = json._getStringValue()!;
+                var str = _JsonElementExtension._getString(json)!;
                 if (str == "" || _ColorOptionConverterUtility._toColorOptionFromString(str, context) != null)
                 {
                     return true;
@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public override List<IPaletteItemOption> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            int? paletteIndex = json._toEnumValueOrNull(typeof(Palette));
+            int? paletteIndex = _EnumExtension._toEnumValueOrNull(json, typeof(Palette));
 
             if (paletteIndex != null)
             {
@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Options
             }
             else
             {
-                var str = json._getStringValue()!;
+                var str = _JsonElementExtension._getString(json)!;
                 if (str == "")
                 {
                     str = PaletteColorUtility.DefaultPaletteName;

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Options
             bool? ov = null;
             bool? lt = null;
             bool? undln = null;
-            var val = json.stringValue();
+            var val = _JsonElementExtension._getString(json);
             var mtch = val.split(new RegExp("/\\s+/g"));
             foreach(var m1 in mtch)
             {

@@ -11,9 +11,9 @@ namespace GrapeCity.DataVisualization.Options
         }
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json.isString())
+            if (_JsonElementExtension._isString(json))
             {
-                if (json.stringValue() == "auto")
+                if (_JsonElementExtension._getString(json) == "auto")
                 {
                     return true;
                 }
@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Options
         }
         public override IValueOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json.stringValue() == "auto")
+            if (_JsonElementExtension._getString(json) == "auto")
             {
                 var res = new _ValueOption(null, context._strictMode);
                 res._setOption(json);

@@ -15,14 +15,14 @@ namespace GrapeCity.DataVisualization.Options
         {
             if (base._canConvert(json, context))
             {
-                if (json._hasPropertyValue(s_propertyName_type))
+                if (_JsonElementExtension._hasProperty(json, s_propertyName_type))
                 {
-                    var jsonEnumValue = json._getPropertyValue(s_propertyName_type);
-                    if (((JsonElement?)jsonEnumValue)._isNullOrUndefined())
+                    var jsonEnumValue = _JsonElementExtension._getProperty(json, s_propertyName_type);
+                    if (_JsonElementExtension._isNull(jsonEnumValue))
                         return true;
 
-                    var enumValueOrNull = jsonEnumValue._toEnumValueOrNull(typeof(TransformType));
-                    var type = enumValueOrNull != null ? enumValueOrNull.Value._enumValueToEnum<TransformType>(typeof(TransformType)) : (TransformType?)null;
+                    var enumValueOrNull = _EnumExtension._toEnumValueOrNull(jsonEnumValue, typeof(TransformType));
+                    var type = enumValueOrNull != null ? _EnumExtension._enumValueToEnum<TransformType>(enumValueOrNull.Value, typeof(TransformType)) : (TransformType?)null;
                     if (type == null)
                     {
                         _processError(jsonEnumValue, context, ErrorCode.InvalidEnumValue);
@@ -46,8 +46,8 @@ namespace GrapeCity.DataVisualization.Options
 
         public override ITransformOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            var type = json._hasProperty(s_propertyName_type) ? json._getPropertyValue(s_propertyName_type)._toEnumValueOrNull(typeof(TransformType)) : (Nullable<int>)null;
-            var ot = type != null ? type.Value._enumValueToEnum<TransformType>(typeof(TransformType)) : (Nullable<TransformType>)null;
+            var type = _JsonElementExtension._hasProperty(json, s_propertyName_type) ? _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, s_propertyName_type), typeof(TransformType)) : (Nullable<int>)null;
+            var ot = type != null ? _EnumExtension._enumValueToEnum<TransformType>(type.Value, typeof(TransformType)) : (Nullable<TransformType>)null;
 
             if (ot != null)
             {
@@ -55,53 +55,53 @@ namespace GrapeCity.DataVisualization.Options
                 {
                     case TransformType.Bin:
                         {
-                            return new _BinTransformOption(null, context._strictMode)._fromJson(json, context);
+                            return JsonOption.to(new _BinTransformOption(null, context._strictMode), json, context);
                         }
                     case TransformType.Aggregate:
                         {
-                            if (json._hasProperty(s_propertyName_measures) == false)
+                            if (_JsonElementExtension._hasProperty(json, s_propertyName_measures) == false)
                                 return null;
-                            return new _AggregateTransformOption(null, context._strictMode)._fromJson(json, context);
+                            return JsonOption.to(new _AggregateTransformOption(null, context._strictMode), json, context);
                         }
                     case TransformType.Calculate:
                         {
-                            if (json._hasProperty(s_propertyName_expression) == false ||
-                                json._hasProperty(s_propertyName_as) == false)
+                            if (_JsonElementExtension._hasProperty(json, s_propertyName_expression) == false ||
+                                _JsonElementExtension._hasProperty(json, s_propertyName_as) == false)
                                 return null;
-                            return new _CalculateTransformOption(null, context._strictMode)._fromJson(json, context);
+                            return JsonOption.to(new _CalculateTransformOption(null, context._strictMode), json, context);
                         }
                     case TransformType.Unpivot:
                         {
-                            if (json._hasProperty(s_propertyName_unpivot) == false ||
-                                json._hasProperty(s_propertyName_groupBy) == false ||
-                                json._hasProperty(s_propertyName_as) == false)
+                            if (_JsonElementExtension._hasProperty(json, s_propertyName_unpivot) == false ||
+                                _JsonElementExtension._hasProperty(json, s_propertyName_groupBy) == false ||
+                                _JsonElementExtension._hasProperty(json, s_propertyName_as) == false)
                                 return null;
-                            return new _UnpivotTransformOption(null, context._strictMode)._fromJson(json, context);
+                            return JsonOption.to(new _UnpivotTransformOption(null, context._strictMode), json, context);
                         }
                 }
             }
             else
             {
-                if (json._hasProperty(s_propertyName_measures))
+                if (_JsonElementExtension._hasProperty(json, s_propertyName_measures))
                 {
-                    return new _AggregateTransformOption(null, context._strictMode)._fromJson(json, context);
+                    return JsonOption.to(new _AggregateTransformOption(null, context._strictMode), json, context);
                 }
-                else if (json._hasProperty(s_propertyName_group) &&
-                     json._hasProperty(s_propertyName_start) &&
-                     json._hasProperty(s_propertyName_as))
+                else if (_JsonElementExtension._hasProperty(json, s_propertyName_group) &&
+                     _JsonElementExtension._hasProperty(json, s_propertyName_start) &&
+                     _JsonElementExtension._hasProperty(json, s_propertyName_as))
                 {
-                    return new _BinTransformOption(null, context._strictMode)._fromJson(json, context);
+                    return JsonOption.to(new _BinTransformOption(null, context._strictMode), json, context);
                 }
-                else if (json._hasProperty(s_propertyName_expression) &&
-                     json._hasProperty(s_propertyName_as))
+                else if (_JsonElementExtension._hasProperty(json, s_propertyName_expression) &&
+                     _JsonElementExtension._hasProperty(json, s_propertyName_as))
                 {
-                    return new _CalculateTransformOption(null, context._strictMode)._fromJson(json, context);
+                    return JsonOption.to(new _CalculateTransformOption(null, context._strictMode), json, context);
                 }
-                else if (json._hasProperty(s_propertyName_unpivot) &&
-                     json._hasProperty(s_propertyName_groupBy) &&
-                     json._hasProperty(s_propertyName_as))
+                else if (_JsonElementExtension._hasProperty(json, s_propertyName_unpivot) &&
+                     _JsonElementExtension._hasProperty(json, s_propertyName_groupBy) &&
+                     _JsonElementExtension._hasProperty(json, s_propertyName_as))
                 {
-                    return new _UnpivotTransformOption(null, context._strictMode)._fromJson(json, context);
+                    return JsonOption.to(new _UnpivotTransformOption(null, context._strictMode), json, context);
                 }
             }
             return null;
@@ -144,12 +144,12 @@ namespace GrapeCity.DataVisualization.Options
         {
             if (base._canConvert(json, context))
             {
-                if (json._hasPropertyValue(s_propertyName_value))
+                if (_JsonElementExtension._hasProperty(json, s_propertyName_value))
                 {
-                    var jsonValue = json._getPropertyValue(s_propertyName_value);
-                    if (((JsonElement?)jsonValue)._isNullOrUndefined() ||
-                        (jsonValue._isString() == false &&
-                        jsonValue._isNumber() == false))
+                    var jsonValue = _JsonElementExtension._getProperty(json, s_propertyName_value);
+                    if (_JsonElementExtension._isNull(jsonValue) ||
+                        (_JsonElementExtension._isString(jsonValue) == false &&
+                        _JsonElementExtension._isNumber(jsonValue) == false))
                     {
                         _processError(jsonValue, context, ErrorCode.InvalidJsonType);
                         return false;
@@ -165,16 +165,16 @@ namespace GrapeCity.DataVisualization.Options
             IFieldsValueEncodingOption fv = null;
             IRangeFieldValueEncodingOption rfv = null;
 
-            if (json._hasPropertyValue(s_propertyName_value))
+            if (_JsonElementExtension._hasProperty(json, s_propertyName_value))
             {
-                var jsonValue = json._getPropertyValue(s_propertyName_value);
+                var jsonValue = _JsonElementExtension._getProperty(json, s_propertyName_value);
 
-                if (((JsonElement?)jsonValue)._isNullOrUndefined())
+                if (_JsonElementExtension._isNull(jsonValue))
                 {
                     return null;
                 }
 
-                if (jsonValue._isString())
+                if (_JsonElementExtension._isString(jsonValue))
                 {
                     System.Nullable<System.Text.Json.JsonElement> strName = null;
                     fv = new _FieldsValueEncodingOption(strName, context._strictMode);
@@ -182,7 +182,7 @@ namespace GrapeCity.DataVisualization.Options
                     if (fv.field != null)
                         return fv;
                 }
-                else if (jsonValue._isNumber())
+                else if (_JsonElementExtension._isNumber(jsonValue))
                 {
                     System.Nullable<System.Text.Json.JsonElement> strName = null;
                     rfv = new _RangeFieldValueEncodingOption(strName, context._strictMode);

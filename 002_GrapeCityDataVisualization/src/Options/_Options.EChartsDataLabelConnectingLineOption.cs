@@ -14,11 +14,11 @@ namespace GrapeCity.DataVisualization.Options
         public _EChartsDataLabelConnectingLineOptionConverter(_T strictMode) : base(strictMode) { }
         override public IBelrovanRadialPlotSmartDataLabelConnectingLineOption _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            if (json._isNullOrUndefined())
+            if (_JsonElementExtension._isNull(json))
                 return null;
-            if (json._isBool())
+            if (_JsonElementExtension._isBoolean(json))
             {
-                if (json._toBool() == false)
+                if (_JsonElementExtension._getBoolean(json) == false)
                     return null;
                 return new _EChartsSmartDataLabelConnectingLineOption(null, context._strictMode)
                 {
@@ -26,8 +26,8 @@ namespace GrapeCity.DataVisualization.Options
                     strokeWidth = 1,
                 };
             }
-            if (json._isNonNullObject())
-                return _DeserializerUtility.deserializeObject(new _EChartsSmartDataLabelConnectingLineOption(null, context._strictMode), json, context);
+            if (_JsonElementExtension._isObject(json))
+                return JsonOption.to(new _EChartsSmartDataLabelConnectingLineOption(null, context._strictMode), json, context);
             _processError(json, context, ErrorCode.Option_InvalidValue);
             return null;
         }

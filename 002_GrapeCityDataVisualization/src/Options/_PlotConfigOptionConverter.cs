@@ -12,8 +12,8 @@ public class _PlotConfigOptionConverter : _BaseOptionConverter<IPlotConfigOption
 
     public override IPlotConfigOption? _fromJson(JsonElement json, Chart.IJsonDeserializerContext context)
     {
-        if (json._isNull()) return null;
-        if (json._isObject()) return new _PlotConfigOption(json, context._strictMode);
+        if (_JsonElementExtension._isNull(json)) return null;
+        if (_JsonElementExtension._isObject(json)) return new _PlotConfigOption(json, context._strictMode);
 
         _processError(json, context, ErrorCode.AN0103);
         return null;

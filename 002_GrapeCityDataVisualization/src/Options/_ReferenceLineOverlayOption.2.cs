@@ -181,7 +181,7 @@ namespace GrapeCity.DataVisualization.Options
             _arguments = null;
             if (option != null)
             {
-                _JsonUtils.parseJsonElementTo(this, option.Value, strictMode);
+                JsonOption.to(this, option, strictMode);
             }
         }
     }

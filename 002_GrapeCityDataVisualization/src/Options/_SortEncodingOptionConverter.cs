@@ -11,12 +11,12 @@ public class _SortEncodingOptionConverter : _BaseOptionConverter<ISortEncodingOp
 
     public override ISortEncodingOption? _fromJson(JsonElement json, Chart.IJsonDeserializerContext context)
     {
-        if (json._isNull()) return null;
-        if (json._isObject()) return _JsonOptionReader._readOption<_SortEncodingOption>(new _SortEncodingOption(null, context._strictMode), json, context);
+        if (_JsonElementExtension._isNull(json)) return null;
+        if (_JsonElementExtension._isObject(json)) return JsonOption.to(new _SortEncodingOption(null, context._strictMode), json, context);
 
-        if (json._isString())
+        if (_JsonElementExtension._isString(json))
         {
-            var orderOrNull = _AnyTypeExtension._toEnumValueOrNull(json, typeof(OrderType));
+            var orderOrNull = _EnumExtension._toEnumValueOrNull(json, typeof(OrderType));
             if(orderOrNull.HasValue)
             {
                 var order = _NativeExtension._enumValueToEnum<OrderType>(orderOrNull.Value, typeof(OrderType));
@@ -27,9 +27,9 @@ public class _SortEncodingOptionConverter : _BaseOptionConverter<ISortEncodingOp
             return null;
         }
 
-        if (json._isNumber())
+        if (_JsonElementExtension._isNumber(json))
         {
-            var orderOrNull = _AnyTypeExtension._toEnumValueOrNull(json, typeof(OrderType));
+            var orderOrNull = _EnumExtension._toEnumValueOrNull(json, typeof(OrderType));
             if (orderOrNull.HasValue)
             {
                 var order = _NativeExtension._enumValueToEnum<OrderType>(orderOrNull.Value, typeof(OrderType));

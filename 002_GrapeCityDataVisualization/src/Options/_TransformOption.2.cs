@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			if (option != null)
 			{
-				_initFrom(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

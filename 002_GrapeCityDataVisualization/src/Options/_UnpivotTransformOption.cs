@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Options
         private string _valueFieldAs;
         private string _outputAs;
 
-        public override TransformType type => TransformType.unpivot;
+        public override TransformType type => TransformType.Unpivot;
 
         [_JsonDeserializerConverter(typeof(_JsonArrayStringArrayConverter), new object[] { true })]
         [_JsonDeserializerConverter(typeof(_JsonNullConverter), new object[] { true })]
