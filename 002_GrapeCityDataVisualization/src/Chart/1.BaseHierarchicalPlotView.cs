@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -103,7 +104,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_rootPointView != null)
             {
-                return _rootPointView._hasSelection();
+                return _rootPointView._hasSelectedPointView();
             }
             else
             {

@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
                     valueDefintion = valueDefintitons[0];
                     if (valueDefintion is IParallelValueEncodingDefinition)
                     {
-                        return new _ParallelValuePlotDataModel(plotDefinition, dataSource, plotDefinition._pluginCollection, (IParallelValueEncodingDefinition)valueDefintion);
+                        return new _ParallelValuePlotDataModel(plotDefinition, dataSource, (IParallelValueEncodingDefinition)valueDefintion);
                     }
                     else if (valueDefintion is IAggregateValueEncodingDefinition)
                     {

@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
         }
-        public Options.ElementType type => Options.ElementType.parallelSeries;
+        public Options.ElementType type => Options.ElementType.Series;
         public IParallelPlotData _getParallelPlot() => this._plot;
         public List<IParallelPointData> _getParallelPoints() => this._points;
 

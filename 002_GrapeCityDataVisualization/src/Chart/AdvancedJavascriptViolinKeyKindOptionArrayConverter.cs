@@ -1,3 +1,5 @@
+using ds = dp;
+using dt = dq;
 using System;
 using GrapeCity.DataVisualization.Options;
 
@@ -36,11 +38,11 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			IMatrixTransformInfo from = (object)start as IMatrixTransformInfo;
 			IMatrixTransformInfo to = (object)end as IMatrixTransformInfo;
-			_rotation = cc.@a(from._getRotation(), to._getRotation(), t);
-			_scaleX = cc.@a(from._getScaleX(), to._getScaleX(), t);
-			_scaleY = cc.@a(from._getScaleY(), to._getScaleY(), t);
-			_skewX = cc.@a(from._getSkewX(), to._getSkewX(), t);
-			_skewY = cc.@a(from._getSkewY(), to._getSkewY(), t);
+			_rotation = Utils.lerp(from._getRotation(), to._getRotation(), t);
+			_scaleX = Utils.lerp(from._getScaleX(), to._getScaleX(), t);
+			_scaleY = Utils.lerp(from._getScaleY(), to._getScaleY(), t);
+			_skewX = Utils.lerp(from._getSkewX(), to._getSkewX(), t);
+			_skewY = Utils.lerp(from._getSkewY(), to._getSkewY(), t);
 		}
 
 		public virtual bool equalsWith(ITransformInfo other)

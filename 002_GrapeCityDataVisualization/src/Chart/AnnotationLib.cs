@@ -1,3 +1,4 @@
+using dt = dq;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;

@@ -156,7 +156,7 @@ namespace GrapeCity.DataVisualization.Chart
         double? minValue(IAxisOption option)
         {
             double? v = null;
-            if (option.min != null && (option.min.type == AxisRangeType.Value || option.min.type == null))
+            if (option.min != null && (option.min.type == ValueOptionType.Number || option.min.type == null))
             {
                 v = option.min.value;
             }
@@ -165,7 +165,7 @@ namespace GrapeCity.DataVisualization.Chart
         double? maxValue(IAxisOption option)
         {
             double? v = null;
-            if (option.max != null && (option.max.type == AxisRangeType.Value || option.max.type == null))
+            if (option.max != null && (option.max.type == ValueOptionType.Number || option.max.type == null))
             {
                 v = option.max.value;
             }

@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (!(option.scope == null || option.scope == "value" || option.scope == "y"))
                 return null;
-            if (plotDefinition._getType() == PlotTypes.Bar || plotDefinition._getType() == "donutBar" || plotDefinition._getType() == "donut")
+            if (plotDefinition._getType() == "bar" || plotDefinition._getType() == "donutBar" || plotDefinition._getType() == "donut")
                 return null;
             IOption userOption = pluginOption != null ? pluginOption.arguments : null;
             bool? strictMode = userOption is IOptionStrictMode ? ((IOptionStrictMode)userOption)._strictMode : null;

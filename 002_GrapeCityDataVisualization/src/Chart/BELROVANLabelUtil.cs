@@ -10,9 +10,9 @@ namespace GrapeCity.DataVisualization.Chart
 	{
 		public static double yAxisPositionValue(IPointView view, GrapeCity.DataVisualization.Options.DataLabelAxisPlacement placement)
 		{
-			// Default placement gives 0, which the junction layouters read as "no preferred side
+			// Center placement gives 0, which the junction layouters read as "no preferred side
 			// on this axis".
-			if ((placement == GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Default))
+			if ((placement == GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Center))
 			{
 				return 0;
 			}
@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public static double xAxisPositionValue(IPointView view, GrapeCity.DataVisualization.Options.DataLabelAxisPlacement placement)
 		{
-			if ((placement == GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Default))
+			if ((placement == GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Center))
 			{
 				return 0;
 			}

@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public IQueryInterface queryInterface(string name)
         {
-            if (name == IQueryInterface.DataLabelPluginIndex.IDataLabelDefinitionBuilder || name == IQueryInterface.PluginIndex.IQueryInterface)
+            if (name == "IDataLabelDefinitionBuilder" || name == "IQueryInterface")
             {
                 return this;
             }

@@ -314,6 +314,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IPlotDefinition _getDefinition() => _definition;
 
+        public IPlotDefinition _getPlotDefinition() => _definition;
+
         public IDataLabelDefinition _getDataLabelDefinitionForPointView()
         {
             if (_dataLabelDefInited == false)
@@ -468,8 +470,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (s2 != null && selectedStyleOption != null)
             {
                 var r3 = new Options._SelectionStyleOption(null, null);
-                r3._mergeSelectionStyleOption(s2);
-                r3._mergeSelectionStyleOption(selectedStyleOption);
+                _DataPointStyleOptionExtension._mergeSelectionStyleOption(r3, s2);
+                _DataPointStyleOptionExtension._mergeSelectionStyleOption(r3, selectedStyleOption);
                 return r3;
             }
             if (s2 != null)
@@ -501,8 +503,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (s2 != null && unselectedStyleOption != null)
             {
                 var r3 = new Options._SelectionStyleOption(null, null);
-                r3._mergeSelectionStyleOption(s2);
-                r3._mergeSelectionStyleOption(unselectedStyleOption);
+                _DataPointStyleOptionExtension._mergeSelectionStyleOption(r3, s2);
+                _DataPointStyleOptionExtension._mergeSelectionStyleOption(r3, unselectedStyleOption);
                 return r3;
             }
             if (s2 != null)

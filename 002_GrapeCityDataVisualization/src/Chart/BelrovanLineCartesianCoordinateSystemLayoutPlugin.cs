@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == this.name || name == ICoordinateSystemViewLayoutPolicyBuilder.name)
+            if (name == this.name || name == nameof(ICoordinateSystemViewLayoutPolicyBuilder))
             {
                 return this;
             }

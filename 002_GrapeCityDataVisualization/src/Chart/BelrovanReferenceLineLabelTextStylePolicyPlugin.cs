@@ -19,8 +19,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == nameof(BelrovanReferenceLineLabelTextStylePolicyPlugin) || name == IReferenceLineLabelTextStylePolicyBuilder.name ||
-                name == IReferenceLineLabelTextStylePolicy.name)
+            if (name == nameof(BelrovanReferenceLineLabelTextStylePolicyPlugin) || name == nameof(IReferenceLineLabelTextStylePolicyBuilder) ||
+                name == nameof(IReferenceLineLabelTextStylePolicy))
             {
                 return this;
             }

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == nameof(BelrovanSizeLegendPlugin) || name == IEncodingLegendDefinitionBuilder.name)
+            if (name == nameof(BelrovanSizeLegendPlugin) || name == nameof(IEncodingLegendDefinitionBuilder))
             {
                 return this;
 
@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (field != null)
             {
                 var aggregate = encoding.aggregate;
-                var aggregates = aggregate._toNonNullEnum(Aggregate.none);
+                var aggregates = aggregate._toNonNullEnum(Aggregate.None);
 
                 var arguments = pluginOption?.arguments;
                 var strictMode = (arguments as IOptionStrictMode)?._strictMode;
@@ -89,8 +89,8 @@ namespace GrapeCity.DataVisualization.Chart
                 _legend, pluginOptions,
                 plugins)._getPointViews(plotAreaView, _legend);
 
-            double maxValue = MinMax.minValue;
-            double minValue = MinMax.maxValue;
+            double maxValue = double.MinValue;
+            double minValue = double.MaxValue;
 
             foreach (var pointView in pointViews)
             {

@@ -1,3 +1,4 @@
+using ds = dp;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public class BoxSymbol : Symbol, IBoxSymbol

@@ -1,3 +1,5 @@
+using ds = dp;
+using dt = dq;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -6,9 +6,9 @@ class _NonNegativeValueFilter: GrapeCity.DataVisualization.Chart.IFilter,GrapeCi
 	public bool filter(Object itemData,String fieldName)
 	{
 		GrapeCity.DataVisualization.Options.DataValueType dv=GrapeCity.DataVisualization.Chart._DataItemExtension._dataValue(itemData,fieldName);
-		if(bc.f(dv))
+		if(GrapeCity.DataVisualization.Chart.DataValueTypeExtension._isNumber(dv))
 		{
-			return bc.l(dv)>=0;
+			return GrapeCity.DataVisualization.Chart.DataValueTypeExtension._numberOf(dv)>=0;
 		}
 		return true;
 	}
@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 ///</summary>
 		public static string _toString(GrapeCity.DataVisualization.Options.DataValueType value,GrapeCity.DataVisualization.Chart.IFilterConfig config)
 		{
-			string text=bc.n(value);
+			string text=value.toString();
 			if(config!=null)
 			{
 				if(config._ignoreCase)

@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 var dimensions = (sharedAxisView as IWithAxisDataModel)._getAxisDataModel()._getDimensions();
 
-                for (int i = 0; i < dimensions.Length; i++)
+                for (int i = 0; i < dimensions.Count; i++)
                 {
                     var dimension = dimensions[i];
                     axisView._applyDimension(dimension);

@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._identifier == null)
             {
-                var ds = this._dataFieldDefinitions.map(definition => definition._dataField._name);
+                var ds = this._dataFieldDefinitions.map(definition => definition._getDataField()._name);
                 this._identifier = ds.join("");
             }
             return (string)this._identifier;
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (dataFieldDefinitions.Count > 0)
             {
 
-                var sortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(option.sort, plotDefinition._dataSchema, dataFieldDefinitions.get(0)._dataField._name, null);
+                var sortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(option.sort, plotDefinition._dataSchema, dataFieldDefinitions.get(0)._getDataField()._name, null);
 
                 
 
@@ -91,7 +91,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 var dateMode =
                     dataFieldDefinitions.Count == 1
-                    && dataFieldDefinitions.get(0)._dataField._type() == DataValueTypes.DATE
+                    && dataFieldDefinitions.get(0)._getDataField() is IDateDataField
                     ? option.dateMode : null;
                 return new _CartesianCategoryEncodingDefinition(plotDefinition, dataFieldDefinitions, option.excludeNulls, filtDef, s2, s1, dateMode);
             }

@@ -1,3 +1,5 @@
+using CompatibleString = dq;
+using CompatibleUtilities = dp;
 namespace GrapeCity.DataVisualization.Chart{using System.Text;using System.Collections.Generic;using GrapeCity.DataVisualization.Options;public class CompatibleOverlayDetailKeyPlugin:IOverlayDetailKeyPolicyBuilder,IQueryInterface,IOverlayDetailKeyPolicy,IPlugin{
         private string _name;public string name{get{return this._name;}private set{this._name=value;}}public CompatibleOverlayDetailKeyPlugin(){name=CompatibleString.j("",63031);priority=CompatibleUtilities.d(0);type=CompatibleString.j("",58686);}private double _priority;public double priority{get{return this._priority;}private set{this._priority=value;}}
 private string _type;public string type{get{return this._type;}private set{this._type=value;}}

@@ -16,17 +16,17 @@ namespace GrapeCity.DataVisualization.Chart
         public _BelrovanEChartsDataLabelView(IBarRadialCartesianPointView pointView, IDataLabelContent content, GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option) : base(pointView, content, option)
         {
             linePoints = new List<IPoint>();
-            __dataLabelShape = _EChartsLabelShape._from((IEChartsDataLabelView)((object)this), content.text, option.shape);
+            __dataLabelShape = _EChartsLabelShape._from(this, content.text, option.shape);
         }
 
         public IPointView _getPointView()
         {
-            return _ownerView; // :: IPointView
+            return _owner; // :: IPointView
         }
 
         public IBarRadialCartesianPointView _radialBarPointView()
         {
-            return _ownerView; // :: IBarRadialCartesianPointView
+            return _owner; // :: IBarRadialCartesianPointView
         }
 
         public void _refresh(IRender render)
@@ -59,25 +59,25 @@ namespace GrapeCity.DataVisualization.Chart
             IStyle style = _StyleUtility._buildStyle(null, null, null, null, null, null, null);
             style.fontSize = "";
             style.textFill = "";
-            _OptionUtility._applyTextStyleOption(style, _ownerView._getPlotView()._getDefinition()._getDvConfigOption().textStyle);
-            _OptionUtility._applyTextStyleOption(style, _ownerView._getPlotView()._getDefinition()._getPlotAreaOption().textStyle);
-            _OptionUtility._applyTextStyleOption(style, _ownerView._getPlotView()._getDefinition()._plotConfigOption.textStyle);
-            _OptionUtility._applyTextStyleOption(style, _ownerView._getTextOption().textStyle);
+            _OptionUtility._applyTextStyleOption(style, _owner._getPlotView()._getDefinition()._getDvConfigOption().textStyle);
+            _OptionUtility._applyTextStyleOption(style, _owner._getPlotView()._getDefinition()._getPlotAreaOption().textStyle);
+            _OptionUtility._applyTextStyleOption(style, _owner._getPlotView()._getDefinition()._plotConfigOption.textStyle);
+            _OptionUtility._applyTextStyleOption(style, _owner._getTextOption().textStyle);
             _StyleUtility._applyFill(style, _CssColor._none());
-            _OptionUtility._applyFillStyleFromStyleOption(style, _ownerView._getPlotView()._getDefinition()._getDvConfigOption().style);
-            _OptionUtility._applyFillStyleFromStyleOption(style, _ownerView._getPlotView()._getDefinition()._getPlotAreaOption().style);
-            _OptionUtility._applyFillStyleFromStyleOption(style, _ownerView._getTextOption().style);
+            _OptionUtility._applyFillStyleFromStyleOption(style, _owner._getPlotView()._getDefinition()._getDvConfigOption().style);
+            _OptionUtility._applyFillStyleFromStyleOption(style, _owner._getPlotView()._getDefinition()._getPlotAreaOption().style);
+            _OptionUtility._applyFillStyleFromStyleOption(style, _owner._getTextOption().style);
             _StyleUtility._applyStyle(style, _ViewUtility._defaultBorderStyle());
             _StyleUtility._applyStroke(style, _defaultStrokeColor());
-            _OptionUtility._applyLineStyleFromStyleOption(style, _ownerView._getPlotView()._getDefinition()._getDvConfigOption().style);
-            _OptionUtility._applyLineStyleFromStyleOption(style, _ownerView._getPlotView()._getDefinition()._getPlotAreaOption().style);
+            _OptionUtility._applyLineStyleFromStyleOption(style, _owner._getPlotView()._getDefinition()._getDvConfigOption().style);
+            _OptionUtility._applyLineStyleFromStyleOption(style, _owner._getPlotView()._getDefinition()._getPlotAreaOption().style);
             _OptionUtility._applyLineStyleFromStyleOption(style, __option.style);
             return style;
         }
 
         protected override IColor _defaultStrokeColor()
         {
-            return _ownerView._getPointColor();
+            return _owner._getPointColor();
         }
 
         protected void _renderConnectingLine(IRender render, IRenderContext context)
@@ -233,7 +233,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (content != null)
                 {
                     IBarRadialCartesianPointView radialPointView = point as IBarRadialCartesianPointView;
-                    GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option = radialPointView.text as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
+                    GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option = radialPointView._getTextOption() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
                     return  new _BelrovanEChartsDataLabelView(point as IBarRadialCartesianPointView, content, option);
                 }
             }
@@ -243,7 +243,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         IPlotDataLabelViewListLayoutPolicy _createDataLabelViewListLayoutPolicy()
         {
-            var plotView = _ownerView;
+            var plotView = _owner;
             if (plotView is ICartesianPlotView)
             {
                 if (plotView is IBarCartesianPlotView)
@@ -271,7 +271,7 @@ namespace GrapeCity.DataVisualization.Chart
             GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option = null;
             if (context._renderLabel)
             {
-                option = _ownerView._dataPointDataLabelOption() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
+                option = _owner._dataPointDataLabelOption() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
                 var labels = new List<IEChartsDataLabelView>();
                 foreach (IDataLabelView label in _labelViews)
                 {
@@ -297,7 +297,7 @@ namespace GrapeCity.DataVisualization.Chart
                 });
 
                 _getOverlapPolicy()._applyOverlap(this);
-                _ownerView._getDataLabelsRender()._render(render, visibleLabels, context);
+                _owner._getDataLabelsRender()._render(render, visibleLabels, context);
             }
         }
 

@@ -1,3 +1,4 @@
+using ds = dp;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
                 case "String":
                     return value.ToString() != "";
                 case "Boolean":
-                    return (bool)value;
+                    return (bool)value.Value;
                 default:
                     throw new RuntimeError(ErrorCode.TypeNotSupported, value);
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class DonutExcelPlotLayoutPlugin : ICartesianPlotLayoutBuilder
+    public class DonutExcelPlotLayoutPlugin : ICartesianPlotLayoutBuilder, IPlugin
 	{
 		public DonutExcelPlotLayoutPlugin()
 		{

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class FunnelPlotLayoutPlugin:ICartesianPlotLayoutPolicyBuilder
+    public class FunnelPlotLayoutPlugin:ICartesianPlotLayoutPolicyBuilder, IPlugin
     {
         public static readonly FunnelPlotLayoutPlugin defaultPlugin = new FunnelPlotLayoutPlugin();
 

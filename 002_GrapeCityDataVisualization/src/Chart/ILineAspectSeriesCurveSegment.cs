@@ -12,10 +12,8 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// A curve segment of a line-aspect series over locations; it can measure its length and hit-test a point.
     /// </summary>
-    public interface ILineAspectSeriesCurveSegment<TLocation> : ISeriesCurveSegment<TLocation> where TLocation : class, IXyLocation
+    public interface ILineAspectSeriesCurveSegment<TLocation> : ISeriesCurveSegment<TLocation>, ISegmentHittestShape where TLocation : class, IXyLocation
     {
-        double _getSegmentLength();
-        double _hittest(IPoint point);
         List<IPoint> _getPoints();
     }
 }

@@ -14,6 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         IColorIterator _colorIterator { get; }
 
         IPlotDefinition _getDefinition();
+        IPlotDefinition _getPlotDefinition();
         IDataLabelDefinition _getDataLabelDefinitionForPointView();
         IPlotListLayoutView _getLayoutView();
 

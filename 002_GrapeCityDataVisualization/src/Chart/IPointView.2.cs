@@ -10,6 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
     public interface IPointView : IView, IHoverView, IAdornerSelectingView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportLegendColorView, ISupportLegendShapeView, ISupportLegendSizeView, ISupportLegendLightnessView, ISupportLegendBackgroundColorView, ISupportConditionalFormattingRuleActionPropertyAccessor, IAnimationView, IViewModel, Options.IWithDataPointStyleOption, Options.IWithSelectedStyleOption, Options.IWithUnselectedStyleOption
     {
         IPlotView _getPlotView();
+        IPlotDefinition _getPlotDefinition();
         IDataLabelOption _getTextOption();
         IPlotConfigTooltipOption _getTooltipOption();
 

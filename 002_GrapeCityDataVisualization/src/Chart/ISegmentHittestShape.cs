@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     //（用于）检索点在线段的距离
-    internal interface ISegmentHittestShape
+    public interface ISegmentHittestShape
     {
         double _getSegmentLength();
 

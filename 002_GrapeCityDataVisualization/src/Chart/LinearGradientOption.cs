@@ -1,6 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     using System.Collections.Generic;
+    using GrapeCity.DataVisualization.TypeScript;
     using DynamicJsonElement = System.Text.Json.JsonElement;
     using Options = GrapeCity.DataVisualization.Options;
 

@@ -2,7 +2,7 @@ using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart {
-    public class MultiFunctionalDataLabelPlugin : IDataLabelDefinitionBuilder {
+    public class MultiFunctionalDataLabelPlugin : IDataLabelDefinitionBuilder, IPlugin {
         private string _name;
         private string _type;
         private double _priority;

@@ -27,11 +27,11 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if (format == null)
 				{
-					if (bc.f(dataValue))
+					if (DataValueTypeExtension._isNumber(dataValue))
 					{
 						format = formatting.defaultFormat(DataType.Number, false);
 					}
-					else if (bc.e(dataValue))
+					else if (DataValueTypeExtension._isDate(dataValue))
 					{
 						format = formatting.defaultFormat(DataType.Date, false);
 					}

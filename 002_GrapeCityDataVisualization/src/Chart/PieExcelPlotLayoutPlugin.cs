@@ -6,7 +6,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class PieExcelPlotLayoutPlugin : ICartesianPlotLayoutBuilder
+    public class PieExcelPlotLayoutPlugin : ICartesianPlotLayoutBuilder, IPlugin
     {
         public static readonly PieExcelPlotLayoutPlugin defaultPlugin = new PieExcelPlotLayoutPlugin();
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class PiePlotLayoutPlugin : ICartesianPlotLayoutBuilder
+    public class PiePlotLayoutPlugin : ICartesianPlotLayoutBuilder, IPlugin
     {
         private string name_ = null;
         private string type_ = null;

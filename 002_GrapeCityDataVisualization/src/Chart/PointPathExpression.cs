@@ -26,20 +26,20 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (that._kind)
             {
-                case SyntaxTreeKind.Add: return _AnyTypeExtension._add(left, right);
-                case SyntaxTreeKind.Subtract: return _AnyTypeExtension._subtract(left, right);
-                case SyntaxTreeKind.Multiply: return _AnyTypeExtension._multiply(left, right);
-                case SyntaxTreeKind.Divide: return _AnyTypeExtension._divide(left, right);
-                case SyntaxTreeKind.Modulo: return _AnyTypeExtension._modulo(left, right);
-                case SyntaxTreeKind.Conditional: return null;
-                case SyntaxTreeKind.GreaterThan: return _AnyTypeExtension._greaterThan(left, right);
-                case SyntaxTreeKind.GreaterThanOrEqual: return _AnyTypeExtension._greaterThanOrEqual(left, right);
-                case SyntaxTreeKind.LessThan: return _AnyTypeExtension._lessThan(left, right);
-                case SyntaxTreeKind.LessThanOrEqual: return _AnyTypeExtension._lessThanOrEqual(left, right);
-                case SyntaxTreeKind.Equal: return _AnyTypeExtension._equal(left, right);
-                case SyntaxTreeKind.NotEqual: return _AnyTypeExtension._notEqual(left, right);
-                case SyntaxTreeKind.AndAlso: return _AnyTypeExtension._and(left, right);
-                case SyntaxTreeKind.OrElse: return _AnyTypeExtension._or(left, right);
+                case _SyntaxTreeKind.Add: return _AnyTypeExtension._add(left, right);
+                case _SyntaxTreeKind.Subtract: return _AnyTypeExtension._subtract(left, right);
+                case _SyntaxTreeKind.Multiply: return _AnyTypeExtension._multiply(left, right);
+                case _SyntaxTreeKind.Divide: return _AnyTypeExtension._divide(left, right);
+                case _SyntaxTreeKind.Modulo: return _AnyTypeExtension._modulo(left, right);
+                case _SyntaxTreeKind.Conditional: return null;
+                case _SyntaxTreeKind.GreaterThan: return _AnyTypeExtension._greaterThan(left, right);
+                case _SyntaxTreeKind.GreaterThanOrEqual: return _AnyTypeExtension._greaterThanOrEqual(left, right);
+                case _SyntaxTreeKind.LessThan: return _AnyTypeExtension._lessThan(left, right);
+                case _SyntaxTreeKind.LessThanOrEqual: return _AnyTypeExtension._lessThanOrEqual(left, right);
+                case _SyntaxTreeKind.Equal: return _AnyTypeExtension._equal(left, right);
+                case _SyntaxTreeKind.NotEqual: return _AnyTypeExtension._notEqual(left, right);
+                case _SyntaxTreeKind.AndAlso: return _AnyTypeExtension._and(left, right);
+                case _SyntaxTreeKind.OrElse: return _AnyTypeExtension._or(left, right);
                 default: return null;
             }
         }
@@ -50,10 +50,10 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (that._kind)
             {
-                case SyntaxTreeKind.Negate: return _AnyTypeExtension._negative(operand);
-                case SyntaxTreeKind.UnaryPlus: return _AnyTypeExtension._positive(operand);
-                case SyntaxTreeKind.Not: return _AnyTypeExtension._not(operand);
-                case SyntaxTreeKind.IsTrue: return operand != null && (bool)operand;
+                case _SyntaxTreeKind.Negate: return _AnyTypeExtension._negative(operand);
+                case _SyntaxTreeKind.UnaryPlus: return _AnyTypeExtension._positive(operand);
+                case _SyntaxTreeKind.Not: return _AnyTypeExtension._not(operand);
+                case _SyntaxTreeKind.IsTrue: return operand != null && (bool)operand;
                 default: return null;
             }
         }
@@ -106,11 +106,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (that._kind)
             {
-                case SyntaxTreeKind.False: return (bool)false;
-                case SyntaxTreeKind.True: return (bool)true;
-                case SyntaxTreeKind.Number:
-                case SyntaxTreeKind.String: return that._value;
-                case SyntaxTreeKind.Null: return null;
+                case _SyntaxTreeKind.False: return (bool)false;
+                case _SyntaxTreeKind.True: return (bool)true;
+                case _SyntaxTreeKind.Number:
+                case _SyntaxTreeKind.String: return that._value;
+                case _SyntaxTreeKind.Null: return null;
                 default: return null;
             }
         }
@@ -148,87 +148,87 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static IUnaryExpressionSyntaxTree _isTrue(IExpressionSyntaxTree expr)
         {
-            return new _UnaryExpressionSyntaxTree(SyntaxTreeKind.IsTrue, expr);
+            return new _UnaryExpressionSyntaxTree(_SyntaxTreeKind.IsTrue, expr);
         }
 
         public static IBinaryExpressionSyntaxTree _andAlso(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.AndAlso, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.AndAlso, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _orElse(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.OrElse, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.OrElse, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _equal(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.Equal, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.Equal, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _notEqual(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.NotEqual, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.NotEqual, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _greaterThan(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.GreaterThan, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.GreaterThan, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _greaterThanOrEqual(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.GreaterThanOrEqual, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.GreaterThanOrEqual, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _lessThan(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.LessThan, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.LessThan, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _lessThanOrEqual(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.LessThanOrEqual, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.LessThanOrEqual, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _add(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.Add, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.Add, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _subtract(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.Subtract, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.Subtract, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _multiply(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.Multiply, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.Multiply, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _divide(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.Divide, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.Divide, left, right);
         }
 
         public static IBinaryExpressionSyntaxTree _modulo(IExpressionSyntaxTree left, IExpressionSyntaxTree right)
         {
-            return new _BinaryExpressionSyntaxTree(SyntaxTreeKind.Modulo, left, right);
+            return new _BinaryExpressionSyntaxTree(_SyntaxTreeKind.Modulo, left, right);
         }
 
         public static IUnaryExpressionSyntaxTree _negate(IExpressionSyntaxTree expr)
         {
-            return new _UnaryExpressionSyntaxTree(SyntaxTreeKind.Negate, expr);
+            return new _UnaryExpressionSyntaxTree(_SyntaxTreeKind.Negate, expr);
         }
 
         public static IUnaryExpressionSyntaxTree _unaryPlus(IExpressionSyntaxTree expr)
         {
-            return new _UnaryExpressionSyntaxTree(SyntaxTreeKind.UnaryPlus, expr);
+            return new _UnaryExpressionSyntaxTree(_SyntaxTreeKind.UnaryPlus, expr);
         }
 
         public static IUnaryExpressionSyntaxTree _not(IExpressionSyntaxTree expr)
         {
-            return new _UnaryExpressionSyntaxTree(SyntaxTreeKind.Not, expr);
+            return new _UnaryExpressionSyntaxTree(_SyntaxTreeKind.Not, expr);
         }
 
         public static IElementAccessExpressionSyntaxTree _elementAccess(IExpressionSyntaxTree expr, IExpressionSyntaxTree argExpr)
@@ -250,23 +250,23 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (value == null)
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.Null, value);
+                return new _LiteralExpressionSyntaxTree(_SyntaxTreeKind.Null, value);
             }
             else if (Functions.TypeOf(value) == "string")
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.String, value);
+                return new _LiteralExpressionSyntaxTree(_SyntaxTreeKind.String, value);
             }
             else if (Functions.TypeOf(value) == "number")
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.Number, value);
+                return new _LiteralExpressionSyntaxTree(_SyntaxTreeKind.Number, value);
             }
             else if ((bool)value == false)
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.False, value);
+                return new _LiteralExpressionSyntaxTree(_SyntaxTreeKind.False, value);
             }
             else if ((bool)value == true)
             {
-                return new _LiteralExpressionSyntaxTree(SyntaxTreeKind.True, value);
+                return new _LiteralExpressionSyntaxTree(_SyntaxTreeKind.True, value);
             }
             else
             {

@@ -450,7 +450,7 @@ namespace GrapeCity.DataVisualization.Chart {
         /// The traversal is generic over a context constrained to ITraverseContext, so callers pass
         /// their state without capturing it in closures.
         /// </summary>
-        void _traverseAreaSeriesSegment<TContext>(ITraverseSeriesSegmentCallBack<ICrossPointSplitSeriesArea, TContext> callback, TContext context) where TContext: ITraverseContext;
+        void _traverseAreaSeriesSegment<TContext>(ITraverseCallbackWithContextAndIndex<ICrossPointSplitSeriesArea<IXyLocation>, TContext> callback, TContext context) where TContext : class, ITraverseContext;
     }
 
     public interface IAreaSeriesSegment: ISeriesSegment {

@@ -335,7 +335,7 @@ namespace GrapeCity.DataVisualization.Chart {
             }
             if (this._hasShape()){
                 if (_ShapeUtil._shapeStrokeContainsPoint(this._shape, point)){
-                    var hitTestResult=new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.lineSeries, null);
+                    var hitTestResult=new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.TrendLineOverlayItem, null);
                     if (prediction != null){
                         if (prediction != null){
                             if (!prediction.predicate(hitTestResult)){

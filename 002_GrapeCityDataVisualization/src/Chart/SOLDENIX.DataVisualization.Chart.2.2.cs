@@ -1,7 +1,13 @@
+using dt = dq;
 namespace GrapeCity.DataVisualization.Chart
 {
   public partial class _BarCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IBarCartesianPlotDefinition, ICartesianPlotDefinition, IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider where TOwner : class, ILayoutDefinition
   {
+    public _BarCartesianPlotDefinition(TOwner layoutDefinition, IDataSchema schema, GrapeCity.DataVisualization.Options.IPlotOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder)
+      : base(layoutDefinition, schema, option, legendSymbolViewBuilder)
+    {
+    }
+
     protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
     {
       return plotData is ICartesianPlotData ? new _BarCartesianPlotView<IPlotListLayoutView>(ownerView, this, plotData as ICartesianPlotData) : null;

@@ -1,3 +1,4 @@
+using dt = dq;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _BuildInPlotColorPolicyBuilderCollection : _BuildInObjectCollection<IPlotColorPolicyBuilder>

@@ -1,3 +1,4 @@
+using ds = dp;
 using System.Collections.Generic;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
@@ -16,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
             IPaddingOption padding = _titlePadding();
             if (padding == null)
             {
-                bool isCircle = _axisView()._getDefinition()._orientation == AxisOrientation.Radial;
+                bool isCircle = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
                 var defaultPadding = new _PaddingOption(default(JsonElement?), default(bool?));
                 defaultPadding.left = new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = ds.d(0) };
                 defaultPadding.right = new _ValueOption(default(JsonElement?), default(bool?)) { type = ValueOptionType.Pixel, value = ds.d(0) };
@@ -35,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
                 _visible = ds.a(0) != 0;
                 return;
             }
-            if (_axisView().position == AxisPosition.Top)
+            if (_axisView().position == AxisPosition.None)
             {
                 _visible = ds.a(0) != 0;
                 return;
@@ -46,8 +47,8 @@ namespace GrapeCity.DataVisualization.Chart
                 _visible = ds.a(0) != 0;
                 return;
             }
-            bool isCircle = _axisView()._getDefinition()._orientation == AxisOrientation.Radial;
-            bool isLeft = _axisView().position == AxisPosition.Left;
+            bool isCircle = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
+            bool isLeft = _axisView().position == AxisPosition.Near;
             ISize size = measureInfo._size;
             if (isCircle)
             {

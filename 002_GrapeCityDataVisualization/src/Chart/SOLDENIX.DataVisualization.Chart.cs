@@ -121,7 +121,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static IValue _getColorFieldProperty(IPointView pointView, IStringFormatting stringFormatting, string tokenProperty)
         {
-            var encodingDefinition = pointView._getPlotDefinition()._getEncodingsDefinition()._getColorEncodingDefinition();
+            var encodingDefinition = pointView._getPlotView()._getDefinition()._getEncodingsDefinition()._getColorEncodingDefinition();
             if (encodingDefinition is IAggregateFieldEncodingLegendDefinition && encodingDefinition._getVisualType() == VisualType.Color)
             {
                 var aggregateFieldEncodingLegendDefinition = encodingDefinition as IAggregateFieldEncodingLegendDefinition;
@@ -181,7 +181,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static IValue _getShapeFieldProperty(IPointView pointView, IStringFormatting stringFormatting, string tokenProperty)
         {
-            var encodingDefinition = pointView._getPlotDefinition()._getEncodingsDefinition()._getShapeEncodingDefinition();
+            var encodingDefinition = pointView._getPlotView()._getDefinition()._getEncodingsDefinition()._getShapeEncodingDefinition();
             if (encodingDefinition is IAggregateFieldEncodingLegendDefinition)
             {
                 var aggregateFieldEncodingLegendDefinition = encodingDefinition as IAggregateFieldEncodingLegendDefinition;
@@ -195,7 +195,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static IValue _getSizeFieldProperty(IPointView pointView, IStringFormatting stringFormatting, string tokenProperty)
         {
-            var encodingDefinition = pointView._getPlotDefinition()._getEncodingsDefinition()._getSizeEncodingDefinition();
+            var encodingDefinition = pointView._getPlotView()._getDefinition()._getEncodingsDefinition()._getSizeEncodingDefinition();
             if (encodingDefinition is IAggregateNumberFieldEncodingLegendDefinition)
             {
                 var aggregateNumberFieldEncodingLegendDefinition = encodingDefinition as IAggregateNumberFieldEncodingLegendDefinition;

@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     using System.Collections.Generic;
 
-    public class TrendlineExpressionPlugin : IOverlayTrendlineExpressionPlugin
+    public class TrendlineExpressionPlugin : IOverlayTrendlineExpressionPlugin, IPlugin
     {
         string _name;
         string _type;

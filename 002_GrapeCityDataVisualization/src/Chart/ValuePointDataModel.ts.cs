@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
             List<IDimensionValue> yValues,
             IDetailValue detailValue,
             _Map<string, DataValueType> aggregateValues = null)
-            : base(dataSlices, aggregateValues)
+            : base(dataSlices, null, aggregateValues)
         {
             this._plotModel = plot;
             this._groupModel = group;
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (dim._getDefinition()._getEncodingDefinition() != null)
             {
-                if (dim._getDefinition()._getDefaultScaleType() != ScaleType.linear)
+                if (dim._getDefinition()._getDefaultScaleType() != ValueScaleType.Linear)
                 {
                     if (filtered)
                     {
@@ -128,7 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var xCategoryDefinition = plotDefinition._encodingsDefinition._getCartesianCategoryEncodingDefinition();
                 if (xCategoryDefinition != null)
                 {
-                    var xDataFieldName = xCategoryDefinition._dataFieldDefinitions.get(0)._dataField._name;
+                    var xDataFieldName = xCategoryDefinition._dataFieldDefinitions.get(0)._getDataField()._name;
                     this._item().set(xDataFieldName, this._xVal.rawValue);
                 }
                 else
@@ -144,7 +144,7 @@ namespace GrapeCity.DataVisualization.Chart
                                     var xFieldEncodingDefinition = (yValueDefinition as IXyStyleValueEncodingDefinition)._getXFieldEncodingDefinition();
                                     if (xFieldEncodingDefinition != null)
                                     {
-                                        var xDataFieldName = xFieldEncodingDefinition._getXDataFieldDefinition()._dataField._name;
+                                        var xDataFieldName = xFieldEncodingDefinition._getXDataFieldDefinition()._getDataField()._name;
                                         this._item().set(xDataFieldName, this._xVal.rawValue);
                                     }
 

@@ -37,20 +37,20 @@ namespace GrapeCity.DataVisualization.Chart
 		protected _Map<Aggregate, IAggregate> _createAggregateFunctions()
 		{
 			var aggregateFunctions = new _Map<Aggregate, IAggregate>();
-			aggregateFunctions._set(Aggregate.first, _FirstAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.sum, _SumAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.count, _CountAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.average, _AverageAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.max, _CompareAggregate._getMaxAggregate());
-			aggregateFunctions._set(Aggregate.min, _CompareAggregate._getMinAggregate());
-			aggregateFunctions._set(Aggregate.range, _RangeAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.First, _FirstAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.Sum, _SumAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.Count, _CountAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.Average, _AverageAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.Max, _CompareAggregate._getMaxAggregate());
+			aggregateFunctions._set(Aggregate.Min, _CompareAggregate._getMinAggregate());
+			aggregateFunctions._set(Aggregate.Range, _RangeAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.stDev, _StandardDeviationAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.var, _VarianceAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.stDevP, _PopulationStandardDeviationAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.varP, _PopulationVarianceAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.countOfAll, _CountOfAllAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.countDistinct, _CountDistinctAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.last, _LastAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.CountOfAll, _CountOfAllAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.CountDistinct, _CountDistinctAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.Last, _LastAggregate._getDefaultAggregate());
 			return aggregateFunctions;
 		}
 	}

@@ -16,12 +16,12 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
 
-            if (value.type == ValueOptionType.number)
+            if (value.type == ValueOptionType.Number)
             {
                 return value;
             }
 
-            if (value.type == ValueOptionType.percentage)
+            if (value.type == ValueOptionType.Percentage)
             {
                 if (value.value >= 0)
                 {

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if (annotationOverlayOption.style != null)
 				{
-					IAnnotationOverlayItemOption style = annotationOverlayOption.style;
+					IStyleOption style = annotationOverlayOption.style;
 					return style.stroke == null;
 				}
 				return true;
@@ -36,10 +36,10 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (annotationOverlayOption.style != null)
 			{
-				IAnnotationOverlayItemOption item = annotationOverlayOption.style;
+				IStyleOption item = annotationOverlayOption.style;
 				if (item.fill != null)
 				{
-					IAnnotationOverlayItemOption style1 = annotationOverlayOption.style;
+					IStyleOption style1 = annotationOverlayOption.style;
 					return style1.stroke == null;
 				}
 			}

@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart {
 	using GrapeCity.DataVisualization.Drawing;
 
-	public class _AreaCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner> where TOwner : class, ILayoutDefinition {
+	public class _AreaCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IAreaCartesianPlotDefinition where TOwner : class, ILayoutDefinition {
 		private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;
 
 		public override ICurveSegmentStylePolicy _getCurveSegmentStylePolicy() {

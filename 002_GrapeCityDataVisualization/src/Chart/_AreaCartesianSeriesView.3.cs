@@ -557,7 +557,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (upLine.Count <= 0) return;
             if (downLines.Count != 0) return;
             if (baseLines == null) return;
-            var axisMode = _getCartesianGroupView()._getCartesianPlotView()._getAxisMode();
+            var axisMode = _getCartesianGroupView()._getAxisMode();
             var isCategoryEncoding = _isCategoryXEncoding();
             if (axisMode == AxisMode.XY || (isCategoryEncoding && !_isSameLocation(upLine.get(0), upLine.get(upLine.Count - 1))))
             {
@@ -612,6 +612,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return _areas.Count;
         }
+        public List<ISymbolCartesianPointView> _getSymbolCartesianPointViews()
+        {
+            return this._getPointViews();
+        }
+
         public void _traverseAreaSeriesSegment<TContext>(ITraverseCallbackWithContextAndIndex<ICrossPointSplitSeriesArea<IXyLocation>, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             int index = 0;
@@ -685,12 +690,12 @@ namespace GrapeCity.DataVisualization.Chart
                     return _segmentedLineBuilder;
 
                 }
-                else if (lineAspect == LineAspect.spline)
+                else if (lineAspect == LineAspect.Spline)
                 {
                     _segmentedLineBuilder = new _AreaShapeSplineBuilder();
                     return _segmentedLineBuilder;
                 }
-                else if (lineAspect == LineAspect.bezierCurve)
+                else if (lineAspect == LineAspect.BezierCurve)
                 {
                     _segmentedLineBuilder = new _AreaShapeBezierCurveBuilder();
                     return _segmentedLineBuilder;

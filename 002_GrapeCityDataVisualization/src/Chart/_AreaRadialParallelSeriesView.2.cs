@@ -1,3 +1,4 @@
+using ds = dp;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _AreaRadialParallelSeriesView : _BaseParallelSeriesView<IAreaRadialParallelPlotView, IParallelPointView, IParallelSeriesData>

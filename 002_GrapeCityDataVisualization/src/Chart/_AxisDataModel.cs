@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					hasTime = true;
 				}
-				else if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.date)
+				else if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Date)
 				{
 					hasDate = true;
 				}
@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (hasDate)
 			{
-				return ValueScaleType.date;
+				return ValueScaleType.Date;
 			}
 			if (hasAuto)
 			{
@@ -207,7 +207,7 @@ namespace GrapeCity.DataVisualization.Chart
 						// read as dates. Other aggregates stay numeric.
 						if (aggregateValueFieldEncodingDefinition._aggregate == null ||
 							aggregateValueFieldEncodingDefinition._aggregate == Aggregate.none ||
-							aggregateValueFieldEncodingDefinition._aggregate == Aggregate.count)
+							aggregateValueFieldEncodingDefinition._aggregate == Aggregate.Count)
 							dataValue = new Date(value, null);
 					}
 					else if (definition._getEncodingDefinition() is IXFieldEncodingDefinition)

@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public IQueryInterface queryInterface(string name)
 		{
-			if (name == "axisView")
+			if (name == "axisView" || name == "axisViewBuilder" || name == nameof(IAxisViewBuilder))
 			{
 				return axisViewBuilder;
 			}

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
 
-            if (value.type != ValueOptionType.number)
+            if (value.type != ValueOptionType.Number)
             {
                 _processValueOptionError(value, threat: false, propName, instance);
                 return null;

@@ -85,8 +85,8 @@ if (plotView is ICartesianPlotView)
     var axisMode = plotView._getPlotDefinition()._plotConfigOption.axisMode;
     switch (axisMode)
     {
-        case Options.AxisMode.polygonal:
-        case Options.AxisMode.radial:
+        case Options.AxisMode.Polygonal:
+        case Options.AxisMode.Radial:
             return false;
         default:
             return true;
@@ -328,7 +328,7 @@ if (!context._renderLabel)
 
 // In auto mode the smart layouter draws through the callback. Returning here keeps labels from
 // being rendered a second time.
-if (_getOption().overlappingLabels == Options.OverlappingLabels.auto)
+if (_getOption().overlappingLabels == Options.OverlappingLabels.Auto)
 {
     a = () =>
     {
@@ -338,7 +338,7 @@ if (_getOption().overlappingLabels == Options.OverlappingLabels.auto)
     return;
 }
 
-if (_getOption().overlappingLabels == Options.OverlappingLabels.show || _getOption().overlappingLabels == Options.OverlappingLabels.hide)
+if (_getOption().overlappingLabels == Options.OverlappingLabels.Show || _getOption().overlappingLabels == Options.OverlappingLabels.Hide)
 {
     _getOverlapPolicy()._applyOverlap(this);
 }
@@ -349,9 +349,9 @@ protected override ILabelViewOverlapPolicy _createOverlapPolicy(GrapeCity.DataVi
 {
 // The hide setting is handed to the base class as show, so both settings get the same overlap
 // policy.
-if (overlappingLabels == Options.OverlappingLabels.hide)
+if (overlappingLabels == Options.OverlappingLabels.Hide)
 {
-    overlappingLabels = Options.OverlappingLabels.show;
+    overlappingLabels = Options.OverlappingLabels.Show;
 }
 return base._createOverlapPolicy(overlappingLabels);
 }

@@ -161,7 +161,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			{
 				_smartLayouter._layout(() => _drawAfterLableSmartLayout(render, context), context);
 			}
-			else if (_definition._getDataLabelOption().overlappingLabels == OverlappingLabels.hide || _definition._getDataLabelOption().overlappingLabels == OverlappingLabels.onTop)
+			else if (_definition._getDataLabelOption().overlappingLabels == OverlappingLabels.Hide || _definition._getDataLabelOption().overlappingLabels == OverlappingLabels.onTop)
 			{
 				_getOverlapPolicy()._applyOverlap(this);
 				this._drawAfterLableSmartLayout(render, context);
@@ -179,7 +179,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		{
 			if (overlappingLabels == OverlappingLabels.onTop)
 			{
-				overlappingLabels = OverlappingLabels.hide;
+				overlappingLabels = OverlappingLabels.Hide;
 			}
 			return base._createOverlapPolicy(overlappingLabels);
 		}
@@ -213,7 +213,7 @@ namespace GrapeCity.DataVisualization.Chart {
 					case AxisMode.spider:
 					case AxisMode.single:
 						return false;
-					case AxisMode.cartesian:
+					case AxisMode.Cartesian:
 					default:
 						return true;
 				}
@@ -274,7 +274,7 @@ namespace GrapeCity.DataVisualization.Chart {
 				// Lays the label out once as inside, then sets the position back to inEnd, so the
 				// stored option stays inEnd while the geometry reflects the inside placement.
 				var textShape = (IRotatableLabelShapePrototype)v._getContent();
-				textShape._position(BELROVANPosition.inside);
+				textShape._position(BELROVANPosition.Inside);
 				v._layoutLabel(render, context);
 				textShape._position(BELROVANPosition.inEnd);
 			}

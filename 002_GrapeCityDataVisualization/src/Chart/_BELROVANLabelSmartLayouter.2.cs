@@ -1,3 +1,4 @@
+using ds = dp;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
@@ -87,7 +88,7 @@ namespace GrapeCity.DataVisualization.Chart
                     this.loopStarted = true;
                     IDvView dvView = this.plotView._getLayoutView()._getPlotAreaView()._getDvView();
                     IControl control = _DvViewUtility._control(dvView);
-                    IRequestAnimationFrame requestAnimationFrame = di.a(dvView);
+                    IRequestAnimationFrame requestAnimationFrame = di._getAnimationFramesCaller(dvView);
                     // With no animation-frame source or control, the loop runs synchronously
                     // instead of on a frame.
                     if (requestAnimationFrame == null || control == null)
@@ -182,9 +183,9 @@ namespace GrapeCity.DataVisualization.Chart
 
                                 _RectangleShapeList.push((_RectangleShape)(labelView as IAxisLabelView)._getRotatedRectangle());
                             }), 
-                            data: null);
+                            context: null);
                     }),
-                    data: (ITraverseContext)null
+                    context: (ITraverseContext)null
                 );
             }
             return _RectangleShapeList;
@@ -278,7 +279,7 @@ namespace GrapeCity.DataVisualization.Chart
                         if (shape != null)
                             iptViewShape.push(shape);
                     }),
-                data: (ITraverseContext)null);
+                context: (ITraverseContext)null);
             return iptViewShape;
         }
 
@@ -301,7 +302,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 IDvView dvView = this.plotView._getLayoutView()._getPlotAreaView()._getDvView();
                 IControl control = _DvViewUtility._control(dvView);
-                IRequestAnimationFrame requestAnimationFrame = di.a(dvView);
+                IRequestAnimationFrame requestAnimationFrame = di._getAnimationFramesCaller(dvView);
                 if (requestAnimationFrame != null && control != null)
                 {
                     requestAnimationFrame.requestAnimationFrame((IIFrameCallBack)this, control);

@@ -16,13 +16,13 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var vAlign = _option.vAlign;
             var rectangle = _shape._box();
-            if (vAlign == VAlign.middle)
+            if (vAlign == VAlign.Middle)
             {
                 _shape._setPointerType(_BubblePointerType.none);
                 return _MatrixUtility._transformPoint(matrix, rectangle.center);
             }
             var srcPoints = _MatrixUtility._transformPoints(matrix, this._getCandidatePoints(rectangle));
-            if (vAlign == VAlign.bottom)
+            if (vAlign == VAlign.Bottom)
             {
                 return this._getFarthestPoint(srcPoints, info.yDir);
             }

@@ -14,11 +14,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var vAlign = _option.vAlign;
             var rectangle = _shape._box();
-            if (vAlign == VAlign.middle)
+            if (vAlign == VAlign.Middle)
             {
                 return _MatrixUtility._transformPoint(matrix, rectangle.center);
             }
-            if (vAlign == VAlign.bottom)
+            if (vAlign == VAlign.Bottom)
             {
                 return _MatrixUtility._transformPoint(matrix, DrawingFactory.buildPoint(rectangle.left + rectangle.width / 24, rectangle.top));
             }

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override bool _filter(IQueryInterface obj)
         {
             var axisMode = _pointView()._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getAxisMode();
-            if (axisMode == AxisMode.polygonal || axisMode == AxisMode.radial)
+            if (axisMode == AxisMode.Polygonal || axisMode == AxisMode.Radial)
             {
                 return false;
             }
@@ -37,14 +37,14 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (hAlign == default)
             {
-                hAlign = pointView._isPositive() == (pointView._getCartesianSeriesView()._getCartesianGroupView()._yAxisView()._scaleModel._getReversed() == false) ? SwapBarHAlign.right : SwapBarHAlign.left;
+                hAlign = pointView._isPositive() == (pointView._getCartesianSeriesView()._getCartesianGroupView()._yAxisView()._scaleModel._getReversed() == false) ? SwapBarHAlign.Right : SwapBarHAlign.Left;
             }
 
-            if (hAlign == SwapBarHAlign.center)
+            if (hAlign == SwapBarHAlign.Center)
             {
                 point.x = rectangle.center.x;
             }
-            else if (hAlign == SwapBarHAlign.left)
+            else if (hAlign == SwapBarHAlign.Left)
             {
                 point.x = rectangle.left;
             }
@@ -53,11 +53,11 @@ namespace GrapeCity.DataVisualization.Chart
                 point.x = rectangle.right;
             }
 
-            if (vAlign == VAlign.middle)
+            if (vAlign == VAlign.Middle)
             {
                 point.y = rectangle.center.y;
             }
-            else if (vAlign == VAlign.bottom)
+            else if (vAlign == VAlign.Bottom)
             {
                 point.y = rectangle.bottom;
             }

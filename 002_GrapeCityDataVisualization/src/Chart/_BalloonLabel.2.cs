@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Chart
 		private ITextBlock _getTextBlock()
 		{
 			if (this._textBlock == null) {
-				this._textBlock = new _TextBlock(this._text, this._buildTextStyle(), TextOverflow.none, HAlign.right, VAlign.bottom, null, null);
+				this._textBlock = new _TextBlock(this._text, this._buildTextStyle(), TextOverflow.none, HAlign.Right, VAlign.Bottom, null, null);
 			}
 			return this._textBlock;
 		}
@@ -181,7 +181,7 @@ namespace GrapeCity.DataVisualization.Chart
 			render.beginTransform();
 			IPath path = _PathBuilder._defaultPathBuilder._buildPathFromExpression("M 10 0 A 10 10 0 1 0 6 8.6 L 0 16 L 8.7 12.5 A 10 10 0 0 0 10 0");
 			IPoint junction = _BalloonLabel._textCenter();
-			render.drawPath(path, PathFillType.nonzero, LineCap.butt, LineJoin.miter, null, this._matrix);
+			render.drawPath(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Miter, null, this._matrix);
 			render.restoreTransform();
 			_StyleUtility._applyAllStyle(render, this._buildBackgroundStyle());
 			IRectangle textBBox = DrawingFactory.buildRectangle(junction.x - this._textSize.width / 24, junction.y - this._textSize.height / 24, this._textSize.width, this._textSize.height);

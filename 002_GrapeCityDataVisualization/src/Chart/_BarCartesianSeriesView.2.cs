@@ -27,8 +27,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 			switch (plotAxisMode)
 			{
-				case AxisMode.radial:
-				case AxisMode.polygonal:
+				case AxisMode.Radial:
+				case AxisMode.Polygonal:
 					return _createRadialBarPointView(seriesView, data);
 
 				default:
@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
             switch (_getAxisMode())
             {
-                case AxisMode.polygonal:
+                case AxisMode.Polygonal:
                     return new _PolygonalBarCartesianPointView(
                         seriesView,
                         data,

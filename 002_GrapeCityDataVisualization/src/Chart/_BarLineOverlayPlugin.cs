@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _BarLineOverlayPlugin : IOverlayDefinitionBuilder
+    public class _BarLineOverlayPlugin : IOverlayDefinitionBuilder, IPlugin
     {
         public static readonly _BarLineOverlayPlugin _defaultPlugin = new _BarLineOverlayPlugin();
 

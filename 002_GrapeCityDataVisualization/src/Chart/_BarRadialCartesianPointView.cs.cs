@@ -1,3 +1,4 @@
+using dt = dq;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
@@ -108,7 +109,7 @@ namespace GrapeCity.DataVisualization.Chart
                     render.fill = _CssColor._none();
                     if (__shapePath != null)
                     {
-                        render.drawPath(__shapePath, PathFillType.eofill, LineCap.butt, LineJoin.miter, null, null);
+                        render.drawPath(__shapePath, PathFillType.eofill, LineCap.Butt, LineJoin.Miter, null, null);
                     }
                     else
                     {
@@ -118,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else if (__shapePath != null)
             {
-                render.drawPath(__shapePath, PathFillType.eofill, LineCap.butt, LineJoin.miter, null, null);
+                render.drawPath(__shapePath, PathFillType.eofill, LineCap.Butt, LineJoin.Miter, null, null);
             }
             else
             {
@@ -455,6 +456,11 @@ namespace GrapeCity.DataVisualization.Chart
             return true;
         }
 
+        public IRegion _getClippingRegion()
+        {
+            return _getClipping();
+        }
+
         public override IShape _shape()
         {
             return this._calculateDonutShapeInfo(_donutCenter.x, _donutCenter.y, _donutRadius, _donutInnerRadius, _donutStartAngle, _donutSweepAngle);
@@ -531,10 +537,10 @@ namespace GrapeCity.DataVisualization.Chart
         private _Map<PathCommandType, double> __getOffsetMatrix()
         {
             var __offsetMatrix = new _Map<PathCommandType, double>();
-            __offsetMatrix._set(PathCommandType.moveTo, 0);
-            __offsetMatrix._set(PathCommandType.lineTo, 1);
-            __offsetMatrix._set(PathCommandType.curveTo, 1);
-            __offsetMatrix._set(PathCommandType.arc, 2);
+            __offsetMatrix._set(PathCommandType.MoveTo, 0);
+            __offsetMatrix._set(PathCommandType.LineTo, 1);
+            __offsetMatrix._set(PathCommandType.CurveTo, 1);
+            __offsetMatrix._set(PathCommandType.Arc, 2);
             __offsetMatrix._set(PathCommandType.arcTo, 1);
             __offsetMatrix._set(PathCommandType.closePath, 0);
             return __offsetMatrix;

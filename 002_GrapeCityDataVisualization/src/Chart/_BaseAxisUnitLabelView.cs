@@ -80,7 +80,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected HAlign _hAlign()
         {
-            return HAlign.center;
+            return HAlign.Center;
         }
 
         protected VAlign _vAlign()
@@ -292,13 +292,13 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            if (!(_axisView().position != AxisPosition.none))
+            if (!(_axisView().position != AxisPosition.None))
             {
                 _visible = false;
                 return;
             }
 
-            if (!(_axisView()._getDefinition()._option.labels != AxisPosition.none))
+            if (!(_axisView()._getDefinition()._option.labels != AxisPosition.None))
             {
                 _visible = false;
                 return;

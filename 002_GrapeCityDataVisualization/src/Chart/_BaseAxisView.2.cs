@@ -1,10 +1,7 @@
-using GrapeCity.DataVisualization.Chart.Models;
-using GrapeCity.DataVisualization.Chart.Models.Overlay;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 using GrapeCity.DataVisualization.Drawing;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Models.Optimization;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -141,12 +138,12 @@ namespace GrapeCity.DataVisualization.Chart
                     // default digit format.
                     if (Functions.isNaN(value))
                     {
-                        return this._stringFormatting.defaultFormat(Options.DataType.DIGIT, false);
+                        return this._stringFormatting.defaultFormat(Options.DataType.Number, false);
                     }
                     // default int format.
-                    if (Functions.isInt(value))
+                    if (_Utility._isInteger(value))
                     {
-                        return this._stringFormatting.defaultFormat(Options.DataType.INT, false);
+                        return this._stringFormatting.defaultFormat(Options.DataType.Number, false);
                     }
                 }
             }
@@ -351,11 +348,30 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 case Options.ValueScaleType.Ordinal: { return _OrdinalAxisScaleBuilder.defaultOrdinalAxisScaleBuilder; }
                 case Options.ValueScaleType.Linear: { return _LinearAxisScaleBuilder.defaultLinearAxisScaleBuilder; }
-                case Options.ValueScaleType.Log: { return _LogAxisScaleBuilder.defaultLogAxisScaleBuilder; }
-                case Options.ValueScaleType.Time: { return _TimeAxisScaleBuilder.defaultTimeAxisScaleBuilder; }
+                case Options.ValueScaleType.Logarithmic: { return _LogAxisScaleBuilder.defaultLogAxisScaleBuilder; }
+                case Options.ValueScaleType.Date: { return _TimeAxisScaleBuilder.defaultTimeAxisScaleBuilder; }
                 default: break;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Fixes where this axis crosses the other one: at the origin its option gives, unless the other axis is
+        /// logarithmic and the origin is not positive, where it falls back to the default position.
+        /// </summary>
+        public void _adjustOrigin(Options.IAxisOption otherOption, IAxisView otherAxisView)
+        {
+            var origin = this._origin();
+            if (origin != null && origin <= 0)
+            {
+                var otherIsLog = (otherOption != null && otherOption.scale?.type == Options.ValueScaleType.Logarithmic)
+                    || (otherAxisView != null && otherAxisView._scaleModel != null && otherAxisView._scaleModel._scale is ILogAxisScale);
+                if (otherIsLog)
+                {
+                    origin = null;
+                }
+            }
+            this._originValue = origin;
         }
 
         public double? _getAcutalOrigin()
@@ -414,7 +430,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return Options.ElementType.axis;
+                return Options.ElementType.Axis;
             }
         }
 
@@ -517,6 +533,23 @@ namespace GrapeCity.DataVisualization.Chart
             return new _RectangleShape(this._rectangle().center.x, this._rectangle().center.y, this._rectangle().width, this._rectangle().height, 0);
         }
 
+        protected virtual bool _getScaleReversed()
+        {
+            return this._definition._option.reversed == true;
+        }
+
+        /// <summary>
+        /// Gives a new scale the origin its option sets; a logarithmic scale takes only a positive one.
+        /// </summary>
+        protected virtual void _adjustAxisScale(IAxisScale axisScale, Options.ValueScaleType scaleType, Options.IAxisOption option)
+        {
+            var origin = option?.origin;
+            if (origin != null && !Functions.isNaN(origin.Value) && (scaleType != Options.ValueScaleType.Logarithmic || origin.Value > 0))
+            {
+                axisScale._setOrigin(origin.Value);
+            }
+        }
+
         #region update _scaleModel
         private void _updateScale(IAxisScale axisScale)
         {
@@ -572,7 +605,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public List<IDimension> _getDimensions()
         {
-            return this._axisDataModel._getDimensions().asArray();
+            return this._axisDataModel._getDimensions().asArray<IDimension>();
         }
 
         public Options.DataValueType _getTokenValue(string token, List<Options.DataValueType> keys)
@@ -881,7 +914,7 @@ namespace GrapeCity.DataVisualization.Chart
         #endregion
         protected void _applyStyle(IStyle style)
         {
-            ICoordinateSystemDefinition mapping = this._getCoordinateSystemView()._getDefinition();
+            ICoordinateSystemDefinition mapping = this._getCoordinateSystemView()._getCoordinateSystemDefinition();
 
             _OptionUtility._applyStyleOption(style, mapping._getDvConfigOption().style);
             _OptionUtility._applyStyleOption(style, mapping._getPlotAreaOption().style);
@@ -1223,7 +1256,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var label_tmp = new List<string>();
             var vDimensions = this._axisDataModel._getDimensions();
-            for (var i = 0; i < vDimensions.Length; i++)
+            for (var i = 0; i < vDimensions.Count; i++)
             {
                 var strTmp = vDimensions[i]._name;
                 if (strTmp != null && strTmp.Length > 0 && label_tmp.indexOf(strTmp) < 0)
@@ -1266,12 +1299,12 @@ namespace GrapeCity.DataVisualization.Chart
                     continue;
                 }
 
-                if (dataFieldDefinitions.Length == 0)
+                if (dataFieldDefinitions.Count == 0)
                 {
                     continue;
                 }
 
-                var index = dataFieldDefinitions.Length - 1;
+                var index = dataFieldDefinitions.Count - 1;
                 while (true)
                 {
                     if (index < len)
@@ -1300,7 +1333,7 @@ namespace GrapeCity.DataVisualization.Chart
             var _labelAngle = this._definition._option.labelAngle;
             var vDimensions = this._axisDataModel._getDimensions();
 
-            for (var i = 0; i < vDimensions.Length; i += 1)
+            for (var i = 0; i < vDimensions.Count; i += 1)
             {
                 var dimension = vDimensions[i];
                 var dimensionDefinition = dimension._getDefinition();
@@ -1321,12 +1354,12 @@ namespace GrapeCity.DataVisualization.Chart
                     continue;
                 }
 
-                if (dataFieldDefinitions.Length == 0)
+                if (dataFieldDefinitions.Count == 0)
                 {
                     continue;
                 }
 
-                var fieldCount = dataFieldDefinitions.Length;
+                var fieldCount = dataFieldDefinitions.Count;
 
                 if (_labelAngle == null || _labelAngle.Count == 0)
                 {
@@ -1360,7 +1393,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var style = _StyleUtility._buildStyle();
             var axis = this._getDefinition();
-            var view = this._getCoordinateSystemView()._getDefinition();
+            var view = this._getCoordinateSystemView()._getCoordinateSystemDefinition();
             _StyleUtility._applyStyle(style, _ViewUtility._defaultLineStyle());
             _OptionUtility._applyStyleOption(style, view._getDvConfigOption().style);
             _OptionUtility._applyStyleOption(style, view._getPlotAreaOption().style);
@@ -1373,7 +1406,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var style = _StyleUtility._buildStyle();
             var axis = this._getDefinition();
-            var view = this._getCoordinateSystemView()._getDefinition();
+            var view = this._getCoordinateSystemView()._getCoordinateSystemDefinition();
             _StyleUtility._applyStyle(style, _ViewUtility._defaultLineStyle());
             _OptionUtility._applyStyleOption(style, view._getDvConfigOption().style);
             _OptionUtility._applyStyleOption(style, view._getPlotAreaOption().style);
@@ -1411,7 +1444,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         #region traverse
-        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : ITraverseContext
+        public void _traverseLabelView<TContext>(ITraverseCallbackWithContext<ILabelView, TContext> callback, TContext context) where TContext : class, ITraverseContext
         {
             if (this._titleView() != null)
             {

@@ -147,11 +147,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_DataValueTypeUtility._isNumber(value))
                     {
-                        return _stringFormatting.defaultFormat(DataType.number, false);
+                        return _stringFormatting.defaultFormat(DataType.Number, false);
                     }
                     else if (_DataValueTypeUtility._isDate(value))
                     {
-                        return _stringFormatting.defaultFormat(DataType.date, false);
+                        return _stringFormatting.defaultFormat(DataType.Date, false);
                     }
                 }
             }
@@ -209,15 +209,15 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected ILabelViewOverlapPolicy _createOverlapPolicy(OverlappingLabels overlappingLabels)
         {
-            if (overlappingLabels == OverlappingLabels.auto)
+            if (overlappingLabels == OverlappingLabels.Auto)
             {
                 return new _AxisLabelViewAutoOverlapPolicy();
             }
-            else if (overlappingLabels == OverlappingLabels.hideAll)
+            else if (overlappingLabels == OverlappingLabels.HideAll)
             {
                 return new _AxisLabelViewHideAllOverlapPolicy();
             }
-            else if (overlappingLabels == OverlappingLabels.show)
+            else if (overlappingLabels == OverlappingLabels.Show)
             {
                 return new _LabelViewShowOverlapPolicy();
             }
@@ -331,12 +331,12 @@ namespace GrapeCity.DataVisualization.Chart
                     rateOfDistance = _Constants.DIGITS_25;
                     break;
 
-                case TickMark.cross:
+                case TickMark.Cross:
                     rateOfDistance = 0;
                     break;
             }
 
-            if (tick != TickMark.none)
+            if (tick != TickMark.None)
             {
                 result += _Constants.DIGITS_27 * (_Constants.DIGITS_1 + rateOfDistance) * space;
             }
@@ -364,11 +364,11 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IAxisScaleBuilder _getScaleBuilder(ValueScaleType type)
         {
-            if (type == ValueScaleType.ordinal)
+            if (type == ValueScaleType.Ordinal)
             {
                 return _OrdinalAxisScaleBuilder.defaultOrdinalAxisScaleBuilder;
             }
-            else if (type == ValueScaleType.linear)
+            else if (type == ValueScaleType.Linear)
             {
                 return _LinearAxisScaleBuilder.defaultLinearAxisScaleBuilder;
             }
@@ -460,7 +460,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.axis;
+                return ElementType.Axis;
             }
         }
         public IViewModel? parent
@@ -896,7 +896,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             List<double> minorTickArray = new List<double>();
-            if (_majorTicks() != TickMark.none)
+            if (_majorTicks() != TickMark.None)
             {
                 _majorTickViews().forEach(t =>
                 {
@@ -907,13 +907,13 @@ namespace GrapeCity.DataVisualization.Chart
                     minorTickArray.push(t._tick);
                 });
             }
-            if (_minorTicks() != TickMark.none)
+            if (_minorTicks() != TickMark.None)
             {
                 _minorTickViews().forEach(t =>
                 {
                     if (!_isMajorTick(minorTickArray, t._tick) ||
                         (_majorTicks() != _minorTicks() &&
-                         _majorTicks() != TickMark.cross && _minorTicks() != TickMark.cross))
+                         _majorTicks() != TickMark.Cross && _minorTicks() != TickMark.Cross))
                     {
                         render.drawGroup("minorTick", null, null, (x) => { t._render(x, context); });
                     }
@@ -1044,7 +1044,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (padding != null)
                 {
-                    if (_orientation() == Orientation.vertical)
+                    if (_orientation() == Orientation.Vertical)
                     {
                         var left = padding.left == null ? 0 : padding.left.value;
                         var right = padding.right == null ? 0 : padding.right.value;
@@ -1080,7 +1080,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var result = DrawingFactory.buildRectangle(x, y, x1 - x, y1 - y);
 
-            if (_orientation() == Orientation.vertical)
+            if (_orientation() == Orientation.Vertical)
             {
                 var left = labelPadding == null || labelPadding.left == null ? 0 : labelPadding.left.value;
                 var right = labelPadding == null || labelPadding.right == null ? 0 : labelPadding.right.value;
@@ -1185,7 +1185,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return minorTicks.Value;
             }
 
-            return TickMark.none;
+            return TickMark.None;
         }
         protected TickMark _groupGrid()
         {
@@ -1284,7 +1284,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return overlappingLabels.Value;
             }
-            return OverlappingLabels.auto;
+            return OverlappingLabels.Auto;
         }
         protected IFormatOption _format()
         {

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IDataLabelsRender _getDataLabelsRender()
         {
-            if (this._getAxisMode() == ChartCoordinateSystemType.Cartesian)
+            if (this._getAxisMode() == AxisMode.Cartesian)
             {
                 return new _CartesianDataLabelsRender(this);
             }
@@ -410,9 +410,9 @@ namespace GrapeCity.DataVisualization.Chart
             var option = this._getDataLabelOptionForPointView();
             if (option != null && option == definition._getDataLabelOption())
             {
-                if (this._getAxisMode() == ChartCoordinateSystemType.Cartesian)
+                if (this._getAxisMode() == AxisMode.Cartesian)
                 {
-                    if (option.overlappingLabels == OverlappingLabels.None)
+                    if (option.overlappingLabels == OverlappingLabels.Auto)
                     {
                         option.overlappingLabels = OverlappingLabels.Hide;
                     }
@@ -424,16 +424,16 @@ namespace GrapeCity.DataVisualization.Chart
 
         public virtual bool _isRectangleBar()
         {
-            return this._getAxisMode() == ChartCoordinateSystemType.Cartesian;
+            return this._getAxisMode() == AxisMode.Cartesian;
         }
 
         protected override bool _isExpandAxis(IAxisView axisView)
         {
-            if (this._getAxisMode() == ChartCoordinateSystemType.Radial)
+            if (this._getAxisMode() == AxisMode.Radial)
             {
                 if (!this._getSwapAxes())
                 {
-                    if (axisView._getDefinition()._option.scale?.type == ValueScaleType.Log)
+                    if (axisView._getDefinition()._option.scale?.type == ValueScaleType.Logarithmic)
                     {
                         return false;
                     }
@@ -467,9 +467,9 @@ namespace GrapeCity.DataVisualization.Chart
         protected override double _xPadding()
         {
             var axisMode = this._getAxisMode();
-            if (axisMode == ChartCoordinateSystemType.Cartesian
+            if (axisMode == AxisMode.Cartesian
                 || axisMode == ChartCoordinateSystemType.Polar
-                || (axisMode == ChartCoordinateSystemType.Radial && !this._getSwapAxes()))
+                || (axisMode == AxisMode.Radial && !this._getSwapAxes()))
             {
                 IOrdinalAxisScale xScale = null;
 
@@ -529,7 +529,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public bool _isPie()
         {
-            if (this._getAxisMode() == ChartCoordinateSystemType.Cartesian)
+            if (this._getAxisMode() == AxisMode.Cartesian)
             {
                 return false;
             }
@@ -601,7 +601,7 @@ namespace GrapeCity.DataVisualization.Chart
             double maxBarWidth = default;
             base._initAxis();
 
-            if (this._getAxisMode() == ChartCoordinateSystemType.Radial || this._getAxisMode() == ChartCoordinateSystemType.Polar)
+            if (this._getAxisMode() == AxisMode.Radial || this._getAxisMode() == ChartCoordinateSystemType.Polar)
             {
                 if (!this._getSwapAxes())
                 {

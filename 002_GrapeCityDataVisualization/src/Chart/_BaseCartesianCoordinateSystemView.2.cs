@@ -179,7 +179,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			var plots = this._getPlotViews();
 
-			for (var i = 0; i < plots.Length; i++)
+			for (var i = 0; i < plots.Count; i++)
 			{
 				(plots[i] as ICartesianPlotView)._initAxis();
 			}

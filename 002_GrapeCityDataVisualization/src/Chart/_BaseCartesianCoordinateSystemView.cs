@@ -132,12 +132,12 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected void _applyInnerFillStyle(IRender render)
 		{
-			GrapeCity.DataVisualization.Options._OptionUtility._copyFillStyleFromStyleOption(render, this._definition._getPlotAreaOption().innerPlotAreaStyle);
+			_OptionUtility._copyFillStyleFromStyleOption(render, this._definition._getPlotAreaOption().innerPlotAreaStyle);
 		}
 
 		protected void _applyInnerBorderStyle(IRender render)
 		{
-			GrapeCity.DataVisualization.Options._OptionUtility._copyLineStyleFromStyleOption(render, this._definition._getPlotAreaOption().innerPlotAreaStyle);
+			_OptionUtility._copyLineStyleFromStyleOption(render, this._definition._getPlotAreaOption().innerPlotAreaStyle);
 			if(render.stroke == null)
 			{
 				_StyleUtility._applyStroke(render, _CssColor._defaultStyleColor());

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
                 _comparers.push(plotDefinition._hoverBehaviorPolicy._visualViewOrderComparer);
             }
 
-            if (plotDefinition._getDvConfigOption().selectionMode != Options.SelectionMode.none)
+            if (plotDefinition._getDvConfigOption().selectionMode != Options.SelectionMode.None)
             {
                 _comparers.push(_CartesianSeriesViewOrderComparer.instance);
                 return;

@@ -157,7 +157,7 @@ namespace GrapeCity.DataVisualization.Chart
                 _comparers.push(hoverViewComparer);
             }
 
-            if (definition._getDvConfigOption().selectionMode != SelectionMode.none)
+            if (definition._getDvConfigOption().selectionMode != SelectionMode.None)
             {
                 _comparers.push(_ViewTypeComparer.instance);
             }

@@ -122,12 +122,12 @@ namespace GrapeCity.DataVisualization.Chart
 
         public bool _getSwapAxes()
         {
-            return _owner._getSwapAxes();
+            return _owner._getCartesianGroupView()._getSwapAxes();
         }
 
         public AxisMode _getAxisMode()
         {
-            return _owner._getAxisMode();
+            return _owner._getCartesianGroupView()._getAxisMode();
         }
 
         private void _addDimensionValueToDimension(IDimension dimension, IDimensionValue dimensionValue)
@@ -137,7 +137,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            if (dimension._getDefinition()._getDefaultScaleType() != AxisScaleType.Ordinal)
+            if (dimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
             {
                 dimension._addValue(dimensionValue);
             }
@@ -729,7 +729,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            if (dimension._getDefinition()._getDefaultScaleType() != AxisScaleType.Ordinal)
+            if (dimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
             {
                 if (filtered)
                 {

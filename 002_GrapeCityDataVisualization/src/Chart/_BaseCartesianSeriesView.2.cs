@@ -91,6 +91,11 @@ namespace GrapeCity.DataVisualization.Chart
             _gradientColorScale_ = value;
         }
 
+        public override ISeriesStyleOption _getSeriesStyleOption()
+        {
+            return _seriesStyle();
+        }
+
         public ISeriesStyleOption _seriesStyle()
         {
             if (_seriesStyle_ == null)

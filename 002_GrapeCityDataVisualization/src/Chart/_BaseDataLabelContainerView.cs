@@ -90,7 +90,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (alignment == null) {
 				if (plotDefinition._getDvConfigOption().textStyle != null) alignment = plotDefinition._getDvConfigOption().textStyle.alignment;
 			}
-			if (alignment == null) alignment = HAlign.center;
+			if (alignment == null) alignment = HAlign.Center;
 			return alignment.Value;
 		}
 		protected string _createIdentityContent()
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		protected virtual ILabelViewOverlapPolicy _createOverlapPolicy(OverlappingLabels overlappingLabels)
 		{
-			if (overlappingLabels == OverlappingLabels.hideAll || overlappingLabels == OverlappingLabels.none) return new _DataLabelViewHideOverlapPolicy();
+			if (overlappingLabels == OverlappingLabels.HideAll || overlappingLabels == OverlappingLabels.none) return new _DataLabelViewHideOverlapPolicy();
 			if (overlappingLabels == OverlappingLabels.hideLabel) return new _DataLabelViewHideAllOverlapPolicy();
 			return new _LabelViewShowOverlapPolicy();
 		}

@@ -105,7 +105,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual HAlign _hAlign()
         {
-            return HAlign.left;
+            return HAlign.Left;
         }
 
         protected abstract HAlign? _textAlignment();
@@ -147,7 +147,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._aText == null)
             {
-                this._aText = new _TextView(this, this.__text, this._textOverflow(), this._paddings(), this._hAlign(), VAlign.middle, this._style(), this._aTextStyle02(), this._textAlignment(),null);
+                this._aText = new _TextView(this, this.__text, this._textOverflow(), this._paddings(), this._hAlign(), VAlign.Middle, this._style(), this._aTextStyle02(), this._textAlignment(),null);
             }
             return this._aText;
         }

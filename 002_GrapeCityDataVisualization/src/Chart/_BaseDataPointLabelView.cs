@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public TextPosition _position()
 		{
-			return _EnumExtension._toNonNullEnum(this._option.position, TextPosition.inside);
+			return _EnumExtension._toNonNullEnum(this._option.position, TextPosition.Inside);
 		}
 		public LinePosition _linePosition()
 		{

@@ -86,6 +86,11 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
+        public bool _hasSelection()
+        {
+            return _hasSelectedPointView();
+        }
+
         public override bool _hasSelectedPointView()
         {
             return this._rootPointView != null ? this._rootPointView._hasSelectedPointView() : false;

@@ -33,17 +33,17 @@ namespace GrapeCity.DataVisualization.Chart
             IJsonDeserializerConverter<T>? jsonObjectItemConverter = this._get_jsonObjectItemConverter();
             IJsonDeserializerConverter<T>? jsonNumberItemConverter = this._get_jsonNumberItemConverter();
 
-            if (JsonElementExtension.IsObject(json) && (jsonObjectItemConverter != null))
+            if (_JsonElementExtension._isObject(json) && (jsonObjectItemConverter != null))
             {
                 return jsonObjectItemConverter._canConvert(json, context);
             }
 
-            if (JsonElementExtension.IsString(json) && (jsonStringItemConverter != null))
+            if (_JsonElementExtension._isString(json) && (jsonStringItemConverter != null))
             {
                 return jsonStringItemConverter._canConvert(json, context);
             }
 
-            if (JsonElementExtension.IsNumber(json) && (jsonNumberItemConverter != null))
+            if (_JsonElementExtension._isNumber(json) && (jsonNumberItemConverter != null))
             {
                 return jsonNumberItemConverter._canConvert(json, context);
             }
@@ -78,17 +78,17 @@ namespace GrapeCity.DataVisualization.Chart
             IJsonDeserializerConverter<T>? jsonObjectItemConverter = this._get_jsonObjectItemConverter();
             IJsonDeserializerConverter<T>? jsonNumberItemConverter = this._get_jsonNumberItemConverter();
 
-            if (JsonElementExtension.IsObject(json) && (jsonObjectItemConverter != null))
+            if (_JsonElementExtension._isObject(json) && (jsonObjectItemConverter != null))
             {
                 return jsonObjectItemConverter._fromJson(json, context);
             }
 
-            if (JsonElementExtension.IsString(json) && (jsonStringItemConverter != null))
+            if (_JsonElementExtension._isString(json) && (jsonStringItemConverter != null))
             {
                 return jsonStringItemConverter._fromJson(json, context);
             }
 
-            if (JsonElementExtension.IsNumber(json) && (jsonNumberItemConverter != null))
+            if (_JsonElementExtension._isNumber(json) && (jsonNumberItemConverter != null))
             {
                 return jsonNumberItemConverter._fromJson(json, context);
             }

@@ -394,7 +394,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             foreach (var v in this._innerLegendViews)
             {
-                if (v._position() == LegendPosition.none)
+                if (v._position() == LegendPosition.None)
                     continue;
                 v._render(render, context);
             }
@@ -430,7 +430,7 @@ namespace GrapeCity.DataVisualization.Chart
             IHitTestResult hitTestResult = null;
             foreach (var legendView in this._innerLegendViews.concat().reverse())
             {
-                if (legendView._position() == LegendPosition.none)
+                if (legendView._position() == LegendPosition.None)
                     continue;
                 hitTestResult = legendView._hitTest(point, currentZLevel, prediction);
                 if (hitTestResult != null)

@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Chart {
         public bool _isVertical() {
             var position = this.position;
             var orientation = this._legendsOption().groupOrientation;
-            var result = position == LegendPosition.Left || position == LegendPosition.Right || (orientation != null && orientation == Orientation.vertical);
+            var result = position == LegendPosition.Left || position == LegendPosition.Right || (orientation != null && orientation == Orientation.Vertical);
             return result;
         }
         public virtual IMarginOption _margin() {

@@ -315,7 +315,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (axisOption == null) { return null; }
             var swapAxes = plotDefinition._plotConfigOption.swapAxes;
             var plotName = plotDefinition._plotOption.name;
-            var orientation = (swapAxes != true) ? ((axisOption.type == AxisType.category) ? Orientation.vertical : Orientation.horizontal) : ((axisOption.type == AxisType.category) ? Orientation.horizontal : Orientation.vertical);
+            var orientation = (swapAxes != true) ? ((axisOption.type == AxisType.category) ? Orientation.Vertical : Orientation.Horizontal) : ((axisOption.type == AxisType.category) ? Orientation.Horizontal : Orientation.Vertical);
             axisDefinitions = axisDefinitions.filter(a => a._option == axisOption);
             if (axisDefinitions.Count == 0)
             {

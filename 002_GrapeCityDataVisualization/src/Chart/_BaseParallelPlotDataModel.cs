@@ -26,5 +26,15 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			return this._seriesList;
 		}
+
+		IParallelCategoryValueModel[] IParallelPlotData._getCategoryValues()
+		{
+			return System.Linq.Enumerable.ToArray(this._categoryValues);
+		}
+
+		IParallelSeriesData[] IParallelPlotData._getSeriesList()
+		{
+			return System.Linq.Enumerable.ToArray(this._seriesList);
+		}
 	}
 }

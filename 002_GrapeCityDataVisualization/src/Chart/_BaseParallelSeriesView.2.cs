@@ -285,6 +285,32 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return _getPointViews().asArray<IParallelPointView>();
         }
+        IParallelPointView[] IParallelSeriesView._getParallelPointViews()
+        {
+            var pointViews = _getParallelPointViews();
+            var result = new IParallelPointView[pointViews.Count];
+            for (int i = 0; i < pointViews.Count; i++)
+            {
+                result[i] = pointViews[i];
+            }
+            return result;
+        }
+
+        public bool _hasSelectedPointView()
+        {
+            return _hasSelection();
+        }
+
+        public ISeriesStyleOption _getSeriesStyleFromSeriesStyleOptions()
+        {
+            return _getSeriesStyleOption();
+        }
+
+        public IDataPointStyleOption _internalStyle()
+        {
+            return _getInternalSeriesStyleOption();
+        }
+
         /// <summary>
         /// 获取是否有数据点被选中。
         /// </summary>

@@ -101,6 +101,10 @@ namespace GrapeCity.DataVisualization.Chart {
             }
         }
 
+        public override ISeriesStyleOption _getSeriesStyleOption() {
+            return _getSeriesStyleFromSeriesStyleOptions();
+        }
+
         public ISeriesStyleOption _getSeriesStyleFromSeriesStyleOptions() {
             if (__cachedSeriesStyle == null) {
                 __cachedSeriesStyle = _findSeriesStyle(_getPlotView()._getDefinition()._plotConfigOption.seriesStyles);

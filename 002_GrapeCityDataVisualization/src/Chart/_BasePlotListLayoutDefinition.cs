@@ -277,11 +277,11 @@ namespace GrapeCity.DataVisualization.Chart
 			Orientation orientation;
 			if (!plotDefinition._plotConfigOption.swapAxes)
 			{
-				orientation = axisOption.type == AxisType.xAxis ? Orientation.horizontal :  Orientation.vertical;
+				orientation = axisOption.type == AxisType.xAxis ? Orientation.Horizontal :  Orientation.Vertical;
 			}
 			else
 			{
-				orientation = axisOption.type== AxisType.xAxis ?  Orientation.vertical :Orientation.horizontal;
+				orientation = axisOption.type== AxisType.xAxis ?  Orientation.Vertical :Orientation.Horizontal;
 			}
 
 			foreach (var axisDefinition in coordinateSystemDefinition._axisDefinitions)

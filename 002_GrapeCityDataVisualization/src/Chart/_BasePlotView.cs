@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;
 
-    public abstract class _BasePlotView<TOwnerView, TDefinition, TData> : _BaseView<TOwnerView>, IPlotView where TOwnerView : class, IPlotListLayoutView where TDefinition : class, IPlotDefinition where TData : class, IPlotData
+    public abstract class _BasePlotView<TOwnerView, TDefinition, TData> : _BaseView<TOwnerView>, IPlotView, IDisplayable where TOwnerView : class, IPlotListLayoutView where TDefinition : class, IPlotDefinition where TData : class, IPlotData
     {
         private IRectangle _rectangleValue = _Rectangle.ReadOnlyRect;
 
@@ -153,7 +153,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (option.scope != null)
                 {
-                    if (option.scope != "" && option.scope != JavaScriptTokens.dataPoint)
+                    if (option.scope != "" && option.scope != "dataPoint")
                     {
                         continue;
                     }
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override string _getClassName()
         {
-            return GrapeCity.DataVisualization.TypeScript.JavaScriptTokens.plotView;
+            return "PlotView";
         }
 
         protected virtual void _attachCoordinateSystem(List<IAxisOption> axisOptions)
@@ -423,7 +423,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.plot;
+                return ElementType.Plot;
             }
         }
 
@@ -468,7 +468,7 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         continue;
                     }
-                    if (scope != "" && scope != JavaScriptTokens.plotItem)
+                    if (scope != "" && scope != "dataPoint")
                     {
                         continue;
                     }
@@ -684,11 +684,16 @@ namespace GrapeCity.DataVisualization.Chart
 
         public abstract void _draw(IRender render, IRenderContext context);
 
+        public bool _contains(IPoint point)
+        {
+            return false;
+        }
+
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == JavaScriptTokens.hitTestable ||
-                name == JavaScriptTokens.viewWithHasSelection ||
-                name == JavaScriptTokens.withLabelViewTraversal)
+            if (name == "IViewWithHitTest" ||
+                name == "IViewWithHasSelection" ||
+                name == "IWithLabelViewTraversal")
             {
                 return this;
             }

@@ -96,6 +96,11 @@ namespace GrapeCity.DataVisualization.Chart
             return _getPlotView()._getDefinition();
         }
 
+        public IPlotDefinition _getPlotDefinition()
+        {
+            return _getDefinition();
+        }
+
         protected IDataLabelDefinition _getDataLabelDefinition()
         {
             return _getPlotView()._getDataLabelDefinitionForPointView();
@@ -566,6 +571,21 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
+        public virtual double _getScale()
+        {
+            return _scale;
+        }
+
+        public virtual void _setScale(double value)
+        {
+            _scale = value;
+        }
+
+        public virtual bool _contains(double x, double y)
+        {
+            return contains(DrawingFactory.buildPoint(x, y));
+        }
+
         public virtual bool contains(IPoint point)
         {
             return true;
@@ -876,6 +896,13 @@ namespace GrapeCity.DataVisualization.Chart
         public bool _isEmptyModel()
         {
             return this._data == null;
+        }
+
+        public bool _animationPlaying { get; set; } = false;
+
+        public Options.DataValueType _getAggregateValue(IDataFieldDefinition dataFieldDefinition, Options.Aggregate? aggregate)
+        {
+            return _getAggregateValue(dataFieldDefinition._getDataField(), aggregate);
         }
 
         public Options.DataValueType _getAggregateValue(IDataField dataField, Options.Aggregate? aggregate)

@@ -219,7 +219,7 @@ public string _getDefaultFormat(ISyntaxExpression syntaxExpression){
 var tokenSyntaxExpression_ = syntaxExpression as ITokenSyntaxExpression;
 var syntaxIdentifier_ = tokenSyntaxExpression_ != null ? tokenSyntaxExpression_.token : syntaxExpression.syntaxExpression;
 if(syntaxIdentifier_ == "detail" || syntaxIdentifier_ == "level" || syntaxIdentifier_ == "plot"){
-return _owner._stringFormatting().defaultFormat(DataType.number, true);
+return _owner._stringFormatting().defaultFormat(DataType.Number, true);
 }
 return null;}
 public string _getDefaultFormatType(){

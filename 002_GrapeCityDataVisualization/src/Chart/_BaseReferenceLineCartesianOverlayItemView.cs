@@ -294,7 +294,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public string _getDefaultFormat(ISyntaxExpression syntaxExpression)
 		{
-			return stringFormatting.defaultFormat(DataType.number);
+			return stringFormatting.defaultFormat(DataType.Number);
 		}
 
 		public string _getDefaultFormatType()
@@ -312,11 +312,11 @@ namespace GrapeCity.DataVisualization.Chart
 			foreach (ICartesianGroupData groupData in plotView._getCartesianPlotDataModel()._getCartesianGroupsData())
 			{
 				IEncodingDefinition encodingDefinition = null;
-				if (axisType == AxisType.x)
+				if (axisType == AxisType.X)
 				{
 					encodingDefinition = groupData._xEncodingDefinition();
 				}
-				else if (axisType == AxisType.y)
+				else if (axisType == AxisType.Y)
 				{
 					encodingDefinition = groupData._yValueDefinition();
 				}

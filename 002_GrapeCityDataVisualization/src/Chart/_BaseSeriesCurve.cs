@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return this._createDefaultCurveSegment(locations, style);
             }
-            else if (aspect == LineAspect.spline)
+            else if (aspect == LineAspect.Spline)
             {
                 return this._createSplineCurveSegment(locations, style);
             }

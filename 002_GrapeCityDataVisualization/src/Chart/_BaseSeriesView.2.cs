@@ -80,6 +80,48 @@ namespace GrapeCity.DataVisualization.Chart
         #endregion
 
         public abstract IDetailValue _getDetailValue();
+
+        public abstract ISeriesStyleOption _getSeriesStyleOption();
+
+        public IDataPointStyleOption _getInternalSeriesStyleOption()
+        {
+            return _internalStyle();
+        }
+
+        public IColor _getSeriesColor()
+        {
+            return this.color;
+        }
+
+        public void _setSeriesColor(IColor value)
+        {
+            this.color = value;
+        }
+
+        public int _getPointViewCount()
+        {
+            return this._getPointViews().Count;
+        }
+
+        public void _traversePointView(ITraverseCallback<IPointView> callback)
+        {
+            foreach (TPointView pointView in this._getPointViews())
+            {
+                callback(pointView);
+            }
+        }
+
+        public IPointView _findPointView(PredicateCallback<IPointView> callback)
+        {
+            foreach (TPointView pointView in this._getPointViews())
+            {
+                if (callback(pointView))
+                {
+                    return pointView;
+                }
+            }
+            return null;
+        }
         /// <inheritdoc/>
         public IDataPointStyleOption _internalStyle()
         {

@@ -381,6 +381,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._getBoundingRectangle();
         }
+        public IRegion _getClippingRegion()
+        {
+            return _getClipping();
+        }
+
         public override IShape _shape()
         {
             var rect = this._getRect();

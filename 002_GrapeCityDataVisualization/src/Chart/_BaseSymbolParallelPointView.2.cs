@@ -238,6 +238,18 @@ namespace GrapeCity.DataVisualization.Chart
 
         #endregion
 
+        private IStyle _curveSegmentStyle;
+
+        public IStyle _getCurveSegmentStyle()
+        {
+            if (_curveSegmentStyle == null)
+            {
+                var definition = _getParallelSeriesView()._getParallelPlotView()._getDefinition() as IWithCurveSegmentStylePolicy;
+                _curveSegmentStyle = definition?._getCurveSegmentStylePolicy()._buildCurveSegmentStyle(this);
+            }
+            return _curveSegmentStyle;
+        }
+
         public IStyle _getStyle1()
         {
             if (_style == null)

@@ -230,7 +230,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (percentage.HasValue && percentage.Value && option.scale != null)
                 {
                     ValueScaleType? type = option.scale.type;
-                    isLinear = type.GetValueOrDefault() == ValueScaleType.linear;
+                    isLinear = type.GetValueOrDefault() == ValueScaleType.Linear;
                 }
                 if (isLinear)
                 {

@@ -234,7 +234,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (flag)
                 {
                     IRotatableLabelShapePrototype shape = (IRotatableLabelShapePrototype)label._getContent();
-                    shape._position(Options.BELROVANPosition.auto);
+                    shape._position(Options.BELROVANPosition.Auto);
                     label._layoutLabel(render, context);
                     shape._position(Options.BELROVANPosition.bestFit2);
                 }
@@ -279,7 +279,7 @@ namespace GrapeCity.DataVisualization.Chart
             Options.OverlappingLabels policy = _definition._getDataLabelOption().overlappingLabels;
             if (policy == 0)
             {
-                return Options.OverlappingLabels.hide;
+                return Options.OverlappingLabels.Hide;
             }
             return policy;
         }

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static double yAxisPositionValue(IStackClusterView view, DataLabelAxisPlacement placement)
         {
-            if(placement == DataLabelAxisPlacement.center)
+            if(placement == DataLabelAxisPlacement.Center)
                 return 0;
             var isPositive = !(view._sum() >= 0) == false;
             var inverse = !view._plotView()._yAxisView()._scaleModel._getReversed();
@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
             clusters = groupPointsByXValueIndex(barPlotView);
             if(clusters == null) return null;
             var axisMode = barPlotView._getAxisMode();
-            if (axisMode == AxisMode.radial || axisMode == AxisMode.polygonal)
+            if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)
             {
                 return ArrayExtension.map<IStackClusterView, List<ICartesianPointView>>(clusters, cluster =>
                 {

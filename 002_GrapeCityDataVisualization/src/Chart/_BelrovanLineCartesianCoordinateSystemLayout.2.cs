@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         bool IsNearSideAxis(IAxisView axis)
         {
-            return axis._position() == AxisPosition.near && axis._labels() != AxisPosition.far;
+            return axis._position() == AxisPosition.Near && axis._labels() != AxisPosition.Far;
         }
 
         /// <summary>
@@ -32,10 +32,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (option is null)
                 return padding;
 
-            var leftType = option.left is object ? option.left.type : ValueOptionType.pixel;
-            var topType = option.top is object ? option.top.type : ValueOptionType.pixel;
-            var rightType = option.right is object ? option.right.type : ValueOptionType.pixel;
-            var bottomType = option.bottom is object ? option.bottom.type : ValueOptionType.pixel;
+            var leftType = option.left is object ? option.left.type : ValueOptionType.Pixel;
+            var topType = option.top is object ? option.top.type : ValueOptionType.Pixel;
+            var rightType = option.right is object ? option.right.type : ValueOptionType.Pixel;
+            var bottomType = option.bottom is object ? option.bottom.type : ValueOptionType.Pixel;
 
             var leftValue = option.left is object ? option.left.value : 0;
             var topValue = option.top is object ? option.top.value : 0;
@@ -44,10 +44,10 @@ namespace GrapeCity.DataVisualization.Chart
 
             // A percentage is a fraction multiplied by the rectangle's size: 0.1 of a 500 px width
             // gives 50 px. Left and right use the width, top and bottom use the height.
-            padding._left = leftType == ValueOptionType.percentage ? rect.width * leftValue : leftValue;
-            padding._right = rightType == ValueOptionType.percentage ? rect.width * rightValue : rightValue;
-            padding._top = topType == ValueOptionType.percentage ? rect.height * topValue : topValue;
-            padding._bottom = bottomType == ValueOptionType.percentage ? rect.height * bottomValue : bottomValue;
+            padding._left = leftType == ValueOptionType.Percentage ? rect.width * leftValue : leftValue;
+            padding._right = rightType == ValueOptionType.Percentage ? rect.width * rightValue : rightValue;
+            padding._top = topType == ValueOptionType.Percentage ? rect.height * topValue : topValue;
+            padding._bottom = bottomType == ValueOptionType.Percentage ? rect.height * bottomValue : bottomValue;
 
             return padding;
         }
@@ -152,7 +152,7 @@ namespace GrapeCity.DataVisualization.Chart
         bool IsValueAxis(ILineAxisView axis)
         {
             var scaleType = axis._getScaleType();
-            return scaleType == ValueScaleType.numberic || scaleType == ValueScaleType.logarithmic || scaleType == ValueScaleType.percentage;
+            return scaleType == ValueScaleType.numberic || scaleType == ValueScaleType.Logarithmic || scaleType == ValueScaleType.percentage;
         }
 
         /// <summary>
@@ -260,10 +260,10 @@ namespace GrapeCity.DataVisualization.Chart
             var minimumValue = minimum.Value;
             var maximumValue = maximum.Value;
 
-            if (originValue == minimumValue && axis._position() == AxisPosition.near)
+            if (originValue == minimumValue && axis._position() == AxisPosition.Near)
                 return false;
 
-            if (originValue == maximumValue && axis._position() == AxisPosition.far)
+            if (originValue == maximumValue && axis._position() == AxisPosition.Far)
                 return false;
 
             return true;
@@ -289,16 +289,16 @@ namespace GrapeCity.DataVisualization.Chart
                 double start = 0, end = 0;
                 if (!IsAxisAwayFromEdge(axis, crossAxis))
                 {
-                    if (viewPosition == Position.top)
+                    if (viewPosition == Position.Top)
                         start = axisSize;
-                    else if (viewPosition == Position.bottom)
+                    else if (viewPosition == Position.Bottom)
                         end = axisSize;
                 }
                 if (hasOtherSide && viewPosition != Position.center)
                 {
-                    if (labelPosition == Position.top)
+                    if (labelPosition == Position.Top)
                         start = Math.a(labelSize, start);
-                    else if (labelPosition == Position.bottom)
+                    else if (labelPosition == Position.Bottom)
                         end = Math.a(labelSize, end);
                 }
                 top += start;
@@ -402,16 +402,16 @@ namespace GrapeCity.DataVisualization.Chart
                 double start = 0, end = 0;
                 if (!IsAxisAwayFromEdge(axis, crossAxis))
                 {
-                    if (viewPosition == Position.left)
+                    if (viewPosition == Position.Left)
                         start = axisSize;
-                    else if (viewPosition == Position.right)
+                    else if (viewPosition == Position.Right)
                         end = axisSize;
                 }
                 if (hasOtherSide && viewPosition != Position.center)
                 {
-                    if (labelPosition == Position.left)
+                    if (labelPosition == Position.Left)
                         start = Math.a(labelSize, start);
-                    else if (labelPosition == Position.right)
+                    else if (labelPosition == Position.Right)
                         end = Math.a(labelSize, end);
                 }
                 left += start;
@@ -518,23 +518,23 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (!(originPixel is null))
             {
-                if (viewPosition == Position.top)
+                if (viewPosition == Position.Top)
                 {
                     // A top axis ends at the origin line, so it starts axisSize above it.
                     axisRect.top = originPixel.Value - axisSize;
                 }
-                else if (viewPosition == Position.bottom)
+                else if (viewPosition == Position.Bottom)
                 {
                     axisRect.top = originPixel.Value;
                 }
             }
             else
             {
-                if (viewPosition == Position.top)
+                if (viewPosition == Position.Top)
                 {
                     axisRect.top = area.top - axisSize;
                 }
-                else if (viewPosition == Position.bottom)
+                else if (viewPosition == Position.Bottom)
                 {
                     axisRect.top = area.bottom;
                 }
@@ -544,11 +544,11 @@ namespace GrapeCity.DataVisualization.Chart
             // origin.
             if (!(labelRect is null))
             {
-                if (labelPosition == Position.top)
+                if (labelPosition == Position.Top)
                 {
                     labelRect.top = area.top - labelSize;
                 }
-                else if (labelPosition == Position.bottom)
+                else if (labelPosition == Position.Bottom)
                 {
                     labelRect.top = area.bottom;
                 }
@@ -599,23 +599,23 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (!(originPixel is null))
             {
-                if (viewPosition == Position.left)
+                if (viewPosition == Position.Left)
                 {
                     // A left axis ends at the origin line, so it starts axisSize to its left.
                     axisRect.left = originPixel.Value - axisSize;
                 }
-                else if (viewPosition == Position.right)
+                else if (viewPosition == Position.Right)
                 {
                     axisRect.left = originPixel.Value;
                 }
             }
             else
             {
-                if (viewPosition == Position.left)
+                if (viewPosition == Position.Left)
                 {
                     axisRect.left = area.left - axisSize;
                 }
-                else if (viewPosition == Position.right)
+                else if (viewPosition == Position.Right)
                 {
                     axisRect.left = area.right;
                 }
@@ -623,11 +623,11 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (!(labelRect is null))
             {
-                if (labelPosition == Position.left)
+                if (labelPosition == Position.Left)
                 {
                     labelRect.left = area.left - labelSize;
                 }
-                else if (labelPosition == Position.right)
+                else if (labelPosition == Position.Right)
                 {
                     labelRect.left = area.right;
                 }

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
             return new _BoxSymbol(shape, finalStyle, m, rectangle);
         }
     }
-    public class _BoxSymbolDefinitionBuilder : ISymbolDefinitionBuilder
+    public class _BoxSymbolDefinitionBuilder : ISymbolDefinitionBuilder, IPlugin
     {
         private string _name;
         private string _type;

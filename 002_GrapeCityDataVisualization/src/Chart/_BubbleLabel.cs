@@ -386,7 +386,7 @@ _junctionLayouter = value;
 			}
 			commands.push(pathCommandBuilder._buildClosePathCommand());
 			this._bubblePath=_PathBuilder._defaultPathBuilder._buildPath(commands);
-			render.drawPath(_bubblePath, GrapeCity.DataVisualization.Options.PathFillType.NonZero, GrapeCity.DataVisualization.Options.LineCap.Butt, GrapeCity.DataVisualization.Options.LineJoin.Miter, null, null);
+			render.drawPath(_bubblePath, GrapeCity.DataVisualization.Options.PathFillType.Nonzero, GrapeCity.DataVisualization.Options.LineCap.Butt, GrapeCity.DataVisualization.Options.LineJoin.Miter, null, null);
 			return bounds;
 		}
 		

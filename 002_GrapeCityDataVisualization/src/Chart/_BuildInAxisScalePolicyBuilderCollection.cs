@@ -59,11 +59,11 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 return _YLinearAxisScalePolicy._yLinearAxisScalePolicy;
             }
-            else if(scaleType == GrapeCity.DataVisualization.Options.ValueScaleType.Log)
+            else if(scaleType == GrapeCity.DataVisualization.Options.ValueScaleType.Logarithmic)
             {
                 return _ExcelLogAxisScalePolicy._excelLogAxisScalePolicy;
             }
-            else if(scaleType == GrapeCity.DataVisualization.Options.ValueScaleType.Time)
+            else if(scaleType == GrapeCity.DataVisualization.Options.ValueScaleType.Date)
             {
                 return _TimeAxisScalePolicy._timeAxisScalePolicy;
             }

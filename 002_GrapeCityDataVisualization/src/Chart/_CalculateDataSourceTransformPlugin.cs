@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _CalculateDataSourceTransformPlugin : IDataSourceTransform
+    public class _CalculateDataSourceTransformPlugin : IDataSourceTransform, IPlugin
     {
         public static readonly _CalculateDataSourceTransformPlugin _defaultPlugin = new _CalculateDataSourceTransformPlugin();
 

@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart {
                                 new _DimensionDefinition(
                                     this._categoryEncodingDefinition,
                                     new List<IDataFieldDefinition> { dataFieldDefinition },
-                                    ValueScaleType.ordinal,
+                                    ValueScaleType.Ordinal,
                                     this._definition._getName()
                                 ),
                                 dataFieldDefinition._getDataField()._getName()
@@ -261,7 +261,7 @@ namespace GrapeCity.DataVisualization.Chart {
             foreach (var dimensionValue in values) {
                 map._set(this._generateHashKey(dimensionValue._keys, dimensionValue.rawValue), dimensionValue);
             }
-            if(this._categoryDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.ordinal) {
+            if(this._categoryDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal) {
                 foreach (var dimensionValue in _buildDimensionValues(this._categoryModels)) {
                     if(!map._has(this._generateHashKey(dimensionValue._keys, dimensionValue.rawValue))) {
                         this._categoryDimension._addValue(dimensionValue);
@@ -442,7 +442,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 // Ordinal x values are cached by the hash of keys and raw value, the same key
                 // _getXDimensionValue looks up.
                 var cachedXDimensionValues = new _Map<DataValueType, IDimensionValue>();
-                if (xDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.ordinal) {
+                if (xDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal) {
                     foreach(var xDimensionValue in xDimension._dimensionValues()) {
                         var key = this._generateHashKey(xDimensionValue._keys, xDimensionValue.rawValue);
                         cachedXDimensionValues._set(key, xDimensionValue);
@@ -450,7 +450,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 }
                 // Ordinal y values are cached by raw value alone.
                 var cachedYDimensionValues = new _Map<DataValueType, IDimensionValue>();
-                if (yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.ordinal) {
+                if (yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal) {
                     foreach(var yDimensionValue in yDimension._dimensionValues()) {
                         var key = yDimensionValue.rawValue;
                         cachedYDimensionValues._set(key, yDimensionValue);
@@ -530,7 +530,7 @@ namespace GrapeCity.DataVisualization.Chart {
                     // The default aggregate here (none) must match the one used to build the read
                     // key in _buildPointsByGrouping, or the lookup on node.item finds nothing.
                     aggregateOptions.push(
-                        _buildQueryAggregateOption(valueFieldDefinition, aggregateValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.none))
+                        _buildQueryAggregateOption(valueFieldDefinition, aggregateValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.None))
                     );
 
                 } else if (valueEncodingDefinition is IRangeValueEncodingDefinition) {
@@ -553,11 +553,11 @@ namespace GrapeCity.DataVisualization.Chart {
                     aggregateOptions.push(
                         _buildQueryAggregateOption(
                             lowerFieldDefinition, 
-                            rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.min)
+                            rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.Min)
                         ),
                         _buildQueryAggregateOption(
                             upperFieldDefinition,
-                            rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.max)
+                            rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.Max)
                         )
                     );
                 }
@@ -568,7 +568,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 aggregateOptions.push(
                     _buildQueryAggregateOption(
                         yFieldDefinition, 
-                        Aggregate.none
+                        Aggregate.None
                     )
                 );
 
@@ -701,7 +701,7 @@ namespace GrapeCity.DataVisualization.Chart {
                         node.item._get(
                             _QueryUtility._buildAggregateFieldKey(
                                 valueFieldDefinition._getDataField(),
-                                aggregateValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.none)
+                                aggregateValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.None)
                             )
                         );
                     var yDimensionValue = cachedYDimensionValues._get(key);
@@ -710,7 +710,7 @@ namespace GrapeCity.DataVisualization.Chart {
                     }
                     // For an ordinal y scale the cached or new value is replaced by a search over
                     // the dimension values; when nothing matches, no point is created.
-                    if(yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.ordinal) {
+                    if(yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal) {
                         yDimensionValue = null;
                         foreach (var value in yDimension._dimensionValues()) {
                             if (_DataValueTypeEqualityComparer._dataValueTypeEqualityComparer._equalsWith(key, value.rawValue)) {
@@ -739,7 +739,7 @@ namespace GrapeCity.DataVisualization.Chart {
                         node.item._get(
                             _QueryUtility._buildAggregateFieldKey(
                                 lowerFieldDefinition._getDataField(),
-                                rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.min)
+                                rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.Min)
                             )
                         );
                     var lowerYDimensionValue = cachedYDimensionValues._get(lowerKey);
@@ -750,14 +750,14 @@ namespace GrapeCity.DataVisualization.Chart {
                         node.item._get(
                             _QueryUtility._buildAggregateFieldKey(
                                 upperFieldDefinition._getDataField(),
-                                rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.max)
+                                rangeValueEncodingDefinition._aggregate._toNonNullEnum(Aggregate.Max)
                             )
                         );
                     var upperYDimensionValue = cachedYDimensionValues._get(upperKey);
                     if (upperYDimensionValue == null) {
                         upperYDimensionValue = new _DimensionValue(upperKey, null, null);
                     }
-                    if(yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.ordinal) {
+                    if(yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal) {
                         lowerYDimensionValue = null;
                         foreach(var value in yDimension._dimensionValues()) {
                             if(_DataValueTypeEqualityComparer._dataValueTypeEqualityComparer._equalsWith(lowerKey, value.rawValue)) { 

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
             var r = this._region as _RectangleShape;
             switch (option.type)
             {
-                case TrackerType.area:
+                case TrackerType.Area:
                     var targetRect = DrawingFactory.buildRectangle(r.leftTop.x, r.leftTop.y, r.size.width, r.size.height);
                     var size = DrawingFactory.buildSize(targetRect.width, targetRect.height);
                     var from = DrawingFactory.buildPoint(targetRect.left, targetRect.top);

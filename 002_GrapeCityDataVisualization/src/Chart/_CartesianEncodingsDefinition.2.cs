@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				return _Utility._find<ISingleFieldDetailEncodingDefinition>(this._detailEncodingDefinitions, delegate (ISingleFieldDetailEncodingDefinition a)
 				{
-					return a._group == DetailEncodingGroup.MIRROR;
+					return a._group == Options.Group.Mirror;
 				});
 			}
 			return null;
@@ -72,9 +72,9 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			return _Utility._find<ISingleFieldDetailEncodingDefinition>(this._detailEncodingDefinitions, delegate (ISingleFieldDetailEncodingDefinition a)
 			{
-				if (a._group != DetailEncodingGroup.CLUSTER)
+				if (a._group != Options.Group.Cluster)
 				{
-					return a._group == DetailEncodingGroup.STACK;
+					return a._group == Options.Group.Stack;
 				}
 				return true;
 			});

@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                encodingDefinition = _createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.none, false);
+                encodingDefinition = _createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.None, false);
                 if (encodingDefinition != null)
                 {
                     return encodingDefinition;

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (axis._getDefinition()._option.scale != null)
             {
                 //log的坐标轴
-                if (axis._getDefinition()._option.scale.type == ScaleType._log)
+                if (axis._getDefinition()._option.scale.type == ValueScaleType.Logarithmic)
                 {
                     return true;
                 }

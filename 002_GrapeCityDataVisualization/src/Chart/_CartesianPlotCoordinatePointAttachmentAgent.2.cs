@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart {
 				IVector2d xDir = null;
 				IVector2d yDir = null;
 				var axisMode = this._groupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-				if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polar) {
+				if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal) {
 					var verticalAxisView = this._groupView()._verticalAxisView() as IRadialAxisView;
 					var start = verticalAxisView._startAngle() + verticalAxisView._sweep / ds.d(24);
 					xDir = _Vector2dFactory._buildVector(Math.cos(start + Math.PI / ds.d(24)), Math.sin(start + Math.PI / ds.d(24)));
@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			var result = new PointAttachInfo(
 				null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
 			var axisMode = this._groupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-			if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polar) {
+			if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal) {
 				double? ux = null, vx = null;
 				// Axis
 				var yAxis = this._groupView()._verticalAxisView();

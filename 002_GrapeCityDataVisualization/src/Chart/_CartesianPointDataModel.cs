@@ -70,7 +70,7 @@ namespace GrapeCity.DataVisualization.Chart {
         }
 
         private void _updateDimensionBySeries(IDimension dimension, IDimensionValue value, bool filtered) {
-            if (dimension._getDefinition()._getEncodingDefinition() != null && dimension._getDefinition()._getDefaultScaleType() == ScaleType.Ordinal) {
+            if (dimension._getDefinition()._getEncodingDefinition() != null && dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal) {
                 if (filtered) {
                     dimension._removeValue(value);
                 } else {

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _CartesianReferenceLineOverlayPlugin : IOverlayDefinitionBuilder
+    public class _CartesianReferenceLineOverlayPlugin : IOverlayDefinitionBuilder, IPlugin
     {
         public _CartesianReferenceLineOverlayPlugin()
 		{

@@ -24,8 +24,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override double? _value()
 		{
-			var upper = _Utility._toNonNullNumber(this.d);
-			var lower = _Utility._toNonNullNumber(this.c);
+			var upper = _NativeExtension._toNonNullNumber(this.d);
+			var lower = _NativeExtension._toNonNullNumber(this.c);
 			return upper - lower;
 		}
 

@@ -129,7 +129,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // Only an ordinal y scale reuses the axis's own dimension value objects for
                 // matching raw values; for other scales every lookup misses and a fresh value
                 // wraps the raw number.
-                if (yDimension._getDefinition()._getDefaultScaleType() == ScaleType.Ordinal)
+                if (yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var yDimensionValue in yDimension._dimensionValues())
                     {

@@ -124,7 +124,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // Keyed by raw value so that query results can be matched back to the existing
                 // axis values.
                 var _xDimValueMap = new _Map<DataValueType, IDimensionValue>();
-                if (_xAxis._getDefinition()._getDefaultScaleType() == ScaleType.categorical)
+                if (_xAxis._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var _xDimValue in _xAxis._dimensionValues())
                     {
@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
                 var _yDimValueMap = new _Map<DataValueType, IDimensionValue>();
-                if (_yAxis._getDefinition()._getDefaultScaleType() == ScaleType.categorical)
+                if (_yAxis._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var _yDimValue in _yAxis._dimensionValues())
                     {

@@ -105,7 +105,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 var xDimensionValueMap = new _Map<DataValueType, IDimensionValue>();
-                if (xDimension._getDefinition()._getDefaultScaleType() == ScaleType.Categorical)
+                if (xDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var value in xDimension._dimensionValues())
                     {
@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 var yDimensionValueMap = new _Map<DataValueType, IDimensionValue>();
-                if (yDimension._getDefinition()._getDefaultScaleType() == ScaleType.Categorical)
+                if (yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var value in yDimension._dimensionValues())
                     {

@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			get
 			{
-				return Orientation.horizontal;
+				return Orientation.Horizontal;
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart {
             _sweepAngle = sweepAngle;
             shape = new _PathGraphicsShape(
               _PathBuilder._defaultPathBuilder._buildArc(center.x, center.y, radius, startAngle, sweepAngle),//path
-              PathFillType.NonZero,//pathFillType
+              PathFillType.Nonzero,//pathFillType
               LineCap.Butt,//lineCap
               LineJoin.Miter, //lineJoin
               _buildStyle()//style

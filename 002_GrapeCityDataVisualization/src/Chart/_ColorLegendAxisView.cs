@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IRectangleViewMetricsResult _measureInnerContent(IRender render, ISize suggestedSize)
         {
-            var isHorizontal = _getLegendView()._orientation() == _Orientation.Horizontal;
+            var isHorizontal = _getLegendView()._orientation() == Orientation.Horizontal;
             var ticks = _tickValues.map(tickValue => new _GradientLegendTick(this, tickValue, _formatValue(_DataValueTypeUtility._fromNumberOrNull(tickValue)), isHorizontal));
             _applyBarStyle(render);
 
@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             _barShape = new _RectangleGraphicsShape(barRect.left, barRect.top, barRect.width, barRect.height, _buildBarStyle(), null, null);
 
-            _axisLineShape = _getLegendView()._orientation() == _Orientation.Horizontal ?
+            _axisLineShape = _getLegendView()._orientation() == Orientation.Horizontal ?
                 new _LineGraphicsShape(barRect.left, barRect.top, barRect.right, barRect.top, _StyleCloneMaker._styleCloneMaker._cloneOf(_ViewUtility._defaultLineStyle()), null, null) :
                 new _LineGraphicsShape(barRect.right, barRect.top, barRect.right, barRect.bottom, _StyleCloneMaker._styleCloneMaker._cloneOf(_ViewUtility._defaultLineStyle()), null, null);
         }

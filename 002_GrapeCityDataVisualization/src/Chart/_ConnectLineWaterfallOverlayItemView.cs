@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _ConnectLineWaterfallOverlayItemView<TOption, TDefinition, TOwnerView>
         : _BaseCartesianOverlayItemView<TOption, TDefinition, TOwnerView>
         , ICartesianOverlayItemView
-        , IConnectLineWaterfallOverlayItemView
+        , IWaterfallConnectLineOverlayItemView
         where TOption : class, IWaterfallConnectLineOverlayOption
         where TDefinition : class, IOverlayDefinition
         where TOwnerView : class, IConnectLineWaterfallOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _ConnectLineWaterfallOverlayItemView<TOption,TDefinition,TOwnerView> : _BaseCartesianOverlayItemView<TOption,TDefinition,TOwnerView>, IConnectLineWaterfallOverlayItemView
+    public class _ConnectLineWaterfallOverlayItemView<TOption,TDefinition,TOwnerView> : _BaseCartesianOverlayItemView<TOption,TDefinition,TOwnerView>, IWaterfallConnectLineOverlayItemView
         where TOption : class,Options.IWaterfallConnectLineOverlayOption 
         where TDefinition : class,IOverlayDefinition
         where TOwnerView : class,IConnectLineWaterfallOverlayView, IWithDefinition<TDefinition>,Options.IWithOption<TOption>

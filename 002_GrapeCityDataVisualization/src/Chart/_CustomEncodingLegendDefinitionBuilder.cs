@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// _CustomEncodingLegendDefinitionBuilder
     /// </summary>
-    public class _CustomEncodingLegendDefinitionBuilder : _BaseEncodingLegendDefinitionBuilder
+    public class _CustomEncodingLegendDefinitionBuilder : _BaseEncodingLegendDefinitionBuilder, IPlugin
     {
         private string __name;
 

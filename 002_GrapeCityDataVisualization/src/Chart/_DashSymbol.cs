@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -77,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
             return new _DashSymbol(shape, finalStyle, m, rectangle);
         }
     }
-    public class _DashSymbolDefinitionBuilder : ISymbolDefinitionBuilder
+    public class _DashSymbolDefinitionBuilder : ISymbolDefinitionBuilder, IPlugin
     {
         private string _name;
         private string _type;

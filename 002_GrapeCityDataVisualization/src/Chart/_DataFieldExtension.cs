@@ -1,3 +1,4 @@
+using dt = dq;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

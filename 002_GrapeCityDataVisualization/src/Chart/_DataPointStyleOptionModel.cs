@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             set
             {
-                value = (new _NumberOrNullValidator(false, 0, 1, true)).validate(value, StringHelper.EMPTY, this);
+                value = (new _NumberOrNullValidator(false, 0, 1, true)).validate(value, string.Empty, this);
 
                 if (!_fillOpacity.HasValue && value == null)
                     return;
@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
             get { return _strokeOpacity; }
             set
             {
-                value = (new _NumberOrNullValidator(false, 0, 1, true)).validate(value, StringHelper.EMPTY, this);
+                value = (new _NumberOrNullValidator(false, 0, 1, true)).validate(value, string.Empty, this);
 
                 if (!_strokeOpacity.HasValue && value == null)
                     return;
@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Chart
             get { return _strokeWidth; }
             set
             {
-                value = (new _NumberOrNullValidator(false, 0, null, true)).validate(value, StringHelper.EMPTY, this);
+                value = (new _NumberOrNullValidator(false, 0, null, true)).validate(value, string.Empty, this);
                 //如果值不改变直接返回
                 if (_strokeWidth == value) return;
                 this._strokeWidth = value;
@@ -197,7 +197,7 @@ namespace GrapeCity.DataVisualization.Chart
             get { return _symbolSize; }
             set
             {
-                value = (new _NumberOrNullValidator(false, 0, null, true)).validate(value, StringHelper.EMPTY, this);
+                value = (new _NumberOrNullValidator(false, 0, null, true)).validate(value, string.Empty, this);
 
                 // change it only if value changed.
                 if (_symbolSize == value) return;

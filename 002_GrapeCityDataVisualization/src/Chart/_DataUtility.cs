@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			if (option.@field == null && !option.aggregate.HasValue)
 			{
-				return new _SortDefinition(option.order == Options.SortOrder._Ascending);
+				return new _SortDefinition(option.order == Options.SortOrder.Ascending);
 			}
 
 			var dataField = option.@field != null ? dataSchema._getDataField(option.@field) : baseField;
@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			var aggregate = (option.aggregate.HasValue ? option.aggregate : baseAggregate)._toNonNullEnum(Options.Aggregate._None);
 
-			return new _FieldSortDefinition(dataField, option.order == Options.SortOrder._Ascending, aggregate);
+			return new _FieldSortDefinition(dataField, option.order == Options.SortOrder.Ascending, aggregate);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (plotView is IBarCartesianPlotView)
                 {
                     var axisMode = (plotView as IBarCartesianPlotView)._getAxisMode();
-                    if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.Polar || axisMode == GrapeCity.DataVisualization.Options.AxisMode.Radial)
+                    if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.Polygonal || axisMode == GrapeCity.DataVisualization.Options.AxisMode.Radial)
                     {
                         return this;
                     }

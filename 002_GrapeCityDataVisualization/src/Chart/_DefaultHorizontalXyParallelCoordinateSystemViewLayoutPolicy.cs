@@ -28,14 +28,14 @@ namespace GrapeCity.DataVisualization.Chart
             var firstAxisMeasureResult = firstAxis._measure(render, DrawingFactory.buildSize(innerRectangle.width, innerRectangle.height));
             var lastAxisMeasureResult = lastAxis._measure(render, DrawingFactory.buildSize(innerRectangle.width, innerRectangle.height));
 
-            var firstAxisLabelTitleHeight = axesCount == 1 || firstAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.none
+            var firstAxisLabelTitleHeight = axesCount == 1 || firstAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.None
                 ? 0
-                : firstAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.near
+                : firstAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.Near
                     ? firstAxisMeasureResult._titleSize.height / 2
                     : Math.max(firstAxisMeasureResult._titleSize.height / 2, firstAxisMeasureResult._lablesSize.height + firstAxisMeasureResult._linesSize.height);
-            var lastAxisLabelTitleHeight = axesCount == 1 || lastAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.none
+            var lastAxisLabelTitleHeight = axesCount == 1 || lastAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.None
                 ? 0
-                : lastAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.near
+                : lastAxis._position() == GrapeCity.DataVisualization.Options.AxisPosition.Near
                     ? Math.max(lastAxisMeasureResult._titleSize.height / 2, lastAxisMeasureResult._lablesSize.height + lastAxisMeasureResult._linesSize.height)
                     : lastAxisMeasureResult._titleSize.height / 2;
 
@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 var position = axis._position();
                 var titleView = axis._titleView();
-                if (titleView != null && position != GrapeCity.DataVisualization.Options.AxisPosition.none)
+                if (titleView != null && position != GrapeCity.DataVisualization.Options.AxisPosition.None)
                 {
                     if (i == 0)
                     {
@@ -101,14 +101,14 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (labelCount > 0)
                 {
-                    if (labels != GrapeCity.DataVisualization.Options.AxisPosition.none)
+                    if (labels != GrapeCity.DataVisualization.Options.AxisPosition.None)
                     {
-                        if (position != GrapeCity.DataVisualization.Options.AxisPosition.none)
+                        if (position != GrapeCity.DataVisualization.Options.AxisPosition.None)
                         {
 
                             var angle = _Utility._toNonNullNumber(axis._getCorrectAngle(), 0);
                             var isReversed = axis._scaleModel._getReversed();
-                            var isRight = labels != GrapeCity.DataVisualization.Options.AxisPosition.far && axis._position() == GrapeCity.DataVisualization.Options.AxisPosition.near;
+                            var isRight = labels != GrapeCity.DataVisualization.Options.AxisPosition.Far && axis._position() == GrapeCity.DataVisualization.Options.AxisPosition.Near;
 
                             var labelView1 = isReversed ? majorTickLabelViews[labelCount - 1] : majorTickLabelViews[0];
                             var labelView2 = isReversed ? majorTickLabelViews[0] : majorTickLabelViews[labelCount - 1];
@@ -283,8 +283,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var lineParallelAxisView = lineParallelAxisViews[i];
                 var titleView = lineParallelAxisView._titleView();
 
-                var isEnd = lineParallelAxisView._position() == GrapeCity.DataVisualization.Options.AxisPosition.far;
-                var isStart = lineParallelAxisView._position() == GrapeCity.DataVisualization.Options.AxisPosition.near;
+                var isEnd = lineParallelAxisView._position() == GrapeCity.DataVisualization.Options.AxisPosition.Far;
+                var isStart = lineParallelAxisView._position() == GrapeCity.DataVisualization.Options.AxisPosition.Near;
 
                 double realHeight;
                 double realTop;

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
 	using System.Runtime.CompilerServices;
 	using System.Text.Json;
 
-	public class _DefaultNativeDataLabelLayoutPlugin : GrapeCity.DataVisualization.Chart.INativeDataLabelLayoutBuilder
+	public class _DefaultNativeDataLabelLayoutPlugin : GrapeCity.DataVisualization.Chart.INativeDataLabelLayoutBuilder, IPlugin
 	{
 		private string _name;
 		private string _typeName;

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 case GrapeCity.DataVisualization.Options.AxisMode.Normal:
                     owner._injectLabelLayouter(new _LineReferenceLineLabelLayout(owner));
                     break;
-                case GrapeCity.DataVisualization.Options.AxisMode.Polar:
+                case GrapeCity.DataVisualization.Options.AxisMode.Polygonal:
                     owner._injectLabelLayouter(new _RadialLineReferenceLineLabelLayout(owner));
                     break;
                 case GrapeCity.DataVisualization.Options.AxisMode.TimelineLinear:

@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
                     ISize usedMaxSize = null;
                     // Clipped labels are measured with a null bound; every other mode gets a bound
                     // sized to the label's share of the axis.
-                    if (label._textOverflow() != TextOverflow._CLIP)
+                    if (label._textOverflow() != TextOverflow.Clip)
                     {
                         usedMaxSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, suggestedSize, label, labels.Count, angle);
                         // Null means wrapping was asked for but the label cannot wrap in its
@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart
             var angle = _Utility._toNonNullNumber(axis._getCorrectAngle(), dp.d(0));
             label._setAutoOverflow(axis._autoOverflow);
             ISize maxSize = null;
-            if (label._textOverflow() != TextOverflow._CLIP)
+            if (label._textOverflow() != TextOverflow.Clip)
             {
                 maxSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, suggestedSize, label, labels.Count, angle);
             }
@@ -226,7 +226,7 @@ namespace GrapeCity.DataVisualization.Chart
                         {
                             var lineLabel = label as ILineAxisLabelView;
                             lineLabel._setClipping(null);
-                            if (label._textOverflow() == TextOverflow._CLIP)
+                            if (label._textOverflow() == TextOverflow.Clip)
                             {
                                 var bound = (label._getRotatedRectangle() as _RectangleShape).getBoundRectangle();
                                 if (bound.width > rectangle.width)
@@ -423,7 +423,7 @@ namespace GrapeCity.DataVisualization.Chart
             var isHorizontal = this._isHorizontal(axis);
             var paddingValue = isHorizontal ? padding.top + padding.bottom : padding.left + padding.right;
             ISize overflowSize = null;
-            if (labelView._textOverflow() != TextOverflow._CLIP)
+            if (labelView._textOverflow() != TextOverflow.Clip)
             {
                 var labelSize = labelView._measure(render, null)._size;
                 var size = isHorizontal ? baseSize.clone() : DrawingFactory.buildSize(baseSize.height, baseSize.width);

@@ -161,7 +161,7 @@ namespace GrapeCity.DataVisualization.Chart
             var isAssign = separators == null;
             separators = separators != null ? separators : this.separatorsDefault;
             var splitArray = this.splitString(s, separators);
-            var isVertical = renderEngine.textWritingMode == TextWritingMode.vertical;
+            var isVertical = renderEngine.textWritingMode == TextWritingMode.Vertical;
             var size = this.measureString(renderEngine, s);
             var width = (isVertical ? size.height : size.width) / s.Length;
             var totalPixel = Math.floor(limit / width);

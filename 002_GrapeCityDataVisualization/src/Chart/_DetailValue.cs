@@ -26,17 +26,17 @@ namespace GrapeCity.DataVisualization.Chart
         private DataValueType _parseKey(ISingleFieldDetailEncodingDefinition definition, DataValueType key)
         {
             IDataField dataField = this._detailDefinition._dataFieldDefinition._getDataField();
-            if (DataValueTypeUtil.isString(key))
+            if (_DataValueTypeUtility._isString(key))
             {
                 if (dataField is IDateDataField)
                 {
                     IDateStringParser dateParser = (dataField as IDateDataField)._dateParser();
                     if (dateParser != null)
                     {
-                        TypeScript.Date date = dateParser._parseDate(DataValueTypeUtil.asString(key));
+                        TypeScript.Date date = dateParser._parseDate(_DataValueTypeUtility._toString(key));
                         if (date != null)
                         {
-                            return DataValueTypeUtil.asDateString(date);
+                            return _DataValueTypeUtility._fromDateOrNull(date);
                         }
                     }
                 }

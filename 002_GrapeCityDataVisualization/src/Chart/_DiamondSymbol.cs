@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -74,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart
             return new _DiamondSymbol(shape, finalStyle, m, rectangle);
         }
     }
-    public class _DiamondSymbolDefinitionBuilder : ISymbolDefinitionBuilder
+    public class _DiamondSymbolDefinitionBuilder : ISymbolDefinitionBuilder, IPlugin
     {
         private string _name;
         private string _type;

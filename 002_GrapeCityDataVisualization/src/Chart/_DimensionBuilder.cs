@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if ((encodingDefinition is IXFieldEncodingDefinition valueEncodingDefinition && valueEncodingDefinition._getXDataFieldDefinition() != null) && valueEncodingDefinition._getXDataFieldDefinition()._getDataField() is IDateDataField)
                 {
-                    scaleType = ValueScaleType.Temporal;
+                    scaleType = ValueScaleType.Date;
                 }
             }
             return new _Dimension(new _DimensionDefinition(encodingDefinition, dataFieldDefinitions, scaleType, plotDefinition._getName()), label);
@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var categoryEncodingDefinition = encodingDefinition as ICartesianHierarchicalCategoryEncodingDefinition;
                 System.Nullable<DateMode> dateMode = categoryEncodingDefinition._dateMode;
-                if (dateMode != null && categoryEncodingDefinition._sortDefinition == null) return ValueScaleType.Temporal;
+                if (dateMode != null && categoryEncodingDefinition._sortDefinition == null) return ValueScaleType.Date;
                 return ValueScaleType.Ordinal;
             }
             if (encodingDefinition is IXyValueEncodingDefinition)
@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (valueEncodingDefinition._getXDataFieldDefinition() != null)
                 {
                     if (valueEncodingDefinition._getXDataFieldDefinition()._getDataField() is IDateDataField)
-                        return ValueScaleType.Temporal;
+                        return ValueScaleType.Date;
                     if (!(valueEncodingDefinition._getXDataFieldDefinition()._getDataField() is IStringDataField) && !(valueEncodingDefinition._getXDataFieldDefinition()._getDataField() is IBooleanDataField))
                         return ValueScaleType.Linear;
                 }

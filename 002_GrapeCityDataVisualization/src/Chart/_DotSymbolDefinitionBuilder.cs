@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// 表示图形样式[圆点]定义的生成器
     /// </summary>
-    public class _DotSymbolDefinitionBuilder : ISymbolDefinitionBuilder
+    public class _DotSymbolDefinitionBuilder : ISymbolDefinitionBuilder, IPlugin
     {
         /// <summary>
         /// _DotSymbolDefinitionBuilder 实例对象

@@ -56,12 +56,12 @@ namespace GrapeCity.DataVisualization.Chart
                 var lastFill = renderEngine.fill;
                 renderEngine.fill = _CssColor._none();
                 path = _PathBuilder._defaultPathBuilder._buildDonutSegment(cx, cy, radius, innerRadius, startAngle, sweepAngle);
-                renderEngine.drawPath(path, PathFillType.EvenOdd, LineCap.Round, LineJoin.Round, clipping, transform);
+                renderEngine.drawPath(path, PathFillType.Evenodd, LineCap.Round, LineJoin.Round, clipping, transform);
                 renderEngine.fill = lastFill;
                 return;
             }
             path = _PathBuilder._defaultPathBuilder._buildDonutSegment(cx, cy, radius, innerRadius, startAngle, sweepAngle);
-            renderEngine.drawPath(path, PathFillType.EvenOdd, LineCap.Round, LineJoin.Round, clipping, transform);
+            renderEngine.drawPath(path, PathFillType.Evenodd, LineCap.Round, LineJoin.Round, clipping, transform);
         }
 
         public string api
@@ -125,15 +125,15 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var m in measureResult.lineMetricsResults)
                 {
                     currentX -= (m.size.width);
-                    if (alignment == HAlign.left) //all left
+                    if (alignment == HAlign.Left) //all left
                     {
                         renderEngine.drawString(m.text, currentX - m.size.width, currentY, null, null);
                     }
-                    else if (alignment == HAlign.center) //all center
+                    else if (alignment == HAlign.Center) //all center
                     {
                         renderEngine.drawString(m.text, currentX - m.size.width, currentY + (rectangle.height - m.size.height) / 2, null, null);
                     }
-                    else if (alignment == HAlign.right) //all right
+                    else if (alignment == HAlign.Right) //all right
                     {
                         renderEngine.drawString(m.text, currentX - m.size.width, currentY + rectangle.height - m.size.height, null, null);
                     }
@@ -147,15 +147,15 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var m in measureResult.lineMetricsResults)
                 {
                     currentY += m.size.height;
-                    if (alignment == HAlign.left) //all left
+                    if (alignment == HAlign.Left) //all left
                     {
                         renderEngine.drawString(m.text, currentX, currentY, null, null);
                     }
-                    else if (alignment == HAlign.center) //all center
+                    else if (alignment == HAlign.Center) //all center
                     {
                         renderEngine.drawString(m.text, currentX + (rectangle.width - m.size.width) / 2, currentY, null, null);
                     }
-                    else if (alignment == HAlign.right) //all right
+                    else if (alignment == HAlign.Right) //all right
                     {
                         renderEngine.drawString(m.text, currentX + rectangle.width - m.size.width, currentY, null, null);
                     }

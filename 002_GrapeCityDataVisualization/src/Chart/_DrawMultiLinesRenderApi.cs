@@ -28,15 +28,15 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var m in lines)
                 {
                     currentX -= (m.size.width);
-                    if (alignment == HAlign.left) //all left
+                    if (alignment == HAlign.Left) //all left
                     {
                         renderEngine.drawString(m.text, currentX - m.size.width, currentY, null, null);
                     }
-                    else if (alignment == HAlign.center) //all center
+                    else if (alignment == HAlign.Center) //all center
                     {
                         renderEngine.drawString(m.text, currentX - m.size.width, currentY + (rectangle.height - m.size.height) / 2, null, null);
                     }
-                    else if (alignment == HAlign.right) //all right
+                    else if (alignment == HAlign.Right) //all right
                     {
                         renderEngine.drawString(m.text, currentX - m.size.width, currentY + rectangle.height - m.size.height, null, null);
                     }
@@ -49,15 +49,15 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var m in lines)
                 {
                     currentY += m.size.height;
-                    if (alignment == HAlign.left) //all left
+                    if (alignment == HAlign.Left) //all left
                     {
                         renderEngine.drawString(m.text, currentX, currentY, null, null);
                     }
-                    else if (alignment == HAlign.center) //all center
+                    else if (alignment == HAlign.Center) //all center
                     {
                         renderEngine.drawString(m.text, currentX + (rectangle.width - m.size.width) / 2, currentY, null, null);
                     }
-                    else if (alignment == HAlign.right) //all right
+                    else if (alignment == HAlign.Right) //all right
                     {
                         renderEngine.drawString(m.text, currentX + rectangle.width - m.size.width, currentY, null, null);
                     }

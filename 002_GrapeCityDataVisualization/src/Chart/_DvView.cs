@@ -165,11 +165,11 @@ namespace GrapeCity.DataVisualization.Chart
                             footerWidth = footerViewSize._size.width;
                         }
                     }
-                    else if (footerWidthOption.type == ValueOptionType.number)
+                    else if (footerWidthOption.type == ValueOptionType.Number)
                     {
                         footerWidth = (double)footerWidthOption.value;
                     }
-                    else if (footerWidthOption.type == ValueOptionType.percentage)
+                    else if (footerWidthOption.type == ValueOptionType.Percentage)
                     {
                         footerWidth = (double)footerWidthOption.value * containerRectangle.width;
                     }
@@ -187,11 +187,11 @@ namespace GrapeCity.DataVisualization.Chart
                 if (footerMaxHeightOption != null)
                 {
                     var maxHeight = 30.0;
-                    if (footerMaxHeightOption.type == ValueOptionType.percentage)
+                    if (footerMaxHeightOption.type == ValueOptionType.Percentage)
                     {
                         maxHeight = (double)footerMaxHeightOption.value * rectangle.height;
                     }
-                    else if (footerMaxHeightOption.type == ValueOptionType.number)
+                    else if (footerMaxHeightOption.type == ValueOptionType.Number)
                     {
                         maxHeight = (double)footerMaxHeightOption.value;
                     }
@@ -203,11 +203,11 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 else if (footerHeightOption != null)
                 {
-                    if (footerHeightOption.type == ValueOptionType.percentage)
+                    if (footerHeightOption.type == ValueOptionType.Percentage)
                     {
                         footerViewSize._size.height = (double)footerHeightOption.value * rectangle.height;
                     }
-                    else if (footerHeightOption.type == ValueOptionType.number)
+                    else if (footerHeightOption.type == ValueOptionType.Number)
                     {
                         footerViewSize._size.height = (double)footerHeightOption.value;
                     }

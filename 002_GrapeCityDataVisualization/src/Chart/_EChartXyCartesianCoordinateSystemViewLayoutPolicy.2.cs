@@ -40,21 +40,21 @@ namespace GrapeCity.DataVisualization.Chart
                 padding.bottom = _ValueOptionExtension._pixelValueOption(_Config.CoordinateSystemDefaultPaddingOptionBottom, null);
             }
             // A side with no value counts as 0 pixels.
-            var paddingLeft = padding.left?.type ?? ValueOptionType.pixel;
+            var paddingLeft = padding.left?.type ?? ValueOptionType.Pixel;
             var left = padding.left?.value ?? 0;
-            var paddingTop = padding.top?.type ?? ValueOptionType.pixel;
+            var paddingTop = padding.top?.type ?? ValueOptionType.Pixel;
             var top = padding.top?.value ?? 0;
-            var paddingRight = padding.right?.type ?? ValueOptionType.pixel;
+            var paddingRight = padding.right?.type ?? ValueOptionType.Pixel;
             var right = padding.right?.value ?? 0;
-            var paddingBottom = padding.bottom?.type ?? ValueOptionType.pixel;
+            var paddingBottom = padding.bottom?.type ?? ValueOptionType.Pixel;
             var bottom = padding.bottom?.value ?? 0;
             // A percentage value is a fraction of the rectangle's size. For example, a width of
             // 400 with left 0.1 gives 40 pixels. Pixel values are used as they are.
             var spadding = new _Padding(
-                paddingLeft == ValueOptionType.percentage ? rectangle.width * left : left,
-                paddingTop == ValueOptionType.percentage ? rectangle.height * top : top,
-                paddingRight == ValueOptionType.percentage ? rectangle.width * right : right,
-                paddingBottom == ValueOptionType.percentage ? rectangle.height * bottom : bottom
+                paddingLeft == ValueOptionType.Percentage ? rectangle.width * left : left,
+                paddingTop == ValueOptionType.Percentage ? rectangle.height * top : top,
+                paddingRight == ValueOptionType.Percentage ? rectangle.width * right : right,
+                paddingBottom == ValueOptionType.Percentage ? rectangle.height * bottom : bottom
             );
             var plotLogicRect = _calcLayoutRect(rectangle, spadding);
             IRectangle plotRect = null;

@@ -6,7 +6,7 @@ using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _EnumExtension
+    public static class _EnumExtension
     {
         public static string _toEnumStringFromEnumValue(
             int value,
@@ -160,7 +160,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         public static T _toNonNullEnum<T>(
-            T? value,
+            this T? value,
             T defaultValue)
             where T : struct, IConvertible
         {

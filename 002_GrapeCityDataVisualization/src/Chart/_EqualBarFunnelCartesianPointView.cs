@@ -40,10 +40,10 @@ namespace GrapeCity.DataVisualization.Chart
                 && yDomain._min != null && yDomain._max != null
                 && !(Functions.isNaN(xDomain._min) || Functions.isNaN(xDomain._max) || Functions.isNaN(yDomain._min) || Functions.isNaN(yDomain._max))) {
 
-                var xMin = _Utility._toNonNullNumber(xDomain._min);
-                var xMax = _Utility._toNonNullNumber(xDomain._max);
-                var yMin = _Utility._toNonNullNumber(yDomain._min);
-                var yMax = _Utility._toNonNullNumber(yDomain._max);
+                var xMin = _NativeExtension._toNonNullNumber(xDomain._min);
+                var xMax = _NativeExtension._toNonNullNumber(xDomain._max);
+                var yMin = _NativeExtension._toNonNullNumber(yDomain._min);
+                var yMax = _NativeExtension._toNonNullNumber(yDomain._max);
 
                 _setXPos(xMin + (xMax - xMin) / 24);
 
@@ -55,8 +55,8 @@ namespace GrapeCity.DataVisualization.Chart
 
                 // Unlike the bar funnel, the band is placed against the axis scale minimum and
                 // maximum with no rescaling to the longest bar.
-                double yAxisMax = _Utility._toNonNullNumber(yAxisView._scaleModel._maximum);
-                double yAxisMin = _Utility._toNonNullNumber(yAxisView._scaleModel._minimum);
+                double yAxisMax = _NativeExtension._toNonNullNumber(yAxisView._scaleModel._maximum);
+                double yAxisMin = _NativeExtension._toNonNullNumber(yAxisView._scaleModel._minimum);
 
                 // Band centre a tenth of the way up the axis; for axis 0..200 that is 20.
                 var length = (yAxisMax - yAxisMin) * 0.1 + yAxisMin;
@@ -77,8 +77,8 @@ namespace GrapeCity.DataVisualization.Chart
                     // and the segment is a rectangle.
                     if (lastBarView != null && lastBarView._isVisible()) {
                         var yDomainValues = lastBarView._getYDomainValues();
-                        var lastYMax = _Utility._toNonNullNumber(yDomainValues._max);
-                        var lastYMin = _Utility._toNonNullNumber(yDomainValues._min);
+                        var lastYMax = _NativeExtension._toNonNullNumber(yDomainValues._max);
+                        var lastYMin = _NativeExtension._toNonNullNumber(yDomainValues._min);
 
                         // The previous bar's band uses the same centre and tenth rule, so its
                         // right edge and this segment's left edge meet at the same height.
@@ -87,8 +87,8 @@ namespace GrapeCity.DataVisualization.Chart
                         double? lastTopY = yAxisScale._value(lastTop);
                         double? lastBottomY = yAxisScale._value(lastBottom);
 
-                        afterTopY = _Utility._toNonNullNumber(lastTopY);
-                        afterBottomY = _Utility._toNonNullNumber(lastBottomY);
+                        afterTopY = _NativeExtension._toNonNullNumber(lastTopY);
+                        afterBottomY = _NativeExtension._toNonNullNumber(lastBottomY);
                     }
 
                     var yAxisX1 = xAxisScale._value(xMax).Value;

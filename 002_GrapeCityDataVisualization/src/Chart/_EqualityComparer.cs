@@ -1,4 +1,5 @@
-using ds = dt.cr;
+using ds = dp;
+using dt = dq;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.String;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _ErrorBarOverlayPlugin : IOverlayDefinitionBuilder
+    public class _ErrorBarOverlayPlugin : IOverlayDefinitionBuilder, IPlugin
     {
         public static readonly _ErrorBarOverlayPlugin _defaultPlugin = new _ErrorBarOverlayPlugin();
 

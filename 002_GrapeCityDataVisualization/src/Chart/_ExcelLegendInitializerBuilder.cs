@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _ExcelLegendInitializerBuilder : ILegendInitializerBuilder
+	public class _ExcelLegendInitializerBuilder : ILegendInitializerBuilder, IPlugin
 	{
 		public _ExcelLegendInitializerBuilder()
 		{

@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisScalePolicy buildAxisScalePolicy(IAxisModel owner, ValueScaleType scaleType)
         {
-            if (scaleType == ValueScaleType.Log)
+            if (scaleType == ValueScaleType.Logarithmic)
             {
                 return this;
             }

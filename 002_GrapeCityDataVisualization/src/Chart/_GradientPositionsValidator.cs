@@ -43,13 +43,13 @@ namespace GrapeCity.DataVisualization.Chart
             // keyword gets a default-constructed position.
             if (res.Count == 1)
             {
-                if (res[0].keyword == GradientPositionKeyword.TOP || res[0].keyword == GradientPositionKeyword.BOTTOM)
+                if (res[0].keyword == GradientPositionKeyword.Top || res[0].keyword == GradientPositionKeyword.Bottom)
                 {
-                    _defaultGradientPosition = new _GradientPositionOption(null) {keyword = GradientPositionKeyword.LEFT, offset = 1};
+                    _defaultGradientPosition = new _GradientPositionOption(null) {keyword = GradientPositionKeyword.Left, offset = 1};
                 }
-                else if (res[0].keyword == GradientPositionKeyword.LEFT || res[0].keyword == GradientPositionKeyword.RIGHT)
+                else if (res[0].keyword == GradientPositionKeyword.Left || res[0].keyword == GradientPositionKeyword.Right)
                 {
-                    _defaultGradientPosition = new _GradientPositionOption(null) {keyword = GradientPositionKeyword.TOP, offset = 1};
+                    _defaultGradientPosition = new _GradientPositionOption(null) {keyword = GradientPositionKeyword.Top, offset = 1};
                 }
                 else
                 {
@@ -63,8 +63,8 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 // Two TOP/BOTTOM keywords give no horizontal component. The second keyword is
                 // reported and an empty list is returned. value[1] is the same entry as res[1].
-                if ((res[0].keyword == GradientPositionKeyword.TOP || res[0].keyword == GradientPositionKeyword.BOTTOM) &&
-                    (res[1].keyword == GradientPositionKeyword.TOP || res[1].keyword == GradientPositionKeyword.BOTTOM))
+                if ((res[0].keyword == GradientPositionKeyword.Top || res[0].keyword == GradientPositionKeyword.Bottom) &&
+                    (res[1].keyword == GradientPositionKeyword.Top || res[1].keyword == GradientPositionKeyword.Bottom))
                 {
                     var error = _EnumUtility._toStringFromGradientPositionKeyword(value[1].keyword);
                     _processError(error, propName, instance, ErrorCode.InvalidGradientPosition);
@@ -74,9 +74,9 @@ namespace GrapeCity.DataVisualization.Chart
                 // When the first position is LEFT/RIGHT, the pair is reversed so the other entry
                 // leads. For example, [LEFT, TOP] becomes [TOP, LEFT]. Two LEFT/RIGHT keywords are
                 // rejected like two vertical ones.
-                if (res[0].keyword == GradientPositionKeyword.LEFT || res[0].keyword == GradientPositionKeyword.RIGHT)
+                if (res[0].keyword == GradientPositionKeyword.Left || res[0].keyword == GradientPositionKeyword.Right)
                 {
-                    if (res[1].keyword == GradientPositionKeyword.LEFT || res[1].keyword == GradientPositionKeyword.RIGHT)
+                    if (res[1].keyword == GradientPositionKeyword.Left || res[1].keyword == GradientPositionKeyword.Right)
                     {
                         var error = _EnumUtility._toStringFromGradientPositionKeyword(value[1].keyword);
                         _processError(error, propName, instance, ErrorCode.InvalidGradientPosition);

@@ -102,11 +102,11 @@ namespace GrapeCity.DataVisualization.Chart
                         autoWidth = true;
                     }
                 }
-                else if (widthOption.type == ValueOptionType.pixel)
+                else if (widthOption.type == ValueOptionType.Pixel)
                 {
                     width = (double)widthOption.value;
                 }
-                else if (widthOption.type == ValueOptionType.percentage)
+                else if (widthOption.type == ValueOptionType.Percentage)
                 {
                     width = (double)widthOption.value * suggestedSize.width;
                 }
@@ -120,12 +120,12 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (heightOption != null)
                 {
-                    if (heightOption.type == ValueOptionType.percentage)
+                    if (heightOption.type == ValueOptionType.Percentage)
                     {
                         height = (double)heightOption.value * suggestedSize.height;
                         fixedHeight = true;
                     }
-                    else if (heightOption.type == ValueOptionType.pixel)
+                    else if (heightOption.type == ValueOptionType.Pixel)
                     {
                         height = (double)heightOption.value;
                         fixedHeight = true;
@@ -134,11 +134,11 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                if (maxHeightOption.type == ValueOptionType.percentage)
+                if (maxHeightOption.type == ValueOptionType.Percentage)
                 {
                     height = maxHeight = (double)maxHeightOption.value * suggestedSize.height;
                 }
-                else if (maxHeightOption.type == ValueOptionType.pixel)
+                else if (maxHeightOption.type == ValueOptionType.Pixel)
                 {
                     height = maxHeight = (double)maxHeightOption.value;
                 }

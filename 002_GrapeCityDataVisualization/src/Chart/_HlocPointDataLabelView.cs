@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
             var pos2 = pointRect.center;
             var pos3 = pointRect.center;
 
-            if (textPostion == TextPosition.Inside)
+            if (textPostion == TextPosition.Center)
             {
                 pos3.x = containerBounds.right - sz.width / 2;
 
@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            var s = textPostion == TextPosition.OutsideStart;
+            var s = textPostion == TextPosition.Outside;
             
             if (offset < 0) 
                 offset = -offset;
@@ -133,9 +133,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         TextPosition _correctPosition(TextPosition textPosition, Placement placement, IRectangle rect, IRectangle containerBounds,double offset, ISize sz)
         {
-            if (textPosition == TextPosition.Inside)
+            if (textPosition == TextPosition.Center)
             {
-                return TextPosition.Inside;
+                return TextPosition.Center;
             }
 
             if (textPosition == TextPosition.Auto)
@@ -154,79 +154,79 @@ namespace GrapeCity.DataVisualization.Chart
                         if (isLow)
                         {
                             if (hlocStartPoint.y + offset + sz.height > containerBounds.bottom)
-                                return TextPosition.OutsideEnd;
+                                return TextPosition.Inside;
 
-                            return TextPosition.OutsideStart;
+                            return TextPosition.Outside;
                         }
                         else
                         {
                             if (hlocStartPoint.y - offset - sz.height < containerBounds.top)
-                                return TextPosition.OutsideStart;
+                                return TextPosition.Outside;
 
-                            return TextPosition.OutsideEnd;
+                            return TextPosition.Inside;
                         }
                     case Placement.Bottom:
                         if (isLow)
                         {
                             if (hlocStartPoint.y - offset - sz.height < containerBounds.top)
-                                return TextPosition.OutsideEnd;
+                                return TextPosition.Inside;
 
-                            return TextPosition.OutsideStart;
+                            return TextPosition.Outside;
                         }
                         else
                         {
                             if (hlocStartPoint.y + offset + sz.height > containerBounds.bottom)
-                                return TextPosition.OutsideStart;
+                                return TextPosition.Outside;
 
-                            return TextPosition.OutsideEnd;
+                            return TextPosition.Inside;
                         }
                     case Placement.Left:
                         if (isLow)
                         {
                             if (center.x + offset + sz.width > containerBounds.right)
-                                return TextPosition.OutsideEnd;
+                                return TextPosition.Inside;
 
-                            return TextPosition.OutsideStart;
+                            return TextPosition.Outside;
                         }
                         else
                         {
                             if (center.x - offset - sz.width < containerBounds.left)
-                                return TextPosition.OutsideStart;
+                                return TextPosition.Outside;
 
-                            return TextPosition.OutsideEnd;
+                            return TextPosition.Inside;
                         }
                     case Placement.Right:
                         if (isLow)
                         {
                             if (center.x - offset - sz.width < containerBounds.left)
-                                return TextPosition.OutsideEnd;
+                                return TextPosition.Inside;
 
-                            return TextPosition.OutsideStart;
+                            return TextPosition.Outside;
                         }
                         else
                         {
                             if (center.x + offset + sz.width > containerBounds.right)
-                                return TextPosition.OutsideStart;
+                                return TextPosition.Outside;
 
-                            return TextPosition.OutsideEnd;
+                            return TextPosition.Inside;
                         }
                 }
 
                 return TextPosition.Auto;                
             }
 
-            if (textPosition == TextPosition.OutsideStart)
+            if (textPosition == TextPosition.Outside)
             {
                 if (offset < 0)
-                    return TextPosition.OutsideEnd;
+                    return TextPosition.Inside;
 
-                return TextPosition.OutsideStart;
+                return TextPosition.Outside;
             }
 
             if (offset < 0)
-                return TextPosition.OutsideStart;
+                return TextPosition.Outside;
 
-            return TextPosition.OutsideEnd;
+            return TextPosition.Inside;
         }
 
         bool _hasLabel()

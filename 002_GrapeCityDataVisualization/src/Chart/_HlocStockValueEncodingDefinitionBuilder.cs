@@ -19,25 +19,25 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (highDataFieldDefinition == null)
                     {
-                        highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema);
+                        highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema, null);
                         if (highDataFieldDefinition != null)
                             continue;
                     }
                     if (lowDataFieldDefinition == null) 
                     {
-                        lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema);
+                        lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema, null);
                         if (lowDataFieldDefinition != null)
                             continue;
                     }
                     if (openDataFieldDefinition == null)
                     {
-                        openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema);
+                        openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema, null);
                         if (openDataFieldDefinition != null)
                             continue;
                     }
                     if (closeDataFieldDefinition == null)
                     {
-                        closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema);
+                        closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(item, plotDefinition._dataSchema, null);
                     }
                 }
                 IFilterDefinition filterDefinition = null;
@@ -62,10 +62,10 @@ namespace GrapeCity.DataVisualization.Chart
                 IFilterDefinition filterDefinition = null;
                 IDataFieldDefinition highDataFieldDefinition = null, lowDataFieldDefinition = null, openDataFieldDefinition = null, closeDataFieldDefinition = null;
                 var fieldValueEncodingOption = option as IStockFieldValueEncodingOption;
-                highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.high, plotDefinition._dataSchema);
-                lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.low, plotDefinition._dataSchema);
-                openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.open, plotDefinition._dataSchema);
-                closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.close, plotDefinition._dataSchema);
+                highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.high, plotDefinition._dataSchema, null);
+                lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.low, plotDefinition._dataSchema, null);
+                openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.open, plotDefinition._dataSchema, null);
+                closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(fieldValueEncodingOption.field.close, plotDefinition._dataSchema, null);
 
                 if (fieldValueEncodingOption.filter != null)
                 {

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			get
 			{
-				return Orientation.horizontal;
+				return Orientation.Horizontal;
 			}
 		}
 		public _HorizontalCartesianCategoryValueView(DataValueType dimension, IAxisView? axisView, List<IPointView> pointViews, _RectangleShape region, double scaleValue)
@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
 						var p1 = DrawingFactory.buildPoint(scaleValue, rect.bottom);
 						return new _CartesianTrackLine(option, p0, p1, rect);
 					}
-				case TrackerType.area:
+				case TrackerType.Area:
 					{
 						var size = DrawingFactory.buildSize(rect.width, rect.height);
 						var topLeft = DrawingFactory.buildPoint(rect.left, rect.top);

@@ -29,11 +29,11 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if(align!=null)
 			{
-				if(align == GrapeCity.DataVisualization.Options.HAlign.left)
+				if(align == GrapeCity.DataVisualization.Options.HAlign.Left)
 				{
 					return 0;
 				}
-				else if(align == GrapeCity.DataVisualization.Options.HAlign.right)
+				else if(align == GrapeCity.DataVisualization.Options.HAlign.Right)
 				{
 					return 2;
 				}
@@ -65,9 +65,9 @@ namespace GrapeCity.DataVisualization.Chart
 			
 			double width= default, centerWidth= default, rightWidth= default;
 
-			childrenRectListOfAlignLeft          = _rects.get(getAlignValue(HAlign.left));
-			childrenRectListOfAlignCenter        = _rects.get(getAlignValue(HAlign.center));
-			childrenRectListOfAlignRight         = _rects.get(getAlignValue(HAlign.right));
+			childrenRectListOfAlignLeft          = _rects.get(getAlignValue(HAlign.Left));
+			childrenRectListOfAlignCenter        = _rects.get(getAlignValue(HAlign.Center));
+			childrenRectListOfAlignRight         = _rects.get(getAlignValue(HAlign.Right));
 			childrenRectListOfAlignRight.reverse();
 			// Margins are listed in placement order, so the splitter's gaps follow that order.
 			var allChildren         = childrenRectListOfAlignLeft.concat(childrenRectListOfAlignCenter,childrenRectListOfAlignRight).map(r => r.margin);

@@ -1,3 +1,4 @@
+using ds = dp;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart

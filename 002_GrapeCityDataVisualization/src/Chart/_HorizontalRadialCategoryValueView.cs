@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 				region.center.y -= scrollY;
 			}
 
-			if (option.type == TrackerType.area)
+			if (option.type == TrackerType.Area)
 			{
 				return new _RadialTrackArea(option, region, region0);
 			}

@@ -20,8 +20,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
             IStyle buildStyle = null;
 
-            var width = _Utility._toNonNullNumber(_image.width);
-            var height = _Utility._toNonNullNumber(_image.height);
+            var width = _NativeExtension._toNonNullNumber(_image.width);
+            var height = _NativeExtension._toNonNullNumber(_image.height);
 
             if (width <= 0 || height <= 0)
             {

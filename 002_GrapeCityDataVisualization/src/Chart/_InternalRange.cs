@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
-using ds = dt.cr;
+using ds = dp;
+using dt = dq;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -1,3 +1,4 @@
+using dt = dq;
 namespace GrapeCity.DataVisualization.Chart
 {
     using System.Collections.Generic;

@@ -214,7 +214,7 @@ namespace GrapeCity.DataVisualization.Chart
                     foreach (var selectOption in options)
                     {
                         var key = selectOption._getDataFieldName();
-                        var value = _ItemsDataSlicesAggregate._defaultAggregate._aggregate(this._aggregator, dataSlices, selectOption._getDataField(), Aggregate.none);
+                        var value = _ItemsDataSlicesAggregate._defaultAggregate._aggregate(this._aggregator, dataSlices, selectOption._getDataField(), Aggregate.None);
                         item.item._set(key, value);
                     }
                     result.push(item);
@@ -437,7 +437,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 aggregateValueKey = option._getDataFieldName();
                 aggregateValue = _ItemsDataSlicesAggregate._defaultAggregate._aggregate(
-                    this._aggregator, (IItemsDataSlices)group._dataSlices, option._getDataField(), Aggregate.none);
+                    this._aggregator, (IItemsDataSlices)group._dataSlices, option._getDataField(), Aggregate.None);
                 group.item._set(aggregateValueKey, aggregateValue);
             }
         }

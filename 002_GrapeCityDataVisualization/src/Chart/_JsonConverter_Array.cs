@@ -268,7 +268,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // the input.
                 if (jsonItem._isObject())
                 {
-                    _out.push(CompileUtils._getOption<IOption>(optionType, jsonItem, context));
+                    _out.push(JsonOption.toOption<IOption>(optionType, jsonItem, context));
                 }
             }
             return _out;

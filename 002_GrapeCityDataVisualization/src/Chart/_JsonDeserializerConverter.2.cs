@@ -1,3 +1,4 @@
+using dy = dq;
 using System.Collections.Generic;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;

@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 // Non-empty objects, and empty ones when neither flag is set, become one option of
                 // _optionType.
-                var item = IOptionExtension._create<IOption>(_optionType, json, context);
+                var item = JsonOption.toOption<IOption>(_optionType, json, context);
                 return new List<IOption> { item };
             }
 

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
 
-                return IOptionExtension._create<IOption>(_optionType, json, context);
+                return JsonOption.toOption<IOption>(_optionType, json, context);
             }
 
             throw new RuntimeError(ErrorCode.TextIsNotObject, json);

@@ -19,16 +19,16 @@ namespace GrapeCity.DataVisualization.Chart
         public virtual Orientation _orientation() {
             Orientation? fromLegend = _legendView()._option.orientation;
             if (fromLegend != null) {
-                return _EnumExtension._toNonNullEnum(fromLegend, Orientation.horizontal);
+                return _EnumExtension._toNonNullEnum(fromLegend, Orientation.Horizontal);
             }
 
             Orientation? fromPlotArea = _legendView()._getPlotAreaView()._getDefinition()._plotAreaOption.legend?.orientation;
             if (fromPlotArea != null) {
-                return _EnumExtension._toNonNullEnum(fromPlotArea, Orientation.horizontal);
+                return _EnumExtension._toNonNullEnum(fromPlotArea, Orientation.Horizontal);
             }
 
             Orientation? fromChart = _legendView()._getPlotAreaView()._getDefinition()._getDvConfigOption().legend?.orientation;
-            return _EnumExtension._toNonNullEnum(fromChart, Orientation.horizontal);
+            return _EnumExtension._toNonNullEnum(fromChart, Orientation.Horizontal);
         }
 
         public override bool _canScroll() {

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
                     this.text, 
                     this._textOverflow(), 
                     this._paddings(),
-                    HAlign.left, VAlign.middle, 
+                    HAlign.Left, VAlign.Middle, 
                     this._getStyle(), this._getHoverStyle(), 
                     this._getHorizontalAlignment(),
                     null);
@@ -232,7 +232,7 @@ namespace GrapeCity.DataVisualization.Chart
                 textOverflow = plotArea._getDvConfigOption().textStyle?.overflow;
             }
 
-            return _EnumExtension._toNonNullEnum(textOverflow, TextOverflow.ellipsis);
+            return _EnumExtension._toNonNullEnum(textOverflow, TextOverflow.Ellipsis);
         }
 
         public string _getText()

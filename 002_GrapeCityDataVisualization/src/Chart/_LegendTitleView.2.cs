@@ -158,7 +158,7 @@ namespace GrapeCity.DataVisualization.Chart
                 res = plotAreaDefinition._getDvConfigOption().textStyle.overflow;
             }
 
-            return res._toNonNullEnum(TextOverflow.clip);
+            return res._toNonNullEnum(TextOverflow.Clip);
         }
 
         private HAlign? _getTextAlignment()
@@ -216,7 +216,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._text == null)
             {
-                this._text = new _TextView(this, this._getTitle(), this._textOverflow(), null, HAlign.left, VAlign.middle, this._getTextStyle(), null, this._getTextAlignment(), null);
+                this._text = new _TextView(this, this._getTitle(), this._textOverflow(), null, HAlign.Left, VAlign.Middle, this._getTextStyle(), null, this._getTextAlignment(), null);
             }
 
             return this._text;
@@ -239,7 +239,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IRectangleViewMetricsResult _measureInnerContent(IRender render, ISize suggestedSize)
         {
-            if (this._textOverflow() == TextOverflow.clip)
+            if (this._textOverflow() == TextOverflow.Clip)
             {
                 suggestedSize = DrawingFactory.buildSize(31, 31);
             }

@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
                                 return CreateWordToken(word);
                             }
                             Advance(1);
-                            return new _Token(_TokenKind.Unknown, "\\");
+                            return new _Token(_TokenKind.Unknow, "\\");
                         }
                     case '"':
                     case '\'':
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
                             return _Token.EqualEqual;
                         }
                         Advance(1);
-                        return new _Token(_TokenKind.Unknown, "=");
+                        return new _Token(_TokenKind.Unknow, "=");
                     case '>':
                         if (CharAt(_position + 1) == '=')
                         {
@@ -142,7 +142,7 @@ namespace GrapeCity.DataVisualization.Chart
                             return _Token.AmpersandAmpersand;
                         }
                         Advance(1);
-                        return new _Token(_TokenKind.Unknown, "&");
+                        return new _Token(_TokenKind.Unknow, "&");
                     case '?':
                         Advance(1);
                         return _Token.Question;
@@ -156,7 +156,7 @@ namespace GrapeCity.DataVisualization.Chart
                             return _Token.BarBar;
                         }
                         Advance(1);
-                        return new _Token(_TokenKind.Unknown, "|");
+                        return new _Token(_TokenKind.Unknow, "|");
                 }
 
                 IToken identifier = ReadIdentifier(ch);
@@ -171,7 +171,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     int size = CharSize(ch);
                     Advance(size);
-                    return new _Token(_TokenKind.Unknown, GrapeCity.DataVisualization.TypeScript.String.fromCodePoint(ch));
+                    return new _Token(_TokenKind.Unknow, GrapeCity.DataVisualization.TypeScript.String.fromCodePoint(ch));
                 }
             }
 
@@ -298,7 +298,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             if (value == null)
-                return new _Token(_TokenKind.Unknown, "\u0026");
+                return new _Token(_TokenKind.Unknow, "\u0026");
 
             return new _Token(_TokenKind.StringLiteral, value);
         }

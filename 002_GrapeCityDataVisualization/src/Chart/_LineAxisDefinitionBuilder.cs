@@ -21,8 +21,8 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var orientation = plotDefinition._plotConfigOption.swapAxes ?
-                     (axisOption.type == AxisType.x ? Orientation.Vertical : Orientation.Horizontal) :
-                     (axisOption.type == AxisType.x ? Orientation.Horizontal : Orientation.Vertical);
+                     (axisOption.type == AxisType.X ? Orientation.Vertical : Orientation.Horizontal) :
+                     (axisOption.type == AxisType.X ? Orientation.Horizontal : Orientation.Vertical);
                 return new _LineAxisDefinition(coordinateSystemDefinition, axisOption, orientation);
         }
 

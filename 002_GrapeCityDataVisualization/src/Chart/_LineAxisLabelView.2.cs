@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart {
       get
       {
         var axisView = _getAxisView();
-        if(axisView._getScaleType() == ScaleType.category && _isTickHasValue(tick, axisView)) {
+        if(axisView._getScaleType() == ValueScaleType.Ordinal && _isTickHasValue(tick, axisView)) {
           var template = _getLabelFromTemplate();
           if(template != null) {
             _label = template;

@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var originValue = _getAxisView()._getAcutalOrigin();
 			var axisDef = _getAxisView()._getDefinition();
-			bool isFar = _getAxisView()._position() == AxisPosition.far;
+			bool isFar = _getAxisView()._position() == AxisPosition.Far;
 			bool isVertical = axisDef._orientation == AxisOrientation.vertical;
 			double offsetWidth = (originValue == null) ? _getAxisLineWidth() : 0;
 			double lineWidth = _getAxisLineWidth() == 0 ? 1 : _getAxisLineWidth();

@@ -16,15 +16,15 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				_setTextPadding(new _PaddingOption
 				{
-					left = new _ValueOption{type = ValueOptionType.number, value = 0},
-					right = new _ValueOption{type = ValueOptionType.number, value = 0},
-					top = new _ValueOption{type = ValueOptionType.number, value = _axisView()._getDefinition()._getDefaultTitlePadding() },
-					bottom = new _ValueOption{type = ValueOptionType.number, value = _axisView()._getDefinition()._getDefaultTitlePadding() },
+					left = new _ValueOption{type = ValueOptionType.Number, value = 0},
+					right = new _ValueOption{type = ValueOptionType.Number, value = 0},
+					top = new _ValueOption{type = ValueOptionType.Number, value = _axisView()._getDefinition()._getDefaultTitlePadding() },
+					bottom = new _ValueOption{type = ValueOptionType.Number, value = _axisView()._getDefinition()._getDefaultTitlePadding() },
 				});
 			}
 			else
 			{
-				var isX = _axisView()._getDefinition()._orientation == _Orientation.horizontal;
+				var isX = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
 				var isTop = _axisView().position == AxisViewPosition.top;
 				if (isX)
 				{
@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return;
 			}
 
-			var isX = _axisView()._getDefinition()._orientation == _Orientation.horizontal;
+			var isX = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
 			var isTop = _axisView().position == AxisViewPosition.top;
 			var textSize = _textView()._getMeasureInfo()._size;
 			var size = _cachedMetricsResultWithSuggestedSize._size;

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
             // Stacked plots always show nulls as gaps, whatever the base setting says.
             if (_isStack())
             {
-                return ShowNulls.Gap;
+                return ShowNulls.Gaps;
             }
             else
             {
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             // Stacked plots also always show NaNs as gaps.
             if (_isStack())
             {
-                return ShowNulls.Gap;
+                return ShowNulls.Gaps;
             }
             else
             {

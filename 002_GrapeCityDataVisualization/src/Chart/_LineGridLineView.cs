@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override void _unvisualizeGridline(List<double> otherAxisLinePositions)
         {
-            double pos = this.orientation == Orientation.horizontal ? this.lineShape._getX0() : this.lineShape._getY0();
+            double pos = this.orientation == Orientation.Horizontal ? this.lineShape._getX0() : this.lineShape._getY0();
             if (otherAxisLinePositions.indexOf(pos) != -1)
             {
                 this._visible = false;

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _LineXyParallelPlotPlugin : IPlotDefinitionBuilder
+    public class _LineXyParallelPlotPlugin : IPlotDefinitionBuilder, IPlugin
     {
         public static readonly _LineXyParallelPlotPlugin _defaultPlugin = new _LineXyParallelPlotPlugin();
 

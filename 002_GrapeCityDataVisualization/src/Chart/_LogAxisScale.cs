@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             _policy = policy;
         }
 
-        public override ValueScaleType type => ValueScaleType.Log;
+        public override ValueScaleType type => ValueScaleType.Logarithmic;
 
         #region tickNumber
         

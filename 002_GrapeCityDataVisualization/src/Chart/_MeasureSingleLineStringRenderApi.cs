@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (s.Length <= 0)
             {
                 var result = renderEngine.measureString("…");
-                if (renderEngine.textWritingMode == TextWritingMode.vertical)
+                if (renderEngine.textWritingMode == TextWritingMode.Vertical)
                     result.height = 0;
                 else
                     result.width = 0;

@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                                         if (!pointView._isEmptyModel())
                                         {
-                                            value = pointView._getAggregateValue(dataDefine._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions[0], Aggregate.none);
+                                            value = pointView._getAggregateValue(dataDefine._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions[0], Aggregate.None);
 
 
                                             if (dataDefine._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions.Count >0)

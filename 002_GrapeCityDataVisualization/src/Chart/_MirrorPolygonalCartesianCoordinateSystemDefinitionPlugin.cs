@@ -9,7 +9,7 @@ using VAlign = GrapeCity.DataVisualization.Options.VAlign;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public partial class _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+    public partial class _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
     {
         public _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin()
         {

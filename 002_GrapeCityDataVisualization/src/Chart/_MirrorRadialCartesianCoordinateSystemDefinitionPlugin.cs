@@ -9,7 +9,7 @@ using VAlign = GrapeCity.DataVisualization.Options.VAlign;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public partial class _MirrorRadialCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+    public partial class _MirrorRadialCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
     {
         public _MirrorRadialCartesianCoordinateSystemDefinitionPlugin()
         {

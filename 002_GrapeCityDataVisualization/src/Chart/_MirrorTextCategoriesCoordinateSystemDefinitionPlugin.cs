@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _MirrorTextCategoriesCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+	public class _MirrorTextCategoriesCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
 	{
 		public static readonly _MirrorTextCategoriesCoordinateSystemDefinitionPlugin _defaultPlugin = new _MirrorTextCategoriesCoordinateSystemDefinitionPlugin();
 

@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _MirrorXyCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+	public class _MirrorXyCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
 	{
 		public static readonly _MirrorXyCartesianCoordinateSystemDefinitionPlugin _defaultPlugin = new _MirrorXyCartesianCoordinateSystemDefinitionPlugin();
 

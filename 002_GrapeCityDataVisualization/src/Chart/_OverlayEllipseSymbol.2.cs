@@ -19,11 +19,11 @@ namespace GrapeCity.DataVisualization.Chart
             var center = innerRectangle.center;
             do
             {
-                if (!(MathExtension.isNaN(innerRectangle.width)))
+                if (!(Functions.isNaN(innerRectangle.width)))
                 {
                     break;
                 }
-                if (!(MathExtension.isNaN(innerRectangle.height)))
+                if (!(Functions.isNaN(innerRectangle.height)))
                 {
                     break;
                 }

@@ -116,7 +116,7 @@ namespace GrapeCity.DataVisualization.Chart
 					max = maxValue.value;
 				}
 			}
-			var maxNonNumber = _Utility._toNonNullNumber(max);
+			var maxNonNumber = _NativeExtension._toNonNullNumber(max);
 			double minNonNumber;
 			if (min != null && min > 0)
 			{
@@ -125,7 +125,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			else
 			{
-				minNonNumber = _Utility._toNonNullNumber(min);
+				minNonNumber = _NativeExtension._toNonNullNumber(min);
 			}
 
 			List<double?> domainValue;

@@ -73,8 +73,8 @@ namespace GrapeCity.DataVisualization.Chart
             // When no aggregate is set it defaults to sum. This key must be built from the same
             // field and aggregate as the option added next, because it is the key used to read the
             // aggregated value back from each group's item.
-            var aggregateValueFieldKey = _QueryUtility._buildAggregateFieldKey(aggregateValueField._getDataField(), _EnumExtension._toNonNullEnum(this._valueDefinition._aggregate, Aggregate.sum));
-            aggregateOptions.push(this._buildQueryAggregateOption(aggregateValueField, _EnumExtension._toNonNullEnum(this._valueDefinition._aggregate, Aggregate.sum)));
+            var aggregateValueFieldKey = _QueryUtility._buildAggregateFieldKey(aggregateValueField._getDataField(), _EnumExtension._toNonNullEnum(this._valueDefinition._aggregate, Aggregate.Sum));
+            aggregateOptions.push(this._buildQueryAggregateOption(aggregateValueField, _EnumExtension._toNonNullEnum(this._valueDefinition._aggregate, Aggregate.Sum)));
             aggregateOptions.push(this._buildTooltipQueryAggregateOptions().toArray());
             aggregateOptions.push(this._buildExtendQueryAggregateOptions().toArray());
             aggregateOptions.push(this._buildDataLabelQueryAggregateOptions().toArray());

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
             // previous command.
             foreach (IPathCommand pathCommand in path.commands)
             {
-                if (pathCommand.type == PathCommandType.Moveto)
+                if (pathCommand.type == PathCommandType.MoveTo)
                 {
                     var moveTo = pathCommand as IMoveToPathCommand;
                     var x = moveTo.x;
@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = startX = x;
                     currentY = startY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Lineto)
+                else if (pathCommand.type == PathCommandType.LineTo)
                 {
                     var lineTo = pathCommand as ILineToPathCommand;
                     var x = lineTo.x;
@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = x;
                     currentY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Curveto)
+                else if (pathCommand.type == PathCommandType.CurveTo)
                 {
                     var curveTo = pathCommand as ICurveToPathCommand;
                     var cpx1 = curveTo.cpx1;
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = x;
                     currentY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Quadraticcurveto)
+                else if (pathCommand.type == PathCommandType.QuadraticCurveTo)
                 {
                     var quadraticCurveTo = pathCommand as IQuadraticCurveToPathCommand;
                     var cpx = quadraticCurveTo.cpx;
@@ -163,7 +163,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = (double) _PathCommandUtility._getCommandEndPointXCoordinate(ellipticalArcTo);
                     currentY = (double) _PathCommandUtility._getCommandEndPointYCoordinate(ellipticalArcTo);
                 }
-                else if (pathCommand.type == PathCommandType.Closepath)
+                else if (pathCommand.type == PathCommandType.Close)
                 {
                     currentX = startX;
                     currentY = startY;
@@ -195,7 +195,7 @@ namespace GrapeCity.DataVisualization.Chart
             var startY = 0d;
             foreach (IPathCommand pathCommand in path.commands)
             {
-                if (pathCommand.type == PathCommandType.Moveto)
+                if (pathCommand.type == PathCommandType.MoveTo)
                 {
                     var moveTo = pathCommand as IMoveToPathCommand;
                     var x = moveTo.x;
@@ -204,7 +204,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = startX = x;
                     currentY = startY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Lineto)
+                else if (pathCommand.type == PathCommandType.LineTo)
                 {
                     var lineTo = pathCommand as ILineToPathCommand;
                     var x = lineTo.x;
@@ -213,7 +213,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = x;
                     currentY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Curveto)
+                else if (pathCommand.type == PathCommandType.CurveTo)
                 {
                     var curveTo = pathCommand as ICurveToPathCommand;
                     var cpx1 = curveTo.cpx1;
@@ -250,7 +250,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = x;
                     currentY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Quadraticcurveto)
+                else if (pathCommand.type == PathCommandType.QuadraticCurveTo)
                 {
                     var quadraticCurveTo = pathCommand as IQuadraticCurveToPathCommand;
                     var cpx = quadraticCurveTo.cpx;
@@ -313,7 +313,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = (double) _PathCommandUtility._getCommandEndPointXCoordinate(ellipticalArcTo);
                     currentY = (double) _PathCommandUtility._getCommandEndPointYCoordinate(ellipticalArcTo);
                 }
-                else if (pathCommand.type == PathCommandType.Closepath)
+                else if (pathCommand.type == PathCommandType.Close)
                 {
                     currentX = startX;
                     currentY = startY;

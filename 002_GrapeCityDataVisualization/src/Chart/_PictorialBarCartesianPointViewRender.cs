@@ -99,7 +99,7 @@ namespace GrapeCity.DataVisualization.Chart
                         }
 
                         IRectangle symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
-                        var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.stretch);
+                        var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.Stretch);
                         if (symbol != null)
                         {
                             symbol.render(render, context);
@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
 
                     var symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
-                    var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.stretch);
+                    var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.Stretch);
                     if (symbol != null)
                     {
                         symbol.render(render, context);
@@ -151,12 +151,12 @@ namespace GrapeCity.DataVisualization.Chart
                             {
                                 break;
                             }
-                        case ValueOptionType.number:
+                        case ValueOptionType.Number:
                             {
                                 symbolSize = sizeOption.value;
                                 break;
                             }
-                        case ValueOptionType.percent:
+                        case ValueOptionType.Percentage:
                             {
                                 symbolSize = defaultValue * sizeOption.value;
                                 break;
@@ -197,12 +197,12 @@ namespace GrapeCity.DataVisualization.Chart
                             {
                                 break;
                             }
-                        case ValueOptionType.number:
+                        case ValueOptionType.Number:
                             {
                                 symbolSize2 = sizeOption.value;
                                 break;
                             }
-                        case ValueOptionType.percent:
+                        case ValueOptionType.Percentage:
                             {
                                 symbolSize2 = defaultValue * sizeOption.value;
                                 break;
@@ -270,7 +270,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 IRectangle symbolRectangle = DrawingFactory.buildRectangle(left, top, symbolWidth, symbolHeight);
-                var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.stretch);
+                var symbol = symbolDefinition.createSymbol(symbolRectangle, render, rotation, SymbolLayout.Stretch);
                 if (symbol != null)
                 {
                     symbol.render(render, context);

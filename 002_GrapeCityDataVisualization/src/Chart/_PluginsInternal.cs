@@ -94,13 +94,13 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     List<IColorStop> collection = new List<IColorStop>() { (IColorStop)new _ColorStop(_outOfRangeColor.color, 0.0), (IColorStop)new _ColorStop(_outOfRangeColor.color, 1.0) };
                     if (!cartesianPlotView._isSwapedAxes())
-                        return (IColor)new _LinearGradientColor(GradientUnits.userSpaceOnUse, 0.0, (double)nullable1.Value - 1E-05, 0.0, (double)nullable2.Value + 1E-05, collection);
-                    return (IColor)new _LinearGradientColor(GradientUnits.userSpaceOnUse, (double)nullable1.Value - 1E-05, 0.0, (double)nullable2.Value + 1E-05, 0.0, collection);
+                        return (IColor)new _LinearGradientColor(GradientUnits.UserSpaceOnUse, 0.0, (double)nullable1.Value - 1E-05, 0.0, (double)nullable2.Value + 1E-05, collection);
+                    return (IColor)new _LinearGradientColor(GradientUnits.UserSpaceOnUse, (double)nullable1.Value - 1E-05, 0.0, (double)nullable2.Value + 1E-05, 0.0, collection);
                 }
                 List<IColorStop> colorStops1 = this._buildColorStops(axisScaleModel, (double)nullable1.Value, (double)nullable2.Value, _ranges);
                 if (!cartesianPlotView._isSwapedAxes())
-                    return (IColor)new _LinearGradientColor(GradientUnits.userSpaceOnUse, 0.0, (double)nullable1.Value, 0.0, (double)nullable2.Value, colorStops1);
-                return (IColor)new _LinearGradientColor(GradientUnits.userSpaceOnUse, (double)nullable1.Value, 0.0, (double)nullable2.Value, 0.0, colorStops1);
+                    return (IColor)new _LinearGradientColor(GradientUnits.UserSpaceOnUse, 0.0, (double)nullable1.Value, 0.0, (double)nullable2.Value, colorStops1);
+                return (IColor)new _LinearGradientColor(GradientUnits.UserSpaceOnUse, (double)nullable1.Value, 0.0, (double)nullable2.Value, 0.0, colorStops1);
             }
             return (IColor)null;
         }

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     using static GrapeCity.DataVisualization.TypeScript.ArrayExtension;
     
     
-    public class _PolygonalCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+    public class _PolygonalCartesianCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
     {
         public _PolygonalCartesianCoordinateSystemDefinitionPlugin()
         {

@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Chart
             return base.queryInterface(name);
         }
 
-        protected override IPoint _junction(PointAttachInfo info, IMatrix matrix)
+        protected override IPoint _junction(_PointAttachInfo info, IMatrix matrix)
         {
             var matrixInfo = this._getMatrixTransformInfo() as IAnchoredTransformInfo;
             var unrotatedWidth = matrixInfo._getWidth();
@@ -174,7 +174,7 @@ namespace GrapeCity.DataVisualization.Chart
             xDir = info.xReversed ? xDir._reverse() : xDir;
             sweepDir = info.yReversed ? sweepDir._reverse() : sweepDir;
 
-            this._layoutWithPointAttachInfo(new PointAttachInfo(
+            this._layoutWithPointAttachInfo(new _PointAttachInfo(
                 basePoint,
                 junctionXDir,
                 junctionYDir,
@@ -238,7 +238,7 @@ namespace GrapeCity.DataVisualization.Chart
                 basePoint.y = (info.leftTop.y + info.rightBottom.y) / 2;
             }
 
-            this._layoutWithPointAttachInfo(new PointAttachInfo(basePoint, xDir, yDir, defaultXDir, defaultYDir));
+            this._layoutWithPointAttachInfo(new _PointAttachInfo(basePoint, xDir, yDir, defaultXDir, defaultYDir));
         }
     }
 }

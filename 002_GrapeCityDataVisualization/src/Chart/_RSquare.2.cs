@@ -1,3 +1,5 @@
+using ds = dp;
+using dt = dq;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _RSquare

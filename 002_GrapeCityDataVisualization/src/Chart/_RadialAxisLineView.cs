@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart {
                     }
                 }
                 var path = _PathBuilder._defaultPathBuilder._buildArc(cx, cy, radius, startAngle, sweepAngle);
-                _lineShape = new _PathGraphicsShape(path, PathFillType.NonZero, LineCap.Butt, LineJoin.Miter, lineStyle);
+                _lineShape = new _PathGraphicsShape(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Miter, lineStyle);
             } else {
                 var startAngle = _axisView()._startAngle();
                 var originAngle = _axisView()._getOriginAngle();

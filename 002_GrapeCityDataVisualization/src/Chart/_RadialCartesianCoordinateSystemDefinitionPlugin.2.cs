@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
 	using System.Runtime.CompilerServices;
 	using System.Text.Json;
 
-	public class _RadialCartesianCoordinateSystemDefinitionPlugin : GrapeCity.DataVisualization.Chart.ICoordinateSystemDefinitionBuilder
+	public class _RadialCartesianCoordinateSystemDefinitionPlugin : GrapeCity.DataVisualization.Chart.ICoordinateSystemDefinitionBuilder, IPlugin
 	{
 		private string _name;
 		private string _typeName;

@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                return TextPosition.outside;
+                return TextPosition.Outside;
             }
         }
     }

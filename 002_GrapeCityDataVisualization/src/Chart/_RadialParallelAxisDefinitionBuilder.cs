@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _RadialParallelAxisDefinitionBuilder : IAxisDefinitionBuilder
+    public class _RadialParallelAxisDefinitionBuilder : IAxisDefinitionBuilder, IPlugin
     {
         public static readonly _RadialParallelAxisDefinitionBuilder _defaultParallelRadialAxisDefinitionBuilder = new _RadialParallelAxisDefinitionBuilder();
 

@@ -177,7 +177,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var centerPoint = DrawingFactory.buildPoint(this._center.x + angle_left * size.width, this._center.y + angle_left * size.height);
 			// A missing majorTicks option means outer; an unknown mark gives a zero-length path.
 			var tickMark = option.majorTicks == null ? TickMark.outer : option.majorTicks.Value;
-			if (tickMark == TickMark.cross)
+			if (tickMark == TickMark.Cross)
 			{
 				return new List<IPoint>() { DrawingFactory.buildPoint(centerPoint.x + height / 2, centerPoint.y - width / 2), DrawingFactory.buildPoint(centerPoint.x - height / 2, centerPoint.y + width / 2) };
 			}

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _RangeAggregateNumberFieldEncodingLegendDefinition : _AggregateNumberFieldEncodingLegendDefinition, IRangeAggregateNumberFieldEncodingLegendDefinition
     {
         public _RangeAggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, LegendType.size, LegendVisualType.pseudo3DRect, encodingDefinition)
+            : base(plotDefinition, LegendType.Size, LegendVisualType.pseudo3DRect, encodingDefinition)
         {
         }
 
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return false;
             }
 
-            if (definition._legendType != LegendType.size)
+            if (definition._legendType != LegendType.Size)
             {
                 return false;
             }

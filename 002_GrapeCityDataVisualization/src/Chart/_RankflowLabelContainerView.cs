@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var dataLabelOption1 = _getDataLabelOption();
                 if (dataLabelOption1.overlappingLabels == OverlappingLabels.none)
                 {
-                    dataLabelOption1.overlappingLabels = OverlappingLabels.show;
+                    dataLabelOption1.overlappingLabels = OverlappingLabels.Show;
                 }
                 return new _RankflowLabelContainerView<IRankflowPlotView, IRankflowPlotConfigTextOption, _RankflowLabelContainerView>(plotView as IRankflowPlotView, this);
             }

@@ -81,11 +81,11 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected ILabelViewOverlapPolicy _createOverlapPolicy(OverlappingLabels overlappingLabels)
         {
-            if (overlappingLabels == OverlappingLabels.hide || overlappingLabels == default(OverlappingLabels))
+            if (overlappingLabels == OverlappingLabels.Hide || overlappingLabels == default(OverlappingLabels))
             {
                 return new _DataLabelViewHideOverlapPolicy();
             }
-            else if (overlappingLabels == OverlappingLabels.hideAll)
+            else if (overlappingLabels == OverlappingLabels.HideAll)
             {
                 return new _DataLabelViewHideAllOverlapPolicy();
             }

@@ -89,7 +89,7 @@ namespace GrapeCity.DataVisualization.Chart
             Placement placement,
             TextOverflow? overflow,
             HAlign? textAlignment
-            ) : base(margin, padding, postion, placement, AnnotationAlign.left, AnnotationAlign.top)
+            ) : base(margin, padding, postion, placement, AnnotationAlign.Left, AnnotationAlign.Top)
         {
             this._maxWidth = this._defaultMaxWidth;
             this._overflow = overflow;
@@ -97,14 +97,14 @@ namespace GrapeCity.DataVisualization.Chart
             this._textAnnotationSymbol = new _TextAnnotationSymbol(null);    
         }
 
-        protected TextOverflow _textOverflow() => _EnumExtension._toNonNullEnum(this._overflow, TextOverflow.ellipsis);
+        protected TextOverflow _textOverflow() => _EnumExtension._toNonNullEnum(this._overflow, TextOverflow.Ellipsis);
         protected HAlign _textAlignment()
         {
-            if(this._textOverflow() == TextOverflow.ellipsis)
+            if(this._textOverflow() == TextOverflow.Ellipsis)
             {
-                return _EnumExtension._toNonNullEnum(this._textAlign, HAlign.left);
+                return _EnumExtension._toNonNullEnum(this._textAlign, HAlign.Left);
             }
-            return _EnumExtension._toNonNullEnum(this._textAlign, HAlign.center);
+            return _EnumExtension._toNonNullEnum(this._textAlign, HAlign.Center);
         }
 
         //

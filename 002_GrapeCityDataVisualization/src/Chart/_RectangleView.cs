@@ -5,6 +5,11 @@ namespace GrapeCity.DataVisualization.Chart
     /// </summary>
     public abstract class _RectangleView<TOwnerView> : _RectangleLayoutView<TOwnerView> where TOwnerView : class, IView
     {
+        /// <summary>
+        /// The style built by the derived view's _getStyle, cached on first use.
+        /// </summary>
+        protected IStyle _style;
+
         public _RectangleView(TOwnerView ownerView) : base(ownerView)
         {
         }

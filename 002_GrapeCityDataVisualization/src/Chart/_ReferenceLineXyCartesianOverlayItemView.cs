@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 			IReferenceLineOverlayOption referenceLineOverlayOption = base._getOption();
 			IAxisView iAxisView = iCartesianGroupView._horizontalAxisView();
 			IAxisView iAxisView2 = iCartesianGroupView._verticalAxisView();
-			if (_xor(_isSwapedAxes(), referenceLineOverlayOption.axis == AxisType.x))
+			if (_xor(_isSwapedAxes(), referenceLineOverlayOption.axis == AxisType.X))
 			{
 				double? maximum = iAxisView2._scaleModel._value(iAxisView2._scaleModel._maximum);
 				double? minimum = iAxisView2._scaleModel._value(iAxisView2._scaleModel._minimum);

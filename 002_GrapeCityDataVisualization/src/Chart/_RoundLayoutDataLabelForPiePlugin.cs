@@ -25,7 +25,7 @@ public class _RoundLayoutDataLabelForPiePlugin : IDataLabelDefinitionBuilder, IQ
 
         if (plotDefinition is IBarCartesianPlotDefinition)
         {
-            if (axisMode == AxisMode.polygonal || axisMode == AxisMode.radial)
+            if (axisMode == AxisMode.Polygonal || axisMode == AxisMode.Radial)
             {
                 IOption arguments = pluginOption != null ? pluginOption.arguments : null;
                 var strictMode = arguments is IOptionStrictMode ? (bool?)((IOptionStrictMode)arguments)._strictMode : null;

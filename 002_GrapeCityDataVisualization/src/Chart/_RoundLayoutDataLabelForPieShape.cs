@@ -110,8 +110,8 @@ namespace GrapeCity.DataVisualization.Chart
           _text,
           _textStyle,
           TextOverflow.none,
-          HAlign.left,
-          VAlign.top);
+          HAlign.Left,
+          VAlign.Top);
       }
       return _textBlock;
     }

@@ -38,11 +38,11 @@ namespace GrapeCity.DataVisualization.Chart
 				if (color == null)
 					color = _getColorFromPalette(v._getSankeyPlotView())._next();
 			}
-			else if (colorMode == SankeyColorMode._source)
+			else if (colorMode == SankeyColorMode.Source)
 				color = v._getSourceNodeView()._paletteColor;
-			else if (colorMode == SankeyColorMode._target)
+			else if (colorMode == SankeyColorMode.Target)
 				color = _getTargetModeColor(v._getTargetNodeView());
-			else if (colorMode == SankeyColorMode._gradient)
+			else if (colorMode == SankeyColorMode.Gradient)
 				color = _getGradientModeColor(v._getSourceNodeView(), v._getTargetNodeView());
 
 			return color;

@@ -115,15 +115,15 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected virtual void _applyNodeInternalColor(IStyle style, ISankeyFlowView pointView, SankeyColorMode colorMode, IStyleOption nodeStyleOption)
 		{
-			if (colorMode == SankeyColorMode._source)
+			if (colorMode == SankeyColorMode.Source)
 			{
 				_applyNodeColorOption(style, pointView._getSourceNodeView()._internalStyle());
 			}
-			else if (colorMode == SankeyColorMode._target)
+			else if (colorMode == SankeyColorMode.Target)
 			{
 				_applyNodeColorOption(style, pointView._getTargetNodeView()._internalStyle());
 			}
-			else if (colorMode == SankeyColorMode._gradient)
+			else if (colorMode == SankeyColorMode.Gradient)
 			{
 				ISankeyNodeView sourceNode = pointView._getSourceNodeView();
 				ISankeyNodeView targetNode = pointView._getTargetNodeView();

@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Chart
     public bool hover { get => _isHover(); set => _updateHover(value); }
     public bool selected { get => _isSelected(); set => _updateSelected(value); }
 
-    public ElementType type => ElementType.node;
+    public ElementType type => ElementType.Node;
     public IViewModel parent => _getSankeyPlotView();
 
     public ISankeyPlotView _getSankeyPlotView()
@@ -281,7 +281,7 @@ namespace GrapeCity.DataVisualization.Chart
       {
         if (_graphicsShape._contains(point.x, point.y))
         {
-          var result = new HitTestResult(point, this, this, ElementType.node, default);
+          var result = new HitTestResult(point, this, this, ElementType.Node, default);
           if (prediction != default)
           {
             if (prediction == default || !prediction.predicate(result))

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _SankeyRadialCoordinateSystemPlugin : ICoordinateSystemDefinitionBuilder
+    public class _SankeyRadialCoordinateSystemPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
     {
         public _SankeyRadialCoordinateSystemPlugin()
         {

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? paddingLeft = null;
             var textAngle = this._getTextAngleFromOption(_textOption);
             var radian = coordinateSystemView._normalizeRadian(nodeView._getLocation()._radian);
-            if (textPosition == TextPosition.center)
+            if (textPosition == TextPosition.Center)
             {
                 // Location radius minus half the node height is the middle of the node band, and
                 // the text box is centred on that point.
@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                if (textPosition == TextPosition.outside)
+                if (textPosition == TextPosition.Outside)
                 {
                     currentNodeCoordinate = new _PolarCoordinateValue(nodeView._getLocation()._radius + offset, radian);
                     var point = coordinateSystemView._toPoint(currentNodeCoordinate);
@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
                         paddingTop = point.y - textSize.height;
                     }
                 }
-                else if (textPosition == TextPosition.inside)
+                else if (textPosition == TextPosition.Inside)
                 {
                     currentNodeCoordinate = new _PolarCoordinateValue(nodeView._getLocation()._radius - offset, radian);
                     var point = coordinateSystemView._toPoint(currentNodeCoordinate);

@@ -2,7 +2,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _SankeyRadialPlotPlugin : IPlotDefinitionBuilder
+    public class _SankeyRadialPlotPlugin : IPlotDefinitionBuilder, IPlugin
     {
         public _SankeyRadialPlotPlugin()
         {

@@ -127,7 +127,7 @@ namespace GrapeCity.DataVisualization.Chart
             render.beginTransform();
             _StyleUtility._applyStyle(render, _getStyle(context));
             render.drawPath(this.paths(_start, _end, _curveWidth.Value),
-                GrapeCity.DataVisualization.Options.PathFillType.EvenOdd,
+                GrapeCity.DataVisualization.Options.PathFillType.Evenodd,
                 GrapeCity.DataVisualization.Options.LineCap.Butt,
                 GrapeCity.DataVisualization.Options.LineJoin.Miter, null, null);
             _StyleUtility._clearStyle(render);

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             var labelSize = _measureLabelSize(render,
                 DrawingFactory.buildSize(maxWidth, Defaults.Instance.defaultSankeyNodeLabelWidth))._size;
 
-            if (textPosition == GrapeCity.DataVisualization.Options.TextPosition.center)
+            if (textPosition == GrapeCity.DataVisualization.Options.TextPosition.Center)
             {
                 var centerPoint = nodeRect.center.clone();
                 textX = centerPoint.x - labelSize.width / 2;

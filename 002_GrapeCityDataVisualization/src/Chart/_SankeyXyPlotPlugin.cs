@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
 	using GrapeCity.DataVisualization.Options;
 
-	public class _SankeyXyPlotPlugin : IPlotDefinitionBuilder
+	public class _SankeyXyPlotPlugin : IPlotDefinitionBuilder, IPlugin
 	{
 		public static readonly _SankeyXyPlotPlugin _defaultPlugin = new _SankeyXyPlotPlugin();
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

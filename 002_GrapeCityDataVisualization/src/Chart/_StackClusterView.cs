@@ -1,6 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     using GrapeCity.DataVisualization.String;
+    using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;
     using System.Collections.Generic;
 
@@ -38,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
             var top = points.get(0);
             foreach (var point in _points())
             {
-                value = this._getStackChartYValue(point);
+                value = _getStackChartYValue(point);
                 if (value >= topValue)
                 {
                     top = point;
@@ -57,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
             var bottom = points.get(0);
             foreach (var point in _points())
             {
-                value = this._getStackChartYValue(point);
+                value = _getStackChartYValue(point);
                 if (value < bottomValue)
                 {
                     bottom = point;

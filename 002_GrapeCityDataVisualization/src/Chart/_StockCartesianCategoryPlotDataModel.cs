@@ -83,24 +83,24 @@ namespace GrapeCity.DataVisualization.Chart
                     var highFieldDefinition = stockValue._highFieldDefinition;
                     if (highFieldDefinition != null)
                     {
-                        aggregates.push(this._buildQueryAggregateOption(highFieldDefinition, Aggregate.max));
+                        aggregates.push(this._buildQueryAggregateOption(highFieldDefinition, Aggregate.Max));
                     }
                     var lowFieldDefinition = stockValue._lowFieldDefinition;
                     if (lowFieldDefinition != null)
                     {
-                        aggregates.push(this._buildQueryAggregateOption(lowFieldDefinition, Aggregate.min));
+                        aggregates.push(this._buildQueryAggregateOption(lowFieldDefinition, Aggregate.Min));
                     }
                     var openFieldDefinition = stockValue._openFieldDefinition;
                     if (openFieldDefinition != null)
                     {
                         // Open and close use first and last. Their results depend on the order of
                         // records within each category group, unlike high (max) and low (min).
-                        aggregates.push(this._buildQueryAggregateOption(openFieldDefinition, Aggregate.first));
+                        aggregates.push(this._buildQueryAggregateOption(openFieldDefinition, Aggregate.First));
                     }
                     var closeFieldDefinition = stockValue._closeFieldDefinition;
                     if (closeFieldDefinition != null)
                     {
-                        aggregates.push(this._buildQueryAggregateOption(closeFieldDefinition, Aggregate.last));
+                        aggregates.push(this._buildQueryAggregateOption(closeFieldDefinition, Aggregate.Last));
                     }
                     // The value encoding's own filter applies only to HLOC series.
                     if (stockValue._filterDefinition != null)
@@ -111,12 +111,12 @@ namespace GrapeCity.DataVisualization.Chart
                 else if (yValueDefinition is ITransactionStockValueEncodingDefinition)
                 {
                     var transactionDefinition = (yValueDefinition as ITransactionStockValueEncodingDefinition)._transactionDataFieldDefinition;
-                    aggregates.push(this._buildQueryAggregateOption(transactionDefinition, Aggregate.first));
+                    aggregates.push(this._buildQueryAggregateOption(transactionDefinition, Aggregate.First));
                 }
                 var innerCategoryDataFieldDefinition = categoryDataFieldDefinitions[categoryDataFieldDefinitions.Count - 1];
                 // Aggregating the innermost category field puts its value on each result item next
                 // to the prices.
-                aggregates.push(this._buildQueryAggregateOption(innerCategoryDataFieldDefinition, Aggregate.first));
+                aggregates.push(this._buildQueryAggregateOption(innerCategoryDataFieldDefinition, Aggregate.First));
                 // Legend, data label, tooltip and extend aggregates are added after the price and
                 // category aggregates.
                 aggregates.push(TypeScript.ArrayExtension.toArray(this._buildLegendQueryAggregateOptions()));
@@ -221,7 +221,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var hlocStockValueEncodingDefinition = (IHlocStockValueEncodingDefinition)valueDefinition;
                 if (hlocStockValueEncodingDefinition._highFieldDefinition != null)
                 {
-                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._highFieldDefinition._getDataField(), Aggregate.max)));
+                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._highFieldDefinition._getDataField(), Aggregate.Max)));
                 }
                 else
                 {
@@ -230,7 +230,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 if (hlocStockValueEncodingDefinition._lowFieldDefinition != null)
                 {
-                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._lowFieldDefinition._getDataField(), Aggregate.min)));
+                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._lowFieldDefinition._getDataField(), Aggregate.Min)));
                 }
                 else
                 {
@@ -239,7 +239,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 if (hlocStockValueEncodingDefinition._openFieldDefinition != null)
                 {
-                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._openFieldDefinition._getDataField(), Aggregate.first)));
+                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._openFieldDefinition._getDataField(), Aggregate.First)));
                 }
                 else
                 {
@@ -248,7 +248,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 if (hlocStockValueEncodingDefinition._closeFieldDefinition != null)
                 {
-                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._closeFieldDefinition._getDataField(), Aggregate.last)));
+                    list.push(grouping.item._get(_QueryUtility._buildAggregateFieldKey(hlocStockValueEncodingDefinition._closeFieldDefinition._getDataField(), Aggregate.Last)));
                 }
                 else
                 {
@@ -261,7 +261,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var stockValueEncodingDefinition = (ITransactionStockValueEncodingDefinition)valueDefinition;
                 // A transaction has one price, so all four slots get the same value. A price of
                 // 12.5 yields [12.5, 12.5, 12.5, 12.5].
-                DataValueType dataValueType = grouping.item._get(_QueryUtility._buildAggregateFieldKey(stockValueEncodingDefinition._transactionDataFieldDefinition._getDataField(), Aggregate.first));
+                DataValueType dataValueType = grouping.item._get(_QueryUtility._buildAggregateFieldKey(stockValueEncodingDefinition._transactionDataFieldDefinition._getDataField(), Aggregate.First));
                 list.push(dataValueType);
                 list.push(dataValueType);
                 list.push(dataValueType);
@@ -299,7 +299,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IDimension _createXDimension(IDimensionEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var dimensionBuilder = new _StockDimensionBuilder();
-            var axsorOptions = this._definition._axisOptions.filter(axisOption => axisOption.type == AxisType.x);
+            var axsorOptions = this._definition._axisOptions.filter(axisOption => axisOption.type == AxisType.X);
             var dimension = dimensionBuilder.build(encodingDefinition, axsorOptions.Count > 0 ? axsorOptions[0] : null, this._definition);
             if (dimension != null)
             {
@@ -314,7 +314,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IDimension _createYDimension(IDimensionEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var dimensionBuilder = new _StockDimensionBuilder();
-            var axsorOptions = this._definition._axisOptions.filter(axisOption => axisOption.type == AxisType.y);
+            var axsorOptions = this._definition._axisOptions.filter(axisOption => axisOption.type == AxisType.Y);
             var dimension = dimensionBuilder.build(encodingDefinition, axsorOptions.Count > 0 ? axsorOptions[0] : null, this._definition);
             if (dimension != null)
             {

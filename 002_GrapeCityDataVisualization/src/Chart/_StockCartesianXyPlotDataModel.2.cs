@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IDimension _createXDimension(IEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var dimensionBuilder = new _StockDimensionBuilder();
-            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.x);
+            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.X);
             var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions.get(0) : null);
             return dimension != null ? dimension : base._createXDimension(encodingDefinition, dataSource);
         }
@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IDimension _createYDimension(IEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var dimensionBuilder = new _StockDimensionBuilder();
-            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.y);
+            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.Y);
             var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions.get(0) : null);
             return dimension != null ? dimension : base._createYDimension(encodingDefinition, dataSource);
         }

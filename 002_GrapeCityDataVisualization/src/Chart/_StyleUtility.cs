@@ -295,7 +295,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (source.fontStyle != null)
             {
-                style.fontStyle = _EnumExtension._toNonNullEnum<FontStyle>(source.fontStyle, FontStyle.normal);
+                style.fontStyle = _EnumExtension._toNonNullEnum<FontStyle>(source.fontStyle, FontStyle.Normal);
             }
             if (source.textOpacity != null)
             {

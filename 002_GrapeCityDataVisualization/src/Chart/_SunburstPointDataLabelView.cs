@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         private TextPosition _getPosition(TextPosition _position, IPoint _center, double angle, double _radius, ISize _size, double offset, IRectangle rect)
         {
-            if (_position != TextPosition.auto)
+            if (_position != TextPosition.Auto)
             {
                 return _position;
             }
@@ -56,10 +56,10 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (datalabelx < rect.left || datalabelx > rect.right || datalabely < rect.top || datalabely > rect.bottom)
             {
-                return TextPosition.inside;
+                return TextPosition.Inside;
             }
 
-            return TextPosition.outside;
+            return TextPosition.Outside;
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart
             // 1.0.
             var deg = view._getStartAngle() + view._getSweepAngle() / 2;
 
-            if (position == TextPosition.center)
+            if (position == TextPosition.Center)
             {
                 // Radius halfway through the ring: inner 40 and outer 100 give 70.
                 var ir = view._getInnerRadius() + (view._getRadius() - view._getInnerRadius()) / 2;
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
             else
             {
                 var r = view._getRadius();
-                if (position == TextPosition.auto)
+                if (position == TextPosition.Auto)
                 {
                     // After this, position is inside, outside or any other non-center value; every
                     // value except inside takes the outside branch.
@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // outside.
                 arcPoint = DrawingFactory.buildPoint(center.x + Math.cos(deg) * r, center.y + Math.sin(deg) * r);
 
-                if (position == TextPosition.inside)
+                if (position == TextPosition.Inside)
                 {
                     // Inside labels move inward by offset. The box's corner sits on the point and
                     // the box extends toward the centre on each axis. On an axis where the point
@@ -257,7 +257,7 @@ namespace GrapeCity.DataVisualization.Chart
             // With the line outside it starts halfway through the ring, otherwise on the outer
             // edge. For a centred label and an inside line, start and end have the same
             // coordinates.
-            if (_linePosition() == TextPosition.outside)
+            if (_linePosition() == TextPosition.Outside)
             {
                 var ir = view._getInnerRadius() + (view._getRadius() - view._getInnerRadius()) / 2;
                 _startPoint = DrawingFactory.buildPoint(center.x + Math.cos(deg) * ir, center.y + Math.sin(deg) * ir);

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     /// <inheritdoc />
-    public class _TextCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>
+    public class _TextCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, ITextCartesianPlotDefinition
         where TOwner : class, ILayoutDefinition
     {
         /// <inheritdoc />

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     using static GrapeCity.DataVisualization.TypeScript.ArrayExtension;
     
     
-    public class _TextCategoriesCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder
+    public class _TextCategoriesCoordinateSystemDefinitionPlugin : ICoordinateSystemDefinitionBuilder, IPlugin
     {
         public _TextCategoriesCoordinateSystemDefinitionPlugin()
         {

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public _TextCategoriesLineAxisView(ITextCategoriesCoordinateSystemView coordinateSystemView, IAxisDefinition axisDefinition) : base(coordinateSystemView, axisDefinition) { }
         protected override TickMark _majorTicks() {
-            return TickMark.none;
+            return TickMark.None;
         }
         protected override bool _axisLine() {
             return true;

@@ -90,7 +90,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (width.type == DataType.Constants)
                 {
-                    if (_EnumExtension._equalWithEnum<HeaderFooterWidthOptionType>(width.value, HeaderFooterWidthOptionType.auto))
+                    if (_EnumExtension._equalWithEnum<HeaderFooterWidthOptionType>(width.value, HeaderFooterWidthOptionType.Auto))
                     {
                         num = double.MaxValue;
                         flag = true;

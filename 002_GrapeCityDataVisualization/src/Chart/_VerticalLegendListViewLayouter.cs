@@ -29,11 +29,11 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if(align!=null)
 			{
-				if(align == GrapeCity.DataVisualization.Options.VAlign.top)
+				if(align == GrapeCity.DataVisualization.Options.VAlign.Top)
 				{
 					return 0;
 				}
-				else if(align == GrapeCity.DataVisualization.Options.VAlign.bottom)
+				else if(align == GrapeCity.DataVisualization.Options.VAlign.Bottom)
 				{
 					return 2;
 				}
@@ -66,9 +66,9 @@ namespace GrapeCity.DataVisualization.Chart
 			
 			double height= default,centerHeight= default,bottomHeight= default;
 
-			childrenRectListOfAlignTop     = _rects.get(getAlignValue(VAlign.top));
+			childrenRectListOfAlignTop     = _rects.get(getAlignValue(VAlign.Top));
 			childrenRectListOfAlignCenter  = _rects.get(getAlignValue(VAlign.center));
-			childrenRectListOfAlignBottom  = _rects.get(getAlignValue(VAlign.bottom));
+			childrenRectListOfAlignBottom  = _rects.get(getAlignValue(VAlign.Bottom));
 
 			childrenRectListOfAlignBottom.reverse();
 

@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var width = this._lineView._getWidth();
                 rectangle.width -= width;
-                if (this._position() == AxisPosition.far)
+                if (this._position() == AxisPosition.Far)
                 {
                     rectangle.left += width;
                 }
@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var width = this._measureTicks(render, rectangle.size);
             rectangle.width -= width;
-            if (this._position() == AxisPosition.far)
+            if (this._position() == AxisPosition.Far)
             {
                 rectangle.left += width;
             }
@@ -72,10 +72,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             base._layoutLabelViews(render, rectangle, context);
 
-            var isLeft = this._position() == AxisPosition.near;
+            var isLeft = this._position() == AxisPosition.Near;
 
             var labels = this._labels();
-            if (labels == AxisPosition.far)
+            if (labels == AxisPosition.Far)
             {
                 isLeft = false;
             }
@@ -94,10 +94,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             base._layoutGroupLabelViews(render, rectangle, context);
 
-            var isLeft = this._position() == AxisPosition.near;
+            var isLeft = this._position() == AxisPosition.Near;
 
             var labels = this._labels();
-            if (labels == AxisPosition.far)
+            if (labels == AxisPosition.Far)
             {
                 isLeft = false;
             }
@@ -125,10 +125,10 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            var isLeft = this._position() == AxisPosition.near;
+            var isLeft = this._position() == AxisPosition.Near;
 
             var labels = this._labels();
-            if (labels == AxisPosition.far)
+            if (labels == AxisPosition.Far)
             {
                 isLeft = false;
             }
@@ -278,13 +278,13 @@ namespace GrapeCity.DataVisualization.Chart
 
             var viewPosition = this.getViewPosition();
             var labelPosition = this.getLabelPosition();
-            if ((actualOrigin != null && this._labels() != AxisPosition.none) || viewPosition != labelPosition)
+            if ((actualOrigin != null && this._labels() != AxisPosition.None) || viewPosition != labelPosition)
             {
                 foreach (var label in this._labelViews())
                 {
                     if (label._isVisible())
                     {
-                        if (!(this._labels() == AxisPosition.none))
+                        if (!(this._labels() == AxisPosition.None))
                         {
                             var region = label._getRotatedRectangle() as _RectangleShape;
                             var left = min(region.leftTop.x, region.rightTop.x, region.rightBottom.x, region.leftBottom.x);

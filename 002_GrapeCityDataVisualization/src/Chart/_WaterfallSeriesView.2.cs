@@ -15,8 +15,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (axisMode) {
                 case AxisMode.normal: return _createBarPointView(seriesView, data);
-                case AxisMode.radial:
-                case AxisMode.polygonal: return _createRadialBarPointView(seriesView, data);
+                case AxisMode.Radial:
+                case AxisMode.Polygonal: return _createRadialBarPointView(seriesView, data);
                 default: return _createBarPointView(seriesView, data);
             }
         }

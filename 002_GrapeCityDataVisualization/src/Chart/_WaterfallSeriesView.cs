@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
 					return new _TotalPolygonalWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 				}
 
-				if(mode == AxisMode.radial)
+				if(mode == AxisMode.Radial)
 				{
 					return new _TotalRadialWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 				}
@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return new _PolygonalWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 			}
 
-			if (mode == AxisMode.radial)
+			if (mode == AxisMode.Radial)
 			{
 				return new _RadialWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 			}

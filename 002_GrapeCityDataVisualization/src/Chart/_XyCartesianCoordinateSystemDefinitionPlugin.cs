@@ -1,7 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 
 {
-	public class _XyCartesianCoordinateSystemDefinitionPlugin:ICoordinateSystemDefinitionBuilder
+	public class _XyCartesianCoordinateSystemDefinitionPlugin:ICoordinateSystemDefinitionBuilder, IPlugin
 	{
 		public _XyCartesianCoordinateSystemDefinitionPlugin()
 		{

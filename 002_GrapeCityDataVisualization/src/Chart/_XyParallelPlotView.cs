@@ -279,7 +279,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 var scaleType = defOption.scale == null ? null : defOption.scale.type;
-                if (scaleType != ValueScaleType.linear)
+                if (scaleType != ValueScaleType.Linear)
                 {
                     continue;
                 }

@@ -58,9 +58,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisScalePolicy buildAxisScalePolicy(IAxisModel owner, ValueScaleType scaleType)
         {
-            if ((scaleType == ValueScaleType.linear))
+            if ((scaleType == ValueScaleType.Linear))
             {
-                if ((owner.axisType == AxisType.y))
+                if ((owner.axisType == AxisType.Y))
                 {
                     return this;
                 }

@@ -277,7 +277,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (_ShapeUtil._shapeContainsPoint(rotatedRectangle, point) && this._visible)
                 {
-                    IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.axisLabel, null);
+                    IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.AxisLabel, null);
                     if (prediction == null || (prediction != null && prediction.predicate(result)))
                     {
                         return result;
@@ -439,7 +439,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return GrapeCity.DataVisualization.Options.ElementType.axisLabel;
+                return GrapeCity.DataVisualization.Options.ElementType.AxisLabel;
             }
         }
         public IViewModel parent

@@ -1,14 +1,7 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Chart.Common;
 
-using GrapeCity.DataVisualization.Chart.PlotDefinition;
-using GrapeCity.DataVisualization.Components;
-using GrapeCity.DataVisualization.Components.Common;
-using GrapeCity.DataVisualization.Components.DataSources;
-using GrapeCity.DataVisualization.Components.Scales;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Chart.Cjs;
 using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -17,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         private IPolarCoordinateValue _location;
 
-        public _SankeyRadialNodeView(IRadialSankeyPlotView ownerView, GrapeCity.DataVisualization.Options.DataValueType value, ISankeyNodeStyleBuilder nodeStyleBuilder = null): 
+        public _SankeyRadialNodeView(ISankeyRadialPlotView ownerView, GrapeCity.DataVisualization.Options.DataValueType value, ISankeyNodeStyleBuilder nodeStyleBuilder = null): 
             base(ownerView, value, nodeStyleBuilder)
         {
             this._incomes = new System.Collections.Generic.List<ISankeyRadialFlowView>();
@@ -144,9 +137,9 @@ namespace GrapeCity.DataVisualization.Chart
             this._afterShapeChanged();
         }
 
-        public IRadialSankeyPlotView _sankeyPlotView()
+        public ISankeyRadialPlotView _sankeyPlotView()
         {
-            return this._owner as IRadialSankeyPlotView;
+            return this._owner as ISankeyRadialPlotView;
         }
 
         public _RectangleShape _getLayoutShape()

@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
     }
 
-    public class _DefaultAxisDataModelPlugin : IAxisDataModelBuilder
+    public class _DefaultAxisDataModelPlugin : IAxisDataModelBuilder, IPlugin
     {
         public _DefaultAxisDataModelPlugin()
         {

@@ -1,8 +1,14 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public partial class _LineCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner> where TOwner : class, ILayoutDefinition
+    public partial class _LineCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, ILineCartesianPlotDefinition where TOwner : class, ILayoutDefinition
     {
         private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;
+
+        public _LineCartesianPlotDefinition(TOwner layoutDefinition, IDataSchema schema, GrapeCity.DataVisualization.Options.IPlotOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder)
+            : base(layoutDefinition, schema, option, legendSymbolViewBuilder)
+        {
+            this._curveSegmentStylePolicy = new _LineCurveSegmentStylePolicy();
+        }
 
         public override ICurveSegmentStylePolicy _getCurveSegmentStylePolicy()
         {

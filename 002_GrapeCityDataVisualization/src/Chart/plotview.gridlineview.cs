@@ -23,13 +23,13 @@ namespace GrapeCity.DataVisualization.Chart
             this._width = (isMajor ? this._majorGridStyle()?.strokeWidth : this._minorGridStyle()?.strokeWidth) ?? (isMajor ? this._defaultMajorGridStyle() : this._defaultMinorGridStyle()).strokeWidth!.Value;
         }
 
-        public Options.ElementType type => Options.ElementType._gridline;
+        public Options.ElementType type => Options.ElementType.GridLine;
 
         public IViewModel? parent => _axisView();
 
         public List<IShape> shapes => new List<IShape>() { _shape() };
 
-        public Orientation orientation => _axisView()._getDefinition()._orientation == _AxisOrientation._horizontal ? Orientation.Horizontal : Orientation.Vertical;
+        public Orientation orientation => _axisView()._getDefinition()._orientation == Orientation.Horizontal ? Orientation.Horizontal : Orientation.Vertical;
 
         public bool isMajor
         {
@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
                     point,
                     this,
                     this,
-                    Options.ElementType._gridline
+                    Options.ElementType.GridLine
                     );
 
                 if (prediction != null && !prediction.predicate(result))

@@ -303,7 +303,7 @@ namespace GrapeCity.DataVisualization.Options
         {
             var value = Value;
             if (value is Date date)
-                return Extensions.toString(date);
+                return TypeScript.Extensions.toString(date);
             if (value is bool b)
                 return b == true ? "true" : "false";
             if (value is double d)
@@ -355,7 +355,7 @@ namespace GrapeCity.DataVisualization.Options
                 return "boolean";
             else if (t == typeof(DateTime) || t == typeof(Date))
                 return "date";
-            if (ObjectUtil.IsNumeric(a))
+            if (ObjectUtil.IsNumeric(t))
                 return "number";
             else
                 return null;

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Options
             var converters = new List<IJsonSerializerConverter>();
             converters.Add(_DefaultOptionJsonSerializerConverter._defaultConverter);
 
-            using (var writer = new _JsonWriter())
+            var writer = new _JsonWriter();
             {
                 var _serializer = new _JsonSerializer(new _JsonSerializerSettings(false, false, false, false), converters);
                 _serializer._serialize(writer, dvOption);

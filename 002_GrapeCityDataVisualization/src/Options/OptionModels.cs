@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Options
     {
       get
       {
-        return ColorOptionType.radial;
+        return ColorOptionType.Radial;
       }
       set
       {
@@ -76,7 +76,7 @@ namespace GrapeCity.DataVisualization.Options
       {
         _colorStops = null;
         _position = null;
-        _extentKeyword = GradientExtentKeyword.farthestCorner;
+        _extentKeyword = GradientExtentKeyword.FarthestCorner;
         if (option != null)
         {
           JsonOption.to(this, option, strictMode);

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private DataLabelAngleType _angle = DataLabelAngleType.horizontal;
+		private DataLabelAngleType _angle = DataLabelAngleType.Horizontal;
 
 		[_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(BELROVANPosition))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(BELROVANPosition))]

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Options
                     var strictMode = context._strictMode;
                     if (strictMode.HasValue && strictMode.Value)
                     {
-                        _processError(json, context, ErrorCode.NotAcceptEmptyString);
+                        _processError(json, context, ErrorCode.EmptyStringNotAllowed);
                         return false;
                     }
                 }

@@ -163,7 +163,7 @@ namespace GrapeCity.DataVisualization.Options
         this._strokeDasharray = (string) null;
         this._stroke = (IColorOption) null;
         this._fill = (IColorOption) null;
-        this._initializeWithJson(option, strictMode);
+        JsonOption.to(this, option, strictMode);
       }
     }
 

@@ -55,13 +55,13 @@ namespace GrapeCity.DataVisualization.Options
 		}
 
 		[_JsonDeserializerConverter(typeof(_StringConverter), false)]
-		[Validator(typeof(_StringValidator), false, true, false, false)]
+		[Validator(typeof(_StringValidator), false, true)]
 		public string content
 		{
 			get => this._content;
 			set
 			{
-				value = new _StringValidator(false, true, false, false).validate(value, "content", this);
+				value = new _StringValidator(false, true).validate(value, "content", this);
 				if (this._content != value)
 				{
 					this._content = value;

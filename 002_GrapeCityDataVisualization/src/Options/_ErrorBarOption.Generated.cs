@@ -8,15 +8,15 @@ namespace GrapeCity.DataVisualization.Options {
     }
     private double? _value = null;
     private ErrorBarErrorType _errorType = ErrorBarErrorType.tValue;
-    private ErrorBarDirection _direction = ErrorBarDirection.both;
+    private ErrorBarDirection _direction = ErrorBarDirection.Both;
     private IStyleOption _style = null;
     private string _label = null;
     private bool _endCap = true;
-    private ErrorBarOrientation _orientation = ErrorBarOrientation.vertical;
+    private ErrorBarOrientation _orientation = ErrorBarOrientation.Vertical;
     private System.Collections.Generic.List<string> _field = null;
     private DetailLevel _detailLevel = DetailLevel.Total;
     private System.Collections.Generic.List<DataValueType> _detailKey = null;
-    private Aggregate _aggregate = Aggregate.mean;
+    private Aggregate _aggregate = Aggregate.Average;
     private string _errorField = null;
     private System.Collections.Generic.List<IErrorValueOption> _errorValues = null;
     [GrapeCity.DataVisualization.Chart._JsonDeserializerConverterAttribute(typeof(GrapeCity.DataVisualization.Chart._JsonNullConverter), true)]

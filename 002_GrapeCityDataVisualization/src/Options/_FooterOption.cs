@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private HAlign _hAlign = HAlign.left;
+		private HAlign _hAlign = HAlign.Left;
 
 		[_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(VAlign))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(VAlign))]
@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private VAlign _vAlign = VAlign.bottom;
+		private VAlign _vAlign = VAlign.Bottom;
 
 		[_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
         [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter), true)]

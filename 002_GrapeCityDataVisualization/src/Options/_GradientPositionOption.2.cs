@@ -3,8 +3,6 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using GrapeCity.DataVisualization.Chart;
 
-using GrapeCity.DataVisualization.PhxScriptAdapter;
-using Object=GrapeCity.DataVisualization.PhxScriptAdapter.Object;
 
 namespace GrapeCity.DataVisualization.Options
 {
@@ -92,7 +90,7 @@ namespace GrapeCity.DataVisualization.Options
             this._keyword = (GradientPositionKeyword)0;
             this._offset = (double)0;
 
-            if (option != null) _Option._parseOption<_GradientPositionOption>(this, option, _strictMode);
+            if (option != null) JsonOption.to(this, option, _strictMode);
         }
     }
 }

@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
 
-        private HAlign fp = HAlign.center;
+        private HAlign fp = HAlign.Center;
         [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(HAlign))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(HAlign))]
         public HAlign hAlign
@@ -135,7 +135,7 @@ namespace GrapeCity.DataVisualization.Options
         }
 
 
-        private VAlign fq = VAlign.middle;
+        private VAlign fq = VAlign.Middle;
         [_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(VAlign))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(VAlign))]
         public VAlign vAlign
@@ -185,7 +185,7 @@ namespace GrapeCity.DataVisualization.Options
         {
             if (!option.HasValue) return;
 
-            this.__deserialize(option.Value, strictMode);
+            JsonOption.to(this, option, strictMode);
         }
     }
 }

@@ -120,7 +120,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (!option.HasValue) return;
 
-            this.__deserialize(option.Value, strictMode);
+            JsonOption.to(this, option, strictMode);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Options
                         {
                             continue;
                         }
-                        _processError(item, context, ErrorCode.ExpectOtherValue);
+                        _processError(item, context, ErrorCode.UnexpectedValue);
                         continue;
                     }
                     if (_JsonElementExtension._isNumber(item))
@@ -41,12 +41,12 @@ namespace GrapeCity.DataVisualization.Options
                         }
                         if (!_Utility._isInteger(_JsonElementExtension._getNumber(item)))
                         {
-                            _processError(item, context, ErrorCode.ExpectInt);
+                            _processError(item, context, ErrorCode.IntegerRequired);
                             return false;
                         }
                         continue;
                     }
-                    _processError(item, context, ErrorCode.ExpectOtherValue);
+                    _processError(item, context, ErrorCode.UnexpectedValue);
                     return false;
                 }
                 return true;
@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Options
             }
             return new _ConcatOption(null, context._strictMode) 
             {
-                type = ConcatType.custom,
+                type = ConcatType.Custom,
                 customArray = customArray
             };
         }

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Options
                         break;
 
                     _LegendRangeOption option = new _LegendRangeOption(null, context._strictMode);
-                    option._assign(item, context);
+                    JsonOption.to(option, item, context);
 
                     result.push(option);
                 }

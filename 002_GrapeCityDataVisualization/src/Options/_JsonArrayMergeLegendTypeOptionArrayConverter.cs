@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Options
                     if (!_JsonElementExtension._isArray(item))
                     {
                         IMergeLegendTypeOption option = new _MergeLegendTypeOption(null, context._strictMode);
-                        option._assign(item, context);
+                        JsonOption.to(option, item, context);
 
                         result.push(option);
                     }

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Options
         public override List<double> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             List<double> res = new List<double>();
-            var jsonArray = json.GetJsonArray();
+            var jsonArray = _JsonElementExtension._getArray(json);
             var defaultItem = _invalidTypeItemValue;
             var maxSize = 2;
 
@@ -38,9 +38,9 @@ namespace GrapeCity.DataVisualization.Options
 
             foreach(var jsonElementItem in jsonArray)
             {
-                if (jsonElementItem.IsJsonNumber())
+                if (_JsonElementExtension._isNumber(jsonElementItem))
                 {
-                    var item = jsonElementItem.GetJsonNumber();
+                    var item = _JsonElementExtension._getNumber(jsonElementItem);
                     res.push(item);
                 }
                 else
@@ -59,7 +59,7 @@ namespace GrapeCity.DataVisualization.Options
             var schemaItemDescriptions = new List<IJsonSchemaDescription>();
 
             schemaItemDescriptions.push(
-                new _JsonSchemaNumberDescription(){ _isFractional = false, _isNegative = false }
+                new _JsonSchemaIntegerDescription(0, null, false, false)
             );
 
             // The schema asks for exactly two whole, non-negative numbers.

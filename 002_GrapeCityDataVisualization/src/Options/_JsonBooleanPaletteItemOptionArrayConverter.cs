@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Options {
         }
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context){
-            if (json.IsBoolean()) {
+            if (_JsonElementExtension._isBoolean(json)) {
                 // Null strict mode counts as lenient. In strict mode the flag is reported as a
                 // missing required property and rejected.
                 if(context._strictMode == null || context._strictMode == false){

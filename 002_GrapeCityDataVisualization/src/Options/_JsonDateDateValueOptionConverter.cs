@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Options {
         /// report a required data type error.
         /// </summary>
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context){
-            if (json.IsDate() && !double.IsNaN(json.GetDate().getTime())){
+            if (_JsonElementExtension._isDate(json) && !double.IsNaN(_JsonElementExtension._getDate(json).getTime())){
                 return true;
             }
             _processError(json, context, ErrorCode.ValueOption_DataType_Required);
@@ -22,10 +22,10 @@ namespace GrapeCity.DataVisualization.Options {
         public override IValueOption _fromJson(JsonElement json, IJsonDeserializerContext context) {
             var valueOption = new _ValueOption(null, context._strictMode);
             valueOption._setOption(json);
-            valueOption.type = ValueOptionType.DateValue;
+            valueOption.type = ValueOptionType.Date;
             // The date is stored as its numeric time value, which _canConvert has already checked
             // is not NaN.
-            valueOption.value = json.GetDate().getTime();
+            valueOption.value = _JsonElementExtension._getDate(json).getTime();
             return valueOption;
         }
     }

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Options {
         /// </summary>
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context){
             if (base._canConvert(json, context)) {
-                if(json.GetNumber() > 0){
+                if(json.GetDouble() > 0){
                     return true;
                 }
                 _processError(json, context, ErrorCode.AxisUnit_UnitError);
@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Options {
         }
 
         public override IAxisUnitOption _fromJson(JsonElement json, IJsonDeserializerContext context){
-            var value = json.GetNumber();
+            var value = json.GetDouble();
             // A plain number sets only the unit value, and dateMode is explicitly set to null.
             return new _AxisUnitOption(null, context._strictMode){
                 value = value,

@@ -14,9 +14,9 @@ namespace GrapeCity.DataVisualization.Options {
         public override IConcatOption _fromJson(JsonElement json, IJsonDeserializerContext context){
             _ConcatOption concatOption;
             JsonElement? element = default;
-            var value = json._toEnumValueOrNull(typeof(ConcatType));
+            var value = _EnumExtension._toEnumValueOrNull(json, typeof(ConcatType));
             if(value != null){
-                ConcatType? type = value.Value._enumValueToEnum<ConcatType>(typeof(ConcatType));
+                ConcatType? type = _EnumExtension._enumValueToEnum<ConcatType>(value.Value, typeof(ConcatType));
                 // An empty element is passed, so only the type comes from the number.
                 concatOption = new _ConcatOption(element, context._strictMode);
                 // If the enum conversion gives null, the option keeps its default type.

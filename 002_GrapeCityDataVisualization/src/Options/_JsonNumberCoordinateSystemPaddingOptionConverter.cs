@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Options {
         public override IPaddingOption _fromJson(JsonElement json, IJsonDeserializerContext context){
             // The number is parsed once as a pixel or percentage value, and that result is used
             // for all four sides.
-            var padding = json.GetNumber()._parseNumberPixelPercentageValueOption(json, 0, 1, false, true);
+            var padding = _ValueOptionExtension._parseNumberPixelPercentageValueOption(json.GetDouble(), json, 0, 1, false, true);
             return new _CoordinateSystemPaddingOption(null, context._strictMode){
                 left = padding,
                 right = padding,

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Options {
         /// </summary>
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context){
             if (base._canConvert(json, context)){
-                var value = json.GetNumber();
+                var value = json.GetDouble();
                 var strictMode = context._strictMode;
                 if(strictMode != null){
                     if(value < 0){
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Options {
 
         public override string _fromJson(JsonElement json, IJsonDeserializerContext context){
             // The size is kept as the number's string form, so 12 becomes "12".
-            return json.GetNumber().toString();
+            return json.GetDouble().toString();
         }
 
         protected override IJsonSchemaNumberDescription _createJsonSchemaDescription(){

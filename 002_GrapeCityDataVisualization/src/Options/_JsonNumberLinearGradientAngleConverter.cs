@@ -35,21 +35,21 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			switch (value)
 			{
-				case GradientSideOrCorner._toTop:
+				case GradientSideOrCorner.ToTop:
 					return Constants._angle0;
-				case GradientSideOrCorner._toRight:
+				case GradientSideOrCorner.ToRight:
 					return Constants._angle90;
-				case GradientSideOrCorner._toBottom:
+				case GradientSideOrCorner.ToBottom:
 					return Constants._angle180;
-				case GradientSideOrCorner._toLeft:
+				case GradientSideOrCorner.ToLeft:
 					return Constants._angle270;
-				case GradientSideOrCorner._toTopRight:
+				case GradientSideOrCorner.ToRightTop:
 					return Constants._angle45;
-				case GradientSideOrCorner._toRightBottom:
+				case GradientSideOrCorner.ToRightBottom:
 					return Constants._angle135;
-				case GradientSideOrCorner._toBottomLeft:
+				case GradientSideOrCorner.ToLeftBottom:
 					return Constants._angle225;
-				case GradientSideOrCorner._toLeftTop:
+				case GradientSideOrCorner.ToLeftTop:
 					return Constants._angle315;
 			}
 			return Constants._angle0;

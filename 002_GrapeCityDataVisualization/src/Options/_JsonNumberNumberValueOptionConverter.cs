@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			var numberValue = _JsonElementExtension._getNumber(json);
 			{
-				return new _ValueOption(null, context._strictMode) { type = ValueOptionType.number, value = numberValue };
+				return new _ValueOption(null, context._strictMode) { type = ValueOptionType.Number, value = numberValue };
 			}
 		}
 	}

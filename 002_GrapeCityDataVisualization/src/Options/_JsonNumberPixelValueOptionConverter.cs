@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Options
 		{
 			var numberValue = _JsonElementExtension._getNumber(json);
 			{
-				return new _ValueOption(null, context._strictMode) { type = ValueOptionType.pixel, value = numberValue };
+				return new _ValueOption(null, context._strictMode) { type = ValueOptionType.Pixel, value = numberValue };
 			}
 		}
 	}

@@ -50,20 +50,20 @@ namespace GrapeCity.DataVisualization.Options
       IColorOption option = _ColorOptionConverterUtility._toColorOptionFromObject(json, context);
 
       if (option != null) {
-        if (option.type == ColorOptionType.color) {
+        if (option.type == ColorOptionType.CssColor) {
           if (((ICssColorOption)option).color != null) {
             return option;
           } else {
             return null;
           }
-        } else if (option.type == ColorOptionType.linear) {
+        } else if (option.type == ColorOptionType.Linear) {
           List<IColorStopOption> l = (option as ILinearGradientOption).colorStops;
           if (l != null && l.Count > 0) {
             return option;
           } else {
             return null;
           }
-        } else if (option.type == ColorOptionType.radial) {
+        } else if (option.type == ColorOptionType.Radial) {
           List<IColorStopOption> l = (option as IRadialGradientOption).colorStops;
           if (l != null && l.Count > 0) {
             return option;

@@ -79,11 +79,11 @@ namespace GrapeCity.DataVisualization.Options {
                 var shapeFromJson = _fromShapeJson(_JsonElementExtension._getProperty(json, "shape"), context);
                 SymbolItemType? type = typeEnumValue is null ? (SymbolItemType?)null : _EnumExtension._enumValueToEnum<SymbolItemType>(typeEnumValue.Value, typeof(SymbolItemType));
                 if (shapeFromJson != null) {
-                    if (type != null && type.Value == SymbolItemType.index) {
+                    if (type != null && type.Value == SymbolItemType.Index) {
                         result = new _SymbolItemOption(null, context._strictMode);
                         result.data = null;
                         result.shape = shapeFromJson;
-                        result.type = SymbolItemType.index;
+                        result.type = SymbolItemType.Index;
                     } else if ((type == null || type.Value == SymbolItemType.symbol) && _JsonElementExtension._hasProperty(json, "data")) {
                         result = new _SymbolItemOption(null, context._strictMode);
                         result.data = new _JsonDataValueTypeConverter(false)._fromJson(_JsonElementExtension._getProperty(json, "data"), context);
@@ -93,7 +93,7 @@ namespace GrapeCity.DataVisualization.Options {
                         result = new _SymbolItemOption(null, context._strictMode);
                         result.data = null;
                         result.shape = shapeFromJson;
-                        result.type = SymbolItemType.index;
+                        result.type = SymbolItemType.Index;
                     }
                 }
             } else if (_JsonElementExtension._hasProperty(json, "name")) {
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Options {
                     result = new _SymbolItemOption(null, context._strictMode);
                     result.data = null;
                     result.shape = shape;
-                    result.type = SymbolItemType.index;
+                    result.type = SymbolItemType.Index;
                 }
             }
 

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Options
         { }
         public override bool _canConvert(JsonElement json, Chart.IJsonDeserializerContext context)
         {
-            if (Chart._JsonUtility._isString(json))
+            if (Chart._JsonElementExtension._isString(json))
             {
                 bool? strictMode = context._strictMode;
                 if (strictMode != true)

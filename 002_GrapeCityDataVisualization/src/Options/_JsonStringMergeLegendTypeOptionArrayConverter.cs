@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Options
                 return null;
             }
 
-            var intValue = values.get(1)._toEnumValueOrNull(typeof(LegendType));
+            var intValue = _EnumExtension._toEnumValueOrNull(values.get(1), typeof(LegendType));
             if (intValue.HasValue == false)
             {
                 return null;
@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Options
             return new _MergeLegendTypeOption(null, context._strictMode)
             {
                 plotName = values.get(0),
-                type = intValue.Value._enumValueToEnum<LegendType>(typeof(LegendType))
+                type = _EnumExtension._enumValueToEnum<LegendType>(intValue.Value, typeof(LegendType))
             };
         }
     }

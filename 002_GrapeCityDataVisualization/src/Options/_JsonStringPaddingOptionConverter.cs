@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Options
 
         protected virtual IValueOption _parseValueOption(string part)
         {
-            return _ValueOptionExtension._parseStringPixelValueOption(part);
+            return _ValueOptionExtension._parseStringPixelValueOption(part, null);
         }
 
         protected virtual IPaddingOption _createPaddingOption(IJsonDeserializerContext context)

@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Options
 
             if (paletteIndex != null)
             {
-                return PaletteColorUtility.getPaletteColors(paletteIndex.Value._toEnumStringFromEnumValue(typeof(Palette)))
+                return PaletteColorUtility.getPaletteColors(_EnumExtension._toEnumStringFromEnumValue(paletteIndex.Value, typeof(Palette)))
                     .map((css)=>{
                           var item = new _PaletteItemOption(null, context._strictMode)
                           {
@@ -80,7 +80,7 @@ namespace GrapeCity.DataVisualization.Options
         protected override IJsonSchemaDescription _createJsonSchemaDescription()
         {
             var items = new List<IJsonSchemaDescription>();
-            items.push(new _JsonSchemaStringEnumDescription(typeof(Palette)._getEnumStringValues()));
+            items.push(new _JsonSchemaStringEnumDescription(_EnumExtension._getEnumStringValues(typeof(Palette))));
             items.push(new _JsonStringColorOptionConverter(this._strictMode)._getJsonSchemaDescription());
             return new _JsonSchemaAnyOfDescription(items);
         }

@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Options
 
           if (plotConfigOffset != null && plotConfigOffset.type == ValueOptionType.Percentage)
           {
-            plotConfigOffset.value = Math.Clamp(plotConfigOffset.value, -1, 1);
+            plotConfigOffset.value = System.Math.Clamp(plotConfigOffset.value, -1, 1);
           }
         }
 

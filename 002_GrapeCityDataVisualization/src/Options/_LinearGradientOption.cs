@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Options
 
 		public ColorOptionType type
 		{
-			get => ColorOptionType.linearGradient;
+			get => ColorOptionType.Linear;
 			set
 			{ }
 		}

@@ -178,7 +178,7 @@ namespace GrapeCity.DataVisualization.Options
                 {
                     System.Nullable<System.Text.Json.JsonElement> strName = null;
                     fv = new _FieldsValueEncodingOption(strName, context._strictMode);
-                    fv._fromJson(json, context);
+                    JsonOption.to(fv, json, context);
                     if (fv.field != null)
                         return fv;
                 }
@@ -186,13 +186,13 @@ namespace GrapeCity.DataVisualization.Options
                 {
                     System.Nullable<System.Text.Json.JsonElement> strName = null;
                     rfv = new _RangeFieldValueEncodingOption(strName, context._strictMode);
-                    rfv._fromJson(json, context);
+                    JsonOption.to(rfv, json, context);
                     if (rfv.field != null)
                         return rfv;
 
                     strName = null;
                     var vv = new _ValueEncodingOption(strName, context._strictMode);
-                    vv._fromJson(json, context);
+                    JsonOption.to(vv, json, context);
                     return vv;
                 }
             }

@@ -140,9 +140,9 @@ namespace GrapeCity.DataVisualization.Options
             __height = default(double);
             __path = default(List<string>);
             __angle = default(double?);
-            __fillType = GrapeCity.DataVisualization.Options.PathFillType.nonzero;
-            __lineCap = GrapeCity.DataVisualization.Options.LineCap.butt;
-            __lineJoin = GrapeCity.DataVisualization.Options.LineJoin.bevel;
+            __fillType = GrapeCity.DataVisualization.Options.PathFillType.Nonzero;
+            __lineCap = GrapeCity.DataVisualization.Options.LineCap.Butt;
+            __lineJoin = GrapeCity.DataVisualization.Options.LineJoin.Bevel;
             __join = default(string);
             if (option.HasValue)
             {

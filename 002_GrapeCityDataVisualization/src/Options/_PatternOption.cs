@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Options
     // 样式
     public partial class _PatternOption : _Option,IPatternOption,ICloneable<IPatternOption>
     {
-        public ColorOptionType type { get { return GrapeCity.DataVisualization.Options.ColorOptionType.pattern; } set { } }
+        public ColorOptionType type { get { return GrapeCity.DataVisualization.Options.ColorOptionType.Pattern; } set { } }
         private IColorOption __color;
         // 前景色
         [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter), true)]

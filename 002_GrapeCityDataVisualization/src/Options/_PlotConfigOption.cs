@@ -730,13 +730,13 @@ namespace GrapeCity.DataVisualization.Options
 
         public _PlotConfigOption(Nullable<JsonElement> option = null, Nullable<bool> strictMode = null) : base(null, strictMode)
         {
-            this._axisMode = AxisMode.XY;
+            this._axisMode = AxisMode.Cartesian;
             this._symbols = null;
             this._swapAxes = false;
             this._clippingMode = ClippingMode.AxisRange;
-            this._showNulls = ShowNulls.Gap;
-            this._showNaNs = ShowNulls.Gap;
-            this._lineAspect = LineAspect.Straight;
+            this._showNulls = ShowNulls.Gaps;
+            this._showNaNs = ShowNulls.Gaps;
+            this._lineAspect = LineAspect.Default;
             this._offset = null;
             this._innerRadius = null;
             this._sweep = 360;

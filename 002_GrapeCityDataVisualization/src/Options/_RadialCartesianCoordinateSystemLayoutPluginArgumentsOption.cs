@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Options
 					((bool?)true) == true,
 					((double?)0),
 					((double?)1), 
-					((bool?)true) == true, (bool?)false, (bool?)false, (bool?)false
+					((bool?)true) == true, false, false, false
 				).validate(
 					value, 
 					@"radius", 

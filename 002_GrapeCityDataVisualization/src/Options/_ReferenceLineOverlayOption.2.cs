@@ -172,7 +172,7 @@ namespace GrapeCity.DataVisualization.Options
             _legendText = null;
             _detailKey = null;
             _field = null;
-            _axis = AxisType.x;
+            _axis = AxisType.X;
             _style = null;
             _aggregate = null;
             _value = null;

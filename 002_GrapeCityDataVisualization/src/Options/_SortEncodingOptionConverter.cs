@@ -19,7 +19,7 @@ public class _SortEncodingOptionConverter : _BaseOptionConverter<ISortEncodingOp
             var orderOrNull = _EnumExtension._toEnumValueOrNull(json, typeof(OrderType));
             if(orderOrNull.HasValue)
             {
-                var order = _NativeExtension._enumValueToEnum<OrderType>(orderOrNull.Value, typeof(OrderType));
+                var order = _EnumExtension._enumValueToEnum<OrderType>(orderOrNull.Value, typeof(OrderType));
                 return new _SortEncodingOption(null, context._strictMode) { order = order };
             }
 
@@ -32,7 +32,7 @@ public class _SortEncodingOptionConverter : _BaseOptionConverter<ISortEncodingOp
             var orderOrNull = _EnumExtension._toEnumValueOrNull(json, typeof(OrderType));
             if (orderOrNull.HasValue)
             {
-                var order = _NativeExtension._enumValueToEnum<OrderType>(orderOrNull.Value, typeof(OrderType));
+                var order = _EnumExtension._enumValueToEnum<OrderType>(orderOrNull.Value, typeof(OrderType));
                 return new _SortEncodingOption(null, context._strictMode) { order = order };
             }
 

@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Options
 			this._backwardPeriod = 0d;
 			if (option != null)
 			{
-				_initFrom(this, option, strictMode);
+				JsonOption.to(this, option, strictMode);
 			}
 		}
 	}

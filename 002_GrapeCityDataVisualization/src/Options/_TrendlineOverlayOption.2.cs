@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Options
 
 			set
 			{
-				value = new _StringArrayValidator(false, true, true, false, false).validate(value, nameof(field), this);
+				value = new _StringArrayValidator(false, true, true, false, false).validate(value, nameof(this.field), this);
 				if (_field != value)
 				{
 					_field = value;

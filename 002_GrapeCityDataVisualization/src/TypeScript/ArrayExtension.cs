@@ -198,7 +198,7 @@ namespace GrapeCity.DataVisualization.TypeScript
 
         public static int indexOf<T>(this T[] array, T item, int index)
         {
-            return Array.IndexOf(array, item, index);
+            return System.Array.IndexOf(array, item, index);
         }
 
         public static int indexOf<T>(this IReadOnlyList<T> array, T item)
@@ -240,6 +240,11 @@ namespace GrapeCity.DataVisualization.TypeScript
         public static string join<T>(this List<T> list)
         {
             return join(list, ",");
+        }
+
+        private static List<string> toStringList<T>(List<T> list)
+        {
+            return list.Select(item => item == null ? "" : item.ToString()).ToList();
         }
 
         public static string join<T>(this List<T> list, string separator)
@@ -506,15 +511,15 @@ namespace GrapeCity.DataVisualization.TypeScript
             var self = list;
             if (begin < 0)
             {
-                begin = Math.Max(0, self.Count + begin);
+                begin = System.Math.Max(0, self.Count + begin);
             }
-            begin = Math.Min(begin, self.Count);
+            begin = System.Math.Min(begin, self.Count);
             if (end < 0)
             {
-                end = Math.Max(0, self.Count + end);
+                end = System.Math.Max(0, self.Count + end);
             }
-            end = Math.Min(end, self.Count);
-            return self.GetRange(begin, Math.Max(0, end - begin));
+            end = System.Math.Min(end, self.Count);
+            return self.GetRange(begin, System.Math.Max(0, end - begin));
         }
 
         public static List<T> slice<T>(this T[] items)
@@ -576,20 +581,20 @@ namespace GrapeCity.DataVisualization.TypeScript
             {
                 throw new ArgumentNullException(nameof(comparer));
             }
-            var comparison = new ArrayComparer<T>(comparer);
+            var comparison = new MergeSorter<T>(comparer);
             comparison.Sort(list);
             return list;
         }
 
         public static List<T> sort<T>(this List<T> list, Func<T, T, double> fn)
         {
-            var comparison = new ArrayFunctionComparer<T>(fn);
+            var comparison = new DelegateComparer<T>(fn);
             return list.sort(comparison);
         }
 
         public static List<T> sort<T>(this List<T> list, Comparison<T> comparison)
         {
-            var comparer = new ArrayFunctionComparer<T>(comparison);
+            var comparer = new DelegateComparer<T>(comparison);
             return list.sort(comparer);
         }
 
@@ -599,11 +604,11 @@ namespace GrapeCity.DataVisualization.TypeScript
             var begin = start == null ? self.Count : start ?? default(int);
             if (begin < 0)
             {
-                begin = Math.Max(0, self.Count + begin);
+                begin = System.Math.Max(0, self.Count + begin);
             }
             var delete = deleteCount == null ? self.Count : (deleteCount ?? default(int));
-            delete = Math.Max(0, delete);
-            delete = Math.Min(delete, self.Count - begin);
+            delete = System.Math.Max(0, delete);
+            delete = System.Math.Min(delete, self.Count - begin);
             var result = self.GetRange(begin, delete);
             self.RemoveRange(begin, delete);
             self.InsertRange(begin, addItems);

@@ -76,7 +76,7 @@ namespace GrapeCity.DataVisualization.TypeScript
         public static int lastIndexOf(this string str, string searchString, double? position = null)
         {
             int from = position.HasValue ? _clamp(position.Value, str.Length) : str.Length;
-            int last = Math.Min(from, str.Length - searchString.Length);
+            int last = System.Math.Min(from, str.Length - searchString.Length);
             for (int i = last; i >= 0; i--)
             {
                 if (string.CompareOrdinal(str, i, searchString, 0, searchString.Length) == 0)
@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.TypeScript
 
         public static int localeCompare(this string str, string that)
         {
-            return Math.Sign(string.Compare(str, that, CultureInfo.CurrentCulture, CompareOptions.None));
+            return System.Math.Sign(string.Compare(str, that, CultureInfo.CurrentCulture, CompareOptions.None));
         }
 
         /// <summary>
@@ -221,6 +221,11 @@ namespace GrapeCity.DataVisualization.TypeScript
                 result.Add(m.Value);
             }
             return result.Count > 0 ? result : null;
+        }
+
+        public static RegExpArray match(this string str, string pattern)
+        {
+            return match(str, new RegExp(pattern));
         }
 
         public static int search(this string str, RegExp pattern)

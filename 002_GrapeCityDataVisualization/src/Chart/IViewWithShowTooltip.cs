@@ -1,0 +1,9 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// A view that can show a tooltip.
+    /// </summary>
+    public interface IViewWithShowTooltip : IView
+    {
+    }
+}
