@@ -249,7 +249,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (plotView is IBarCartesianPlotView)
                 {
                     IBarCartesianPlotView thisPlotView = plotView as IBarCartesianPlotView;
-                    GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option = plotView._dataPointDataLabelOption() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
+                    GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option = plotView._getDataLabelOptionForPointView() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
                     return new _EChartsSmartDataLabelViewLayout(thisPlotView, option);
                 }
             }
@@ -271,7 +271,7 @@ namespace GrapeCity.DataVisualization.Chart
             GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption option = null;
             if (context._renderLabel)
             {
-                option = _owner._dataPointDataLabelOption() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
+                option = _owner._getDataLabelOptionForPointView() as GrapeCity.DataVisualization.Options.IBelrovanRadialPlotSmartDataLabelOption;
                 var labels = new List<IEChartsDataLabelView>();
                 foreach (IDataLabelView label in _labelViews)
                 {

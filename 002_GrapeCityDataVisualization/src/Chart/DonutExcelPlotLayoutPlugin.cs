@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					if (pluginOptions.filter(_equalPlugin).Count > 0)
 					{
-						if((plotView is IBarCartesianPlotView) && (plotView._getCartesianPlotDefinition()._getAxisMode() == AxisModeEnum.marginal))
+						if((plotView is IBarCartesianPlotView) && (plotView._getCartesianPlotDefinition()._getAxisMode() == AxisMode.Radial))
 						{
 							return new _ExcelAbsoluteValuesPlotLayout();
 						}

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
         public double priority { get; private set; }
         public IQueryInterface queryInterface(string name)
         {
-            if (name == QueryInterfaceNames.PluginSystem_PluginInterfaces_IAxisDefinitionBuilder || name == QueryInterfaceNames.PluginSystem_IPlugin)
+            if (name == nameof(IAxisDefinitionBuilder) || name == nameof(IPlugin))
                 return (this);
             return (null);
         }
@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public IQueryInterface queryInterface(string name)
         {
-            if (name == QueryInterfaceNames.PluginSystem_PluginInterfaces_IAxisViewBuilder)
+            if (name == nameof(IAxisViewBuilder))
                 return (this);
             return (null);
         }

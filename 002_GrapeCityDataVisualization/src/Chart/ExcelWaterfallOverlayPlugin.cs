@@ -56,8 +56,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == DataVisualization.TypeScript.TypeScriptExtension.JsTypeOf(typeof(IPlugin)) ||
-                name == GrapeCity.DataVisualization.TypeScript.TypeScriptExtension.JsTypeOf(typeof(IQueryInterface)))
+            if (name == nameof(IPlugin) ||
+                name == nameof(IQueryInterface))
             {
                 return this;
             }

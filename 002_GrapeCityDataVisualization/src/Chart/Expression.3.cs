@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static Expression _addNum(double num, double precision, bool isCof = false)
         {
             var expr = (num >= 0) ? Expression._plus() : Expression._sub();
-            expr.append(new Expression((isCof && Math.abs(num) == 1) ? "" : DefaultNumberExpressionPolicy._numberToString(Math.abs(num), precision, DefaultNumberExpressionPolicy._superscriptNumbers)));
+            expr.append(new Expression((isCof && Math.abs(num) == 1) ? "" : DefaultNumberExpressionPolicy._numberToString(Math.abs(num), precision, 12)));
             return new Expression("").join(expr);
         }
 
@@ -45,10 +45,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (num >= 0)
             {
-                return new Expression((isCof && num == 1) ? "" : DefaultNumberExpressionPolicy._numberToString(num, precision, DefaultNumberExpressionPolicy._superscriptNumbers));
+                return new Expression((isCof && num == 1) ? "" : DefaultNumberExpressionPolicy._numberToString(num, precision, 12));
             }
 
-            return Expression._sub().join(new Expression((isCof && num == -1) ? "" : DefaultNumberExpressionPolicy._numberToString(Math.abs(num), precision, DefaultNumberExpressionPolicy._superscriptNumbers)));
+            return Expression._sub().join(new Expression((isCof && num == -1) ? "" : DefaultNumberExpressionPolicy._numberToString(Math.abs(num), precision, 12)));
         }
 
         public static Expression _clps(Expression exp)

@@ -58,12 +58,12 @@ namespace GrapeCity.DataVisualization.Chart
                 // per input in the same order.
                 if (!value.HasValue || Functions.isNaN(value))
                 {
-                    variabilities.push(Variability._illegal());
+                    variabilities.push(_Variability._illegal());
                     continue;
                 }
                 // The same fixed offset is passed as both the lower and the upper amount, whatever
                 // the point's value.
-                variabilities.push(Variability._from(_offset, _offset, value.Value));
+                variabilities.push(_Variability._from(_offset, _offset, value.Value));
             }
             return variabilities;
         }

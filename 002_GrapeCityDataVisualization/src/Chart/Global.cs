@@ -37,16 +37,16 @@ namespace GrapeCity.DataVisualization.Chart
                 && !GrapeCity.DataVisualization.TypeScript.Functions.isNaN(yDomain._min)
                 && !GrapeCity.DataVisualization.TypeScript.Functions.isNaN(yDomain._max))
             {
-                var left = _Utility._toNonNullNumber(xDomain._min);
-                var right = _Utility._toNonNullNumber(xDomain._max);
+                var left = _NativeExtension._toNonNullNumber(xDomain._min);
+                var right = _NativeExtension._toNonNullNumber(xDomain._max);
 
                 var graphGroup = _getCartesianGroupView();
                 var xAxis = graphGroup._xAxisView();
                 var yAxis = graphGroup._yAxisView();
-                var yMax = _Utility._toNonNullNumber(yAxis._scaleModel._maximum);
-                var yMin = _Utility._toNonNullNumber(yAxis._scaleModel._minimum);
+                var yMax = _NativeExtension._toNonNullNumber(yAxis._scaleModel._maximum);
+                var yMin = _NativeExtension._toNonNullNumber(yAxis._scaleModel._minimum);
                 var currentYMin = (yMax - yMin) / 2 + yMin;
-                var yHeight = (_Utility._toNonNullNumber(yDomain._max) - _Utility._toNonNullNumber(yDomain._min)) / 2;
+                var yHeight = (_NativeExtension._toNonNullNumber(yDomain._max) - _NativeExtension._toNonNullNumber(yDomain._min)) / 2;
 
 
                 _setXPos(left + (right - left) / 2);
@@ -64,13 +64,13 @@ namespace GrapeCity.DataVisualization.Chart
                     if (nextPointView != null && nextPointView._isVisible())
                     {
                         var nextPointYDomainValues = nextPointView._getYDomainValues();
-                        var nextYmin = _Utility._toNonNullNumber(nextPointYDomainValues._max);
-                        var nextYHeight = (nextYmin - _Utility._toNonNullNumber(nextPointYDomainValues._min)) / 2;
+                        var nextYmin = _NativeExtension._toNonNullNumber(nextPointYDomainValues._max);
+                        var nextYHeight = (nextYmin - _NativeExtension._toNonNullNumber(nextPointYDomainValues._min)) / 2;
 
                         var yValue3 = yAxis._scaleModel._value(currentYMin + nextYHeight);
-                        bottomOfTop = _Utility._toNonNullNumber(yValue3);
+                        bottomOfTop = _NativeExtension._toNonNullNumber(yValue3);
                         var yValue4 = yAxis._scaleModel._value(currentYMin - nextYHeight);
-                        topOfBottom = _Utility._toNonNullNumber(yValue4);
+                        topOfBottom = _NativeExtension._toNonNullNumber(yValue4);
                     }
                     else
                     {

@@ -53,11 +53,11 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					if (sample == null || isNaN(sample))
 					{
-						result.push(Variability._illegal());
+						result.push(_Variability._illegal());
 					}
 					else
 					{
-						result.push(Variability._from(deviate, deviate, avgValue));
+						result.push(_Variability._from(deviate, deviate, avgValue));
 					}
 				}
 				return result;

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (paletteItem != null)
                 {
-                    if (paletteItem.type == DataValueType.NULL)
+                    if (paletteItem.type == PaletteItemType.Index)
                     {
                         if (paletteItem.color == null)
                         {

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Part of an area series, with its own upper and lower point sequences, drawing and
     /// containment test.
     /// </summary>
-    internal interface ISeriesAreaPiece : IWithContains
+    public interface ISeriesAreaPiece : IWithContains
     {
         ISeriesArea _getSeriesArea();
         void _drawPiece(IRender render, IRenderContext context);

@@ -26,16 +26,16 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (option.sortOrder)
             {
-                case SortOrder.Descending:
+                case SortOrder.None:
                     break;
-                case SortOrder.Ascending:
+                case SortOrder.Reversed:
                     ArrayExtension.reverse(itemViews);
                     break;
-                case SortOrder.ascendingByValue:
-                    ArrayExtension.sort(itemViews, (a, b) => StringExtension.localeCompare(a.title ?? "", b.title ?? ""));
+                case SortOrder.Ascending:
+                    ArrayExtension.sort(itemViews, (a, b) => StringExtension.localeCompare(a._getTitle() ?? "", b._getTitle() ?? ""));
                     break;
-                case SortOrder.descendingByValue:
-                    ArrayExtension.sort(itemViews, (a, b) => StringExtension.localeCompare(b.title ?? "", a.title ?? ""));
+                case SortOrder.Descending:
+                    ArrayExtension.sort(itemViews, (a, b) => StringExtension.localeCompare(b._getTitle() ?? "", a._getTitle() ?? ""));
                     break;
             }
 

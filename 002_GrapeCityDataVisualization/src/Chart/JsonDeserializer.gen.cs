@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart
 		/// Builds the converters that the property's converter attributes name, in their order, and
 		/// returns the first one that can convert the value; null when none can.
 		/// </summary>
-		private static object _getPropertyConverter(PropertyInfo property, JsonElement value, IJsonDeserializerContext context)
+		internal static object _getPropertyConverter(PropertyInfo property, JsonElement value, IJsonDeserializerContext context)
 		{
 			foreach (_JsonDeserializerConverterAttribute attribute in property.GetCustomAttributes(typeof(_JsonDeserializerConverterAttribute)))
 			{
@@ -146,7 +146,7 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					return jsonInputValue.GetDouble();
 				}
-				if (type == typeof(int) || type == typeof(int?) || _TypeExtension._isEnum(type))
+				if (type == typeof(int) || type == typeof(int?) || _Reflect._isEnum(type))
 				{
 					return jsonInputValue.GetInt32();
 				}
@@ -165,9 +165,9 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (jsonInputValue.ValueKind == JsonValueKind.String)
 			{
-				if (_TypeExtension._isEnum(type))
+				if (_Reflect._isEnum(type))
 				{
-					return System.Enum.Parse(_TypeExtension._nonNullableType(type), jsonInputValue.GetString());
+					return System.Enum.Parse(_Reflect._getEnumType(type), jsonInputValue.GetString());
 				}
 				if (type == typeof(string) || type == typeof(object))
 				{

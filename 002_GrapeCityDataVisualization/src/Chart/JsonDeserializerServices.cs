@@ -30,14 +30,14 @@ namespace GrapeCity.DataVisualization.Chart
                     context._isIgnored = false;
                     if (propertyInfo.GetCustomAttributes(typeof(_JsonDeserializerConverterAttribute)).Count() > 0)
                     {
-                        object converter = CreateConverter(propertyInfo, property.Value, context);
+                        object converter = _JsonDeserializer._getPropertyConverter(propertyInfo, property.Value, context);
                         if (converter != null)
                         {
                             context._isIgnored = false;
                             MethodInfo deserializeMethod = converter.GetType().GetMethod("deserialize");
                             object[] arguments = new object[] { property.Value, context };
                             object value = deserializeMethod.Invoke(converter, arguments);
-                            value = TypeUtilities.ConvertTo(value, propertyInfo.PropertyType);
+                            value = _Reflect._convertType(value, propertyInfo.PropertyType);
                             propertyInfo.SetValue(target, value);
                             continue;
                         }
@@ -93,7 +93,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return element.GetDouble();
             }
-            if ((((JsonValueKind)element.ValueKind) == JsonValueKind.Number) && ((type == typeof(int)) || (type == typeof(int?)) || (TypeUtilities.IsEnumType(type))))
+            if ((((JsonValueKind)element.ValueKind) == JsonValueKind.Number) && ((type == typeof(int)) || (type == typeof(int?)) || (_Reflect._isEnum(type))))
             {
                 return element.GetInt32();
             }
@@ -109,9 +109,9 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return element.GetDecimal();
             }
-            if ((((JsonValueKind)element.ValueKind) == JsonValueKind.String) && (TypeUtilities.IsEnumType(type)))
+            if ((((JsonValueKind)element.ValueKind) == JsonValueKind.String) && (_Reflect._isEnum(type)))
             {
-                return Enum.Parse(TypeUtilities.GetEnumType(type), element.GetString());
+                return Enum.Parse(_Reflect._getEnumType(type), element.GetString());
             }
             if ((((JsonValueKind)element.ValueKind) == JsonValueKind.String) && ((type == typeof(string)) || (type == typeof(object))))
             {

@@ -19,8 +19,10 @@ namespace GrapeCity.DataVisualization.Chart
                 if (datum.ValueKind != JsonValueKind.Null && datum.ValueKind == JsonValueKind.Object)
                 {
                     var map = new Dictionary<string, object>();
-                    datum.EnumerateObject((d, name) =>
+                    foreach (var property in datum.EnumerateObject())
                     {
+                        var d = property.Value;
+                        var name = property.Name;
                         if (d.ValueKind == JsonValueKind.Null)
                             map.set(name, null);
                         else if (d.ValueKind == JsonValueKind.String)
@@ -33,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
                             map.set(name, _toData(d.EnumerateArray().ToList()));
                         else if (d.ValueKind == JsonValueKind.Object)
                             map.set(name, d);
-                    });
+                    }
 
                     result.push(map);
                 }

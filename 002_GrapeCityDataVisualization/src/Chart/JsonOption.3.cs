@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
             finally
             {
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    ((System.IDisposable)writer).Dispose();
             }
 
             return res;

@@ -30,11 +30,11 @@ namespace GrapeCity.DataVisualization.Chart
                 rtn = new _Margin(29.0, 29.0, 0.0, 0.0);
                 var titlePosition = this.parent.titlePosition;
                 var columns = this.parent.list;
-                if (titlePosition == Position.Right && columns.asArray()[columns.Count - 1] == this) rtn.right = 29.0;
-                if (titlePosition == Position.Bottom && items.asArray()[items.Count - 1] == element) rtn.bottom = 29.0;
-                if (titlePosition == Position.Left && columns.asArray()[0] == this) rtn.left = 29.0;
-                if (titlePosition == Position.Top && items.asArray()[0] == element) rtn.top = 29.0;
-                if (titlePosition != Position.Left && columns.asArray()[0] == this) rtn.left = 0.0;
+                if (titlePosition == Position.Right && columns[columns.Count - 1] == this) rtn.right = 29.0;
+                if (titlePosition == Position.Bottom && items[items.Count - 1] == element) rtn.bottom = 29.0;
+                if (titlePosition == Position.Left && columns[0] == this) rtn.left = 29.0;
+                if (titlePosition == Position.Top && items[0] == element) rtn.top = 29.0;
+                if (titlePosition != Position.Left && columns[0] == this) rtn.left = 0.0;
                 if (titlePosition != Position.Top && items[0] == element) rtn.top = 0.0;
             }
             return rtn;

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (legend._getAvailable())
             {
-                if (_LegendUtility._isType(legend, LegendType.Lightness) && legend._visualType() == LegendVisualType.Linear)
+                if (_LegendUtility._isType(legend, LegendType.Lightness) && legend._visualType() == _LegendVisualType.Linear)
                 {
                     if (legend is _LightnessLegendDataModel)
                     {

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public string type()
         {
-            return TypeSymbol.LinearNormalizer;
+            return "linearNormalizer";
         }
 
         protected LinearNormalizer(double min, double max, double mean, bool isInvert)

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public ITickLabelLayoutPolicy _buildTickLabelLayoutPolicy(IAxisView axis, IConfigPluginOption option)
         {
-            if (axis._getDefinition()._orientation == OrientationEnum.Horizontal)
+            if (axis._getDefinition()._orientation == Orientation.Horizontal)
             {
                 if (axis is ILineAxisView lineAxis)
                 {
@@ -43,8 +43,8 @@ namespace GrapeCity.DataVisualization.Chart
             switch (name)
             {
                 //IQueryInterface
-                case Constants.PLUGIN_QUERYINTERFACE_NAME:
-                case Constants.TICKLABELLAYOUTPOLICYBUILDER:
+                case nameof(IQueryInterface):
+                case nameof(ITickLabelLayoutPolicyBuilder):
                     return this;
             }
             return null;

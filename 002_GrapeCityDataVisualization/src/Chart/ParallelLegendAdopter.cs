@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (_LegendUtility._isType(linearLegend, LegendType.Size))
             {
                 var seriesViews = plot._getParallelSeriesViews();
-                for (int j = 0; j < seriesViews.Length; j++)
+                for (int j = 0; j < seriesViews.Count; j++)
                 {
                     var pointViews = seriesViews[j]._getParallelPointViews();
                     for (int i = 0; i < pointViews.Length; i++)
@@ -145,11 +145,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_LegendUtility._isType(linearLegend, LegendType.Lightness))
             {
-                IParallelSeriesView[] seriesViews;
+                IReadOnlyList<IParallelSeriesView> seriesViews;
                 int j;
 
                 seriesViews = plot._getParallelSeriesViews();
-                for (j = 0; j < seriesViews.Length; j++)
+                for (j = 0; j < seriesViews.Count; j++)
                 {
                     var pointViews = seriesViews[j]._getParallelPointViews();
                     for (int i = 0; i < pointViews.Length; i++)
@@ -185,12 +185,12 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (plotView is IParallelPlotView)
                 {
-                    IParallelSeriesView[] seriesViews = (plotView as IParallelPlotView)._getParallelSeriesViews();
-                    for (int i = 0; i < seriesViews.Length; i++)
+                    IReadOnlyList<IParallelSeriesView> seriesViews = (plotView as IParallelPlotView)._getParallelSeriesViews();
+                    for (int i = 0; i < seriesViews.Count; i++)
                     {
                         IParallelSeriesView seriesView = seriesViews[i];
                         IParallelSeriesData seriesData = seriesView._getParallelSeriesDataModel();
-                        if (seriesView.color == null && seriesData._getGradientColorScale() == null)
+                        if (seriesView._getSeriesColor() == null && seriesData._getGradientColorScale() == null)
                         {
                             IValueEncodingDefinition valueDefinition = seriesData._getValueDefinition();
                             if (valueDefinition is IAggregateValueEncodingDefinition)
@@ -205,11 +205,11 @@ namespace GrapeCity.DataVisualization.Chart
                                     color = _nextColor();
                                     _colorMap._set(key, color);
                                 }
-                                seriesView.color = color;
+                                seriesView._setSeriesColor(color);
                             }
                             else
                             {
-                                seriesView.color = _nextColor();
+                                seriesView._setSeriesColor(_nextColor());
                             }
                         }
                     }

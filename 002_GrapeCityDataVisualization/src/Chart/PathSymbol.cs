@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
         private string _expression;
         private IPoint _join;
 
-        public PathSymbol(string name, string expression, IPoint join)
+        public PathSymbol(string name, string expression, IPoint join) : base(null, null, null)
         {
             this.Name = name;
             this.Expression = expression;

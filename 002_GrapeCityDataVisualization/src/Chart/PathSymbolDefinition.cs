@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var bounds = _PathBoundRectangleBuilder._defaultPathBoundRectangleBuilder._buildPathBoundRectangle(_path);
 
-            if (symbolLayout != SymbolLayout.Normal)
+            if (symbolLayout != SymbolLayout.Stretch)
             {
                 rectangle = buildSymbolRectangle(rectangle, bounds);
             }

@@ -54,14 +54,14 @@ namespace GrapeCity.DataVisualization.Chart
                 // index with the input.
                 if (!value.HasValue || Functions.isNaN(value))
                 {
-                    variabilities.push(Variability._illegal());
+                    variabilities.push(_Variability._illegal());
                     continue;
                 }
                 var v = value.Value;
                 // The stored percent multiplies the value directly, with no division by 100. With
                 // the default of 50, a value of 4 gives 200 on each side.
                 var percentageV = v * _percent;
-                variabilities.push(Variability._from(percentageV, percentageV, value.Value));
+                variabilities.push(_Variability._from(percentageV, percentageV, value.Value));
             }
             return variabilities;
         }

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (plotView is ICartesianPlotView)
             {
                 var axisMode_ = ((ICartesianPlotView)plotView)._getCartesianPlotDefinition()._getAxisMode();
-                if (axisMode_ == _CartesianPlotAxisMode.XY)
+                if (axisMode_ == AxisMode.Cartesian)
                 {
                     var option = pluginOption != null ? pluginOption.arguments : null;
                     var strictMode = option is IOptionStrictMode ? ((IOptionStrictMode)option)._strictMode : null;

@@ -25,7 +25,7 @@ public class _LineReferenceLineLabelLayout : IReferenceLineLabelLayout {
         var labelSize = labelView._measure(render, null)._size;
         var labelRect = DrawingFactory.buildRectangle(0, 0, labelSize.width, labelSize.height);
 
-        var isHorizontal = axis == GrapeCity.DataVisualization.Options.AxisType.Horizontal;
+        var isHorizontal = axis == GrapeCity.DataVisualization.Options.AxisType.X;
         var position = labelOption.position;
         var strokeWidth = (double)referenceLine.getStrokeWidth().Value;
 

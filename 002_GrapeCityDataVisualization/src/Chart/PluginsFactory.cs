@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
                 aggregator, 
                 categoryFilter, 
                 valueFilter, 
-                new _DateStringParser(dataOption.dateFormats, dateParser));
+                new _DateStringParser(dataOption.dateFormats, _pluginCollection));
         }
 
         public IFilter _buildCategoryFilter(List<GrapeCity.DataVisualization.Options.IConfigPluginOption> pluginOptions)

@@ -103,8 +103,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (rangview != null)
             {
                 var item = _item();
-                item.set(rangview._lowerFieldDefinition._dataField._name, this._lowerDimensionValue.rawValue);
-                item.set(rangview._upperFieldDefinition._dataField._name, this._upperDimensionValue.rawValue);
+                item.set(rangview._lowerFieldDefinition._getDataField()._name, this._lowerDimensionValue.rawValue);
+                item.set(rangview._upperFieldDefinition._getDataField()._name, this._upperDimensionValue.rawValue);
             }
         }
 

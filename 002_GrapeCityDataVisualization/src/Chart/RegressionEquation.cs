@@ -108,9 +108,9 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var expression = Expression._fx();
             expression.append(Expression._eq())
-                      .append(Expression._multiplyNum(coefficients.get<double>(1), CoordinatePrecision.Y))
+                      .append(Expression._multiplyNum(coefficients.get<double>(1), 1))
                       .join(Expression._var("x"))
-                      .append(Expression._addNum(coefficients.get<double>(0), CoordinatePrecision.Y));
+                      .append(Expression._addNum(coefficients.get<double>(0), 1));
 
             return expression;
         }
@@ -193,9 +193,9 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var expression = Expression._fx();
             expression.append(Expression._eq())
-                      .append(Expression._multiplyNum(coefficients.get<double>(1), CoordinatePrecision.Y, true))
+                      .append(Expression._multiplyNum(coefficients.get<double>(1), 1, true))
                       .join(Expression._var("ln x"))
-                      .append(Expression._addNum(coefficients.get<double>(0), CoordinatePrecision.Y, false));
+                      .append(Expression._addNum(coefficients.get<double>(0), 1, false));
 
             return expression;
         }

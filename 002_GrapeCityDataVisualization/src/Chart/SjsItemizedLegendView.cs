@@ -145,7 +145,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override IRectangleViewMetricsResult _measure(IRender render, ISize suggestedSize)
         {
             var maxSize = DrawingFactory.buildSize(0,0);
-            if (_contentView()._orientation() == EnumOrientation.Horizontal)
+            if (_contentView()._orientation() == Orientation.Horizontal)
             {
                 maxSize.width = this._getPlotAreaView()._getRectangle().width * 0.95;
             }
@@ -179,14 +179,14 @@ namespace GrapeCity.DataVisualization.Chart
 
                 switch (this._option.width.type)
                 {
-                    case EnumLegendSizeType.PERCENTAGE:
+                    case ValueOptionType.Percentage:
                         maxSize.width = availableSize.width * (double)legendOption.width.value;
                         break;
                     default:
                         maxSize.width = (double)legendOption.width.value;
                         break;
                 }
-                if (this._option.height.type == EnumLegendSizeType.PERCENTAGE)
+                if (this._option.height.type == ValueOptionType.Percentage)
                 {
                     maxSize.height = availableSize.height * (double)legendOption.height.value;
 

@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 0;
             }
 
-            return ts.ArrayExtension.reduce(ts.ArrayExtension.filter(values, (double? a) => a is object && !ts.Functions.isNaN(a)), (double? a, double? b) => a + b, result).Value;
+            return ts.ArrayExtension.reduce<double?>(ts.ArrayExtension.filter(values, (double? a) => a is object && !ts.Functions.isNaN(a)), (double? a, double? b) => a + b, result).Value;
         }
 
         public static double Average(List<double?> values)

@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch(name)
             {
-                case GcChartCoreConstants._interface_cartesianCoordinateSystemDefinition:
+                case nameof(ICoordinateSystemDefinitionBuilder):
                     {
                         return this;
                     }

@@ -96,7 +96,7 @@ namespace GrapeCity.DataVisualization.Chart
 				if(shapeOption == null)
 					continue;
 
-				if(shapeOption.type == SymbolItemType.Default)
+				if(shapeOption.type == SymbolItemType.Index)
 					continue;
 
 				var symbolDefinition = this._getSymbolDefinition(shapeOption, defaultSymbolDefinitions);

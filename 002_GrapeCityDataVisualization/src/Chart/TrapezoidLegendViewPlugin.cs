@@ -9,8 +9,8 @@ namespace GrapeCity.DataVisualization.Chart
         public TrapezoidLegendViewPlugin()
         {
             this.name = "anychart.legendView.trapezoidLegendView";
-            this.type = _ChartComponentType._legendViewBuilder;
-            this.priority = _ChartComponentPriority._trapezoidLegendView;
+            this.type = _BuildInLegendViewBuilderCollection._pluginType;
+            this.priority = 15.0;
         }
 
         public ILegendView _buildLegendView(IPlotAreaView plotAreaView, ILegendDataModel legend)

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         public TrendlineExpressionPlugin()
         {
             this.name = "fx$trendline$expression";
-            this.type = ChartType._overlay_trendline;
+            this.type = _BuildInOverlayTrendlineExpressionPluginCollection._pluginType;
             this.priority = 0;
         }
 
@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == PluginName.overlayTrendlineExpressionPlugin || name == PluginName.trendlineExpressionPlugin)
+            if (name == nameof(IOverlayTrendlineExpressionPlugin) || name == nameof(TrendlineExpressionPlugin))
                 return this;
 
             return null;

@@ -124,8 +124,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (this._xVal != null)
             {
                 var plotDefinition = this._plot()._cartesianPlotDefinition();
-                var yValueDefinitions = plotDefinition._valueDefinitions();
-                var xCategoryDefinition = plotDefinition._encodingsDefinition._getCartesianCategoryEncodingDefinition();
+                var yValueDefinitions = plotDefinition._getGenericEncodingsDefinition()._getValueEncodingDefinitions();
+                var xCategoryDefinition = plotDefinition._getGenericEncodingsDefinition()._getCartesianCategoryEncodingDefinition();
                 if (xCategoryDefinition != null)
                 {
                     var xDataFieldName = xCategoryDefinition._dataFieldDefinitions.get(0)._getDataField()._name;

@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     string name = null;
                     if (encoding is IAggregateValueEncodingDefinition)
-                    { name = (encoding as IAggregateValueEncodingDefinition)._getDataFieldDefinition()._getDataField()._name; }
+                    { name = (encoding as IAggregateValueEncodingDefinition)._fieldDefinition._getDataField()._name; }
                     else if (encoding is IXyValueEncodingDefinition)
                     { name = (encoding as IXyValueEncodingDefinition)._getDataFieldDefinition()._getDataField()._name; }
                     _item().set(name, this._dimensionValue.rawValue);

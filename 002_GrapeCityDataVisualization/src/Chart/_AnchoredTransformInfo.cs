@@ -1,3 +1,4 @@
+using MTUtil = GrapeCity.DataVisualization.Chart.Utils;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public class _AnchoredTransformInfo : _MatrixTransformInfo, IAnchoredTransformInfo

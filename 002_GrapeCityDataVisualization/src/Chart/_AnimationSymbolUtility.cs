@@ -25,7 +25,7 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 // The outer outline comes first and the inner one second. With even-odd filling,
                 // the area inside both outlines is left unpainted, so the inner shape becomes a
                 // hole.
-                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideRectPath + insideRectPath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideRectPath + insideRectPath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is IDashSymbol)
@@ -39,9 +39,9 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 // Points beyond the shorter list are dropped, and empty lists give no segments.
                 for (int i = 0; i < insideDashSymbol.dash.points.Count && i < outsideDashSymbol.dash.points.Count; i++)
                 {
-                    dashShapes.push(new _PolylineShape(new List<IPoint>() { insideDashSymbol.dash.points.get(i), outsideDashSymbol.dash.points.get(i) }));
+                    dashShapes.push(new _PolylineShape(new List<IPoint>() { insideDashSymbol.dash.points.get(i), outsideDashSymbol.dash.points.get(i) }, null));
                 }
-                return new _PathSymbol(_PathUtility._buildLineShapes(dashShapes), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathUtility._buildLineShapes(dashShapes), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is IDiamondSymbol)
@@ -55,7 +55,7 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 var outsideeDiamondPath = _PathCommandUtility._getPathExpression(_PathUtility._buildPolygonShape(outsideeDiamondSymbol.diamond), true);
                 // This uses the same even-odd layering as the box case, so the inner diamond is
                 // cut out of the outer one.
-                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideeDiamondPath + insideDiamondPath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideeDiamondPath + insideDiamondPath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is IDotSymbol)
@@ -68,7 +68,7 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 var insideDotPath = _PathCommandUtility._getPathExpression(_PathUtility._buildArcShape(insideDotSymbol.dot), true);
                 var outsideDotPath = _PathCommandUtility._getPathExpression(_PathUtility._buildArcShape(outsideDotSymbol.dot), true);
                 // This uses the same layering as the box case, so the inner circle is the hole.
-                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideDotPath + insideDotPath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideDotPath + insideDotPath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is IPlusSymbol)
@@ -82,13 +82,13 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 // within the same arm.
                 for (int i = 0; i < insidePlusSymbol.plusLine1.points.Count && i < outsidePlusSymbol.plusLine1.points.Count; i++)
                 {
-                    plusShapes.push(new _PolylineShape(new List<IPoint>() { insidePlusSymbol.plusLine1.points.get(i), outsidePlusSymbol.plusLine1.points.get(i) }));
+                    plusShapes.push(new _PolylineShape(new List<IPoint>() { insidePlusSymbol.plusLine1.points.get(i), outsidePlusSymbol.plusLine1.points.get(i) }, null));
                 }
                 for (int i = 0; i < insidePlusSymbol.plusLine2.points.Count && i < outsidePlusSymbol.plusLine2.points.Count; i++)
                 {
-                    plusShapes.push(new _PolylineShape(new List<IPoint>() { insidePlusSymbol.plusLine2.points.get(i), outsidePlusSymbol.plusLine2.points.get(i) }));
+                    plusShapes.push(new _PolylineShape(new List<IPoint>() { insidePlusSymbol.plusLine2.points.get(i), outsidePlusSymbol.plusLine2.points.get(i) }, null));
                 }
-                return new _PathSymbol(_PathUtility._buildLineShapes(plusShapes), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathUtility._buildLineShapes(plusShapes), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is ITriangleSymbol)
@@ -101,7 +101,7 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 var insideTrianglePath = _PathCommandUtility._getPathExpression(_PathUtility._buildPolygonShape(insideTriangleSymbol.triangle), true);
                 var outsideeTrianglePath = _PathCommandUtility._getPathExpression(_PathUtility._buildPolygonShape(outsideeTriangleSymbol.triangle), true);
                 // This uses the same even-odd layering as the box case, applied to the triangles.
-                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideeTrianglePath + insideTrianglePath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathBuilder._defaultPathBuilder._buildPathFromExpression(outsideeTrianglePath + insideTrianglePath), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is IXSymbol)
@@ -114,13 +114,13 @@ public static ISymbol _buildSymbolRingSymbol(ISymbol insideSymbol, ISymbol outsi
                 // The two x lines are bridged separately, the same way as the plus arms.
                 for (int i = 0; i < insideXSymbol.xLine1.points.Count && i < outsideXSymbol.xLine1.points.Count; i++)
                 {
-                    xShapes.push(new _PolylineShape(new List<IPoint>() { insideXSymbol.xLine1.points.get(i), outsideXSymbol.xLine1.points.get(i) }));
+                    xShapes.push(new _PolylineShape(new List<IPoint>() { insideXSymbol.xLine1.points.get(i), outsideXSymbol.xLine1.points.get(i) }, null));
                 }
                 for (int i = 0; i < insideXSymbol.xLine2.points.Count && i < outsideXSymbol.xLine2.points.Count; i++)
                 {
-                    xShapes.push(new _PolylineShape(new List<IPoint>() { insideXSymbol.xLine2.points.get(i), outsideXSymbol.xLine2.points.get(i) }));
+                    xShapes.push(new _PolylineShape(new List<IPoint>() { insideXSymbol.xLine2.points.get(i), outsideXSymbol.xLine2.points.get(i) }, null));
                 }
-                return new _PathSymbol(_PathUtility._buildLineShapes(xShapes), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType._Evenodd);
+                return new _PathSymbol(_PathUtility._buildLineShapes(xShapes), outsideSymbol.style, outsideSymbol.matrix, null, PathFillType.Evenodd);
             }
         }
         if (insideSymbol is IPathSymbol)

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Chart.Overlay;
 using GrapeCity.DataVisualization.Concentrator;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 

@@ -1,5 +1,4 @@
 namespace GrapeCity.DataVisualization.Chart {
-	using GrapeCity.DataVisualization.Drawing;
 
 	public class _AreaCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IAreaCartesianPlotDefinition where TOwner : class, ILayoutDefinition {
 		private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;

@@ -1,7 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart {
 	using GrapeCity.DataVisualization.Options;
 	using GrapeCity.DataVisualization.String;
-	using GrapeCity.DataVisualization.Drawing;
 	using GrapeCity.DataVisualization.TypeScript;
 
 	public class _AreaCartesianPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin

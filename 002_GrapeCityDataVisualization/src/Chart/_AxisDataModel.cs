@@ -232,14 +232,14 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (this._argumentsOption != null && this._argumentsOption.isAscendingDimension == true)
 			{
-				return this._dimensions.slice().asArray();
+				return this._dimensions.slice().asArray<IDimension>();
 			}
-			return this._dimensions.slice().reverse().asArray();
+			return this._dimensions.slice().reverse().asArray<IDimension>();
 		}
 
 		protected virtual List<IDimension> _getOrderedHierarchicalDimensions()
 		{
-			return this._hierarchicalDimensions.slice().asArray();
+			return this._hierarchicalDimensions.slice().asArray<IDimension>();
 		}
 
 		public void _reset()
@@ -425,7 +425,7 @@ namespace GrapeCity.DataVisualization.Chart
 					continue;
 				}
 
-				var dataFieldDefinitions = definition._getDataFieldDefinitions().slice().reverse().asArray();
+				var dataFieldDefinitions = definition._getDataFieldDefinitions().slice().reverse().asArray<IDataFieldDefinition>();
 
 				// Dimensions with fewer fields than keys cannot supply a format.
 				if (fieldDataIndex >= dataFieldDefinitions.Count)

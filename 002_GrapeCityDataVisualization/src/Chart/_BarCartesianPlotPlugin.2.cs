@@ -1,5 +1,4 @@
 using System;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Infrastructure;
 using GrapeCity.DataVisualization.TypeScript;
 using DotNetProxy;

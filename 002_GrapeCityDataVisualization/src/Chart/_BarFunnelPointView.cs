@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Immutable;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Text.Json.Serialization;
 

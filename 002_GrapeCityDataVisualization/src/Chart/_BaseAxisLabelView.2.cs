@@ -5,7 +5,6 @@ using System.Linq;
 using GrapeCity.DataVisualization.Chart.Utilities;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.Chart.Options;
-using GrapeCity.DataVisualization.Drawing;
 using System.Text.Json;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -46,8 +46,8 @@ namespace GrapeCity.DataVisualization.Chart
 		private IStyle _style() {
 			if (_cachedStyle == null) {
 				IStyle style = _StyleUtility._buildStyle(null, null, null, null, null, null, null);
-				_OptionUtility._applyTextStyleOption(style, _axisView()._getCoordinateSystemView()._getDefinition()._getDvConfigOption().textStyle);
-				_OptionUtility._applyTextStyleOption(style, _axisView()._getCoordinateSystemView()._getDefinition()._getPlotAreaOption().textStyle);
+				_OptionUtility._applyTextStyleOption(style, _axisView()._getCoordinateSystemView()._getCoordinateSystemDefinition()._getDvConfigOption().textStyle);
+				_OptionUtility._applyTextStyleOption(style, _axisView()._getCoordinateSystemView()._getCoordinateSystemDefinition()._getPlotAreaOption().textStyle);
 				_OptionUtility._applyTextStyleOption(style, _axisView()._getDefinition()._option.textStyle);
 				_OptionUtility._applyTextStyleOption(style, _titleStyle());
 				_cachedStyle = style;
@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
 					ov = _axisView()._getDefinition()._option.textStyle.overflow;
 				}
 			}
-			var cs = _axisView()._getCoordinateSystemView()._getDefinition();
+			var cs = _axisView()._getCoordinateSystemView()._getCoordinateSystemDefinition();
 			if (ov == null) {
 				if (cs._getPlotAreaOption().textStyle != null) {
 					ov = cs._getPlotAreaOption().textStyle.overflow;
@@ -89,7 +89,7 @@ namespace GrapeCity.DataVisualization.Chart
 					al = _axisView()._getDefinition()._option.textStyle.alignment;
 				}
 			}
-			var cs = _axisView()._getCoordinateSystemView()._getDefinition();
+			var cs = _axisView()._getCoordinateSystemView()._getCoordinateSystemDefinition();
 			if (al == null) {
 				if (cs._getPlotAreaOption().textStyle != null) {
 					al = cs._getPlotAreaOption().textStyle.alignment;

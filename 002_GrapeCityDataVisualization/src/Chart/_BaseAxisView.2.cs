@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
 using System;
-using GrapeCity.DataVisualization.Drawing;
 using System.Collections.Generic;
 using Math = GrapeCity.DataVisualization.TypeScript.Math;
 

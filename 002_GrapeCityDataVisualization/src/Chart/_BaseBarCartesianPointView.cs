@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Drawing;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;

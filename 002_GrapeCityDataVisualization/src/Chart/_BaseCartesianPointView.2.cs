@@ -59,6 +59,16 @@ namespace GrapeCity.DataVisualization.Chart
 			return _getCartesianSeriesView()._getCartesianGroupView();
 		}
 
+		public bool _getSwapAxes()
+		{
+			return _getCartesianGroupView()._getSwapAxes();
+		}
+
+		public GrapeCity.DataVisualization.Options.AxisMode _getAxisMode()
+		{
+			return _getCartesianGroupView()._getAxisMode();
+		}
+
 		protected bool _isSwapedAxes()
 		{
 			return _getCartesianPlotView()._isSwapedAxes();

@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public double maxWidth { 
 			get {
-				var width = this._option.maxWidth;
+				var width = this.__option.maxWidth;
 				if (width == null) return 30;
 				return width.Value;
 			}
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var overflow = this._pointView._getTextOption().textStyle == null ? (TextOverflow?) null : this._pointView._getTextOption().textStyle.overflow;
 			if (overflow == null) {
-				if (this._option.textStyle != null) overflow = this._option.textStyle.overflow;
+				if (this.__option.textStyle != null) overflow = this.__option.textStyle.overflow;
 			}
 			var plotDefinition = this._pointView._getPlotDefinition();
 			if (overflow == null) {
@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var alignment = this._pointView._getTextOption().textStyle == null ? (HAlign?) null : this._pointView._getTextOption().textStyle.alignment;
 			if (alignment == null) {
-				if (this._option.textStyle != null) alignment = this._option.textStyle.alignment;
+				if (this.__option.textStyle != null) alignment = this.__option.textStyle.alignment;
 			}
 			var plotDefinition = this._pointView._getPlotDefinition();
 			if (alignment == null) {
@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
 			_StyleUtility._applyStroke(style, this._defaultStrokeColor());
 			_OptionUtility._applyLineStyleFromStyleOption(style, this._pointView._getPlotDefinition()._getDvConfigOption().style);
 			_OptionUtility._applyLineStyleFromStyleOption(style, this._pointView._getPlotDefinition()._getPlotAreaOption().style);
-			_OptionUtility._applyLineStyleFromStyleOption(style, this._option.style);
+			_OptionUtility._applyLineStyleFromStyleOption(style, this.__option.style);
 			return style;
 		}
 		protected override IColor _defaultStrokeColor()
@@ -98,11 +98,11 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public TextPosition _position()
 		{
-			return _EnumExtension._toNonNullEnum(this._option.position, TextPosition.Inside);
+			return _EnumExtension._toNonNullEnum(this.__option.position, TextPosition.Inside);
 		}
 		public LinePosition _linePosition()
 		{
-			return _EnumExtension._toNonNullEnum(new LinePosition?(this._option.linePosition), LinePosition.endPoint);
+			return _EnumExtension._toNonNullEnum(new LinePosition?(this.__option.linePosition), LinePosition.endPoint);
 		}
 		protected override void _drawView(IRender render, IRenderContext context)
 		{
@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		protected virtual void _renderConnectingLine(IRender render, IRenderContext context)
 		{
-			if (this._option.connectingLineStyle == null || this._connectingLine == null) return;
+			if (this.__option.connectingLineStyle == null || this._connectingLine == null) return;
 			render.drawGroup(dq.j("GPuHaW", 63071), null, null, new CallbackGroupContentDraw(groupRender => {
 				this._connectingLine._draw(groupRender);
 			}));
@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
 		protected void _applyConnectingLineStyle(IRender render)
 		{
 			IStyle style = null;
-			var lineStyleOption = this._option.connectingLineStyle;
+			var lineStyleOption = this.__option.connectingLineStyle;
 			if (lineStyleOption != null) {
 				style = _StyleUtility._buildStyle(null, null, null, null, null, null, null);
 				_OptionUtility._applyLineStyleFromStyleOption(style, lineStyleOption);
@@ -136,7 +136,7 @@ namespace GrapeCity.DataVisualization.Chart
 			base._layout(render, rectangle, context);
 			if (this._startPoint != null) {
 				if (this._endPoint != null) {
-					double? angle = this._option.angle;
+					double? angle = this.__option.angle;
 					if (angle != null) {
 						angle = _Utility._degreeToRadian(angle.Value);
 						this._setTextAngle(angle);
@@ -169,7 +169,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var style = _StyleUtility._buildStyle(null, null, null, null, null, null, null);
 			style.stroke = this._defaultStrokeColor();
 			style.strokeWidth = new double? (0);
-			_OptionUtility._applyLineStyleFromStyleOption(style, this._option.connectingLineStyle);
+			_OptionUtility._applyLineStyleFromStyleOption(style, this.__option.connectingLineStyle);
 			return style;
 		}
 	}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 { 

@@ -7,7 +7,6 @@ using LongType = System.UInt64;
 namespace GrapeCity.DataVisualization.Chart
 {
     using System.Text.Json;
-    using GrapeCity.DataVisualization.Drawing;
     using GrapeCity.DataVisualization.String;
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;

@@ -289,10 +289,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._isVertical())
             {
-                return new _VerticalListRectPositioner(rectangle);
+                return new _VerticalLegendListViewLayouter(rectangle);
             }
 
-            return new _HorizontalListRectPositioner(rectangle);
+            return new _HorizontalLegendListViewLayouter(rectangle);
         }
 
         protected virtual ISize _inflateLegendSize(ISize origin, ILegendOption option)
@@ -358,10 +358,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._isVertical())
             {
-                return _VerticalListRectPositioner._getAlignmentIndex(view._option.vAlign);
+                return _VerticalLegendListViewLayouter.getAlignValue(view._option.vAlign);
             }
 
-            return _HorizontalListRectPositioner._getAlignmentIndex(view._option.hAlign);
+            return _HorizontalLegendListViewLayouter.getAlignValue(view._option.hAlign);
         }
 
         private double _calculateAllSpace(List<ILegendView> views, bool isVertical)

@@ -79,7 +79,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected IComparer<IView> _createVisualViewOrderComparer()
         {
-            return new ViewComparer(this);
+            return new _ViewOrderComparer(this);
         }
 
         private IParallelPlotConfigOption _formatParallelPlotConfigOption(IPlotConfigOption option)

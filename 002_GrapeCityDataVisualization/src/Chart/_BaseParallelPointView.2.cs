@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.String;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Text.Json;

@@ -172,7 +172,7 @@ namespace GrapeCity.DataVisualization.Chart
             _nodeTooltipOption = _processNodeTooltipOption(option);
             _flowTooltipOption = _processFlowTooltipOption(option);
 
-            _visualViewOrderComparer = new _SankeyVisualViewOrderComparer(this);
+            _visualViewOrderComparer = new SankeyViewOrderComparer(this);
         }
 
 

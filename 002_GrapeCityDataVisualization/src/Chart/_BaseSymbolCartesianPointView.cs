@@ -1,3 +1,4 @@
+using TSMath = GrapeCity.DataVisualization.TypeScript.Math;
 using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.DataVisualization;

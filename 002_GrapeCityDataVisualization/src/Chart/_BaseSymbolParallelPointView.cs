@@ -7,7 +7,6 @@ using PI = GrapeCity.DataVisualization.TypeScript.Math.MathConstants;
 using LN = GrapeCity.DataVisualization.TypeScript.Math.MathConstants.Ln;
 using Z = GrapeCity.DataVisualization.TypeScript.Math.MathConstants.Sqrt;
 using GrapeCity.DataVisualization.Serialization;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

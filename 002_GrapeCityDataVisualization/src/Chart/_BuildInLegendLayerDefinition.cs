@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public _BuildInLegendLayerDefinition()
         {
-            _frontLegendLayerViewBuilder = new _FrontLegendLayerViewBuilder();
+            _frontLegendLayerViewBuilder = new _FloatLegendLayerViewBuilder();
             _backLegendLayerViewBuilder = new _BackLegendLayerViewBuilder();
         }
 

@@ -6,7 +6,6 @@ using LongType = System.UInt64;
 namespace GrapeCity.DataVisualization.Chart
 {
     using System.Text.Json;
-    using GrapeCity.DataVisualization.Drawing;
     using GrapeCity.DataVisualization.Options;
     using GrapeCity.DataVisualization.TypeScript;
 

@@ -1,4 +1,4 @@
-using System;
+using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,7 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -161,7 +161,7 @@ namespace GrapeCity.DataVisualization.Chart
             var useDefaultSeparators = separators == null;
             separators = (separators == null ? _separators : separators);
             var wordArray = _getWrappedValues(s, separators);
-            var isXAxis = renderEngine.textWritingMode == TextWritingMode.vertical;
+            var isXAxis = renderEngine.textWritingMode == TextWritingMode.Vertical;
             var allSize = _measureString(renderEngine, s);
             var onlyOneLetterHeight = (isXAxis ? allSize.height : allSize.width) / s.Length;
             newLineCharOffsetWidth = Math.floor(((size) / onlyOneLetterHeight));

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _EllipseRegion(double cx, double cy, double rx, double ry)
         {
-            this._type = RegionType.Ellipse;
+            this._type = RegionType.EllipseRegion;
             this._cx = cx;
             this._cy = cy;
             this._rx = rx;

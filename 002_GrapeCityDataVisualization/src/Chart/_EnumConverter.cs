@@ -26,12 +26,12 @@ public class _EnumConverter : _JsonDeserializerConverter<int?>
 
     public override int? _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return _defaultValue;
         }
 
-        if (!json.isString() && !json.isNumber())
+        if (!json._isString() && !json._isNumber())
         {
             _processError(json, context, ErrorCode.LegalStringValueRequired);
             return _defaultValue;

@@ -1,5 +1,4 @@
 using System.Collections.Immutable;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Text.Json.Serialization;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Chart

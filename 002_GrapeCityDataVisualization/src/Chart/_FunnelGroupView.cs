@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Drawing;
 using System.Collections.Immutable;
 using System.Text.Json.Serialization;
 

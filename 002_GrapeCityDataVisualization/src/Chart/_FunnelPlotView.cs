@@ -1,7 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using System.Text.Json.Serialization;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Drawing;
 using System;
 using System.Collections.Immutable;
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GrapeCity.DataVisualization.TypeScript;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
 

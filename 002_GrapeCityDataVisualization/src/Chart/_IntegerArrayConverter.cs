@@ -13,11 +13,11 @@ public class _IntegerArrayConverter : _JsonDeserializerConverter<List<int>>
 
     public override List<int>? _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return null;
         }
-        if (json.isArray())
+        if (json._isArray())
         {
             var result = new List<int>();
             foreach (var item in json.asArray()!)
@@ -32,7 +32,7 @@ public class _IntegerArrayConverter : _JsonDeserializerConverter<List<int>>
             }
             return result;
         }
-        else if (json.isNumber())
+        else if (json._isNumber())
         {
             var value = this.toInteger(json, context);
             if (value == null)
@@ -50,13 +50,13 @@ public class _IntegerArrayConverter : _JsonDeserializerConverter<List<int>>
     /// </summary>
     private int? toInteger(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return null;
         }
-        if (json.isNumber())
+        if (json._isNumber())
         {
-            var jsonValue = json.asNumber();
+            var jsonValue = json._getNumber();
             //convert to integer (floor)
             if (!_Utility._isInteger(jsonValue))
             {

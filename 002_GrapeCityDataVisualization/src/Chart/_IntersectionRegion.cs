@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _IntersectionRegion(List<IClippingRegion> regions)
         {
-            this._type = RegionType.Intersection;
+            this._type = RegionType.IntersectionRegion;
             // The caller's list is stored without copying, so later changes to it change this
             // region.
             this._regions = regions;

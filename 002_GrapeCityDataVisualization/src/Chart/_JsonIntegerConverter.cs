@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (base._canConvert(json, context))
             {
                 // 3.0 passes this check, but 3.5 falls through and is reported as not an integer.
-                if (_Utility._isInteger(json._toDoubleFromNumber()))
+                if (_Utility._isInteger(json._getNumber()))
                 {
                     return true;
                 }
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override int _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            double value = json._toDoubleFromNumber();
+            double value = json._getNumber();
             if (_Utility._isInteger(value))
             {
                 return (int)value;

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override double _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            return json._toDoubleFromNumber();
+            return json._getNumber();
         }
     }
 }

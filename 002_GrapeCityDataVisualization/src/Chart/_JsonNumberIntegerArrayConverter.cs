@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (base._canConvert(json, context))
             {
-                double value = json._toDoubleFromNumber();
+                double value = json._getNumber();
 
                 // In non-strict mode a fractional number is still reported but accepted. NaN is
                 // always refused.
@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override List<int> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             // The value is floored, not rounded: 2.7 gives [2] and -2.5 gives [-3].
-            int value = (int)Math.floor(json._toDoubleFromNumber());
+            int value = (int)Math.floor(json._getNumber());
             return new List<int>() { value };
         }
 

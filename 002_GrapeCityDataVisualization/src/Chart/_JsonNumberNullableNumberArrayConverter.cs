@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override List<double?> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            double value = json._toDoubleFromNumber();
+            double value = json._getNumber();
             return new List<double?>() { value };
         }
     }

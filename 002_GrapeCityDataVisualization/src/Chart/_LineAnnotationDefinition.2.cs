@@ -5,6 +5,11 @@ namespace GrapeCity.DataVisualization.Chart
     public class _LineAnnotationDefinition<TOption> : _BaseAnnotationOverlayDefinition<TOption>, ILineAnnotationDefinition
         where TOption : class, ILineOverlayOption
     {
+        public _LineAnnotationDefinition(IPlotDefinition plotDefinition, TOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder = null)
+            : base(plotDefinition, option, legendSymbolViewBuilder)
+        {
+        }
+
         public ILineOverlayOption _getLineOverlayOption()
         {
             return (ILineOverlayOption)this._option;

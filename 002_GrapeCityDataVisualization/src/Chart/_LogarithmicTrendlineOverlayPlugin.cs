@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public class _LogarithmicTrendlineOverlayPlugin : IOverlayDefinitionBuilder
+	public class _LogarithmicTrendlineOverlayPlugin : IOverlayDefinitionBuilder, IPlugin
 	{
 		public static readonly _LogarithmicTrendlineOverlayPlugin _defaultPlugin = new _LogarithmicTrendlineOverlayPlugin();
 		public _LogarithmicTrendlineOverlayPlugin()

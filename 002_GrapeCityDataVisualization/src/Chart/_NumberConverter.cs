@@ -27,13 +27,13 @@ public class _NumberConverter : _JsonDeserializerConverter<double?>
     /// </summary>
     public override double? _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return _defaultValue;
         }
-        if (json.isNumber())
+        if (json._isNumber())
         {
-            var value = json.asNumber();
+            var value = json._getNumber();
             // In integer mode a fraction is reported with IntegerRequired and falls back to the
             // default without flooring, unlike the integer array converter.
             if (this._isInteger)

@@ -27,12 +27,12 @@ public class _OptionConverter : _BaseOptionConverter<IOption>
     {
         if (this._emptyReturnNull)
         {
-            if (json.isEmptyObject())
+            if (json._isEmptyObject())
             {
                 return null;
             }
         }
-        if (json.isNull())
+        if (json._isNull())
         {
             return null;
         }

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _PathRegion(IPath path)
         {
-            this._type = RegionType.Path;
+            this._type = RegionType.PathRegion;
             this._path = path;
         }
 

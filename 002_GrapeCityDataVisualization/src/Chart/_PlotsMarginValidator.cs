@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			else if (value < min)
 			{
-				if (option != null && option.Value.jsonIsUndefined() == false)
+				if (option != null && option.Value._isUndefined() == false)
 				{
 					this._processError(option.Value, propName, instance, ErrorCode.conversion_needed);
 				}
@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			else if (value > max)
 			{
-				if (option != null && option.Value.jsonIsUndefined() == false)
+				if (option != null && option.Value._isUndefined() == false)
 				{
 					this._processError(option.Value, propName, instance, ErrorCode.conversion_needed);
 				}

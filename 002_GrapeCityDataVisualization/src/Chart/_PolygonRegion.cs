@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -12,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _PolygonRegion(List<IPoint> points)
         {
-            this._type = RegionType.Polygon;
+            this._type = RegionType.PolygonRegion;
             this._points = points;
         }
 

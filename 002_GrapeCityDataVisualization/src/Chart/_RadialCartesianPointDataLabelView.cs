@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if ((x - center.x) * (x - center.x) + (y - center.y) * (y - center.y) > (radius * radius))
             {
-                return TextPosition.outEnd;
+                return TextPosition.Outside;
             }
             else
             {

@@ -176,16 +176,16 @@ namespace GrapeCity.DataVisualization.Chart
 		private List<IPoint> _buildTickPath(GrapeCity.DataVisualization.Options.IAxisOption option, ISize size, double height, double width, double angle_left) {
 			var centerPoint = DrawingFactory.buildPoint(this._center.x + angle_left * size.width, this._center.y + angle_left * size.height);
 			// A missing majorTicks option means outer; an unknown mark gives a zero-length path.
-			var tickMark = option.majorTicks == null ? TickMark.outer : option.majorTicks.Value;
+			var tickMark = option.majorTicks == null ? TickMark.Outside : option.majorTicks.Value;
 			if (tickMark == TickMark.Cross)
 			{
 				return new List<IPoint>() { DrawingFactory.buildPoint(centerPoint.x + height / 2, centerPoint.y - width / 2), DrawingFactory.buildPoint(centerPoint.x - height / 2, centerPoint.y + width / 2) };
 			}
-			if (tickMark == TickMark.outer)
+			if (tickMark == TickMark.Outside)
 			{
 				return new List<IPoint>() { DrawingFactory.buildPoint(centerPoint.x + height, centerPoint.y - width), centerPoint };
 			}
-			if (tickMark == TickMark.inner)
+			if (tickMark == TickMark.Inside)
 			{
 				return new List<IPoint>() { centerPoint, DrawingFactory.buildPoint(centerPoint.x - height, centerPoint.y + width) };
 			}

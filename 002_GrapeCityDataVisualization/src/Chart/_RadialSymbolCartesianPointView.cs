@@ -8,7 +8,6 @@ using System.Text.Json.Serialization.Metadata;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Drawing;
 
 
 namespace GrapeCity.DataVisualization.Chart

@@ -1,7 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
 using static GrapeCity.DataVisualization.TypeScript.Functions;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {

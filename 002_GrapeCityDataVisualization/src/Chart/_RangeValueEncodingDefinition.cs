@@ -25,7 +25,7 @@ public abstract class _RangeValueEncodingDefinition : _ValueEncodingDefinition,
     // #endregion
 
     public override string _getIdentifier() =>
-        _lowerFieldDefinition._dataField._name + "~" + _upperFieldDefinition._dataField._name;
+        _lowerFieldDefinition._getDataField()._name + "~" + _upperFieldDefinition._getDataField()._name;
 
     public override string _getLabel() => _lowerFieldDefinition!._label + "~" + _upperFieldDefinition!._label;
 }

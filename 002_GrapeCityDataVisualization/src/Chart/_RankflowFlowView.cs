@@ -175,7 +175,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         /// <returns></returns>
         protected override ShowNulls _getShowNulls() { 
-            return ShowNulls.Zero; 
+            return ShowNulls.Zeros; 
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         /// <returns></returns>
         protected override ShowNulls _getShowNaNs() { 
-            return ShowNulls.Zero; 
+            return ShowNulls.Zeros; 
         }
         
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.String;

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _RectangleRegion(double left, double top, double width, double height)
         {
-            this._type = RegionType.Rectangle;
+            this._type = RegionType.RectangleRegion;
             this._left = left;
             this._top = top;
             this._width = width;

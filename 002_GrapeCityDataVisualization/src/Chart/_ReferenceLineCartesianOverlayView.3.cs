@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using GrapeCity.DataVisualization.Drawing;
 using static GrapeCity.DataVisualization.Chart.Symbol;
 using static GrapeCity.DataVisualization.TypeScript.Array;
 using static GrapeCity.DataVisualization.TypeScript.Date;

@@ -2,7 +2,6 @@ using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
 using System.Runtime.CompilerServices;

@@ -95,7 +95,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     protected void _renderConnectingLine(IRender render, IRenderContext context)
     {
-      if (_option.connectingLineStyle == null)
+      if (__option.connectingLineStyle == null)
       {
         return;
       }
@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     protected void _applyConnectingLineStyle(IRender render)
     {
-      IStyleOption connectingLineStyle = _option.connectingLineStyle;
+      IStyleOption connectingLineStyle = __option.connectingLineStyle;
       if (connectingLineStyle != null)
       {
         IStyle style = _StyleUtility._buildStyle(null, null, null, null, null, null, null);

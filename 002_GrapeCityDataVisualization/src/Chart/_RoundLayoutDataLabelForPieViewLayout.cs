@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 using System;

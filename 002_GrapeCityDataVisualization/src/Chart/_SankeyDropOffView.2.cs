@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
             var padding = this._getStyle(new _RenderContext()).strokeWidth;            
             if(_PathUtil._contain(path, point.x, point.y) || _PathUtil._containStroke(path, _ShapeUtil._getAppropriateHitestPaddingBy(padding), point.x, point.y))
             {
-                IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.SankeyFlow);
+                IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.Flow);
                 if (prediction == null || (prediction != null && prediction.predicate(result)))
                 {
                     return result;

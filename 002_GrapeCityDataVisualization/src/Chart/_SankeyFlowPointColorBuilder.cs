@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
 				color = _getModeColor(v);
 
 				if (color == null)
-					color = _getColorFromPalette(v._getSankeyPlotView())._next();
+					color = _getColorFromPalette(v._getSankeyPlotView())._next(true);
 			}
 			else if (colorMode == SankeyColorMode.Source)
 				color = v._getSourceNodeView()._paletteColor;

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
     public abstract class _SankeyFlowView : _BasePointView<ISankeyPlotView, ISankeyFlowData>, ISankeyFlowView
     {
 
-        public override ElementType type => ElementType.SankeyFlow;
+        public override ElementType type => ElementType.Flow;
         public override IViewModel? parent => _getPlotView();
 
         public double? value => _weight;
@@ -23,6 +23,17 @@ namespace GrapeCity.DataVisualization.Chart
         private double _showWeight;
 
         public double? _weight { get; private set; }
+
+        protected _SankeyFlowView(ISankeyPlotView plotView, ISankeyFlowData data, IPointStyleBuilder pointStyleBuilder)
+            : base(plotView, data, pointStyleBuilder)
+        {
+            var plotDefinition = plotView._getSankeyPlotDefinition();
+            this._weight = data._weight;
+            this._showWeight = this._safeWeight(data._weight, plotDefinition);
+            this._mainDataLabelOption = this._getMainTextModel(plotDefinition);
+            this._plotConfigTooltipOption = this._getFlowTooltipOption(plotDefinition);
+            this._stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, plotDefinition._pluginCollection);
+        }
 
         public abstract ISankeyPlotView _getSankeyPlotView();
         public abstract ISankeyNodeView _getSourceNodeView();
@@ -127,12 +138,12 @@ namespace GrapeCity.DataVisualization.Chart
             var showNullsOption = plotDefinition._plotConfigOption.showNulls;
             var showNaNsOption = plotDefinition._plotConfigOption.showNaNs;
 
-            if (!weight.HasValue && showNullsOption == ShowNulls.Zero)
+            if (!weight.HasValue && showNullsOption == ShowNulls.Zeros)
             {
                 return 0.0;
             }
 
-            if ((TypeScript.Functions.isNaN(weight) && showNaNsOption == ShowNulls.Zero))
+            if ((TypeScript.Functions.isNaN(weight) && showNaNsOption == ShowNulls.Zeros))
             {
                 return 0.0;
             }

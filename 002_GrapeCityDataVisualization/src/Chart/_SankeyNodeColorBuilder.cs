@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (color == null)
             {
                 var colorIterator = _getColorIterator(sankeyPlotView);
-                color=colorIterator._next();
+                color=colorIterator._next(true);
             }
             return color;
         }

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
       this._textOption = textOption;
       this.__stringFormatting = stringFormatting != null ? 
         stringFormatting : _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders
-        ()._stringFormating((ReadOnlyLogicalFieldCollection) null, 
+        ()._stringFormating(null, 
         context._getSankeyPlotView()._getDefinition()._pluginCollection);
     }
 

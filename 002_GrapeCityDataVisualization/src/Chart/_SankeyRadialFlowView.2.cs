@@ -139,7 +139,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var path = this._buildFlowPath(this._sankeyPlotView(), startPoint, startControlPoint, endControlPoint, endPoint);
 
-            render.drawPath(path, startPoint.equalsWith(endControlPoint) && startControlPoint.equalsWith(endPoint) ? PathFillType.Winding : PathFillType.Evenodd, LineCap.Butt, LineJoin.Miter, null, null);
+            render.drawPath(path, startPoint.equalsWith(endControlPoint) && startControlPoint.equalsWith(endPoint) ? PathFillType.Nonzero : PathFillType.Evenodd, LineCap.Butt, LineJoin.Miter, null, null);
 
             render.restoreTransform();
         }

@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
                 textY = centerPoint.y - labelSize.height / 2;
 
             }
-            else if (position == Options.Position.north)
+            else if (position == Options.Position.Top)
             {
                 var point = DrawingFactory.buildPoint (nodeRect.left + nodeRect.width / 2, nodeRect.top);
 
@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
                     textY = point.y + offset;
                 }
             }
-            else if (position== Options.Position.west)
+            else if (position== Options.Position.Left)
             {
                 var point = DrawingFactory.buildPoint (nodeRect.left, nodeRect.top + nodeRect.height / 2);
                 textY = point.y - labelSize.height / 2;
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
                     textX = point.x + offset;
                 }
             }
-            else if (position == Options.Position.east)
+            else if (position == Options.Position.Right)
             {
                 var point = DrawingFactory.buildPoint (nodeRect.right, nodeRect.top + nodeRect.height / 2);
                 textY = point.y - labelSize.height / 2;
@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
                     textX = point.x - labelSize.width - offset;
                 }
             }
-            else if (position == Options.Position.south)
+            else if (position == Options.Position.Bottom)
             {
                 var point = DrawingFactory.buildPoint (nodeRect.left + nodeRect.width / 2, nodeRect.bottom);
                 textX = point.x - labelSize.width / 2;

@@ -4,7 +4,6 @@ using GrapeCity.DataVisualization.TypeScript;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override ISymbolCartesianPointView _createCartesianPointView(ICartesianSeriesView seriesView, ICartesianPointData data)
         {
             AxisMode axisMode = this._getAxisMode();
-            if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.xy)
+            if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.Cartesian)
             {
                 return new _XySymbolCartesianPointView(seriesView, data, seriesView._getCartesianPointViews().Count);
             }

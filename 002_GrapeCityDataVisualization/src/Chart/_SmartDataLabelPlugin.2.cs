@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (_isVertical(plotDefinition))
 			{
 				var position = option.position;
-				if (position == TextPosition.outsideEnd)
+				if (position == TextPosition.Outside)
 				{
 					return new _SmartDataPointLabelDefinition(plotDefinition, option);
 				}

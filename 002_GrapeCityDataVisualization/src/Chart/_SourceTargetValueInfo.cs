@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                     else if (_DataValueTypeUtility._isDate(this._source))
                     {
-                        format = this._stringFormatting.defaultFormat(DataType.DateTime);
+                        format = this._stringFormatting.defaultFormat(DataType.Date);
                     }
                 }
 

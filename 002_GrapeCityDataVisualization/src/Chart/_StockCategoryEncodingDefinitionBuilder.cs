@@ -20,11 +20,11 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 if (firstDataFieldDefinition != null)
                 {
-                    if (firstDataFieldDefinition._dataField is IDateDataField)
+                    if (firstDataFieldDefinition._getDataField() is IDateDataField)
                     {
                         return definition;
                     }
-                    if (firstDataFieldDefinition._dataField is IStringDataField)
+                    if (firstDataFieldDefinition._getDataField() is IStringDataField)
                     {
                         return definition;
                     }

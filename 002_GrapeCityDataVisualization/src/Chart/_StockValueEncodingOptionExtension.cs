@@ -32,14 +32,14 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             var jsonElement = source.Value;
             var strictMode = option is IOptionStrictMode optionStrictMode ? optionStrictMode._strictMode : null;
-            if (jsonElement.ValueKind == JsonValueKind.Object && jsonElement.hasProperty("field") && jsonElement.p("field").ValueKind == JsonValueKind.String)
+            if (jsonElement.ValueKind == JsonValueKind.Object && jsonElement._hasProperty("field") && jsonElement._getProperty("field").ValueKind == JsonValueKind.String)
             {
                 var fieldsValueEncodingOption = new _FieldsValueEncodingOption(jsonElement, strictMode);
                 if (fieldsValueEncodingOption.field != null)
                     return fieldsValueEncodingOption;
                 return null;
             }
-            if (jsonElement.ValueKind == JsonValueKind.Object && jsonElement.hasProperty("field") && jsonElement.p("field").ValueKind == JsonValueKind.Object)
+            if (jsonElement.ValueKind == JsonValueKind.Object && jsonElement._hasProperty("field") && jsonElement._getProperty("field").ValueKind == JsonValueKind.Object)
             {
                 var stockFieldValueEncodingOption = new _StockFieldValueEncodingOption(jsonElement, strictMode);
                 if (stockFieldValueEncodingOption.field != null)

@@ -15,7 +15,7 @@ public class _StringArrayConverter : _JsonDeserializerConverter<List<string>>
     /// </summary>
     public override List<string>? _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return null;
         }

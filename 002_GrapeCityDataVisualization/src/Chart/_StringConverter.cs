@@ -12,13 +12,13 @@ public class _StringConverter : _JsonDeserializerConverter<string?>
     /// </summary>
     public override string? _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return null;
         }
-        if (json.isString())
+        if (json._isString())
         {
-            return json.asString();
+            return json._getString();
         }
         _processError(json, context, ErrorCode.LegalStringValueRequired);
         return null;

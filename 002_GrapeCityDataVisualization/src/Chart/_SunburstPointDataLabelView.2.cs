@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
         private TextPosition _validatePosition(TextPosition position, IPoint center, double angle, double radius, ISize size,
             double offset, IRectangle plotView)
         {
-            if (position != TextPosition.OutEnd)
+            if (position != TextPosition.Outside)
             {
                 return position;
             }
@@ -55,10 +55,10 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (x < plotView.left || x > plotView.right || y < plotView.top || y > plotView.bottom)
             {
-                return TextPosition.InEnd;
+                return TextPosition.Inside;
             }
 
-            return TextPosition.OutEnd;
+            return TextPosition.Outside;
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         private void _updateLinePoints(IPoint center, double angle, double orgRadius, IPoint start, IPoint end)
         {
-            if (this._linePosition() == TextPosition.OutEnd)
+            if (this._linePosition() == TextPosition.Outside)
             {
                 var orgEnd = DrawingFactory.buildPoint(center.x + Math.cos(angle) * orgRadius,
                     center.y + Math.sin(angle) * orgRadius);
@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Chart
             var radius = pointView._getRadius();
             // Only OutEnd is checked against the plot area; InEnd and other positions are used as
             // given.
-            if (position == TextPosition.OutEnd)
+            if (position == TextPosition.Outside)
             {
                 position = this._validatePosition(position, center, angle, radius, size, offset, plotView);
             }
@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart
             IPoint end;
             // InEnd pulls the anchor inward by offset and puts the box on the centre side of it,
             // so the text lies over the segment.
-            if (position == TextPosition.InEnd)
+            if (position == TextPosition.Inside)
             {
                 radius -= offset;
                 end = DrawingFactory.buildPoint(center.x + Math.cos(angle) * radius, center.y + Math.sin(angle) * radius);

@@ -138,7 +138,7 @@ namespace GrapeCity.DataVisualization.Chart
                             foreach (var pointView in labelListItem.pointViews)
                             {
                                 var lbSize = pointView._measure(render, DrawingFactory.buildSize(30, 30))._size;
-                                if (groupSlot.group == global::GrapeCity.DataVisualization.Options.Group.Stacked)
+                                if (groupSlot.group == global::GrapeCity.DataVisualization.Options.Group.Stack)
                                 {
                                     mxHeightGroup += lbSize.height;
                                 }
@@ -174,7 +174,7 @@ namespace GrapeCity.DataVisualization.Chart
                                     {
 
                                         var point = DrawingFactory.buildPoint(scaleValue.Value, layoutRect.bottom);
-                                        if (groupSlot.group == global::GrapeCity.DataVisualization.Options.Group.Stacked)
+                                        if (groupSlot.group == global::GrapeCity.DataVisualization.Options.Group.Stack)
                                         {
 
                                             foreach (var pointView_ in labelListItem.pointViews)

@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ValueScaleType.Time;
+                return ValueScaleType.Date;
             }
         }
 

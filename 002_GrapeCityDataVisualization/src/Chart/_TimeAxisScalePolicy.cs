@@ -9,7 +9,7 @@ public class _TimeAxisScalePolicy:_BaseTimeAxisScalePolicy,IAxisScalePolicyBuild
 public static readonly _TimeAxisScalePolicy _timeAxisScalePolicy=new _TimeAxisScalePolicy();
 public IAxisScalePolicy buildAxisScalePolicy(IAxisModel owner,ValueScaleType scaleType){
 switch(scaleType){
-case ValueScaleType.Time:{
+case ValueScaleType.Date:{
 return this;}
 }
 return null;}

@@ -1,6 +1,5 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    using GrapeCity.DataVisualization.Drawing;
     using System;
     using System.Collections.Generic;
     using GrapeCity.DataVisualization.TypeScript;

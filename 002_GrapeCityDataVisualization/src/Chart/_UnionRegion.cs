@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _UnionRegion(List<IClippingRegion> regions)
         {
-            this._type = RegionType.Union;
+            this._type = RegionType.UnionRegion;
             // The caller's list is stored without copying, so later changes to it change this
             // region.
             this._regions = regions;

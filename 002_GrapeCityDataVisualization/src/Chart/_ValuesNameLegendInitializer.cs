@@ -88,7 +88,7 @@ namespace GrapeCity.DataVisualization.Chart {
                     if (_DataValueTypeUtility._isNumber(valueType)) {
                         format = stringFormatting.defaultFormat(DataType.Number, false);
                     } else if (_DataValueTypeUtility._isDate(valueType)) {
-                        format = stringFormatting.defaultFormat(DataType.DateTime, false);
+                        format = stringFormatting.defaultFormat(DataType.Date, false);
                     }
                 }
                 return stringFormatting.format(format, valueType, null);

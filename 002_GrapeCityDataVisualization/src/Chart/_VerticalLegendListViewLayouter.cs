@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
 			double height= default,centerHeight= default,bottomHeight= default;
 
 			childrenRectListOfAlignTop     = _rects.get(getAlignValue(VAlign.Top));
-			childrenRectListOfAlignCenter  = _rects.get(getAlignValue(VAlign.center));
+			childrenRectListOfAlignCenter  = _rects.get(getAlignValue(VAlign.Middle));
 			childrenRectListOfAlignBottom  = _rects.get(getAlignValue(VAlign.Bottom));
 
 			childrenRectListOfAlignBottom.reverse();

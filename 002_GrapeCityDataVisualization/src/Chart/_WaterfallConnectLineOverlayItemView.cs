@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

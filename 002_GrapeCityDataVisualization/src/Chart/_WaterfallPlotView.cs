@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override bool _isRectangleBar()
 		{
-			return this._getAxisMode() == AxisMode.xy;
+			return this._getAxisMode() == AxisMode.Cartesian;
 		}
 	}
 }

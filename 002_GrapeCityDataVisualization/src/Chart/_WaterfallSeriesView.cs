@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 			AxisMode mode = this._getAxisMode();
 			if (data is IWaterfallTotalPointDataModel)
 			{
-				if(mode == AxisMode.polar)
+				if(mode == AxisMode.Radial)
 				{
 					return new _TotalPolygonalWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 				}
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return new _TotalWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 			}
 
-			if (mode == AxisMode.polar)
+			if (mode == AxisMode.Radial)
 			{
 				return new _PolygonalWaterfallPointView<TDefinition, _WaterfallSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, this._getCartesianPointViews().Count, this._getCartesianPlotView()._pointViewLayouter);
 			}

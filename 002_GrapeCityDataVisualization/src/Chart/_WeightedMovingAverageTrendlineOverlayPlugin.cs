@@ -1,7 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart {
 	using GrapeCity.DataVisualization.Options;
 	using GrapeCity.DataVisualization.String;
-	using GrapeCity.DataVisualization.Drawing;
 	using GrapeCity.DataVisualization.TypeScript;
 	using GrapeCity.DataVisualization;
 

@@ -58,9 +58,9 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				switch (textPlacement)
 				{
-					case Options.Placement.Above:
+					case Options.Placement.Top:
 						return Options.Position.Above;
-					case Options.Placement.Below:
+					case Options.Placement.Bottom:
 						return Options.Position.Below;
 					case Options.Placement.Right:
 						return Options.Position.Right;
@@ -105,10 +105,10 @@ namespace GrapeCity.DataVisualization.Chart
 			rectangle = _getRectangle();
 
 			var textPosition = _position();
-			var linePlacement = _option.placement;
+			var linePlacement = __option.placement;
 			var position = _calculatePosition(textPosition, linePlacement);
 			var maxSize = DrawingFactory.buildSize(maxWidth, 30);
-			var currentOffset = _option.offset;
+			var currentOffset = __option.offset;
 			var lineContentSize = _measure(render, maxSize)._size;
 
 			IPoint startPoint = null, center = rectangle.center.clone();

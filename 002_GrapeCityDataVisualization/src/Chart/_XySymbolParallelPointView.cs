@@ -1,7 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
 using static GrapeCity.DataVisualization.TypeScript.Functions;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

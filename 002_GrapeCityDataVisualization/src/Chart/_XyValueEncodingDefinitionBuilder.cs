@@ -35,7 +35,7 @@ public class _XyValueEncodingDefinitionBuilder : IValueEncodingDefinitionBuilder
                     if (sorts != null && sorts.Count > 0) {
                         xSortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(
                             ArrayExtension.get(sorts, 0), plotDefinition._dataSchema,
-                            xDataField!._dataField._name);
+                            xDataField!._getDataField()._name);
                     }
 
                     IFilterDefinition? filterDefinition = null;
@@ -55,7 +55,7 @@ public class _XyValueEncodingDefinitionBuilder : IValueEncodingDefinitionBuilder
                         if (sorts != null && sorts.Count > 1) {
                             ySortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(
                                 ArrayExtension.get(sorts, 1), plotDefinition._dataSchema,
-                                yDataField!._dataField._name);
+                                yDataField!._getDataField()._name);
                         }
 
                         return new _XyValueEncodingDefinition(plotDefinition,

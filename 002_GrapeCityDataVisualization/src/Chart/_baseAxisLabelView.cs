@@ -177,7 +177,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this.__textView == null)
             {
-                this.__textView = new _TextView(this, this.label, this._textOverflow(), null, default(GrapeCity.DataVisualization.Options.HAlign), GrapeCity.DataVisualization.Options.VAlign.center, this._getStyle(), this._getHoverStyle(), this._textAlignment(), this._wordSeparators);
+                this.__textView = new _TextView(this, this.label, this._textOverflow(), null, default(GrapeCity.DataVisualization.Options.HAlign), GrapeCity.DataVisualization.Options.VAlign.Middle, this._getStyle(), this._getHoverStyle(), this._textAlignment(), this._wordSeparators);
             }
             return this.__textView;
         }

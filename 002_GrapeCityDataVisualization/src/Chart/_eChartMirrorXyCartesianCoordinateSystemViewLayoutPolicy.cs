@@ -94,30 +94,30 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (baseOrigin.HasValue)
             {
-                if (viewPosition == Position.start)
+                if (viewPosition == Position.Top)
                 {
                     axisViewRect.top = baseOrigin.Value - axisViewHeight;
                 }
-                else if (viewPosition == Position.end)
+                else if (viewPosition == Position.Bottom)
                 {
                     axisViewRect.top = baseOrigin.Value;
                 }
             }
-            else if (viewPosition == Position.start)
+            else if (viewPosition == Position.Top)
             {
                 axisViewRect.top = layoutRect.top - axisViewHeight;
             }
-            else if (viewPosition == Position.end)
+            else if (viewPosition == Position.Bottom)
             {
                 axisViewRect.top = layoutRect.bottom;
             }
             if (otherSideRect != null)
             {
-                if (LabelPosition == Position.start)
+                if (LabelPosition == Position.Top)
                 {
                     otherSideRect.top = layoutRect.top - otherSideAxisViewHeight.Value;
                 }
-                else if (LabelPosition == Position.end)
+                else if (LabelPosition == Position.Bottom)
                 {
                     otherSideRect.top = layoutRect.bottom;
                 }
@@ -171,19 +171,19 @@ namespace GrapeCity.DataVisualization.Chart
                 axisViewWidth);
             IRectangle otherSideRect = hasOtherSide ? DrawingFactory.buildRectangle(0, plotLogicRect.top, plotLogicRect.height, otherSideAxisViewWidth.Value) : null;
 
-            if (viewPosition == Position.start)
+            if (viewPosition == Position.Left)
             {
                 axisViewRect.left = axisViewRect.left - axisViewWidth;
             }
 
             if (otherSideRect != null)
             {
-                if (LabelPosition == Position.start)
+                if (LabelPosition == Position.Left)
                 {
                     otherSideRect.left = layoutRect.left - otherSideAxisViewWidth.Value;
                     padding._left -= otherSideAxisViewWidth.Value;
                 }
-                else if (LabelPosition == Position.end)
+                else if (LabelPosition == Position.Right)
                 {
                     otherSideRect.left = layoutRect.right;
                     padding._right -= otherSideAxisViewWidth.Value;

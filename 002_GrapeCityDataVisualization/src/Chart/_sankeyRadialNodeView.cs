@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
                 this._graphicsShape = new _PathGraphicsShape
                 (
                     resultPath,
-                    GrapeCity.DataVisualization.Options.PathFillType.NonZero,
+                    GrapeCity.DataVisualization.Options.PathFillType.Nonzero,
                     GrapeCity.DataVisualization.Options.LineCap.Butt,
                     GrapeCity.DataVisualization.Options.LineJoin.Miter,
                     this._buildStyle(),
@@ -236,7 +236,7 @@ namespace GrapeCity.DataVisualization.Chart
             // 鼠标位置是否命中
             if (this._isPointInNode(this, point))
             {
-                IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.SankeyNode, null);
+                IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.Node, null);
                 if (prediction != null)
                 {
                     if (prediction == null || prediction.predicate(result) == false)

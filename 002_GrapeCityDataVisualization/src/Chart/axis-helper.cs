@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             foreach (var rule in rules)
             {
-                if (rule._option.type == ConditionalFormattingRuleType.axisLabel)
+                if (rule._option.type == "axis")
                 {
                     var axisLabelViews = axisView._labelViews();
 
@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     List<IConfigPluginOption> options = new List<IConfigPluginOption>();
 
-                    pluginCollection = axisView._getCoordinateSystemView()._getDefinition()._pluginCollection;
+                    pluginCollection = axisView._getCoordinateSystemView()._getCoordinateSystemDefinition()._pluginCollection;
 
                     rule = _BuildInConditionalFormattingRuleBuilderCollection._defaultBuildInConditionalFormattingRuleBuilders()._conditionalFormattingRule(ruleOption, options, pluginCollection);
 

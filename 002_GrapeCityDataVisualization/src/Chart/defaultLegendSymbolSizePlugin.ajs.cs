@@ -11,8 +11,8 @@ namespace GrapeCity.DataVisualization.Chart
         public _DefaultLegendSymbolSizePlugin()
         {
             name = "_DefaultLegendSymbolSizePlugin";
-            type = DataVisualization.VisibilityPluginType.LEGEND_ITEM_SYMBOL_POLICY;
-            priority = DataVisualization.VisibilityPluginPriority.DEFAULT;
+            type = "LegendItemSymbolPolicy";
+            priority = -7;
         }
 
         public ILegendItemSymbolPolicy _buildLegendSymbolPolicy(IConfigPluginOption option)
@@ -33,8 +33,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == VisibilityPluginName._defaultPaletteFontPlugin ||
-                name == VisibilityPluginName._defaultLegendSymbolSizePlugin
+            if (name == nameof(ILegendItemSymbolPolicyBuilder) ||
+                name == nameof(_DefaultLegendSymbolSizePlugin)
                 )
             {
                 return this;

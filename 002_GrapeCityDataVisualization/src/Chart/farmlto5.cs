@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (this._getAxisMode() == AxisMode.Cartesian)
             {
                 FunnelType funnelType = _FunnelUtility._calculateFunnelType(this._getDefinition()._getDvConfigOption(), this._getDefinition()._plotConfigOption);
-                if (funnelType == FunnelType.@default)
+                if (funnelType == FunnelType.Default)
                 {
                     if (this._barBottom() != this._barTop())
                     {

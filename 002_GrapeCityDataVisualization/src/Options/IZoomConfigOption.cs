@@ -798,6 +798,8 @@ namespace GrapeCity.DataVisualization.Options
         Pixel = 3,
         Enum = 4,
         Available = 5,
+        Auto = 6,
+        Scale = 7,
     }
 
     /// type of value scale.

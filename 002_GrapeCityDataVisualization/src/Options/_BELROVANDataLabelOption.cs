@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private ConnectingLineType _connectingLineType = ConnectingLineType.none;
+		private ConnectingLineType _connectingLineType = ConnectingLineType.Always;
 
 		[_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(DataLabelAngleType))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(DataLabelAngleType))]
@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private BELROVANPosition _position = BELROVANPosition.end;
+		private BELROVANPosition _position = BELROVANPosition.Outside;
 
 		[_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(DataLabelAxisPlacement))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(DataLabelAxisPlacement))]
@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private DataLabelAxisPlacement _xPlacement = DataLabelAxisPlacement.inside;
+		private DataLabelAxisPlacement _xPlacement = DataLabelAxisPlacement.Near;
 
 		[_JsonDeserializerConverter(typeof(_JsonStringEnumConverter), true, typeof(DataLabelAxisPlacement))]
         [_JsonDeserializerConverter(typeof(_JsonNumberEnumConverter), true, typeof(DataLabelAxisPlacement))]
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Options
                 }
             }
         }
-		private DataLabelAxisPlacement _yPlacement = DataLabelAxisPlacement.inside;
+		private DataLabelAxisPlacement _yPlacement = DataLabelAxisPlacement.Near;
 
 		[_JsonDeserializerConverter(typeof(_JsonNullConverter), false)]
         [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), false, nameof(_BELROVANShapeOption))]

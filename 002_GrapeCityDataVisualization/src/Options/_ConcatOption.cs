@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public _ConcatOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
         {
-            _type = ConcatType.Horizontal;
+            _type = ConcatType.Start;
             _customArray = null;
             if (option != null)
                 JsonOption.to(this, option, strictMode);

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Options {
       }
     }
     private double? _value = null;
-    private ErrorBarErrorType _errorType = ErrorBarErrorType.tValue;
+    private ErrorBarErrorType _errorType = ErrorBarErrorType.StandardDeviation;
     private ErrorBarDirection _direction = ErrorBarDirection.Both;
     private IStyleOption _style = null;
     private string _label = null;

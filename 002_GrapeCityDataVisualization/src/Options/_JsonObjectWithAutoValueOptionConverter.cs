@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Options
 				var optionType = _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, "type"), typeof(ValueOptionType)) is int typeValue ? _EnumExtension._enumValueToEnum<ValueOptionType>(typeValue, typeof(ValueOptionType)) : (ValueOptionType?)null;
 				switch (optionType)
 				{
-					case ValueOptionType.scale:
+					case ValueOptionType.Scale:
 						{
 							var widthOptionType = _JsonElementExtension._hasProperty(json, "widthOptionType") ? _JsonElementExtension._getProperty(json, "widthOptionType") : default(JsonElement);
 							if (_EnumExtension._toEnumValueOrNull(widthOptionType, typeof(HeaderFooterWidthOptionType)) == null)
@@ -38,14 +38,14 @@ namespace GrapeCity.DataVisualization.Options
 				var optionType = _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, "type"), typeof(ValueOptionType)) is int typeValue ? _EnumExtension._enumValueToEnum<ValueOptionType>(typeValue, typeof(ValueOptionType)) : (ValueOptionType?)null;
 				switch (optionType)
 				{
-					case ValueOptionType.scale:
+					case ValueOptionType.Scale:
 						if (!_JsonElementExtension._hasProperty(json, "widthOptionType") || _EnumExtension._toEnumValueOrNull(_JsonElementExtension._getProperty(json, "widthOptionType"), typeof(HeaderFooterWidthOptionType)) == null)
 						{
 							return null;
 						}
 						var valueOption = new _ValueOption(null, context._strictMode);
 						valueOption._setOption(json);
-						valueOption.type = ValueOptionType.scale;
+						valueOption.type = ValueOptionType.Scale;
 						valueOption.value = double.NaN;
 						return valueOption;
 				}

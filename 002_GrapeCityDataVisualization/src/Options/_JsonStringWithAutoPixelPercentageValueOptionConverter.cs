@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Options
             {
                 var res = new _ValueOption(null, context._strictMode);
                 res._setOption(json);
-                res.type = ValueOptionType.auto;
+                res.type = ValueOptionType.Auto;
                 res.value = default;
                 return res;
             }

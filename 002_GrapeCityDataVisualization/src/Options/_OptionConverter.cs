@@ -4,11 +4,21 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using static GrapeCity.DataVisualization.Chart._Constants;
+using dt = global::dq;
 
 namespace GrapeCity.DataVisualization.Options
 {
     public class _JsonObjectTransformOptionConverter : _BaseJsonObjectConverter<ITransformOption>
     {
+        private static readonly string s_propertyName_type = dt.j("", 59483);
+        private static readonly string s_propertyName_measures = dt.j("", 62553);
+        private static readonly string s_propertyName_expression = dt.j("", 57957);
+        private static readonly string s_propertyName_as = dt.j("", 59105);
+        private static readonly string s_propertyName_unpivot = dt.j("", 63580);
+        private static readonly string s_propertyName_groupBy = dt.j("", 61881);
+        private static readonly string s_propertyName_group = dt.j("", 58452);
+        private static readonly string s_propertyName_start = dt.j("", 62308);
+
         public _JsonObjectTransformOptionConverter(bool strictMode) : base(strictMode) { }
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
@@ -138,6 +148,8 @@ namespace GrapeCity.DataVisualization.Options
 
     public class _JsonObjectValueEncodingOptionConverter : _BaseJsonObjectConverter<IValueEncodingOption>
     {
+        private static readonly string s_propertyName_value = dt.j("", 59939);
+
         public _JsonObjectValueEncodingOptionConverter(bool strictMode) : base(strictMode) { }
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)

@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Options
         }
         public _ParallelAxisOption(System.Text.Json.JsonElement? option = default(System.Text.Json.JsonElement?), bool? strictMode = default(bool?)) : base(default(System.Text.Json.JsonElement?), strictMode)
         {
-            type = GrapeCity.DataVisualization.Options.AxisType.@base;
+            type = GrapeCity.DataVisualization.Options.AxisType.X;
             __xDirectionViewSize = default(double?);
             __titlePosition = default(TitlePosition);
             __titleGap = default(double?);

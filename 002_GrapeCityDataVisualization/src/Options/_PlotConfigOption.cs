@@ -733,7 +733,7 @@ namespace GrapeCity.DataVisualization.Options
             this._axisMode = AxisMode.Cartesian;
             this._symbols = null;
             this._swapAxes = false;
-            this._clippingMode = ClippingMode.AxisRange;
+            this._clippingMode = ClippingMode.None;
             this._showNulls = ShowNulls.Gaps;
             this._showNaNs = ShowNulls.Gaps;
             this._lineAspect = LineAspect.Default;

@@ -177,7 +177,7 @@ namespace GrapeCity.DataVisualization.Options
             _aggregate = null;
             _value = null;
             _label = null;
-            _detailLevel = DetailLevel.all;
+            _detailLevel = DetailLevel.Group;
             _arguments = null;
             if (option != null)
             {

@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Options
         public _TrendlineTextOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
         {
             equation = false;
-            placement = LinePlacement.Default;
+            placement = LinePlacement.Start;
             textStyle = null;
             position = AnnotationPosition.Top;
             rSquaredValue = false;

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Options
         public _ValueOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
         {
             value = 1D;
-            type = ValueOptionType.Value;
+            type = ValueOptionType.Number;
             if (option != null)
             {
                 JsonOption.to(this, option, strictMode);

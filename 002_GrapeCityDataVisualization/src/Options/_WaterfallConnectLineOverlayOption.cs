@@ -1,5 +1,6 @@
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
+using dt = global::dq;
 
 namespace GrapeCity.DataVisualization.Options
 {
@@ -29,7 +30,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public _WaterfallConnectLineOverlayOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
         {
-            __type = _Constants.WATERFALL_CONNECTOR_LINE_TYPE_1;
+            __type = dt.j("", 62645);
             connectorLineStyle = null;
             if (option != null)
             {
