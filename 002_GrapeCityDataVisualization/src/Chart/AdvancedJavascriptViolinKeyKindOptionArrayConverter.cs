@@ -122,7 +122,7 @@ namespace GrapeCity.DataVisualization.Chart
     				return str;
     			}
     			IIdentifierProxy identifierProxy = _identifierProxy();
-    			DataValueType dataValueType = engine.evaluate(expression, identifierProxy, _owner._getDefinition()._getPlotDefinition()._plotConfigOption.plugins, _owner._getDefinition()._pluginCollection);
+    			DataValueType dataValueType = engine.evaluate(expression, identifierProxy, _owner._getAnnotationOverlayDefinition()._getPlotDefinition()._plotConfigOption.plugins, _owner._getAnnotationOverlayDefinition()._pluginCollection);
     			return (dataValueType != (DataValueType)null) ? dataValueType.toString() : "";
     		}
     	}
@@ -137,12 +137,12 @@ namespace GrapeCity.DataVisualization.Chart
     		}
     	}
 
-    	public bool _bindAttachmentManager(AttachmentAgentManager attachManager, string bindStateType)
+    	public bool _bindAttachmentManager(_AttachmentAgentManager attachManager, string bindStateType)
     	{
     		bool result = ds.@a(0) != 0;
     		if (_annotation != null && attachManager != null)
     		{
-    			IAttachmentAgent tabKeyAttachmentAgent = _annotation._bind(new ProxyAttachmentAgentManager(attachManager, this));
+    			IAttachmentAgent tabKeyAttachmentAgent = _annotation._bind(new _ProxyAttachmentAgentManager(attachManager, this));
     			if (tabKeyAttachmentAgent != null)
     			{
     				result = ds.@a(1) != 0;

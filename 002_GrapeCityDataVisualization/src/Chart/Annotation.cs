@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IAnnotation : IWithContains
+    public interface IAnnotation : IWithContains, IQueryInterface
     {
         ITransformInfo _getTransformInfo();
         void _applyCustomStyle(IStyle style);

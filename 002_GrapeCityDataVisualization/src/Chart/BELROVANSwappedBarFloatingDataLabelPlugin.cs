@@ -27,7 +27,15 @@ namespace GrapeCity.DataVisualization.Chart
         public static readonly BELROVANSwappedBarFloatingDataLabelPlugin defaultPlugin = new BELROVANSwappedBarFloatingDataLabelPlugin();
         private bool _isNumericAxis(IPlotDefinition plotDefinition)
         {
-            return plotDefinition._plotConfigOption.axisMode == AxisMode.linear || plotDefinition._plotConfigOption.axisMode == AxisMode.logarithmic;
+            foreach (var axisOption in plotDefinition._axisOptions)
+            {
+                if (axisOption != null && axisOption.type == AxisType.X && axisOption.scale != null
+                    && (axisOption.scale.type == ValueScaleType.Linear || axisOption.scale.type == ValueScaleType.Logarithmic))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plotDefinition,

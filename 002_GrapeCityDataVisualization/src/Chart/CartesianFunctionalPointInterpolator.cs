@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Chart
             var plotMode = groupView._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
 
             double iterator;
-            if (plotMode == AxisMode.Stacked || plotMode == AxisMode.Stacked100)
+            if (groupView._isStack())
                 iterator = this.getIterator(groupView, scaleRange)!.Value;
             else
                 iterator = this.getVerticalIterator(xAxisView, scaleRange);

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.Bubble;
+                return ElementType.Series;
             }
         }
         public IParallelPlotData _getParallelPlot()

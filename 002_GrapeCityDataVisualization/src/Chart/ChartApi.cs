@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
         ///
         /// @internal _hostAttachmentManager
         ///
-        AttachmentAgentManager _hostAttachmentManager();
+        _AttachmentAgentManager _hostAttachmentManager();
 
         ///
         /// @internal _positionTextAnnotation

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart

@@ -36,11 +36,6 @@ namespace GrapeCity.DataVisualization.Chart {
         Inside = 2,
         Outside = 3,
     }
-    public enum LegendVisualType {
-        Buildin = 0,
-        Itemized = 1,
-        Linear = 2,
-    }
     public enum PositionLabelResultCode {
         Success = 0,
         NoSpace = 1,

@@ -249,6 +249,15 @@ namespace GrapeCity.DataVisualization.Chart
     }
 }
 
+namespace GrapeCity.DataVisualization.Chart
+{
+    public enum LegendVisualType {
+        Buildin = 0,
+        Itemized = 1,
+        Linear = 2,
+    }
+}
+
 namespace GrapeCity.DataVisualization.Options
 {
     public enum Aggregate {

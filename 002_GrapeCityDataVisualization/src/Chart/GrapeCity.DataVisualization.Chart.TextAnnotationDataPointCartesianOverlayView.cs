@@ -2,7 +2,6 @@ using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart {
     public class _TextAnnotationDataPointCartesianOverlayView<TOwnerView, TOption, TDefinition> : _BaseShapeAnnotationDataPointCartesianOverlayView<TOwnerView, TOption, TDefinition>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.String;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Drawing;
 using System.Linq;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -167,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (cpDataModel is ICartesianCategoryPlotData &&
 				xDimension._getDefinition()._getDefaultScaleType() == _DataScaleType.category &&
 				yDimension._getDefinition()._getDefaultScaleType() != _DataScaleType.category &&
-				showNulls == ShowNulls.category) {
+				showNulls == ShowNulls.Connected) {
 
 				//for line series
 				var xGroups = dataModel._getCartesianGroupData()._x()._dimensionValues();
@@ -301,7 +300,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public List<ICartesianPointView> _viewportPointViews()
 		{
 			var pointViews = this._filterPointViews();
-			return ArrayExtension.filter<ICartesianPointView>(pointViews, a => a._dataScaleFilteredType != _DataScaleFilteredType.out_of_range);
+			return ArrayExtension.filter<ICartesianPointView>(pointViews, a => a._dataScaleFilteredType != _DataScaleFilteredType.FilterOut);
 		}
 
 		public bool _canAppendPointView()
@@ -356,7 +355,7 @@ namespace GrapeCity.DataVisualization.Chart
 						var value1 = index1.Value;
 						var value2 = index2.Value;
 
-						if (pointView._dataScaleFilteredType == _DataScaleFilteredType.out_of_range || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.out_of_range) {
+						if (pointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut) {
 							return false;
 						}
 
@@ -388,42 +387,42 @@ namespace GrapeCity.DataVisualization.Chart
 						if (result.Count > 0) {
 							foreach (var result0 in result) {
 								var value = this._getPointViews()[result0];
-								if (value._dataScaleFilteredType == _DataScaleFilteredType.out_of_range) {
+								if (value._dataScaleFilteredType == _DataScaleFilteredType.FilterOut) {
 									return true;
 								}
 
-								if (value._getDisplayValue() != null && value._getDisplayValue().value == null && showNulls == ShowNulls.none) {
+								if (value._getDisplayValue() != null && value._getDisplayValue().value == null && showNulls == ShowNulls.Gaps) {
 									return false;
 								}
-								if (Functions.isNaN(value._getDisplayValue().value) && showNaNs == ShowNulls.none) {
+								if (Functions.isNaN(value._getDisplayValue().value) && showNaNs == ShowNulls.Gaps) {
 									return false;
 								}
 
 								if (!value._isRangePointView()) {
-									if (value._getDisplayValue().previous == null && showNulls == ShowNulls.none) {
+									if (value._getDisplayValue().previous == null && showNulls == ShowNulls.Gaps) {
 										return false;
 									}
-									if (Functions.isNaN(value._getDisplayValue().previous) && showNaNs == ShowNulls.none) {
+									if (Functions.isNaN(value._getDisplayValue().previous) && showNaNs == ShowNulls.Gaps) {
 										return false;
 									}
 								}
 							}
 
 							if (result.Count != value2 - value1 - 1) {
-								if (showNulls == ShowNulls.category) {
+								if (showNulls == ShowNulls.Connected) {
 									return true;
 								}
-								if (showNulls == ShowNulls.none) {
+								if (showNulls == ShowNulls.Gaps) {
 									return false;
 								}
 							}
 							return true;
 						}
 						else {
-							if (showNulls == ShowNulls.category) {
+							if (showNulls == ShowNulls.Connected) {
 								return true;
 							}
-							if (showNulls == ShowNulls.none) {
+							if (showNulls == ShowNulls.Gaps) {
 								return false;
 							}
 							return true;
@@ -441,7 +440,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 
 
-			if (pointView._dataScaleFilteredType == _DataScaleFilteredType.out_of_range || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.out_of_range) {
+			if (pointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut) {
 				return false;
 			}
 
@@ -466,22 +465,22 @@ namespace GrapeCity.DataVisualization.Chart
 
 			foreach (var result0 in pointIndexes) {
 				var value = this._getPointViews()[result0];
-				if (value._dataScaleFilteredType == _DataScaleFilteredType.out_of_range) {
+				if (value._dataScaleFilteredType == _DataScaleFilteredType.FilterOut) {
 					return true;
 				}
 
-				if (value._getDisplayValue() != null && value._getDisplayValue().value == null && showNulls == ShowNulls.none) {
+				if (value._getDisplayValue() != null && value._getDisplayValue().value == null && showNulls == ShowNulls.Gaps) {
 					return false;
 				}
-				if (Functions.isNaN(value._getDisplayValue().value) && showNaNs == ShowNulls.none) {
+				if (Functions.isNaN(value._getDisplayValue().value) && showNaNs == ShowNulls.Gaps) {
 					return false;
 				}
 
 				if (!value._isRangePointView()) {
-					if (value._getDisplayValue().previous == null && showNulls == ShowNulls.none) {
+					if (value._getDisplayValue().previous == null && showNulls == ShowNulls.Gaps) {
 						return false;
 					}
-					if (Functions.isNaN(value._getDisplayValue().previous) && showNaNs == ShowNulls.none) {
+					if (Functions.isNaN(value._getDisplayValue().previous) && showNaNs == ShowNulls.Gaps) {
 						return false;
 					}
 				}

@@ -10,6 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         IDefinition,
         IWithDvConfigOption,
         IWithPlotAreaOption,
+        IWithTooltipDefinition,
         IWithLegendOptionPicker,
         IWithPaletteColorProvider,
         IWithValueColorProvider,

@@ -8,7 +8,8 @@ namespace GrapeCity.DataVisualization.Chart
         ILabelView,
         IRectangleViewMetrics,
         IRectangleLayoutView,
-        IViewWithHitTest
+        IViewWithHitTest,
+        IViewModel
     {
         /// <summary>
         /// Reports how label text that does not fit is handled.

@@ -10,7 +10,8 @@ namespace GrapeCity.DataVisualization.Chart
         IHoverView,
         ISelectingView,
         IRectangleViewMetrics,
-        IViewWithHitTest
+        IViewWithHitTest,
+        IViewModel
     {
         /// <summary>
         /// Item and symbol sizes are settable, so layout can store the sizes it measures.

@@ -12,7 +12,8 @@ namespace GrapeCity.DataVisualization.Chart
         IRectangleLayoutView,
         IDisposable,
         IWithLabelViewTraversal,
-        IViewWithHitTest
+        IViewWithHitTest,
+        IViewModel
     {
         ILegendOption _option { get; }
 

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <param name="encodingDefinition">Specifies the encoding definition</param>
         /// <param name="argumentsOption">Specifies the argument option</param>
         public LightnessLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition, ILightnessLegendArgumentsOption argumentsOption)
-            :base(plotDefinition, legendType, LegendVisualType.Linear, encodingDefinition)
+            :base(plotDefinition, legendType, _LegendVisualType.Linear, encodingDefinition)
         {
             this._argumentsOption = argumentsOption;
         }

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.Options;
 using System;
 

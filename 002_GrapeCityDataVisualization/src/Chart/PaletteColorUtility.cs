@@ -6,6 +6,9 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class PaletteColorUtility
     {
+        // Name of the preset palette an empty palette string stands for: the first (default) Palette member.
+        public const string DefaultPaletteName = nameof(GrapeCity.DataVisualization.Options.Palette.Standard);
+
         public static List<string> getPaletteColors(string paletteName)
         {
             if (paletteName == "閫氱敤")

@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Drawing;
 using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart

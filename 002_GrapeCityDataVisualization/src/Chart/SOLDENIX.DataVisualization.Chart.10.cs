@@ -415,6 +415,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
     public interface IAnnotationOverlayView: IOverlayView, IPlotAdditionView, IView, IQueryInterface, IIdentityView, IViewModel, IModel {
         IAnnotationOverlayDefinition _getAnnotationOverlayDefinition();
+        GrapeCity.DataVisualization.Options.IAnnotationOverlayOption _getAnnotationOverlayOption();
         string _type();
         System.Collections.Generic.List<IAnnotationOverlayItemView> _getAnnotationOverlayItemViews();
         IStyle _annotationStyle();

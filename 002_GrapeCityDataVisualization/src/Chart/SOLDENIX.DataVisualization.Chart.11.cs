@@ -3,7 +3,6 @@ namespace GrapeCity.DataVisualization.Chart {
     using System.Collections.Generic;
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.String;
-    using GrapeCity.DataVisualization.Drawing;
     using GrapeCity.DataVisualization.Options;
     using System.Text.Json;
 

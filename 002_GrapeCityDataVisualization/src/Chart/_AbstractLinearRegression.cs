@@ -46,8 +46,8 @@ namespace GrapeCity.DataVisualization.Chart
             }
             var k = ArrayExtension.map(actual, (System.Double? v) => v != null ? v.Value : 0d);
             var l = ArrayExtension.map(predicted, (System.Double? v) => v != null ? v.Value : 0d);
-            var m = ArrayExtension.reduce(k, (double a, double b) => a + b, 0d) / (k.Count);
-            var n = ArrayExtension.reduce(l, (double a, double b) => a + b, 0d) / (l.Count);
+            var m = ArrayExtension.reduce<double>(k, (double a, double b) => a + b, 0d) / (k.Count);
+            var n = ArrayExtension.reduce<double>(l, (double a, double b) => a + b, 0d) / (l.Count);
             covariance = actualVariance = predictedVariance = 0d;
             i = 0;
             for (; i < k.Count; i = i + 1)

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var dataFieldDefinition = _DataFieldDefinitionBuilder._dataFieldDefinitionBuilder._buildDataFieldDefinition(fields.get(0), plotDefinition._dataSchema, labels.Count > 0 ? labels.get(0) : null);
                     if (dataFieldDefinition != null)
                     {
-                        return new _AggregateFieldEncodingDefinition(plotDefinition, dataFieldDefinition, _NativeExtension._toNonNullEnum(option.aggregate, Aggregate.None));
+                        return new _AggregateFieldEncodingDefinition(dataFieldDefinition, _EnumExtension._toNonNullEnum(option.aggregate, Aggregate.None));
                     }
                 }
             }

@@ -44,10 +44,10 @@ namespace GrapeCity.DataVisualization.Chart
 			aggregateFunctions._set(Aggregate.Max, _CompareAggregate._getMaxAggregate());
 			aggregateFunctions._set(Aggregate.Min, _CompareAggregate._getMinAggregate());
 			aggregateFunctions._set(Aggregate.Range, _RangeAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.stDev, _StandardDeviationAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.var, _VarianceAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.stDevP, _PopulationStandardDeviationAggregate._getDefaultAggregate());
-			aggregateFunctions._set(Aggregate.varP, _PopulationVarianceAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.StandardDeviation, _StandardDeviationAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.Variance, _VarianceAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.PopulationStandardDeviation, _PopulationStandardDeviationAggregate._getDefaultAggregate());
+			aggregateFunctions._set(Aggregate.PopulationVariance, _PopulationVarianceAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.CountOfAll, _CountOfAllAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.CountDistinct, _CountDistinctAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.Last, _LastAggregate._getDefaultAggregate());

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public abstract class _AggregateNumberFieldEncodingLegendDefinition : _BaseAggregateFieldEncodingLegendDefinition<IAggregateNumberFieldLegendEncodingDefinition>, IAggregateNumberFieldEncodingLegendDefinition
     {
-        public _AggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, LegendVisualType legendVisualType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
+        public _AggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, _LegendVisualType legendVisualType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
             : base(plotDefinition, legendType, legendVisualType, encodingDefinition)
         {
         }
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return new _RangeDataPointItemizedLegendDataModel(this);
             }
 
-            if (this._getVisualType() == LegendVisualType.pseudoColorGradient)
+            if (this._getVisualType() == _LegendVisualType.pseudoColorGradient)
             {
                 return new _ColorLinearPointLegendDataModel(this);
             }

@@ -28,11 +28,11 @@ namespace GrapeCity.DataVisualization.Chart
                     return value;
                 }
 
-                _processValueOptionError(value, threat: true, propName, instance, min: 0);
-                return _ValueOptionExtension._percentageValueOption(0);
+                _processValueOptionError(value, isExpectedValueType: true, propName, instance, minValue: 0);
+                return _ValueOptionExtension._percentageValueOption(0, null);
             }
 
-            _processValueOptionError(value, threat: false, propName, instance);
+            _processValueOptionError(value, isExpectedValueType: false, propName, instance);
 
             return null;
         }

@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart
             yDir = _Vector2dFactory._buildVerticalVector();
             var axisMode = groupView._getAxisMode();
 
-            if (axisMode == AxisMode.Radar || axisMode == AxisMode.Radial)
+            if (axisMode == AxisMode.Polygonal || axisMode == AxisMode.Radial)
             {
                 if(!sweep.HasValue)
                 {
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             IVector2d yDir = null, xDir = null;
             var axisMode = pointView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getAxisMode();
-            if (axisMode == AxisMode.Radar || axisMode == AxisMode.Radial)
+            if (axisMode == AxisMode.Polygonal || axisMode == AxisMode.Radial)
             {
                 if (pointView is IBarRadialCartesianPointView)
                 {
@@ -195,7 +195,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? originAngle = null;
             var axisMode = groupView._getAxisMode();
 
-            if (axisMode == AxisMode.Radar || axisMode == AxisMode.Radial)
+            if (axisMode == AxisMode.Polygonal || axisMode == AxisMode.Radial)
             {
                 axisView = groupView._horizontalAxisView() as IRadialAxisView;
                 originAngle = axisView._getOriginAngle();

@@ -1,3 +1,4 @@
+using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _AreaCartesianGroupView<TOwnerView, TData> : _BaseCartesianGroupView<ICartesianPlotDefinition, TOwnerView, TData, IAreaCartesianSeriesView>, IAreaCartesianGroupView

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
     public _AreaCartesianPlotDefinitionPlugin()
     {
       this.name = "X/Y plot data definition plugin";
-      this.type = PlotType.Area;
+      this.type = "area";
       this.priority = 0;
     }
 
@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)
     {
-      if (option.type == PlotType.Area)
+      if (option.type == "area")
       {
         return new _AreaCartesianPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option);
       }

@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_isStack())
             {
-                return ShowNulls.Break;
+                return ShowNulls.Gaps;
             }
 
             return base._showNulls();
@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_isStack())
             {
-                return ShowNulls.Break;
+                return ShowNulls.Gaps;
             }
 
             return base._showNaNs();

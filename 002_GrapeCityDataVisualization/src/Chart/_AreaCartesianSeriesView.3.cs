@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override ISymbolCartesianPointView _createPointView(ICartesianPointData data)
         {
-            return _getAxisMode() == AxisMode.XY
+            return _getAxisMode() == AxisMode.Cartesian
                 ? (ISymbolCartesianPointView)new _XySymbolCartesianPointView<_AreaCartesianSeriesView<TOwnerView>>(this, data, _getPointViews().Count)
                 : new _PolarSymbolCartesianPointView<_AreaCartesianSeriesView<TOwnerView>>(this, data, _getPointViews().Count);
         }
@@ -306,11 +306,11 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
             var style = new _QuadrangleStyleOption();
-            style._mergeQuadrangleStyleOption(seriesQuadrangleStyle);
-            style._mergeQuadrangleStyleOption(seriesCustomSelectedQuadrangleStyle);
-            style._mergeQuadrangleStyleOption(chartCustomSelectedQuadrangleStyle);
-            style._mergeQuadrangleStyleOption(seriesCustomUnselectedQuadrangleStyle);
-            style._mergeQuadrangleStyleOption(chartCustomHoverQuadrangleStyle);
+            _QuadrangleStyleOptionExtension._mergeQuadrangleStyleOption(style, seriesQuadrangleStyle);
+            _QuadrangleStyleOptionExtension._mergeQuadrangleStyleOption(style, seriesCustomSelectedQuadrangleStyle);
+            _QuadrangleStyleOptionExtension._mergeQuadrangleStyleOption(style, chartCustomSelectedQuadrangleStyle);
+            _QuadrangleStyleOptionExtension._mergeQuadrangleStyleOption(style, seriesCustomUnselectedQuadrangleStyle);
+            _QuadrangleStyleOptionExtension._mergeQuadrangleStyleOption(style, chartCustomHoverQuadrangleStyle);
             return style;
         }
         #endregion
@@ -324,7 +324,7 @@ namespace GrapeCity.DataVisualization.Chart
                 && rectangle.contains(point)
                 && _contains(point.x, point.y))
             {
-                var hitTarget = new HitTestResult(point, this, this, ElementType.Area, null);
+                var hitTarget = new HitTestResult(point, this, this, ElementType.Series, null);
                 if (prediction != null && !prediction.predicate(hitTarget))
                 {
                     return null;
@@ -371,7 +371,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region IQueryElement
         public IShapeSegment _findSegment(IPoint point)
         {
-            if (_getAxisMode() == AxisMode.XY)
+            if (_getAxisMode() == AxisMode.Cartesian)
             {
                 var pointViews = _viewportPointViews();
                 for (int i = 0; i < pointViews.Count - 1; i += 1)
@@ -464,7 +464,7 @@ namespace GrapeCity.DataVisualization.Chart
             var isStack = groupView._getCartesianPlotView()._isStack();
             var canAppendPointView = _canAppendPointView();
             var cachedPoints = points.slice();
-            if (axisMode != AxisMode.XY && isCategoryEncoding && !isStack && canAppendPointView)
+            if (axisMode != AxisMode.Cartesian && isCategoryEncoding && !isStack && canAppendPointView)
             {
                 cachedPoints.push(cachedPoints.get(0));
             }
@@ -559,7 +559,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (baseLines == null) return;
             var axisMode = _getCartesianGroupView()._getAxisMode();
             var isCategoryEncoding = _isCategoryXEncoding();
-            if (axisMode == AxisMode.XY || (isCategoryEncoding && !_isSameLocation(upLine.get(0), upLine.get(upLine.Count - 1))))
+            if (axisMode == AxisMode.Cartesian || (isCategoryEncoding && !_isSameLocation(upLine.get(0), upLine.get(upLine.Count - 1))))
             {
                 var lines = baseLines._getLocationsOnBaseLine(dataValueXs.get(0), dataValueXs.get(dataValueXs.Count - 1));
                 if (dataValueXs.Count == 1 && lines.Count > 0)
@@ -573,13 +573,13 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var isStack = _getCartesianGroupView()._isStack();
-            if (axisMode != AxisMode.XY && isCategoryEncoding && !isStack && downLines.Count > 0)
+            if (axisMode != AxisMode.Cartesian && isCategoryEncoding && !isStack && downLines.Count > 0)
             {
                 downLines.Add(new _XyLocation(downLines.get(0)._getX(), downLines.get(0)._getY()));
             }
 
             var detailValue = _getCartesianSeriesDataModel()._detailValue();
-            if (detailValue != null && detailValue._definition()._group == _CartesianSeriesDataDetailValueGroup.Upper)
+            if (detailValue != null && detailValue._definition()._group == Group.Stack)
             {
                 baseLines._mergeDataValuesToBaseLine(dataValueXs, dataValueYUppers);
             }
@@ -645,7 +645,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public void _renderSeriesGraphicShape(IRender render, IRenderContext context, List<ISeriesAreaPiece> seriesShape)
         {
-            bool isCartisian = _getDefinition()._plotConfigOption.axisMode == AxisMode.XY;
+            bool isCartisian = _getDefinition()._plotConfigOption.axisMode == AxisMode.Cartesian;
             foreach (var area in seriesShape)
             {
                 render.beginTransform();
@@ -684,7 +684,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var lineAspect = this.lineAspect;
 
-                if (lineAspect == LineAspect.line)
+                if (lineAspect == LineAspect.Default)
                 {
                     _segmentedLineBuilder = new _AreaShapeSegmentedLineBuilder();
                     return _segmentedLineBuilder;
@@ -703,7 +703,7 @@ namespace GrapeCity.DataVisualization.Chart
                 else
                 {
                     var swapAxis = _getSwapAxes();
-                    if (_getAxisMode() == AxisMode.XY)
+                    if (_getAxisMode() == AxisMode.Cartesian)
                     {
                         _segmentedLineBuilder = new _AreaShapeStepLineBuilder(lineAspect, swapAxis);
                     }
@@ -766,7 +766,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private bool _isRangeIgnoreStyle(ISeriesAreaPiece piece)
         {
-            if (_getAxisMode() != AxisMode.XY) return false;
+            if (_getAxisMode() != AxisMode.Cartesian) return false;
             var traverseContext = new _IsLowerAllZeroTraverseContext();
             piece._traverseLowerPoint<_IsLowerAllZeroTraverseContext>(_IsLowerAllZeroTraverseCallback, traverseContext);
             return traverseContext._allZero;

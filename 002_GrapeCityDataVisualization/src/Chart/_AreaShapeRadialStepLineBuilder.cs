@@ -60,11 +60,11 @@ namespace GrapeCity.DataVisualization.Chart
 
         private string getLineAspectName(LineAspect lineAspect)
         {
-            if (lineAspect == LineAspect.Before)
+            if (lineAspect == LineAspect.StepLeft)
             {
                 return "begin";
             }
-            else if (lineAspect == LineAspect.After)
+            else if (lineAspect == LineAspect.StepRight)
             {
                 return "end";
             }

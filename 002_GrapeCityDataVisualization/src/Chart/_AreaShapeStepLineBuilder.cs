@@ -70,11 +70,11 @@ namespace GrapeCity.DataVisualization.Chart
 
         private string toStepPosition(LineAspect lineAspect)
         {
-            if (lineAspect == LineAspect.StepStart)
+            if (lineAspect == LineAspect.StepLeft)
             {
                 return "start";
             }
-            else if (lineAspect == LineAspect.StepEnd)
+            else if (lineAspect == LineAspect.StepRight)
             {
                 return "end";
             }

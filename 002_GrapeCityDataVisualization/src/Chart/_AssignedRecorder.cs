@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
                 obj = _Utility._getPropertyValue(obj, path[i]);
                 if (obj == null)
                     break;
-                if (Functions.TypeOf(obj) != TypeOf.objectType)
+                if (Functions.TypeOf(obj) != "object")
                     break;
             }
             return null;
@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
                     _Utility._setPropertyValue(obj, path[i], newObj);
                     v = newObj;
                 }
-                else if (Functions.TypeOf(obj) != TypeOf.objectType)
+                else if (Functions.TypeOf(obj) != "object")
                     return;
                 obj = v;
             }

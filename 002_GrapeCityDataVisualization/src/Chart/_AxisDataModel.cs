@@ -50,11 +50,11 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					continue;
 				}
-				if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.auto)
+				if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
 				{
 					hasAuto = true;
 				}
-				else if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.time)
+				else if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Date)
 				{
 					hasTime = true;
 				}
@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					hasDate = true;
 				}
-				else if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.number)
+				else if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Linear)
 				{
 					hasNumber = true;
 				}
@@ -70,11 +70,11 @@ namespace GrapeCity.DataVisualization.Chart
 
 			if (hasNumber)
 			{
-				return ValueScaleType.number;
+				return ValueScaleType.Linear;
 			}
 			if (hasTime)
 			{
-				return ValueScaleType.time;
+				return ValueScaleType.Date;
 			}
 			if (hasDate)
 			{
@@ -82,9 +82,9 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (hasAuto)
 			{
-				return ValueScaleType.auto;
+				return ValueScaleType.Ordinal;
 			}
-			return ValueScaleType.number;
+			return ValueScaleType.Linear;
 		}
 
 
@@ -142,19 +142,19 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		/// <summary>
-		/// Maps an axis position back to a data value. On a week scale it is always a date. On
-		/// other non-auto scales it is the raw value of the first dimension value that matches
+		/// Maps an axis position back to a data value. On a date scale it is always a date. On
+		/// other non-ordinal scales it is the raw value of the first dimension value that matches
 		/// numerically, or null.
 		/// </summary>
 		public DataValueType _getDimensionValue(double value)
 		{
 			var scaleType = this._getValueScaleType();
-			if (scaleType == ValueScaleType.week)
+			if (scaleType == ValueScaleType.Date)
 			{
 				return new Date(value, null);
 			}
 
-			if (scaleType != ValueScaleType.auto)
+			if (scaleType != ValueScaleType.Ordinal)
 			{
 				foreach (var dimension in this._getOrderedDimensions())
 				{
@@ -172,12 +172,12 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 
-			// On an auto scale the plain number is kept unless the first usable field of an auto
+			// On an ordinal scale the plain number is kept unless the first usable field of an ordinal
 			// dimension calls for a date.
 			DataValueType dataValue = value;
 			foreach (var dimension in this._getOrderedDimensions())
 			{
-				if (dimension._getDefinition()._getDefaultScaleType() != ValueScaleType.auto)
+				if (dimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
 				{
 					continue;
 				}
@@ -206,7 +206,7 @@ namespace GrapeCity.DataVisualization.Chart
 						// Unaggregated and count values keep the position's meaning, so they are
 						// read as dates. Other aggregates stay numeric.
 						if (aggregateValueFieldEncodingDefinition._aggregate == null ||
-							aggregateValueFieldEncodingDefinition._aggregate == Aggregate.none ||
+							aggregateValueFieldEncodingDefinition._aggregate == Aggregate.None ||
 							aggregateValueFieldEncodingDefinition._aggregate == Aggregate.Count)
 							dataValue = new Date(value, null);
 					}

@@ -12,14 +12,14 @@ namespace GrapeCity.DataVisualization.Chart
 			IAxisView axisView = traversal as IAxisView;
 
 			IPlotAreaView plotAreaView = axisView._getCoordinateSystemView()._getLayoutView()._getPlotAreaView();
-            traversal._traverseLabelView((ILabelView labelView, ITraverseContext traverseContext) =>
+            traversal._traverseLabelView<ITraverseContext>((ILabelView labelView, ITraverseContext traverseContext) =>
             {
                 if (labelView is IAxisLabelView)
                 {
                     bool setOverlp = _overlapWithAllOverLaped(labelView, plotAreaView);
                     (labelView as IAxisLabelView)._setOverlap(setOverlp);
                 }
-            });
+            }, null);
 		}
 
 		bool _overlapWithAllOverLaped(ILabelView checkingLabelView, IPlotAreaView plotAreaView)

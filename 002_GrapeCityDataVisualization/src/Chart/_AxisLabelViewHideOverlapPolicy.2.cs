@@ -12,14 +12,14 @@ namespace GrapeCity.DataVisualization.Chart
 			IAxisView axisView = traversal as IAxisView;
 
 			var plotAreaView = axisView._getCoordinateSystemView()._getLayoutView()._getPlotAreaView();
-            traversal._traverseLabelView((ILabelView labelView, ITraverseContext traverseContext) =>
+            traversal._traverseLabelView<ITraverseContext>((ILabelView labelView, ITraverseContext traverseContext) =>
             {
                 if (labelView is IAxisLabelView)
                 {
                     bool shouldOverlap = _shouldOverlap(axisView, (labelView as IAxisLabelView), plotAreaView);
                     (labelView as IAxisLabelView)._setOverlap(shouldOverlap);
                 }
-            });
+            }, null);
 		}
 
 		bool _shouldOverlap(IAxisView axisView, IAxisLabelView checkingLabelView, IPlotAreaView plotAreaView)

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (value.type != ValueOptionType.Number)
             {
-                _processValueOptionError(value, threat: false, propName, instance);
+                _processValueOptionError(value, isExpectedValueType: false, propName, instance);
                 return null;
             }
 

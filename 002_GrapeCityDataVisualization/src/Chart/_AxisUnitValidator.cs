@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IJsonSchemaDescription _getJsonSchemaDescription()
         {
-            return new _JsonSchemaNumberDescription(exclusiveMinimum: 0);
+            return new _JsonSchemaNumberDescription(min: 0, exclusiveMin: true);
         }
     }
 }

@@ -352,7 +352,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         private bool _isConditionalLabelTranslate(_BELROVANDataLabelFrame currentLabel)
         {
-            if (currentLabel.option.position == DataLabelPosition._Inside)
+            if (currentLabel.option.position == BELROVANPosition.Inside)
             {
                 return true;
             }

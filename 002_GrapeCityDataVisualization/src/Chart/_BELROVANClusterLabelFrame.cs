@@ -7,6 +7,12 @@ namespace GrapeCity.DataVisualization.Chart
         private string _shape;
         private readonly IPlotView _plot;
         private IGCESDataLabelOption _option;
+        public _BELROVANClusterLabelFrame(IPlotView plot, string text, IGCESDataLabelOption option)
+            : base(plot, () => text, option.connectingLineStyle)
+        {
+            this._plot = plot;
+            this._option = option;
+        }
         public IGCESDataLabelOption option
         {
             get
@@ -41,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override void _layoutLabel(IRender render, IRenderContext context)
         {
             base._layoutLabel(render, context);
-            if (option.connectingLineType == DataLabelConnectingLineType.Auto)
+            if (option.connectingLineType == ConnectingLineType.Auto)
             {
                 showConnectingLine = true;
             }

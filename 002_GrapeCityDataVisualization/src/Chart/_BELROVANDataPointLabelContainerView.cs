@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart {
 					{
 						if (pointView is ISymbolCartesianPointView)
 						{
-							agentManager = new AttachmentAgentManager(new AttachmentAgent[]
+							agentManager = new _AttachmentAgentManager(new _AttachmentAgent[]
 							{
 								new _BelrovanCartesianSymbolPointAttachmentAgent<ISymbolCartesianPointView>((ISymbolCartesianPointView)pointView, option, shape),
 								new _BelrovanRectangleViewPointAttachmentAgent<ISymbolCartesianPointView>((ISymbolCartesianPointView)pointView, option, shape)
@@ -49,14 +49,14 @@ namespace GrapeCity.DataVisualization.Chart {
 						}
 						else if (pointView is IBarRadialCartesianPointView)
 						{
-							agentManager = new AttachmentAgentManager(new AttachmentAgent[]
+							agentManager = new _AttachmentAgentManager(new _AttachmentAgent[]
 							{
 								new _BelrovanCartesianDonutPointViewAttachmentAgent<IBarRadialCartesianPointView>((IBarRadialCartesianPointView)pointView, option, shape)
 							});
 						}
 						else if (pointView is IBarCartesianPointView)
 						{
-							agentManager = new AttachmentAgentManager(new AttachmentAgent[]
+							agentManager = new _AttachmentAgentManager(new _AttachmentAgent[]
 							{
 								new _BelrovanRectangleViewPointAttachmentAgent<IBarCartesianPointView>((IBarCartesianPointView)pointView, option, shape)
 							});
@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart {
 					}
 					else if (pointView is ISunburstPointView)
 					{
-						agentManager = new AttachmentAgentManager(new AttachmentAgent[]
+						agentManager = new _AttachmentAgentManager(new _AttachmentAgent[]
 						{
 							new _BelrovanSunburstDonutPointViewAttachmentAgent<ISunburstPointView>((ISunburstPointView)pointView, option, shape),
 						});
@@ -200,7 +200,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
 		/// <summary>
 		/// Only cartesian plots in cartesian axis mode, or an unlisted mode, keep labels inside.
-		/// Spider, single and non-cartesian plots do not.
+		/// Radial, polygonal and non-cartesian plots do not.
 		/// </summary>
 		bool _labelShouldStayInside(IPlotView plotView)
 		{
@@ -209,8 +209,8 @@ namespace GrapeCity.DataVisualization.Chart {
 				var axisMode = plotView._getDefinition()._plotConfigOption.axisMode;
 				switch (axisMode)
 				{
-					case AxisMode.spider:
-					case AxisMode.single:
+					case AxisMode.Polygonal:
+					case AxisMode.Radial:
 						return false;
 					case AxisMode.Cartesian:
 					default:
@@ -243,7 +243,7 @@ namespace GrapeCity.DataVisualization.Chart {
 				{
 					continue;
 				}
-				if (v.option.position != BELROVANPosition.inEnd)
+				if (v.option.position != BELROVANPosition.Inside)
 				{
 					continue;
 				}
@@ -275,7 +275,7 @@ namespace GrapeCity.DataVisualization.Chart {
 				var textShape = (IRotatableLabelShapePrototype)v._getContent();
 				textShape._position(BELROVANPosition.Inside);
 				v._layoutLabel(render, context);
-				textShape._position(BELROVANPosition.inEnd);
+				textShape._position(BELROVANPosition.Inside);
 			}
 		}
 

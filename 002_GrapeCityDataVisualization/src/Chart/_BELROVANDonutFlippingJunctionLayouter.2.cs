@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
             labelShape = shape;
         }
 
-        public IPoint _getJunction(IMatrix matrix, PointAttachInfo info)
+        public IPoint _getJunction(IMatrix matrix, _PointAttachInfo info)
         {
             var labelBox = this.labelShape._box();
             if (info is _BELROVANDonutFlippingPointAttachInfo)

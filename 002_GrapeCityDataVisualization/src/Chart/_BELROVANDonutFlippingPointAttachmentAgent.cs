@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;
 
-    public class _BELROVANDonutFlippingPointAttachInfo : PointAttachInfo
+    public class _BELROVANDonutFlippingPointAttachInfo : _PointAttachInfo
     {
         private bool xDirIsInsideField;
         public bool xDirIsInside
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
             return (this._pointView()._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._isSwapedAxes() == false);
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _buildAttachInfo(this._pointView(), placementField, positionField);
         }
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             positionField = position;
         }
 
-        private PointAttachInfo _buildAttachInfo(IBarRadialCartesianPointView pointView, Placement placement, AnnotationPosition position)
+        private _PointAttachInfo _buildAttachInfo(IBarRadialCartesianPointView pointView, Placement placement, AnnotationPosition position)
         {
             var point = DrawingFactory.buildPoint(0, 0);
             var donutPointView = pointView;
@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
             double angle = 0;
             bool isPositive = default(bool);
 
-            if (placement == Placement._Bottom || placement == Placement._End || placement == Placement._Start)
+            if (placement == Placement.Bottom || placement == Placement.Right || placement == Placement.Left)
             {
                 isPositive = pointView._isPositive();
             }
@@ -90,7 +90,7 @@ namespace GrapeCity.DataVisualization.Chart
                 xDirIsInside = !xDirIsInside;
             }
 
-            if (position == AnnotationPosition._Outside)
+            if (position == AnnotationPosition.Outside)
             {
                 xDirIsInside = !xDirIsInside;
             }

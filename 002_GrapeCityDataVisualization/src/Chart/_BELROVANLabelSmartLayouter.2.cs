@@ -209,7 +209,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             // Connecting lines are changed only for the Smart type. Other types keep whatever
             // setting the labels already have.
-            if (this.option.connectingLineType != GrapeCity.DataVisualization.Options.ConnectingLineType.Smart)
+            if (this.option.connectingLineType != GrapeCity.DataVisualization.Options.ConnectingLineType.Auto)
                 return;
 
             for (int index = 0; index < packs.Count; ++index)

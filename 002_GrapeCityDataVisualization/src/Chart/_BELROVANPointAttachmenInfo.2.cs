@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Attachment info that also records whether axes were swapped, the signed placement values
     /// along each axis, and, for horizontal sunburst labels, the radial angle of the anchor.
     /// </summary>
-    public class _BELROVANPointAttachmenInfo : PointAttachInfo
+    public class _BELROVANPointAttachmenInfo : _PointAttachInfo
     {
         private bool _swapped;
         private double _xposition;

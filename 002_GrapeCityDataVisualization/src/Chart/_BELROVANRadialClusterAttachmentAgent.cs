@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return _pointView is _StackRadialBarCluster;
         }
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _getPointInfo(_pointView as IStackRadialBarCluster, _option.xPlacement, _option.yPlacement, _option.angle);
         }
@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return false;
         }
-        protected PointAttachInfo _getPointInfo(IStackRadialBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
+        protected _PointAttachInfo _getPointInfo(IStackRadialBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
         {
             var _plot = view._plotView();
             if (view._visible() == false)
@@ -129,7 +129,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var vTangent = _Vector2dFactory._buildVector(TypeScript.Math.cos(angle - TypeScript.Math.PI / 2), TypeScript.Math.sin(angle - TypeScript.Math.PI / 2));
                 var vNormalAngle = vNormal._angle(_Vector2dFactory._buildHorizontalVector());
                 var deltaAngle = 0.0;
-                if (_BelrovanLabelUtility.xor(angleType == DataLabelAngleType.Vertical, swapAxes))
+                if (_BelrovanLabelUtility.xor(angleType == DataLabelAngleType.ParallelToY, swapAxes))
                 {
                     deltaAngle += -TypeScript.Math.PI / 2;
                 }

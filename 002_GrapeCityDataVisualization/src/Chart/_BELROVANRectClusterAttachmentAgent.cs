@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._pointView is _StackBarCluster;
         }
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _getPointInfo(this._pointView as IStackBarCluster, this._option.xPlacement, this._option.yPlacement, this._option.angle);
         }
@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
             _option = option;
             _shape._setJunctionLayouter(new _BELROVANLabelJunctionLayouter(option, shape));
         }
-        protected PointAttachInfo _getPointInfo(IStackBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
+        protected _PointAttachInfo _getPointInfo(IStackBarCluster view, DataLabelAxisPlacement xplacement, DataLabelAxisPlacement yplacement, DataLabelAngleType angleType)
         {
             var _plot = view._plotView();
             var pointRect = view._rectangle();
@@ -89,7 +89,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (angleType != DataLabelAngleType.Horizontal)
             {
                 // vertical/normal
-                if (_BelrovanLabelUtility.xor(angleType == DataLabelAngleType.Vertical, swapAxes))
+                if (_BelrovanLabelUtility.xor(angleType == DataLabelAngleType.ParallelToY, swapAxes))
                 {
                     _shape._setAngle(-TypeScript.Math.PI / 2);
                 }

@@ -8,9 +8,9 @@ namespace GrapeCity.DataVisualization.Chart {
 			if(plotView is ICartesianPlotView) {
 				var  cartesianPlotView  =  plotView as ICartesianPlotView;
 				var  axisMode  =  cartesianPlotView._getAxisMode();
-				// Cartesian views use the Cartesian layouter, except in axis modes xy7 and xy11.
+				// Cartesian views use the Cartesian layouter, except in axis modes radial and polygonal.
 				// Those modes, like non-Cartesian views, get the generic layouter.
-				if(axisMode!=GrapeCity.DataVisualization.Options.AxisMode.xy7&&axisMode!=GrapeCity.DataVisualization.Options.AxisMode.xy11) {
+				if(axisMode!=GrapeCity.DataVisualization.Options.AxisMode.Radial&&axisMode!=GrapeCity.DataVisualization.Options.AxisMode.Polygonal) {
 					return new _BELROVANCartesianSmartLayouter(cartesianPlotView,option);
 				}
 			}

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
       // Only the first label's position is checked; inside labels on every chart skip thinning
       // entirely.
-      if (labels[0].label.option.position == DataLabelPosition.inside)
+      if (labels[0].label.option.position == BELROVANPosition.Inside)
       {
         return;
       }
@@ -74,9 +74,9 @@ namespace GrapeCity.DataVisualization.Chart
       IPoint origin = plotView._rectangle().center;
       double d = Math.d(plotView._rectangle().width, plotView._rectangle().height) / 24.0;
 
-      if (plotView is ICartesianPlotView && (axisMode == AxisMode.angle || axisMode == AxisMode.spider))
+      if (plotView is ICartesianPlotView && (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal))
       {
-        // On angle or spider axes the radial axis radius replaces the plot-size value as the ring
+        // On radial or polygonal axes the radial axis radius replaces the plot-size value as the ring
         // measure.
         d = ((plotView as ICartesianPlotView)._xAxisView() as IRadialAxisView)._radius;
       }
@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart
       // Bucket count is never below 30, so each sector spans at most 12 degrees.
       var count = Math.d(ringArea/avg, 30.0);
 
-      if ((plotView is ICartesianPlotView && (axisMode == AxisMode.angle || axisMode == AxisMode.spider)) ||
+      if ((plotView is ICartesianPlotView && (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)) ||
           (plotView is IHierarchicalPlotView && plotView is ISunburstPlotView))
       {
         var angleBuckets = count;
@@ -156,16 +156,16 @@ namespace GrapeCity.DataVisualization.Chart
     private static bool _isCircularStack(IBarCartesianPlotView plotView)
     {
       var axisMode = plotView._getDefinition()._plotConfigOption.axisMode;
-      // Angle mode counts as circular unless axes are swapped or it is a single-dimension stack;
-      // spider mode is circular only in that stacked case.
-      if (axisMode == AxisMode.angle)
+      // Radial mode counts as circular unless axes are swapped or it is a single-dimension stack;
+      // polygonal mode is circular only in that stacked case.
+      if (axisMode == AxisMode.Radial)
       {
         if (plotView._isSwapedAxes())
           return false;
         else
           return !(plotView._isStack() && plotView._xAxisView()._getDimensions().Count == 1);
       }
-      if (axisMode == AxisMode.spider)
+      if (axisMode == AxisMode.Polygonal)
       {
         return (plotView._isStack() && plotView._xAxisView()._getDimensions().Count == 1);
       }

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var dstPoint = DrawingFactory.buildPoint(0, 0);
             var idx = 0;
-            var max = -MathExtension.Infinity;
+            var max = -Functions.Infinity;
             for (int i = 0; i < srcPoints.Count; i++)
             {
                 var point = srcPoints.@get(i);

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return _pointView()._getSwapAxes();
         }
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _getPointInfo(_pointView(), _hAlign, _vAlign);
         }
@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._hAlign = hAlign;
             this._vAlign = vAlign;
         }
-        protected PointAttachInfo _getPointInfo(IBarXyCartesianPointView pointView, SwapBarHAlign hAlign, VAlign vAlign)
+        protected _PointAttachInfo _getPointInfo(IBarXyCartesianPointView pointView, SwapBarHAlign hAlign, VAlign vAlign)
         {
             var rectangle = _getRectangle(pointView);
             IPoint point = DrawingFactory.buildPoint(0, 0);
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 point.y = rectangle.top;
             }
-            return new PointAttachInfo(point, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector()._reverse());
+            return new _PointAttachInfo(point, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector()._reverse());
         }
     }
 }

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart {
         private IStyle _buildStyle(IRenderContext context) {
             IStyle symbolStyle = _StyleUtility._buildStyle();
             _StyleUtility._applyStyle(symbolStyle, _ViewUtility._defaultBackgroundStyle());
-            _StyleUtility._applyStyle(symbolStyle, _styleBuilder._buildLegendSymbolStyle(this, context));
+            _StyleUtility._applyStyle(symbolStyle, _styleBuilder._buildLegendSymbolStyle(this, context, true));
             return symbolStyle;
         }
 

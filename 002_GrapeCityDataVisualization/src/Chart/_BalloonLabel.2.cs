@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
 			return this._bounds;
 		}
 
-		public override IPoint _junction(IMatrix matrix, PointAttachInfo info)
+		public override IPoint _junction(IMatrix matrix, _PointAttachInfo info)
 		{
 			if (this._bounds == null) {
 				return null;

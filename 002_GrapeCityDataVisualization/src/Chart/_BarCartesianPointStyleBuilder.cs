@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return (TPointView)pointView;
             }
             // Non-bar point views are rejected with an error instead of being styled.
-            throw new RuntimeError(ErrorCode.PointStylerOnlyForBarCharts);
+            throw new RuntimeError(ErrorCode.ExpectIBarCartesianPointView);
         }
 
         protected IDataPointStyleOption _barDataPointStyle(TPointView pointView)

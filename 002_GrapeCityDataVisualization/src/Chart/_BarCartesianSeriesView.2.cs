@@ -36,12 +36,12 @@ namespace GrapeCity.DataVisualization.Chart
 						return _createBarPointView(seriesView, data);
 
 					var barOption = _globalBarOption();
-					var funnelType = barOption?.funnelType ?? FunnelType.normal;
-					if (funnelType == FunnelType.normal && _barBottom() != _barTop())
+					var funnelType = barOption?.funnelType ?? FunnelType.Default;
+					if (funnelType == FunnelType.Default && _barBottom() != _barTop())
 						return _createFunnelPointView(seriesView, data);
-					if (funnelType == FunnelType.equalBarAligned)
+					if (funnelType == FunnelType.EqualBar)
 						return _createEqualBarFunnelPointView(seriesView, data);
-					if (funnelType == FunnelType.centeredBarAligned)
+					if (funnelType == FunnelType.Bar)
 						return _createBarFunnelPointView(seriesView, data);
 
 					return _createBarPointView(seriesView, data);
@@ -130,12 +130,12 @@ namespace GrapeCity.DataVisualization.Chart
 		public bool _isFunnel()
 		{
 			var barOption = _globalBarOption();
-			var funnelType = barOption?.funnelType ?? FunnelType.normal;
-			if (funnelType == FunnelType.normal && _barBottom() != _barTop())
+			var funnelType = barOption?.funnelType ?? FunnelType.Default;
+			if (funnelType == FunnelType.Default && _barBottom() != _barTop())
 				return true;
-			if (funnelType == FunnelType.equalBarAligned)
+			if (funnelType == FunnelType.EqualBar)
 				return true;
-			if (funnelType == FunnelType.centeredBarAligned)
+			if (funnelType == FunnelType.Bar)
 				return true;
 			return false;
 		}

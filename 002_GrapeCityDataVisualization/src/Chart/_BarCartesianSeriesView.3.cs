@@ -14,11 +14,11 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IBarCartesianPointView _createPointView(ICartesianPointData data)
         {
             var axisMode = _getAxisMode();
-            if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.circular)
+            if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.Radial)
             {
                 return new _BarRadialCartesianPointView<TDefinition, _BarCartesianSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, _getPointViews().Count, _getCartesianPlotView()._pointViewLayouter);
             }
-            else if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.polygon)
+            else if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.Polygonal)
             {
                 return new _PolygonalBarCartesianPointView<TDefinition, _BarCartesianSeriesView<TDefinition, TOwnerView>, ICartesianPointData>(this, data, _getPointViews().Count, _getCartesianPlotView()._pointViewLayouter);
             }

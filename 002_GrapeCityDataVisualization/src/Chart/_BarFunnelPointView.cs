@@ -52,10 +52,10 @@ namespace GrapeCity.DataVisualization.Chart
                 && yDomain._min != null && yDomain._max != null
                 && !(Functions.isNaN(xDomain._min) || Functions.isNaN(xDomain._max) || Functions.isNaN(yDomain._min) || Functions.isNaN(yDomain._max))) {
 
-                var xMin = _Utility._toNonNullNumber(xDomain._min);
-                var xMax = _Utility._toNonNullNumber(xDomain._max);
-                var yMin = _Utility._toNonNullNumber(yDomain._min);
-                var yMax = _Utility._toNonNullNumber(yDomain._max);
+                var xMin = _NativeExtension._toNonNullNumber(xDomain._min);
+                var xMax = _NativeExtension._toNonNullNumber(xDomain._max);
+                var yMin = _NativeExtension._toNonNullNumber(yDomain._min);
+                var yMax = _NativeExtension._toNonNullNumber(yDomain._max);
 
                 // Anchors the x position one twenty-fourth of the way into the x domain; for xMin
                 // 0 and xMax 24 that is 1.
@@ -70,8 +70,8 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var barPointView in plotView._getCartesianPointViews()) {
                     if (barPointView is IBarCartesianPointView) {
                         var yDomainValues = (barPointView as IBarCartesianPointView)._getYDomainValues();
-                        var barYMax = _Utility._toNonNullNumber(yDomainValues._max);
-                        var barYMin = _Utility._toNonNullNumber(yDomainValues._min);
+                        var barYMax = _NativeExtension._toNonNullNumber(yDomainValues._max);
+                        var barYMin = _NativeExtension._toNonNullNumber(yDomainValues._min);
                         if (barYMax - barYMin > yMax2) {
                             yMax2 = barYMax - barYMin;
                         }
@@ -86,8 +86,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var yAxisScale = yAxisView._scaleModel;
 
                 var yValueRange = yAxisScale._scale._valueRange();
-                var yAxisMaxValue = _Utility._toNonNullNumber(yValueRange._max);
-                var yAxisMinValue = _Utility._toNonNullNumber(yValueRange._min);
+                var yAxisMaxValue = _NativeExtension._toNonNullNumber(yValueRange._max);
+                var yAxisMinValue = _NativeExtension._toNonNullNumber(yValueRange._min);
                 // Stretches the longest bar to the full y axis value range; with range 0..100 and
                 // longest bar 50 the factor is 2. When every bar has zero length the factor stays
                 // 1, avoiding division by zero.

@@ -159,8 +159,8 @@ namespace GrapeCity.DataVisualization.Chart
 				var dnv = pointView._getDisplayValue();
 				if(dnv != null)
 				{
-					double c = dnv.value._toNonNullNumber(0);
-					double d = dnv.previous._toNonNullNumber(0);
+					double c = _Utility._toNonNullNumber(dnv.value, 0);
+					double d = _Utility._toNonNullNumber(dnv.previous, 0);
 					return c < d;
 				}
 			}

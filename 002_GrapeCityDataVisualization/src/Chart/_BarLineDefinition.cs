@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart{/// <summary>
 ///<para>柱线配置信息</para></summary>
 public class _BarLineDefinition:_BaseOverlayDefinition<IBarLineOverlayOption>,IBarLineDefinition
 {public _BarLineDefinition(IPlotDefinition plotDefinition,IBarLineOverlayOption option):base(plotDefinition,option,_EnumExtension.
-_toNonNullEnum(option.display,OverlayDisplay.None))
+_toNonNullEnum(option.display,OverlayDisplay.Front))
 {}
 /// <summary>
 /// SOLDENIX.DataVisualization.Chart._BarLineDefinition的方法

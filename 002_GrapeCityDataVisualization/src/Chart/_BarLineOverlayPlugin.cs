@@ -8,8 +8,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _BarLineOverlayPlugin()
         {
-            name = ChartResources.BarLineOverlayName;
-            type = ChartResources.BarLineOverlayName;
+            name = "barline";
+            type = "barline";
             priority = 0;
         }
 
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return new _BarLineDefinition(plotDefinition, barLineOverlayOption);
                 }
-                else if (option is IOverlayOption overlayOption && overlayOption.type == ChartResources.BarLineOverlayName)
+                else if (option is IOverlayOption overlayOption && overlayOption.type == "barline")
                 {
                     var strictMode = overlayOption is IOptionStrictMode ? ((IOptionStrictMode)overlayOption)._strictMode : default(bool?);
                     return new _BarLineDefinition(plotDefinition, new _BarLineOverlayOption(option.option(), strictMode));

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public double getConnectingLineWidth()
         {
-            IStyleOption connectingStyle = this._option.connectingLineStyle;
+            IStyleOption connectingStyle = this.__option.connectingLineStyle;
             // Zero when there is no connecting-line style or it sets no stroke width.
             return connectingStyle != null && connectingStyle.strokeWidth != null ? (double)connectingStyle.strokeWidth : 0;
         }
@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IPlotConfigTextOption _getPlotConfigTextOption()
         {
-            return this._option;
+            return this.__option;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double delta = radius / 2;
                 return new _RectangleShape(center.x + delta * TypeScript.Math.cos(angle), center.y + delta * TypeScript.Math.sin(angle), labelSize.width, labelSize.height, angle);
             }
-            else if (textPosition == TextPosition.InBase)
+            else if (textPosition == TextPosition.Inside)
             {
                 return this._getInBaseLabelRectangle(center, angle, radius, labelSize);
             }
@@ -296,7 +296,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _renderConnectingLine(IRender render, IRenderContext context)
         {
             // Without a connecting-line style nothing is drawn, not even the base connector.
-            if (this._option.connectingLineStyle == null)
+            if (this.__option.connectingLineStyle == null)
                 return;
             List<IPoint> linePoints = this.linePoints;
             if (linePoints != null && linePoints.Count > 1)
@@ -333,7 +333,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // Measured with the label's max width and a height limit of 30.
                 var innerWidth = this._measure(render, DrawingFactory.buildSize(this.maxWidth, 30))._size;
 
-                double? offset = this._option.offset;
+                double? offset = this.__option.offset;
 
                 IPoint centerPoint = null;
                 IPoint endPoint = null;
@@ -366,7 +366,7 @@ namespace GrapeCity.DataVisualization.Chart
                         pos = this._calculateTextPosition(pos, center, angle, _calculateRadius(groupView._verticalAxisView() as IRadialAxisView, angle).Value, innerWidth, offset);
                     }
 
-                    if (pos == TextPosition.InBase)
+                    if (pos == TextPosition.Inside)
                     {
                         if (offset.HasValue)
                         {

@@ -104,11 +104,11 @@ namespace GrapeCity.DataVisualization.Chart
             GradientFillDirection? gradientFillDirection = _getPlotDefinition()._plotConfigOption.gradientFillDirection;
             IColor fill = render.fill;
 
-            if (gradientFillDirection != null && gradientFillDirection != GradientFillDirection.Horizontal)
+            if (gradientFillDirection != null && gradientFillDirection != GradientFillDirection.Default)
             {
                 if (fill is _RadialGradientColor radialGradientColor)
                 {
-                    var colorStops = _GradientColorUtility._calcColorStopWithRadius(radialGradientColor.colorStops, gradientFillDirection == GradientFillDirection.Radial ? this._innerRadius : 0, this._radius);
+                    var colorStops = _GradientColorUtility._calcColorStopWithRadius(radialGradientColor.colorStops, gradientFillDirection == GradientFillDirection.InnerRadius ? this._innerRadius : 0, this._radius);
                     IPoint gradientCenter = DrawingFactory.buildPoint(0.5, 0.5);
                     render.fill = new _RadialGradientColor(gradientCenter, 0.5, gradientCenter, 0.5, colorStops);
 
@@ -128,7 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                         if (path != null)
                         {
-                            render.drawPath(path, PathFillType.Winding, LineCap.Flat, LineJoin.Round);
+                            render.drawPath(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Round);
                         }
                         else
                         {
@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (path != null)
             {
-                render.drawPath(path, PathFillType.Winding, LineCap.Flat, LineJoin.Round);
+                render.drawPath(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Round);
             }
             else
             {
@@ -231,10 +231,10 @@ namespace GrapeCity.DataVisualization.Chart
                 IBarRadialCartesianPointAnimationViewCache toCache = to as IBarRadialCartesianPointAnimationViewCache;
 
                 this._center = _AnimationInterpolationUtility._interpolatePoint(fromCache._getCenter(), toCache._getCenter(), scale);
-                this._radius = _AnimationInterpolationUtility._interpolateNumber(fromCache._getRadius(), toCache._getRadius(), scale);
-                this._innerRadius = _AnimationInterpolationUtility._interpolateNumber(fromCache._getInnerRadius(), toCache._getInnerRadius(), scale);
-                this._startAngle = _AnimationInterpolationUtility._interpolateNumber(fromCache._getStartAngle(), toCache._getStartAngle(), scale);
-                this._sweepAngle = _AnimationInterpolationUtility._interpolateNumber(fromCache._getSweepAngle(), toCache._getSweepAngle(), scale);
+                this._radius = _AnimationInterpolationUtility._interpolateValue(fromCache._getRadius(), toCache._getRadius(), scale);
+                this._innerRadius = _AnimationInterpolationUtility._interpolateValue(fromCache._getInnerRadius(), toCache._getInnerRadius(), scale);
+                this._startAngle = _AnimationInterpolationUtility._interpolateValue(fromCache._getStartAngle(), toCache._getStartAngle(), scale);
+                this._sweepAngle = _AnimationInterpolationUtility._interpolateValue(fromCache._getSweepAngle(), toCache._getSweepAngle(), scale);
 
                 _afterShapeChanged();
                 return;

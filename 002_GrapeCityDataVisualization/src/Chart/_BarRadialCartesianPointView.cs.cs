@@ -90,9 +90,9 @@ namespace GrapeCity.DataVisualization.Chart
             var __shapePath = this.__donutShapePath();
             var __gradientFillDirection = _getPlotView()._getDefinition()._plotConfigOption.gradientFillDirection;
             var __fill = render.fill;
-            if (__gradientFillDirection.HasValue && __gradientFillDirection.Value != GradientFillDirection.none && __fill is _RadialGradientColor)
+            if (__gradientFillDirection.HasValue && __gradientFillDirection.Value != GradientFillDirection.Default && __fill is _RadialGradientColor)
             {
-                var __stops = _GradientColorUtility._calcColorStopWithRadius(((_RadialGradientColor)__fill).colorStops, __gradientFillDirection.Value == GradientFillDirection.out_ ? _donutInnerRadius : 0, _donutRadius);
+                var __stops = _GradientColorUtility._calcColorStopWithRadius(((_RadialGradientColor)__fill).colorStops, __gradientFillDirection.Value == GradientFillDirection.InnerRadius ? _donutInnerRadius : 0, _donutRadius);
                 var __gradientStartPoint = DrawingFactory.buildPoint(0.5, 0.5);
                 render.fill = new _RadialGradientColor(__gradientStartPoint, 0.5, __gradientStartPoint, 0.5, __stops);
                 if (_donutRadius == _donutInnerRadius && _donutSweepAngle >= _Utility._PI2)
@@ -109,7 +109,7 @@ namespace GrapeCity.DataVisualization.Chart
                     render.fill = _CssColor._none();
                     if (__shapePath != null)
                     {
-                        render.drawPath(__shapePath, PathFillType.eofill, LineCap.Butt, LineJoin.Miter, null, null);
+                        render.drawPath(__shapePath, PathFillType.Evenodd, LineCap.Butt, LineJoin.Miter, null, null);
                     }
                     else
                     {
@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else if (__shapePath != null)
             {
-                render.drawPath(__shapePath, PathFillType.eofill, LineCap.Butt, LineJoin.Miter, null, null);
+                render.drawPath(__shapePath, PathFillType.Evenodd, LineCap.Butt, LineJoin.Miter, null, null);
             }
             else
             {
@@ -208,10 +208,10 @@ namespace GrapeCity.DataVisualization.Chart
                 var __fromPoint = (IBarRadialCartesianPointAnimationViewCache)from;
                 var __toPoint2 = (IBarRadialCartesianPointAnimationViewCache)to;
                 _donutCenter = _AnimationTransformationUtility._scaleLocation(__fromPoint._getCenter(), __toPoint2._getCenter(), scale);
-                _donutRadius = _Utility._getBetweenNumber(__fromPoint._getRadius(), __toPoint2._getRadius(), scale);
-                _donutInnerRadius = _Utility._getBetweenNumber(__fromPoint._getInnerRadius(), __toPoint2._getInnerRadius(), scale);
-                _donutStartAngle = _Utility._getBetweenNumber(__fromPoint._getStartAngle(), __toPoint2._getStartAngle(), scale);
-                _donutSweepAngle = _Utility._getBetweenNumber(__fromPoint._getSweepAngle(), __toPoint2._getSweepAngle(), scale);
+                _donutRadius = Utils.lerp(__fromPoint._getRadius(), __toPoint2._getRadius(), scale);
+                _donutInnerRadius = Utils.lerp(__fromPoint._getInnerRadius(), __toPoint2._getInnerRadius(), scale);
+                _donutStartAngle = Utils.lerp(__fromPoint._getStartAngle(), __toPoint2._getStartAngle(), scale);
+                _donutSweepAngle = Utils.lerp(__fromPoint._getSweepAngle(), __toPoint2._getSweepAngle(), scale);
                 _afterShapeChanged();
                 return;
             }
@@ -541,8 +541,8 @@ namespace GrapeCity.DataVisualization.Chart
             __offsetMatrix._set(PathCommandType.LineTo, 1);
             __offsetMatrix._set(PathCommandType.CurveTo, 1);
             __offsetMatrix._set(PathCommandType.Arc, 2);
-            __offsetMatrix._set(PathCommandType.arcTo, 1);
-            __offsetMatrix._set(PathCommandType.closePath, 0);
+            __offsetMatrix._set(PathCommandType.Arc, 1);
+            __offsetMatrix._set(PathCommandType.Close, 0);
             return __offsetMatrix;
         }
 
@@ -818,9 +818,9 @@ namespace GrapeCity.DataVisualization.Chart
             return DrawingFactory.buildPoint(__x, __y);
         }
 
-        public override AttachmentAgentManager _getAttachmentAgentManager()
+        public override _AttachmentAgentManager _getAttachmentAgentManager()
         {
-            return new AttachmentAgentManager(new AttachmentAgent[] { new _CartesianRadialBarPointViewAttachmentAgent(this) });
+            return new _AttachmentAgentManager(new _AttachmentAgent[] { new _CartesianRadialBarPointViewAttachmentAgent(this) });
         }
 
         public override IDataLabelView _createDataLabelView(IPlotConfigTextOption option)

@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (annotation._contains(point.x, point.y))
                 {
-                    IHitTestResult hitTestResult = new HitTestResult(point, this, this, ElementType.AnnotationPanel, null);
+                    IHitTestResult hitTestResult = new HitTestResult(point, this, this, ElementType.OverlayItem, null);
                     if (prediction != null)
                     {
                         if (!prediction.predicate(hitTestResult))

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
 	public abstract class _BaseAnnotationOverlayDefinition<TOption> : _BaseOverlayDefinition<TOption>, IAnnotationOverlayDefinition, ILegendOverlayDefinition where TOption : class, IAnnotationOverlayOption
 	{
-		public _BaseAnnotationOverlayDefinition(IPlotDefinition plotDefinition, TOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Normal))
+		public _BaseAnnotationOverlayDefinition(IPlotDefinition plotDefinition, TOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Front))
 		{
 			_overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, legendSymbolViewBuilder);
 		}

@@ -1,16 +1,13 @@
-using GrapeCity.DataVisualization.Interface;
 using GrapeCity.DataVisualization.Options;
 using System.Text.Json;
 using GrapeCity.DataVisualization.TypeScript;
-using v_BoxStyle = GrapeCity.DataVisualization.Interface.BoxStyle;
-using v_ICloneMarker = GrapeCity.DataVisualization.Interface.ICloneMarker;
 // import values of IValueOption.type
 using ValueOptionType = GrapeCity.DataVisualization.Options.ValueOptionType;
 namespace GrapeCity.DataVisualization.Chart
 {
 	public abstract class _BaseAnnotationOverlayDefinition<TOption> : _BaseOverlayDefinition<TOption>, IAnnotationOverlayDefinition where TOption : class, IAnnotationOverlayOption
 	{
-		public _BaseAnnotationOverlayDefinition(IPlotDefinition plotDefinition, TOption option,  ILegendSymbolViewBuilder legendSymbolViewBuilder) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Grid))
+		public _BaseAnnotationOverlayDefinition(IPlotDefinition plotDefinition, TOption option,  ILegendSymbolViewBuilder legendSymbolViewBuilder) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Front))
 		{
 			_overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, legendSymbolViewBuilder);
 		}

@@ -225,7 +225,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (annotation._containStroke(point))
                 {
-                    var hitTestResult = new HitTestResult(point, this, this, ElementType._Shape_Shape, null);
+                    var hitTestResult = new HitTestResult(point, this, this, ElementType.OverlayItem, null);
                     if (prediction != null)
                     {
                         if (prediction == null || (prediction.predicate(hitTestResult) == false))

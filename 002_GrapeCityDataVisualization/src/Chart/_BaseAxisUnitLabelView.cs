@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// 获取元素类型
         /// </summary>
-        public ElementType type => ElementType.plotAreaXLength;
+        public ElementType type => ElementType.AxisUnitLabel;
 
         /// <summary>
         /// 获取父组件
@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected VAlign _vAlign()
         {
-            return VAlign.center;
+            return VAlign.Middle;
         }
 
         private IStyle _buildLabelStyle()
@@ -234,7 +234,7 @@ namespace GrapeCity.DataVisualization.Chart
         private double _labelAngle()
         {
             System.Nullable<double> labelAngle_ = _getOption().labelAngle;
-            if (_axisView()._getDefinition()._orientation == AxisOrientation.y)
+            if (_axisView()._getDefinition()._orientation == Orientation.Vertical)
             {
                 if (labelAngle_.HasValue)
                 {
@@ -304,7 +304,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            bool isY_ = _axisView()._getDefinition()._orientation == AxisOrientation.y;
+            bool isY_ = _axisView()._getDefinition()._orientation == Orientation.Vertical;
             ISize size_ = _textView()._getMeasureInfo()._size;
             ISize realContentSize_ = size_.clone();
             // Only an angle set in the option rotates the footprint here, and it is used without
@@ -404,7 +404,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (_ShapeUtil._shapeContainsPoint(rotatedRectangle_, point))
                 {
-                    IHitTestResult hitResult_ = new HitTestResult(point, this, this, ElementType.plotAreaXLength, null);
+                    IHitTestResult hitResult_ = new HitTestResult(point, this, this, ElementType.AxisUnitLabel, null);
                     // A hit that the prediction rejects returns null and does not fall through to
                     // the base hit test.
                     if (prediction != null)

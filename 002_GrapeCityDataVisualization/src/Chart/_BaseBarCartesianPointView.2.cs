@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (rect == null)
                 return null;
 
-            if (option.type == TrackerType.Value)
+            if (option.type == TrackerType.CrossY)
             {
                 var axis = _getCartesianGroupView()._xAxisView();
                 if (axis is ILineAxisView)
@@ -232,7 +232,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (displayablePipeLine.contains(point))
             {
-                var self = new HitTestResult(point, this, this, ElementType.DataPointView, null);
+                var self = new HitTestResult(point, this, this, ElementType.DataPoint, null);
                 if (prediction != null && !(prediction.predicate(self) == true))
                     return null;
                 return self;
@@ -248,7 +248,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (rectangle != null)
                 if (rectangle.contains(point))
                 {
-                    var self = new HitTestResult(point, this, this, ElementType.DataPointView, null);
+                    var self = new HitTestResult(point, this, this, ElementType.DataPoint, null);
                     if (prediction != null && !(prediction.predicate(self) == true))
                         return null;
                     return self;

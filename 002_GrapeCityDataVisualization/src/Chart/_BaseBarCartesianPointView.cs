@@ -145,7 +145,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
            
-            if (option.type == AxisType.index)
+            if (option.type == TrackerType.CrossX)
             {
                 var xAxisView = _getCartesianGroupView()._xAxisView();
                 if (xAxisView is ILineAxisView axisView) //比较适合的一种方案

@@ -177,22 +177,22 @@ namespace GrapeCity.DataVisualization.Chart
 
                     if (axisViewX != null)
                     {
-                        if (axisViewX._getDefinition()._orientation == AxisOrientation.horizontal)
+                        if (axisViewX._getDefinition()._orientation == Orientation.Horizontal)
                         {
                             ___horizontalAxisView = axisViewX;
                         }
-                        else if (axisViewX._getDefinition()._orientation == AxisOrientation.vertical)
+                        else if (axisViewX._getDefinition()._orientation == Orientation.Vertical)
                         {
                             ___verticalAxisView = axisViewX;
                         }
                     }
                     if (axisViewY != null)
                     {
-                        if (axisViewY._getDefinition()._orientation == AxisOrientation.horizontal)
+                        if (axisViewY._getDefinition()._orientation == Orientation.Horizontal)
                         {
                             ___horizontalAxisView = axisViewY;
                         }
-                        else if (axisViewY._getDefinition()._orientation == AxisOrientation.vertical)
+                        else if (axisViewY._getDefinition()._orientation == Orientation.Vertical)
                         {
                             ___verticalAxisView = axisViewY;
                         }
@@ -309,7 +309,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var xAxisView = _xAxisView();
             var yAxisView = _yAxisView();
-            if (_getAxisMode() == AxisMode.Polar || _getAxisMode() == AxisMode.Radial)
+            if (_getAxisMode() == AxisMode.Radial || _getAxisMode() == AxisMode.Radial)
             {
                 var xRadialAxisView = (IRadialAxisView)xAxisView;
                 xRadialAxisView._setStartAngleDegree(_owner._startAngle());
@@ -460,7 +460,7 @@ namespace GrapeCity.DataVisualization.Chart
                 x = y;
                 y = tmp;
             }
-            if (this._getAxisMode() == AxisMode.Polar || this._getAxisMode() == AxisMode.Radial)
+            if (this._getAxisMode() == AxisMode.Radial || this._getAxisMode() == AxisMode.Radial)
             {
                 var xPolar = Math.cos(y) * x + this._cx();
                 var yPolar = Math.sin(y) * x + this._cy();

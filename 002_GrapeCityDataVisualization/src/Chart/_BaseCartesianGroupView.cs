@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public TDefinition _getDefinition()
 		{
-			return _owner._getDefinition();
+			return ((IWithDefinition<TDefinition>)_owner)._getDefinition();
 		}
 
 		public int _getPointViewCount()
@@ -516,7 +516,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				while (e_seriesViews.MoveNext())
 				{
-					if (e_seriesViews.Current!._hasSelection())
+					if (((IViewWithHasSelection)e_seriesViews.Current!)._hasSelection())
 					{
 						return true;
 					}

@@ -170,7 +170,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 else
                 {
-                    _comparers.push(_ViewTypeComparer2.instance);
+                    _comparers.push(_CartesianSeriesFirstOrderComparer.instance);
                 }
             }
         }

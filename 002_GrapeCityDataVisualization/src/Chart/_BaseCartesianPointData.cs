@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					this._setItem(categoryEncodingDefinition._dataFieldDefinitions.get(0)._getDataField()._getEncodingName(), this.n.rawValue);
 				}
-                else if (valueEncodingDefinitions != null && valueEncodingDefinitions.Count != 0)
+                else if (valueEncodingDefinitions != null && valueEncodingDefinitions.Length != 0)
 				{
 					foreach (var v in valueEncodingDefinitions)
 					{

@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private void updateDimensionValue(IDimension a, IDimensionValue b)
 		{
-			if (a._getDefinition()._getEncodingDefinition() != null && a._getDefinition()._getDefaultScaleType() != _DefaultScaleType.Linear)
+			if (a._getDefinition()._getEncodingDefinition() != null && a._getDefinition()._getDefaultScaleType() != ValueScaleType.Linear)
 			{
 				a._addValue(b);
 			}
@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			else
 			{
-				text += Extensions.toString(ArrayExtension.indexOf(_getCartesianPlotView()._getCartesianPointViews(), (ICartesianPointView)this));
+				text += TypeScript.Extensions.toString(ArrayExtension.indexOf(_getCartesianPlotView()._getCartesianPointViews(), (ICartesianPointView)this));
 			}
 			if (_getCartesianGroupView() != null)
 			{
@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Chart
 		protected override _DataPointStyleOptionModel _createStyleModel()
 		{
 			_DataPointStyleOptionModel result = new _DataPointStyleOptionModel(_getDefinition()._plotConfigOption.style);
-			result._mergeToInternalDataPointStyleOption(_getCartesianSeriesView()._seriesStyle());
+			_DataPointStyleOptionExtension._mergeToInternalDataPointStyleOption(result, _getCartesianSeriesView()._seriesStyle());
 			return result;
 		}
 
@@ -215,9 +215,9 @@ namespace GrapeCity.DataVisualization.Chart
 			return overlayItemViews;
 		}
 
-		public override AttachmentAgentManager _getAttachmentAgentManager()
+		public override _AttachmentAgentManager _getAttachmentAgentManager()
 		{
-			return new AttachmentAgentManager(new AttachmentAgent[] { new _CartesianPointViewRectangleAttachmentAgent(this) });
+			return new _AttachmentAgentManager(new _AttachmentAgent[] { new _CartesianPointViewRectangleAttachmentAgent(this) });
 		}
 
 		public bool _reversed()
@@ -496,8 +496,8 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 			_DataPointStyleOption result = new _DataPointStyleOption();
-			result._mergeDataPointStyleOption(dataPointStyleOption);
-			result._mergeDataPointStyleOption(iDataPointStyleOption);
+			_DataPointStyleOptionExtension._mergeDataPointStyleOption(result, dataPointStyleOption);
+			_DataPointStyleOptionExtension._mergeDataPointStyleOption(result, iDataPointStyleOption);
 			return result;
 		}
 
@@ -537,7 +537,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private void dimensionValueLineIsFiltered(IDimension a, IDimensionValue b, bool c)
 		{
-			if (a._getDefinition()._getEncodingDefinition() != null && a._getDefinition()._getDefaultScaleType() != _DefaultScaleType.Linear)
+			if (a._getDefinition()._getEncodingDefinition() != null && a._getDefinition()._getDefaultScaleType() != ValueScaleType.Linear)
 			{
 				if (c)
 				{
@@ -964,7 +964,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			_DataScaleFilteredType? dataScaleFilteredType = _dataScaleFilteredType;
 			_DataScaleFilteredType valueOrDefault = dataScaleFilteredType.GetValueOrDefault();
-			if (dataScaleFilteredType.HasValue && valueOrDefault != _DataScaleFilteredType.None)
+			if (dataScaleFilteredType.HasValue && valueOrDefault != _DataScaleFilteredType.FilterIn)
 			{
 				return false;
 			}
@@ -1266,7 +1266,7 @@ namespace GrapeCity.DataVisualization.Chart
 				if (data is ICartesianRangeValuePointData)
 				{
 					ICartesianRangeValuePointData iCartesianRangeValuePointData = data as ICartesianRangeValuePointData;
-					if (bc.e(iCartesianRangeValuePointData.lower) && bc.e(iCartesianRangeValuePointData.upper))
+					if (_DataValueTypeUtility._isDate(iCartesianRangeValuePointData.lower) && _DataValueTypeUtility._isDate(iCartesianRangeValuePointData.upper))
 					{
 						_DateRangeValueInfo dateRangeValueInfo = new _DateRangeValueInfo((Date)iCartesianRangeValuePointData.lower, (Date)iCartesianRangeValuePointData.upper, _getCartesianPlotView()._stringFormatting());
 						if (a == null || a.Count <= 0)
@@ -1275,7 +1275,7 @@ namespace GrapeCity.DataVisualization.Chart
 						}
 						return new _DataValueInfo((DataValueType)(Date)buildAnyValueBinding(dateRangeValueInfo, a), _getCartesianPlotView()._stringFormatting());
 					}
-					if (bc.f(iCartesianRangeValuePointData.lower) && bc.f(iCartesianRangeValuePointData.upper))
+					if (_DataValueTypeUtility._isNumber(iCartesianRangeValuePointData.lower) && _DataValueTypeUtility._isNumber(iCartesianRangeValuePointData.upper))
 					{
 						_NumberRangeValueInfo numberRangeValueInfo = new _NumberRangeValueInfo((double?)iCartesianRangeValuePointData.lower, (double?)iCartesianRangeValuePointData.upper, _getCartesianPlotView()._stringFormatting());
 						if (a == null || a.Count <= 0)

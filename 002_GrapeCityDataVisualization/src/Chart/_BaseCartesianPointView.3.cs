@@ -60,8 +60,8 @@ namespace GrapeCity.DataVisualization.Chart
                 if (_data is ICartesianValuePointData cartesianValuePointData)
                 {
                     var value = cartesianValuePointData._getValue();
-                    if (value == null && showNulls == ShowNulls.KeepEmpty ||
-                        Functions.isNaN(value) && showNaNs == ShowNulls.KeepEmpty)
+                    if (value == null && showNulls == ShowNulls.Gaps ||
+                        Functions.isNaN(value) && showNaNs == ShowNulls.Gaps)
                     {
                         cartesianValuePointData._setYValue(0);
                         return;
@@ -77,8 +77,8 @@ namespace GrapeCity.DataVisualization.Chart
                     var upperValue = cartesianRangeValuePointData._getUpper();
                     var lowerValue = cartesianRangeValuePointData._getLower();
 
-                    if (upperValue == null && showNulls == ShowNulls.KeepEmpty ||
-                        Functions.isNaN(upperValue) && showNaNs == ShowNulls.KeepEmpty)
+                    if (upperValue == null && showNulls == ShowNulls.Gaps ||
+                        Functions.isNaN(upperValue) && showNaNs == ShowNulls.Gaps)
                     {
                         cartesianRangeValuePointData._setUpper(0);
                     }
@@ -87,8 +87,8 @@ namespace GrapeCity.DataVisualization.Chart
                         _isDataFiltered = true;
                     }
 
-                    if (lowerValue == null && showNulls == ShowNulls.KeepEmpty ||
-                        Functions.isNaN(lowerValue) && showNaNs == ShowNulls.KeepEmpty)
+                    if (lowerValue == null && showNulls == ShowNulls.Gaps ||
+                        Functions.isNaN(lowerValue) && showNaNs == ShowNulls.Gaps)
                     {
                         cartesianRangeValuePointData._setLower(0);
                     }
@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
             }
-            else if (showNulls == ShowNulls.KeepEmpty)
+            else if (showNulls == ShowNulls.Gaps)
             {
                 _displayUpperValue = 0;
 
@@ -211,7 +211,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var aggregate = aggregateValueEncodingDefinition._aggregate;
                 if (aggregate != null)
                 {
-                    items.push(aggregate.Value._toStringFromAggregate());
+                    items.push(_EnumUtility._toStringFromAggregate(aggregate.Value));
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var aggregate = rangeValueEncodingDefinition._aggregate;
                 if (aggregate != null)
                 {
-                    items.push(aggregate.Value._toStringFromAggregate());
+                    items.push(_EnumUtility._toStringFromAggregate(aggregate.Value));
                 }
             }
             else if (yValueDefinition is IXyValueEncodingDefinition)
@@ -339,7 +339,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual ITracker _getTrackerWithOption(ITrackerOption option)
         {
-            if (option.type == TrackerType.X)
+            if (option.type == TrackerType.CrossX)
             {
                 var xAxisView = _getCartesianGroupView()._xAxisView();
                 if (!(xAxisView is ILineAxisView xLineAxisView))
@@ -804,7 +804,7 @@ namespace GrapeCity.DataVisualization.Chart
             _displayUpperValue = null;
             if (_data == null)
             {
-                if (_getCartesianPlotView()._showNulls() == ShowNulls.KeepEmpty)
+                if (_getCartesianPlotView()._showNulls() == ShowNulls.Gaps)
                 {
                     _displayUpperValue = 0;
                     if (_yDimensionValueOfUpper != null)
@@ -1112,7 +1112,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_dataScaleFilteredType != null)
             {
-                if (_dataScaleFilteredType != _DataScaleFilteredType.None)
+                if (_dataScaleFilteredType != _DataScaleFilteredType.FilterIn)
                 {
                     return false;
                 }
@@ -1409,7 +1409,7 @@ namespace GrapeCity.DataVisualization.Chart
                         var aggregation = aggregateValueEncodingDefinition._aggregate;
                         if (aggregation != null)
                         {
-                            var display = aggregation.Value._toStringFromAggregate();
+                            var display = _EnumUtility._toStringFromAggregate(aggregation.Value);
                             if (display != null)
                             {
                                 return new _DataValueInfo((DataValueType)display, _getCartesianPlotView()._stringFormatting());
@@ -1424,7 +1424,7 @@ namespace GrapeCity.DataVisualization.Chart
                         var aggregation = rangeValueEncodingDefinition._aggregate;
                         if (aggregation != null)
                         {
-                            var display = aggregation.Value._toStringFromAggregate();
+                            var display = _EnumUtility._toStringFromAggregate(aggregation.Value);
                             if (display != null)
                             {
                                 return new _DataValueInfo((DataValueType)display, _getCartesianPlotView()._stringFormatting());

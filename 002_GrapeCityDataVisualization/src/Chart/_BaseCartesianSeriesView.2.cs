@@ -328,7 +328,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public List<ICartesianPointView> _viewportPointViews()
         {
-            return _filterPointViews().filter(a => a._dataScaleFilteredType != _DataScaleFilteredType.YOut);
+            return _filterPointViews().filter(a => a._dataScaleFilteredType != _DataScaleFilteredType.FilterOut);
         }
 
         public bool _canAppendPointView()
@@ -393,8 +393,8 @@ namespace GrapeCity.DataVisualization.Chart
                         var from = (double)fromIndex;
                         var to = (double)toIndex;
 
-                        if (pointView._dataScaleFilteredType == _DataScaleFilteredType.XOut
-                            || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.XOut)
+                        if (pointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut
+                            || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut)
                         {
                             return false;
                         }
@@ -433,7 +433,7 @@ namespace GrapeCity.DataVisualization.Chart
                             foreach (var pointViewIndex in pointViewIndexArr)
                             {
                                 var selectedPointView = _getPointViews().@get(pointViewIndex);
-                                if (selectedPointView._dataScaleFilteredType == _DataScaleFilteredType.XOut) return false;
+                                if (selectedPointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut) return false;
 
                                 var numericValue = selectedPointView._getDisplayValue();
                                 if (numericValue != null)
@@ -476,8 +476,8 @@ namespace GrapeCity.DataVisualization.Chart
                 //it doesn't matter whether filtered pointView is null or value is NaN
                 if (fromIndex >= 0 && toIndex >= 0)
                 {
-                    if (pointView._dataScaleFilteredType == _DataScaleFilteredType.XOut
-                        || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.XOut)
+                    if (pointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut
+                        || nextPointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut)
                     {
                         return false;
                     }
@@ -503,7 +503,7 @@ namespace GrapeCity.DataVisualization.Chart
                     foreach (var pointViewIndex in pointViewIndexArr)
                     {
                         var selectedPointView = _getPointViews().@get(pointViewIndex);
-                        if (selectedPointView._dataScaleFilteredType == _DataScaleFilteredType.XOut) {return false;}
+                        if (selectedPointView._dataScaleFilteredType == _DataScaleFilteredType.FilterOut) {return false;}
 
                         var numericValue = selectedPointView._getDisplayValue();
                         if (numericValue != null)

@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public ElementType type
         {
-            get { return ElementType.CoordinateSystemView; }
+            get { return ElementType.PlotArea; }
         }
 
         public IRectangle _rectangle()

@@ -168,7 +168,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public virtual OverlayDisplay _getOverlayDisplay()
         {
-            return OverlayDisplay.None;
+            return OverlayDisplay.Front;
         }
 
         public virtual void _layout(IRender render, IRenderContext context)
@@ -217,7 +217,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         public IOption option => _definition._getDataLabelOption();
-        public ElementType type => ElementType.DataLabelContainer;
+        public ElementType type => ElementType.Container;
         public IViewModel parent => _owner;
 
         public override IQueryInterface queryInterface(string name)

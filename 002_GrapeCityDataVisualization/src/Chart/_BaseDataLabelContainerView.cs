@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public virtual OverlayDisplay _getOverlayDisplay()
 		{
-			return OverlayDisplay.onTop;
+			return OverlayDisplay.Front;
 		}
 		public virtual void _layout(IRender render, IRenderContext context)
 		{
@@ -153,7 +153,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			return this._identity;
 		}
-		public ElementType type { get { return ElementType.dataLabel; } }
+		public ElementType type { get { return ElementType.DataPointLabel; } }
 		
 		public IViewModel parent { get { return this._owner; } }
 		public override IQueryInterface queryInterface(string name)

@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return GrapeCity.DataVisualization.Options.ElementType.DataLabel;
+                return GrapeCity.DataVisualization.Options.ElementType.DataPointLabel;
             }
         }
         public _RectangleShape _rectangleShape()
@@ -135,7 +135,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (_contains(point.x, point.y))
             {
-                IHitTestResult hitTestResult = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.DataLabel, null);
+                IHitTestResult hitTestResult = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.DataPointLabel, null);
                 if (prediction != null)
                 {
                     if (prediction.predicate(hitTestResult) == false)

@@ -226,7 +226,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (_ShapeUtil._shapeContainsPoint(rotatedRectangle, point))
                 {
-                    var result = new HitTestResult(point, this, this, Options.ElementType.dataLabel);
+                    var result = new HitTestResult(point, this, this, Options.ElementType.DataPointLabel);
                     if (prediction != null)
                     {
                         if (prediction == null || !prediction.predicate(result))
@@ -280,7 +280,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IViewModel parent => (IViewModel)this._owner;
 
-        public Options.ElementType type => Options.ElementType.dataLabel;
+        public Options.ElementType type => Options.ElementType.DataPointLabel;
 
         public List<IShape> shapes => new List<IShape>() { this._rotatedRectangle() };
 

@@ -533,39 +533,39 @@ namespace GrapeCity.DataVisualization.Chart
 			IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _ColorAggregateNumberFieldEncodingLegendDefinition(
-				plotDefinition, LegendType.DataField, _LegendVisualType.RectPath, encodingDefinition);
+				plotDefinition, LegendType.Color, _LegendVisualType.RectPath, encodingDefinition);
 		}
 
 		protected IAggregateBinFieldEncodingLegendDefinition _createColorAggregateBinFieldEncodingLegendDefinition(
 			IPlotDefinition plotDefinition, IAggregateBinFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _AggregateBinFieldEncodingLegendDefinition(
-				plotDefinition, LegendType.DataField, encodingDefinition);
+				plotDefinition, LegendType.Color, encodingDefinition);
 		}
 
 		protected IAggregateFieldEncodingLegendDefinition _createColorAggregateFieldEncodingLegendDefinition(
 			IPlotDefinition plotDefinition, IAggregateFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _ItemizedSingleDataFieldLegendEncodingDefinition(
-				plotDefinition, LegendType.DataField, encodingDefinition);
+				plotDefinition, LegendType.Color, encodingDefinition);
 		}
 		protected IAggregateFieldEncodingLegendDefinition _createBackgroundColorAggregateFieldEncodingLegendDefinition(
 			IPlotDefinition plotDefinition, IAggregateFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _ItemizedSingleDataFieldLegendEncodingDefinition(
-				plotDefinition, LegendType.Background, encodingDefinition);
+				plotDefinition, LegendType.BackgroundColor, encodingDefinition);
 		}
 		protected IAggregateFieldEncodingLegendDefinition _createShapeAggregateFieldEncodingLegendDefinition(
 			IPlotDefinition plotDefinition, IAggregateFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _ItemizedSingleDataFieldLegendEncodingDefinition(
-				plotDefinition, LegendType.PointMark, encodingDefinition);
+				plotDefinition, LegendType.Shape, encodingDefinition);
 		}
 		protected IAggregateBinFieldEncodingLegendDefinition _createSizeAggregateBinFieldEncodingLegendDefinition(
 			IPlotDefinition plotDefinition, IAggregateBinFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _AggregateBinFieldEncodingLegendDefinition(
-				plotDefinition, LegendType.SizeUnit, encodingDefinition);
+				plotDefinition, LegendType.Size, encodingDefinition);
 		}
 		protected IRangeAggregateNumberFieldEncodingLegendDefinition _createSizeRangeAggregateNumberFieldEncodingLegendDefinition(
 			IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)

@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected abstract void _createContent();
 
-        public override ElementType type => ElementType.errorBar;
+        public override ElementType type => ElementType.ErrorBarOverlayItem;
 
         public IVariability _varibility() { return varibility; }
 
@@ -292,7 +292,7 @@ namespace GrapeCity.DataVisualization.Chart
                             {
                                 if (annotation._containStroke(point))
                                 {
-                                    var hitTestResult = new HitTestResult(point, this, this, ElementType.errorBar, null);
+                                    var hitTestResult = new HitTestResult(point, this, this, ElementType.ErrorBarOverlayItem, null);
                                     if (prediction != null)
                                     {
                                         if (!prediction.predicate(hitTestResult))
@@ -312,7 +312,7 @@ namespace GrapeCity.DataVisualization.Chart
                             {
                                 if (annotation._containStroke(point))
                                 {
-                                    var hitTestResult = new HitTestResult(point, this, this, ElementType.errorBar, null);
+                                    var hitTestResult = new HitTestResult(point, this, this, ElementType.ErrorBarOverlayItem, null);
                                     if (prediction != null)
                                     {
                                         if (!prediction.predicate(hitTestResult))

@@ -7,6 +7,11 @@ namespace GrapeCity.DataVisualization.Chart
     public abstract class _BaseHierarchicalPlotDefinition<TOwner> : _BasePlotDefinition<TOwner, IHierarchicalEncodingsDefinition>, IHierarchicalPlotDefinition
         where TOwner : class, ILayoutDefinition
     {
+        protected _BaseHierarchicalPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder)
+            : base(layoutDefinition, schema, option, legendSymbolViewBuilder, null)
+        {
+        }
+
         protected override IHierarchicalEncodingsDefinition _createEmptyEncodingsDefinition()
         {
             return new _HierarchicalEncodingsDefinition(this,
@@ -20,13 +25,13 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IPlotData _createPlotData(IDataSource dataSource)
         {
-            var hierarchicalPlotData = new _HierarchicalPlotDataModel(this, dataSource);
+            var hierarchicalPlotData = new _HierarchicalPlotDataModel(this, dataSource, _pluginCollection);
             hierarchicalPlotData._initialize();
             return hierarchicalPlotData;
         }
         public override string _getDataModelType()
         {
-            return Chart.DataModel.hierarchical;
+            return "hierarchical";
         }
     }
 }

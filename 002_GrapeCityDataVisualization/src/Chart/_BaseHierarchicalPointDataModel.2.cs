@@ -89,18 +89,18 @@ namespace GrapeCity.DataVisualization.Chart
 
         private double? _getDoubleValue(DataValueType value)
         {
-            if (value._isNull())
+            if (value == null)
                 return null;
 
-            if (value._isDate())
+            if (_DataValueTypeUtility._isDate(value))
                 return ((Date)value).valueOf();
 
-            if (value._isBoolean())
-                return (value._bValue() ? 1 : 0);
+            if (_DataValueTypeUtility._isBoolean(value))
+                return (_DataValueTypeUtility._toBool(value) ? 1 : 0);
 
-            if (value._isNumber())
+            if (_DataValueTypeUtility._isNumber(value))
             {
-                var numberValue = value._nValue();
+                var numberValue = _DataValueTypeUtility._toNumber(value);
 
                 if (numberValue < 0)
                     return null;

@@ -115,7 +115,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			foreach (IHierarchicalPointView child in this._children)
 			{
-				if (child._hasSelection())
+				if (((IViewWithHasSelection)child)._hasSelection())
 				{
 					return true;
 				}

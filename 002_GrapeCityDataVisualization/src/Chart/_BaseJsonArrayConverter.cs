@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return true;
             }
 
-            var jsonElementList = _getJsonArrayElements(json);
+            var jsonElementList = _JsonElementExtension._getArray(json);
             if (expectedLength != null)
             {
                 if (jsonElementList.Count != expectedLength)
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             foreach (var item in jsonElementList)
             {
-                if (_JsonElementExtension._isNullOrUndefined(item))
+                if (_JsonElementExtension._isNull(item) || _JsonElementExtension._isUndefined(item))
                 {
                     var strictMode = context._strictMode;
                     if (strictMode != null)
@@ -82,10 +82,10 @@ namespace GrapeCity.DataVisualization.Chart
                 return true;
             }
 
-            var jsonElementList = _getJsonArrayElements(json);
+            var jsonElementList = _JsonElementExtension._getArray(json);
             foreach (var item in jsonElementList)
             {
-                if (_JsonElementExtension._isNullOrUndefined(item))
+                if (_JsonElementExtension._isNull(item) || _JsonElementExtension._isUndefined(item))
                 {
                     var strictMode = context._strictMode;
                     if (strictMode != null)

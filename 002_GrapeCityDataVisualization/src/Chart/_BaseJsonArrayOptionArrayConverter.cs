@@ -22,10 +22,10 @@ namespace GrapeCity.DataVisualization.Chart
                 return true;
             }
 
-            var jsonElementList = _getJsonArrayElements(json);
+            var jsonElementList = _JsonElementExtension._getArray(json);
             foreach (var item in jsonElementList)
             {
-                if (_JsonElementExtension._isNullOrUndefined(item))
+                if (_JsonElementExtension._isNull(item) || _JsonElementExtension._isUndefined(item))
                 {
                     if (!__acceptNullItem)
                     {
@@ -51,11 +51,11 @@ namespace GrapeCity.DataVisualization.Chart
         public override List<T> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
             List<T> result = new List<T>();
-            var jsonElementList = _getJsonArrayElements(json);
+            var jsonElementList = _JsonElementExtension._getArray(json);
             var acceptNullItem = __acceptNullItem;
             foreach (var item in jsonElementList)
             {
-                if (_JsonElementExtension._isNullOrUndefined(item))
+                if (_JsonElementExtension._isNull(item) || _JsonElementExtension._isUndefined(item))
                 {
                     if (acceptNullItem)
                     {

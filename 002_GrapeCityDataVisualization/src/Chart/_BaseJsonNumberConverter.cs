@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return false;
             }
-            return Functions.isNaN(json._getDouble()) == false;
+            return Functions.isNaN(json._getNumber()) == false;
         }
 
         public virtual IJsonSchemaDescription _getJsonSchemaDescription()
@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual IJsonSchemaNumberDescription _createJsonSchemaDescription()
         {
-            return new _JsonSchemaNumberDescription(maximum: null, minimum: null, exclusiveMaximum: false, exclusiveMinimum: false);
+            return new _JsonSchemaNumberDescription(max: null, min: null, exclusiveMax: false, exclusiveMin: false);
         }
     }
 

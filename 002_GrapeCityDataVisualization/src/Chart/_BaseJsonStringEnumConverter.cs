@@ -26,9 +26,9 @@ namespace GrapeCity.DataVisualization.Chart
             string text = default!;
             List<string>? enumValues = default!;
 
-            if (JsonElementExtension.IsString(json))
+            if (_JsonElementExtension._isString(json))
             {
-                text = JsonElementExtension.ToString_1(json);
+                text = _JsonElementExtension._getString(json);
                 enumValues = this.__enumValues;
 
                 if ((enumValues == null) || (enumValues.indexOf(text) >= 0))
@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected bool _isValidEnumTypeMember(Type enumType, JsonElement json, IJsonDeserializerContext context)
         {
-            if (JsonElementExtension.IsString(json))
+            if (_JsonElementExtension._isString(json))
             {
                 if ((_EnumExtension._toEnumValueOrNull(json, enumType) != null))
                 {

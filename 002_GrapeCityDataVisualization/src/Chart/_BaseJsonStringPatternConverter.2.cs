@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
     {
-      if (!json.IsString())
+      if (!json._isString())
         return false;
       string s = json.GetString();
       string pattern = _pattern;

@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 var legendTitleView = (ILegendTitleView)labelView;
                 if (legendTitleView._getRectangle() != null) {
                   var rect = legendTitleView._getRectangle();
-                  if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape(((rect.left + rect.right) / 2), (rect.top + rect.bottom) / 2, rect.width, rect.height, _Constants.zeroValue))) {
+                  if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape(((rect.left + rect.right) / 2), (rect.top + rect.bottom) / 2, rect.width, rect.height, 0))) {
                     context._cancel = true;
                     return;
                   }
@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 var legendItemLabelView = (ILegendItemLabelView)labelView;
                 if (legendItemLabelView._getRectangle() != null) {
                   var rect = legendItemLabelView._getRectangle();
-                  if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape(((rect.left + rect.right) / 2), (rect.top + rect.bottom) / 2, rect.width, rect.height, _Constants.zeroValue))) {
+                  if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape(((rect.left + rect.right) / 2), (rect.top + rect.bottom) / 2, rect.width, rect.height, 0))) {
                     context._cancel = true;
                     return;
                   }
@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
       var rect = headerView._getRectangle();
 
-      if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape((rect.left + rect.right) / 2, (rect.top + rect.bottom) / 2, rect.width, rect.height, _Constants.zeroValue))) {
+      if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape((rect.left + rect.right) / 2, (rect.top + rect.bottom) / 2, rect.width, rect.height, 0))) {
         return true;
       }
       return false;
@@ -136,7 +136,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
       var rect = footerView._getRectangle();
 
-      if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape((rect.left + rect.right) / 2, (rect.top + rect.bottom) / 2, rect.width, rect.height, _Constants.zeroValue))) {
+      if (_ShapeUtil._whetherIntersect(rotatedRec, new _RectangleShape((rect.left + rect.right) / 2, (rect.top + rect.bottom) / 2, rect.width, rect.height, 0))) {
         return true;
       }
       return false;

@@ -15,6 +15,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public abstract void _traversePlotDefinition(ITraverseDefinitionCallBack<IPlotDefinition> callback);
 
+        public abstract ITooltipDefinition _getTooltipDefinition();
+
         public IConfigOption _getDvConfigOption()
         {
             return _owner._getDvConfigOption();

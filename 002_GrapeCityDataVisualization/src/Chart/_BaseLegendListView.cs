@@ -67,12 +67,12 @@ namespace GrapeCity.DataVisualization.Chart
                     double? v = null;
                     switch (value.type)
                     {
-                        case LayoutOptionTypeConst.percent:
+                        case ValueOptionType.Percentage:
                             v = value.value * this._getPlotAreaView()._getRectangle().width;
                             break;
-                        case LayoutOptionTypeConst.dv_auto:
+                        case ValueOptionType.Auto:
                             break;
-                        case LayoutOptionTypeConst.px:
+                        case ValueOptionType.Pixel:
                             v = value.value;
                             break;
                     }
@@ -102,12 +102,12 @@ namespace GrapeCity.DataVisualization.Chart
                     double? v = null;
                     switch (value.type)
                     {
-                        case LayoutOptionTypeConst.percent:
+                        case ValueOptionType.Percentage:
                             v = value.value * this._getPlotAreaView()._getRectangle().width;
                             break;
-                        case LayoutOptionTypeConst.dv_auto:
+                        case ValueOptionType.Auto:
                             break;
-                        case LayoutOptionTypeConst.px:
+                        case ValueOptionType.Pixel:
                             v = value.value;
                             break;
                     }
@@ -138,12 +138,12 @@ namespace GrapeCity.DataVisualization.Chart
                     double? v = null;
                     switch (value.type)
                     {
-                        case LayoutOptionTypeConst.percent:
+                        case ValueOptionType.Percentage:
                             v = value.value * this._getPlotAreaView()._getRectangle().height;
                             break;
-                        case LayoutOptionTypeConst.dv_auto:
+                        case ValueOptionType.Auto:
                             break;
-                        case LayoutOptionTypeConst.px:
+                        case ValueOptionType.Pixel:
                             v = value.value;
                             break;
                     }
@@ -173,12 +173,12 @@ namespace GrapeCity.DataVisualization.Chart
                     double? v = null;
                     switch (value.type)
                     {
-                        case LayoutOptionTypeConst.percent:
+                        case ValueOptionType.Percentage:
                             v = value.value * this._getPlotAreaView()._getRectangle().height;
                             break;
-                        case LayoutOptionTypeConst.dv_auto:
+                        case ValueOptionType.Auto:
                             break;
-                        case LayoutOptionTypeConst.px:
+                        case ValueOptionType.Pixel:
                             v = value.value;
                             break;
                     }

@@ -125,7 +125,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 var global = this._getPlotAreaView()._getDefinition()._getDvConfigOption().legend;
                 orientation = global == null ? null : global.orientation;
             }
-            return _EnumExtension._toNonNullEnum(orientation, Orientation.horizonal);
+            return _EnumExtension._toNonNullEnum(orientation, Orientation.Horizontal);
         }
         public IColor _iconColor() {
             var legendOption = this._option;
@@ -519,7 +519,7 @@ namespace GrapeCity.DataVisualization.Chart {
             switch(vAlign) {
                 case VAlign.Top:
                     return 0;
-                case VAlign.Center:
+                case VAlign.Middle:
                     return (height - contentSize.height) / 2;
                 case VAlign.Bottom:
                     return height - contentSize.height;

@@ -231,10 +231,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (maxHeight.type)
                 {
-                    case SizeType.Pixel:
+                    case ValueOptionType.Pixel:
                         retVal = maxHeight.value;
                         break;
-                    case SizeType.Percentage:
+                    case ValueOptionType.Percentage:
                         retVal = maxHeight.value * viewHeight;
                         break;
                     default:
@@ -252,10 +252,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (height.type)
                 {
-                    case SizeType.Pixel:
+                    case ValueOptionType.Pixel:
                         retVal = height.value;
                         break;
-                    case SizeType.Percentage:
+                    case ValueOptionType.Percentage:
                         retVal = height.value * viewHeight;
                         break;
                     default:
@@ -293,10 +293,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (maxWidth.type)
                 {
-                    case SizeType.Pixel:
+                    case ValueOptionType.Pixel:
                         retVal = maxWidth.value;
                         break;
-                    case SizeType.Percentage:
+                    case ValueOptionType.Percentage:
                         retVal = maxWidth.value * viewWidth;
                         break;
                     default:
@@ -314,10 +314,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (width.type)
                 {
-                    case SizeType.Pixel:
+                    case ValueOptionType.Pixel:
                         retVal = width.value;
                         break;
-                    case SizeType.Percentage:
+                    case ValueOptionType.Percentage:
                         retVal = width.value * viewWidth;
                         break;
                     default:
@@ -495,7 +495,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var result = totalSize;
-            if (_labels() == AxisPosition.None && (_groupGrid() == GroupGridType.None || _groupGrid() == GroupGridType.Plot))
+            if (_labels() == AxisPosition.None && (_groupGrid() == TickMark.None || _groupGrid() == TickMark.Inside))
             {
                 result = 0;
             }
@@ -621,7 +621,7 @@ namespace GrapeCity.DataVisualization.Chart
         public Position getViewPosition()
         {
             if (_position() == AxisPosition.None)
-                return Position.Center;
+                return Position.None;
             if (_orientation() == Orientation.Horizontal)
             {
                 if (_position() != AxisPosition.Near)
@@ -634,13 +634,13 @@ namespace GrapeCity.DataVisualization.Chart
                 { return Position.Right; }
                 return Position.Left;
             }
-            return Position.Center;
+            return Position.None;
         }
 
         public Position getLabelPosition()
         {
             if (_labels() == AxisPosition.None)
-                return Position.Center;
+                return Position.None;
             var labelPos = _labels();
             if (labelPos == null)
             {
@@ -663,7 +663,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 return Position.Right;
             }
-            return Position.Center;
+            return Position.None;
         }
 
         //对坐标轴上的Label进行文字碰撞处理
@@ -775,7 +775,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var tempSizes = isOrientationHorizontal ? baseSize.clone() : DrawingFactory.buildSize(baseSize.height, baseSize.width);
                 tempSizes.height -= paddingSize;
                 orientatedSizes = this._getPolarAxisAutoSize(tempSizes, labelSize, labelViewsCount, labelAngle);
-                if (labelView._textOverflow() == TextOverflow.WrapPreferred && !labelView._canLabelWrap(_axisLabelLayoutPolicy, render, orientatedSizes))
+                if (labelView._textOverflow() == TextOverflow.Wrap && !labelView._canLabelWrap(_axisLabelLayoutPolicy, render, orientatedSizes))
                 {
                     orientatedSizes = null;
                 }
@@ -973,7 +973,7 @@ namespace GrapeCity.DataVisualization.Chart
         private double _getHorTickCoordinate(TickMark tickmark, double lineWidth, bool isNear)
         {
             var value = isNear ? _rectangle().top + lineWidth / 2 : _rectangle().bottom - lineWidth / 2;
-            if (tickmark == TickMark.Center)
+            if (tickmark == TickMark.Cross)
             {
                 value = isNear ? _rectangle().top + lineWidth : _rectangle().bottom - lineWidth;
             }
@@ -987,7 +987,7 @@ namespace GrapeCity.DataVisualization.Chart
         private double _getVerTickCoordinate(TickMark tickmark, double lineWidth, bool isNear)
         {
             var value = isNear ? _rectangle().right - lineWidth / 2 : _rectangle().left + lineWidth / 2;
-            if (tickmark == TickMark.Center)
+            if (tickmark == TickMark.Cross)
             {
                 value = isNear ? _rectangle().right - lineWidth : _rectangle().left + lineWidth;
             }
@@ -1126,7 +1126,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private _RotatedLine _getGroupRotatedLine(double value, double height)
         {
-            if (_groupGrid() == GroupGridType.None)
+            if (_groupGrid() == TickMark.None)
                 return null;
             var isHorizontal = _orientation() == Orientation.Horizontal;
             var isNear = _position() == AxisPosition.Near;
@@ -1137,21 +1137,21 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var lineWidth = height;
                 var size = isNear ? _rectangle().top - _plotRectangle.top : _plotRectangle.bottom - _rectangle().bottom;
-                if (_groupGrid() == GroupGridType.Label)
+                if (_groupGrid() == TickMark.Outside)
                 {
                     if (isNear)
                         line = new _RotatedLine(value, _rectangle().top, lineWidth, 0, 0);
                     else
                         line = new _RotatedLine(value, _rectangle().bottom, 0, lineWidth, 0);
                 }
-                else if (_groupGrid() == GroupGridType.Plot)
+                else if (_groupGrid() == TickMark.Inside)
                 {
                     if (isNear)
                         line = new _RotatedLine(value, _rectangle().top, 0, size, 0);
                     else
                         line = new _RotatedLine(value, _rectangle().bottom, size, 0, 0);
                 }
-                else if (_groupGrid() == GroupGridType.Both)
+                else if (_groupGrid() == TickMark.Cross)
                 {
                     if (isNear)
                         line = new _RotatedLine(value, _rectangle().top, lineWidth, size, 0);
@@ -1163,21 +1163,21 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var tickSize = height;
                 var size = isNear ? _plotRectangle.right - _rectangle().right : _rectangle().left - _plotRectangle.left;
-                if (_groupGrid() == GroupGridType.Label)
+                if (_groupGrid() == TickMark.Outside)
                 {
                     if (isNear)
                         line = new _RotatedLine(_rectangle().right, value, tickSize, 0, Math.PI / 2);
                     else
                         line = new _RotatedLine(_rectangle().left, value, 0, tickSize, Math.PI / 2);
                 }
-                else if (_groupGrid() == GroupGridType.Plot)
+                else if (_groupGrid() == TickMark.Inside)
                 {
                     if (isNear)
                         line = new _RotatedLine(_rectangle().right, value, 0, size, Math.PI / 2);
                     else
                         line = new _RotatedLine(_rectangle().left, value, size, 0, Math.PI / 2);
                 }
-                else if (_groupGrid() == GroupGridType.Both)
+                else if (_groupGrid() == TickMark.Cross)
                 {
                     if (isNear)
                         line = new _RotatedLine(_rectangle().right, value, tickSize, size, Math.PI / 2);
@@ -1457,7 +1457,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual void _afterLayout(IRender render, IRectangle rectangle, IRenderContext context)
         {
-            if (_overlappingLabels() != AxisOverlappingLabels.Allow)
+            if (_overlappingLabels() != OverlappingLabels.Show)
                 this._overlapAxis(context);
             _setMargin();
         }
@@ -1548,7 +1548,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return;
                 foreach (var groupGridLineView in groupGridLineViews)
                 {
-                    if (_groupGrid() != GroupGridType.None)
+                    if (_groupGrid() != TickMark.None)
                         render.drawGroup($"", null, null, (groupRender) => groupGridLineView._render(groupRender, context));
                 }
             }
@@ -1655,7 +1655,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override List<_RectangleShape> _getLayoutLabelShapes()
         {
             var shapes = new List<_RectangleShape>();
-            if (getLabelPosition() != Position.Center)
+            if (getLabelPosition() != Position.None)
             {
                 shapes.push(base._getLayoutLabelShapes().toArray());
                 IAxisLabelExpandPolicy labelExpandPolicy = _BuildInAxisLabelExpandPolicyBuilderCollection.defaultBuildInAxisLabelExpandPolicyBuilders()._axisLabelExpandPolicy(this, _definition._option.plugins, _definition._pluginCollection);

@@ -282,7 +282,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_seriesShapeContains(point))
                     {
-                        var result = new HitTestResult(point, this, this, ElementType.Line, null);
+                        var result = new HitTestResult(point, this, this, ElementType.Series, null);
 
                         if (prediction != null)
                         {

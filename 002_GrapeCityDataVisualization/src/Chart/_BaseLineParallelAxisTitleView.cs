@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override TextOverflow _getDefaultTextOverflow()
         {
-            return TextOverflow.ClipText;
+            return TextOverflow.Clip;
         }
         public override void _layout(IRender render, IRectangle rectangle, IRenderContext context)
         {

@@ -16,11 +16,11 @@ public abstract class _BaseOptionConverter<T> : _JsonDeserializerConverter<T>
     public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
     {
         System.Text.Json.JsonElement type = json;
-        if (json.isArray())
+        if (json._isArray())
         {
-            foreach (var subJson in json.asArray()!)
+            foreach (var subJson in json._getArray())
             {
-                if (!subJson.isNull())
+                if (!subJson._isNull())
                 {
                     type = subJson;
                     break;
@@ -28,11 +28,11 @@ public abstract class _BaseOptionConverter<T> : _JsonDeserializerConverter<T>
             }
         }
 
-        if (!type.isNull())
+        if (!type._isNull())
         {
             // Only a JSON null that isNull does not catch is refused; every other value is
             // accepted here.
-            if (type.isJsonNull())
+            if (type._isNull())
             {
                 return false;
             }

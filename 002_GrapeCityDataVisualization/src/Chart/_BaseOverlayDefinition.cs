@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// _BaseOverlayDefinition
     /// </summary>
     public abstract class _BaseOverlayDefinition<TOption> : _BaseDefinition<IPlotDefinition>,
-        IOverlayDefinition
+        IOverlayDefinition, IWithOption<TOption>
         where TOption : class, IOverlayOption
     {
         private readonly OverlayDisplay _display;

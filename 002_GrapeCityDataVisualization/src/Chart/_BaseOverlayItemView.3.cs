@@ -239,7 +239,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType._overlayItemView;
+                return ElementType.OverlayItem;
             }
         }
 

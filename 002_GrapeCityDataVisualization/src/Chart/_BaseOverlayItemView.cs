@@ -202,12 +202,12 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == _QueryInterfaceNames.IViewModel)
+            if (name == nameof(IViewModel))
             {
                 return this;
             }
 
-            if (name == _QueryInterfaceNames.IModel)
+            if (name == nameof(IModel))
             {
                 if (_proxyObject == null)
                 {

@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IColor _getColor()
         {
-            return _colorIterator()._next();
+            return _colorIterator()._next(true);
         }
 
         public virtual void _initializeStyle()

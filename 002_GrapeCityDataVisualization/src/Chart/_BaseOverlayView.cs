@@ -147,7 +147,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == _QueryInterfaceNames.IViewModel || name == _QueryInterfaceNames.IModel)
+            if (name == nameof(IViewModel) || name == nameof(IModel))
             {
                 return this;
             }

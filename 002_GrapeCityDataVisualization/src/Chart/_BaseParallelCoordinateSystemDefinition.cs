@@ -1,6 +1,7 @@
 namespace GrapeCity.DataVisualization.Chart
 {
     using GrapeCity.DataVisualization.Options;
+    using GrapeCity.DataVisualization.TypeScript;
 
     /// <summary>
     /// Represents a _ParallelCoordinateSystemDefinition object that stores or calculates specification and information for building parallel coordinate system visual elements such as axe and Plot area.
@@ -23,10 +24,6 @@ namespace GrapeCity.DataVisualization.Chart
             _axisOption = this._formatParallelAxisOption(this._getPlotAreaOption());
         }
 
-        public IImageProvider _imageProvider => _ownerDefinition._imageProvider;
-
-        public IPluginObjectBuilder _pluginObjectBuilder => _ownerDefinition._pluginObjectBuilder;
-
         private IParallelAxisOption _formatParallelAxisOption(IPlotAreaOption option)
         {
             if (option is IParallelPlotAreaOption)
@@ -41,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
                         parallelAxisOption.plots.setLength(0);
                     }
 
-                    parallelAxisOption.type = AxisType._Value;
+                    parallelAxisOption.type = AxisType.Y;
                 }
 
                 return parallelAxisOption;
@@ -63,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
                         parallelAxisOption.plots.setLength(0);
                     }
 
-                    parallelAxisOption.type = AxisType._Value;
+                    parallelAxisOption.type = AxisType.Y;
                 }
 
                 return parallelAxisOption;

@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             bool isSwap = plotDefinition._plotConfigOption.swapAxes;
             string plotOptionName = plotDefinition._plotOption.name;
-            Orientation orientation = !isSwap ? (axisOption.type == AxisType.XAxis ? Orientation.Vertical : Orientation.Horizontal) : (axisOption.type == AxisType.XAxis ? Orientation.Horizontal : Orientation.Vertical);
+            Orientation orientation = !isSwap ? (axisOption.type == AxisType.X ? Orientation.Vertical : Orientation.Horizontal) : (axisOption.type == AxisType.X ? Orientation.Horizontal : Orientation.Vertical);
 
             axisDefinitions = axisDefinitions.filter(delegate (IAxisDefinition a) {
                 return a._option == axisOption;
@@ -308,7 +308,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IParallelAxisView _attachAxisView(Options.IAxisOption axisOption, IPlotDefinition plotDefinition, IParallelCategoryValueModel categoryValue)
         {
-            if ((axisOption != null) && (axisOption.type != AxisType.CategoryAxis))
+            if ((axisOption != null) && (axisOption.type != AxisType.X))
             {
                 throw new RuntimeError(ErrorCode.InvalidAxisType);
             }
@@ -330,7 +330,7 @@ namespace GrapeCity.DataVisualization.Chart
                 { 
                     _axisOption = parallelAxisOption;
                 }
-                else  _axisOption = _AxisUtility._buildEmptyAxis(AxisType.CategoryAxis);
+                else  _axisOption = _AxisUtility._buildEmptyAxis(AxisType.X);
 
                 axisDefinition = this._createAxisDefinition(this._definition, plotDefinition, _axisOption);
             }

@@ -216,7 +216,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IParallelAxisView _attachAxisView(IAxisOption axisOption, IPlotDefinition plotDefinition, IParallelCategoryValueModel categoryValue)
         {
-            if ((axisOption != null) && axisOption.type != AxisType.category)
+            if ((axisOption != null) && axisOption.type != AxisType.X)
             {
                 throw new RuntimeError(ErrorCode.D3106, new object[] { });
             }
@@ -241,7 +241,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                     else
                     {
-                        localAxisOption = _AxisUtility._buildEmptyAxis(AxisType.category);
+                        localAxisOption = _AxisUtility._buildEmptyAxis(AxisType.X);
                     }
                 }
                 axisDefinition = this._createAxisDefinition(this._definition, plotDefinition, localAxisOption);
@@ -315,7 +315,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (axisOption == null) { return null; }
             var swapAxes = plotDefinition._plotConfigOption.swapAxes;
             var plotName = plotDefinition._plotOption.name;
-            var orientation = (swapAxes != true) ? ((axisOption.type == AxisType.category) ? Orientation.Vertical : Orientation.Horizontal) : ((axisOption.type == AxisType.category) ? Orientation.Horizontal : Orientation.Vertical);
+            var orientation = (swapAxes != true) ? ((axisOption.type == AxisType.X) ? Orientation.Vertical : Orientation.Horizontal) : ((axisOption.type == AxisType.X) ? Orientation.Horizontal : Orientation.Vertical);
             axisDefinitions = axisDefinitions.filter(a => a._option == axisOption);
             if (axisDefinitions.Count == 0)
             {

@@ -140,7 +140,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				var valueDefinitions = this._definition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
 				// No any aggregation.
-				if (valueDefinitions.Count <= 0)
+				if (valueDefinitions.Length <= 0)
 					this._dimensions = new List<IDimension>();
 				else
 				{
@@ -331,7 +331,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public override bool _hasSelection()
 		{
 			foreach (var seriesView in this._seriesViews)
-				if (seriesView._hasSelection())
+				if (((IViewWithHasSelection)seriesView)._hasSelection())
 					return true;
 			return false;
 		}

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
 			GrapeCity.DataVisualization.Options.IPlotConfigOption plotConfigOption = seriesView._getParallelPlotView()._getPlotDefinition()._plotConfigOption;
 			GrapeCity.DataVisualization.Options.ShowNulls showNulls = plotConfigOption.showNulls;
 			GrapeCity.DataVisualization.Options.ShowNaNs showNaNs = plotConfigOption.showNaNs;
-			if ((((int)(showNulls)) == ((int)(GrapeCity.DataVisualization.Options.ShowNulls.Zero))) && (!(((IDimensionValue)(this._value))._value().HasValue)) || (((int)(showNaNs)) == ((int)(GrapeCity.DataVisualization.Options.ShowNaNs.Zero))) && (GrapeCity.DataVisualization.TypeScript.Functions.isNaN(((IDimensionValue)(this._value))._value())))
+			if ((((int)(showNulls)) == ((int)(GrapeCity.DataVisualization.Options.ShowNulls.Zeros))) && (!(((IDimensionValue)(this._value))._value().HasValue)) || (((int)(showNaNs)) == ((int)(GrapeCity.DataVisualization.Options.ShowNaNs.Zero))) && (GrapeCity.DataVisualization.TypeScript.Functions.isNaN(((IDimensionValue)(this._value))._value())))
 			{
 				((IDimensionValue)(this._value))._updatevalue(((double?)(0)));
 			}

@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var valueAggregate = valueEncoding._aggregate;
                     if (valueAggregate != null)
                     {
-                        id += valueAggregate.Value._toStringFromAggregate();
+                        id += _EnumUtility._toStringFromAggregate(valueAggregate.Value);
                     }
                 }
             }
@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var pointDataModels = dataModel._getParallelPoints();
 
-            if (_getShowNulls() == ShowNulls.zero)
+            if (_getShowNulls() == ShowNulls.Zeros)
             {
                 foreach (var categoryValueModel in _owner._getParallelPlotDataModel()._getCategoryValues())
                 {
@@ -148,7 +148,7 @@ namespace GrapeCity.DataVisualization.Chart
             var encodingsDef = _owner._getParallelPlotDefinition()._getGenericEncodingsDefinition();
 
             var valueDefinitions = encodingsDef._parallelValueEncodingDefinitions;
-            if(valueDefinitions.Count==0)
+            if(valueDefinitions.Length==0)
             {
                 return null;
             }

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart {
             var d = _dataModel;
             var detailValue = d._getDetailValue();
             object index = ArrayExtension.indexOf(owner._getParallelSeriesViews(), (IParallelSeriesView)this);
-            string name = Extensions.toString(index);
+            string name = TypeScript.Extensions.toString(index);
 
             if (detailValue != null) {
                 name = (DataValueType)name + detailValue._key();

@@ -128,7 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 
 
-						if (plotDefinition0._axisOptions.some(axisOption => axisOption.type == AxisType.xAxis) == false)
+						if (plotDefinition0._axisOptions.some(axisOption => axisOption.type == AxisType.X) == false)
 						{
 							axisDefinition = findOwnAxisDefinition(coordinateSystemDefinition, plotDefinition0, xAxisOption);
 							if (axisDefinition == null)
@@ -144,7 +144,7 @@ namespace GrapeCity.DataVisualization.Chart
 						}
 
 
-						if (plotDefinition0._axisOptions.some(axisOption => axisOption.type == AxisType.yAxis) == false)
+						if (plotDefinition0._axisOptions.some(axisOption => axisOption.type == AxisType.Y) == false)
 						{
 							axisDefinition = findOwnAxisDefinition(coordinateSystemDefinition, plotDefinition0, yAxisOption);
 							if (axisDefinition == null)
@@ -213,24 +213,24 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private IAxisOption GetEmptyXAxisOption(List<IAxisOption> axisOptions)
 		{
-			var filter = axisOptions.filter(axisOption => axisOption != null && (axisOption.plots == null || axisOption.plots.Count == 0) && axisOption.type == AxisType.xAxis);
+			var filter = axisOptions.filter(axisOption => axisOption != null && (axisOption.plots == null || axisOption.plots.Count == 0) && axisOption.type == AxisType.X);
 			if (filter.Count > 0)
 			{
 				return filter.get(0);
 			}
 
-			return _AxisUtility._buildEmptyAxis(AxisType.xAxis);
+			return _AxisUtility._buildEmptyAxis(AxisType.X);
 		}
 
 		private IAxisOption GetEmptyYAxisOption(List<IAxisOption> axisOptions)
 		{
-			var filter = axisOptions.filter(axisOption => axisOption != null && (axisOption.plots == null || axisOption.plots.Count == 0) && axisOption.type == AxisType.yAxis);
+			var filter = axisOptions.filter(axisOption => axisOption != null && (axisOption.plots == null || axisOption.plots.Count == 0) && axisOption.type == AxisType.Y);
 			if (filter.Count > 0)
 			{
 				return filter.get(0);
 			}
 
-			return _AxisUtility._buildEmptyAxis(AxisType.yAxis);
+			return _AxisUtility._buildEmptyAxis(AxisType.Y);
 		}
 
 		private ICoordinateSystemDefinition createCoordinateSystemDefinition(string type, HAlign? hAlign, VAlign? vAlign)
@@ -277,11 +277,11 @@ namespace GrapeCity.DataVisualization.Chart
 			Orientation orientation;
 			if (!plotDefinition._plotConfigOption.swapAxes)
 			{
-				orientation = axisOption.type == AxisType.xAxis ? Orientation.Horizontal :  Orientation.Vertical;
+				orientation = axisOption.type == AxisType.X ? Orientation.Horizontal :  Orientation.Vertical;
 			}
 			else
 			{
-				orientation = axisOption.type== AxisType.xAxis ?  Orientation.Vertical :Orientation.Horizontal;
+				orientation = axisOption.type== AxisType.X ?  Orientation.Vertical :Orientation.Horizontal;
 			}
 
 			foreach (var axisDefinition in coordinateSystemDefinition._axisDefinitions)
@@ -321,7 +321,7 @@ namespace GrapeCity.DataVisualization.Chart
 			_traversePlotDefinition(callback);
 		}
 
-		public ITooltipDefinition _getTooltipDefinition()
+		public override ITooltipDefinition _getTooltipDefinition()
 		{
 			return (_owner as IWithTooltipDefinition)?._getTooltipDefinition();
 		}

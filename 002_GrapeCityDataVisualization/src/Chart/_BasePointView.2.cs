@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
             _floated = false;
 
             _data = data;
-            _pointStyleBuilder = pointStyleBuilder != null ? pointStyleBuilder : new _PointStyleBuilder<IPointView>(false);
+            _pointStyleBuilder = pointStyleBuilder != null ? pointStyleBuilder : new _PointStyleBuilder<IPointView>();
             _textOptionField = null;
             _layoutView = _createLayoutView();
         }
@@ -154,7 +154,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 
 
-        public virtual AttachmentAgentManager _getAttachmentAgentManager() { return null; }
+        public virtual _AttachmentAgentManager _getAttachmentAgentManager() { return null; }
 
         public IDataLabelContent _dataLabel()
         {
@@ -537,7 +537,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IColor _getPointColor()
         {
-            return _pointStyleBuilder._pointColorBuilder._buildColor(this);
+            return _pointStyleBuilder._buildColor(this);
         }
 
         public List<string> _toLines(string str)
@@ -595,7 +595,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return DataVisualization.Options.ElementType.Point;
+                return DataVisualization.Options.ElementType.DataPoint;
             }
         }
 

@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart
 			// that moment and reused afterwards.
 			if (this._textView == null)
 			{
-				this._textView = new _TextView(this, this._text, this._getTextOveflow(this._textOption), null, HAlign.Middle, VAlign.Middle, this._buildStyle(this._textOption), null, this._getTextAlignment(this._textOption), null);
+				this._textView = new _TextView(this, this._text, this._getTextOveflow(this._textOption), null, HAlign.Center, VAlign.Middle, this._buildStyle(this._textOption), null, this._getTextAlignment(this._textOption), null);
 			}
 			return this._textView;
 		}

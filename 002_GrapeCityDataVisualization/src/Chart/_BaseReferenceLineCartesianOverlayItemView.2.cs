@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType._linePlotOverlayItem;
+                return ElementType.ReferenceLineOverlayItem;
             }
         }
 
@@ -277,7 +277,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (_ShapeUtil._shapeStrokeContainsPoint(this.___shape, point))
             {
-                var result = new HitTestResult(point, this, this, ElementType._linePlotOverlayItem);
+                var result = new HitTestResult(point, this, this, ElementType.ReferenceLineOverlayItem);
                 if (prediction != null)
                 {
                     if (prediction != null && !prediction.predicate(result))
@@ -305,7 +305,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public string _getDefaultFormat(ISyntaxExpression syntaxExpression)
         {
-            return this._stringFormatting.defaultFormat(DataType._dataValue, false);
+            return this._stringFormatting.defaultFormat(DataType.Number, false);
         }
 
         public string _getDefaultFormatType()
@@ -323,11 +323,11 @@ namespace GrapeCity.DataVisualization.Chart
             foreach (var element in plotView._getCartesianPlotDataModel()._getCartesianGroupsData())
             {
                 IEncodingDefinition encodingDefinition = null;
-                if (axisType == AxisType._xAxis)
+                if (axisType == AxisType.X)
                 {
                     encodingDefinition = element._xEncodingDefinition();
                 }
-                else if (axisType == AxisType._yAxis)
+                else if (axisType == AxisType.Y)
                 {
                     encodingDefinition = element._yValueDefinition();
                 }

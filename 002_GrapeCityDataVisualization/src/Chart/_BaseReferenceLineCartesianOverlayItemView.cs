@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public List<IShape> shapes => new List<IShape> { _shape() };
 
-		public override ElementType type => ElementType.referenceLine;
+		public override ElementType type => ElementType.ReferenceLineOverlayItem;
 
 		public _BaseReferenceLineCartesianOverlayItemView(TOwnerView overlayView, ICartesianOverlayGroupView overlayGroupView, _CartesianOverlayDataSlice slice)
 			: base(overlayView, overlayGroupView)
@@ -272,7 +272,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (_ShapeUtil._shapeStrokeContainsPoint(___shape, point))
 			{
-				IHitTestResult result = new HitTestResult(point, this, this, ElementType.referenceLine);
+				IHitTestResult result = new HitTestResult(point, this, this, ElementType.ReferenceLineOverlayItem);
 				if (prediction != null && !prediction.predicate(result))
 				{
 					return null;
@@ -294,7 +294,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public string _getDefaultFormat(ISyntaxExpression syntaxExpression)
 		{
-			return stringFormatting.defaultFormat(DataType.Number);
+			return stringFormatting.defaultFormat(DataType.Number, false);
 		}
 
 		public string _getDefaultFormatType()

@@ -154,7 +154,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 
         public _BaseSankeyPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option) : base(
-            layoutDefinition, schema, option)
+            layoutDefinition, schema, option, null, null)
         {
             _sankeyPlotConfigOption = _processPlotConfigOption(option.config);
 

@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected virtual TSegment _createCurveSegment(IReadOnlyList<TLocation> locations, IStyle style)
         {
             var aspect = this._owner._getLineAspect();
-            if (aspect == LineAspect.@default)
+            if (aspect == LineAspect.Default)
             {
                 return this._createDefaultCurveSegment(locations, style);
             }
@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return this._createSplineCurveSegment(locations, style);
             }
-            else if (aspect == LineAspect.bezier)
+            else if (aspect == LineAspect.BezierCurve)
             {
                 return this._createBezierCurveSegment(locations, style);
             }

@@ -156,15 +156,15 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected string _lineAspectToStepLineType(LineAspect lineAspect)
         {
-            if (lineAspect == LineAspect.Row)
+            if (lineAspect == LineAspect.StepRight)
             {
                 return "afterStep";
             }
-            else if (lineAspect == LineAspect.Horizontal)
+            else if (lineAspect == LineAspect.StepCenter)
             {
                 return "middleStep";
             }
-            else if (lineAspect == LineAspect.Column)
+            else if (lineAspect == LineAspect.StepLeft)
             {
                 return "beforeStep";
             }

@@ -416,7 +416,7 @@ namespace GrapeCity.DataVisualization.Chart {
     // ** property type
     public ElementType type {
       get {
-        return ElementType._Series;
+        return ElementType.Series;
       }
     }
 

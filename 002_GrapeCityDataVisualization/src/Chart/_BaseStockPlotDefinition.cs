@@ -4,6 +4,11 @@ namespace GrapeCity.DataVisualization.Chart
 {
 	public abstract class _BaseStockPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner> where TOwner : class, ILayoutDefinition
 	{
+		protected _BaseStockPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder)
+			: base(layoutDefinition, schema, option, legendSymbolViewBuilder)
+		{
+		}
+
 		protected override ICartesianEncodingsDefinition _createEncodingsDefinition(IPlotEncodingsOption option)
 		{
 			return new _StockEncodingsDefinitionBuilder()._buildEncodingsDefinition(this, option);

@@ -327,7 +327,7 @@ namespace GrapeCity.DataVisualization.Chart
                     point,
                     this,
                     this,
-                    ElementType.Point);
+                    ElementType.DataPoint);
                 if (prediction != null && (!prediction.predicate(result)))
                 {
                     return null;

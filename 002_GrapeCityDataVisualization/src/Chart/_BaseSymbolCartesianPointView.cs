@@ -262,7 +262,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
     
-            var pts = _GraphicsUtility.createPtsFromRect(rect);
+            var pts = _GraphicsUtility.createPtsFromRect(rect, 12);
             _setYs(pts._ys);
             _setXs(pts._xs);
         }
@@ -367,11 +367,11 @@ namespace GrapeCity.DataVisualization.Chart
             if (rect != null)
             {
                 var center = rect.center;
-                return new _RectangleShape(center.x, center.y, rect.width, rect.height);
+                return new _RectangleShape(center.x, center.y, rect.width, rect.height, 0);
             }
             else
             {
-                return new _RectangleShape(0,0,0,0);
+                return new _RectangleShape(0,0,0,0,0);
             }
         }
     

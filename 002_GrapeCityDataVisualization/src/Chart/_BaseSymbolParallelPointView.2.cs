@@ -200,7 +200,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return result;
                 }
-                result = new HitTestResult(point, this, this, ElementType.seriesPoint, null);
+                result = new HitTestResult(point, this, this, ElementType.DataPoint, null);
                 if (prediction != null)
                 {
                     if (prediction == null || !prediction.predicate(result))

@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.Trendline;
+                return ElementType.TrendLineOverlayItem;
             }
         }
 

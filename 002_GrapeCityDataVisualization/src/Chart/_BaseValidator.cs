@@ -70,7 +70,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (isExpectedValueType)
             {
-                object __value = ((value.option() != null) && JsonElementExtension.IsString(value.option()!.Value)) ? (object)value.option()! : value.value;
+                object __value = ((value.option() != null) && _JsonElementExtension._isString(value.option()!.Value)) ? (object)value.option()! : value.value;
 
                 if ((minValue != null) && (((!openMin) && (value.value < (double)minValue)) || ((openMin) && (value.value <= (double)minValue))))
                 {

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 // plotArea mode clips to the axis span as it is, without checking points or
                 // widening for symbols.
-                if (_definition._plotConfigOption.clippingMode == ClippingMode.plotArea)
+                if (_definition._plotConfigOption.clippingMode == ClippingMode.Clip)
                 {
                     return _RegionBuilder.defaultRegionBuilder.buildRectangleRegion(clippingRectangle.left, clippingRectangle.top, clippingRectangle.width, clippingRectangle.height);
                 }
@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
                 num4 = clippingRectangle.bottom;
                 foreach (TSeriesView seriesView in _seriesViews)
                 {
-                    IEnumerator<IParallelPointView> enumerator2 = seriesView._getParallelPointViews().GetEnumerator();
+                    IEnumerator<IParallelPointView> enumerator2 = ((IEnumerable<IParallelPointView>)seriesView._getParallelPointViews()).GetEnumerator();
                     while (enumerator2.MoveNext())
                     {
                         IParallelPointView current2 = enumerator2.Current;
@@ -124,10 +124,10 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _attachCoordinateSystem(List<IAxisOption> axisOptions)
         {
             _axisViews = new List<ILineParallelAxisView>();
-            // Only polarRadius axis options that are bound to at least one plot are kept, and they
+            // Only Y axis options that are bound to at least one plot are kept, and they
             // pair with categories by position. Categories beyond the kept options get a null
             // option.
-            axisOptions = axisOptions.filter((IAxisOption option) => (option.type == AxisType.polarRadius) && option.plots != null && option.plots.Count > 0);
+            axisOptions = axisOptions.filter((IAxisOption option) => (option.type == AxisType.Y) && option.plots != null && option.plots.Count > 0);
             ICoordinateSystemView coordinateSystemView = _coordinateSystemView();
             if (!(coordinateSystemView is IParallelCoordinateSystemView))
             {
@@ -151,7 +151,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // assertion.
                 if (!(view is ILineParallelAxisView))
                 {
-                    throw new RuntimeError(ErrorCode._Ex_Assert, Array.Empty<object>());
+                    throw new RuntimeError(ErrorCode._Ex_Assert, System.Array.Empty<object>());
                 }
                 _axisViews.push((ILineParallelAxisView)view);
                 IParallelCategoryValueModel iParallelCategoryValueModel2 = view._getCategoryValue();
@@ -274,7 +274,7 @@ namespace GrapeCity.DataVisualization.Chart
         private List<IParallelPointData> _getCategoryPoints(TData plotData, IParallelCategoryValueModel categoryValue)
         {
             List<IParallelPointData> result = new List<IParallelPointData>();
-            IEnumerator<IParallelSeriesData> enumerator = plotData._getSeriesList().GetEnumerator();
+            IEnumerator<IParallelSeriesData> enumerator = ((IEnumerable<IParallelSeriesData>)plotData._getSeriesList()).GetEnumerator();
             while (enumerator.MoveNext())
             {
                 IEnumerator<IParallelPointData> enumerator2 = enumerator.Current._getParallelPoints().GetEnumerator();

@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Chart
             _BELROVANClusterLabelFrame labelView = this.__createLabelFrame(view._plotView(), label, shape, option);
             if (labelView != null)
             {
-                IAttachmentAgentManager attachmentAgentManager = new AttachmentAgentManager(new _BELROVANRadialClusterAttachmentAgent(view, option, shape), new _BELROVANRectClusterAttachmentAgent(view, option, shape));
+                IAttachmentAgentManager attachmentAgentManager = new _AttachmentAgentManager(new _BELROVANRadialClusterAttachmentAgent(view, option, shape), new _BELROVANRectClusterAttachmentAgent(view, option, shape));
                 if (shape == null || attachmentAgentManager == null)
                 {
                     return null;
@@ -207,7 +207,7 @@ namespace GrapeCity.DataVisualization.Chart
             bool swaped = owerView._isSwapedAxes();
             foreach (_BELROVANClusterLabelFrame label in labelFrames)
             {
-                if (label.option.position != Options.BELROVANPosition.bestFit2)
+                if (label.option.position != Options.BELROVANPosition.Auto)
                 {
                     continue;
                 }
@@ -236,7 +236,7 @@ namespace GrapeCity.DataVisualization.Chart
                     IRotatableLabelShapePrototype shape = (IRotatableLabelShapePrototype)label._getContent();
                     shape._position(Options.BELROVANPosition.Auto);
                     label._layoutLabel(render, context);
-                    shape._position(Options.BELROVANPosition.bestFit2);
+                    shape._position(Options.BELROVANPosition.Auto);
                 }
             }
         }

@@ -362,7 +362,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override OverlappingLabels _getOverlappingLabels()
         {
             OverlappingLabels overlappingLabels = this._getOption().overlappingLabels;
-            bool flag = overlappingLabels == OverlappingLabels.Default;
+            bool flag = overlappingLabels == OverlappingLabels.Auto;
             OverlappingLabels result;
             if (flag)
             {

@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _view() is IBarRadialCartesianPointView;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             if (_pointView is IBarRadialCartesianPointView)
             {
@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
-        private PointAttachInfo _build(IBarRadialCartesianPointView pointView,
+        private _PointAttachInfo _build(IBarRadialCartesianPointView pointView,
             DataLabelAxisPlacement xPlacement,
             DataLabelAxisPlacement yPlacement,
             DataLabelAngleType angle)
@@ -149,7 +149,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (BELROVANLabelUtil.yAxisFarDirection(pointView) < 0.0)
                 yDirF = yDirF._reverse();
 
-            if (angle == DataLabelAngleType._horizontal)
+            if (angle == DataLabelAngleType.Horizontal)
             {
                 this._shape._setJunctionLayouter(new _BELROVANRadialHorizontalLabelJunctionLayouter(this._option, this._shape));
                 result = new _BELROVANPointAttachmenInfo(pointCoord, _Vector2dFactory._buildHorizontalVector(),
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var tAngle = xDir._angle(_Vector2dFactory._buildHorizontalVector());
                 var extraAngle = 0.0;
 
-                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType._tangential, swapped)) extraAngle += -Math.PI / 2;
+                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType.PerpendicularToY, swapped)) extraAngle += -Math.PI / 2;
                 if (Math.cos(tAngle + extraAngle) < 0.0) extraAngle += Math.PI;
 
                 this._shape._setAngle(extraAngle);

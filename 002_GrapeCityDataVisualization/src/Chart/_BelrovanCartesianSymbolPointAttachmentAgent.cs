@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
             return true;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return this._build(this._pointView, this._option.xPlacement, this._option.yPlacement,
                 this._option.angle);
@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
             return radialAngle;
         }
 
-        private PointAttachInfo _build(TPointView pointView,
+        private _PointAttachInfo _build(TPointView pointView,
             DataLabelAxisPlacement xPlacement,
             DataLabelAxisPlacement yPlacement,
             DataLabelAngleType angle)
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (BELROVANLabelUtil.yAxisFarDirection(pointView) < 0.0)
                 yDirF = yDirF._reverse();
 
-            if (angle == DataLabelAngleType._horizontal)
+            if (angle == DataLabelAngleType.Horizontal)
             {
                 this._shape._setJunctionLayouter(new _BELROVANRadialHorizontalLabelJunctionLayouter(this._option, this._shape));
                 result = new _BELROVANPointAttachmenInfo(pos, _Vector2dFactory._buildHorizontalVector(),
@@ -183,7 +183,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var tAngle = xDir._angle(_Vector2dFactory._buildHorizontalVector());
                 var extraAngle = 0.0;
 
-                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType._tangential, swapped)) extraAngle += -Math.PI / 2;
+                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType.PerpendicularToY, swapped)) extraAngle += -Math.PI / 2;
                 if (Math.cos(tAngle + extraAngle) < 0.0) extraAngle += Math.PI;
 
                 this._shape._setAngle(extraAngle);

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (dataLabel != null)
 			{
 				var content = _createDataPointLabelContent(dataLabelContent, option);
-				var annotationAgentManager = new AttachmentAgentManager(new _BELROVANDonutFlippingPointAttachmentAgent(pointView as IBarRadialCartesianPointView, option.placement, option.position));
+				var annotationAgentManager = new _AttachmentAgentManager(new _BELROVANDonutFlippingPointAttachmentAgent(pointView as IBarRadialCartesianPointView, option.placement, option.position));
 				// Returning null here discards the built frame, so the point gets no label rather
 				// than an empty frame.
 				if (content == null || annotationAgentManager == null)

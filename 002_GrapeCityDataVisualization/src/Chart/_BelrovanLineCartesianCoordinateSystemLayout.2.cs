@@ -152,7 +152,7 @@ namespace GrapeCity.DataVisualization.Chart
         bool IsValueAxis(ILineAxisView axis)
         {
             var scaleType = axis._getScaleType();
-            return scaleType == ValueScaleType.numberic || scaleType == ValueScaleType.Logarithmic || scaleType == ValueScaleType.percentage;
+            return scaleType == ValueScaleType.Linear || scaleType == ValueScaleType.Logarithmic;
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace GrapeCity.DataVisualization.Chart
                     else if (viewPosition == Position.Bottom)
                         end = axisSize;
                 }
-                if (hasOtherSide && viewPosition != Position.center)
+                if (hasOtherSide && viewPosition != Position.None)
                 {
                     if (labelPosition == Position.Top)
                         start = Math.a(labelSize, start);
@@ -314,7 +314,7 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var axis in axes)
                 {
                     var labels = axis._majorTickLabelViews();
-                    if (labels.Count != 0 && axis.getLabelPosition() != Position.center && axis.getViewPosition() != Position.center)
+                    if (labels.Count != 0 && axis.getLabelPosition() != Position.None && axis.getViewPosition() != Position.None)
                     {
                         var correctAngle = axis._getCorrectAngle();
                         var angle = correctAngle is object ? correctAngle.Value : 0;
@@ -407,7 +407,7 @@ namespace GrapeCity.DataVisualization.Chart
                     else if (viewPosition == Position.Right)
                         end = axisSize;
                 }
-                if (hasOtherSide && viewPosition != Position.center)
+                if (hasOtherSide && viewPosition != Position.None)
                 {
                     if (labelPosition == Position.Left)
                         start = Math.a(labelSize, start);
@@ -426,7 +426,7 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var axis in axes)
                 {
                     var labels = axis._majorTickLabelViews();
-                    if (labels.Count != 0 && axis.getLabelPosition() != Position.center && axis.getViewPosition() != Position.center)
+                    if (labels.Count != 0 && axis.getLabelPosition() != Position.None && axis.getViewPosition() != Position.None)
                     {
                         var correctAngle = axis._getCorrectAngle();
                         var angle = correctAngle is object ? correctAngle.Value : 0;

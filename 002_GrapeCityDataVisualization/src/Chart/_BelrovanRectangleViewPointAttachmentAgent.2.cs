@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
             return true;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _buildAttachmentInfo(this._pointView, this._option.xPlacement, this._option.yPlacement, this._option.angle);
         }
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             return plotView is ICartesianPlotView ? (plotView as ICartesianPlotView)._isSwapedAxes() : false;
         }
 
-        private PointAttachInfo _buildAttachmentInfo(
+        private _PointAttachInfo _buildAttachmentInfo(
           TPointView pointView,
           DataLabelAxisPlacement xPlacement,
           DataLabelAxisPlacement yPlacement,
@@ -96,7 +96,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 // Rotates by -90 degrees when exactly one of "parallel" and "swapped" holds, so
                 // perpendicular labels on swapped axes also turn.
-                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType.Parallel, swaped))
+                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType.ParallelToY, swaped))
                     this._shape._setAngle((-Math.PI / 2));
             }
 

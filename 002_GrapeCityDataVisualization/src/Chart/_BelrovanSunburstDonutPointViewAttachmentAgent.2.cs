@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _view() is ISunburstPointView;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             if (this._pointView is ISunburstPointView)
             {
@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
-        private PointAttachInfo _buildAttachmentInfo(
+        private _PointAttachInfo _buildAttachmentInfo(
           ISunburstPointView pointView,
           DataLabelAxisPlacement xPlacement,
           DataLabelAxisPlacement yPlacement,
@@ -141,7 +141,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double num4 = xAxis._angle(_Vector2dFactory._buildHorizontalVector());
                 num3 = 0.0;
                 // Parallel labels turn -90 degrees to run along the radius.
-                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType.Parallel, swaped))
+                if (BELROVANLabelUtil.xor(angle == DataLabelAngleType.ParallelToY, swaped))
                     num3 += -Math.PI / 2.0;
                 // Adds pi when the text would read leftward, keeping it upright; e.g. an anchor
                 // pointing left has cos below zero.

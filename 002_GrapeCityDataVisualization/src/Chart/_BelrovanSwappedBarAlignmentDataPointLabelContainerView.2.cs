@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (containerFrame != null)
                 {
                     var shape = _createLabelShape(content, option);
-                    var attachmentAgent = new AttachmentAgentManager(new AttachmentAgent[] { new _BELROVANSwappedBarAlignmentPointAttachmentAgent(barPointView, option.hAlign, option.vAlign) });
+                    var attachmentAgent = new _AttachmentAgentManager(new _AttachmentAgent[] { new _BELROVANSwappedBarAlignmentPointAttachmentAgent(barPointView, option.hAlign, option.vAlign) });
                     if (shape == null || attachmentAgent == null)
                     {
                         return null;

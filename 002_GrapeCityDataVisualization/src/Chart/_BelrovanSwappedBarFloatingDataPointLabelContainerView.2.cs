@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         IAttachmentAgentManager _createAttachmentAgentManager(ICartesianPointView pointView)
         {
-            return new AttachmentAgentManager(new AttachmentAgent[] { new _BelrovanSwappedFloatingBarCartesianPointAttachmentAgent<ICartesianPointView>(pointView)});
+            return new _AttachmentAgentManager(new _AttachmentAgent[] { new _BelrovanSwappedFloatingBarCartesianPointAttachmentAgent<ICartesianPointView>(pointView)});
         }
 
         GeneralPointDataLabelFrame _createConnectingLineView(IPointView _owner,

@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// 棒グラフ(入れ替え)用のアタッチポイントを取得します。 データラベルが、ポイント内側に収まる仕様なので、Point P1 (right, Y)、P2(left, Y)で判定を行います。
         /// </summary>
         /// <param name="obj">objパラメータは、ポイントが対応するインスタンスへの参照を格納するために使用されます。 この値がnullの場合は、ポイントが非表示であることを意味します。</param>
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             return _getPointInfo(_pointView);
         }
@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// 棒グラフ(入れ替え)用のアタッチポイントを取得します。
         /// </summary>
         /// <param name="pointView"></param>
-        protected PointAttachInfo _getPointInfo(TPointView pointView)
+        protected _PointAttachInfo _getPointInfo(TPointView pointView)
         {
             var rect = _getRectangle(pointView);
             IPoint leftCenter = DrawingFactory.buildPoint(0, 0);
@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
                 leftCenter.x = rect.right;
             }
             var attachPosition = _AnnotationLib._getXYDirection(pointView._getCartesianSeriesView()._getCartesianGroupView());
-            var info = new PointAttachInfo(leftCenter, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), attachPosition.xDir, attachPosition.yDir);
+            var info = new _PointAttachInfo(leftCenter, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), attachPosition.xDir, attachPosition.yDir);
 
             return info;
         }

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // Equal values pass; only a real drop counts as out of order.
                 if (step < previous)
                 {
-                    switch (this.strictMode)
+                    switch (this._strictMode)
                     {
                         case true:
                             // Strict mode reports the first drop and returns the list unchanged.

@@ -21,12 +21,12 @@ public class _BooleanConverter : _JsonDeserializerConverter<bool?>
     /// </summary>
     public override bool? _fromJson(JsonElement json, IJsonDeserializerContext context)
     {
-        if (json.isNull())
+        if (json._isNull())
         {
             return _defaultValue;
         }
-        if (json.isBoolean())
-            return json.asBoolean();
+        if (json._isBoolean())
+            return json._getBoolean();
 
         // A number or string such as 1 or "true" is never coerced; it is reported and replaced by
         // the default.

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
             var h4 = value.horizontalRadius != null ? value.horizontalRadius.bottomRight : null;
             var hh1 = _px(h1, width) + _px(h2, width);
             var hh2 = _px(h3, width) + _px(h4, width);
-            var hh = Min(width, Max(hh1, hh2));
+            var hh = min(width, max(hh1, hh2));
 
             var v1 = value.verticalRadius != null ? value.verticalRadius.topLeft : null;
             var v2 = value.verticalRadius != null ? value.verticalRadius.topRight : null;
@@ -50,9 +50,9 @@ namespace GrapeCity.DataVisualization.Chart
             var v4 = value.verticalRadius != null ? value.verticalRadius.bottomRight : null;
             var vh1 = _px(v1, height) + _px(v3, height);
             var vh2 = _px(v2, height) + _px(v4, height);
-            var vv = Min(height, Max(vh1, vh2));
+            var vv = min(height, max(vh1, vh2));
 
-            return Min(1, Max(hh / width, vv / height));
+            return min(1, max(hh / width, vv / height));
         }
 
         public static IPolyline _createPtsFromBorderRadiusRect(

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
         protected IStyle _buildStyle(IRenderContext context) {
             IStyle symbolStyle = _StyleUtility._buildStrokeStyle(null, null, 1.0);
-            _StyleUtility._applyStyle(symbolStyle, _styleBuilder._buildLegendSymbolStyle(this, context));
+            _StyleUtility._applyStyle(symbolStyle, _styleBuilder._buildLegendSymbolStyle(this, context, true));
             return symbolStyle;
         }
 

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (angle != null)
             {
                 m = new Matrix();
-                m.rotate(angle.Value * Math.PI / 180, rectangle.center);
+                m.rotate(angle.Value * TypeScript.Math.PI / 180, rectangle.center);
             }
             return new _BoxSymbol(shape, finalStyle, m, rectangle);
         }

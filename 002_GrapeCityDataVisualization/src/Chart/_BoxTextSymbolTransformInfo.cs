@@ -35,8 +35,8 @@ namespace GrapeCity.DataVisualization.Chart
             // 如果start/end是null，则保持原样（针对ScatterSymbolTransform初始化问题）
             if (startT._getSymbolSize() != null && endT._getSymbolSize() != null)
             {
-                this._size.width = _MathUtility.lerp(startT._getSymbolSize().width, endT._getSymbolSize().width, t);
-                this._size.height = _MathUtility.lerp(startT._getSymbolSize().height, endT._getSymbolSize().height, t);
+                this._size.width = Utils.lerp(startT._getSymbolSize().width, endT._getSymbolSize().width, t);
+                this._size.height = Utils.lerp(startT._getSymbolSize().height, endT._getSymbolSize().height, t);
             }
             this._text = _MathUtility.lerp(startT._getText(), endT._getText(), t);
         }

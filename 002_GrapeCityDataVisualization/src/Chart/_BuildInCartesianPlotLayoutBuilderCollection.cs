@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                     new _BarPlotLayout(),
                     new _CartesianPlotLayout(),
                     },
-                    PluginType.plotLayout
+                    _pluginType
                 );
             }
             return _instance;

@@ -1,3 +1,4 @@
+using dt = dq;
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_instance == null)
             {
-                _instance = new _BuildInDataLabelDefinitionBuilderCollection(new List<IDataLabelDefinitionBuilder>(), ChartJS._OptionType_ChartPluginDataLabelPlugin);
+                _instance = new _BuildInDataLabelDefinitionBuilderCollection(new List<IDataLabelDefinitionBuilder>(), _pluginType);
             }
             return _instance;
         }

@@ -4,8 +4,8 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public ExcelTreeMapPointViewLayoutPlugin()
         {
-            this.name = _BuildInKeys._default.ExcelTreeMapPointViewLayoutPlugin;
-            this.type = _BuildInPlugin._treeMapPointViewLayoutPolicyType;
+            this.name = nameof(ExcelTreeMapPointViewLayoutPlugin);
+            this.type = _BuildInHierarchicalPointViewLayoutPolicyBuilderCollection._pluginType;
             this.priority = 1;
         }
 
@@ -95,9 +95,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            return ((name == _PluginQueryNameKeys._pointViewLayoutPolicyName
-                       || name == _PluginQueryNameKeys._hierarchicalPointViewLayoutPolicyName
-                       || name == _PluginQueryNameKeys._hierarchicalPointViewLayoutPolicyName_default_)
+            return ((name == nameof(IHierarchicalPointViewLayoutPolicy)
+                       || name == nameof(IHierarchicalPointViewLayoutPolicyBuilder)
+                       || name == nameof(IQueryInterface))
                        ) ? this : null;
         }
 

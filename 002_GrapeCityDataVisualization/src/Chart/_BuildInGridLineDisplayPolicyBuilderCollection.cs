@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 _defaultInstance = new _BuildInGridLineDisplayPolicyBuilderCollection(
                     new List<IGridLineDisplayPolicyBuilder>(),
-                    CollectionNames.GridLineDisplayPolicyBuilders);
+                    _pluginType);
             }
 
             return _defaultInstance;

@@ -23,13 +23,13 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (format == null)
                 {
-                    if (_DataTypeUtility._isDateTime(value))
+                    if (_DataValueTypeUtility._isDate(value))
                     {
-                        format = stringFormatting.defaultFormat(DataType.DateTime, false);
+                        format = stringFormatting.defaultFormat(DataType.Date, false);
                     }
                     else
                     {
-                        if (_DataTypeUtility._isNumber(value))
+                        if (_DataValueTypeUtility._isNumber(value))
                         {
                             format = stringFormatting.defaultFormat(DataType.Number, false);
                         }

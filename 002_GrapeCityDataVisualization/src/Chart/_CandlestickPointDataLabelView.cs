@@ -206,8 +206,8 @@ namespace GrapeCity.DataVisualization.Chart
             IRectangle layoutRectangle = plotView._getLayoutView()._dataLabelsRectangle();
             ISize size = _measure(render, DrawingFactory.buildSize(this.maxWidth, 30))._size;
             TextPosition position = this._position();
-            double offset = _option.offset;
-            Placement placement = this._option.placement;
+            double offset = this.__option.offset;
+            Placement placement = this.__option.placement;
             TextPosition tranPosition = this.translatePosition(position, placement, candlestick, plotView._rectangle(), offset, size);
             this.layout(render, context, tranPosition, placement, offset, size, layoutRectangle);
         }

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (this.___overlappingLabels == default(OverlappingLabels))
 			{
-				this.___overlappingLabels = OverlappingLabels.@default;
+				this.___overlappingLabels = OverlappingLabels.Auto;
 			}
 
 			base._render(render, labels, context);

@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     // A Negative-only direction ignores the plus spread, and a Positive-only one
                     // ignores the minus spread; the join itself always stays inside the range.
-                    if (direction != ErrorBarDirection.Negative)
+                    if (direction != ErrorBarDirection.Minus)
                     {
                         if (!Functions.isNaN(each.plus))
                         {
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                     }
 
-                    if (direction != ErrorBarDirection.Positive)
+                    if (direction != ErrorBarDirection.Plus)
                     {
                         if (!Functions.isNaN(each.minus))
                         {

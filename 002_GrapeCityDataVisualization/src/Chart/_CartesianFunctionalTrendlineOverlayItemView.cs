@@ -148,7 +148,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (!(function is _Logarithmic || function is _Power))
             {
                 const double _precision = 10;
-                x = Math._round(x, _precision);
+                x = _Utility._toFixed(x, _precision, false);
             }
             // y = f(x);
             var y = function.y(x);
@@ -183,9 +183,9 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public AttachmentAgentManager _getAttachmentAgentManager()
+        public _AttachmentAgentManager _getAttachmentAgentManager()
         {
-            return new AttachmentAgentManager(new AttachmentAgent[]{ new _CartesianPlotCoordinatePointAttachmentAgent(this._overlayGroupView._getCartesianGroupView()) });
+            return new _AttachmentAgentManager(new _AttachmentAgent[]{ new _CartesianPlotCoordinatePointAttachmentAgent(this._overlayGroupView._getCartesianGroupView()) });
         }
 
         /// <summary>

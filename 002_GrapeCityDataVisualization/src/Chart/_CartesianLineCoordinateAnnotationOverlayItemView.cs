@@ -42,7 +42,7 @@ _bindAttachmentManager(positioner,"Line");}
 /// <summary>
 ///方法
 ///<para>获取附件代理管理器</para></summary>
-public AttachmentAgentManager _getAttachmentAgentManager() {return new AttachmentAgentManager(new AttachmentAgent[]{new _CartesianCoordinateLineAttachmentAgent(this.
+public _AttachmentAgentManager _getAttachmentAgentManager() {return new _AttachmentAgentManager(new _AttachmentAgent[]{new _CartesianCoordinateLineAttachmentAgent(this.
 @_overlayGroupView._getCartesianGroupView())});}
 /// <inheritdoc/>
 public override List<double>? _xs() {if(this.

@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IStyle _createDefaultStyle()
         {
             var style=base._createDefaultStyle();
-            style.fontSize = 14.3;
+            style.fontSize = "14.3";
             style.textFill = _Colors.grayButtonText;
             return style;
         }

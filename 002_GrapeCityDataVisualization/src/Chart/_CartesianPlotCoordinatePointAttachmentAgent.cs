@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			return this.groupViewField;
 		}
 
-		public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
+		public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
 			var coordinateValue = _queryInterface(obj, dq.j("驉碩", 62945)) as ICoordinateValue;
 			var annotationPosition = _queryInterface(obj, dq.j("騸碲", 62501)) as IAnnotationPosition;
 			if (coordinateValue != null && annotationPosition != null) {
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart {
 						centerYDir = centerDirection.yDir;
 					}
 
-					return new PointAttachInfo(DrawingFactory.buildPoint(_groupView()._cx(), _groupView()._cy()), centerXDir, centerYDir, centerDirection.xDir, centerDirection.yDir);
+					return new _PointAttachInfo(DrawingFactory.buildPoint(_groupView()._cx(), _groupView()._cy()), centerXDir, centerYDir, centerDirection.xDir, centerDirection.yDir);
 				}
 
 				return this.buildCoordinateInfo(coordinateValue.x, coordinateValue.y, annotationPosition.placement, annotationPosition.position);
@@ -42,8 +42,8 @@ namespace GrapeCity.DataVisualization.Chart {
 			this.groupViewField = groupView;
 		}
 
-		private PointAttachInfo buildCoordinateInfo(double x, double y, Options.Placement placement, Options.AnnotationPosition position) {
-			var info = new PointAttachInfo(null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
+		private _PointAttachInfo buildCoordinateInfo(double x, double y, Options.Placement placement, Options.AnnotationPosition position) {
+			var info = new _PointAttachInfo(null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
 			var axisMode = _groupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
 			if (axisMode == Options.AxisMode.Radial || axisMode == Options.AxisMode.Polygonal) {
 				double? angle = null;

@@ -172,7 +172,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var dimensionBuilder = new _DimensionBuilder();
 
-            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.XAxis);
+            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.X);
             var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null);
 
             _createDimensionValue(encodingDefinition, dimension, dataSource, axisOptions.Count > 0 ? axisOptions[0] : null);
@@ -183,7 +183,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected virtual IDimension _createYDimension(IEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var dimensionBuilder = new _DimensionBuilder();
-            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.YAxis);
+            var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.Y);
             var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null);
 
             _createDimensionValue(encodingDefinition, dimension, dataSource, axisOptions.Count > 0 ? axisOptions[0] : null);

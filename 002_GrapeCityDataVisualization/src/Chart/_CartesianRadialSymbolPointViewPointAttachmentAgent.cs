@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			return isRadial;
 		}
 
-		public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
+		public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
 			var annotationPosition = _queryInterface(obj, dq.j("騸碘", 59128)) as IAnnotationPosition;
 			if (annotationPosition != null) {
 				return _getPointInfo(_pointView(), annotationPosition.position);
@@ -32,8 +32,8 @@ namespace GrapeCity.DataVisualization.Chart {
 			_pointView()._overlayItemViews().push(overlayItemView);
 		}
 
-		protected PointAttachInfo _getPointInfo(ICartesianPointView pointView, Options.AnnotationPosition position) {
-			PointAttachInfo info = new PointAttachInfo(null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
+		protected _PointAttachInfo _getPointInfo(ICartesianPointView pointView, Options.AnnotationPosition position) {
+			_PointAttachInfo info = new _PointAttachInfo(null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
 			var rectangle = _getRectangle(pointView);
 			var plotView = pointView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView();
 			var axisMode = plotView._getAxisMode();

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private IColor _getIdentityColor()
 		{
-			return this._colorIterator._next();
+			return this._colorIterator._next(true);
 		}
 
 		private void _traverseCartesianGroupView(ICartesianGroupView groupView, ITraverseContext _)

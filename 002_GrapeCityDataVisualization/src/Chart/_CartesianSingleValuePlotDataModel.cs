@@ -162,7 +162,7 @@ namespace GrapeCity.DataVisualization.Chart
                             _buildQuerySelectOption(yDef._fieldDefinition)
                         );
                         aggregateDef.push(
-                            _buildQueryAggregateOption(yDef._fieldDefinition, Aggregate.NONE)
+                            _buildQueryAggregateOption(yDef._fieldDefinition, Aggregate.None)
                         );
                         if (detailEncoding != null)
                         {
@@ -303,8 +303,8 @@ namespace GrapeCity.DataVisualization.Chart
                     var aggregate = yDef._aggregate;
                     // Lower and upper bounds are given different fallbacks, MIN and MAX. When
                     // _aggregate is set, it is the first argument to both calls.
-                    var lowerAggregate = _EnumExtension._toNonNullEnum<Aggregate>(aggregate, Aggregate.MIN);
-                    var upperAggregate = _EnumExtension._toNonNullEnum<Aggregate>(aggregate, Aggregate.MAX);
+                    var lowerAggregate = _EnumExtension._toNonNullEnum<Aggregate>(aggregate, Aggregate.Min);
+                    var upperAggregate = _EnumExtension._toNonNullEnum<Aggregate>(aggregate, Aggregate.Max);
                     aggregateDef.push(_buildQueryAggregateOption(yDef._lowerFieldDefinition, lowerAggregate));
                     aggregateDef.push(_buildQueryAggregateOption(yDef._upperFieldDefinition, upperAggregate));
                     void doCalculate()

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			return this.isAutoPlacement(annotationPosition);
 		}
 
-		public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
+		public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
 			var annotationPosition = _queryInterface(obj, dq.j("騹碗", 60530)) as IAnnotationPosition;
 			if (this.isAutoPlacement(annotationPosition)) {
 				return _getPointAttachInfo(_pointView(), annotationPosition.position);
@@ -34,8 +34,8 @@ namespace GrapeCity.DataVisualization.Chart {
 			_pointView()._overlayItemViews().push(overlayItemView);
 		}
 
-		protected PointAttachInfo _getPointAttachInfo(ICartesianPointView pointView, Options.AnnotationPosition position) {
-			var info = new PointAttachInfo(null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
+		protected _PointAttachInfo _getPointAttachInfo(ICartesianPointView pointView, Options.AnnotationPosition position) {
+			var info = new _PointAttachInfo(null, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
 			var axisMode = pointView._getAxisMode();
 			if (axisMode != Options.AxisMode.Polygonal && axisMode != Options.AxisMode.Radial) {
 				var direction = _AnnotationLib._getXYDirection(pointView._getCartesianSeriesView()._getCartesianGroupView(), default(double?));

@@ -169,7 +169,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                     // Aggregate.last keeps the final y value of each selected x/y/detail
                     // combination, so rows that share these values collapse into one point.
-                    _queryAggregateOptions.push(this._buildQueryAggregateOption(_yValueDefinition._getDataFieldDefinition(), Aggregate.last));
+                    _queryAggregateOptions.push(this._buildQueryAggregateOption(_yValueDefinition._getDataFieldDefinition(), Aggregate.Last));
                     _queryAggregateOptions.push(this._buildLegendQueryAggregateOptions().toArray());
                     _queryAggregateOptions.push(this._buildDataLabelQueryAggregateOptions().toArray());
                     _queryAggregateOptions.push(this._buildTooltipQueryAggregateOptions().toArray());

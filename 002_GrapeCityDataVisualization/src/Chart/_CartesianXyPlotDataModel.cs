@@ -158,7 +158,7 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         queryFilters.push(new QueryFilterOption(yValueDefinition._filterDefinition, new List<IDataFieldDefinition>()));
                     }
-                    queryAggregates.push(new QueryAggregateOption(yValueDefinition._getDataFieldDefinition(), Aggregate.Identity, _EnumUtility._toStringFromAggregate(Aggregate.Identity) + "_" + yValueDefinition._getDataFieldDefinition()._getFieldName()));
+                    queryAggregates.push(new QueryAggregateOption(yValueDefinition._getDataFieldDefinition(), Aggregate.None, _EnumUtility._toStringFromAggregate(Aggregate.None) + "_" + yValueDefinition._getDataFieldDefinition()._getFieldName()));
                     queryAggregates.push(this._buildLegendQueryAggregateOptions().toArray());
                     queryAggregates.push(this._buildExtendQueryAggregateOptions().toArray());
                     queryAggregates.push(this._buildDataLabelQueryAggregateOptions().toArray());

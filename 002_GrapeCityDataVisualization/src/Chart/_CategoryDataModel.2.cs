@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         
         public IQueryInterface queryInterface(string name) {
-            if ((name == global::dotnet.ts.system.STRING.EMPTY.value)) {
+            if ((name == string.Empty)) {
                 return this;
             }
             return null;

@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart {
             }
 
             if (shape._contains(point.x, point.y)) {
-                var hitResult = new HitTestResult(point, this, this, ElementType.GridLines, null);
+                var hitResult = new HitTestResult(point, this, this, ElementType.GridLine, null);
                 if (prediction != null && !prediction.predicate(hitResult)) {
                     return null;
                 }

@@ -33,9 +33,9 @@ namespace GrapeCity.DataVisualization.Chart
 			double cy = plotView._cy();
 			// TopStart, TopEnd and BottomStart fall back to MiddleStart. Any position without a
 			// case below leaves the label at (0, 0) with angle 0.
-			if (position == OverlayLabelPosition.TopStart || position == OverlayLabelPosition.TopEnd || position == OverlayLabelPosition.BottomStart)
+			if (position == OverlayLabelPosition.TopLeft || position == OverlayLabelPosition.TopRight || position == OverlayLabelPosition.BottomLeft)
 			{
-				position = OverlayLabelPosition.MiddleStart;
+				position = OverlayLabelPosition.MiddleLeft;
 			}
 			double angle = 0;
 			switch (position)

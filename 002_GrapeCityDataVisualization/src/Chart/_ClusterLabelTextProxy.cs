@@ -1,3 +1,4 @@
+using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
     using GrapeCity.DataVisualization.Options;
@@ -25,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            return this._stringFormatting.defaultFormat(DataType.numeric, false);
+            return this._stringFormatting.defaultFormat(DataType.Number, false);
         }
 
         public string _getDefaultFormatType()

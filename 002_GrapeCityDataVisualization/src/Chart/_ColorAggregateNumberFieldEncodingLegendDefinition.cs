@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public class _ColorAggregateNumberFieldEncodingLegendDefinition : _AggregateNumberFieldEncodingLegendDefinition
     {
-        public _ColorAggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, LegendVisualType legendVisualType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
+        public _ColorAggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, _LegendVisualType legendVisualType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
             : base(plotDefinition, legendType, legendVisualType, encodingDefinition)
         {
         }
@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return new _RangeDataPointItemizedLegendDataModel(this);
             }
 
-            if (this._getVisualType() == LegendVisualType.pseudoColorGradient)
+            if (this._getVisualType() == _LegendVisualType.pseudoColorGradient)
             {
                 return new _ColorLinearPointLegendDataModel(this);
             }
@@ -32,17 +32,17 @@ namespace GrapeCity.DataVisualization.Chart
             return new _ValueDataPointItemizedLegendDataModel(this);
         }
 
-        public override LegendVisualType _getVisualType()
+        public override _LegendVisualType _getVisualType()
         {
             ILegendOption legend = default;
 
-            LegendVisualType originalVisualType = base._getVisualType();
-            if (originalVisualType == LegendVisualType.pseudoColorGradient)
+            _LegendVisualType originalVisualType = base._getVisualType();
+            if (originalVisualType == _LegendVisualType.pseudoColorGradient)
             {
                 legend = this._getLegendOption();
                 if (legend != default && legend.gradient != default && !legend.gradient.enabled)
                 {
-                    return LegendVisualType.pseudo3DRect;
+                    return _LegendVisualType.pseudo3DRect;
                 }
             }
 

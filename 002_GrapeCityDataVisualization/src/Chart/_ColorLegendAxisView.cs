@@ -96,7 +96,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (dv != null)
             {
-                var tempFormat = _format != null ? _format : dv.defaultFormat(DataType.number, false);
+                var tempFormat = _format != null ? _format : dv.defaultFormat(DataType.Number, false);
                 if (tempFormat != null)
                 {
                     return dv.format(tempFormat, value, null);

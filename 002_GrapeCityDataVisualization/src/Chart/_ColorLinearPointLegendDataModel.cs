@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -34,34 +34,34 @@ namespace GrapeCity.DataVisualization.Chart {
         public static IColorOption _toColorOptionFromObject(JsonElement value, IJsonDeserializerContext settings) {
             if (_JsonElementExtension._hasProperty(value, "type")) {
                 var valueType = _JsonElementExtension._getProperty(value, "type");
-                if (_JsonElementExtension._isNullOrUndefined(valueType)) {
+                if (_JsonElementExtension._isNull(valueType)) {
                     return null;
                 }
                 var type = _EnumExtension._toEnumValueOrNull(valueType, typeof(ColorOptionType));
                 ColorOptionType? typeEnum = type != null ? (ColorOptionType?)_EnumExtension._enumValueToEnum<ColorOptionType>(type.Value, typeof(ColorOptionType)) : null;
                 switch (typeEnum) {
-                    case ColorOptionType.LinearGradient:
-                        return _OptionDeserializer._deserialize<_LinearGradientOption>(new _LinearGradientOption(null, settings._strictMode), value, settings);
-                    case ColorOptionType.RadialGradient:
-                        return _OptionDeserializer._deserialize<_RadialGradientOption>(new _RadialGradientOption(null, settings._strictMode), value, settings);
+                    case ColorOptionType.Linear:
+                        return _JsonDeserializer._deserializeObject<_LinearGradientOption>(new _LinearGradientOption(null, settings._strictMode), value, settings);
+                    case ColorOptionType.Radial:
+                        return _JsonDeserializer._deserializeObject<_RadialGradientOption>(new _RadialGradientOption(null, settings._strictMode), value, settings);
                     case ColorOptionType.Pattern:
-                        return _OptionDeserializer._deserialize<_PatternOption>(new _PatternOption(null, settings._strictMode), value, settings);
-                    case ColorOptionType.Color:
-                        return _OptionDeserializer._deserialize<_CssColorOption>(new _CssColorOption(null, settings._strictMode, null), value, settings);
+                        return _JsonDeserializer._deserializeObject<_PatternOption>(new _PatternOption(null, settings._strictMode), value, settings);
+                    case ColorOptionType.CssColor:
+                        return _JsonDeserializer._deserializeObject<_CssColorOption>(new _CssColorOption(null, settings._strictMode, null), value, settings);
                     default:
                         if (settings._strictMode != null && settings._strictMode == true) {
-                            throw new OptionError(ErrorCode._Option_ColorOptionType_is_invalid, valueType);
+                            throw new OptionError(ErrorCode.invalidColorOptionObject, valueType);
                         }
                         return null;
                 }
             }
 
             if (_JsonElementExtension._hasProperty(value, "fr")) {
-                return _OptionDeserializer._deserialize<_PatternOption>(new _PatternOption(null, settings._strictMode), value, settings);
+                return _JsonDeserializer._deserializeObject<_PatternOption>(new _PatternOption(null, settings._strictMode), value, settings);
             }
 
             if (_JsonElementExtension._hasProperty(value, "color")) {
-                return _OptionDeserializer._deserialize<_CssColorOption>(new _CssColorOption(null, settings._strictMode, null), value, settings);
+                return _JsonDeserializer._deserializeObject<_CssColorOption>(new _CssColorOption(null, settings._strictMode, null), value, settings);
             }
 
             return null;
@@ -187,7 +187,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
             if (sizeMatchArray != null && sizeMatchArray.@get(2) != null) {
                 if (sizeMatchArray.@get(2) == "closest-side") {
-                    option.extentKeyword = GradientExtentKeyword.ClosetSide;
+                    option.extentKeyword = GradientExtentKeyword.ClosestSide;
                 } else if (sizeMatchArray.@get(2) == "farthest-side") {
                     option.extentKeyword = GradientExtentKeyword.FarthestSide;
                 } else if (sizeMatchArray.@get(2) == "closest-corner") {

@@ -64,6 +64,12 @@ namespace GrapeCity.DataVisualization.Chart
 
     public const double _MaxFontWeight = 1000;
 
+    public const double _PI_THRESHOLD_FOR_DOUBLE = 1E-08;
+
+    public const double _ParallelRateMin = 0.05;
+
+    public const string isoTimeFormat = "yyyy-MM-ddTHH:mm:ss.fffK";
+
     internal static int _mapCode(int code)
     {
       switch (code - unchecked((335135152 ^ 493555291) + -244502406))

@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
             var groupData = new Dictionary<string, DataValueType>();
 
             //复制关系列
-            foreach (var field in _Utility._getPropertyNames(this._groupFields))
+            foreach (var field in _Utility._getPropertyNames(this._groupFields, true))
             {
                 groupData.set(field, _groupFields.get(field));
             }
@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
                     : aggregateOption.field;
                 if (fieldName != null)
                 {
-                    if (!_Utility._hasProperty(groupData, fieldName))
+                    if (!_Utility._hasProperty(groupData, fieldName, true))
                     {
                         groupData.set(fieldName, aggregatedValue);
                     }
@@ -99,10 +99,10 @@ namespace GrapeCity.DataVisualization.Chart
 
         public bool _isDuplicate(Dictionary<string, DataValueType> groupfields)
         {
-            if (_Utility._getPropertyNames(this._groupFields).Count <= 0)
+            if (_Utility._getPropertyNames(this._groupFields, true).Count <= 0)
             {
                 //无分组事件
-                if (_Utility._getPropertyNames(groupfields).Count <= 0)
+                if (_Utility._getPropertyNames(groupfields, true).Count <= 0)
                 {
                     return true;
                 }
@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             DataValueType value1, value2;
             //比较每一列的每一项，如果新旧值不相等的话，
-            foreach (var field in _Utility._getPropertyNames(this._groupFields))
+            foreach (var field in _Utility._getPropertyNames(this._groupFields, true))
             {
                 value2 = groupfields.get(field);
                 value1 = this._groupFields.get(field);

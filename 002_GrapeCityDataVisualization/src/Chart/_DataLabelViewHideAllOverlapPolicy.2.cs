@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (!(traversal is IDataLabelContainerView))
             {
-                throw new AssertError(ErrorCode.common_unknown);
+                throw new AssertError(ErrorCode._Unknown);
             }
 
             var dataLabelContainerView = traversal as IDataLabelContainerView;
@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        private bool _markHideOverlapLabelViews(ICoordinateSystemView listLayoutView, IOverlapLabelView dataLabelView) {
+        private bool _markHideOverlapLabelViews(IView listLayoutView, IOverlapLabelView dataLabelView) {
             var dataLabelRect = dataLabelView._getRotatedRectangle();
             if(dataLabelRect == null) {
                 return false;

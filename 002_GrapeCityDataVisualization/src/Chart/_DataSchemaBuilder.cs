@@ -37,26 +37,26 @@ namespace GrapeCity.DataVisualization.Chart {
                 foreach (var propertyName in _Utility._getPropertyNames(item, false)) {
                     var field = fields.@get(propertyName);
                     if (field == null) {
-                        field = fields.@set(propertyName, new _NullDataField(propertyName, dataOption.name));
+                        fields.@set(propertyName, field = new _NullDataField(propertyName, dataOption.name));
                     }
 
                     var value = _Utility._getPropertyValue(item, propertyName);
                     if (field is INullDataField) {
                         if (Functions.TypeOf(value) == dt.j("",58139)) {
-                            field = fields.@set(propertyName, new _NumberDataField(propertyName, dataOption.name));
+                            fields.@set(propertyName, field = new _NumberDataField(propertyName, dataOption.name));
                         } else if (Functions.TypeOf(value) == dt.j("",61249)) {
                             // @bug 367 priority of string is higher than date
                             if (dateStringParser._parseDate(value as string) == null) {
-                                field = fields.@set(propertyName, new _StringDataField(propertyName, dataOption.name));
+                                fields.@set(propertyName, field = new _StringDataField(propertyName, dataOption.name));
                             } else {
-                                field = fields.@set(propertyName,
+                                fields.@set(propertyName, field =
                                     new _DateDataField(propertyName, dataOption.name, dateStringParser));
                             }
                         } else if (_Utility._anyObjectIsDate(value)) {
-                            field = fields.@set(propertyName,
+                            fields.@set(propertyName, field =
                                 new _DateDataField(propertyName, dataOption.name, dateStringParser));
                         } else if (Functions.TypeOf(value) == dt.j("",59768)) {
-                            field = fields.@set(propertyName, new _BooleanDataField(propertyName, dataOption.name));
+                            fields.@set(propertyName, field = new _BooleanDataField(propertyName, dataOption.name));
                         }
                     }
                 }

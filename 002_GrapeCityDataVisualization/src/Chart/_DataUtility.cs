@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 
-			if (option.order == Options.SortOrder._None)
+			if (option.order == Options.SortOrder.None)
 			{
 				return null;
 			}
@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 
-			var aggregate = (option.aggregate.HasValue ? option.aggregate : baseAggregate)._toNonNullEnum(Options.Aggregate._None);
+			var aggregate = (option.aggregate.HasValue ? option.aggregate : baseAggregate)._toNonNullEnum(Options.Aggregate.None);
 
 			return new _FieldSortDefinition(dataField, option.order == Options.SortOrder.Ascending, aggregate);
 		}

@@ -29,11 +29,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_DataValueTypeUtility._isNumber(_value))
                     {
-                        format = _stringFormatting.defaultFormat(DataType.Double, true);
+                        format = _stringFormatting.defaultFormat(DataType.Number, true);
                     }
                     else if (_DataValueTypeUtility._isDate(_value))
                     {
-                        format = _stringFormatting.defaultFormat(DataType.DateTime, true);
+                        format = _stringFormatting.defaultFormat(DataType.Date, true);
                     }
                 }
 

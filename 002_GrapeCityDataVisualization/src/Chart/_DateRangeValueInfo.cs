@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (format == null)
                 {
-                    format = _stringFormatting.defaultFormat(DataType.DateTime, true);
+                    format = _stringFormatting.defaultFormat(DataType.Date, true);
                 }
 
                 return _stringFormatting.format(format, _DataValueTypeUtility._fromDateOrNull(_lower), type) + "-" + _stringFormatting.format(format, _DataValueTypeUtility._fromDateOrNull(_upper), type);

@@ -91,7 +91,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return new Date(date.getFullYear(), date.getMonth(), date.getDate(), date.getHours(), date.getMinutes(), date.getSeconds());
             }
-            else if (dateMode == DateMode.Millisecond)
+            else if (dateMode == DateMode.MilliSecond)
             {
                 return new Date(date.getFullYear(), date.getMonth(), date.getDate(), date.getHours(), date.getMinutes(), date.getSeconds(), date.getMilliseconds());
             }

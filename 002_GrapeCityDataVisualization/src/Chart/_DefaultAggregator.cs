@@ -10,11 +10,11 @@ namespace GrapeCity.DataVisualization.Chart
 
         public DataValueType _aggregate(Aggregate aggregate, List<object> items, IBinding<DataValueType> binding = null)
         {
-            if (aggregate == Aggregate._noAggregate)
+            if (aggregate == Aggregate.None)
             {
                 return null;
             }
-            if (aggregate == Aggregate._count)
+            if (aggregate == Aggregate.Count)
             {
                 var isNull = true;
                 foreach (var item in items)

@@ -99,11 +99,11 @@ namespace GrapeCity.DataVisualization.Chart
 				var top = drawRect.top;
 				if (axisViewOrigin == null)
 				{
-					if (viewPosition == Position.Before)
+					if (viewPosition == Position.Bottom)
 					{
 						top = drawRect.bottom;
 					}
-					else if (viewPosition == Position.After)
+					else if (viewPosition == Position.Top)
 					{
 						top = drawRect.top - trueHeight;
 					}
@@ -114,11 +114,11 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					if (otherAxisView != null)
 					{
-						if (viewPosition == Position.Before)
+						if (viewPosition == Position.Bottom)
 						{
 							top = otherAxisViewOrigin == null ? drawRect.bottom : (double)otherAxisViewOrigin;
 						}
-						else if (viewPosition == Position.After)
+						else if (viewPosition == Position.Top)
 						{
 							top = otherAxisViewOrigin == null ? drawRect.top - trueHeight : (double)otherAxisViewOrigin - trueHeight;
 						}
@@ -133,11 +133,11 @@ namespace GrapeCity.DataVisualization.Chart
 				if (axisView._hasOtherSide())
 				{
 					var otherTop = drawRect.top;
-					if (labelPosition == Position.After)
+					if (labelPosition == Position.Top)
 					{
 						otherTop = drawRect.top - labelHeight;
 					}
-					else if (labelPosition == Position.Before)
+					else if (labelPosition == Position.Bottom)
 					{
 						otherTop = drawRect.bottom;
 					}
@@ -205,11 +205,11 @@ namespace GrapeCity.DataVisualization.Chart
 			var labelPosition = axisView.getLabelPosition();
 
 			var left = plotRect.left + realPlotRect.width * 0.55;
-			if (viewPosition == Position.Before)
+			if (viewPosition == Position.Left)
 			{
 				left -= trueWidth;
 			}
-			else if (viewPosition == Position.After)
+			else if (viewPosition == Position.Right)
 			{
 
 			}
@@ -222,11 +222,11 @@ namespace GrapeCity.DataVisualization.Chart
 			if (axisView._hasOtherSide())
 			{
 				var top = rangeRect.left;
-				if (labelPosition == Position.After)
+				if (labelPosition == Position.Right)
 				{
 					top = rangeRect.right;
 				}
-				else if (labelPosition == Position.Before)
+				else if (labelPosition == Position.Left)
 				{
 					top = rangeRect.left - labelWidth;
 				}
@@ -246,11 +246,11 @@ namespace GrapeCity.DataVisualization.Chart
 			var rangeRight = rangeRect.right;
 			if (axisView._hasOtherSide())
 			{
-				if (labelPosition == Position.Before)
+				if (labelPosition == Position.Left)
 				{
 					rangeLeft = rangeLeft - labelWidth;
 				}
-				else if (labelPosition == Position.After)
+				else if (labelPosition == Position.Right)
 				{
 					rangeRight = rangeRight + labelWidth;
 				}

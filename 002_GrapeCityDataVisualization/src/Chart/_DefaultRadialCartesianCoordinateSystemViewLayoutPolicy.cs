@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
                 IRadialAxisView verticalAxisView = verticalAxisViews[i];
                 verticalAxisRadiusCounts.push(0);
                 verticalAxisHeights.push(0);
-                if(verticalAxisView.position == AxisPosition.Left)
+                if(verticalAxisView.position == AxisPosition.Near)
                 {
                     var viewSize1 = DrawingFactory.buildSize(viewSize.width, viewSize.height);
                     var viewSize2 = verticalAxisView._measure(render, viewSize1)._size;
@@ -173,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
             return new _CoordinateSystemLayoutResult(DrawingFactory.buildRectangle(
                 center.x - radius, center.y - radius,
                 radius * 24, radius * 24
-            ));
+            ), null);
         }
 
         protected override void _applyPlotsMarginRectangle(IRectangle innerPlotAreaRectangle, IRectangle plotsMarginRectangle)
@@ -219,11 +219,11 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 double angle = this._getStartAngle(axisView);
                 double startAngle = Math.Ceiling(angle / (Math.PI / 24)) * (Math.PI / 24);
-                double endAngle = _Utility._toFixed(angle + axisView._sweep, 10);
+                double endAngle = _Utility._toFixed(angle + axisView._sweep, 10, false);
                 var angles = new List<double>();
                 while (startAngle < endAngle)
                 {
-                    angles.push(_Utility._toFixed(startAngle, 10));
+                    angles.push(_Utility._toFixed(startAngle, 10, false));
                     startAngle += (Math.PI / 24);
                 }
 
@@ -345,7 +345,7 @@ namespace GrapeCity.DataVisualization.Chart
                     ISize lableSize = verticalAxisView._measureMaxLabelSize(render);
                     verticalAxisView._scaleModel._setTickNumber(verticalAxisView._getAnnoNumber(true, viewSize.height, lableSize));
                 }
-                if (verticalAxisView.position == AxisPosition.Left)
+                if (verticalAxisView.position == AxisPosition.Near)
                 {
                     xAxisHeight = verticalAxisView._axisLabelHeight;
                 }
@@ -353,7 +353,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             foreach (IRadialAxisView horizontalAxisView in horizontalAxisViews)
             {
-                if (horizontalAxisView.position == AxisPosition.Left)
+                if (horizontalAxisView.position == AxisPosition.Near)
                 {
                     ISize viewSize = DrawingFactory.buildSize(rectangleSize.width, rectangleSize.height - xAxisHeight);
                     horizontalAxisView._measure(render, viewSize);
@@ -384,7 +384,7 @@ namespace GrapeCity.DataVisualization.Chart
                 verticalAxisView._cx = center.x;
                 verticalAxisView._cy = center.y;
                 verticalAxisView._layout(render, bounds, context);
-                xAxisViewLayoutShapes.push(verticalAxisView._getLayoutShapes().toArray());
+                xAxisViewLayoutShapes.push(verticalAxisView._getLayoutShapes(false).toArray());
             }
             foreach (IRadialAxisView horizontalAxisView in horizontalAxisViews)
             {
@@ -399,7 +399,7 @@ namespace GrapeCity.DataVisualization.Chart
                     title._layout(render, bounds, context);
                     context._ignoreWrap = false;
                 }
-                xAxisViewLayoutShapes.push(horizontalAxisView._getLayoutShapes().toArray());
+                xAxisViewLayoutShapes.push(horizontalAxisView._getLayoutShapes(false).toArray());
             }
 
             List<ICartesianPlotView> plotViewArr = plotViews.asArray<ICartesianPlotView>();
@@ -521,10 +521,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (optHeight.type)
                 {
-                    case ValueOptionType.Proportion:
+                    case ValueOptionType.Percentage:
                         height = optHeight.value * rectangle.height;
                         break;
-                    case ValueOptionType.Absolute:
+                    case ValueOptionType.Pixel:
                         height = optHeight.value;
                         break;
                 }
@@ -536,10 +536,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (optWidth.type)
                 {
-                    case ValueOptionType.Proportion:
+                    case ValueOptionType.Percentage:
                         width = optWidth.value * rectangle.width;
                         break;
-                    case ValueOptionType.Absolute:
+                    case ValueOptionType.Pixel:
                         width = optWidth.value;
                         break;
                 }

@@ -129,7 +129,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 // With labels set to _NONE nothing is measured, and the second pass uses a 0 x 0
                 // size.
-                if (axis._labels() != AxisPosition._NONE)
+                if (axis._labels() != AxisPosition.None)
                 {
                     label._setAutoOverflow(axis._autoOverflow);
                     var overflowSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, rectangle.size, label, labels.Count, angle);
@@ -146,7 +146,7 @@ namespace GrapeCity.DataVisualization.Chart
             maxWidth = bq.Math.min(isNear ? rectangle.width - padding.right : rectangle.width - padding.left, maxWidth * bq.Math.cos(bq.Math.abs(radian)) + maxHeight * bq.Math.sin(bq.Math.abs(radian)));
             foreach (var label in labels)
             {
-                var size = axis._labels() != AxisPosition._NONE ? label._textView()._getMeasureInfo()._size : DrawingFactory.buildSize(dp.d(0), dp.d(0));
+                var size = axis._labels() != AxisPosition.None ? label._textView()._getMeasureInfo()._size : DrawingFactory.buildSize(dp.d(0), dp.d(0));
                 double? tick = label.tick;
                 // Labels whose tick has no scale value, or a NaN value, are hidden and never laid
                 // out.
@@ -195,7 +195,7 @@ namespace GrapeCity.DataVisualization.Chart
                     // attach at the column's right edge and far-side labels at its left edge.
                     if (alignment.HasValue)
                     {
-                        if (alignment == HAlign._LEFT)
+                        if (alignment == HAlign.Left)
                         {
                             point.x = labelRectangle.left;
                             label._setRotatedRectangle(_RectangleShape._fromLeftConnectingPoint(point.clone(), size, radian));
@@ -203,7 +203,7 @@ namespace GrapeCity.DataVisualization.Chart
                             label._setTextAngle(angle);
                             label._layout(render, this._fromLeftConnectingPoint(point.clone(), size, angle), context);
                         }
-                        else if (alignment == HAlign._CENTER)
+                        else if (alignment == HAlign.Center)
                         {
                             point.x = labelRectangle.center.x;
                             label._setRotatedRectangle(new _RectangleShape(point.x, point.y, size.width, size.height, radian));
@@ -211,7 +211,7 @@ namespace GrapeCity.DataVisualization.Chart
                             label._setTextAngle(angle);
                             label._layout(render, DrawingFactory.buildRectangle(point.x - size.width / dp.d(24), point.y - size.height / dp.d(24), size.width, size.height), context);
                         }
-                        else if (alignment == HAlign._RIGHT)
+                        else if (alignment == HAlign.Right)
                         {
                             point.x = labelRectangle.right;
                             label._setRotatedRectangle(_RectangleShape._fromRightConnectingPoint(point.clone(), size, radian));
@@ -262,11 +262,11 @@ namespace GrapeCity.DataVisualization.Chart
 		/// </summary>
 		protected bool _isNear( IAxisView axis)
         {
-            return axis._labels() == AxisPosition._BOTH ? true : axis._position() == AxisPosition._NEAR;
+            return axis._labels() == AxisPosition._BOTH ? true : axis._position() == AxisPosition.Near;
         }
         protected bool _isHorizontal(IAxisView axis)
         {
-            return axis._getDefinition()._orientation == Orientation._HORIZONTAL;
+            return axis._getDefinition()._orientation == Orientation.Horizontal;
         }
         /// <summary>
         /// With no padding option, the axis default padding is used on all four sides. With a
@@ -429,7 +429,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var size = isHorizontal ? baseSize.clone() : DrawingFactory.buildSize(baseSize.height, baseSize.width);
                 size.height -= paddingValue;
                 overflowSize = this._calculateOverflowSize(axis, size, labelSize, labelViewsCount, labelAngle);
-                if (labelView._textOverflow() == TextOverflow._WRAP && !labelView._canLabelWrap(axisLabelLayoutPolicy, render, overflowSize))
+                if (labelView._textOverflow() == TextOverflow.Wrap && !labelView._canLabelWrap(axisLabelLayoutPolicy, render, overflowSize))
                 {
                     overflowSize = null;
                 }

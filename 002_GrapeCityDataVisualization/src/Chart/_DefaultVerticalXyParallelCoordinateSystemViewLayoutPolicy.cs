@@ -30,12 +30,12 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                left = leftAxisView._position() == AxisPosition.Right ? metrics._titleSize.width / 2 : System.Math.Max(metrics._titleSize.width / 2, metrics._lablesSize.height + metrics._linesSize.height);
+                left = leftAxisView._position() == AxisPosition.Far ? metrics._titleSize.width / 2 : System.Math.Max(metrics._titleSize.width / 2, metrics._lablesSize.height + metrics._linesSize.height);
             }
             if (axisViews.Count != 1)
             {
                 IAxisViewMetricsResult rightMetrics = rightAxisView._measure(render, DrawingFactory.buildSize(rectForLayout.width, rectForLayout.height));
-                right = rightAxisView._position() == AxisPosition.None ? 0 : rightAxisView._position() == AxisPosition.Right ? System.Math.Max(rightMetrics._titleSize.width / 2, rightMetrics._lablesSize.height + rightMetrics._linesSize.height) : rightMetrics._titleSize.width / 2;
+                right = rightAxisView._position() == AxisPosition.None ? 0 : rightAxisView._position() == AxisPosition.Far ? System.Math.Max(rightMetrics._titleSize.width / 2, rightMetrics._lablesSize.height + rightMetrics._linesSize.height) : rightMetrics._titleSize.width / 2;
             }
             else
             {
@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         double angle = _Utility._toNonNullNumber(axisView._getCorrectAngle(), 0);
                         bool reverse = axisView._scaleModel._getReversed();
-                        bool _upper = labels != AxisPosition.Right && currentPos == AxisPosition.Left;
+                        bool _upper = labels != AxisPosition.Far && currentPos == AxisPosition.Near;
                         var firstMajorTickLabel = (reverse ? ArrayExtension.get(labelViews, 0) : ArrayExtension.get(labelViews, labelViewsCount - 1));
                         var lastMajorTickLabel = (reverse ? ArrayExtension.get(labelViews, labelViewsCount - 1) : ArrayExtension.get(labelViews, 0));
                         var firstMajorTickLabelSize = axisView._measureLabelSize(render, DrawingFactory.buildSize(width, rectForLayout.height), firstMajorTickLabel);
@@ -238,8 +238,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var pos = startLeft + i * gap;
                 ILineParallelAxisView axisView = (ILineParallelAxisView)ArrayExtension.get(allAxisViews, i);
                 var titleView = axisView._titleView();
-                var isPosLeft = axisView._position() == AxisPosition.Left;
-                var isPosRight = axisView._position() == AxisPosition.Right;
+                var isPosLeft = axisView._position() == AxisPosition.Near;
+                var isPosRight = axisView._position() == AxisPosition.Far;
                 double titleWidth, titleLeft, axisLeft, axisWidth;
                 if (i == 0)
                 {

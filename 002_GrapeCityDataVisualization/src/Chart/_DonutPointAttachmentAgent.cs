@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
             return true;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             if (_queryInterface(obj, "Vrm8LcXYlYDgqk6T6VrrDARglAWCoj") is IAnnotationPosition position)
             {
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._pointView_ = pointView;
         }
 
-        private PointAttachInfo _pieDonutValueLabelAttachmentInfo(IBarRadialCartesianPointView barPointView, Placement placement, AnnotationPosition annotationPosition)
+        private _PointAttachInfo _pieDonutValueLabelAttachmentInfo(IBarRadialCartesianPointView barPointView, Placement placement, AnnotationPosition annotationPosition)
         {
             IVector2d anchor, sharpAnchor;
             if (annotationPosition == default(AnnotationPosition))
@@ -85,13 +85,13 @@ namespace GrapeCity.DataVisualization.Chart
                 point = barPointView._getPointCoordOnDonutShape(angle, radius);
 
                 var xyDir = AnnotationLib._getXYDirection(barPointView._getCartesianSeriesView()._getCartesianGroupView(), angle);
-                return new PointAttachInfo(point, anchor, sharpAnchor, xyDir.xDir, xyDir.yDir);
+                return new _PointAttachInfo(point, anchor, sharpAnchor, xyDir.xDir, xyDir.yDir);
             }
 
             return this._outsidePieDonutValueLabelAttachmentInfo(barPointView, placement);
         }
 
-        private PointAttachInfo _outsidePieDonutValueLabelAttachmentInfo(IBarRadialCartesianPointView barPointView, Placement placement)
+        private _PointAttachInfo _outsidePieDonutValueLabelAttachmentInfo(IBarRadialCartesianPointView barPointView, Placement placement)
         {
             IVector2d anchor, sharpAnchor;
             double angle, radius;
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
             var point = barPointView._getPointCoordOnDonutShape(angle, radius);
 
             var xyDir = AnnotationLib._getXYDirection(barPointView._getCartesianSeriesView()._getCartesianGroupView(), angle);
-            return new PointAttachInfo(point, anchor, sharpAnchor, xyDir.xDir, xyDir.yDir);
+            return new _PointAttachInfo(point, anchor, sharpAnchor, xyDir.xDir, xyDir.yDir);
         }
     }
 }

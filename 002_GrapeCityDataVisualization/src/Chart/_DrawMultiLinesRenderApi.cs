@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return;
             }
-            if (renderEngine.textWritingMode == TextWritingMode.HorizontalTb)
+            if (renderEngine.textWritingMode == TextWritingMode.Horizontal)
             {
                 var currentX = rectangle.right;
                 var currentY = rectangle.top;

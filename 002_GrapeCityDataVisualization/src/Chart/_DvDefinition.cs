@@ -79,7 +79,7 @@ namespace GrapeCity.DataVisualization.Chart
             var palette = new List<IPaletteItemOption>();
             foreach (var i in palette2) {
                 palette.push(new _PaletteItemOption {
-                    type = PaletteItemType.PaletteColor, color = new _CssColorOption(null, null, i), data = null
+                    type = PaletteItemType.Index, color = new _CssColorOption(null, null, i), data = null
                 });
             }
             return palette;

@@ -158,9 +158,9 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (footerWidthOption != null)
                 {
-                    if (footerWidthOption.type == ValueOptionType.@string)
+                    if (footerWidthOption.type == ValueOptionType.Enum)
                     {
-                        if (_EnumExtension._equalWithEnum(footerWidthOption.value, HeaderFooterWidthOptionType.header))
+                        if (_EnumExtension._equalWithEnum(footerWidthOption.value, HeaderFooterWidthOptionType.Auto))
                         {
                             footerWidth = footerViewSize._size.width;
                         }

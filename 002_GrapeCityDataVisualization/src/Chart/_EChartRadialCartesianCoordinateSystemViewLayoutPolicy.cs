@@ -1,3 +1,4 @@
+using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;

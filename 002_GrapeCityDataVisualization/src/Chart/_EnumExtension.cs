@@ -22,6 +22,24 @@ namespace GrapeCity.DataVisualization.Chart
             return value.ToString();
         }
 
+        // JSON text is the member name in camelCase or hyphenated form ('x', 'group', 'closest-corner').
+        private static string _toEnumMemberName(
+            string text,
+            Type enumType)
+        {
+            var name = text.Replace("-", "");
+
+            foreach (var member in Enum.GetNames(enumType))
+            {
+                if (string.Equals(member, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return member;
+                }
+            }
+
+            return null;
+        }
+
         public static T? _toEnumValueOrNullFromJsonElement<T>(
             JsonElement value,
             Type enumType)
@@ -31,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var svalue = value.GetString();
 
-                if ((!string.IsNullOrWhiteSpace(svalue) ? 0 : 1) == 0 && Enum.TryParse(svalue, out T enumValue))
+                if ((!string.IsNullOrWhiteSpace(svalue) ? 0 : 1) == 0 && Enum.TryParse(_toEnumMemberName(svalue, enumType), out T enumValue))
                 {
                     return enumValue;
                 }
@@ -62,9 +80,9 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (value.ValueKind == JsonValueKind.String)
             {
-                var svalue = value.GetString();
+                var svalue = _toEnumMemberName(value.GetString(), enumType);
 
-                if (Enum.IsDefined(enumType, svalue))
+                if (svalue != null)
                 {
                     return (int)Enum.Parse(enumType, svalue);
                 }
@@ -89,9 +107,9 @@ namespace GrapeCity.DataVisualization.Chart
             string value,
             Type enumType)
         {
-            var svalue = value;
+            var svalue = _toEnumMemberName(value, enumType);
 
-            if (Enum.IsDefined(enumType, svalue))
+            if (svalue != null)
             {
                 return (int)Enum.Parse(enumType, svalue);
             }

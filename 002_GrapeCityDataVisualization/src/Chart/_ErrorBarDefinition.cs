@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _ErrorBarDefinition : _BaseOverlayDefinition<IErrorBarOption>
     {
         public _ErrorBarDefinition(IPlotDefinition plotDefinition, IErrorBarOption option) :
-            base(plotDefinition, option, option.display._toNonNullEnum(OverlayDisplay.onPlot))
+            base(plotDefinition, option, option.display._toNonNullEnum(OverlayDisplay.Front))
         {
         }
 

@@ -159,22 +159,22 @@ namespace GrapeCity.DataVisualization.Chart
             var sortOrder = option.sortOrder;
             switch (sortOrder)
             {
-                case SortOrder.Reverse:
+                case SortOrder.Reversed:
                     itemViews.reverse();
                     break;
-                case SortOrder.AToZ:
+                case SortOrder.Ascending:
                     itemViews.sort(
                         (a, b) =>
                         {
-                            return a.title.localeCompare(b.title);
+                            return a._getTitle().localeCompare(b._getTitle());
                         }
                         );
                     break;
-                case SortOrder.ZToA:
+                case SortOrder.Descending:
                     itemViews.sort(
                         (a, b) =>
                         {
-                            return a.title.localeCompare(b.title) * -1;
+                            return a._getTitle().localeCompare(b._getTitle()) * -1;
                         }
                         );
                     break;
@@ -190,11 +190,11 @@ namespace GrapeCity.DataVisualization.Chart
         
         public IQueryInterface queryInterface(string name)
         {
-            if (name == QueryInterfaceNames._ILegendItemSortingPolicyBuilder)
+            if (name == "ILegendItemSortingPolicyBuilder")
             {
                 return this;
             }
-            if (name == QueryInterfaceNames._ILegendItemSortingPolicy)
+            if (name == "ILegendItemSortingPolicy")
             {
                 return this;
             }

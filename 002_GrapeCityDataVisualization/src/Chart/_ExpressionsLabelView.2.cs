@@ -78,7 +78,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
             anchor = line[0];
             remark = ys[0];
         }
-        else if (this._option.placement == Options.AnnotationPosition.Middle)
+        else if (this._option.placement == Options.LinePlacement.Center)
         {
             var index = line.Count / (double)2;
             anchor = line.get(Math.floor(index));

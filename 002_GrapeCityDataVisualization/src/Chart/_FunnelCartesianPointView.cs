@@ -742,9 +742,9 @@ namespace GrapeCity.DataVisualization.Chart {
             return t.Value;
         }
 
-        public override AttachmentAgentManager _getAttachmentAgentManager() {
-            var v = new AttachmentAgent[] { new _FunnelPointViewRectangleAttachmentAgent(this) };
-            return new AttachmentAgentManager(v);
+        public override _AttachmentAgentManager _getAttachmentAgentManager() {
+            var v = new _AttachmentAgent[] { new _FunnelPointViewRectangleAttachmentAgent(this) };
+            return new _AttachmentAgentManager(v);
         }
 
         public override IDataLabelView _createDataLabelView(GrapeCity.DataVisualization.Options.IPlotConfigTextOption option) {

@@ -355,17 +355,17 @@ namespace GrapeCity.DataVisualization.Chart
                 IFunnelCartesianPointAnimationViewCache cache = to as IFunnelCartesianPointAnimationViewCache;
                 if (!this._getSwapAxes())
                 {
-                    this._topLeft.y = _Utility._animate(cache._getBottomLeft().y, cache._getTopLeft().y, scale);
-                    this._topRight.y = _Utility._animate(cache._getBottomRight().y, cache._getTopRight().y, scale);
-                    this._neckRight.y = _Utility._animate(cache._getBottomRight().y, cache._getNeckRight().y, scale);
-                    this._neckLeft.y = _Utility._animate(cache._getBottomLeft().y, cache._getNeckLeft().y, scale);
+                    this._topLeft.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().y, cache._getTopLeft().y, scale);
+                    this._topRight.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().y, cache._getTopRight().y, scale);
+                    this._neckRight.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().y, cache._getNeckRight().y, scale);
+                    this._neckLeft.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().y, cache._getNeckLeft().y, scale);
                 }
                 else
                 {
-                    this._topLeft.x = _Utility._animate(cache._getBottomLeft().x, cache._getTopLeft().x, scale);
-                    this._neckLeft.x = _Utility._animate(cache._getBottomLeft().x, cache._getNeckLeft().x, scale);
-                    this._topRight.x = _Utility._animate(cache._getBottomRight().x, cache._getTopRight().x, scale);
-                    this._neckRight.x = _Utility._animate(cache._getBottomRight().x, cache._getNeckRight().x, scale);
+                    this._topLeft.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().x, cache._getTopLeft().x, scale);
+                    this._neckLeft.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().x, cache._getNeckLeft().x, scale);
+                    this._topRight.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().x, cache._getTopRight().x, scale);
+                    this._neckRight.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().x, cache._getNeckRight().x, scale);
                 }
                 this._afterShapeChanged();
                 return;
@@ -378,12 +378,12 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var currentCache = from as IFunnelCartesianPointAnimationViewCache;
                 var nextCache = to as IFunnelCartesianPointAnimationViewCache;
-                this._topLeft = _AnimationTransformationUtility._animatePoint(currentCache._getTopLeft(), nextCache._getTopLeft(), scale);
-                this._topRight = _AnimationTransformationUtility._animatePoint(currentCache._getTopRight(), nextCache._getTopRight(), scale);
-                this._neckRight = _AnimationTransformationUtility._animatePoint(currentCache._getNeckRight(), nextCache._getNeckRight(), scale);
-                this._neckLeft = _AnimationTransformationUtility._animatePoint(currentCache._getNeckLeft(), nextCache._getNeckLeft(), scale);
-                this._bottomRight = _AnimationTransformationUtility._animatePoint(currentCache._getBottomRight(), nextCache._getBottomRight(), scale);
-                this._bottomLeft = _AnimationTransformationUtility._animatePoint(currentCache._getBottomLeft(), nextCache._getBottomLeft(), scale);
+                this._topLeft = _AnimationInterpolationUtility._interpolatePoint(currentCache._getTopLeft(), nextCache._getTopLeft(), scale);
+                this._topRight = _AnimationInterpolationUtility._interpolatePoint(currentCache._getTopRight(), nextCache._getTopRight(), scale);
+                this._neckRight = _AnimationInterpolationUtility._interpolatePoint(currentCache._getNeckRight(), nextCache._getNeckRight(), scale);
+                this._neckLeft = _AnimationInterpolationUtility._interpolatePoint(currentCache._getNeckLeft(), nextCache._getNeckLeft(), scale);
+                this._bottomRight = _AnimationInterpolationUtility._interpolatePoint(currentCache._getBottomRight(), nextCache._getBottomRight(), scale);
+                this._bottomLeft = _AnimationInterpolationUtility._interpolatePoint(currentCache._getBottomLeft(), nextCache._getBottomLeft(), scale);
                 this._afterShapeChanged();
                 return;
             }

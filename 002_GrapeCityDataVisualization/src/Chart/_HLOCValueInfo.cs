@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (format == null)
                 {
-                    format = this._stringFormatting.defaultFormat(GrapeCity.DataVisualization.Options.DataType.@string, false);
+                    format = this._stringFormatting.defaultFormat(GrapeCity.DataVisualization.Options.DataType.String, false);
                 }
                 return $"{this._stringFormatting.format(format, _DataValueTypeUtility._fromNumberOrNull(this._high), type)}\n{this._stringFormatting.format(format, _DataValueTypeUtility._fromNumberOrNull(this._low), type)}\n{this._stringFormatting.format(format, _DataValueTypeUtility._fromNumberOrNull(this._open), type)}\n{this._stringFormatting.format(format, _DataValueTypeUtility._fromNumberOrNull(this._close), type)}";
             }

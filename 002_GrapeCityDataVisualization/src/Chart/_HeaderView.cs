@@ -94,9 +94,9 @@ namespace GrapeCity.DataVisualization.Chart
             IValueOption widthOption = this._option.width;
             if (widthOption != null)
             {
-                if (widthOption.type == ValueOptionType.@string)
+                if (widthOption.type == ValueOptionType.Enum)
                 {
-                    if (_EnumExtension._equalWithEnum<HeaderFooterWidthOptionType>(widthOption.value, HeaderFooterWidthOptionType.auto))
+                    if (_EnumExtension._equalWithEnum<HeaderFooterWidthOptionType>(widthOption.value, HeaderFooterWidthOptionType.Auto))
                     {
                         width = double.MaxValue;
                         autoWidth = true;
@@ -191,7 +191,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (textRectangle.contains(point))
                 {
-                    IHitTestResult result = new HitTestResult(point, this, this, Options.ElementType.header, null);
+                    IHitTestResult result = new HitTestResult(point, this, this, Options.ElementType.Header, null);
                     if (prediction != null)
                     {
                         if (!prediction.predicate(result))
@@ -249,7 +249,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return Options.ElementType.header;
+                return Options.ElementType.Header;
             }
         }
         public IViewModel parent

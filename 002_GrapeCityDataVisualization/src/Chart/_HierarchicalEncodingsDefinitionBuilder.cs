@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return _createColorHierarchicalEncodingLegendDefinition(context._plotDefinition, encodingLegend);
                 }
             }
-            return new _HierarchicalFieldEncodingLegendDefinition(context._plotDefinition, LegendType.series, new _HierarchicalFieldLegendEncodingDefinition(null));
+            return new _HierarchicalFieldEncodingLegendDefinition(context._plotDefinition, LegendType.Color, new _HierarchicalFieldLegendEncodingDefinition(null));
         }
         protected override IEncodingLegendDefinition _createShapeEncodingDefinition(IShapeEncodingOption option, IHierarchicalEncodingsDefinitionContext context)
         {
@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected IHierarchicalFieldEncodingLegendDefinition _createColorHierarchicalEncodingLegendDefinition(IPlotDefinition plotDefinition, IHierarchicalFieldLegendEncodingDefinition encodingDefinition)
         {
-            return new _HierarchicalFieldEncodingLegendDefinition(plotDefinition, LegendType.series, encodingDefinition);
+            return new _HierarchicalFieldEncodingLegendDefinition(plotDefinition, LegendType.Color, encodingDefinition);
         }
     }
 }

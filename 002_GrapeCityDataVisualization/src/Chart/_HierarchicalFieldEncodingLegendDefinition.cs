@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _HierarchicalFieldEncodingLegendDefinition : _BaseEncodingLegendDefinition<IHierarchicalFieldLegendEncodingDefinition>, IHierarchicalFieldEncodingLegendDefinition
     {
         public _HierarchicalFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, IHierarchicalFieldLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, legendType, LegendVisualType.Itemized, encodingDefinition)
+            : base(plotDefinition, legendType, _LegendVisualType.Itemized, encodingDefinition)
         {
         }
 

@@ -255,12 +255,12 @@ namespace GrapeCity.DataVisualization.Chart
             var containerBounds = pointViewPlot._getLayoutView()._dataLabelsRectangle();
             var sz = this._measure(render, DrawingFactory.buildSize(this.maxWidth, 30))._size;
 
-            var placement = this._option.placement;
+            var placement = this.__option.placement;
             var textPosition = this._position();
 
             rectangle = _getRectangle();
 
-            var offset = this._option.offset;
+            var offset = this.__option.offset;
             var newPostion = this._correctPosition(textPosition, placement, rectangle, pointViewPlot._rectangle(), offset, sz);
 
             this._draw(render, context, newPostion, placement, offset, sz, containerBounds);

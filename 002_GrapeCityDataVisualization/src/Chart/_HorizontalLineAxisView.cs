@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var hx = _lineView._getWidth();
                 rectangle.height -= hx;
-                if (_position() == AxisPosition.Start)
+                if (_position() == AxisPosition.Near)
                 {
                     rectangle.top += hx;
                 }
@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             tickWidth = _measureTicks(render, rectangle.size);
             rectangle.height -= tickWidth;
-            if (_position() == AxisPosition.Start)
+            if (_position() == AxisPosition.Near)
             {
                 rectangle.top += tickWidth;
             }
@@ -67,9 +67,9 @@ namespace GrapeCity.DataVisualization.Chart
             AxisPosition? labels = null;
             base._layoutLabelViews(render, rectangle, context);
 
-            separateLabel = _position() == AxisPosition.Start;
+            separateLabel = _position() == AxisPosition.Near;
             labels = _labels();
-            if (labels == AxisPosition.End)
+            if (labels == AxisPosition.Far)
             {
                 separateLabel = false;
             }
@@ -89,10 +89,10 @@ namespace GrapeCity.DataVisualization.Chart
 
             base._layoutGroupLabelViews(render, rectangle, context);
 
-            separateLabel = _position() == AxisPosition.Start;
+            separateLabel = _position() == AxisPosition.Near;
             labels = _labels();
 
-            if (labels == AxisPosition.End)
+            if (labels == AxisPosition.Far)
             {
                 separateLabel = false;
             }
@@ -116,9 +116,9 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return;
             }
-            var separateLabel = _position() == AxisPosition.Start;
+            var separateLabel = _position() == AxisPosition.Near;
             labels = _labels();
-            if (labels == AxisPosition.End)
+            if (labels == AxisPosition.Far)
             {
                 separateLabel = false;
             }

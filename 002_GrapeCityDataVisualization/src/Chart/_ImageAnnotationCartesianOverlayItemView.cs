@@ -159,14 +159,14 @@ namespace GrapeCity.DataVisualization.Chart
                     symbolPointView = parent as ISymbolCartesianPointView;
                     mode = symbolPointView._getAxisMode();
                     
-                    if (!((mode == AxisMode.radial) || (mode == AxisMode.polygonal))) {
-                        if (option.placement == ImagePlacement.auto) {
+                    if (!((mode == AxisMode.Radial) || (mode == AxisMode.Polygonal))) {
+                        if (option.placement == Placement.Auto) {
                             if (symbolPointView._getSwapAxes()) {
                                 applySize = false;
                             }
                         }
                         
-                        if (option.placement == ImagePlacement.left || option.placement == ImagePlacement.right) {
+                        if (option.placement == Placement.Left || option.placement == Placement.Right) {
                             applySize = false;
                         }
                     }

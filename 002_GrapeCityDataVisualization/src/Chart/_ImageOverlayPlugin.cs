@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 else if (option is IOverlayOption overlayOption)
                 {
-                    if (overlayOption.type == Strings.OverlayTypeISImage)
+                    if (overlayOption.type == "image")
                     {
                         var strictMode = (overlayOption as IOptionStrictMode)?._strictMode;
                         return new _ImageAnnotationDefinition(plotDefinition, new _ImageOverlayOption(option.option(), strictMode));
@@ -85,8 +85,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == Strings.CreateOverlayDefinitionBuilderInterfaceName ||
-                name == Strings.CreatePluginInterfaceName)
+            if (name == "IOverlayDefinitionBuilder" ||
+                name == "IPlugin")
             {
                 return this;
             }

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var imageRectangle = DrawingFactory.buildRectangle(0, 0, width, height);
 
-            if (symbolLayout != SymbolLayout.Normal)
+            if (symbolLayout != SymbolLayout.Zoom)
             {
                 rectangle = buildSymbolRectangle(rectangle, imageRectangle);
             }

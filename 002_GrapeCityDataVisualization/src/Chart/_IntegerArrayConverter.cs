@@ -20,7 +20,7 @@ public class _IntegerArrayConverter : _JsonDeserializerConverter<List<int>>
         if (json._isArray())
         {
             var result = new List<int>();
-            foreach (var item in json.asArray()!)
+            foreach (var item in json._getArray())
             {
                 var jsonValue = this.toInteger(item, context);
                 if (jsonValue == null)

@@ -29,12 +29,12 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if ((_min != null) && (value < _min))
             {
-                _processError(value, propName, instance, Options.ErrorCode.VALUE_LESS_THAN_MIN, _min);
+                _processError(value, propName, instance, ErrorCode.VALUE_LESS_THAN_MIN, _min);
                 return _autoCorrect ? _min : _defaultValue;
             }
             if ((_max != null) && (value > _max))
             {
-                _processError(value, propName, instance, Options.ErrorCode.VALUE_GREATER_THAN_MAX, _max);
+                _processError(value, propName, instance, ErrorCode.VALUE_GREATER_THAN_MAX, _max);
                 return _autoCorrect ? _max : _defaultValue;
             }
             return value;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

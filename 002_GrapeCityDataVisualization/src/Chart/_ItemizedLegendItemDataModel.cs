@@ -70,7 +70,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected string _labelFormat()
 		{
-			return this._legend._getDefinition()._format;
+			return this._legend._getDefinition()._getFormat();
 		}
 
 		public virtual void _applyOption(ILegendItemOption option)
@@ -108,9 +108,9 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected virtual string _getTemplate(_ItemizedLegendItemDataModel model)
 		{
-			var option = model._legend._getOption();
+			var option = model._legend._getLegendOption();
 			if (option != null && option.template != null) return option.template;
-			return _Constants._emptyString;
+			return "";
 		}
 
 		public IQueryInterface queryInterface(string name) => null;

@@ -47,8 +47,8 @@ namespace GrapeCity.DataVisualization.Chart {
         }
 
         public IQueryInterface queryInterface(string name){
-            if(name==_Name._ITokenProxy
-                ||name==_Name._ITextFormatProxy)
+            if(name=="ITokenProxy"
+                ||name=="ITextFormatProxy")
             {
                 return this;
             }

@@ -193,7 +193,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == gc.dv.jit.core.misc.ITEMIZED_LEGEND_VIEW) return this;
+            if (name == "IItemizedLegendView") return this;
             return base.queryInterface(name);
         }
     }

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 position = GrapeCity.DataVisualization.Options.Position.Right;
             }
-            bool labelInLeft = ((_orientation() != GrapeCity.DataVisualization.Options.ListLayout.Horizontal) && (_itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Right || _itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Left));
+            bool labelInLeft = ((_orientation() != Orientation.Horizontal) && (_itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Right || _itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Left));
             cols = new LegendItemLayoutColumns(labelInLeft, position);
             col = new LegendItemLayoutColumn(cols);
             cols.push(col);
@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 position = GrapeCity.DataVisualization.Options.Position.Right;
             }
-            bool labelsInTop = ((_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal) && (_itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Bottom || _itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Top));
+            bool labelsInTop = ((_orientation() == Orientation.Horizontal) && (_itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Bottom || _itemizedLegendView()._labelPosition() == GrapeCity.DataVisualization.Options.Position.Top));
             rows = new LegendItemLayoutRows(labelsInTop, position);
             row = new LegendItemLayoutRow(rows);
             rows.push(row);
@@ -82,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (_itemizedLegendView()._isVertical())
             {
-                if (_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal)
+                if (_orientation() == Orientation.Horizontal)
                 {
                     return null;
                 }
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 return DrawingFactory.buildSize(_itemizedLegendView().size.width, reducedHeight);
             }
-            if (_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal)
+            if (_orientation() == Orientation.Horizontal)
             {
                 double contentHeight = this._rows.height;
                 double contentWidth = this._rows.width;
@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_itemizedLegendView()._isVertical())
             {
-                if (_orientation() != GrapeCity.DataVisualization.Options.ListLayout.Horizontal)
+                if (_orientation() != Orientation.Horizontal)
                 {
                     if (this._layoutContext.cols != null)
                     {
@@ -139,7 +139,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                if ((_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal))
+                if ((_orientation() == Orientation.Horizontal))
                 {
                     if (this._layoutContext.rows != null)
                     {
@@ -154,7 +154,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override ISize calcInnerContentSize()
         {
             ISize size = default;
-            if ((_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal))
+            if ((_orientation() == Orientation.Horizontal))
             {
                 size = DrawingFactory.buildSize(this._rows.width, this._rows.height);
             }
@@ -201,7 +201,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
             this._layoutedItemViews = legendItemViews;
-            if ((_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal))
+            if ((_orientation() == Orientation.Horizontal))
             {
                 if ((this._rows == null))
                 {
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart
             base._layoutInnerContent(render, rectangle, context);
             double x = rectangle.left;
             double y = rectangle.top;
-            if ((_orientation() == GrapeCity.DataVisualization.Options.ListLayout.Horizontal))
+            if ((_orientation() == Orientation.Horizontal))
             {
                 if ((this._rows != null))
                 {

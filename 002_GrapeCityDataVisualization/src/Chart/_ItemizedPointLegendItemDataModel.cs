@@ -14,7 +14,7 @@ public abstract class _ItemizedPointLegendItemDataModel : _ItemizedLegendItemDat
     // #region interface IListSortValueProvider 
 
     public DataValueType _getSortValue() {
-        var sortDefinition = _legend._getDefinition()._sortDefinition;
+        var sortDefinition = _legend._getDefinition()._getSortDefinition();
         if (sortDefinition != null) {
             if (sortDefinition is IFieldSortDefinition) {
                 var plugins = _legend._getDefinition()._getPlotDefinition()._getPlotAreaOption().plugins;

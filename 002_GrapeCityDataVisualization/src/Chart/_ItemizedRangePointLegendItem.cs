@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var itemizedValueLegendItem = model as _ItemizedRangePointLegendItem;
 
-            if (this._owner._getOption() != null && this._owner._getOption().ranges != null) {
+            if (this._owner._getLegendOption() != null && this._owner._getLegendOption().ranges != null) {
                 return _title();
             }
 
@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override string _getTemplate(ILegendItemDataModel model)
         {
-            var legendOption = model._getIItemizedLegendDataModel()._getOption();
+            var legendOption = model._getIItemizedLegendDataModel()._getLegendOption();
             if (legendOption != null && legendOption.template != null) {
                 return legendOption.template;
             }

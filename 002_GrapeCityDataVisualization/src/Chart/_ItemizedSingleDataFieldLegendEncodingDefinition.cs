@@ -12,21 +12,21 @@ namespace GrapeCity.DataVisualization.Chart
     public class _ItemizedSingleDataFieldLegendEncodingDefinition : _BaseAggregateFieldEncodingLegendDefinition<IAggregateFieldLegendEncodingDefinition>
     {
         public _ItemizedSingleDataFieldLegendEncodingDefinition(IPlotDefinition plotDefinition, LegendType legendType, IAggregateFieldLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, legendType, LegendVisualType.pseudo3DRect, encodingDefinition)
+            : base(plotDefinition, legendType, _LegendVisualType.pseudo3DRect, encodingDefinition)
         {
         }
 
         public override ILegendDataModel _createDataModel()
         {
-            if (this._legendType == LegendType.color)
+            if (this._legendType == LegendType.Color)
             {
                 return new _ValueDataPointItemizedLegendDataModel(this);
             }
-            else if (this._legendType == LegendType.shape)
+            else if (this._legendType == LegendType.Shape)
             {
                 return new _ValueDataPointItemizedLegendDataModel(this);
             }
-            else if (this._legendType == LegendType.visible)
+            else if (this._legendType == LegendType.BackgroundColor)
             {
                 return new _ValueDataPointItemizedLegendDataModel(this);
             }

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public static readonly _ItemsDataSlicesAggregate _defaultAggregate = new _ItemsDataSlicesAggregate();
 
-        public DataValueType _aggregate(IAggregator aggregator, _ItemsDataSlices dataSlices, IDataField dataField, Aggregate aggregate, int? limit = null)
+        public DataValueType _aggregate(IAggregator aggregator, IItemsDataSlices dataSlices, IDataField dataField, Aggregate aggregate, int? limit = null)
         {
             if (dataField == null)
             {
@@ -30,10 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (aggregate)
             {
-                case Aggregate.Median:
-                case Aggregate.ModeMin:
-                case Aggregate.ModeMax:
-                case Aggregate.Middle:
+                case Aggregate.Average:
                     if (!(dataField is IDateDataField))
                     {
                         break;

@@ -34,14 +34,14 @@ namespace GrapeCity.DataVisualization.Chart
             var schemaBuiler = new _DataSchemaBuilder();
             var items = _simpleItemsToDictionaryItems(dataOption.values);
             var schema = schemaBuiler._buildDataSchema(items, dataOption, pluginCollection);
-            return new _ItemsDataSource(items, null, schema);
+            return new _ItemsDataSource(null, schema, items, null);
         }
 
         public IDataSource _buildDataSourceWithSlices(IDataSlices dataSlices)
         {
             if(dataSlices is _ItemsDataSlices)
             {
-                return new _ItemsDataSource((dataSlices as _ItemsDataSlices)._itemsDataSource._items,(dataSlices as _ItemsDataSlices)._indexes, (dataSlices as _ItemsDataSlices)._itemsDataSource._schema);
+                return new _ItemsDataSource((dataSlices as _ItemsDataSlices)._itemsDataSource._getDataSourceDefinition(), (dataSlices as _ItemsDataSlices)._itemsDataSource._schema, (dataSlices as _ItemsDataSlices)._itemsDataSource._items, (dataSlices as _ItemsDataSlices)._indexes);
             }
             return null;
         }

@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
             // schema
             _DataSchemaBuilder builder = new _DataSchemaBuilder();
             List<object> items = this._parseDataValues(dataOption.values);
-            IDataSchema schema = builder._buildDataSchema(dataOption.name, items, this._dateStringParser);
+            IDataSchema schema = builder._buildDataSchema(items, dataOption);
             
             return new _ItemsDataSource(this, schema, items, null);
         }

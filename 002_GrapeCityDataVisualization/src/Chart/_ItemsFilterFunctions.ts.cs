@@ -31,18 +31,18 @@ namespace GrapeCity.DataVisualization.Chart
         protected _Map<string, IFilterFunction> _createFilterFunctions()
         {
             var a = new _Map<string, IFilterFunction>();
-            a._set(FilterOperators.equalsTo, _EqualsTo._defaultFilter);
-            a._set(FilterOperators.greaterThan, _GreaterThan._defaultFilter);
-            a._set(FilterOperators.greaterThanOrEqualsTo, _GreaterThanOrEqualsTo._defaultFilter);
-            a._set(FilterOperators.lessThan, _LessThan._defaultFilter);
-            a._set(FilterOperators.lessThanOrEqualsTo, _LessThanOrEqualsTo._defaultFilter);
-            a._set(FilterOperators.notEqualsTo, _NotEqualsTo._defaultFilter);
-            a._set(FilterOperators.contains, _Contains._defaultFilter);
-            a._set(FilterOperators.doesNotContain, _DoesNotContain._defaultFilter);
-            a._set(FilterOperators.beginsWith, _BeginsWith._defaultFilter);
-            a._set(FilterOperators.endsWith, _EndsWith._defaultFilter);
-            a._set(FilterOperators.doesNotBeginWith, _DoesNotBeginWith._defaultFilter);
-            a._set(FilterOperators.doesNotEndWith, _DoesNotEndWith._defaultFilter);
+            a._set(_EqualsTo._key, _EqualsTo._defaultFilter);
+            a._set(_GreaterThan._key, _GreaterThan._defaultFilter);
+            a._set(_GreaterThanOrEqualsTo._key, _GreaterThanOrEqualsTo._defaultFilter);
+            a._set(_LessThan._key, _LessThan._defaultFilter);
+            a._set(_LessThanOrEqualsTo._key, _LessThanOrEqualsTo._defaultFilter);
+            a._set(_NotEqualsTo._key, _NotEqualsTo._defaultFilter);
+            a._set(_Contains._key, _Contains._defaultFilter);
+            a._set(_DoesNotContain._key, _DoesNotContain._defaultFilter);
+            a._set(_BeginsWith._key, _BeginsWith._defaultFilter);
+            a._set(_EndsWith._key, _EndsWith._defaultFilter);
+            a._set(_DoesNotBeginWith._key, _DoesNotBeginWith._defaultFilter);
+            a._set(_DoesNotEndWith._key, _DoesNotEndWith._defaultFilter);
             return a;
         }
     }

@@ -116,7 +116,7 @@ namespace GrapeCity.DataVisualization.Chart
                         var item = new _ItemsQueryItem(items);
                         for (int i = 0; i < this._aggregateOptions.Count; i++)
                         {
-                            var aggregateOption = this._aggregateOptions._get(i);
+                            var aggregateOption = this._aggregateOptions.get(i);
 
                             item.item._set
                             (
@@ -133,10 +133,10 @@ namespace GrapeCity.DataVisualization.Chart
                     // over that one row.
                     for (var i = 0; i < resultObject.items.Count; i++)
                     {
-                        var item = resultObject.items._get(i);
+                        var item = resultObject.items.get(i);
                         for (var j = 0; j < this._aggregateOptions.Count; j++)
                         {
-                            var aggregateOption = this._aggregateOptions._get(j);
+                            var aggregateOption = this._aggregateOptions.get(j);
                             item.item._set(aggregateOption.aggregateValueKey, this._aggregate(aggregateOption, (object)item._dataSlices as _ItemsDataSlices));
                         }
                     }
@@ -323,7 +323,7 @@ namespace GrapeCity.DataVisualization.Chart
             var pairs = new List<_GroupingPair>();
             filteredDataSlices._indexes.forEach(i =>
             {
-                var srcItem = filteredDataSlices._itemsDataSource._items._get(i);
+                var srcItem = filteredDataSlices._itemsDataSource._items.get(i);
                 var key = itemsGroupingKeyBuilder._buildGroupingKey(srcItem);
                 var arrayIndex = map._get(key);
                 if (!arrayIndex.HasValue)
@@ -333,7 +333,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return;
                 }
 
-                pairs._get(arrayIndex.Value).push(i);
+                pairs.get(arrayIndex.Value).push(i);
             });
 
             var datas = new List<_ItemsQueryGrouping>();
@@ -379,7 +379,7 @@ namespace GrapeCity.DataVisualization.Chart
                     switch (multiDataFieldQueryGroupingDefinition._groupingFieldDefinitions.Count)
                     {
                         case 1:
-                            itemsGroupingKeyBuilder = new _ItemsQueryGroupingKeyBuilder(multiDataFieldQueryGroupingDefinition._groupingFieldDefinitions._get(0));
+                            itemsGroupingKeyBuilder = new _ItemsQueryGroupingKeyBuilder(multiDataFieldQueryGroupingDefinition._groupingFieldDefinitions.get(0));
                             break;
                         default:
                             itemsGroupingKeyBuilder = new _ItemsQueryMultiGroupingKeyBuilder(multiDataFieldQueryGroupingDefinition._groupingFieldDefinitions);

@@ -7,7 +7,12 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (dataSource is _ItemsDataSource)
             {
-                return new _ItemsQuery(dataSource as _ItemsDataSource, pluginCollection);
+                var definition = dataSource._getDataSourceDefinition();
+                if (definition != null)
+                {
+                    return definition._buildQuery(dataSource);
+                }
+                return new _ItemsQuery(dataSource as _ItemsDataSource, _DefaultAggregator._defaultAggregator, new _ExcludeNullsFilter(), new _ExcludeNullsFilter());
             }
             return null;
         }

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
                 DataValueType key = _DataFieldExtension._toValue(dataFieldDefinition._getDataField(), item);
                 keys.push(key);
             }
-            return keys.join(_Constants._Empty);
+            return keys.join("");
         }
     }
 }

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 // A null value is rejected without an error, so it is treated as absent rather
                 // than bad.
-                if (!json._isNullableJson())
+                if (!json._isNull())
                 {
                     this._processError(json, context, ErrorCode.UnexpectedValue);
                 }

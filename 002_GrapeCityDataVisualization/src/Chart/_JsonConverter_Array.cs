@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var jsonItem in json.EnumerateArray())
                 {
-                    if (jsonItem._isNullableJson())
+                    if (jsonItem._isNull())
                     {
                         // A null item raises an error only when the context itself turns strict
                         // mode on; otherwise it is accepted here and skipped by _fromJson.
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             foreach (var jsonItem in json.EnumerateArray())
             {
-                if (!jsonItem._isNullableJson())
+                if (!jsonItem._isNull())
                 {
                     var number = jsonItem._getNumber();
                     // Floors before the cast, so a value such as 2.7 that passed non-strict
@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 foreach (var jsonItem in json.EnumerateArray())
                 {
-                    if (jsonItem._isNullableJson())
+                    if (jsonItem._isNull())
                     {
                         continue;
                     }
@@ -231,7 +231,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override List<object> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            return CompileUtils._convertJsonElementArrayToObjectArray(json.EnumerateArray().ToList());
+            return JsonOption._toData(json.EnumerateArray().ToList());
         }
 
         protected override IJsonSchemaArrayDescription _createJsonSchemaDescription()
@@ -309,7 +309,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var acceptNullItem = this._acceptNullItem;
                 foreach (var item in items)
                 {
-                    if (item._isNullableJson())
+                    if (item._isNull())
                     {
                         // Strictness set only through the constructor lets null items through
                         // here; the error needs the context to turn strict mode on.

@@ -1,4 +1,3 @@
-using dy = dq;
 using System.Collections.Generic;
 using System.Text.Json;
 using GrapeCity.DataVisualization.Options;
@@ -18,20 +17,20 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override object _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            if (af.g(json))
+            if (json._isNull())
             {
                 return null;
             }
-            if (af.f(json))
+            if (json._isArray())
             {
-                return this._parseJsonArray(af.n(json), this._itemType, context);
+                return this._parseJsonArray(json._getArray(), this._itemType, context);
             }
             if (this._castAsArray)
             {
                 List<JsonElement> jsonArray = new List<JsonElement>();
-                if (this._itemType == dy.j("", 62264))
+                if (this._itemType == dq.j("", 62264))
                 {
-                    if (af.e(json))
+                    if (json._isObject())
                     {
                         jsonArray = new List<JsonElement>() { json };
                     }
@@ -53,22 +52,22 @@ namespace GrapeCity.DataVisualization.Chart
 
         private object _parseJsonArray(List<JsonElement> jsonArray, string itemType, IJsonDeserializerContext context)
         {
-            if (itemType == dy.j("", 62625))
+            if (itemType == dq.j("", 62625))
             {
                 return this._parseStringArray(jsonArray, context);
             }
 
-            if (itemType == dy.j("", 62443))
+            if (itemType == dq.j("", 62443))
             {
                 return this._parseNumberArray(jsonArray, context);
             }
 
-            if (itemType == dy.j("", 59716))
+            if (itemType == dq.j("", 59716))
             {
                 return this._parseBooleanArray(jsonArray, context);
             }
 
-            if (itemType == dy.j("", 60329))
+            if (itemType == dq.j("", 60329))
             {
                 return this._parseObjectArray(jsonArray);
             }
@@ -81,9 +80,9 @@ namespace GrapeCity.DataVisualization.Chart
             List<string> result = new List<string>();
             foreach (var json in jsonArray)
             {
-                if (af.c(json))
+                if (json._isString())
                 {
-                    var value = af.k(json);
+                    var value = json._getString();
                     result.Add(value);
                 }
                 else
@@ -99,9 +98,9 @@ namespace GrapeCity.DataVisualization.Chart
             List<double> result = new List<double>();
             foreach (var json in jsonArray)
             {
-                if (af.b(json))
+                if (json._isNumber())
                 {
-                    var value = af.i(json);
+                    var value = json._getNumber();
                     result.Add(value);
                 }
                 else
@@ -117,9 +116,9 @@ namespace GrapeCity.DataVisualization.Chart
             List<bool> result = new List<bool>();
             foreach (var json in jsonArray)
             {
-                if (af.a(json))
+                if (json._isBoolean())
                 {
-                    var value = af.l(json);
+                    var value = json._getBoolean();
                     result.Add(value);
                 }
                 else
@@ -130,21 +129,21 @@ namespace GrapeCity.DataVisualization.Chart
             return result;
         }
 
-        private List<Dictionary<string, object>> _parseObjectArray(List<JsonElement> jsonArray)
+        private List<object> _parseObjectArray(List<JsonElement> jsonArray)
         {
-            return global::c.e(jsonArray);
+            return JsonOption._toData(jsonArray);
         }
 
         public static List<T> _toArrayOption<T>(JsonElement json, IJsonDeserializerContext settings, List<T> defaultValue, _ArrayOptionConverterCallback<T> converterCallback, bool filterOutNullItem = true)
         {
-            if (af.g(json))
+            if (json._isNull())
             {
                 return defaultValue;
             }
             List<JsonElement> jsonArray = new List<JsonElement>();
-            if (af.f(json))
+            if (json._isArray())
             {
-                jsonArray = af.n(json);
+                jsonArray = json._getArray();
             }
             else
             {
@@ -178,14 +177,14 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override List<IOption> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            if (af.g(json))
+            if (json._isNull())
             {
                 return null;
             }
             List<JsonElement> jsonArray = new List<JsonElement>();
-            if (af.f(json))
+            if (json._isArray())
             {
-                jsonArray = af.n(json);
+                jsonArray = json._getArray();
             }
             else
             {

@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override List<object> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            return new List<JsonElement>() { json }._toJsonDictionaryArray();
+            return JsonOption._toData(new List<JsonElement>() { json });
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override string _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            return json._toString();
+            return json._getString();
         }
     }
 }

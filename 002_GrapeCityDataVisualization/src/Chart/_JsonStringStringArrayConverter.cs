@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override List<string> _fromJson(JsonElement json, IJsonDeserializerContext context)
         {
-            string value = json._toString();
+            string value = json._getString();
             if(_Separator != null)
             {
                 List<string> result = new List<string>();

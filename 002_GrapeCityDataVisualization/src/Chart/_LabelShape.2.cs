@@ -162,7 +162,7 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
-        public IPoint _junction(IMatrix matrix, PointAttachInfo info)
+        public IPoint _junction(IMatrix matrix, _PointAttachInfo info)
         {
             if (junctionLayouter == null)
             {

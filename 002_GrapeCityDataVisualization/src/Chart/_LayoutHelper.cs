@@ -379,8 +379,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return new _PositionLabelResult
             {
-                success = resultCode == _PositionLabelResultCode._SUCCESS,
-                resultCode = resultCode,
+                success = resultCode == _PositionLabelResultCode.Success,
+                resultCode = (PositionLabelResultCode)resultCode,
                 canRetry = canRetry
             };
         }

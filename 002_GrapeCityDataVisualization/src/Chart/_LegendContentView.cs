@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _LegendContentView : _ScrollableView<ILegendView>, ILegendContentView
     {
-		private readonly string _className = _ClassNames._chartLegendScroller;
+		private readonly string _className = "";
 		public _LegendContentView(ILegendView legendView) : base(legendView) {
         }
         public ILegendView _legendView() {

@@ -183,7 +183,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (rect.contains(point))
                 {
-                    result = new HitTestResult(point, this, this, ElementType.legend, null);
+                    result = new HitTestResult(point, this, this, ElementType.Legend, null);
 
                     if (prediction != null && !prediction.predicate(result))
                     {
@@ -197,7 +197,7 @@ namespace GrapeCity.DataVisualization.Chart
             return base._hitTest(point, currentZLevel, prediction);
         }
 
-        public ElementType type => ElementType.legend;
+        public ElementType type => ElementType.Legend;
 
         public IViewModel parent => _ViewUtility._findViewModel(this._owner);
 

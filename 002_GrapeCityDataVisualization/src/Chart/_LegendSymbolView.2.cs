@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
             configure(owner);
         }
 
-        public ElementType type => ElementType.LegendSymbol;
+        public ElementType type => ElementType.LegendItemSymbol;
         public IViewModel parent => _legendItemView();
         public List<IShape> shapes
         {
@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (rect.contains(point))
                 {
-                    result = new HitTestResult(point, this, this, ElementType.LegendSymbol, null);
+                    result = new HitTestResult(point, this, this, ElementType.LegendItemSymbol, null);
                     if (prediction != null)
                     {
                         if (!prediction.predicate(result))

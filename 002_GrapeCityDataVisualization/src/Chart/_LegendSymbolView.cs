@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this._owner._getLegendView()._getPlotAreaView()._hasSelection();
         }
-        public ElementType type => ElementType.LegendSymbol;
+        public ElementType type => ElementType.LegendItemSymbol;
         public IViewModel parent => _ViewUtility._findViewModel(this._owner);
         public List<IShape> shapes
         {
@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
                 //检测是否在symbolView内
                 if (rect.contains(point))
                 {
-                    result = new HitTestResult(point, this, this, ElementType.LegendSymbol, null);
+                    result = new HitTestResult(point, this, this, ElementType.LegendItemSymbol, null);
                     if (prediction != null)
                     {
                         if (prediction != null && !prediction.predicate(result))

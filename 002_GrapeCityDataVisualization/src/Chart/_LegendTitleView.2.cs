@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.legendTitle;
+                return ElementType.LegendTitle;
             }
         }
 
@@ -274,7 +274,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (rectangle.contains(point))
                 {
-                    IHitTestResult res = new HitTestResult(point, this, this, ElementType.legendTitle, null);
+                    IHitTestResult res = new HitTestResult(point, this, this, ElementType.LegendTitle, null);
 
                     if (prediction != null)
                     {

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this._groupId = "legend";
 
-            this._option = data._getOption();
+            this._option = data._getLegendOption();
             this._titleView_ = this._createTitleView();
             this._data = data;
             this._kind = data._kind();

@@ -127,7 +127,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == _Constants._QueryInterfaceIBoxBounded)
+            if (name == "IBoxBounded")
             {
                 return _BoxBounded._pack(this);
             }

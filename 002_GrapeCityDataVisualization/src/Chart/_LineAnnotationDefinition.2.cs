@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (plotView as ICartesianPlotView != null)
                     {
-                        return new _CartesianLineCoordinateAnnotationOverlayView(plotView as ICartesianPlotView, this);
+                        return new _LineAnnotationCartesianOverlayView<ICartesianPlotView, TOption, _LineAnnotationDefinition<TOption>>(plotView as ICartesianPlotView, this);
                     }
                 }
             }

@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var originValue = _getAxisView()._getAcutalOrigin();
 			var axisDef = _getAxisView()._getDefinition();
 			bool isFar = _getAxisView()._position() == AxisPosition.Far;
-			bool isVertical = axisDef._orientation == AxisOrientation.vertical;
+			bool isVertical = axisDef._orientation == Orientation.Vertical;
 			double offsetWidth = (originValue == null) ? _getAxisLineWidth() : 0;
 			double lineWidth = _getAxisLineWidth() == 0 ? 1 : _getAxisLineWidth();
 			if (isVertical)

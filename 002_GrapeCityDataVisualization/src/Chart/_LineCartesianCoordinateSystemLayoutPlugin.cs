@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _LineCartesianCoordinateSystemLayoutPlugin()
         {
             name = "_lineCartesianCoordinateSystemLayoutPlugin";
-            type = _CoordinateSystemDefinitionType.REGION;
+            type = _BuildInCoordinateSystemViewLayoutPolicyBuilderCollection._pluginType;
             priority = 1.0;
         }
         public ICoordinateSystemViewLayoutPolicy? _buildCoordinateSystemViewLayoutPolicy(ICoordinateSystemView view, IConfigPluginOption? option)
@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (view is IXyCartesianCoordinateSystemView)
                 {
-                    if (type == _CoordinateSystemDefinitionType.CARTESIAN)
+                    if (type == _XyCartesianCoordinateSystemDefinition._type)
                     {
                         IOption? arguments = option == null ? null : option.arguments;
 
@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface? queryInterface(string name)
         {
-            if (name == _PluginName.coordinateSystemViewLayoutPolicyBuilder || name == _PluginName.plugin)
+            if (name == "ICoordinateSystemViewLayoutPolicyBuilder" || name == "IPlugin")
             {
                 return this;
             }

@@ -188,7 +188,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (this._contains(point.x, point.y))
                     {
-                        var hitTestResult = new HitTestResult(point, this, this, ElementType.dataPoint);
+                        var hitTestResult = new HitTestResult(point, this, this, ElementType.DataPoint);
                         if (prediction != null)
                         {
                             if (prediction == null || !prediction.predicate(hitTestResult))

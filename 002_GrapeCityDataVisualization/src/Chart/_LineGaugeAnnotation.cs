@@ -94,11 +94,11 @@ namespace GrapeCity.DataVisualization.Chart
                 if ((path != null))
                     render.drawPath(
                         path,
-                        PathFillType.FillRule_NonZero,
-                        LineCap.LineCap_Butt,
-                        LineJoin.LineJoin_Miter,
-                        (string)(null),
-                        (double?)(null));
+                        PathFillType.Nonzero,
+                        LineCap.Butt,
+                        LineJoin.Miter,
+                        null,
+                        null);
             }
         }
 

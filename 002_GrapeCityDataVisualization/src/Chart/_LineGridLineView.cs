@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (this.lineShape._contains(point))
                 {
-                    var _default = new HitTestResult(point, this, this, Options.ElementType.gridLine);
+                    var _default = new HitTestResult(point, this, this, Options.ElementType.GridLine);
                     if (prediction != null && !prediction.predicate(_default))
                     {
                         return null;

@@ -26,10 +26,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (plotData is IParallelPlotData)
             {
 
-                if (_plotOption.type == PlotTypes.parallelLine)
+                if (_plotOption.type == "line")
                 {
                     var valueEncodings = _getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
-                    if (valueEncodings != null && valueEncodings.Count > 0
+                    if (valueEncodings != null && valueEncodings.Length > 0
                         && valueEncodings[0] is IParallelValueEncodingDefinition)
                     {
                         return new _LineRadialParallelPlotView<IPlotListLayoutView>(ownerView, this, plotData as IParallelPlotData);

@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
 
                     var parallelValueEncodingDefinitions = definition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
-                    if (parallelValueEncodingDefinitions.Count == dp.a(0))
+                    if (parallelValueEncodingDefinitions.Length == dp.a(0))
                     {
                         return null;
                     }

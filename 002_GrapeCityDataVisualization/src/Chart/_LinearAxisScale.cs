@@ -266,7 +266,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._niceMinValue = this._createNiceMinValue(min, this._getActualMajorUnit());
             var extraValue = this._getTickPrecision(range);
             var majorTicks = this._createTicks(this._niceMinValue, this._niceMaxValue, this._getActualMajorUnit(), extraValue);
-            if (!by.h(majorTicks, this._getMajorTicks()))
+            if (!_NativeMethodHelper2.arrayEqualsWithoutLength(majorTicks, this._getMajorTicks()))
             {
                 this._setMajorTicks(majorTicks);
             }

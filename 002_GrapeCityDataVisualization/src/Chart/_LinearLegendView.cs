@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override ILegendContentView _createContentView()
         {
             int num;
-            if (this._orientation() == LegendOrientation.horizontal)
+            if (this._orientation() == Orientation.Horizontal)
             {
                 num = 0x19;
             }

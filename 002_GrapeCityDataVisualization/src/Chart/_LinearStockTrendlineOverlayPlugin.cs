@@ -44,8 +44,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public _LinearStockTrendlineOverlayPlugin()
 		{
-			this.name = _ConstantStrings.LinearStockTrendlineOverlayPluginName;
-			this.type = _ConstantStrings.LinearStockTrendlineOverlayPluginName;
+			this.name = "linearStockTrendline";
+			this.type = "linearStockTrendline";
 			this.priority = 1;
 		}
 
@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
 				if (option is IOverlayOption)
 				{
 					IOverlayOption overlayOption = option as IOverlayOption;
-					if (overlayOption.type == _ConstantStrings.LinearStockTrendlineOverlayPluginName)
+					if (overlayOption.type == "linearStockTrendline")
 					{
 						bool? strictMode = ((overlayOption is IOptionStrictMode) ? ((IOptionStrictMode)overlayOption)._strictMode : null);
 						return new _StockTrendlineOverlayDefinition(plotDefinition, new _LinearTrendlineOverlayOption(option.option(), strictMode));
@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public IQueryInterface queryInterface(string name)
 		{
-			if (name == _ConstantStrings.OverlayDefinitionBuilderName || name == _ConstantStrings.PluginName)
+			if (name == "IOverlayDefinitionBuilder" || name == "IPlugin")
 			{
 				return this;
 			}

@@ -255,7 +255,7 @@ namespace GrapeCity.DataVisualization.Chart
             var newMajorTicks = this.__generateMajorTicks(this.__niceMinValue, this.__niceMaxValue, this._getMajorUnit());
             // The lists are compared by contents, so an equal list leaves the stored major ticks
             // untouched. Minor ticks are always replaced.
-            if (!ts.ArrayEqual(newMajorTicks, this._getMajorTicks()))
+            if (!_NativeMethodHelper2.arrayEqualsWithoutLength(newMajorTicks, this._getMajorTicks()))
             {
                 this._setMajorTicks(newMajorTicks);
             }

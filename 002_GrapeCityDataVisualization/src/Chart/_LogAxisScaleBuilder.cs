@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? _configMin = null;
             if (option.min != null)
             {
-                if (option.min.type == IntervalBoundaryType.AUTO)
+                if (option.min.type == ValueOptionType.Auto)
                 {
                     _configMin = option.min.value;
                 }
@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? _configMax = null;
             if (option.max != null)
             {
-                if (option.max.type == IntervalBoundaryType.AUTO)
+                if (option.max.type == ValueOptionType.Auto)
                 {
                     _configMax = option.max.value;
                 }

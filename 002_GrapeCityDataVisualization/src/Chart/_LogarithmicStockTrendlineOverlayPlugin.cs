@@ -44,8 +44,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public _LogarithmicStockTrendlineOverlayPlugin()
 		{
-			this.name = _ConstantStrings.LogarithmicStockTrendlineOverlayPluginName;
-			this.type = _ConstantStrings.LogarithmicStockTrendlineOverlayPluginName;
+			this.name = "logarithmicStockTrendline";
+			this.type = "logarithmicStockTrendline";
 			this.priority = 1;
 		}
 
@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
 				if (option is IOverlayOption)
 				{
 					IOverlayOption overlayOption = option as IOverlayOption;
-					if (overlayOption.type == _ConstantStrings.LogarithmicStockTrendlineOverlayPluginName)
+					if (overlayOption.type == "logarithmicStockTrendline")
 					{
 						bool? strictMode = ((overlayOption is IOptionStrictMode) ? ((IOptionStrictMode)overlayOption)._strictMode : null);
 						return new _StockTrendlineOverlayDefinition(plotDefinition, new _LogarithmicTrendlineOverlayOption(option.option(), strictMode));
@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public IQueryInterface queryInterface(string name)
 		{
-			if (name == _ConstantStrings.OverlayDefinitionBuilderName || name == _ConstantStrings.PluginName)
+			if (name == "IOverlayDefinitionBuilder" || name == "IPlugin")
 			{
 				return this;
 			}

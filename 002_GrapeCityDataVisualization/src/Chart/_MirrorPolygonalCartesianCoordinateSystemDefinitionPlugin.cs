@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static readonly _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin _defaultPlugin = new _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin();
         public ICoordinateSystemDefinition? _buildCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, string type, HAlign? hAlign, VAlign? vAlign)
         {
-            if (type == _getCoordinateSystemType3())
+            if (type == _MirrorPolygonalCartesianCoordinateSystemDefinition._type)
             {
                 return new _MirrorPolygonalCartesianCoordinateSystemDefinition(layoutDefinition, hAlign, vAlign);
             }

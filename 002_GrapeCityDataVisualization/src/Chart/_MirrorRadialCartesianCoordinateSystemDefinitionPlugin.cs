@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static readonly _MirrorRadialCartesianCoordinateSystemDefinitionPlugin _defaultPlugin = new _MirrorRadialCartesianCoordinateSystemDefinitionPlugin();
         public ICoordinateSystemDefinition? _buildCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, string type, HAlign? hAlign, VAlign? vAlign)
         {
-            if (type == _getCoordinateSystemType2())
+            if (type == _MirrorRadialCartesianCoordinateSystemDefinition._type)
             {
                 return new _MirrorRadialCartesianCoordinateSystemDefinition(layoutDefinition, hAlign, vAlign);
             }

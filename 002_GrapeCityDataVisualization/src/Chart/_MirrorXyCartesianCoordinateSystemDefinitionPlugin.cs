@@ -71,8 +71,8 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			switch (name)
 			{
-				case Interfaces.IPlugin:
-				case Interfaces.ICoordinateSystemDefinitionBuilder:
+				case "IPlugin":
+				case "ICoordinateSystemDefinitionBuilder":
 					return this;
 			}
 			return null;

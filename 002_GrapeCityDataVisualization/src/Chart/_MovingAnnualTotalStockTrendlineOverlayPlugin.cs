@@ -44,8 +44,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public _MovingAnnualTotalStockTrendlineOverlayPlugin()
 		{
-			this.name = _ConstantStrings.MovingAnnualTotalStockTrendlineOverlayPluginName;
-			this.type = _ConstantStrings.MovingAnnualTotalStockTrendlineOverlayPluginName;
+			this.name = "movingAnnualTotalStockTrendline";
+			this.type = "movingAnnualTotalStockTrendline";
 			this.priority = 1;
 		}
 
@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
 				if (option is IOverlayOption)
 				{
 					IOverlayOption overlayOption = option as IOverlayOption;
-					if (overlayOption.type == _ConstantStrings.MovingAnnualTotalStockTrendlineOverlayPluginName)
+					if (overlayOption.type == "movingAnnualTotalStockTrendline")
 					{
 						bool? strictMode = ((overlayOption is IOptionStrictMode) ? ((IOptionStrictMode)overlayOption)._strictMode : null);
 						return new _StockTrendlineOverlayDefinition(plotDefinition, new _MovingAnnualTotalTrendlineOverlayOption(option.option(), strictMode));
@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public IQueryInterface queryInterface(string name)
 		{
-			if (name == _ConstantStrings.OverlayDefinitionBuilderName || name == _ConstantStrings.PluginName)
+			if (name == "IOverlayDefinitionBuilder" || name == "IPlugin")
 			{
 				return this;
 			}

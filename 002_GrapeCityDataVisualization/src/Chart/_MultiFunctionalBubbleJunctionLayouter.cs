@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var box = _shape._box();
             var position = _option.position;
-            if (position == AnnotationPosition.None)
+            if (position == AnnotationPosition.Center)
             {
                 _shape._setPointerType(_BubblePointerType.None);
                 return _MatrixUtility._transformPoint(matrix, box.center, null);

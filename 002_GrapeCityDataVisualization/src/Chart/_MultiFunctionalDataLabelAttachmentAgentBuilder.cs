@@ -8,36 +8,36 @@ namespace GrapeCity.DataVisualization.Chart
         public static IAttachmentAgentManager _build(IPointView pointView, IMultiFunctionalDataLabelOption option)
         {
 
-            AttachmentAgentManager manager = null;
+            _AttachmentAgentManager manager = null;
 
             if (pointView is ISymbolCartesianPointView)
             {
-                manager = new AttachmentAgentManager(
+                manager = new _AttachmentAgentManager(
                     new _CartesianRadialSymbolPointViewPointAttachmentAgent(pointView as ISymbolCartesianPointView),
                     new _RectangleCartesianViewPointAttachmentAgent<ISymbolCartesianPointView>(pointView as ISymbolCartesianPointView));
             }
 
             else if (pointView is IBarRadialCartesianPointView)
             {
-                manager = new AttachmentAgentManager(
+                manager = new _AttachmentAgentManager(
                     new _DonutPointAttachmentAgent(pointView as IBarRadialCartesianPointView),
                     new _PiePointAttachmentAgent(pointView as IBarRadialCartesianPointView));
             }
 
             else if (pointView is IBarXyCartesianPointView)
             {
-                manager = new AttachmentAgentManager(
+                manager = new _AttachmentAgentManager(
                     new _RectangleCartesianViewPointAttachmentAgent<ICartesianPointView>(pointView as ICartesianPointView));
             }
             else if (pointView is ISunburstPointView)
             {
-                manager = new AttachmentAgentManager(
+                manager = new _AttachmentAgentManager(
                     new _SunburstPointAttachmentAgent(pointView as ISunburstPointView));
             }
 
             if (manager != null)
             {
-                return new ProxyAttachmentAgentManager(manager, new _DataLabelAttachmentAgentProxy(option));
+                return new _ProxyAttachmentAgentManager(manager, new _DataLabelAttachmentAgentProxy(option));
             }
 
             return null;

@@ -171,7 +171,7 @@ namespace GrapeCity.DataVisualization.Chart
                 ISize size;
                 foreach (var item in list)
                 {
-                    if (axis._labels() != AxisPosition._none)
+                    if (axis._labels() != AxisPosition.None)
                     {
                         item._setAutoOverflow(axis._autoOverflow);
                         size = _labelsOverflowSize(axis, axisLabelLayoutPolicy, render, restRec.size, item, list.Count, textAngle);
@@ -189,7 +189,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 foreach (var item in list)
                 {
-                    size = axis._labels() != AxisPosition._none
+                    size = axis._labels() != AxisPosition.None
                         ? item._textView()._getMeasureInfo()._size
                         : DrawingFactory.buildSize(0, 0);
                     var tick = item.tick;

@@ -16,10 +16,10 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IOverlayView _buildOverlayView(IPlotView plotView)
         {
-            if ((this._getNeedleOverlayOption().type == AnnotationType.AnnotationType_Line))
+            if ((this._getNeedleOverlayOption().type == "line"))
                 if ((!(plotView is ITextCartesianPlotView)))
                     if ((plotView is ICartesianPlotView))
-                        return new _NeedleCartesianLineCoordinateAnnotationOverlayView(plotView as ICartesianPlotView, this);
+                        return new _NeedleAnnotationCartesianOverlayView<ICartesianPlotView, INeedleOverlayOption, _NeedleAnnotationOverlayDefinition>(plotView as ICartesianPlotView, this);
             return null;
         }
 

@@ -63,8 +63,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == Interface.IOverlayDefinitionBuilder ||
-                name == Interface.IPlugin)
+            if (name == "IOverlayDefinitionBuilder" ||
+                name == "IPlugin")
             {
                 return this;
             }

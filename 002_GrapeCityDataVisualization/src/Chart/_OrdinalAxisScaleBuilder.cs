@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? _configMin = null;
             if (option.min != null)
             {
-                if (option.min.type == IntervalBoundaryType.AUTO)
+                if (option.min.type == ValueOptionType.Auto)
                 {
                     _configMin = option.min.value;
                 }
@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? _configMax = null;
             if (option.max != null)
             {
-                if (option.max.type == IntervalBoundaryType.AUTO)
+                if (option.max.type == ValueOptionType.Auto)
                 {
                     _configMax = option.max.value;
                 }

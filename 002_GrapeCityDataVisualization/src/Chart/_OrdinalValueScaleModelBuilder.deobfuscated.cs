@@ -121,12 +121,12 @@ namespace GrapeCity.DataVisualization.Chart {
             List<double> ticks;
             if (min != null && max != null && !Functions.isNaN(min) && !Functions.isNaN(max)) {
                 var tmpTicks = _policy.generateMajorTicks(Math.round(min), Math.floor(max), _getActualMajorUnit());
-                if (!by.h(tmpTicks, _getMajorTicks())) {
+                if (!_NativeMethodHelper2.arrayEqualsWithoutLength(tmpTicks, _getMajorTicks())) {
                     _setMajorTicks(tmpTicks);
                 }
                 var minorTicks = _policy.generateMinorTicks(_niceMin(), _niceMax(), _getActualMajorUnit(), _getActualMinorUnit());
                 _setMinorTicks(minorTicks);
-                if (!by.h(ticks = _policy.generateLabels(min.Value, max.Value, _getActualMajorUnit()), this._ticks)) {
+                if (!_NativeMethodHelper2.arrayEqualsWithoutLength(ticks = _policy.generateLabels(min.Value, max.Value, _getActualMajorUnit()), this._ticks)) {
                     this._ticks = ticks;
                     // Tick value models are dropped whenever the labels change so they get rebuilt
                     // for the new labels.

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (paletteItemOption != null)
                 {
-                    if (paletteItemOption.type == PaletteItemType.Color)
+                    if (paletteItemOption.type == PaletteItemType.Index)
                     {
                         hasColor = true;
                     }
@@ -37,12 +37,12 @@ namespace GrapeCity.DataVisualization.Chart
         }
         private List<IPaletteItemOption> getDefaultPaletteItemList()
         {
-            var defaultPaletteColors = PaletteColorUtility.getPaletteColors(PaletteName.GrapeCity);
+            var defaultPaletteColors = PaletteColorUtility.getPaletteColors(PaletteColorUtility.DefaultPaletteName);
             var list = new List<IPaletteItemOption>();
             foreach (var color in defaultPaletteColors)
             {
                 var paletteItemOption = new _PaletteItemOption();
-                paletteItemOption.type = PaletteItemType.Color;
+                paletteItemOption.type = PaletteItemType.Index;
                 var colorOption = _ColorOptionConverterUtility._toColorOptionFromString(color);
                 if (colorOption != null)
                 {
@@ -55,13 +55,13 @@ namespace GrapeCity.DataVisualization.Chart
         }
         private bool filterPaletteItemOption(IPaletteItemOption inputItem, List<IPaletteItemOption> itemList)
         {
-            if (inputItem.type == PaletteItemType.Color)
+            if (inputItem.type == PaletteItemType.Index)
             {
                 return false;
             }
             foreach (var item in itemList)
             {
-                if (item != null && item.type == PaletteItemType.DataColorMap)
+                if (item != null && item.type == PaletteItemType.Data)
                 {
                     if (_DataValueTypeEqualityComparer._dataValueTypeEqualityComparer._equalsWith(item.data, inputItem.data))
                     {

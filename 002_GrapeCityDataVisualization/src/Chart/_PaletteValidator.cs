@@ -30,9 +30,9 @@ namespace GrapeCity.DataVisualization.Chart
 						{
 							newPalette.push(_emptyColorValue);
 						}
-						else if (trimmedColor == Consts.transparentColor)
+						else if (trimmedColor == "transparent")
 						{
-							newPalette.push(Consts.transparentColor);
+							newPalette.push("transparent");
 						}
 						else
 						{

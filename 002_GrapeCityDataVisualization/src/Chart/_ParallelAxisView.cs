@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (axisOption.min != null)
 			{
 				var minValue = axisOption.min;
-				if (minValue.type == DataType._Value)
+				if (minValue.type == ValueOptionType.Number)
 				{
 					min = minValue.value;
 				}
@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (axisOption.max != null)
 			{
 				var maxValue = axisOption.max;
-				if (maxValue.type == DataType._Value)
+				if (maxValue.type == ValueOptionType.Number)
 				{
 					max = maxValue.value;
 				}

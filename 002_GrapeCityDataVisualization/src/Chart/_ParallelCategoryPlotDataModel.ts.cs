@@ -27,13 +27,13 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var dataSource = this._dataSource;
 
-			var orderBy = new List<QueryOrderByOption>();
+			var orderBy = new List<IQueryOrderByOption>();
 			orderBy.push(new QueryOrderByOption(this.bwm._dataSliceSortDefinition, this.bwm._dataFieldDefinition));
 
 			this._categoryValues = this._createCategoryValues(dataSource, this._valueDefinition).toArray();
 
 			var detailDefinition = this._definition._getGenericEncodingsDefinition()._getSingleFieldDetailDefinition();
-			var groupBy = new List<QueryGroupByOption>();
+			var groupBy = new List<IQueryGroupByOption>();
 			if (detailDefinition != null)
 			{
 				groupBy.push(
@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
 				)
 			);
 
-			var filter = new List<QueryFilterOption>();
+			var filter = new List<IQueryFilterOption>();
 			if (!(this._valueDefinition._excludeNulls == false))
 			{
 				var valueFieldDefinition = this._valueDefinition._fieldDefinition;
@@ -84,7 +84,7 @@ namespace GrapeCity.DataVisualization.Chart
 				);
 			}
 
-			var aggregate = new List<QueryAggregateOption>();
+			var aggregate = new List<IQueryAggregateOption>();
 			var valueField = this._valueDefinition._fieldDefinition;
 			var aggregateKind = this._valueDefinition._aggregate ?? Aggregate.Sum;
 			var valueKey = _EnumUtility._toStringFromAggregate(aggregateKind) + "(" + valueField._getFieldName();
@@ -201,10 +201,10 @@ namespace GrapeCity.DataVisualization.Chart
 
 			var filter = !(categoryDefinition._excludeNulls == false) ? _FilterDefinition._categoryFilter : null;
 
-			var orderBy = new List<QueryOrderByOption>();
+			var orderBy = new List<IQueryOrderByOption>();
 			orderBy.push(new QueryOrderByOption(categoryDefinition._dataSliceSortDefinition, categoryField));
 
-			var groupBy = new List<QueryGroupByOption>();
+			var groupBy = new List<IQueryGroupByOption>();
 			groupBy.push(
 				new QueryGroupByOption(
 					new _GroupingDefinition(
@@ -216,7 +216,7 @@ namespace GrapeCity.DataVisualization.Chart
 				)
 			);
 
-			var filters = new List<QueryFilterOption>();
+			var filters = new List<IQueryFilterOption>();
 			if (!(categoryDefinition._filterDefinition == null))
 			{
 				filters.push(new QueryFilterOption(
@@ -253,7 +253,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected List<IParallelSeriesData> _createSeriesList(IDataSource dataSource, ISingleFieldDetailEncodingDefinition detailDefinition)
 		{
-			var groupBy = new List<QueryGroupByOption>();
+			var groupBy = new List<IQueryGroupByOption>();
 			groupBy.push(
 			new QueryGroupByOption(
 				new _GroupingDefinition(
@@ -265,7 +265,7 @@ namespace GrapeCity.DataVisualization.Chart
 			)
 			);
 
-			var filters = new List<QueryFilterOption>();
+			var filters = new List<IQueryFilterOption>();
 			filters.push(this._buildQueryFilterOptions().toArray());
 
 			var groups = _BuildInQueryBuilderCollection._defaultBuildInQueryBuilders()._dataSourceQuery(dataSource, null, this._pluginCollection)

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var parallelValueEncodingDefinitions = parallelPlotView._getParallelPlotDefinition()._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
 
-                    var useDetailValueType = parallelValueEncodingDefinitions.Count > 0 &&
+                    var useDetailValueType = parallelValueEncodingDefinitions.Length > 0 &&
                                              parallelValueEncodingDefinitions[0] is IParallelValueEncodingDefinition;
 
                     var parallelValueEncodingsIdentifiers = parallelValueEncodingDefinitions.map(a => a._getIdentifier()).join("-");

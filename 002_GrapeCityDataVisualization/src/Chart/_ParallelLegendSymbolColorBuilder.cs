@@ -1,6 +1,7 @@
 using GrapeCity.DataVisualization.Options;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using JetBrains.Annotations;
 
 namespace GrapeCity.DataVisualization.Chart
 {

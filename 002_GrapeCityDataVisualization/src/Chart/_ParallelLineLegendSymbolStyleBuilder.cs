@@ -2,6 +2,7 @@ using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using JetBrains.Annotations;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var encodings = plotDefinition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
             // With no value encodings there is nothing to plot.
-            if (encodings.Count == 0)
+            if (encodings.Length == 0)
             {
                 return null;
             }

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (plotDefinition is IParallelPlotDefinition)
             {
-                return plotDefinition._plotOption.type == Settings._defaultAxisOptions.type;
+                return plotDefinition._plotOption.type == "line";
             }
             return false;
         }

@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (_valueDefinition._excludeNulls)
             {
                 // The value filter covers every value field, not only the first.
-                var dataFieldDefinitions = _valueDefinition._getFieldDefinitions().asArray();
+                var dataFieldDefinitions = _valueDefinition._getFieldDefinitions().asArray<IDataFieldDefinition>();
                 filter.push(new _QueryFilterOption(_FilterDefinition._valueFilter, dataFieldDefinitions));
             }
             if (_valueDefinition._filterDefinition != null)

@@ -124,7 +124,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = x;
                     currentY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Ellipticalarcto)
+                else if (pathCommand.type == PathCommandType.Arc)
                 {
                     var ellipticalArcTo = pathCommand as IArcPathCommand;
                     // shift removes the matrix from the caller's list, so the list must hold one
@@ -270,7 +270,7 @@ namespace GrapeCity.DataVisualization.Chart
                     currentX = x;
                     currentY = y;
                 }
-                else if (pathCommand.type == PathCommandType.Ellipticalarcto)
+                else if (pathCommand.type == PathCommandType.Arc)
                 {
                     var ellipticalArcTo = pathCommand as IArcPathCommand;
                     var rotation = ellipticalArcTo.rotation;

@@ -14,11 +14,11 @@ namespace GrapeCity.DataVisualization.Chart
             double y = Functions.parseFloat(yText);
             if (Functions.isNaN(x))
             {
-                throw new RuntimeError(ErrorCode.DP00024, xText);
+                throw new RuntimeError(ErrorCode.InvalidNumber, xText);
             }
             if (Functions.isNaN(y))
             {
-                throw new RuntimeError(ErrorCode.DP00024, yText);
+                throw new RuntimeError(ErrorCode.InvalidNumber, yText);
             }
             if (command == "m")
             {
@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
             double y = Functions.parseFloat(yText);
             if (Functions.isNaN(x) || Functions.isNaN(y))
             {
-                throw new RuntimeError(ErrorCode.DP00024);
+                throw new RuntimeError(ErrorCode.InvalidNumber);
             }
             if (command == "l")
             {
@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
             double x = Functions.parseFloat(xText);
             if (Functions.isNaN(x))
             {
-                throw new RuntimeError(ErrorCode.DP00024, xText);
+                throw new RuntimeError(ErrorCode.InvalidNumber, xText);
             }
             if (command == "h")
             {
@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
             double y = Functions.parseFloat(yText);
             if (Functions.isNaN(y))
             {
-                throw new RuntimeError(ErrorCode.DP00024, yText);
+                throw new RuntimeError(ErrorCode.InvalidNumber, yText);
             }
             if (command == "v")
             {
@@ -96,7 +96,7 @@ namespace GrapeCity.DataVisualization.Chart
             double ey = Functions.parseFloat(eyText);
             if (Functions.isNaN(cx1) || Functions.isNaN(cy1) || Functions.isNaN(cx2) || Functions.isNaN(cy2) || Functions.isNaN(ex) || Functions.isNaN(ey))
             {
-                throw new RuntimeError(ErrorCode.DP00024);
+                throw new RuntimeError(ErrorCode.InvalidNumber);
             }
             if (command == "c")
             {
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
             double ey = Functions.parseFloat(eyText);
             if (Functions.isNaN(cx2) || Functions.isNaN(cy2) || Functions.isNaN(ex) || Functions.isNaN(ey))
             {
-                throw new RuntimeError(ErrorCode.DP00024);
+                throw new RuntimeError(ErrorCode.InvalidNumber);
             }
             lastCommand = pathCommands.get(pathCommands.Count - 1);
             currentY = _PathCommandUtility._getPathCommandsCurrentY(pathCommands);
@@ -141,7 +141,7 @@ namespace GrapeCity.DataVisualization.Chart
             double ey = Functions.parseFloat(eyText);
             if (Functions.isNaN(cx) || Functions.isNaN(cy) || Functions.isNaN(ex) || Functions.isNaN(ey))
             {
-                throw new RuntimeError(ErrorCode.DP00024);
+                throw new RuntimeError(ErrorCode.InvalidNumber);
             }
             if (command == "q")
             {
@@ -160,7 +160,7 @@ namespace GrapeCity.DataVisualization.Chart
             double ey = Functions.parseFloat(eyText);
             if (Functions.isNaN(ex) || Functions.isNaN(ey))
             {
-                throw new RuntimeError(ErrorCode.DP00024);
+                throw new RuntimeError(ErrorCode.InvalidNumber);
             }
             IPathCommand lastCommand = pathCommands.get(pathCommands.Count - 1);
             isRelative = command == "t";
@@ -183,7 +183,7 @@ namespace GrapeCity.DataVisualization.Chart
             double ex = Functions.parseFloat(exText);
             if (Functions.isNaN(rx) || Functions.isNaN(ry) || Functions.isNaN(rotation) || Functions.isNaN(largeArc) || Functions.isNaN(sweep) || Functions.isNaN(ex) || Functions.isNaN(ey))
             {
-                throw new RuntimeError(ErrorCode.DP00024);
+                throw new RuntimeError(ErrorCode.InvalidNumber);
             }
             if (command == "a")
             {

@@ -85,6 +85,6 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
-        public abstract IPoint _junction(IMatrix matrix, PointAttachInfo info);
+        public abstract IPoint _junction(IMatrix matrix, _PointAttachInfo info);
     }
 }

@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             render.beginTransform();
             base.render(render, context);
-            render.drawPath(path, fillType, LineCap.Undefined, LineJoin.Undefined, null, matrix);
+            render.drawPath(path, fillType, LineCap.Butt, LineJoin.Miter, null, matrix);
             render.restoreTransform();
         }
         #endregion
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
             var rectT = _PathBoundRectangleBuilder._defaultPathBoundRectangleBuilder._buildPathBoundRectangle(_path);
             var styleT = _StyleUtility._buildStyle(null, null, null, null, 1, null, false);
             _StyleUtility._applyAllStyle(styleT, style);
-            if (symbolLayout == null || symbolLayout == SymbolLayout.Fit)
+            if (symbolLayout == null || symbolLayout == SymbolLayout.Zoom)
             {
                 rectangle = fitRectangle(rectangle, rectT);
             }

@@ -147,7 +147,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var optionType = sizeOption.type;
                     switch (optionType)
                     {
-                        case ValueOptionType.auto:
+                        case ValueOptionType.Auto:
                             {
                                 break;
                             }
@@ -193,7 +193,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var optionType = sizeOption.type;
                     switch (optionType)
                     {
-                        case ValueOptionType.auto:
+                        case ValueOptionType.Auto:
                             {
                                 break;
                             }

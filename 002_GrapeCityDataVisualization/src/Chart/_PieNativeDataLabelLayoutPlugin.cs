@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var barPlotView = plotView as IBarCartesianPlotView;
                     var axisMode = barPlotView._getAxisMode();
                     if (barPlotView._isPie()
-                        || axisMode == AxisMode.radial
+                        || axisMode == AxisMode.Radial
                         || (axisMode == AxisMode.none
                             && barPlotView._getDataLabelDefinitionForPointView()._getDataLabelOption().overlappingLabels == OverlappingLabels.layout))
                     {

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
             return true;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             if (_queryInterface(obj, "Vrm8LcXYlYDgqk6T6VrrDARglAWCoj") is IAnnotationPosition position)
             {
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._pointView_ = pointView;
         }
 
-        private PointAttachInfo _pieDonutValueLabelAttachmentInfo(IBarRadialCartesianPointView barPointView, AnnotationPosition annotationPosition)
+        private _PointAttachInfo _pieDonutValueLabelAttachmentInfo(IBarRadialCartesianPointView barPointView, AnnotationPosition annotationPosition)
         {
             var angle = barPointView._getStartAngle() + barPointView._getSweepAngle() / 2;
             double r;
@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
             var point = barPointView._getPointCoordOnDonutShape(angle, r);
 
             var xyDir = AnnotationLib._getXYDirection(barPointView._getCartesianSeriesView()._getCartesianGroupView(), angle);
-            return new PointAttachInfo(point, xyDir.xDir, xyDir.yDir, xyDir.xDir, xyDir.yDir);
+            return new _PointAttachInfo(point, xyDir.xDir, xyDir.yDir, xyDir.xDir, xyDir.yDir);
         }
     }
 }

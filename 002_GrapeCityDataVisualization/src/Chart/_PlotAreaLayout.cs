@@ -105,12 +105,12 @@ namespace GrapeCity.DataVisualization.Chart
                     sizes.Add(double.NaN);
                     weightTotal += 1;
                 }
-                else if (valueOption.type == ValueType.Value)
+                else if (valueOption.type == ValueOptionType.Pixel)
                 {
                     sizes.Add((double)valueOption.value);
                     fixedTotal += (double)valueOption.value;
                 }
-                else if (valueOption.type == ValueType.Number)
+                else if (valueOption.type == ValueOptionType.Star)
                 {
                     sizes.Add(double.NaN);
                     weightTotal += (double)valueOption.value;
@@ -138,7 +138,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     ArrayExtension.set(sizes, i, unit);
                 }
-                else if (valueOption.type == ValueType.Value)
+                else if (valueOption.type == ValueOptionType.Pixel)
                 {
                     ArrayExtension.set(sizes, i, (double)valueOption.value);
                 }
@@ -157,7 +157,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             foreach (var option in options)
             {
-                if (option != null && option.type == ValueType.Value)
+                if (option != null && option.type == ValueOptionType.Pixel)
                 {
                     valueCount += 1;
                 }

@@ -367,7 +367,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (_zLevel == currentZLevel)
             {
-                hitTestResult = new HitTestResult(point, this, this, ElementType.plotArea, null);
+                hitTestResult = new HitTestResult(point, this, this, ElementType.PlotArea, null);
                 if (prediction != null && !prediction.predicate(hitTestResult))
                     return null;
                 return hitTestResult;
@@ -433,7 +433,7 @@ namespace GrapeCity.DataVisualization.Chart
             return result;
         }
 
-        public ElementType type { get { return ElementType.plotArea; } }
+        public ElementType type { get { return ElementType.PlotArea; } }
         public IViewModel parent { get { return _owner; } }
 
         public int row { get { return _definition._plotAreaOption.row ?? 0; } }

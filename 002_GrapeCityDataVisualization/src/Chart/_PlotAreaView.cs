@@ -427,7 +427,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (this._zLevel == currentZLevel)
             {
-                result = new HitTestResult(point, this, /*_model*/this, ElementType.plotArea, /*_valueMap*/ null);
+                result = new HitTestResult(point, this, /*_model*/this, ElementType.PlotArea, /*_valueMap*/ null);
                 return prediction == null || (prediction != null && prediction.predicate(result))
                     ? result
                     : null;
@@ -477,7 +477,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region PlotAreaModel
         public ElementType type
         {
-            get { return ElementType.plotArea; }
+            get { return ElementType.PlotArea; }
         }
 
         public IViewModel parent

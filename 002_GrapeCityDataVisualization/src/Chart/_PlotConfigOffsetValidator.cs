@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				switch (first.type)
 				{
-					case ValueUnit.number:
+					case ValueOptionType.Number:
 						if (first.value < -1)
 						{
 							_processValueOptionError(first, true, propName, instance, -1);
@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 						break;
 				}
 			}
-			if (second != null && second.type != ValueUnit.number)
+			if (second != null && second.type != ValueOptionType.Number)
 			{
 				_processValueOptionError(second, false, propName, instance);
 				values.set(1, null);

@@ -263,7 +263,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.plotsPane;
+                return ElementType.PlotsPane;
             }
         }
 

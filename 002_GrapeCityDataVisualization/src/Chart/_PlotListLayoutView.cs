@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     ///<summary>
     /// _PlotListLayoutView
     ///</summary>
-    public class _PlotListLayoutView<TOwnerView, TDefinition> : _BaseLayoutView<TOwnerView, TDefinition>, IPlotListLayoutView
+    public class _PlotListLayoutView<TOwnerView, TDefinition> : _BaseLayoutView<TOwnerView, TDefinition>, IPlotListLayoutView, IPlotsPaneModel
         where TOwnerView : class, ILayoutListView
         where TDefinition : class, IPlotListLayoutDefinition
     {
@@ -146,7 +146,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var plotView in coordinateSystemView._getPlotViews())
                 {
-                    if (plotView._hasSelection())
+                    if (plotView._hasSelectedPointView())
                         return true;
 
                     foreach (var pointView in plotView._getPointViews())
@@ -250,16 +250,16 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         ///<inheritdoc/>
-        public ElementType type
+        public override ElementType type
         {
             get
             {
-                return ElementType.PlotListLayoutView;
+                return ElementType.PlotsPane;
             }
         }
 
         ///<inheritdoc/>
-        public IViewModel parent
+        public override IViewModel parent
         {
             get
             {

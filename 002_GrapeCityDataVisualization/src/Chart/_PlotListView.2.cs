@@ -156,11 +156,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var display = innerView._getOverlayDisplay();
 
-                    if (display == OverlayDisplay.Underneath)
+                    if (display == OverlayDisplay.Back)
                     {
                         underPlotOverlayViews.push(innerView);
                     }
-                    else if (display == OverlayDisplay.OnTop)
+                    else if (display == OverlayDisplay.Front)
                     {
                         upperPlotOverlayViews.push(innerView);
                     }
@@ -260,7 +260,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var overlayView in view._getOverlayViews().slice().reverse())
                 {
-                    if (overlayView._getOverlayDisplay() == OverlayDisplay.Underneath)
+                    if (overlayView._getOverlayDisplay() == OverlayDisplay.Back)
                     {
                         var result = overlayView._hitTest(point, currentZLevel, prediction);
                         if (result != null)
@@ -284,7 +284,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var overlayView in view._getOverlayViews().slice().reverse())
                 {
-                    if (overlayView._getOverlayDisplay() == OverlayDisplay.OnTop)
+                    if (overlayView._getOverlayDisplay() == OverlayDisplay.Front)
                     {
                         var result = overlayView._hitTest(point, currentZLevel, prediction);
                         if (result != null)

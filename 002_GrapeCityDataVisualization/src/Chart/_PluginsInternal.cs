@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (instanceStrictMode.HasValue)
             {
               if (instanceStrictMode.Value)
-                this._processError<JsonElement>(c.e(value), propName, instance, ErrorCode.L0, System.Array.Empty<System.Object>());
+                this._processError<JsonElement>(JsonOption.toJsonElement(value), propName, instance, ErrorCode.L0, System.Array.Empty<System.Object>());
             }
             ILinearGradientOption linearGradientOption = value as ILinearGradientOption;
             if (linearGradientOption.colorStops != null)
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return (GrapeCity.DataVisualization.Options.IColorOption) null;
           }
-          this._processError<JsonElement>(c.e(value), propName, instance, ErrorCode.L0, System.Array.Empty<System.Object>());
+          this._processError<JsonElement>(JsonOption.toJsonElement(value), propName, instance, ErrorCode.L0, System.Array.Empty<System.Object>());
           return (GrapeCity.DataVisualization.Options.IColorOption) null;
       }
       return value;

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             set
             {
-                if (TypeOf(value) != TypeNumber_ || isNaN(value))
+                if (TypeOf(value) != "number" || isNaN(value))
                 {
                     throw new RuntimeError(ErrorCode._UnexpectedInternalError, new object[] { value });
                 }
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             set
             {
-                if (TypeOf(value) != TypeNumber_)
+                if (TypeOf(value) != "number")
                 {
                     throw new RuntimeError(ErrorCode._UnexpectedInternalError, new object[] { value });
                 }

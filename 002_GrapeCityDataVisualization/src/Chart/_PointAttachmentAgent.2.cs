@@ -3,9 +3,9 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _PointAttachmentAgent : AttachmentAgent
+    public abstract class _PointAttachmentAgent : _AttachmentAgent
     {
-        public abstract PointAttachInfo pointAttachmentInfo(IQueryInterface obj);
+        public abstract _PointAttachInfo pointAttachmentInfo(IQueryInterface obj);
 
         public override string _type()
         {

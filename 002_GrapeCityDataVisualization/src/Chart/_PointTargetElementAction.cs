@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 		protected double? _parseSizeValue(object value)
 		{
 			if (value == null) return null;
-			return _BaseValueParser.toNullableDouble(value, 0);
+			return _AnyTypeUtility._toNumberOrNull(value);
 		}
 	}
 }

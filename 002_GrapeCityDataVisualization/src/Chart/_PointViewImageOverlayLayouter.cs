@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var swapedAxes = true;
                     var axisMode = symbolPointView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-                    if (axisMode != AxisMode.radial && axisMode != AxisMode.polygonal)
+                    if (axisMode != AxisMode.Radial && axisMode != AxisMode.Polygonal)
                     {
                         if (annotationOption.placement == ImageOverlayPlacement.auto)
                         {

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart{
         public override IShape _shape() {
             double width;
             double length;
-            if (this._orientation() == AxisOrientation.Vertical) {
+            if (this._orientation() == Orientation.Vertical) {
                 double startAngle = this._startAngle();
                 width = (1 - this._innerRadius) * this._radius;
                 length = this._getAxisHeight();
@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart{
             double extent = 1;
             var labelStyle = this._labels();
             if (labelStyle != AxisPosition.None) {
-                extent = Math.hypot(this._annoSize.width, this._annoSize.height);
+                extent = Math.sqrt(this._annoSize.width * this._annoSize.width + this._annoSize.height * this._annoSize.height);
             }
             // For an outside position the band runs from _radius out to _radius + extent. For
             // Inner it runs from _innerRadius * _radius inward by extent, clamped at the centre.
@@ -130,7 +130,7 @@ namespace GrapeCity.DataVisualization.Chart{
         /// </summary>
         protected override void _layoutMinorTickViews() {
             bool isBelow = this._position() == AxisPosition.Below;
-            bool o = this._orientation() == AxisOrientation.Vertical;
+            bool o = this._orientation() == Orientation.Vertical;
             double startAngle = this._calStartAngle();
             IStyle labelStyle = this._buildTickStyle(false);
             List<double> ticks = this._scaleModel._scale._getMinorTicks();
@@ -234,7 +234,7 @@ namespace GrapeCity.DataVisualization.Chart{
             if (this._getOriginAngle().HasValue) {
                 startAngle = this._getOriginAngle().Value;
             }
-            bool o = this._orientation() == AxisOrientation.Vertical;
+            bool o = this._orientation() == Orientation.Vertical;
             if (this._majorGrid()) {
                 List<double> ticks = this._scaleModel._scale._getMajorTicks();
                 double offset = this._getRadiusOffset();
@@ -298,7 +298,7 @@ namespace GrapeCity.DataVisualization.Chart{
             IPoint p22;
             IPoint point;
             double startAngle = this._startAngle();
-            bool o = this._orientation() == AxisOrientation.Vertical;
+            bool o = this._orientation() == Orientation.Vertical;
             if (this._getOriginAngle() != null) {
                 startAngle = this._getOriginAngle().Value;
             }
@@ -396,7 +396,7 @@ namespace GrapeCity.DataVisualization.Chart{
             double x2;
             double y1;
             double y2;
-            if (this._orientation() == AxisOrientation.Vertical) {
+            if (this._orientation() == Orientation.Vertical) {
                 double? origin = this._getOriginAngle();
                 if (origin != null) {
                     startAngle = this._getOriginAngle().Value;

@@ -25,12 +25,12 @@ namespace GrapeCity.DataVisualization.Chart
 		/// <summary>
 		/// Radial points expose exactly one attachment anchor, the symbol's point.
 		/// </summary>
-		public override AttachmentAgentManager _getAttachmentAgentManager()
+		public override _AttachmentAgentManager _getAttachmentAgentManager()
 		{
-			AttachmentAgent[] temp5 = new AttachmentAgent[1];
+			_AttachmentAgent[] temp5 = new _AttachmentAgent[1];
 			temp5[0] = new _CartesianRadialSymbolPointViewPointAttachmentAgent(this);
-			AttachmentAgent[] agents =  temp5;
-			return new AttachmentAgentManager(agents);
+			_AttachmentAgent[] agents =  temp5;
+			return new _AttachmentAgentManager(agents);
 		}
 
 		protected override ITracker _getTrackerWithOption(ITrackerOption option)

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override OverlayDisplay _getOverlayDisplay()
 		{
-			return OverlayDisplay.overflow;
+			return OverlayDisplay.Front;
 		}
 
 		protected override List<IRankflowLabelView> _createLabelViews()

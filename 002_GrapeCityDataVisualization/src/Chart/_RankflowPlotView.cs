@@ -122,7 +122,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._traverseDataLabelContainerView<ITraverseContext>(
                 (x, y) =>
                 {
-                    if (x._getOverlayDisplay() != OverlayDisplay.none)
+                    if (x._getOverlayDisplay() != OverlayDisplay.Front)
                     {
                         var overlapPolicy = this._createOverlapPolicy(x._getOverlappingLabels());
                         overlapPolicy._applyOverlap(x);
@@ -133,7 +133,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._traverseDataLabelContainerView<ITraverseContext>(
                (x, y) =>
                {
-                   if (x._getOverlayDisplay() == OverlayDisplay.none)
+                   if (x._getOverlayDisplay() == OverlayDisplay.Front)
                    {
                        var overlapPolicy = this._createOverlapPolicy(x._getOverlappingLabels());
                        overlapPolicy._applyOverlap(x);

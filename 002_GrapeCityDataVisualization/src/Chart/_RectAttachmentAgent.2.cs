@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _RectAttachmentAgent : AttachmentAgent
+    public abstract class _RectAttachmentAgent : _AttachmentAgent
     {
         public abstract _RectangleAttachInfo rectAttachmentInfo(IQueryInterface obj);
 

@@ -469,7 +469,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             #endregion
 
-            _layoutWithPointAttachInfo(new PointAttachInfo(poingReal, xDir, yDir, xDir, yDir));
+            _layoutWithPointAttachInfo(new _PointAttachInfo(poingReal, xDir, yDir, xDir, yDir));
         }
         protected override IMatrixTransformInfo _createTransformInfo()
         {
@@ -480,7 +480,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _getMatrixTransformInfo() as IAnchoredTransformInfo;
         }
 
-        protected void _layoutWithPointAttachInfo(PointAttachInfo info)
+        protected void _layoutWithPointAttachInfo(_PointAttachInfo info)
         {
             if (info == null)
             {

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             return (obj as IAnnotationPosition) != null;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             var pos = obj as IAnnotationPosition;
 
@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
-        private PointAttachInfo _getPointInfo(TPointView view, Placement placement, AnnotationPosition position)
+        private _PointAttachInfo _getPointInfo(TPointView view, Placement placement, AnnotationPosition position)
         {
             var rect = _getRectangle(view);
 
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
                 yDir = (pointerDir.yDir != null) ? pointerDir.yDir : axesDirection.yDir;
             }
 
-            return new PointAttachInfo(point, xDir, yDir, axesDirection.xDir, axesDirection.yDir);
+            return new _PointAttachInfo(point, xDir, yDir, axesDirection.xDir, axesDirection.yDir);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
     public class _ReferenceBandDefinition : _BaseOverlayDefinition<Options.IReferenceBandOverlayOption>, IReferenceBandDefinition {
         private IOverlayLegendDefinition _legendDefinition;
-        public _ReferenceBandDefinition(IPlotDefinition plotDefinition, Options.IReferenceBandOverlayOption option) : base(plotDefinition, option, option.display._toNonNullEnum(Options.OverlayDisplay.Value)) {
+        public _ReferenceBandDefinition(IPlotDefinition plotDefinition, Options.IReferenceBandOverlayOption option) : base(plotDefinition, option, option.display._toNonNullEnum(Options.OverlayDisplay.Front)) {
             this._overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, null);
         }
         public Options.IReferenceBandOverlayOption _getReferenceBandOverlayOption() {

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IOverlayLegendDefinition __overlayLegendDefinition;
         public IOverlayLegendDefinition _overlayLegendDefinition { get { return this.__overlayLegendDefinition; } private set { this.__overlayLegendDefinition = value; } }
 
-        public _ReferenceLineDefinition(IPlotDefinition plotDefinition, IReferenceLineOverlayOption option) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Block))
+        public _ReferenceLineDefinition(IPlotDefinition plotDefinition, IReferenceLineOverlayOption option) : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Front))
         {
             var legendSymbolViewBuilder = new _ReferenceLineOverlayLegendSymbolViewBuilder();
             this._overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, legendSymbolViewBuilder);

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
       this._nodeView = nodeView;
       this._stringFormatting = stringFormatting != null ? stringFormatting :
         _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders
-        ()._stringFormating((ReadOnlyLogicalFieldCollection) null, 
+        ()._stringFormating(null, 
         nodeView._getSankeyPlotView()._getDefinition()._pluginCollection);
     }
 

@@ -125,11 +125,11 @@ namespace GrapeCity.DataVisualization.Chart
         private bool _checkNulls(double? value, ShowNulls showNull, ShowNulls showNaN)
         {
             // Null 数据显示选项 - 忽略
-            if ((value == null) && (showNull == ShowNulls.Skip))
+            if ((value == null) && (showNull == ShowNulls.Gaps))
                 return true;
 
             // NaN 数据显示选项 - 忽略
-            if ((Functions.isNaN(value)) && (showNaN == ShowNulls.Skip))
+            if ((Functions.isNaN(value)) && (showNaN == ShowNulls.Gaps))
                 return true;
 
             if (value != null)

@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var point = DrawingFactory.buildPoint (nodeRect.left + nodeRect.width / 2, nodeRect.top);
 
                 textX = point.x - labelSize.width / 2;
-                if (textPosition == Options.TextPosition.start)
+                if (textPosition == Options.TextPosition.Outside)
                 {
                     textY = point.y - labelSize.height - offset;
                 }
@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var point = DrawingFactory.buildPoint (nodeRect.left, nodeRect.top + nodeRect.height / 2);
                 textY = point.y - labelSize.height / 2;
-                if (textPosition == Options.TextPosition.start)
+                if (textPosition == Options.TextPosition.Outside)
                 {
                     textX = point.x - labelSize.width - offset;
                 }
@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var point = DrawingFactory.buildPoint (nodeRect.right, nodeRect.top + nodeRect.height / 2);
                 textY = point.y - labelSize.height / 2;
-                if (textPosition == Options.TextPosition.start)
+                if (textPosition == Options.TextPosition.Outside)
                 {
                     textX = point.x + offset;
                 }
@@ -82,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var point = DrawingFactory.buildPoint (nodeRect.left + nodeRect.width / 2, nodeRect.bottom);
                 textX = point.x - labelSize.width / 2;
-                if (textPosition == Options.TextPosition.start)
+                if (textPosition == Options.TextPosition.Outside)
                 {
                     textY = point.y + offset;
                 }

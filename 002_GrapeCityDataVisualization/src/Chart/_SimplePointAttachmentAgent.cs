@@ -8,11 +8,11 @@ namespace GrapeCity.DataVisualization.Chart
     {
         private readonly IPoint _point;
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             if (_point != null)
             {
-                return new PointAttachInfo(_point, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), 
+                return new _PointAttachInfo(_point, _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector(), 
                     _Vector2dFactory._buildHorizontalVector(), _Vector2dFactory._buildVerticalVector());
             }
             return null;

@@ -37,6 +37,8 @@ namespace GrapeCity.DataVisualization.Chart
 			private set => singleFieldDefinition = value;
 		}
 
+		public GrapeCity.DataVisualization.Options.Group _group { get; private set; }
+
 		private bool excludeNullValues;
 
 		public bool _excludeNulls
@@ -47,8 +49,9 @@ namespace GrapeCity.DataVisualization.Chart
 
 
 		public _SingleDataFieldDetailEncodingDefinition(IPlotDefinition plotDefinition, IDataFieldDefinition dataFieldDefinition, GrapeCity.DataVisualization.Options.Group group, bool excludeNulls, ISortDefinition sortDefinition)
-            : base(plotDefinition, group, sortDefinition)
+            : base(sortDefinition)
         {
+            _group = group;
             _excludeNulls = excludeNulls;
             _dataFieldDefinition = dataFieldDefinition;
         }

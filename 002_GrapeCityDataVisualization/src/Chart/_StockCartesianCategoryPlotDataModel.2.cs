@@ -84,7 +84,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var encodingDefinition = valueEncodingDefinition as IHlocStockValueEncodingDefinition;
                     var dataFieldDefinition = encodingDefinition._highFieldDefinition;
-                    var aggregate = Aggregate._none;
+                    var aggregate = Aggregate.None;
                     if (dataFieldDefinition != null)
                     {
                         var aggregateName = _EnumUtility._toStringFromAggregate(aggregate) + _UniqueSymbolSeed + dataFieldDefinition._getFieldName();
@@ -121,14 +121,14 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var encodingDefinition = valueEncodingDefinition as ITransactionStockValueEncodingDefinition;
                     var dataFieldDefinition = encodingDefinition._transactionDataFieldDefinition;
-                    var aggregate = Aggregate._none;
+                    var aggregate = Aggregate.None;
                     var aggregateName = _EnumUtility._toStringFromAggregate(aggregate) + _UniqueSymbolSeed + dataFieldDefinition._getFieldName();
                     aggregates.push(new QueryAggregateOption(dataFieldDefinition, aggregate, aggregateName));
                 }
 
                 var lastCategoryDataFieldDefinition = categoryDataFieldDefinitions[categoryDataFieldDefinitions.Count - 1];
 
-                aggregates.push(new QueryAggregateOption(lastCategoryDataFieldDefinition, Aggregate._none, _EnumUtility._toStringFromAggregate(Aggregate._none) + _UniqueSymbolSeed + lastCategoryDataFieldDefinition._getFieldName()));
+                aggregates.push(new QueryAggregateOption(lastCategoryDataFieldDefinition, Aggregate.None, _EnumUtility._toStringFromAggregate(Aggregate.None) + _UniqueSymbolSeed + lastCategoryDataFieldDefinition._getFieldName()));
                 aggregates.push(this._buildLegendQueryAggregateOptions().toArray());
                 aggregates.push(this._buildDataLabelQueryAggregateOptions().toArray());
                 aggregates.push(this._buildTooltipQueryAggregateOptions().toArray());
@@ -232,7 +232,7 @@ namespace GrapeCity.DataVisualization.Chart
                 dataFieldDefinitions.Add(encodingDefinition._openFieldDefinition);
                 dataFieldDefinitions.Add(encodingDefinition._closeFieldDefinition);
 
-                var aggregate = Aggregate._none;
+                var aggregate = Aggregate.None;
                 foreach (var dataFieldDefinition in dataFieldDefinitions)
                 {
                     if (dataFieldDefinition != null)
@@ -251,7 +251,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var encodingDefinition = valueEncodingDefinition as ITransactionStockValueEncodingDefinition;
                 var dataFieldDefinition = encodingDefinition._transactionDataFieldDefinition;
-                var aggregate = Aggregate._none;
+                var aggregate = Aggregate.None;
                 var aggregateName = _EnumUtility._toStringFromAggregate(aggregate) + _UniqueSymbolSeed + dataFieldDefinition._getFieldName();
                 var dataValueType = grouping.item._get(aggregateName);
                 dataValueTypeKeys.push(dataValueType);

@@ -1,6 +1,3 @@
-using GrapeCity.DataVisualization.Linq;
-using GrapeCity.DataVisualization.Quadrangles;
-using GrapeCity.DataVisualization.Style;
 
 namespace GrapeCity.DataVisualization.Chart
 {

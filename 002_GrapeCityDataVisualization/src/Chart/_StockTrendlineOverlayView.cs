@@ -85,25 +85,25 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return null;
         }
-        MovingAnnualTotalTrendline _getMovingAnnualTotalDiscretePointTrendline(IMovingAnnualTotalTrendlineOverlayOption option)
+        _MovingAnnualTotalTrendline _getMovingAnnualTotalDiscretePointTrendline(IMovingAnnualTotalTrendlineOverlayOption option)
         {
-            return new MovingAnnualTotalTrendline(option.period);
+            return new _MovingAnnualTotalTrendline(option.period);
         }
-        CumulativeMovingAverageTrendline _getCumulativeMovingAverageDiscretePointTrendline(ICumulativeMovingAverageTrendlineOverlayOption option)
+        _CumulativeMovingAverageTrendline _getCumulativeMovingAverageDiscretePointTrendline(ICumulativeMovingAverageTrendlineOverlayOption option)
         {
-            return new CumulativeMovingAverageTrendline(option.period);
+            return new _CumulativeMovingAverageTrendline(option.period);
         }
-        SimpleMovingAverageTrendline _getSimpleMovingAverageDiscretePointTrendline(ISimpleMovingAverageTrendlineOverlayOption option)
+        _SimpleMovingAverageTrendline _getSimpleMovingAverageDiscretePointTrendline(ISimpleMovingAverageTrendlineOverlayOption option)
         {
-            return new SimpleMovingAverageTrendline(option.period);
+            return new _SimpleMovingAverageTrendline(option.period);
         }
-        WeightedMovingAverageTrendline _getWeightedMovingAverageDiscretePointTrendline(IWeightedMovingAverageTrendlineOverlayOption option)
+        _WeightedMovingAverageTrendline _getWeightedMovingAverageDiscretePointTrendline(IWeightedMovingAverageTrendlineOverlayOption option)
         {
-            return new WeightedMovingAverageTrendline(option.period);
+            return new _WeightedMovingAverageTrendline(option.period);
         }
-        ExponentialMovingAverageTrendline _getExponentialMovingAverageDiscretePointTrendline(IExponentialMovingAverageTrendlineOverlayOption option)
+        _ExponentialMovingAverageTrendline _getExponentialMovingAverageDiscretePointTrendline(IExponentialMovingAverageTrendlineOverlayOption option)
         {
-            return new ExponentialMovingAverageTrendline();
+            return new _ExponentialMovingAverageTrendline();
         }
         _PowerTrendline _getPowerFunctionalTrendline(IPowerTrendlineOverlayOption option)
         {

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _pointView;
         }
 
-        public override PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
+        public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj)
         {
             var pos = obj as IAnnotationPosition;
 
@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._pointView = pointView;
         }
 
-        protected PointAttachInfo _getPointInfo(ISunburstPointView view, AnnotationPosition position)
+        protected _PointAttachInfo _getPointInfo(ISunburstPointView view, AnnotationPosition position)
         {
             double angle = view._getStartAngle() + view._getSweepAngle() / 2;
 
@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var yDir = _Vector2dFactory._buildVector(Math.cos(angle + Math.PI / 2), Math.sin(angle + Math.PI / 2));
 
-            return new PointAttachInfo(point, yDir, xDir, yDir, xDir);
+            return new _PointAttachInfo(point, yDir, xDir, yDir, xDir);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var labelWidth = 0.0;
 			var labelsMeasureInfo = default(ISize);
 
-			if (this._labels() != AxisPosition.start)
+			if (this._labels() != AxisPosition.Near)
 			{
 				var labelPadding = this._labelPadding();
 				var paddingLeft = labelPadding != null && labelPadding.left != null ? labelPadding.left.value : 0;
@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
 				contentsMeasureInfo.height = labelWidth;
 			}
 
-			var titleSize = this._position() == AxisPosition.start ?
+			var titleSize = this._position() == AxisPosition.Near ?
 				DrawingFactory.buildSize(0, 0) :
 				contentsMeasureInfo;
 
@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			majorTickLabelViews.forEach(i =>
 			{
-				if(this._labels() == AxisPosition.start)
+				if(this._labels() == AxisPosition.Near)
 				{
 					return;
 				}
@@ -120,7 +120,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			majorTickLabelViews.forEach(i =>
 			{
-				var textSize = this._labels() == AxisPosition.start ? DrawingFactory.buildSize(0, 0) : i._textView()._getMeasureInfo()._size;
+				var textSize = this._labels() == AxisPosition.Near ? DrawingFactory.buildSize(0, 0) : i._textView()._getMeasureInfo()._size;
 
 				var tick = this._scaleModel._scale.value(i.tick);
 				if(tick == null ||(GrapeCity.DataVisualization.TypeScript.Functions.isNaN(tick)))

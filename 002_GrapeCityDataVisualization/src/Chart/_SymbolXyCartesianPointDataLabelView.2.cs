@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override Position _calculatePosition(TextPosition textPosition, Placement textPlacement)
         {
             if (textPosition == TextPosition.Center)
-                return Position.Inside;
+                return Position.None;
             if (textPlacement == Placement.Auto)
             {
                 var plotView = _pointView._getPlotView() as ICartesianPlotView;

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 			// Center text position wins over any placement.
 			if (textPosition == TextPosition.Center)
 			{
-				return Position.Center;
+				return Position.None;
 			}
 			if (textPlacement == Placement.Auto)
 			{

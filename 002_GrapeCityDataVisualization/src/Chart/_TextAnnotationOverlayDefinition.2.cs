@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                         {
                             if (plotView is ICartesianPlotView)
                             {
-                                return new _TextCoordinateCartesianAnnotationOverlayView(plotView as ICartesianPlotView, this);
+                                return new _TextAnnotationCoordinateValueCartesianOverlayView<ICartesianPlotView, ITextGroupOverlayOption, _TextAnnotationOverlayDefinition>(plotView as ICartesianPlotView, this, _CoordinateValueExpressionBuilder._defaultBuilder._build(pointPath));
                             }
                         }
                     }
@@ -35,11 +35,11 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         if (plotView is ITextCartesianPlotView)
                         {
-                            return new _TextPointAnnotationOverlayView(plotView, this);
+                            return new _TextAnnotationDataPointTextCartesianOverlayView<ITextCartesianPlotView, ITextGroupOverlayOption, _TextAnnotationOverlayDefinition>(plotView as ITextCartesianPlotView, this, _DataPointPointPathExpressionBuilder._defaultBuilder._build(pointPath));
                         }
                         if (plotView is ICartesianPlotView)
                         {
-                            return new _CartesianPointTextAnnotationOverlayView(plotView as ICartesianPlotView, this);
+                            return new _TextAnnotationDataPointCartesianOverlayView<ICartesianPlotView, ITextGroupOverlayOption, _TextAnnotationOverlayDefinition>(plotView as ICartesianPlotView, this, _DataPointPointPathExpressionBuilder._defaultBuilder._build(pointPath));
                         }
                     }
                 }

@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart
             IStyle style = default(IStyle);
             IColor color = default(IColor);
             style = _StyleUtility._buildStyle(default(double?), null, default(double?), null, default(double?), null, default(bool?));
-            color = _pointStyleBuilder._pointColorBuilder._buildColor(this);
+            color = _pointStyleBuilder._buildColor(this);
             _StyleUtility._applyFill(style, color);
             _StyleUtility._applyStroke(style, color);
             _StyleUtility._applyStyle(style, _calculateStyle(context));
@@ -307,10 +307,10 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public override AttachmentAgentManager _getAttachmentAgentManager()
+        public override _AttachmentAgentManager _getAttachmentAgentManager()
         {
-            return new AttachmentAgentManager(
-                new AttachmentAgent[] {
+            return new _AttachmentAgentManager(
+                new _AttachmentAgent[] {
                 new _TextPointViewRectangleOverlayItemViewAttachmentAgent(this, _overlayItemViews())
                 });
         }

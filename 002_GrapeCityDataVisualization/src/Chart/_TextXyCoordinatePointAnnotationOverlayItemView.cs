@@ -32,9 +32,9 @@ namespace GrapeCity.DataVisualization.Chart
                 TypeScript.ArrayExtension.push(__groupedViews, new IGroupedTextXyCoordinateValueCartesianAnnotationOverlayItemView[] { itemView });
             }
         }
-        public AttachmentAgentManager _hostAttachmentManager()
+        public _AttachmentAgentManager _hostAttachmentManager()
         {
-            return new AttachmentAgentManager(new AttachmentAgent[] { new _CartesianCoordinatePointTextAnnotationOverlayItemViewAttachmentAgent(this) });
+            return new _AttachmentAgentManager(new _AttachmentAgent[] { new _CartesianCoordinatePointTextAnnotationOverlayItemViewAttachmentAgent(this) });
         }
         public GrapeCity.DataVisualization.Options.ITextOverlayOption option112()
         {

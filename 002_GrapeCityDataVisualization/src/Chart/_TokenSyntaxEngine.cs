@@ -78,36 +78,4 @@ namespace GrapeCity.DataVisualization.Chart
 			return null;
 		}
 	}
-
-	internal class _TokenSyntaxExpression : _SyntaxExpression, ITokenSyntaxExpression
-	{
-		private string _token;
-		private string _path;
-		private double? _index;
-
-		public _TokenSyntaxExpression(string expression, string token, string path, double? index) : base(expression)
-		{
-			this.token = token;
-			this.path = path;
-			this.index = index;
-		}
-
-		public string token
-		{
-			get { return _token; }
-			private set { _token = value; }
-		}
-
-		public string path
-		{
-			get { return _path; }
-			private set { _path = value; }
-		}
-
-		public double? index
-		{
-			get { return _index; }
-			private set { _index = value; }
-		}
-	}
 }

@@ -458,7 +458,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var rect = _layoutRect;
             var titleHeight = _headerHeight;
-            return GrapeCity.DataVisualization.Drawing.DrawingFactory.buildRectangle(rect.left, rect.top + titleHeight, rect.width, rect.height - titleHeight);
+            return DrawingFactory.buildRectangle(rect.left, rect.top + titleHeight, rect.width, rect.height - titleHeight);
         }
 
         public IRectangle _getRectangle()

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IOverlayLegendDefinition a;
 
         public _TrendlineDefinition(IPlotDefinition plotDefinition, ITrendlineOverlayOption option)
-            : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.tooltip))
+            : base(plotDefinition, option, _EnumExtension._toNonNullEnum(option.display, OverlayDisplay.Front))
         {
             var overlayLegendSymbolViewBuilder = new _TrendlineLineOverlayLegendSymbolViewBuilder();
             this._overlayLegendDefinition = new _OverlayLegendDefinition(plotDefinition, overlayLegendSymbolViewBuilder);

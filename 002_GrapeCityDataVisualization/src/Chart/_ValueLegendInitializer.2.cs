@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             List<IConfigPluginOption> _pluginOptions = plotAreaView._getDefinition()._plotAreaOption.plugins;
             PluginCollection pluginCollection = plotAreaView._getDefinition()._pluginCollection;
-            IDataPointsPolicy policy = _BuildInLegendDataPointsPolicyBuilderCollection._defaultBuildInLegendDataPointsPolicyBuilders()._dataPointsPolicy(this._legend, _pluginOptions, pluginCollection);
+            ILegendDataPointsPolicy policy = _BuildInLegendDataPointsPolicyBuilderCollection._defaultBuildInLegendDataPointsPolicyBuilders()._dataPointsPolicy(this._legend, _pluginOptions, pluginCollection);
             List<IPointView> regularPointViews = policy._getPointViews(plotAreaView, this._legend);
             IStringFormatting stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, plotAreaView._getDefinition()._pluginCollection);
             List<_ItemizedValuePointLegendItem> items = new List<_ItemizedValuePointLegendItem>();

@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 
 			return new _WaterfallConnectLineOverlayOption(null, strictMode) {
-				display = OverlayDisplay._PoppingUp,
+				display = OverlayDisplay.Front,
 				connectorLineStyle = option.connectorLineStyle,
 			};
 		}

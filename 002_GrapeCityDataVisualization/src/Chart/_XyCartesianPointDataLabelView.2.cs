@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected virtual Position _calculatePosition(TextPosition textPosition, Placement textPlacement)
         {
             if (textPosition == TextPosition.Center)
-                return Position.Inside;
+                return Position.None;
             if (textPlacement == Placement.Auto)
             {
                 var plotView = _pointView._getPlotView() as ICartesianPlotView;
@@ -81,7 +81,7 @@ namespace GrapeCity.DataVisualization.Chart
                     case Placement.Bottom:
                         return Position.Bottom;
                     default:
-                        return Position.Inside;
+                        return Position.None;
                 }
             }
         }

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 			switch (textPosition)
 			{
 				case Options.TextPosition.Center:
-					return Options.Position.Center;
+					return Options.Position.None;
 			}
 
 			if (textPlacement == Options.Placement.Auto)
@@ -41,16 +41,16 @@ namespace GrapeCity.DataVisualization.Chart
 					if (isPositive)
 					{
 						if (isReversed)
-							return Options.Position.Below;
+							return Options.Position.Bottom;
 						else
-							return Options.Position.Above;
+							return Options.Position.Top;
 					}
 					else
 					{
 						if (isReversed)
-							return Options.Position.Above;
+							return Options.Position.Top;
 						else
-							return Options.Position.Below;
+							return Options.Position.Bottom;
 					}
 				}
 			}
@@ -59,9 +59,9 @@ namespace GrapeCity.DataVisualization.Chart
 				switch (textPlacement)
 				{
 					case Options.Placement.Top:
-						return Options.Position.Above;
+						return Options.Position.Top;
 					case Options.Placement.Bottom:
-						return Options.Position.Below;
+						return Options.Position.Bottom;
 					case Options.Placement.Right:
 						return Options.Position.Right;
 					case Options.Placement.Left:
@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
 				}
 			}
 
-			return Options.Position.Center;
+			return Options.Position.None;
 		}
 
 		protected Options.TextPosition _calculateAutoTextPosition(Options.Position position, ISize labelSize, IRectangle layoutRectangle, double offset)
@@ -77,11 +77,11 @@ namespace GrapeCity.DataVisualization.Chart
 			var elementRect = _getRectangle();
 			switch (position)
 			{
-				case Options.Position.Above:
+				case Options.Position.Top:
 					if (elementRect.top - offset - labelSize.height < layoutRectangle.top)
 						return Options.TextPosition.Inside;
 					break;
-				case Options.Position.Below:
+				case Options.Position.Bottom:
 					if (elementRect.bottom + offset + labelSize.height > layoutRectangle.bottom)
 						return Options.TextPosition.Inside;
 					break;
@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
 				textPosition = _calculateAutoTextPosition(position, lineContentSize, layoutRectangle, currentOffset);
 			}
 
-			if (position == Options.Position.Above)
+			if (position == Options.Position.Top)
 			{
 				center.y = rectangle.top;
 				endPoint = center.clone();
@@ -148,7 +148,7 @@ namespace GrapeCity.DataVisualization.Chart
 						lineContentSize.height), context);
 				}
 			}
-			else if (position == Options.Position.Below)
+			else if (position == Options.Position.Bottom)
 			{
 				center.y = rectangle.bottom;
 				endPoint = center.clone();
@@ -263,7 +263,7 @@ namespace GrapeCity.DataVisualization.Chart
 				}
 			}
 
-			if (_linePosition() == Options.Position.Above)
+			if (_linePosition() == Options.LinePosition.Center)
 			{
 				startPoint = rectangle.center;
 			}

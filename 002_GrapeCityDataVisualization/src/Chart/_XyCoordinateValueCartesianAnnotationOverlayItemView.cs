@@ -41,9 +41,9 @@ namespace GrapeCity.DataVisualization.Chart
             var coordinateValue = _coordinateValue();
             return coordinateValue == null ? null : new List<double> { coordinateValue.y };
         }
-        public AttachmentAgentManager _getAttachmentAgentManager()
+        public _AttachmentAgentManager _getAttachmentAgentManager()
         {
-            return new AttachmentAgentManager(new AttachmentAgent[] { new _CartesianPlotCoordinatePointAttachmentAgent(this._overlayGroupView._getCartesianGroupView()) });
+            return new _AttachmentAgentManager(new _AttachmentAgent[] { new _CartesianPlotCoordinatePointAttachmentAgent(this._overlayGroupView._getCartesianGroupView()) });
         }
         public virtual void _bindPointView(ICartesianPointView pointView)
         {
@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (coordinateValue != null)
             {
                 this.__coordinateValue = coordinateValue;
-                AttachmentAgentManager attachmentManager = this._getAttachmentAgentManager();
+                _AttachmentAgentManager attachmentManager = this._getAttachmentAgentManager();
                 this._bindAttachmentManager(attachmentManager, "coordinateValue");
             }
         }

@@ -1,3 +1,4 @@
+using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _XyParallelCoordinateSystemDefinition : _BaseParallelCoordinateSystemDefinition

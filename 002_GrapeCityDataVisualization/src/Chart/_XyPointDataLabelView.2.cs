@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
             switch (textPosition)
             {
                 case TextPosition.Center:
-                    return Position.Center;
+                    return Position.None;
             }
             switch (textPlacement)
             {
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return Position.Right;
             }
 
-            return Position.Center;
+            return Position.None;
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart {
         }
         protected virtual GrapeCity.DataVisualization.Options.Position _calculatePosition(GrapeCity.DataVisualization.Options.TextPosition textPosition, GrapeCity.DataVisualization.Options.Placement textPlacement) {
             if (textPosition == GrapeCity.DataVisualization.Options.TextPosition.Center) {
-                return GrapeCity.DataVisualization.Options.Position.Inside;
+                return GrapeCity.DataVisualization.Options.Position.None;
             }
             switch (textPlacement) {
             case GrapeCity.DataVisualization.Options.Placement.Left:
@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart {
             case GrapeCity.DataVisualization.Options.Placement.Bottom:
                 return GrapeCity.DataVisualization.Options.Position.Bottom;
             default:
-                return GrapeCity.DataVisualization.Options.Position.Inside;
+                return GrapeCity.DataVisualization.Options.Position.None;
             }
         }
         protected GrapeCity.DataVisualization.Options.TextPosition _calculateAutoTextPosition(GrapeCity.DataVisualization.Options.Position position, ISize labelSize, IRectangle layoutRectangle, double offset) {

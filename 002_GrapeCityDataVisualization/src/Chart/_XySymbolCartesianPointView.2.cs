@@ -25,13 +25,13 @@ namespace GrapeCity.DataVisualization.Chart
 		/// Two anchors are offered, in this order: an automatic point anchor and one based on the
 		/// symbol rectangle.
 		/// </summary>
-		public override AttachmentAgentManager _getAttachmentAgentManager()
+		public override _AttachmentAgentManager _getAttachmentAgentManager()
 		{
-			AttachmentAgent[] temp6 = new AttachmentAgent[2];
+			_AttachmentAgent[] temp6 = new _AttachmentAgent[2];
 			temp6[0] = new _CartesianSymbolPointViewAutoPointAttachmentAgent(this);
 			temp6[1] = new _CartesianSymbolPointViewRectangleAttachmentAgent(this);
-			AttachmentAgent[] agents =  temp6;
-			return new AttachmentAgentManager(agents);
+			_AttachmentAgent[] agents =  temp6;
+			return new _AttachmentAgentManager(agents);
 		}
 
 		protected override ITracker _getTrackerWithOption(ITrackerOption option)

@@ -851,7 +851,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         GrapeCity.DataVisualization.Options.DataValueType _getValue(); // GrapeCity.DataVisualization.Chart.IParallelCategoryValueModel._getValue
         string _getLabel(); // GrapeCity.DataVisualization.Chart.IParallelCategoryValueModel._getLabel
-        IDataFieldDefinition _getDataFieldDefinition(); // GrapeCity.DataVisualization.Chart.IParallelCategoryValueModel._getDataFieldDefinition
+        IDataFieldDefinition _getValueDataFieldDefinition(); // GrapeCity.DataVisualization.Chart.IParallelCategoryValueModel._getValueDataFieldDefinition
         /// <summary>
         /// The index is changed through _updateIndex, so axis order can be changed without building
         /// new category values.

@@ -2,7 +2,6 @@ namespace GrapeCity.DataVisualization.Chart
 {
     using System;
     using GrapeCity.DataVisualization.TypeScript;
-    using GrapeCity.DataVisualization.Drawing;
     using System.Collections.Generic;
     using GrapeCity.DataVisualization.Options;
 

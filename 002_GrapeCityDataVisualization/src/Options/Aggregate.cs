@@ -20,5 +20,6 @@ namespace GrapeCity.DataVisualization.Options
         CountOfAll = 11,// "countOfAll",
         CountDistinct = 12,// "countDistinct",
         Last = 13,// "last"
+        None = 14,// "none"
     }
 }

@@ -3,6 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using Newtonsoft.Json;
 
 namespace GrapeCity.DataVisualization.Options
 {

@@ -1,5 +1,6 @@
 using System.Text.Json.Serialization;
 using GrapeCity.DataVisualization.String;
+using Newtonsoft.Json;
 
 namespace GrapeCity.DataVisualization.Options
 {

@@ -1,5 +1,6 @@
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json.Serialization;
+using Newtonsoft.Json;
 
 namespace GrapeCity.DataVisualization.Options
 {

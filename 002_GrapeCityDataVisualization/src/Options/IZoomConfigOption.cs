@@ -800,6 +800,7 @@ namespace GrapeCity.DataVisualization.Options
         Available = 5,
         Auto = 6,
         Scale = 7,
+        Star = 8,
     }
 
     /// type of value scale.

@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Options
 			if (enumValue != null)
 			{
 				var paletteColors = PaletteColorUtility.getPaletteColors((string)(_EnumExtension._toEnumStringFromEnumValue(enumValue.Value, typeof(Palette))));
-				return paletteColors.map(cssColor => { IPaletteItemOption paletteItemOption = new _PaletteItemOption(null, context._strictMode); paletteItemOption.type = PaletteItemType.color; var color = _ColorOptionFactory._buildCssColorOptionFromCss(cssColor); paletteItemOption.color = color; return (IPaletteItemOption)(paletteItemOption); });
+				return paletteColors.map(cssColor => { IPaletteItemOption paletteItemOption = new _PaletteItemOption(null, context._strictMode); paletteItemOption.type = PaletteItemType.Index; var color = _ColorOptionFactory._buildCssColorOptionFromCss(cssColor); paletteItemOption.color = color; return (IPaletteItemOption)(paletteItemOption); });
 			}
 			{
 				// An integer that names no palette yields an empty list, not an error.

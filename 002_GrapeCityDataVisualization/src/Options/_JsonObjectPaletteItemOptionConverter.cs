@@ -119,16 +119,16 @@ namespace GrapeCity.DataVisualization.Options
 						{
 							IPaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
 							JsonOption.to(option, json, context);
-							if (option.type == PaletteItemType.item && !_JsonElementExtension._hasProperty(json, "type"))
+							if (option.type == PaletteItemType.Index && !_JsonElementExtension._hasProperty(json, "type"))
 							{
-								option.type = PaletteItemType.color;
+								option.type = PaletteItemType.Index;
 							}
 							return (option);
 						}
 						if (colorType != null)
 						{
 							_PaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
-							option.type = PaletteItemType.color;
+							option.type = PaletteItemType.Index;
 							IColorOption color1 = this._fromJsonColor(json, context);
 							if (color1 != null)
 							{
@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Options
 						if (colorType != null)
 						{
 							_PaletteItemOption option = new _PaletteItemOption(default(JsonElement?), context._strictMode);
-							option.type = PaletteItemType.color;
+							option.type = PaletteItemType.Index;
 							IColorOption color2 = this._fromJsonColor(json, context);
 							if (color2 != null)
 							{
@@ -161,7 +161,7 @@ namespace GrapeCity.DataVisualization.Options
 				JsonOption.to(option, json, context);
 				if (_JsonElementExtension._hasProperty(json, "item"))
 				{
-					option.type = PaletteItemType.item;
+					option.type = PaletteItemType.Index;
 				}
 				return (option);
 			}

@@ -84,10 +84,10 @@ namespace GrapeCity.DataVisualization.Options {
                         result.data = null;
                         result.shape = shapeFromJson;
                         result.type = SymbolItemType.Index;
-                    } else if ((type == null || type.Value == SymbolItemType.symbol) && _JsonElementExtension._hasProperty(json, "data")) {
+                    } else if ((type == null || type.Value == SymbolItemType.Data) && _JsonElementExtension._hasProperty(json, "data")) {
                         result = new _SymbolItemOption(null, context._strictMode);
                         result.data = new _JsonDataValueTypeConverter(false)._fromJson(_JsonElementExtension._getProperty(json, "data"), context);
-                        result.type = SymbolItemType.symbol;
+                        result.type = SymbolItemType.Data;
                         result.shape = shapeFromJson;
                     } else {
                         result = new _SymbolItemOption(null, context._strictMode);

@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Options
                     .map((css)=>{
                           var item = new _PaletteItemOption(null, context._strictMode)
                           {
-                              type = PaletteItemType.Color,
+                              type = PaletteItemType.Index,
                               color = _ColorOptionFactory._buildCssColorOptionFromCss(css)
                           };
                           return (IPaletteItemOption)item;
@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Options
                 if (color != null)
                 {
                     var item = new _PaletteItemOption(null, context._strictMode);
-                    item.type = PaletteItemType.Color;
+                    item.type = PaletteItemType.Index;
                     item.color = color;
                     return new List<IPaletteItemOption>() { item };
                 }

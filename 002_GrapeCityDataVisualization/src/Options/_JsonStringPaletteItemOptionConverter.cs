@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Options
 
       return new _PaletteItemOption(null, context._strictMode)
       {
-        type = PaletteItemType.Color,
+        type = PaletteItemType.Index,
         color = color
       };
     }

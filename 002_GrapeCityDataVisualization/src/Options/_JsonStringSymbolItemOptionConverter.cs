@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Options
       {
         data = null,
         shape = shape,
-        type = SymbolItemType.Path
+        type = SymbolItemType.Index
       };
     }
   }

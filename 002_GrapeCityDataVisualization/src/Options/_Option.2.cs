@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Options
 {
     public class _Option : IOptionStrictMode, IOption
     {
-        JsonElement? _option;
+        internal JsonElement? _option;
 
 
         private bool? _strictMode_;

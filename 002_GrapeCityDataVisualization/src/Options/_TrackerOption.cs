@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Options
         public _TrackerOption(JsonElement? option = null, bool? strictMode = null)
             : base(null, strictMode)
         {
-            q = TrackerType.None;
+            q = TrackerType.CrossX;
             m = null;
             if (option != null)
             {

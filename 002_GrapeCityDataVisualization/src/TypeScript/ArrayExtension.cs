@@ -644,6 +644,16 @@ namespace GrapeCity.DataVisualization.TypeScript
             return new List<U>(list.Cast<U>());
         }
 
+        public static List<T> asArray<T>(this List<T> list)
+        {
+            return list;
+        }
+
+        public static List<T> asArray<T>(this T[] array)
+        {
+            return new List<T>(array);
+        }
+
         public static T[] toArray<T>(this List<T> list)
         {
             return list.ToArray();
