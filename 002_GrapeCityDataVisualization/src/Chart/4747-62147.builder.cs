@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public Options.DataValueType _getValue() => this._value;
         public string _getLabel() => this._label;
-        public IDataFieldDefinition _getDataFieldDefinition() => this._dataFieldDefinition;
+        public IDataFieldDefinition _getValueDataFieldDefinition() => this._dataFieldDefinition;
         public int _getIndex() => this._index;
         /// <summary>
         /// The index is mutable so the axes can be renumbered after creation, for example after

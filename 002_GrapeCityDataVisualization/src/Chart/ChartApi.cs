@@ -72,20 +72,6 @@ namespace GrapeCity.DataVisualization.Chart
     }
 
     ///#UNSEALED
-    public interface ITextCartesianPlotView : ICartesianPlotView, IWithLabelViewTraversal, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, GrapeCity.DataVisualization.Options.IWithHoverStyleOption
-    {
-        ///
-        /// @internal _getTextCartesianGroupViews
-        ///
-        ITextCartesianGroupView[] _getTextCartesianGroupViews();
-
-        ///
-        /// @internal _getBackgroundRectangle
-        ///
-        IRectangle _getBackgroundRectangle();
-    }
-
-    ///#UNSEALED
     public interface ITextCoordinateCartesianAnnotationOverlayView : IAnnotationCartesianOverlayView
     {
         ///

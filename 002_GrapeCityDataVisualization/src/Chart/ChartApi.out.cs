@@ -1555,4 +1555,18 @@ namespace GrapeCity.DataVisualization.Chart
         IPolylineShape xLine1 { get; }
         IPolylineShape xLine2 { get; }
     }
+
+    ///#UNSEALED
+    public interface ITextCartesianPlotView : ICartesianPlotView, IWithLabelViewTraversal, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, GrapeCity.DataVisualization.Options.IWithHoverStyleOption
+    {
+        ///
+        /// @internal _getTextCartesianGroupViews
+        ///
+        ITextCartesianGroupView[] _getTextCartesianGroupViews();
+
+        ///
+        /// @internal _getBackgroundRectangle
+        ///
+        IRectangle _getBackgroundRectangle();
+    }
 }

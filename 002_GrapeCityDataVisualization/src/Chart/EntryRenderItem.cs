@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// </summary>
     class EntryRenderItem
     {
-        public EntryRenderItem(IDimensionValue value, List<_TextCartesianPointView> label, List<ISize> labelSize)
+        public EntryRenderItem(IDimensionValue value, List<ITextCartesianPointView> label, List<ISize> labelSize)
         {
             Value = value;
             Label = label;
@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         public IDimensionValue Value { get; set; }
-        public List<_TextCartesianPointView> Label { get; set; }
+        public List<ITextCartesianPointView> Label { get; set; }
         public List<ISize> LabelSize { get; set; }
     }
 }

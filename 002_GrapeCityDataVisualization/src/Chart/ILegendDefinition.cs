@@ -2,11 +2,11 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface ILegendDefinition : IDefinition, IWithPluginObjectBuilder
+    public interface ILegendDefinition : IDefinition, IWithPluginObjectBuilder, IWithPlotDefinition
     {
         LegendType _legendType { get; }
 
-        IPlotDefinition _getPlotDefinition();
+        new IPlotDefinition _getPlotDefinition();
 
         _LegendVisualType _getVisualType();
 

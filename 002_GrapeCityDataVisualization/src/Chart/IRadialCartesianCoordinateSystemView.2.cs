@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     public interface IRadialCartesianCoordinateSystemView : 
         ICartesianCoordinateSystemView, 
         ICoordinateSystemView,
-        IView, IQueryInterface, IIdentityView, IRectangleLayoutView, System.IDisposable, IModel, 
+        IView, IQueryInterface, IIdentityView, IRectangleLayoutView, IDisposable, IModel, 
         IWithAxisViewTraversal
     {
         /// <summary>

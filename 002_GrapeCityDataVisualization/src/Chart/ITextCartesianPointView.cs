@@ -5,11 +5,11 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// Combines point, rectangle, text, symbol and clipping contracts in a single view.
     /// </summary>
-    public interface ITextCartesianPointView : ICartesianPointView, IWithContains,
+    public interface ITextCartesianPointView : ICartesianPointView, IModelView, IWithContains,
         IRectangleView, IBoundingRectangle,
         ITemplateProxy, ITokenProxy, IIdentifierProxy, ITextFormatProxy, IWithSwapAxes, IWithAxisMode,
         IGraphicsShapeView, IUpdateAnimationGraphicsShapeView, IAnimationGraphicsShapeView,
-        INumberTextGraphicsShape, ISymbolGraphicsShape, IRectangleGraphicsShape, IWithStyle, IWithClipping
+        INumberTextGraphicsShape, ISymbolGraphicsShape, IRectangleGraphicsShape1, IWithStyle, IWithClipping
     {
         /// <summary>
         /// Both offsets are nullable and writable, so an unset offset stays distinct from an

@@ -15,9 +15,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _applyOther()
         {
-            // Defined legend items take no series style. For other legend types, the related
+            // Color legend items take no series style. For other legend types, the related
             // series style is merged into this symbol's data point style.
-            if (!_LegendUtility._isType(_legendItemView()._data._getIItemizedLegendDataModel(), Options.LegendType.Defined))
+            if (!_LegendUtility._isType(_legendItemView()._data._getIItemizedLegendDataModel(), Options.LegendType.Color))
             {
                 var currentSeriesView = _LegendUtility._getRelativedSeriesViewStyle(this);
 

@@ -9,8 +9,12 @@ using static System.Double;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _BarFunnelPointView : _FunnelCartesianPointView, IBarFunnelPointView
+    public class _BarFunnelPointView : _FunnelCartesianPointView, IBarFunnelPointView, IModelView
     {
+        public IRegion _getClippingRegion()
+        {
+            return this._getClipping();
+        }
         public _BarFunnelPointView(ICartesianSeriesView ownerView, ICartesianPointData data, int index, IPointStyleBuilder pointStyleBuilder) : base(ownerView, data, index, pointStyleBuilder)
         {
         }
@@ -132,7 +136,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._visible = false;
         }
     }
-    public class _EqualBarFunnelCartesianPointView : _FunnelCartesianPointView
+    public class _EqualBarFunnelCartesianPointView : _FunnelCartesianPointView, IModelView
     {
         public _EqualBarFunnelCartesianPointView(ICartesianSeriesView ownreView, ICartesianPointData data, int index, IPointStyleBuilder pointStyleBuilder) : base(ownreView, data, index, pointStyleBuilder)
         {

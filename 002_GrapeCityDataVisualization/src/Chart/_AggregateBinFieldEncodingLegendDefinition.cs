@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _AggregateBinFieldEncodingLegendDefinition : _BaseAggregateFieldEncodingLegendDefinition<IAggregateBinFieldLegendEncodingDefinition>, IAggregateBinFieldEncodingLegendDefinition
     {
         public _AggregateBinFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, LegendType legendType, IAggregateBinFieldLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, legendType, _LegendVisualType.pseudo3DRect, encodingDefinition)
+            : base(plotDefinition, legendType, _LegendVisualType.Itemized, encodingDefinition)
         {
         }
 

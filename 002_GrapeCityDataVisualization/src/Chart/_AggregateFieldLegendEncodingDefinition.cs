@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _AggregateFieldLegendEncodingDefinition(
             TDataFieldDefinition fieldDefinition,
             Options.Aggregate aggregate,
-            ISortDefinition sortDefinition) : base(fieldDefinition._label, sortDefinition, JsonFormatConverter.GetFormatFromDataField(fieldDefinition))
+            ISortDefinition sortDefinition) : base(fieldDefinition._label, sortDefinition, fieldDefinition._format)
         {
             this._dataFieldDefinition = fieldDefinition ?? throw new AssertError(ErrorCode.ArgumentNull);
             this._aggregate = aggregate;

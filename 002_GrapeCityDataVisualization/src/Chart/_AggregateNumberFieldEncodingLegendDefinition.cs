@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return new _RangeDataPointItemizedLegendDataModel(this);
             }
 
-            if (this._getVisualType() == _LegendVisualType.pseudoColorGradient)
+            if (this._getVisualType() == _LegendVisualType.Linear)
             {
                 return new _ColorLinearPointLegendDataModel(this);
             }

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisTitleModel title()
         {
-            var m = this._axisTitleView.queryInterface(ChartStringValue.axisTitleModelQueryInterfaceName);
+            var m = this._axisTitleView.queryInterface(nameof(IAxisTitleModel));
             if (m != null)
             {
                 return m as IAxisTitleModel;

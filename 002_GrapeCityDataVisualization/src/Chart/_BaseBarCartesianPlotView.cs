@@ -468,7 +468,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var axisMode = this._getAxisMode();
             if (axisMode == AxisMode.Cartesian
-                || axisMode == ChartCoordinateSystemType.Polar
+                || axisMode == AxisMode.Polygonal
                 || (axisMode == AxisMode.Radial && !this._getSwapAxes()))
             {
                 IOrdinalAxisScale xScale = null;
@@ -601,7 +601,7 @@ namespace GrapeCity.DataVisualization.Chart
             double maxBarWidth = default;
             base._initAxis();
 
-            if (this._getAxisMode() == AxisMode.Radial || this._getAxisMode() == ChartCoordinateSystemType.Polar)
+            if (this._getAxisMode() == AxisMode.Radial || this._getAxisMode() == AxisMode.Polygonal)
             {
                 if (!this._getSwapAxes())
                 {

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseCartesianPlotDefinition<TOwner> :
-        _BasePlotDefinition<TOwner, ICartesianEncodingsDefinition>, ICartesianPlotDefinition
+        _BasePlotDefinition<TOwner, ICartesianEncodingsDefinition>, ICartesianPlotDefinition, IPlotDefinitionWithSupportMirror
         where TOwner : class, ILayoutDefinition
     {
         public IComparer<IView> _visualViewOrderComparer { get; private set; }

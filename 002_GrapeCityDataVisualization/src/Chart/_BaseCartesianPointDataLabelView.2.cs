@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (legendColor == null)
             {
-                return _pointView._getCartesianSeriesView().color;
+                return _pointView._getCartesianSeriesView()._getSeriesColor();
             }
 
             return legendColor;

@@ -393,7 +393,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			_DataScaleFilteredType? dataScaleFilteredType = _dataScaleFilteredType;
 			_DataScaleFilteredType valueOrDefault = dataScaleFilteredType.GetValueOrDefault();
-			if (valueOrDefault == _DataScaleFilteredType.Min || valueOrDefault == _DataScaleFilteredType.Max)
+			if (valueOrDefault == _DataScaleFilteredType.FilterOut || valueOrDefault == _DataScaleFilteredType.Empty)
 			{
 				return false;
 			}
@@ -1442,13 +1442,13 @@ namespace GrapeCity.DataVisualization.Chart
 			if (a is IXyValueEncodingDefinition)
 			{
 				xyValueEncodingDefinition = a as IXyValueEncodingDefinition;
-				return b._getAggregateValue(xyValueEncodingDefinition._getDataFieldDefinition()._getDataField(), Aggregate.None);
+				return b._getAggregateValue(xyValueEncodingDefinition._getDataFieldDefinition(), Aggregate.None);
 			}
 			if (a is IAggregateValueEncodingDefinition)
 			{
 				IAggregateValueEncodingDefinition aggregateValueEncodingDefinition = a as IAggregateValueEncodingDefinition;
 				Aggregate? aggregate = aggregateValueEncodingDefinition._aggregate;
-				return b._getAggregateValue(aggregateValueEncodingDefinition._fieldDefinition._getDataField(), (aggregate == null) ? Aggregate.None : aggregate.Value);
+				return b._getAggregateValue(aggregateValueEncodingDefinition._fieldDefinition, (aggregate == null) ? Aggregate.None : aggregate.Value);
 			}
 			return result;
 		}

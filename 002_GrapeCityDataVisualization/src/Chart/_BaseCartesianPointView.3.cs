@@ -495,8 +495,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (_dataScaleFilteredType)
             {
-                case _DataScaleFilteredType.LeftOut:
-                case _DataScaleFilteredType.RightOut:
+                case _DataScaleFilteredType.FilterOut:
+                case _DataScaleFilteredType.Empty:
                     return false;
             }
 

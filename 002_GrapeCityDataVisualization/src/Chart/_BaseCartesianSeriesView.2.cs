@@ -165,8 +165,8 @@ namespace GrapeCity.DataVisualization.Chart
             var yData = dataModel._getCartesianGroupData()._y();
             var showNulls = plotView._showNulls();
 
-            var isXCategory = xData._getDefinition()._getDefaultScaleType() == AxisScaleType.Category;
-            var isYNumeric = yData._getDefinition()._getDefaultScaleType() > AxisScaleType.Category;
+            var isXCategory = xData._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal;
+            var isYNumeric = yData._getDefinition()._getDefaultScaleType() > ValueScaleType.Ordinal;
             //By default, the points of the series that use category axis will be added to the plot by the X axis order.
             if (plotData is ICartesianCategoryPlotData && isXCategory && isYNumeric && showNulls == _ShowNulls.XAxisOrder)
             {

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (name == "dataPointItemizedLegend")
             { 
-                if(_LegendUtility._isType(this, LegendType.colors))
+                if(_LegendUtility._isType(this, LegendType.Color))
                 {
                     return this;
                 }

@@ -533,7 +533,7 @@ namespace GrapeCity.DataVisualization.Chart
 			IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
 		{
 			return new _ColorAggregateNumberFieldEncodingLegendDefinition(
-				plotDefinition, LegendType.Color, _LegendVisualType.RectPath, encodingDefinition);
+				plotDefinition, LegendType.Color, _LegendVisualType.Linear, encodingDefinition);
 		}
 
 		protected IAggregateBinFieldEncodingLegendDefinition _createColorAggregateBinFieldEncodingLegendDefinition(

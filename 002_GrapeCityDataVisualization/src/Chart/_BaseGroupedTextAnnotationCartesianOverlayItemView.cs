@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var ___bound = _bindAttachmentManager(_hostItemView._hostAttachmentManager(), "plot");
                 if (___bound)
-                    ___parentView = _hostItemView._getParentView();
+                    _parentView = _hostItemView._getParentView();
                 return ___bound;
             }
             return false;

@@ -222,7 +222,7 @@ namespace GrapeCity.DataVisualization.Chart
             _StyleUtility._applyFill(fillAndStroke, _CssColor._none());
             _StyleUtility._applyStrokeStyle(fillAndStroke, _ViewUtility._defaultBorderStyle());
 
-            _OptionUtility._applyStyleOption(fillAndStroke, _getDefinition()._getPlotAreaOption().innerPlotAreaStyle);
+            _OptionUtility._applyStyleOption(fillAndStroke, this._definition._getPlotAreaOption().innerPlotAreaStyle);
 
             return fillAndStroke;
         }

@@ -227,7 +227,7 @@ namespace GrapeCity.DataVisualization.Chart
 				var dim = this._getCategoryDimension(point._getCategoryValue());
 
 				// Log value need to filter non-positive value.
-				if (dim._getDefinition()._getDefaultScaleType() == ScaleType.log)
+				if (dim._getDefinition()._getDefaultScaleType() == ValueScaleType.Logarithmic)
 				{
 					var v = value._value();
 					if (v != null && !Functions.isNaN(v))

@@ -214,7 +214,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     private IValue _getDimensionTokenValue(string a)
     {
-      var dataFieldDefinition = this._getCategoryValue()._getDataFieldDefinition();
+      var dataFieldDefinition = this._getCategoryValue()._getValueDataFieldDefinition();
       if (null == dataFieldDefinition)
       {
         return null;

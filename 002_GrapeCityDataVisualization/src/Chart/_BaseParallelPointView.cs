@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public abstract class _BaseParallelPointView<TDefinition, TOwnerView, TStyleBuilder> : _BasePointView<TDefinition, TOwnerView, IParallelPointData, TStyleBuilder>, IParallelPointView, ITemplateProxy, ITokenProxy, IIdentifierProxy, ITextFormatProxy, IParallelPointModel where TDefinition : class, IPlotDefinition where TOwnerView : class, IParallelSeriesView, IWithDefinition<TDefinition> where TStyleBuilder : class, IPointStyleBuilder
+	public abstract class _BaseParallelPointView<TDefinition, TOwnerView, TStyleBuilder> : _BasePointView<TDefinition, TOwnerView, IParallelPointData, TStyleBuilder>, IParallelPointView, ITemplateProxy, ITokenProxy, IIdentifierProxy, ITextFormatProxy, IParallelPointModel, IWithSeriesStyle where TDefinition : class, IPlotDefinition where TOwnerView : class, IParallelSeriesView, IWithDefinition<TDefinition> where TStyleBuilder : class, IPointStyleBuilder
 	{
 		private readonly IParallelCategoryValueModel _categoryValue;
 		private readonly IDimensionValue _value;

@@ -978,7 +978,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public string _id()
         {
-            if (_Utility._isNullOrUndefined(_idField))
+            if (_idField == null)
             {
                 _idField = _getPlotView()._id() + _createIdentityContent();
             }

@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._slice_ = slice;
             this._overlayLabelOption=overlayView._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().label;
             this._shader=new _OverlayShader(overlayView);
-            _stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, _cartesianReferenceLineOverlayView()._getDefinition()._pluginCollection);
+            _stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, _cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition()._pluginCollection);
         }
 
         public List<IShape> shapes
@@ -188,7 +188,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             var syntax = _TemplateSyntaxEngine._defaultSyntaxEngine();
             var expression = syntax.parse(label);
-            var info = syntax.evaluate(expression, this, _owner._getDefinition()._getPlotDefinition()._plotConfigOption.plugins, _owner._getDefinition()._pluginCollection);
+            var info = syntax.evaluate(expression, this, _owner._referenceLineOverlayDefinition()._getPlotDefinition()._plotConfigOption.plugins, _owner._referenceLineOverlayDefinition()._pluginCollection);
             var format = this._formatInfo(info);
             if (format != null)
             {
@@ -229,7 +229,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var view = this._slice_._seriesView();
                 if ((view) != null)
                 {
-                    return view.color;
+                    return view._getSeriesColor();
                 }
             }
             return this._shader._baseColor;

@@ -79,7 +79,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if(this._bindAttachmentManager(attachmentAgentManager, "_bindPointView"))
                 {
-                    this.___parentView = pointView;
+                    this._parentView = pointView;
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override bool _isVisible()
         {
-            var parentView = this.___parentView;
+            var parentView = this._parentView;
             if (parentView != null)
             {
                 if (!parentView._isVisible())

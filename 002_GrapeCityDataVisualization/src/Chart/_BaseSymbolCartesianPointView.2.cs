@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public string _getDefaultShape()
         {
-            return TSString.Empty;
+            return string.Empty;
         }
 
         public IRectangle _getRect()
@@ -94,7 +94,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return;
                 var fromRect = from as ISymbolCartesianPointAnimationViewCache;
                 var toRect = to as ISymbolCartesianPointAnimationViewCache;
-                this._setRect(_AnimationViewUtility._getDifferenceRect(fromRect._getRect(), toRect._getRect(), scale));
+                this._setRect(_AnimationInterpolationUtility._interpolateRectangle(fromRect._getRect(), toRect._getRect(), scale));
                 this._afterShapeChanged();
                 return;
             }
@@ -252,7 +252,7 @@ namespace GrapeCity.DataVisualization.Chart
                 this._setYs(new List<double>());
                 return;
             }
-            var polyline = rect.toPolyline(4);
+            var polyline = _GraphicsUtility.createPtsFromRect(rect, 12);
             this._setYs(polyline._ys);
             this._setXs(polyline._xs);
         }

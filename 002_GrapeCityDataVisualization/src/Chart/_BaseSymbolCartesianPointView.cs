@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseSymbolCartesianPointView<TOwnerView>:
         _BaseCartesianPointView<ICartesianPlotDefinition,TOwnerView,ICartesianPointData,IPointStyleBuilder>,
-        ISymbolCartesianPointView
+        ISymbolCartesianPointView, IWithSymbolStyleOption
         where TOwnerView : class, ICartesianSeriesView,IWithDefinition<ICartesianPlotDefinition>
     {
         private ISymbol _cachedSymbol;
@@ -122,7 +122,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (from == null && !(to == null))
             {
                 if (!(to is ISymbolCartesianPointAnimationViewCache)) return;
-                    var rectTo = ((ISymbolCartesianPointAnimationViewCache)to)._getSymbolRect();
+                    var rectTo = ((ISymbolCartesianPointAnimationViewCache)to)._getRect();
     
                 var center = rectTo.center;
                 var width = TSMath.max(rectTo.width*scale, 0);
@@ -141,7 +141,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (!(to is ISymbolCartesianPointAnimationViewCache)) return;
                         var cacheFrom = from as ISymbolCartesianPointAnimationViewCache;
                 var cacheTo = to as ISymbolCartesianPointAnimationViewCache;
-                _symbolRect= _PointerAnimationUtility._getElementsFromDifferentCache(cacheFrom._getSymbolRect(), cacheTo._getSymbolRect(), scale);
+                _symbolRect= _AnimationInterpolationUtility._interpolateRectangle(cacheFrom._getRect(), cacheTo._getRect(), scale);
                 _afterShapeChanged();
             }
     
@@ -150,7 +150,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (!(origin is ISymbolCartesianPointAnimationViewCache)) return;
     
-            var rect = (origin as ISymbolCartesianPointAnimationViewCache)._getSymbolRect();
+            var rect = (origin as ISymbolCartesianPointAnimationViewCache)._getRect();
             var center = rect.center;
             var width = TSMath.max(rect.width * percentage, 0);
             var height = TSMath.max(rect.height * percentage, 0);
@@ -161,7 +161,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (!(origin is ISymbolCartesianPointAnimationViewCache)) return;
     
-            var rect = (origin as ISymbolCartesianPointAnimationViewCache)._getSymbolRect();
+            var rect = (origin as ISymbolCartesianPointAnimationViewCache)._getRect();
             var center = rect.center;
             var width = TSMath.max(rect.width + pixel, 0);
             var height = TSMath.max(rect.height + pixel, 0);
@@ -411,7 +411,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._curveSegmentStyle == null)
             {
-                this._curveSegmentStyle = _getDefinition()._getCurveSegmentStylePolicy()._buildCurveSegmentStyle(this);
+                this._curveSegmentStyle = ((IWithCurveSegmentStylePolicy)_getDefinition())._getCurveSegmentStylePolicy()._buildCurveSegmentStyle(this);
             }
             return this._curveSegmentStyle;
         }
@@ -462,7 +462,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public bool _getShowSymbol()
         {
-            return _owner._getShowSymbol();
+            return ((IWithShowSymbol)_owner)._getShowSymbol();
         }
     }
 }

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseSymbolParallelPointView<TOwnerView>
         : _BaseParallelPointView<IParallelPlotDefinition, TOwnerView, IPointStyleBuilder>,
-            ISymbolParallelPointView
+            ISymbolParallelPointView, IWithSymbolStyleOption
         where TOwnerView : class, IParallelSeriesView, IWithDefinition<IParallelPlotDefinition>
     {
         public _BaseSymbolParallelPointView(
@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public bool _getShowSymbol()
         {
-            return _owner._getShowSymbol();
+            return ((IWithShowSymbol)_owner)._getShowSymbol();
         }
         #endregion
 
@@ -169,7 +169,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _drawView(IRender render, IRenderContext context)
         {
-            if (_owner._getShowSymbol())
+            if (((IWithShowSymbol)_owner)._getShowSymbol())
             {
                 _getGraphicsShape()._drawShape(render, context);
             }

@@ -159,7 +159,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == QueryInterface.ITrendlineOverlayItemModel_name)
+            if (name == nameof(ITrendlineOverlayItemModel))
             {
                 return this;
             }

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
                 && _definition != null)
             {
                 var valueDefinition = _definition;
-                var value = (double?)pointView._getAggregateValue(valueDefinition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition()._getDataField(),
+                var value = (double?)pointView._getAggregateValue(valueDefinition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(),
                     valueDefinition._getAggregateFieldLegendEncodingDefinition()._aggregate);
 
                 if(value != null && !Functions.isNaN(value))

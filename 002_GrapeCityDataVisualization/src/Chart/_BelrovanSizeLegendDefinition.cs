@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public Options.IBelrovanSizeLegendOption _argumentsOption { get; private set; }
 
-        public _BelrovanSizeLegendDefinition(IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition, Options.IBelrovanSizeLegendOption argumentsOption) : base(plotDefinition, Options.LegendType.Size, _LegendVisualType.gradientColor, encodingDefinition)
+        public _BelrovanSizeLegendDefinition(IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition, Options.IBelrovanSizeLegendOption argumentsOption) : base(plotDefinition, Options.LegendType.Size, _LegendVisualType.Linear, encodingDefinition)
         {
             _argumentsOption = argumentsOption;
         }

@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override string _getDataType()
         {
-            return _ForceDBConstants.dataType;
+            return "number";
         }
 
         public IDataField originalField()

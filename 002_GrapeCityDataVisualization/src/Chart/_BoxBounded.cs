@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if(name == _QueryInterface.BoxBounded)
+            if(name == nameof(IBoxBounded))
             {
                 return this;
             }

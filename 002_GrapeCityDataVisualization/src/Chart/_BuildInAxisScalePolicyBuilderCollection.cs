@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
             if(scaleType == GrapeCity.DataVisualization.Options.ValueScaleType.Linear)
             {
                 //digital
-                if(owner.axisType == GrapeCity.DataVisualization.Chart.Axes.AxisType.X)
+                if(owner.axisType == GrapeCity.DataVisualization.Options.AxisType.X)
                 {
                     return _XLinearAxisScalePolicy._xLinearAxisScalePolicy;
                 }

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         /// <param name="plotDefinition"></param>
         public _BuildInColorLegendDefinition(IPlotDefinition plotDefinition)
-            : base(plotDefinition, LegendType.Color, _LegendVisualType.DefaultVisual, null)
+            : base(plotDefinition, LegendType.Color, _LegendVisualType.Buildin, null)
         { }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart {
         //[IViewSizePolicyBuilder]
         //build
         public IViewSizePolicy build(ILayoutView layoutView) {
-            if (layoutView.type == LayoutViewType.Plot) {
+            if (layoutView.type == ElementType.PlotsPane) {
                 return this;
             }
             return null;

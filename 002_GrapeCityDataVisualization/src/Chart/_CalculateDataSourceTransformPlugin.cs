@@ -9,9 +9,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _CalculateDataSourceTransformPlugin()
         {
-            this.name = _CalculateDataSourceTransform._transformName;
-            this.type = _DataSourceTransformOptionTypes.calculate;
-            this.priority = _DataSourceTransformPriorities.calculate;
+            this.name = "calculate";
+            this.type = _BuildInDataSourceTransformCollection._pluginType;
+            this.priority = 0;
         }
 
         public string name { get; private set; }
@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
                         
                         var expressionText = option2.calculate;
 
-                        var engine = _ExcelSyntaxEngine._getDefaultSyntaxEngine();
+                        var engine = _ExcelSyntaxEngine._defaultSyntaxEngine();
                         // parse
                         var expression = engine.parse(expressionText);
                         _DataItemIdentifierProxy proxy;
@@ -82,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
             IDateStringParser pdateParser = null;
             if (field is INullDataField)
             {
-                if (TypeScript.Functions.TypeOf(v) == _Constants.number)
+                if (_Utility._anyObjectIsNumber(v))
                 {
                     field = new _NumberDataField(fieldName, dataSourceName);
                 }
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     field = new _DateDataField(fieldName, dataSourceName, pdateParser);
                 }
-                else if (TypeScript.Functions.TypeOf(v) == _Constants.boolean)
+                else if (_Utility._anyObjectIsBoolean(v))
                 {
                     field = new _BooleanDataField(fieldName, dataSourceName);
                 }
@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == ProductNames.chart || name == ProductNames.datasource)
+            if (name == "IDataSourceTransform" || name == "ITransform")
             {
                 return this;
             }

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (plotDefinition is ICartesianPlotDefinition)
             {
-                return plotDefinition._plotOption.type == _plotOptionTypes.CANDLESTICK;
+                return plotDefinition._plotOption.type == "candlestickPlot";
             }
             return false;
         }

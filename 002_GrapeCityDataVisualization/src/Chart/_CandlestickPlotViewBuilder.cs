@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
         public IPlotView _buildPlotView(IPlotListLayoutView layoutView, IPlotDefinition plotDefinition, IPlotDataModel plotData)
         {
             if (plotDefinition is ICandlestickPlotDefinition)
-                return new _CandlestickPlotView<IPlotListLayoutView>(layoutView, plotDefinition as ICandlestickPlotDefinition, plotData as ICartesianPlotDataModel);
+                return new _CandlestickPlotView<IPlotListLayoutView>(layoutView, plotDefinition as ICandlestickPlotDefinition, plotData as ICartesianPlotData);
             else
                 return null;
         }

@@ -431,11 +431,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if ((this._getPlotView() as ICartesianPlotView)._xAxisView() is ILineAxisView)
             {
-                if (oTracker.type == GrapeCity.DataVisualization.Options.TrackerType.crosshair)
+                if (oTracker.type == GrapeCity.DataVisualization.Options.TrackerType.CrossY)
                 {
                     return this._buildCrossHairTracker(oTracker);
                 }
-                else if (oTracker.type == GrapeCity.DataVisualization.Options.TrackerType.tooltip)
+                else if (oTracker.type == GrapeCity.DataVisualization.Options.TrackerType.CrossX)
                 {
                     return this._buildToolTipTracker(oTracker);
                 }

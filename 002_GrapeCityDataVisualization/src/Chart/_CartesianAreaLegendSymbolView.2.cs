@@ -43,10 +43,10 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _applyOther()
         {
             // Reset first so a setting from an earlier apply does not survive when the series
-            // style is now missing or the legend is not plot-typed.
+            // style is now missing or the legend is a color legend.
             this._showSymbolFromSettingValue = null;
 
-            if (_LegendUtility._isType(this._legendItemView()._data._getIItemizedLegendDataModel(), LegendType.PlotType))
+            if (!_LegendUtility._isType(this._legendItemView()._data._getIItemizedLegendDataModel(), LegendType.Color))
             {
                 var style = _LegendUtility._getRelativedSeriesViewStyle(this);
                 if (style != null)

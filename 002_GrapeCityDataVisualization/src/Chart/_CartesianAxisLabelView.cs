@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
             var syntaxEngine = _TemplateSyntaxEngine._defaultSyntaxEngine();
             var syntaxExpression = syntaxEngine.parse(template);
             List<IConfigPluginOption> predefinedOptions = null;
-            var pluginCollection = this._getAxisView()._getCoordinateSystemView()._getDefinition()._pluginCollection;
+            var pluginCollection = this._getAxisView()._getCoordinateSystemView()._getCoordinateSystemDefinition()._pluginCollection;
             return syntaxEngine.evaluate(syntaxExpression, this, predefinedOptions, pluginCollection);
         }
 
@@ -136,7 +136,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _CartesianAxisLabelView(IAxisView axisView, string label, DataValueType value, List<DataValueType> keys, List<string> wordSeparators = null)
             : base(axisView, label, value, keys, wordSeparators)
         {
-            this._stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, this._getAxisView()._getCoordinateSystemView()._getDefinition()._pluginCollection);
+            this._stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, this._getAxisView()._getCoordinateSystemView()._getCoordinateSystemDefinition()._pluginCollection);
         }
     }
 }

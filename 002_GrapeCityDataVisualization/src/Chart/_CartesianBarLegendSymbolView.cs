@@ -25,9 +25,9 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _applyOther()
         {
             var data = _legendItemView()._data._getIItemizedLegendDataModel();
-            // Only legends that are not series legends merge the related series style into this
+            // Only legends that are not color legends merge the related series style into this
             // entry's point options.
-            if (!_LegendUtility._isType(data, LegendType.SeriesLegend))
+            if (!_LegendUtility._isType(data, LegendType.Color))
             {
                 var style = _LegendUtility._getRelativedSeriesViewStyle(this);
                 if (style != null)

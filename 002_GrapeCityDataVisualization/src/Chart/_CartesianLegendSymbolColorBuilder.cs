@@ -30,9 +30,9 @@ namespace GrapeCity.DataVisualization.Chart {
             var legendItemView = legendSymbolView._legendItemView();
             IColor color = null;
             var cartesianLegendSymbolView = legendSymbolView as ICartesianLegendSymbolView;
-            // The shared series color is used only for items that are Line and not also Bar. Mixed
-            // line and bar items skip straight to the explicit colors below.
-            if (_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.Line) && !_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.Bar)) {
+            // The shared series color is used only for items that are Shape and not also Color. Mixed
+            // shape and color items skip straight to the explicit colors below.
+            if (_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.Shape) && !_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.Color)) {
                 if (this._everyRelatedSymbolHasSameColor(legendItemView)) {
                     color = cartesianLegendSymbolView._sameColor();
                 }

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this._showSymbolFromSettingValue = null;
 
-            if (_LegendUtility._isType(this._legendItemView()._data._getIItemizedLegendDataModel(), LegendType.PlotType))
+            if (!_LegendUtility._isType(this._legendItemView()._data._getIItemizedLegendDataModel(), LegendType.Color))
             {
                 var style = _LegendUtility._getRelativedSeriesViewStyle(this);
                 if (style != null)

@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IViewModel parent { get { return _owner; } }
 
-        public ElementType type { get { return ElementType.OverlayGroup; } }
+        public ElementType type { get { return ElementType.Overlay; } }
 
         public override IQueryInterface queryInterface(
             string name

@@ -173,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
             var dimensionBuilder = new _DimensionBuilder();
 
             var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.X);
-            var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null);
+            var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null, _definition);
 
             _createDimensionValue(encodingDefinition, dimension, dataSource, axisOptions.Count > 0 ? axisOptions[0] : null);
 
@@ -184,7 +184,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var dimensionBuilder = new _DimensionBuilder();
             var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.Y);
-            var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null);
+            var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null, _definition);
 
             _createDimensionValue(encodingDefinition, dimension, dataSource, axisOptions.Count > 0 ? axisOptions[0] : null);
 
@@ -201,8 +201,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (scaleType == ValueScaleType.Ordinal)
             {
-                var groupbyoptions = new List<QueryGroupByOption>();
-                var aggregateoptions = new List<QueryAggregateOption>();
+                var groupbyoptions = new List<IQueryGroupByOption>();
+                var aggregateoptions = new List<IQueryAggregateOption>();
 
                 var aggregateValueEncodingDefinition = encodingDefinition as IAggregateValueEncodingDefinition;
                 if (aggregateValueEncodingDefinition != null)
@@ -227,7 +227,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 aggregateoptions.push(_buildDimensionTextQueryAggregateOptions().toArray());
 
-                var filteroptions = new List<QueryFilterOption>();
+                var filteroptions = new List<IQueryFilterOption>();
 
                 filteroptions.push(_buildQueryFilterOptions().toArray());
 

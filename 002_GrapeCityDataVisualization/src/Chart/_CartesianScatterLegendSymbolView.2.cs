@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _applyOther()
         {
-            if (!_LegendUtility._isType(_legendItemView()._data._getIItemizedLegendDataModel(), GrapeCity.DataVisualization.Options.LegendType.itemized))
+            if (!_LegendUtility._isType(_legendItemView()._data._getIItemizedLegendDataModel(), GrapeCity.DataVisualization.Options.LegendType.Color))
             {
                 GrapeCity.DataVisualization.Options.ISeriesStyleOption a = _LegendUtility._getRelativedSeriesViewStyle(this);
                 if (a != null)

@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        public override ElementType type => ElementType.CartesianTrendline;
+        public override ElementType type => ElementType.TrendLineOverlayItem;
 
         public _CartesianOverlayDataSlice _slice()
         {

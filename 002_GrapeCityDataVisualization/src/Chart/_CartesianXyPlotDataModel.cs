@@ -48,8 +48,8 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var queryBuilder = _BuildInQueryBuilderCollection._defaultBuildInQueryBuilders()
                     ._dataSourceQuery(this._dataSource, null, this._pluginCollection);
-                var queryFilters = new List<QueryFilterOption>();
-                var queryGroupBys = new List<QueryGroupByOption>();
+                var queryFilters = new List<IQueryFilterOption>();
+                var queryGroupBys = new List<IQueryGroupByOption>();
                 queryGroupBys.push(
                 new QueryGroupByOption(
                     new _GroupingDefinition(detailEncodingDefinition._dataFieldDefinition,
@@ -127,9 +127,9 @@ namespace GrapeCity.DataVisualization.Chart
 
                 var queryBuilder = _BuildInQueryBuilderCollection._defaultBuildInQueryBuilders()
                     ._dataSourceQuery(this._dataSource, null, this._pluginCollection);
-                var queryFilters = new List<QueryFilterOption>();
-                var querySelects = new List<QuerySelectOption>();
-                var queryAggregates = new List<QueryAggregateOption>();
+                var queryFilters = new List<IQueryFilterOption>();
+                var querySelects = new List<IQuerySelectOption>();
+                var queryAggregates = new List<IQueryAggregateOption>();
 
                 if (xEncodingDefinition != null && yValueDefinition != null)
                 {

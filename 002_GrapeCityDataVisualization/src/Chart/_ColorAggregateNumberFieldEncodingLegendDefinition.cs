@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return new _RangeDataPointItemizedLegendDataModel(this);
             }
 
-            if (this._getVisualType() == _LegendVisualType.pseudoColorGradient)
+            if (this._getVisualType() == _LegendVisualType.Linear)
             {
                 return new _ColorLinearPointLegendDataModel(this);
             }
@@ -37,12 +37,12 @@ namespace GrapeCity.DataVisualization.Chart
             ILegendOption legend = default;
 
             _LegendVisualType originalVisualType = base._getVisualType();
-            if (originalVisualType == _LegendVisualType.pseudoColorGradient)
+            if (originalVisualType == _LegendVisualType.Linear)
             {
                 legend = this._getLegendOption();
                 if (legend != default && legend.gradient != default && !legend.gradient.enabled)
                 {
-                    return _LegendVisualType.pseudo3DRect;
+                    return _LegendVisualType.Itemized;
                 }
             }
 

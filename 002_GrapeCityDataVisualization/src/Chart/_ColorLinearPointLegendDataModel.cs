@@ -81,12 +81,12 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IColorIterator _getColorIterator(IPlotAreaView plotAreaView)
         {
-            return this._definition._getPlotDefinition()._getColorIterator() ?? plotAreaView._colorIterator;
+            return ((ILegendDefinition)this._definition)._getPlotDefinition()._getColorIterator() ?? plotAreaView._colorIterator;
         }
 
         public IValueColorProvider _getColorProvider()
         {
-            return _definition._getPlotDefinition()._valueColorProvider;
+            return ((ILegendDefinition)_definition)._getPlotDefinition()._valueColorProvider;
         }
 
         #endregion
@@ -105,7 +105,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (name == "_ILinearLegendDataModel")
             {
-                if (_LegendUtility._isType(this, LegendType.linearLegend))
+                if (_LegendUtility._isType(this, LegendType.Color))
                 {
                     return this;
                 }

@@ -66,13 +66,13 @@ namespace GrapeCity.DataVisualization.Chart
 
         private bool _hasColorLegend(List<ILegendDataModel> legends)
         {
-            return legends.some(legend => _LegendUtility._isType(legend, LegendType.ColorLegend));
+            return legends.some(legend => _LegendUtility._isType(legend, LegendType.Color));
         }
 
         private bool _hasShapeLegend(List<ILegendDataModel> legends)
         {
             return legends.some((legend) => {
-                return _LegendUtility._isType(legend, LegendType.ShapeLegend);
+                return _LegendUtility._isType(legend, LegendType.Shape);
             });
         }
 

@@ -189,7 +189,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (typeof(ILinearGradientColor).IsAssignableFrom(color.GetType()))
                 {
                     var linear = (ILinearGradientColor)color;
-                    if (linear.gradientUnits != GradientUnits.ObjectBoundingBox)
+                    if (linear.gradientUnits != Options.GradientUnits.ObjectBoundingBox)
                     {
                         return null;
                     }

@@ -130,6 +130,16 @@ namespace GrapeCity.DataVisualization.Chart
             return new _StyleOptionModel(null);
         }
 
+        public _StyleOptionModel(IStyleOption option)
+        {
+            this._setFillOpacity(option?.fillOpacity);
+            this._setStrokeOpacity(option?.strokeOpacity);
+            this._setStroke(option?.stroke);
+            this._setStrokeWidth(option?.strokeWidth);
+            this._setStrokeDasharray(option?.strokeDasharray);
+            this._setFill(option?.fill);
+        }
+
         private bool _changed = false;
 
         private double? _fillOpacity;

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <param name="plotDefinition"></param>
         /// <param name="encodingDefinition"></param>
         public _CustomEncodingLegendDefinition(IPlotDefinition plotDefinition, ICustomLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, GrapeCity.DataVisualization.Options.LegendType.Color, _LegendVisualType.ItemsVisual, encodingDefinition)
+            : base(plotDefinition, GrapeCity.DataVisualization.Options.LegendType.Color, _LegendVisualType.Itemized, encodingDefinition)
         { }
         /// <summary>
         /// _getCustomLegendEncodingDefinition

@@ -9,8 +9,8 @@ namespace GrapeCity.DataVisualization.Chart
         public _CustomLegendInitializerBuilder()
         {
             this.name = "charts-default-plugins-CustomLegendInitializer";
-            this.priority = _DefaultValue._pluginPriority;
-            this.type = _PluginType.custom;
+            this.priority = 0;
+            this.type = _BuildInLegendInitializerBuilderCollection._pluginType;
         }
 
         public ILegendInitializer _buildLegendInitializer(ILegendDataModel legend)
@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == _PluginConstants.queryInterface_IPlugin || name == _PluginConstants.queryInterface_ILegendInitializerBuilder)
+            if (name == "IPlugin" || name == "ILegendInitializerBuilder")
             {
                 return this;
             }

@@ -1,4 +1,3 @@
-using static GrapeCity.DataVisualization.Chart._Mathematics;
 
 namespace GrapeCity.DataVisualization.Chart
 {

@@ -17,6 +17,25 @@ namespace GrapeCity.DataVisualization.Chart
             return new _DataPointStyleOptionModel(null);
         }
 
+        public _DataPointStyleOptionModel(IStyleOption option)
+        {
+            var dataPointOption = option as IDataPointStyleOption;
+            this._setFillOpacity(option?.fillOpacity);
+            this._setStrokeOpacity(option?.strokeOpacity);
+            this._setFill(option?.fill);
+            this._setStroke(option?.stroke);
+            this._setStrokeWidth(option?.strokeWidth);
+            this._setStrokeDasharray(option?.strokeDasharray);
+            this._setBackgroundStyle(dataPointOption?.backgroundStyle);
+            this._setSymbolStyle(dataPointOption?.symbolStyle);
+            this._setSymbolShape(dataPointOption?.symbolShape);
+            this._setSymbolSize(dataPointOption?.symbolSize);
+            this._setBorderRadius(dataPointOption?.borderRadius);
+            this._setQuadrangleStyle(dataPointOption?.quadrangleStyle);
+            this._setLineStyle(dataPointOption?.lineStyle);
+            this._setAltStyle(dataPointOption?.altStyle);
+        }
+
         //填充区域的透明度
         private double? _fillOpacity;
         [_JsonDeserializerConverter(typeof(_JsonNullConverter))]

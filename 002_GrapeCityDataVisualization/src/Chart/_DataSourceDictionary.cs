@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
                 new _DefaultAggregator(),
                 new _ExcludeNullsFilter(),
                 new _ExcludeNullsFilter(),
-                new _DateStringParser(new List<string>(), new _BuildInDateParser())
+                new _DateStringParser(new List<string>())
             );
         }
 

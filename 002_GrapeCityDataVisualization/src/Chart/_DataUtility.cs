@@ -11,14 +11,14 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 
-			if (option.order == Options.SortOrder.None)
+			if (option.order == Options.OrderType.None)
 			{
 				return null;
 			}
 
 			if (option.@field == null && !option.aggregate.HasValue)
 			{
-				return new _SortDefinition(option.order == Options.SortOrder.Ascending);
+				return new _SortDefinition(option.order == Options.OrderType.Ascending);
 			}
 
 			var dataField = option.@field != null ? dataSchema._getDataField(option.@field) : baseField;
@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			var aggregate = (option.aggregate.HasValue ? option.aggregate : baseAggregate)._toNonNullEnum(Options.Aggregate.None);
 
-			return new _FieldSortDefinition(dataField, option.order == Options.SortOrder.Ascending, aggregate);
+			return new _FieldSortDefinition(dataField, option.order == Options.OrderType.Ascending, aggregate);
 		}
 	}
 }

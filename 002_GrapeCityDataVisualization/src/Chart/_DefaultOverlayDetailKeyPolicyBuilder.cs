@@ -23,7 +23,7 @@ public class _DefaultOverlayDetailKeyPolicyBuilder : IOverlayDetailKeyPolicyBuil
         if (detailValue == null) { return false; }
         foreach (var configDataKeyItem in detailKeyCollection)
         {
-            if (_OptionUtility._isDataEqualsConfigData(detailValue._key, configDataKeyItem))
+            if (_OptionUtility._isDataEqualsConfigData(detailValue._key(), configDataKeyItem))
             {
                 return true;
             }

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
             var rankflowOption = rankflowPlotView._getPlotDefinition()._getRankflowOption();
             var model = rankflowPlotView._getParallelPlotDataModel();
             var categories = model._getCategoryValues();
-            var count = categories.Count;
+            var count = categories.Length;
             // Nothing is laid out with fewer than two categories, which also keeps count − 1 from
             // being zero below.
             if (count <= 1)
@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
             var seriesCount = model._getSeriesList()
-                    .Count;
+                    .Length;
             var width = rankflowOption == null
                     ? (double? )null
                     : rankflowOption.width;

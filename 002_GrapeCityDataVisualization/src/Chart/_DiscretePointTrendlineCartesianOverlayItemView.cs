@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            IPolyline polyline = trendLine._calc(pointData.xs.asArray(), pointData.ys.asArray());
+            IPolyline polyline = trendLine._calc(pointData.xs.asArray<double>(), pointData.ys.asArray<double>());
             if (polyline._xs != null && polyline._ys != null)
             {
                 this.___xs = polyline._xs;

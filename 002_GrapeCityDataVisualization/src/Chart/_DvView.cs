@@ -364,7 +364,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (plotAreaOption != null)
                     {
-                        plotAreaView = _createPlotAreaView(_createPlotAreaDefinition(plotAreaOption, plotOptions), plotAreaViews.Count.toString());
+                        plotAreaView = _createPlotAreaView(_createPlotAreaDefinition(plotAreaOption, plotOptions), plotAreaViews.Count);
                         if (plotAreaView != null)
                         {
                             plotAreaViews.push(plotAreaView);
@@ -379,7 +379,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var plotAreaOption = new _PlotAreaOption(null, null) { row = plotIndex, column = columnPlotArea };
 
-                    plotAreaView = _createPlotAreaView(_createPlotAreaDefinition(plotAreaOption, new List<IPlotOption> { plotOptions[plotIndex] }), plotAreaViews.Count.toString());
+                    plotAreaView = _createPlotAreaView(_createPlotAreaDefinition(plotAreaOption, new List<IPlotOption> { plotOptions[plotIndex] }), plotAreaViews.Count);
 
                     if (plotAreaView != null)
                     {
@@ -391,9 +391,9 @@ namespace GrapeCity.DataVisualization.Chart
             return plotAreaViews;
         }
 
-        protected IPlotAreaView _createPlotAreaView(IPlotAreaDefinition plotAreaDefinition, string identity)
+        protected IPlotAreaView _createPlotAreaView(IPlotAreaDefinition plotAreaDefinition, int index)
         {
-            return plotAreaDefinition._createView(this, identity);
+            return plotAreaDefinition._createView(this, index);
         }
 
         private IPlotAreaDefinition _createPlotAreaDefinition(IPlotAreaOption plotAreaOption, List<IPlotOption> plotOptions)

@@ -44,10 +44,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (padding == null)
             {
                 padding = new _CoordinateSystemPaddingOption();
-                padding.right = _ValueOptionExtension._percentageValueOption(0);
-                padding.left = _ValueOptionExtension._percentageValueOption(0);
-                padding.top = _ValueOptionExtension._pixelValueOption(0);
-                padding.bottom = _ValueOptionExtension._pixelValueOption(0);
+                padding.right = _ValueOptionExtension._percentageValueOption(0, null);
+                padding.left = _ValueOptionExtension._percentageValueOption(0, null);
+                padding.top = _ValueOptionExtension._pixelValueOption(0, null);
+                padding.bottom = _ValueOptionExtension._pixelValueOption(0, null);
             }
             // A side left unset counts as 0 pixels.
             ValueOptionType _leftType = padding.left != null ? padding.left.type : ValueOptionType.Pixel;

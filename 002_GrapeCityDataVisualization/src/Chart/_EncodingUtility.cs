@@ -24,14 +24,14 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return null;
             }
-            if(option.order == SortOrder.None)
+            if(option.order == OrderType.None)
             {
                 return null;
             }
 
             if (option.field == null && option.aggregate == null)
             {
-                return new _SortDefinition(option.order == SortOrder.Ascending);
+                return new _SortDefinition(option.order == OrderType.Ascending);
             }
             var field = option.field != null ? option.field : baseField;
             if (field == null)
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
             var aggregate = _EnumExtension._toNonNullEnum(option.aggregate != null ? option.aggregate.Value : baseAggregate, Options.Aggregate.Sum);
-            return new _FieldSortDefinition(dataField, option.order == SortOrder.Ascending, aggregate);
+            return new _FieldSortDefinition(dataField, option.order == OrderType.Ascending, aggregate);
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ public class _EnumConverter : _JsonDeserializerConverter<int?>
         }
         // A string or number that matches no member of the enum type comes back null and is
         // reported below.
-        int? value = json._toEnumValueOrNull(_enumType);
+        int? value = _EnumExtension._toEnumValueOrNull(json, _enumType);
         if (value != null)
             return value;
 

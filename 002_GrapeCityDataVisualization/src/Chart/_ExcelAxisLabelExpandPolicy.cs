@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IRectangle _expand(ILineAxisView axisView)
         {
-            if (axisView._getDefinition()._orientation == AxisOrientation.Vertical)
+            if (axisView._getDefinition()._orientation == Orientation.Vertical)
                 return null;
 
             IRectangle labelsRect = null;

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _ExcelLegendInitializerBuilder()
 		{
 			name = "excel._ExcelLegendInitializerBuilder";
-			type = "_legendInitializerBuilder";
+			type = _BuildInLegendInitializerBuilderCollection._pluginType;
 			priority = 0;
 
 		}
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if((legend is _MergedValueLegendDataModel))
 				{
-					var definitions = (legend as _MergedValueLegendDataModel)._definitions.asArray();
+					var definitions = (legend as _MergedValueLegendDataModel)._definitions.asArray<IAggregateFieldEncodingLegendDefinition>();
 					return new _ExcelMergedValueLegendInitializer(legend as _MergedValueLegendDataModel, definitions);
 				}
 			}

@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public ILegendItemSortingPolicy build(ILegendDataModel model)
         {
-            if (model is IItemizedLegendDataModel && _LegendUtility._isType(model, LegendType.Glyph))
+            if (model is IItemizedLegendDataModel && _LegendUtility._isType(model, LegendType.Color))
             {
                 return this;
             }

@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				foreach (var view in dataPoints)
 				{
-					if (!view._isEmptyModel() && view._getPlotView()._getDefinition() == def._getPlotDefinition())
+					if (!view._isEmptyModel() && view._getPlotView()._getDefinition() == ((ILegendDefinition)def)._getPlotDefinition())
 					{
 						var legendkey = _buildLegendKey(view, def);
                         var pointViews = _mergedLegend._dataPointKeysMap._get(legendkey);

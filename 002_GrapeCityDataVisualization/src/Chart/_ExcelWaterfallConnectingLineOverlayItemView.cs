@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     double x0 = __getBarRectangleLeft(point1View, isHorizontallyReversed);
                     double y0 = (isVerticallyReversed) ? point1View._getBarRectangle().top : point1View._getBarRectangle().bottom;
-                    double x1 = (point2Model.waterfallType == _String.Empty) ? __getBarRectangleLeft(point2View, isHorizontallyReversed) : x0;
+                    double x1 = (point2Model.waterfallType == string.Empty) ? __getBarRectangleLeft(point2View, isHorizontallyReversed) : x0;
                     double y1 = (isVerticallyReversed) ? point2View._getBarRectangle().bottom : point2View._getBarRectangle().top;
                     return new _LineGraphicsShape(x0, y0, x1, y1, style);
                 }
@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
                     double x0 = (isHorizontallyReversed) ? point1View._getBarRectangle().left : point1View._getBarRectangle().right;
                     double y0 = __getBarRectangleTop(point1View, isVerticallyReversed);
                     double x1 = (isHorizontallyReversed) ? point2View._getBarRectangle().right : point2View._getBarRectangle().left;
-                    double y1 = (point2Model.waterfallType == _String.Empty) ? __getBarRectangleTop(point2View, isVerticallyReversed) : y0;
+                    double y1 = (point2Model.waterfallType == string.Empty) ? __getBarRectangleTop(point2View, isVerticallyReversed) : y0;
                     return new _LineGraphicsShape(x0, y0, x1, y1, style);
                 }
             }

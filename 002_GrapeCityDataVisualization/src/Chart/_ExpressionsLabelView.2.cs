@@ -73,7 +73,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
         IPoint anchor;
         double remark;
 
-        if (this._option.placement == Options.AnnotationPosition.Off)
+        if (this._option.placement == Options.LinePlacement.Start)
         { // 自由锚点，使用(xs[0], ys[0])作为锚点
             anchor = line[0];
             remark = ys[0];
@@ -102,9 +102,9 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
         {
             if (!cartesianGroupView._getCartesianPlotView()._isSwapedAxes())
             { // 不翻转
-                if (this._option.placement != Options.AnnotationPosition.Off)
+                if (this._option.placement != Options.LinePlacement.Center)
                 { // 靠边
-                    if ((this._option.placement == Options.AnnotationPosition.Start) ==
+                    if ((this._option.placement == Options.LinePlacement.Start) ==
                         ((cartesianGroupView._xAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
                     {
                         anchor.y = rectangle.bottom;
@@ -116,9 +116,9 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
                 }
                 // 距离边的偏移量
                 double offset = 0;
-                if (this._option.position != Options.AnnotationPosition.Off)
+                if (this._option.position != Options.AnnotationPosition.Center)
                 { // 靠边
-                    if ((this._option.position == Options.AnnotationPosition.Start) ==
+                    if ((this._option.position == Options.AnnotationPosition.Outside) ==
                         ((cartesianGroupView._yAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
                     {
                         offset = -rectangle.width / (double)2;
@@ -139,9 +139,9 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
             }
             else
             {
-                if (this._option.placement != Options.AnnotationPosition.Off)
+                if (this._option.placement != Options.LinePlacement.Center)
                 { // 靠边
-                    if ((this._option.placement == Options.AnnotationPosition.Start) == ((cartesianGroupView._xAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
+                    if ((this._option.placement == Options.LinePlacement.Start) == ((cartesianGroupView._xAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
                     {
                         anchor.x = rectangle.left;
                     }
@@ -152,9 +152,9 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
                 }
 
                 double offset = 0;
-                if (this._option.position != Options.AnnotationPosition.Off)
+                if (this._option.position != Options.AnnotationPosition.Center)
                 { // 靠边
-                    if ((this._option.position == Options.AnnotationPosition.Start) ==
+                    if ((this._option.position == Options.AnnotationPosition.Outside) ==
                         ((cartesianGroupView._yAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
                     {
                         offset = rectangle.height / (double)2;
@@ -225,7 +225,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
     IStyle _getTextStyle()
     {
         var textStyleOption = this._option.textStyle;
-        var overlayDefinition = this._cartesianFunctionalTrendlineOverlayItemView()._cartesianTrendlineOverlayView()._getDefinition();
+        var overlayDefinition = this._cartesianFunctionalTrendlineOverlayItemView()._cartesianTrendlineOverlayView()._trendlineOverlayDefinition();
         var textStylePolicy = _BuildInTrendlineExpressionTextStylePolicyBuilderCollection._defaultBuildInTrendlineExpressionTextStylePolicyBuilders()
                          ._trendlineExpressionTextStylePolicy(overlayDefinition._getPlotDefinition()._plotConfigOption.plugins, overlayDefinition._pluginCollection);
         return textStylePolicy._getTextStyle(textStyleOption, this._cartesianFunctionalTrendlineOverlayItemView());
@@ -245,7 +245,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
     IPoint _getAnchorPoint(IRectangle rectangle, IPoint origin, Options.AnnotationPosition position)
     {
         IPoint center = rectangle.center;
-        if (position == Options.AnnotationPosition.Off)
+        if (position == Options.AnnotationPosition.Center)
         {
             return center;
         }
@@ -271,7 +271,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
     };
 
         var index = this._getNearestPointIndex(points, origin);
-        if (position != Options.AnnotationPosition.Start)
+        if (position != Options.AnnotationPosition.Outside)
         {
             return corners.get(index);
         }

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var dataField = dataSchema._getDataField(field);
                     if (dataField != null)
                     {
-                        var nonNullAggregate = _NativeExtension._toNonNullEnum(aggregate, Aggregate.None);
+                        var nonNullAggregate = _EnumExtension._toNonNullEnum(aggregate, Aggregate.None);
                         return new _FieldSortDefinition(dataField, option.order == OrderType.Ascending, nonNullAggregate);
                     }
                 }

@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			get
 			{
-				return GrapeCity.DataVisualization.TypeScript.AnyTypeUtility._toStringOrNull(this._innerProperty(__CartesianCacheDataSKU.TEXT, this._option().text, true));
+				return _AnyTypeUtility._toStringOrNull(this._innerProperty("text", this._option().text, true));
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var rectangleBoxTextSymbolAnnotation = this._rectangleBoxTextSymbolAnnotation();
 			if (this._proxy() != null)
 			{
-				var result = this._proxy().get(__CartesianCacheDataSKU.TEXT, true);
+				var result = this._proxy().get("text", true);
 				if (result != null)
 				{
 					if (result.value == null)
@@ -174,7 +174,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var textBoxAnnotation = this._rectangleBoxTextSymbolAnnotation();
 			if (autoGroupAlign.HasValue)
 			{
-				textBoxAnnotation.hAlign = GrapeCity.DataVisualization.Options._EnumExtension._toNonNullEnum<GrapeCity.DataVisualization.Options.AnnotationAlign>(autoGroupAlign, hAlign);
+				textBoxAnnotation.hAlign = _EnumExtension._toNonNullEnum<GrapeCity.DataVisualization.Options.AnnotationAlign>(autoGroupAlign, hAlign);
 				return outterRect.clone() as GrapeCity.DataVisualization.Chart._RectangleShape;
 			}
 			GrapeCity.DataVisualization.Chart.IPoint innerCenter = innerRect.center;
@@ -211,7 +211,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override object _getRuleActionObject(string overlayItemPropertyName)
 		{
-			if (overlayItemPropertyName == (__CartesianCacheDataSKU.TEXT_STYLE))
+			if (overlayItemPropertyName == ("textStyle"))
 
 			{
 				return this.textStyle;

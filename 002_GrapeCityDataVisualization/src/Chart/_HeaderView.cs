@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected GrapeCity.DataVisualization.Options.IConfigOption _getDvConfigOption()
         {
-            return this._owner._getDvDefinition()._dvConfigOption;
+            return this._owner._getDefinition()._dvConfigOption;
         }
         public IShape _shape()
         {

@@ -52,9 +52,9 @@ namespace GrapeCity.DataVisualization.Chart
             if (hierarchicalFieldsDetailEncodingDefinition != null && hierarchicalFieldsDetailEncodingDefinition._dataFieldDefinitions.Count > 0)
             {
                 var dataFieldDefinitions = hierarchicalFieldsDetailEncodingDefinition._dataFieldDefinitions;
-                var queryGroupByOptions = new List<QueryGroupByOption>();
+                var queryGroupByOptions = new List<IQueryGroupByOption>();
 
-                var queryOrderByOptions = new List<QueryOrderByOption>();
+                var queryOrderByOptions = new List<IQueryOrderByOption>();
                 queryOrderByOptions.push(new QueryOrderByOption(hierarchicalFieldsDetailEncodingDefinition._dataSliceSortDefinition, dataFieldDefinitions.get(0)));
 
                 var nullDataField = new _NullDataField("null_", null);
@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
                     queryGroupByOptions.push(new QueryGroupByOption(new _GroupingDefinition(dataFieldDefinition, hierarchicalFieldsDetailEncodingDefinition._sortDefinition, null, null), null));
 
                 var valueField = aggregateValueEncodingDefinition._fieldDefinition;
-                var queryAggregateOptions = new List<QueryAggregateOption>();
+                var queryAggregateOptions = new List<IQueryAggregateOption>();
                 var aggregate = aggregateValueEncodingDefinition._aggregate ?? Aggregate.Sum;
                 var valueName = _EnumUtility._toStringFromAggregate(aggregate) + "_" + valueField._getFieldName();
 
@@ -80,7 +80,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 queryAggregateOptions.push(new QueryAggregateOption(valueField, aggregate, valueName));
 
-                var queryFilterOptions = new List<QueryFilterOption>();
+                var queryFilterOptions = new List<IQueryFilterOption>();
                 queryFilterOptions.push(_buildQueryFilterOptions().toArray());
 
                 var queryBuilder = _BuildInQueryBuilderCollection._defaultBuildInQueryBuilders()._dataSourceQuery(dataSource, null, _pluginCollection);

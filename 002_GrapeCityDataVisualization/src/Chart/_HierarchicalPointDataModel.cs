@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override string _valueDefinition()
         {
-            return _root()._plot()._getHierarchicalPlotDefinition()._getGenericEncodingsDefinition()._getAggregateValueEncodingDefinition()._getIdentifier();
+            return ((IIdentifierEncodingDefinition)_root()._plot()._getHierarchicalPlotDefinition()._getGenericEncodingsDefinition()._getAggregateValueEncodingDefinition())._getIdentifier();
         }
 
         public override int _depth()

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return new _HlocPlotView<IPlotListLayoutView>(
                     layoutView,
                     hlocPlotDefinition,
-                    plotData as ICartesianPlotDataModel);
+                    plotData as ICartesianPlotData);
             }
             return null;
         }

@@ -396,9 +396,9 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (a.type)
                 {
-                    case TrackerType.Line:
+                    case TrackerType.CrossY:
                         return this.calcLowLineTrackerLocation(a);
-                    case TrackerType.Band:
+                    case TrackerType.CrossX:
                         return new List<ITracker> { this.calcHighLineTrackerLocation(a) };
                     default:
                         break;

@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var rect = DrawingFactory.buildRectangle(region.leftTop.x, region.leftTop.y, region.size.width, region.size.height);
 			switch (option.type)
 			{
-				case TrackerType.line:
+				case TrackerType.Line:
 					{
 						var p0 = DrawingFactory.buildPoint(scaleValue, rect.top);
 						var p1 = DrawingFactory.buildPoint(scaleValue, rect.bottom);

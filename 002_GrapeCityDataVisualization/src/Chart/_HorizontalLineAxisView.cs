@@ -227,7 +227,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _layoutCategoryValueView()
         {
-            if (_categoryValueViews == null || _categoryValueViews.Count <= 0)
+            if (_categoryValueViews() == null || _categoryValueViews().Count <= 0)
             {
                 return;
             }
@@ -235,12 +235,12 @@ namespace GrapeCity.DataVisualization.Chart
             IAxisScaleModel scale = _scaleModel;
 
             y = _plotRect().top;
-            width = _plotRect().width / _categoryValueViews.Count;
+            width = _plotRect().width / _categoryValueViews().Count;
             height = _plotRect().height;
 
-            foreach (var categoryValueView in _categoryValueViews)
+            foreach (var categoryValueView in _categoryValueViews())
             {
-                double? scaleV = scale.value(categoryValueView._getTick());
+                double? scaleV = scale._value(categoryValueView._getTick());
                 if (scaleV != null && !double.IsNaN((double)scaleV))
                 {
                     var region = new _RectangleShape((double)scaleV - width / 2 + width / 2, y + height / 2, width, height, 0);
@@ -304,7 +304,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                         var unitLabelViewRect = DrawingFactory.buildRectangle(minX, minY, maxX - minX, maxY - minY);
 
-                        if (_orientation() == LayoutOrientation.Horizontal)
+                        if (_orientation() == Orientation.Horizontal)
                         {
                             var paddingLeft = unitLabelPadding == null || unitLabelPadding.left == null ? 0.0 : unitLabelPadding.left.value;
                             var paddingRight = unitLabelPadding == null || unitLabelPadding.right == null ? 0.0 : unitLabelPadding.right.value;
@@ -312,7 +312,7 @@ namespace GrapeCity.DataVisualization.Chart
                             unitLabelViewRect.left -= paddingLeft;
                             unitLabelViewRect.width += paddingLeft + paddingRight;
                         }
-                        else if (_orientation() == LayoutOrientation.Vertical)
+                        else if (_orientation() == Orientation.Vertical)
                         {
 
                             var paddingTop = unitLabelPadding == null || unitLabelPadding.top == null ? 0.0 : unitLabelPadding.top.value;

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override GrapeCity.DataVisualization.Options.HAlign _hAlign()
         {
-            IParallelCoordinateSystemDefinition parallelCoordinateSystemDefinition = (IParallelCoordinateSystemDefinition)this._owner._getCoordinateSystemView()._getDefinition();
+            IParallelCoordinateSystemDefinition parallelCoordinateSystemDefinition = (IParallelCoordinateSystemDefinition)this._owner._getCoordinateSystemView()._getCoordinateSystemDefinition();
             if (((parallelCoordinateSystemDefinition._getParallelAxisOption() == null ? 0 : 1) != 0 ? parallelCoordinateSystemDefinition._getParallelAxisOption().titlePosition : GrapeCity.DataVisualization.Options.TitlePosition.Start) != GrapeCity.DataVisualization.Options.TitlePosition.Start)
             {
                 return GrapeCity.DataVisualization.Options.HAlign.Left;

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				return new _RadialTrackArea(option, region, region0);
 			}
-			else if (option.type == TrackerType.line)
+			else if (option.type == TrackerType.Line)
 			{
 				var scaleValue = this._scaleValue;
 				return new _RadialTrackLine(option, region0.center.x, region0.center.y, scaleValue, region0.startAngle, region0.sweepAngle, region0);

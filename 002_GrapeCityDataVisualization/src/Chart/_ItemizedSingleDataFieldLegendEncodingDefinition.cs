@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _ItemizedSingleDataFieldLegendEncodingDefinition : _BaseAggregateFieldEncodingLegendDefinition<IAggregateFieldLegendEncodingDefinition>
     {
         public _ItemizedSingleDataFieldLegendEncodingDefinition(IPlotDefinition plotDefinition, LegendType legendType, IAggregateFieldLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, legendType, _LegendVisualType.pseudo3DRect, encodingDefinition)
+            : base(plotDefinition, legendType, _LegendVisualType.Itemized, encodingDefinition)
         {
         }
 

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return null;
                 }
-                return new _ItemizedSingleDataFieldLegendEncodingDefinition(plotDefinition, legendType, fieldDefinition, aggregate._toNonNullEnum(Options.Aggregate.Unique), sortDefinition);
+                return new _ItemizedSingleDataFieldLegendEncodingDefinition(plotDefinition, legendType, fieldDefinition, aggregate._toNonNullEnum(Options.Aggregate.None), sortDefinition);
             }
             return null;
         }

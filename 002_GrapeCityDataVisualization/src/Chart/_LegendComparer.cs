@@ -17,29 +17,29 @@ namespace GrapeCity.DataVisualization.Chart
                 if (bT == 0)
                     return 1;
 
-                if (aT == Options.LegendType.Ordinary && bT == Options.LegendType.Ordinary) //都是Ordinary不排序
+                if (aT == Options.LegendType.Shape && bT == Options.LegendType.Shape) //都是Shape不排序
                     return 0;
-                if (aT == Options.LegendType.Ordinary)
+                if (aT == Options.LegendType.Shape)
                     return -1;
-                if (bT == Options.LegendType.Ordinary)
+                if (bT == Options.LegendType.Shape)
                     return 1;
 
-                //重复a maximum b maximum
-                if (aT == Options.LegendType.Maximum && bT == Options.LegendType.Maximum) //a, b都为Maximum不排序
+                //重复a size b size
+                if (aT == Options.LegendType.Size && bT == Options.LegendType.Size) //a, b都为Size不排序
                     return 0;
 
-                if (aT == Options.LegendType.Maximum)
+                if (aT == Options.LegendType.Size)
                     return -1;
-                if (bT == Options.LegendType.Maximum)
+                if (bT == Options.LegendType.Size)
                     return 1;
 
-                //重复a minimum b minimum
-                if (aT == Options.LegendType.Minimum && bT == Options.LegendType.Minimum) //a, b都为Minimum不排序
+                //重复a overlay b overlay
+                if (aT == Options.LegendType.Overlay && bT == Options.LegendType.Overlay) //a, b都为Overlay不排序
                     return 0;
 
-                if (aT == Options.LegendType.Minimum)
+                if (aT == Options.LegendType.Overlay)
                     return -1;
-                if (bT == Options.LegendType.Minimum)
+                if (bT == Options.LegendType.Overlay)
                     return 1;
             }
             return 0;

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IScrollableContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
         {
-            var view = this._owner._dvView();
+            var view = this._owner._getPlotAreaView()._getDvView();
             if (view != default)
                 return _ScrollUtility._buildScrollableContainer(this
                 , view

@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     _OptionUtility._applyBackgroundStyleOption(style, selectedStyle);
                 }
-                else if (legendSymbolView._legendItemView().relatedModels().Count > 0)
+                else if (legendSymbolView._legendItemView()._getRelatedViewCount() > 0)
                 {
                     _OptionUtility._applyBackgroundStyleOption(style, unselectedStyle);
                 }

@@ -300,7 +300,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var legendItemDataModel = this._legendItemView()._data;
             DataValueType value = null;
-            if (_LegendUtility._isType(legendItemDataModel._getIItemizedLegendDataModel(), LegendType.Discrete))
+            if (_LegendUtility._isType(legendItemDataModel._getIItemizedLegendDataModel(), LegendType.Shape))
             {
                 if (legendItemDataModel is IValueLegendItemDataModel)
                 {

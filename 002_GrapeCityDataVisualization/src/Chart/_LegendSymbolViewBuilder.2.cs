@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public ILegendSymbolView _buildLegendSymbolView(ILegendItemView legendItemView, IPlotDefinition plotDefinition)
         {
-            if (_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.DataPoint))
+            if (_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.BackgroundColor))
             {
                 return new _BackgroundColorLegendSymbolView(legendItemView, null, _BackgroundColorLegendStyleBuilder._defaultLegendSymbolStyleBuilder());
             }

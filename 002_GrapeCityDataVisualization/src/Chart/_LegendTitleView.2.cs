@@ -229,7 +229,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private string _getTitle()
         {
-            return this._legendView().title;
+            return this._legendView()._getTitle();
         }
 
         protected override IPaddingOption _paddings()

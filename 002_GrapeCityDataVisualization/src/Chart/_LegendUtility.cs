@@ -90,29 +90,29 @@ namespace GrapeCity.DataVisualization.Chart
     /// </summary>
     public static _LegendKind _typeToKind(LegendType legendType)
     {
-      if (legendType == LegendType.Default)
+      if (legendType == LegendType.BackgroundColor)
       {
-        return _LegendKind.Default;
+        return _LegendKind.BackgroundColor;
       }
-      if (legendType == LegendType.Colors)
+      if (legendType == LegendType.Color)
       {
-        return _LegendKind.Color;
+        return _LegendKind.PlotColor;
       }
-      if (legendType == LegendType.Marker)
+      if (legendType == LegendType.Shape)
       {
-        return _LegendKind.Dot;
+        return _LegendKind.PlotShape;
       }
-      if (legendType == LegendType.Lines)
+      if (legendType == LegendType.Overlay)
       {
-        return _LegendKind.Line;
+        return _LegendKind.OverlayColor;
       }
-      if (legendType == LegendType.LevelColors)
+      if (legendType == LegendType.Lightness)
       {
-        return _LegendKind.Hybrid;
+        return _LegendKind.Lightness;
       }
-      if (legendType == LegendType.Range)
+      if (legendType == LegendType.Size)
       {
-        return _LegendKind.Continuous1;
+        return _LegendKind.PlotSize;
       }
       throw new RuntimeError(ErrorCode.Invalid_partition_type, new object[] { });
     }
@@ -724,7 +724,7 @@ namespace GrapeCity.DataVisualization.Chart
               }
               // This check is separate from the point check above, so one model could contribute
               // to both.
-              if (relatedModel.type == _VisualModelType.Series)
+              if (relatedModel.type == ElementType.Series)
               {
                 var seriesModel = (ISeriesModel)(relatedModel);
                 if (isSelected == null)

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public _LightnessLegendDefinition(
             IPlotDefinition plotDefinition, LegendType legendType, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition, ILightnessLegendArgumentsOption argumentsOption
-            ) : base(plotDefinition, legendType, _LegendVisualType.gradual, encodingDefinition)
+            ) : base(plotDefinition, legendType, _LegendVisualType.Linear, encodingDefinition)
         {
             this._argumentsOption = argumentsOption;
         }

@@ -24,8 +24,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             foreach (var pointView in pointViews)
             {
-                var value = pointView._getAggregateValue(this._definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), this._definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
-                if (value != null && !value.IsNaN())
+                double? value = pointView._getAggregateValue(this._definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), this._definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
+                if (value != null && !Functions.isNaN(value))
                 {
                     if (min > value)
                         min = value.Value;

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IOverlayView _buildOverlayView(IPlotView plotView)
         {
-            if (this._getLineOverlayOption().type == Options.OverlayOption.TypeName.Param[0])
+            if (this._getLineOverlayOption().type == "line")
             {
                 if (plotView as ITextCartesianPlotView == null)
                 {

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (label != null && label != "")
             {
                 var annotationOverlayOption = theOverlayView._annotationStyle();
-                var data = new _DataLineStyle(annotationOverlayOption);
+                var data = new _LineGaugeAnnotationLegendSymbolStyleBuilder(annotationOverlayOption);
                 var stringFormatter = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, legend._getDefinition()._pluginCollection);
                 return new List<ILegendItemDataModel> { new _OverlayAnnotationLegendItemDataModel(
                      legend,

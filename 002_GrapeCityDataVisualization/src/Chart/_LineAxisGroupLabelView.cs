@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			get
 			{
-				if (_getAxisView()._getScaleType() == _ScaleType.time)
+				if (_getAxisView()._getScaleType() == ValueScaleType.Date)
 				{
 					var content = _getLabelFromTemplate();
 					if(content != null)

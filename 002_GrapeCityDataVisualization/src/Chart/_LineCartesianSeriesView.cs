@@ -228,7 +228,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (categoryValue == null)
                     continue;
 
-                if (pointView._dataScaleFilteredType != _DataScaleFilteredType.excludingYAll)
+                if (pointView._dataScaleFilteredType != _DataScaleFilteredType.FilterOut)
                 {
                     if (curves.Count == targetIndex)
                         curves.push(new List<ISymbolCartesianPointView>());

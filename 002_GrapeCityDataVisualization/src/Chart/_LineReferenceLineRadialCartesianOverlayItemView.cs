@@ -40,11 +40,11 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         // Index 0 holds the outer point and index 1 the inner one, both offset
                         // from the plot centre (cx, cy).
-                        _Utility._assignValueToArray(___xs, 0, Math.cos(thetaRad) * rx.Value + cx);
-                        _Utility._assignValueToArray(___ys, 0, Math.sin(thetaRad) * rx.Value + cy);
+                        _Utility._assignValueToArray(___xs, 0, Math.cos(thetaRad) * rx.Value + cx, 0);
+                        _Utility._assignValueToArray(___ys, 0, Math.sin(thetaRad) * rx.Value + cy, 0);
 
-                        _Utility._assignValueToArray(___xs, 1, Math.cos(thetaRad) * ry2.Value + cx);
-                        _Utility._assignValueToArray(___ys, 1, Math.sin(thetaRad) * ry2.Value + cy);
+                        _Utility._assignValueToArray(___xs, 1, Math.cos(thetaRad) * ry2.Value + cx, 0);
+                        _Utility._assignValueToArray(___ys, 1, Math.sin(thetaRad) * ry2.Value + cy, 0);
                     }
                 }
 

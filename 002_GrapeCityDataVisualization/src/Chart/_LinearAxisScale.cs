@@ -280,6 +280,21 @@ namespace GrapeCity.DataVisualization.Chart
             return Math.ceil(range / unit) + 1;
         }
 
+        protected virtual double _calculateMajorUnit(double actualRange, double tickNumber)
+        {
+            return this._policy.calculateMajorUnit(actualRange, tickNumber);
+        }
+
+        protected virtual double _createNiceMinValue(double minValue, double unit)
+        {
+            return this._policy.calculateNiceMin(minValue, unit);
+        }
+
+        protected virtual double _createNiceMaxValue(double maxValue, double unit)
+        {
+            return this._policy.calculateNiceMax(maxValue, unit);
+        }
+
         protected List<double> _createTicks(double? min, double? max, double unit, double precision)
         {
             var result = new List<double>();

@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
 		private double _convertPercentage(double? value)
 		{
 			double percent = default;
-			if (_Utility._hasValue(value) == false)
+			if (value.HasValue == false)
 			{
 				return 0;
 			}

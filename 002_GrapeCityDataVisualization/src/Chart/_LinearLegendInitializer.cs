@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _apply(IPlotAreaView plotAreaView)
         {
-            if (_LegendUtility._isType(_legend, LegendType.ColorLinear))
+            if (_LegendUtility._isType(_legend, LegendType.Color))
             {
                 _applyColorLinear(plotAreaView);
             }
@@ -117,7 +117,7 @@ namespace GrapeCity.DataVisualization.Chart
         private string _getCSS(IPlotAreaView plotAreaView)
         {
             var colorIterator = _getColorIterator(plotAreaView);
-            var color = colorIterator._next();
+            var color = colorIterator._next(true);
 
             while (color != null)
             {
@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return (color as _CssColor).color;
                 }
 
-                color = colorIterator._next();
+                color = colorIterator._next(true);
             }
 
             return null;
@@ -134,7 +134,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private void _updateGradient2(List<IColorStop> stops, ILegendGradientOption gradientLegendOption)
         {
-            var scale = new _LinearAxisScale(null, null, false, false, _YLinearAxisScalePolicy._yLinearAxisScalePolicy);
+            var scale = new _LinearAxisScale(null, null, false, false, _YLinearAxisScalePolicy._yLinearAxisScalePolicy, null);
             List<double> range = new List<double> { 0 };
             if (gradientLegendOption != null)
             {

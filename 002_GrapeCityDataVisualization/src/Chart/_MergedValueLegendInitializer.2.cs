@@ -108,14 +108,14 @@ namespace GrapeCity.DataVisualization.Chart
                 _applyColor(plotAreaView);
             }
 
-            // ShowLine legends get colors as well, and a legend that has both Color and ShowLine
+            // Size legends get colors as well, and a legend that has both Color and Size
             // runs the color pass twice, taking fresh iterator colors the second time.
-            if (_LegendUtility._isType(_mergedLegend, LegendType.ShowLine))
+            if (_LegendUtility._isType(_mergedLegend, LegendType.Size))
             {
                 _applyColor(plotAreaView);
             }
 
-            if (_LegendUtility._isType(_mergedLegend, LegendType.Symbol))
+            if (_LegendUtility._isType(_mergedLegend, LegendType.Shape))
             {
                 _applyShape();
             }

@@ -122,11 +122,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_DataValueTypeUtility._isNumber(valueType))
                     {
-                        formatText = stringFormating.defaultFormat(DataType.DOUBLE, false);
+                        formatText = stringFormating.defaultFormat(DataType.Number, false);
                     }
                     else if (_DataValueTypeUtility._isDate(valueType))
                     {
-                        formatText = stringFormating.defaultFormat(DataType.DATE_TIME, false);
+                        formatText = stringFormating.defaultFormat(DataType.Date, false);
                     }
                 }
             }

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return _MatrixUtility._transformPoint(matrix, box.center, null);
             }
             var vertexes = _MatrixUtility._transformPoints(matrix, _getVertexes(box));
-            if (position == AnnotationPosition.Top)
+            if (position == AnnotationPosition.Outside)
             {
                 return _f1(vertexes, info.yDir);
             }

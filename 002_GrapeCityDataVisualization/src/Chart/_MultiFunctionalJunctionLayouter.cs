@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
             var vertexes = _MatrixUtility._transformPoints(matrix, _getVertexes(box));
             var xAxisValues = vertexes.map(p => p.x);
             var yAxisValues = vertexes.map(p => p.y);
-            if (position == AnnotationPosition.Top)
+            if (position == AnnotationPosition.Outside)
             {
                 var result = _Vector2dUtility._farthestPoint(xAxisValues, yAxisValues, info.yDir);
                 return DrawingFactory.buildPoint(result._x, result._y);

@@ -157,7 +157,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public System.Collections.Generic.List<string> _getColorNames()
         {
-            return _Utility._getPropertyNames(_entries);
+            return _Utility._getPropertyNames(_entries, false);
         }
         public static readonly _NamedNativeColor _namedNativeColor = new _NamedNativeColor();
     }

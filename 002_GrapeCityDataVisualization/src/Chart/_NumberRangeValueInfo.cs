@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (format == null)
                 {
-                    format = _stringFormatting.defaultFormat(DataType.Double, true);
+                    format = _stringFormatting.defaultFormat(DataType.Number, true);
                 }
 
                 return _stringFormatting.format(format, _DataValueTypeUtility._fromNumberOrNull(_lower), type) + "-" + _stringFormatting.format(format, _DataValueTypeUtility._fromNumberOrNull(_upper), type);

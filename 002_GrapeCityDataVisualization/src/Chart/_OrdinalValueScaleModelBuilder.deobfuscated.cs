@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart {
         }
         public override ValueScaleType type {
             get {
-                return ValueScaleType.Number;
+                return ValueScaleType.Ordinal;
             }
         }
         public override double? _getTickNumber() {

@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <returns></returns>
         public _LegendVisualType _getVisualType()
         {
-            return _LegendVisualType.ItemsVisual;
+            return _LegendVisualType.Itemized;
         }
 
         /// <summary>

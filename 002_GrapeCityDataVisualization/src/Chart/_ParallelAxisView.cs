@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
 		/// <param name="categoryValue">The category value model.</param>
 		/// <param name="dimension">The dimension.</param>
 		public _ParallelAxisView(IParallelPlotView plotView, IAxisOption option, IParallelCategoryValueModel categoryValue, IDimension dimension)
-			: base(plotView, option, new _LinearAxisScale(scalePolicy: new _BaseLinearAxisScalePolicy()))
+			: base(plotView, option, new _LinearAxisScale(null, null, false, false, new _BaseLinearAxisScalePolicy(), null))
 		{
 			this._styleClass = "";
 			this._categoryValue = categoryValue;

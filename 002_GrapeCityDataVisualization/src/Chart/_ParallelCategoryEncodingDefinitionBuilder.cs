@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     filterDefinition = _FilterDefinitionBuilder._defaultFilterDefinitionBuilder._buildFilterDefinition(categoryOption.filter, plotDefinition._dataSchema);
                 }
-                var sortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(categoryOption.sort, plotDefinition._dataSchema, dataFieldDefinition._dataField._name, null);
+                var sortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(categoryOption.sort, plotDefinition._dataSchema, dataFieldDefinition._getDataField()._name, null);
                 return new _ParallelCategoryEncodingDefinition(plotDefinition, dataFieldDefinition, categoryOption.excludeNulls, filterDefinition, sortDefinition);
             }
             return null;

@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var dataSource = this._dataSource;
 
-			var orderBy = new List<IQueryOrderByOption>();
+			var orderBy = new List<QueryOrderByOption>();
 			orderBy.push(new QueryOrderByOption(this.bwm._dataSliceSortDefinition, this.bwm._dataFieldDefinition));
 
 			this._categoryValues = this._createCategoryValues(dataSource, this._valueDefinition).toArray();
@@ -84,7 +84,7 @@ namespace GrapeCity.DataVisualization.Chart
 				);
 			}
 
-			var aggregate = new List<IQueryAggregateOption>();
+			var aggregate = new List<QueryAggregateOption>();
 			var valueField = this._valueDefinition._fieldDefinition;
 			var aggregateKind = this._valueDefinition._aggregate ?? Aggregate.Sum;
 			var valueKey = _EnumUtility._toStringFromAggregate(aggregateKind) + "(" + valueField._getFieldName();
@@ -201,7 +201,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			var filter = !(categoryDefinition._excludeNulls == false) ? _FilterDefinition._categoryFilter : null;
 
-			var orderBy = new List<IQueryOrderByOption>();
+			var orderBy = new List<QueryOrderByOption>();
 			orderBy.push(new QueryOrderByOption(categoryDefinition._dataSliceSortDefinition, categoryField));
 
 			var groupBy = new List<IQueryGroupByOption>();

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 			double height = (double)rectangle.height;
 
 			double verticalViewSize = this._owner._getVerticalViewSize();
-			return _ScrollUtility._buildScrollableContainer(this, this._owner, rectangle, rectangle, DrawingFactory.buildSize(width / horizontalViewSize, height / verticalViewSize), horizontalScrollbarVisible, verticalScrollbarVisible);
+			return _ScrollUtility._buildScrollableContainer(this, this._owner._getLayoutView()._getPlotAreaView()._getDvView(), rectangle, rectangle, DrawingFactory.buildSize(width / horizontalViewSize, height / verticalViewSize), horizontalScrollbarVisible, verticalScrollbarVisible);
 		}
 
 		public override void _scrollTo(double x, double y)

@@ -2,6 +2,7 @@ using GrapeCity.DataVisualization.Options;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -29,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.Shape))
             {
-                if (!_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.SeriesColor))
+                if (!_LegendUtility._isType(legendItemView._data._getIItemizedLegendDataModel(), LegendType.Color))
                 {
                     pointViewColor = _LegendUtility._getRelatedPointViewsColor(legendSymbolView);
                 }

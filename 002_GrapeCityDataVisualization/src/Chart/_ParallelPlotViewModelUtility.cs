@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public static IParallelSeriesModel _toParallelSeriesModel(IViewModel model)
         {
-            if (!model.hasInterface(typeof(IParallelSeriesModel)))
+            if (!(model is IParallelSeriesModel))
             {
                 return null;
             }
@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static IParallelPointModel _toParallelPointModel(IViewModel model)
         {
-            if (!model.hasInterface(typeof(IParallelPointModel)))
+            if (!(model is IParallelPointModel))
             {
                 return null;
             }

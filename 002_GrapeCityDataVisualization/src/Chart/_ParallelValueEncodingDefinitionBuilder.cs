@@ -14,10 +14,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (option as IFieldsValueEncodingOption != null)
             {
                 var parallelOption = option as IFieldsValueEncodingOption;
-                _fields = _EscapedCharacterStringUtility._split(parallelOption.field);
+                _fields = _EscapedCharacterStringUtility._split(parallelOption.field, ",");
                 _label = parallelOption.label;
 
-                var labels = _label == null ? new List<string>() : _EscapedCharacterStringUtility._split(_label);
+                var labels = _label == null ? new List<string>() : _EscapedCharacterStringUtility._split(_label, ",");
 
                 var dataFieldDefinitions = new List<IDataFieldDefinition>();
                 for (int i = 0; i < _fields.Count; i++)
@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (dataFieldDefinitions.Count > 1)
                 {
-                    return new _ParallelValueEncodingDefinition(plotDefinition, dataFieldDefinitions, parallelOption.excludeNulls, filterDefinition, _label);
+                    return new _ParallelValueEncodingDefinition(dataFieldDefinitions, parallelOption.excludeNulls, filterDefinition, _label);
                 }
             }
             return null;

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static IPlotModel _toPlotModel(IViewModel model)
         {
             if (
-                model.queryInterface(IPlotModel._rtIPlotModel) == null
+                !(model is IPlotModel)
                 )
             {
                 return null;
@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static IPlotView _toPlotView(IViewModel model)
         {
             if (
-                model.queryInterface(IPlotView._rtIPlotView) == null
+                !(model is IPlotView)
                 )
             {
                 return null;
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static ISeriesView _toSeriesView(IViewModel model)
         {
             if (
-                model.queryInterface(ISeriesView._rtISeriesView) == null
+                !(model is ISeriesView)
                 )
             {
                 return null;
@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static IPointView _toPointView(IViewModel model)
         {
             if (
-                model.queryInterface(IPointView._rtIPointView) == null
+                !(model is IPointView)
                 )
             {
                 return null;

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// Only Straight and Axis trackers are built; any other tracker type yields null.
+        /// Only CrossX and CrossY trackers are built; any other tracker type yields null.
         /// </summary>
         protected override ITracker _getTrackerWithOption(ITrackerOption option)
         {
@@ -52,10 +52,10 @@ namespace GrapeCity.DataVisualization.Chart
             var startAngle = categoryAxis._startAngle();
             var sweep = categoryAxis._sweep;
             var center = cartesianGroupView._getCartesianPlotView()._getCenter();
-            // Straight tracker: swapped axes give an arc through the point's angle value;
+            // CrossX tracker: swapped axes give an arc through the point's angle value;
             // otherwise it is a spoke along the point's angle, from the inner radius out to the
             // outer radius.
-            if (option.type == TrackerType.Straight)
+            if (option.type == TrackerType.CrossX)
             {
                 if (_getSwapAxes())
                 {
@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return new _TrackStraightLine(option, start, end, _shape() as _RectangleShape);
                 }
             }
-            else if (option.type == TrackerType.Axis)
+            else if (option.type == TrackerType.CrossY)
             {
                 if (_getSwapAxes())
                 {

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             get
             {
                 IAxisView axisView = this._getAxisView();
-                if (axisView._getScaleType() == ScaleType.Ordinal)
+                if (axisView._getScaleType() == Options.ValueScaleType.Ordinal)
                 {
                     IDimensionValue dimensionValueByTick = this._getDimensionValueByTick(this.tick, axisView);
                     if (dimensionValueByTick != null)

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _RadialBarDataLabelViewExGroup(List<_RadialBarDataLabelViewEx> items)
         {
-            Debug.assert(items != null && items.Count > 0);
+            System.Diagnostics.Debug.Assert(items != null && items.Count > 0);
             _items = items;
             var sweep = 0d;
             foreach (var item in items)
@@ -137,7 +137,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static void _setLabelInfos(List<_RadialBarDataLabelViewEx> labels, List<_LabelPositionInformation> informations)
         {
-            Debug.assert(labels != null && informations != null && labels.Count == informations.Count);
+            System.Diagnostics.Debug.Assert(labels != null && informations != null && labels.Count == informations.Count);
             if (labels != null)
             {
                 var count = labels.Count;
@@ -269,8 +269,8 @@ namespace GrapeCity.DataVisualization.Chart
                         label._updateLabelInformation(posInfo.rotatedRectangle, radius, angle, posInfo.linePoints, posInfo.connectionPoint);
                         return LayoutHelper.__getPositionlabelResult(
                             label.intersectWith(posInfo, otherLabels)
-                                ? PositionLabelResultCode.CanRetry
-                                : PositionLabelResultCode.Found, true);
+                                ? PositionLabelResultCode.Overlap
+                                : PositionLabelResultCode.Success, true);
                     }
 
                     if (label._isInOrder(posInfo, otherLabels, pieCenter, clockwise))
@@ -278,19 +278,19 @@ namespace GrapeCity.DataVisualization.Chart
                         if (label.intersectWith(posInfo, otherLabels) == false)
                         {
                             label._updateLabelInformation(posInfo.rotatedRectangle, radius, angle, posInfo.linePoints, posInfo.connectionPoint);
-                            return LayoutHelper.__getPositionlabelResult(PositionLabelResultCode.Found, true);
+                            return LayoutHelper.__getPositionlabelResult(PositionLabelResultCode.Success, true);
                         }
 
                         if (allowRetry == true)
                         {
                             label._updateLabelInformation(posInfo.rotatedRectangle, radius, angle, posInfo.linePoints, posInfo.connectionPoint);
-                            return LayoutHelper.__getPositionlabelResult(PositionLabelResultCode.CanRetry, true);
+                            return LayoutHelper.__getPositionlabelResult(PositionLabelResultCode.Overlap, true);
                         }
                     }
                 }
             }
 
-            return LayoutHelper.__getPositionlabelResult(PositionLabelResultCode.PositionOut, false);
+            return LayoutHelper.__getPositionlabelResult(PositionLabelResultCode.NoSpace, false);
         }
 
         private void _spreadLabels(IRectangle viewRect, IPoint pieCenter, _LabelLayoutInfo layoutOption, List<_RadialBarDataLabelViewEx> labels, bool clockwise, _RadialBarDataLabelViewEx middle, List<ICondition> conditions)

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _RadialBarNativeDataLabelLayoutPlugin()
         {
             this.name = "RadialBarNativeDataLabelLayout";
-            this.type = Constants.BUILDDATALABELLAYOUT;
+            this.type = _BuildInNativeDataPointLabelLayoutBuilderCollection._pluginType;
             this.priority = 5.0;
         }
         public IPlotDataLabelViewListLayoutPolicy _buildDataLabelLayout(IPlotView plotView)
@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var barPlotView = plotView as IBarCartesianPlotView;
                     var axisMode = barPlotView._getAxisMode();
-                    if ((axisMode == AxisMode.Radial) || (axisMode == AxisMode.Mixed))
+                    if ((axisMode == AxisMode.Radial) || (axisMode == AxisMode.Polygonal))
                     {
                         return new _RadialCartesianPlotDataLabelViewListLayoutPolicy<ICartesianPlotView>(barPlotView);
                     }
@@ -54,11 +54,11 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == Constants.BUILDDATALABELLAYOUT)
+            if (name == _BuildInNativeDataPointLabelLayoutBuilderCollection._pluginType)
             {
                 return this;
             }
-            else if (name == Constants.PLUGIN)
+            else if (name == "plugin")
             {
                 return this;
             }

@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
             var path = _PathUtility._buildDonutSegmentWithBorderRadius(cx, cy, radius, radius2, startAngle, endAngle, borderRadiusOption);
             if (path != null)
             {
-                return new _PathGraphicsShape(path, PathFillType.Default, LineCap.Default, LineJoin.Default, _buildStyle(pointView), null, null);
+                return new _PathGraphicsShape(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Miter, _buildStyle(pointView), null, null);
             }
 
             return new _DonutGraphicsShape(cx, cy, radius, radius2, startAngle, endAngle, _buildStyle(pointView), null, null);

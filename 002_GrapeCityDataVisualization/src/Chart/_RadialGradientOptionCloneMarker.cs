@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var elems = new List<IColorStopOption>();
                 foreach (var v in source.colorStops)
                 {
-                    elems.push(v == null ? null : _ColorStopOptionCloneMarker._colorStopOptionCloneMarker._cloneOf(v));
+                    elems.push(v == null ? null : _ColorStopOptionCloneMaker._colorStopOptionCloneMaker._cloneOf(v));
                 }
                 result.colorStops = elems;
             }
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var elems = new List<IGradientPositionOption>();
                 foreach (var v in source.position)
                 {
-                    elems.push(v == null ? null : _GradientPositionOptionCloneMarker._gradientPositionOptionCloneMarker._cloneOf(v));
+                    elems.push(v == null ? null : _GradientPositionOptionCloneMaker._gradientPositionOptionCloneMaker._cloneOf(v));
                 }
                 result.position = elems;
             }

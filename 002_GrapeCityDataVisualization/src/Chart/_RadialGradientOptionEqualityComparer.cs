@@ -23,8 +23,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             return (
                 (s.type == t.type)
-                && _GradientPositionOptionEqualityComparer._arrayOfGradientPositionOptionEqualityComparer._equalsWith(s.position, t.position)
-                && _ColorStopOptionEqualityComparer._arrayOfColorStopOptionEqualityComparer._equalsWith(s.colorStops, t.colorStops)
+                && _GradientPositionOptionEqualityComparer._gradientPositionOptionArrayEqualityComparer._equalsWith(s.position, t.position)
+                && _ColorStopOptionEqualityComparer._colorStopOptionArrayEqualityComparer._equalsWith(s.colorStops, t.colorStops)
                 && (s.extentKeyword == t.extentKeyword)
             );
         }

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
             _option = option;
             _plotview = plotView;
 
-            _lines = StringExtension.split(content.text, Constants.newLine);
+            _lines = StringExtension.split(content.text, "\n");
             _originlocate = DrawingFactory.buildPoint(ex, ey);
 
 
@@ -70,7 +70,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public ElementType type
         {
-            get { return ElementType.SmartDataLabel; }
+            get { return ElementType.DataPointLabel; }
         }
 
         public IColor defaultStroke

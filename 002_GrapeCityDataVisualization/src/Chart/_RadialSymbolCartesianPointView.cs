@@ -55,8 +55,8 @@ namespace GrapeCity.DataVisualization.Chart
 			double? yPos =  yAxis._scaleModel._value(yValue.upperY);
 			// A missing scale value becomes NaN so the tracker is still built, unlike layout,
 			// which hides the point.
-			double xPosNumber =  !xPos.HasValue ? Constants.NaN : (double)xPos;
-			double yPosNumber =  !yPos.HasValue ? Constants.NaN : (double)yPos;
+			double xPosNumber =  !xPos.HasValue ? double.NaN : (double)xPos;
+			double yPosNumber =  !yPos.HasValue ? double.NaN : (double)yPos;
 			double startAngle =  xAxis._startAngle();
 			double sweep =  xAxis._sweep;
 			IPoint center =  view._getCartesianPlotView()._getCenter();
@@ -140,8 +140,8 @@ namespace GrapeCity.DataVisualization.Chart
 			this._visible = true;
 			// Only placed points are added to the plot's visual views; hidden points return before
 			// this step.
-			List<IView> temp81= view._getCartesianPlotView()._visualViews;
-			IView[] temp82 = new IView[1];
+			List<IModelView> temp81= view._getCartesianPlotView()._visualViews;
+			IModelView[] temp82 = new IModelView[1];
 			temp82[0] = this;
 			ArrayExtension.push(temp81, temp82);
 		}

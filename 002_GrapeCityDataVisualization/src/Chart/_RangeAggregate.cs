@@ -24,8 +24,8 @@ namespace GrapeCity.DataVisualization.Chart
             var min = _CompareAggregate._getMinAggregate()._aggregate(items, binding);
 
             if (max == "" || min == ""
-                || (Functions.TypeOf(max) == Constants.NUMBER
-                    && Functions.TypeOf(min) == Constants.NUMBER))
+                || (Functions.TypeOf(max) == "number"
+                    && Functions.TypeOf(min) == "number"))
             {
                 return (DataValueType)2.0;
             }

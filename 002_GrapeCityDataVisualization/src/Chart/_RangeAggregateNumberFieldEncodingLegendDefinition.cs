@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _RangeAggregateNumberFieldEncodingLegendDefinition : _AggregateNumberFieldEncodingLegendDefinition, IRangeAggregateNumberFieldEncodingLegendDefinition
     {
         public _RangeAggregateNumberFieldEncodingLegendDefinition(IPlotDefinition plotDefinition, IAggregateNumberFieldLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, LegendType.Size, _LegendVisualType.pseudo3DRect, encodingDefinition)
+            : base(plotDefinition, LegendType.Size, _LegendVisualType.Itemized, encodingDefinition)
         {
         }
 

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         private double? _getValue(IPointView a, IAggregateFieldEncodingLegendDefinition b)
         {
-            return a._getAggregateValue(b._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition()._getDataField(), b._getAggregateFieldLegendEncodingDefinition()._aggregate);
+            return a._getAggregateValue(b._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), b._getAggregateFieldLegendEncodingDefinition()._aggregate);
         }
         /// <summary>
         /// 方法 _setUp。
@@ -129,7 +129,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         private List<_ItemizedRangePointLegendItem> _buildRangePointLegendItems(double? minValue, double? maxValue)
         {
-            var option = _legend._getOption();
+            var option = _legend._getLegendOption();
             {
                 var _436 = !minValue.HasValue || !maxValue.HasValue;
                 if (_436)

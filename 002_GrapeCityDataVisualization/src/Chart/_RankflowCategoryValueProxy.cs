@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         private IValue _getDataValueInfo(string tokenname)
         {
-            var dataFieldDef = this._categoryModel._getDataFieldDefinition();
+            var dataFieldDef = this._categoryModel._getValueDataFieldDefinition();
             if (dataFieldDef == null) return null;
             if (tokenname == "dataName") { var name = dataFieldDef._label; if (name != null) return new _DataValueInfo(name, this._stringFormatting); }
             else if (tokenname == "dataValue")

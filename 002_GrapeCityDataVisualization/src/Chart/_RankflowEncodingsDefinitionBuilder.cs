@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return valueEncodingDefinition1;
                 }
-                var valueEncodingDefinition2 = base._createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.Sum);
+                var valueEncodingDefinition2 = base._createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.Sum, false);
                 if (valueEncodingDefinition2 != null)
                 {
                     return valueEncodingDefinition2;

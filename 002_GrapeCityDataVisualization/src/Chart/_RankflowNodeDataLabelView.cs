@@ -84,7 +84,7 @@ namespace GrapeCity.DataVisualization.Chart
             var maxWidth = _option.maxWidth;
             if (maxWidth != null)
             {
-                size.width = Math.d(size.width, maxWidth.Value);
+                size.width = TypeScript.Math.d(size.width, maxWidth.Value);
             }
             return base._measure(render, size);
         }

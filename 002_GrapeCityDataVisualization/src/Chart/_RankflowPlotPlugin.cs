@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
             IPlotConfigOption config;
             bool isRankflowConfig;
 
-            if ((option.type == "rankflow") && (option.config != null) && (option.config.axisMode == PlotConfigAxisMode.none))
+            if ((option.type == "rankflow") && (option.config != null) && (option.config.axisMode == AxisMode.Cartesian))
             {
                 config = option.config;
                 isRankflowConfig = config is IRankflowPlotConfigOption;
@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return null;
                 }
                 var parallelValueEncodingDefinitions = rankflowPlotDefinition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
-                if (parallelValueEncodingDefinitions.Count == 0)
+                if (parallelValueEncodingDefinitions.Length == 0)
                 {
                     return null;
                 }

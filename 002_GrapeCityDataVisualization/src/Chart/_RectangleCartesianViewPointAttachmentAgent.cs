@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override bool _filter(IQueryInterface obj)
         {
-            if (_pointView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode() != AxisMode.Standard)
+            if (_pointView._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode() != AxisMode.Cartesian)
                 return false;
 
             return (obj as IAnnotationPosition) != null;

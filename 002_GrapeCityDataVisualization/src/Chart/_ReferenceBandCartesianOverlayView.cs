@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				return new _CartesianRadialAreaReferenceBandOverlayItemView(overlayView, overlayGroup);
 			}
-			else if (mode == AxisMode.Polygon)
+			else if (mode == AxisMode.Polygonal)
 			{
 				return new _CartesianPolygonalReferenceBandOverlayItemView(overlayView, overlayGroup);
 			}

@@ -137,7 +137,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IReferenceLineCartesianOverlayItemView _createOverlayItemViewInternal(ICartesianOverlayGroupView groupView, _CartesianOverlayDataSlice slice)
         {
             var axisMode = _getCartesianPlotView()._getAxisMode();
-            if (axisMode == AxisMode.Xy)
+            if (axisMode == AxisMode.Cartesian)
             {
                 return new _ReferenceLineXyCartesianOverlayItemView<TOption, TDefinition, _ReferenceLineCartesianOverlayView<TOwnerView, TOption, TDefinition>>(this, groupView, slice);
             }

@@ -87,7 +87,7 @@ namespace GrapeCity.DataVisualization.Chart
             ISankeyEncodingsDefinitionContext context
         )
         {
-            return _createAggregateValueEncodingDefinition(option, context._dataSchema);
+            return _createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.Sum, false);
         }
 
         protected override IEncodingLegendDefinition _createColorEncodingDefinition(IColorEncodingOption option,
@@ -147,8 +147,8 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (fieldOptions.Count == 2)
                 {
-                    IDataFieldDefinition sourceField = _EncodingUtility._buildDataFieldDefinition(fieldOptions[0], dataSchema);
-                    IDataFieldDefinition targetField = _EncodingUtility._buildDataFieldDefinition(fieldOptions[1], dataSchema);
+                    IDataFieldDefinition sourceField = _EncodingUtility._buildDataFieldDefinition(fieldOptions[0], dataSchema, null);
+                    IDataFieldDefinition targetField = _EncodingUtility._buildDataFieldDefinition(fieldOptions[1], dataSchema, null);
                     if (sourceField != null && targetField != null)
                     {
                         return new _SankeyCategoryEncodingDefinition(
@@ -164,10 +164,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (fieldOptions.Count > 1)
             {
                 IDataFieldDefinition sourceField = fieldOptions[0] != null
-                    ? _EncodingUtility._buildDataFieldDefinition(fieldOptions[0], dataSchema)
+                    ? _EncodingUtility._buildDataFieldDefinition(fieldOptions[0], dataSchema, null)
                     : null;
                 IDataFieldDefinition targetField = fieldOptions[1] != null
-                    ? _EncodingUtility._buildDataFieldDefinition(fieldOptions[1], dataSchema)
+                    ? _EncodingUtility._buildDataFieldDefinition(fieldOptions[1], dataSchema, null)
                     : null;
                 if (sourceField != null && targetField != null)
                 {

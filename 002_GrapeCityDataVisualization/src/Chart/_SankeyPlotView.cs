@@ -178,7 +178,7 @@ namespace GrapeCity.DataVisualization.Chart
             _visualViews=(new List<IView>());
             _flowViews=(new List<TFlowView>());
             _nodeViews=(new List<TNodeView>());
-            _sankeyFlowPointStyleBuilder=new _SankeyFlowPointStyleBuilder(false,null);
+            _sankeyFlowPointStyleBuilder=new _SankeyFlowPointStyleBuilder<ISankeyFlowView>();
             _sankeyNodeStyleBuilder=new _SankeyNodeStyleBuilder(null);
         }
         public override bool _hasSelectedPointView()

@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)
         {
-            if(option.type == "sankeyradial" && option.config != null && option.config.axisMode == _ChartAxisMode._radial)
+            if(option.type == "sankeyradial" && option.config != null && option.config.axisMode == AxisMode.Radial)
             {
                 return new _SankeyRadialPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option);
             }

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IPointStyleBuilder _dropOffFlowStyleBuilder;
         public _SankeyXyPlotView(TOwnerView layoutView, ISankeyXyPlotDefinition definition, ISankeyPlotData plotData) : base(layoutView, definition, plotData)
         {
-            this._dropOffFlowStyleBuilder = new _SankeyDropOffPointStyleBuilder(false, null);
+            this._dropOffFlowStyleBuilder = new _SankeyDropOffPointStyleBuilder<ISankeyFlowView>();
             this._sourceNodeViews = new List<ISankeyXyNodeView>();
             this._targetNodeViews = new List<ISankeyXyNodeView>();
             // The data check runs before any view is built, so data that fails it throws before

@@ -80,7 +80,7 @@ namespace GrapeCity.DataVisualization.Chart
                                 var background = pv._getBackgroundShape();
                                 if (background != null && background._contains(point.x, point.y) && pv._getLegendBackgroundColor() != null)
                                 {
-                                    var hitResult = new HitTestResult(point, pv, pv, ElementType.PointContent, null);
+                                    var hitResult = new HitTestResult(point, pv, pv, ElementType.DataPoint, null);
                                     c._hitTestResult = prediction != null && !prediction.predicate(hitResult) ? null : hitResult;
                                     c._cancel = true;
                                 }

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return new _XySymbolCartesianPointView(seriesView, data, seriesView._getCartesianPointViews().Count);
             }
-            else if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.radius)
+            else if (axisMode == GrapeCity.DataVisualization.Options.AxisMode.Radial)
             {
                 return new _RadialSymbolCartesianPointView(seriesView, data, seriesView._getCartesianPointViews().Count);
             }

@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				AxisMode axisMode = (plotView as IBarCartesianPlotView)._getCartesianPlotDefinition()._getAxisMode();
 				AxisMode axisMode2 = axisMode;
-				if (axisMode2 == AxisMode.XY || axisMode2 == AxisMode.RoundYRadiusX)
+				if (axisMode2 == AxisMode.Cartesian || axisMode2 == AxisMode.Radial)
 				{
 					return this;
 				}

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override ILegendView _createItemizedLegendView(IPlotAreaView plotAreaView, IItemizedLegendDataModel legendModel)
         {
-            if (_LegendUtility._isType(legendModel, LegendType.FeatureLegend))
+            if (_LegendUtility._isType(legendModel, LegendType.Overlay))
                 return null;
         
             return new _SjsItemizedLegendView(plotAreaView, legendModel, _sjsOption);

@@ -16,8 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private bool _isVertical(IPlotDefinition plotDefinition)
 		{
-			return plotDefinition._plotConfigOption.axisMode == _AxisMode.horizontal ||
-				   plotDefinition._plotConfigOption.axisMode == _AxisMode.bidirectional;
+			return plotDefinition._plotConfigOption.axisMode == AxisMode.Cartesian;
 		}
 
 		public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plotDefinition, IPlotConfigTextOption option, IConfigPluginOption pluginOption)

@@ -246,7 +246,7 @@ namespace GrapeCity.DataVisualization.Chart
 				if (rectangle.contains(point))
 				{
 					// (408,6)-(408,91)
-					IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.AdornerSelecting, null);
+					IHitTestResult result = new HitTestResult(point, this, this, GrapeCity.DataVisualization.Options.ElementType.DataPoint, null);
 					// (409,6)-(413,7)
 					if (prediction != null)
 					{

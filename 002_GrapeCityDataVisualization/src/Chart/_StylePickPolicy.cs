@@ -187,7 +187,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual string _getTemplate(ILegendItemDataModel model)
         {
-            var option = model._getIItemizedLegendDataModel()._getOption();
+            var option = model._getIItemizedLegendDataModel()._getLegendOption();
             if (option != null)
             {
                 if (option.template != null)

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return (DataValueType)_AggregateUtility._reduce<double?>(items, binding, (sum, value) =>
             {
-                if (Functions.TypeOf(value) == Constants.NUMBER)
+                if (Functions.TypeOf(value) == "number")
                 {
                     if (!Functions.isNaN((double)value))
                     {

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (plotData is IHierarchicalPlotData)
 			{
-				if (_plotConfigOption.axisMode != AxisMode.Independent)
+				if (_plotConfigOption.axisMode != AxisMode.Cartesian)
 				{
 					var fieldsEncoding = _getGenericEncodingsDefinition()._getHierarchicalFieldsDetailEncodingDefinition();
 					if (fieldsEncoding?._dataFieldDefinitions != null && fieldsEncoding._dataFieldDefinitions.Count > 1)

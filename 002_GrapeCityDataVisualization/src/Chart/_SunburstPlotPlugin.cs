@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart {
             {
                 if (option.config != null)
                 {
-                    if (option.config.axisMode == DataAxisMode.radial || option.config.axisMode == DataAxisMode.polygonal)
+                    if (option.config.axisMode == AxisMode.Radial || option.config.axisMode == AxisMode.Polygonal)
                     {
                         var plotDefinition = new _SunburstPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option);
 

@@ -308,7 +308,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				return null;
 			}
-			var result = new HitTestResult(point, this, this, ElementType.Point, null);
+			var result = new HitTestResult(point, this, this, ElementType.DataPoint, null);
 			if ((prediction != null) && (!prediction.predicate(result)))
 			{
 				return null;

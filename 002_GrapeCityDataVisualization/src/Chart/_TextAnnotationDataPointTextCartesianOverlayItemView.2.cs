@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
                 _rectangleBoxTextSymbolAnnotation().symbol = value;
             }
         }
-        public string text { get { return _AnyTypeUtility._toStringOrNull(_innerProperty(RuleActions.Text_Text, _getOption().text, false)); } }
+        public string text { get { return _AnyTypeUtility._toStringOrNull(_innerProperty("text", _getOption().text, false)); } }
         private ITextStyleOption __textStyle;
         public ITextStyleOption textStyle
         {
@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
             var ann = _rectangleBoxTextSymbolAnnotation();
             if (_proxy() != null)
             {
-                var result = _proxy().get(nameof(IRuleActionSymbol.Symbol_Symbol), true);
+                var result = _proxy().get("symbol", true);
                 if (result != null)
                 {
                     if (result.value == null)
@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
                         ann.symbol = null;
                         return;
                     }
-                    ann.symbol._clone(result.value);
+                    ann.symbol = _TextPlotTextSymbolOptionCloneMarker._textPlotTextSymbolOptionCloneMarker._cloneOf((ITextPlotTextSymbolOption)result.value);
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override object _getRuleActionObject(string overlayItemPropertyName)
         {
-            if (overlayItemPropertyName == nameof(IRuleActionText.Text_Style))
+            if (overlayItemPropertyName == "textStyle")
             {
                 return textStyle;
             }

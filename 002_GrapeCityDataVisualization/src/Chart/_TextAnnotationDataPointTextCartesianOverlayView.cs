@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// _TextAnnotationDataPointTextCartesianOverlayView
     /// </summary>
-    public class _TextAnnotationDataPointTextCartesianOverlayView<TOwnerView, TOption, TDefinition> : _BaseAnnotationOverlayView<TOwnerView, TOption, TDefinition>
+    public class _TextAnnotationDataPointTextCartesianOverlayView<TOwnerView, TOption, TDefinition> : _BaseAnnotationOverlayView<TOwnerView, TOption, TDefinition>, IBoxBounded
         where TOwnerView : class, ITextCartesianPlotView
         where TOption : class, ITextGroupOverlayOption
         where TDefinition : class, IOverlayDefinition, IWithOption<TOption>
@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var matchedPoints = new List<ITextCartesianPointView>();
             var fromDataIndex = 0;
-            var pointViewCount = _owner._getPointViewCount();
+            var pointViewCount = _owner._getCartesianPointViews().Count;
 
             foreach (var groupView in _owner._getGroupViews())
             {
@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <inheritdoc/>
         private IAnnotationOverlayItemView _createOverlayItemView(ICartesianPointView pointView)
         {
-            if (this._type() == TextCartesianOverlayTypes._TextAnnotationDataPointsOverlay)
+            if (this._type() == "text")
             {
                 return new _TextAnnotationDataPointTextCartesianOverlayItemView<TOption, TDefinition, _TextAnnotationDataPointTextCartesianOverlayView<TOwnerView, TOption, TDefinition>>(this, pointView);
             }
@@ -148,7 +148,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (annotationView._isVisible())
                 {
-                    if (annotationView.queryInterface(QueryInterfaceNames._BoxBounded) is IBoxBounded _boundingRect)
+                    if (annotationView.queryInterface("IBoxBounded") is IBoxBounded _boundingRect)
                     {
                         rects.push(_boundingRect._getBoundingRectangle());
                     }
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <inheritdoc/>
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == QueryInterfaceNames._BoxBounded)
+            if (name == "IBoxBounded")
             {
                 return _BoxBounded._pack(this);
             }

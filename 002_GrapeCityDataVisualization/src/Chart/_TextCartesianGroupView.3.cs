@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (coordinateSystemView is ITextCategoriesCoordinateSystemView ctCoordinateSystemView)
                 {
-                    var horizontalAxisView = axisOptions.Find(ao => ao.type == GrapeCity.DataVisualization.Options.AxisType.XAxis);
+                    var horizontalAxisView = axisOptions.Find(ao => ao.type == GrapeCity.DataVisualization.Options.AxisType.X);
                     if (horizontalAxisView == null)
                     {
                         throw new RuntimeError(ErrorCode.InvalidDataAxisSeries);

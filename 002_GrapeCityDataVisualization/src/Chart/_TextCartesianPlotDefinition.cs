@@ -6,6 +6,11 @@ namespace GrapeCity.DataVisualization.Chart
     public class _TextCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, ITextCartesianPlotDefinition
         where TOwner : class, ILayoutDefinition
     {
+        public _TextCartesianPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder)
+            : base(layoutDefinition, schema, option, legendSymbolViewBuilder)
+        {
+        }
+
         /// <inheritdoc />
         public override bool _getSwapAxes()
         {
@@ -41,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <inheritdoc />
         public override string _getCoordinateSystemType()
         {
-            return _supportMirror() && _getGenericEncodingsDefinition()._getMirrorDetailEncodingDefinition() != null ? CoordinateSystem.Cartesian : CanvasCoordinateSystem.Cartesian;
+            return _supportMirror() && _getGenericEncodingsDefinition()._getMirrorDetailEncodingDefinition() != null ? _MirrorTextCategoriesCoordinateSystemDefinition._type : _TextCategoriesCoordinateSystemDefinition._type;
         }
     }
 }

@@ -243,7 +243,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._defaultStyle == null)
             {
-                this._defaultStyle = _StyleUtility._buildTextStyle(null, null, Constants.DEFAULT_TEXT_COLOR, Constants.Font.Family.Default);
+                this._defaultStyle = _StyleUtility._buildTextStyle(_Utility._getDefaultFontFamily(), null, "14", "black");
             }
             return this._defaultStyle;
         }

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
             var path = _PathUtility._buildRectangleWithBorderRadius(x, background.top, width, background.height, borderRadiusOption);
             if (path != null)
             {
-                return new _PathGraphicsShape(path, PathFillType.Default, LineCap.Default, LineJoin.Default, _buildStyle(pointView), null, null);
+                return new _PathGraphicsShape(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Miter, _buildStyle(pointView), null, null);
             }
 
             return new _RectangleGraphicsShape(x, background.top, width, background.height, _buildStyle(pointView), null, null);

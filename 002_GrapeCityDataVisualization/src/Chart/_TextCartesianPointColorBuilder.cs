@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
             var color = pointView._getLegendColor();
             if (null == color)
             {
-                color = pointView._getCartesianSeriesView().color;
+                color = pointView._getCartesianSeriesView()._getSeriesColor();
             }
             if (null == color)
             {

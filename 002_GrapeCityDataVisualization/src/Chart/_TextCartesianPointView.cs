@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IPointStyleBuilder _createStyleBuilder()
         {
-            if (this._owner._getCartesianGroupView()._getCartesianPlotView()._getShowSymbol())
+            if ((this._owner._getCartesianGroupView()._getCartesianPlotView() as ITextCartesianPlotView)._getShowSymbol())
             {
                 return new _TextCartesianPointWithSymbolStyleBuilder<_TextCartesianPointView<TOwnerView>>();
             }
@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             fill = this._getStyleBuilder()._buildColor(this);
 
-            result = _StyleUtility._buildStyle(opacity: opacity);
+            result = _StyleUtility._buildStyle(fillOpacity: opacity);
             _StyleUtility._applyStyle(result, this._calculateStyle(context));
             _StyleUtility._applyFill(result, fill);
             _StyleUtility._applyStroke(result, fill);
@@ -813,9 +813,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         #region IWithClipping
 
-        public ISvgClipMask _getClipping()
+        protected override IRegion _getClipping()
         {
-            return this._getPlotView()._getClipping();
+            return this._getCartesianPlotView()._getClippingRegion();
         }
 
         #endregion

@@ -122,15 +122,15 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var pointView in this._getPlotViews()[i]._getPointViews())
                 {
-                    if ((pointView is _TextCartesianPointView))
+                    if ((pointView is ITextCartesianPointView))
                     {
-                        var rect = (pointView as _TextCartesianPointView)._getRect();
+                        var rect = (pointView as ITextCartesianPointView)._getRect();
                         if (rect != null)
                         {
                             box = box == null ? rect : _RectangleUtility._unionOfRectangles(box, rect);
                         }
 
-                        foreach (var overlayItemView in (pointView as _TextCartesianPointView)._overlayItemViews())
+                        foreach (var overlayItemView in (pointView as ITextCartesianPointView)._overlayItemViews())
                         {
                             var item = (overlayItemView.queryInterface("boxBounded")) as IBoxBounded;
                             if (item != null)
@@ -277,9 +277,9 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 ITraverseCallbackWithContext<IPointView, ITraverseContext> renderBackground = (pointView, traverseContext) =>
                 {
-                    if (pointView is _TextCartesianPointView)
+                    if (pointView is ITextCartesianPointView)
                     {
-                        (pointView as _TextCartesianPointView)._renderBackground(render, context);
+                        (pointView as ITextCartesianPointView)._renderBackground(render, context);
                     }
                 };
 

@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _applyOther()
         {
-            if (!_LegendUtility._isType(_legendItemView()._data._getIItemizedLegendDataModel(), LegendType.symbol))
+            if (!_LegendUtility._isType(_legendItemView()._data._getIItemizedLegendDataModel(), LegendType.Color))
             {
                 var sepa = _LegendUtility._getRelativedSeriesViewStyle(this);
                 if (sepa != null)

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _TextPointViewRectangleOverlayItemViewAttachmentAgent : _RectAttachmentAgent
     {
-        readonly _TextCartesianPointView pointView;
+        readonly ITextCartesianPointView pointView;
         readonly List<IOverlayItemView> overlayItemViews;
 
         public override string _type()
@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
             return null;
         }
 
-        public _TextPointViewRectangleOverlayItemViewAttachmentAgent(_TextCartesianPointView pointView, List<IOverlayItemView> overlayItemViews)
+        public _TextPointViewRectangleOverlayItemViewAttachmentAgent(ITextCartesianPointView pointView, List<IOverlayItemView> overlayItemViews)
         {
             this.overlayItemViews = new List<IOverlayItemView>();
             this.overlayItemViews.push(overlayItemViews.ToArray());

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
             };
         }
 
-        public static IValueOption _pixelValueOption(double value, JsonElement? valueJson)
+        public static IValueOption _pixelValueOption(double value, JsonElement? valueJson = null)
         {
             return new _ValueOption(null, null)
             {

@@ -27,11 +27,11 @@ namespace GrapeCity.DataVisualization.Chart
                     trackerOptions.splice(i, 1);
                     continue;
                 }
-                if (_isAxis && (trackerOption.type == TrackerType.Crosshair || trackerOption.type == TrackerType.Slider))
+                if (_isAxis && (trackerOption.type == TrackerType.Line || trackerOption.type == TrackerType.Area))
                 {
                     continue;
                 }
-                if (!_isAxis && (trackerOption.type == TrackerType.Line || trackerOption.type == TrackerType.Crosshair))
+                if (!_isAxis && (trackerOption.type == TrackerType.CrossX || trackerOption.type == TrackerType.CrossY))
                 {
                     continue;
                 }

@@ -216,7 +216,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
         public IViewModel parent => _owner;
-        public ElementType type => ElementType.DataLabel;
+        public ElementType type => ElementType.DataPointLabel;
         public override IQueryInterface queryInterface(string name)
         {
             switch (name)

@@ -181,7 +181,7 @@ namespace GrapeCity.DataVisualization.Chart
             IRectangle rectangle = _getRectangle();
             if (rectangle != null && rectangle.contains(point))
             {
-                IHitTestResult hitTestResult = new HitTestResult(point, this, this, ElementType.Text, null);
+                IHitTestResult hitTestResult = new HitTestResult(point, this, this, ElementType.Footter, null);
                 if (prediction != null && !prediction.predicate(hitTestResult))
                 {
                     return null;

@@ -58,12 +58,12 @@ namespace GrapeCity.DataVisualization.Chart
                 this._setupColorItems(plotAreaView);
             }
 
-            if (_LegendUtility._isType(this._legend, LegendType.SymbolColor))
+            if (_LegendUtility._isType(this._legend, LegendType.Size))
             {
                 this._setupColorItems(plotAreaView);
             }
 
-            if (_LegendUtility._isType(this._legend, LegendType.Symbol))
+            if (_LegendUtility._isType(this._legend, LegendType.Shape))
             {
                 this._setupSymbolItems();
             }

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <param name="plotDefinition"></param>
         /// <param name="encodingDefinition"></param>
         public _ValuesNameEncodingLegendDefinition(IPlotDefinition plotDefinition, IValuesNameLegendEncodingDefinition encodingDefinition)
-            : base(plotDefinition, GrapeCity.DataVisualization.Options.LegendType.Color, _LegendVisualType.ItemsVisual, encodingDefinition)
+            : base(plotDefinition, GrapeCity.DataVisualization.Options.LegendType.Color, _LegendVisualType.Itemized, encodingDefinition)
         { }
         /// <summary>
         /// _getValuesNameLegendEncodingDefinition

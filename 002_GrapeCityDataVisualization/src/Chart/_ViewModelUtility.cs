@@ -1,38 +1,38 @@
 namespace GrapeCity.DataVisualization.Chart {
 	public class _ViewModelUtility {
 		public static IDvModel _toDvModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.DV_MODEL) == null) {
+			if(model.queryInterface("IDvModel") == null) {
 				return null;
 			}
 			return model as IDvModel;
 		}
 		public static IPlotAreaModel _toPlotAreaModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.PLOT_AREA_MODEL) == null) {
+			if(model.queryInterface("IPlotAreaModel") == null) {
 				return null;
 			}
 			return model as IPlotAreaModel;
 		}
 	   
 		public static ILegendModel _toLegendModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.LEGEND_MODEL) == null) {
+			if(model.queryInterface("ILegendModel") == null) {
 				return null;
 			}
 			return model as ILegendModel;
 		}
 		public static ILegendItemModel _toLegendItemModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.LEGEND_ITEM_MODEL) == null) {
+			if(model.queryInterface("ILegendItemModel") == null) {
 				return null;
 			}
 			return model as ILegendItemModel;
 		}
 		public static ILegendItemLabelModel _toLegendItemLabelModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.LEGEND_ITEM_LABEL_MODEL) == null) {
+			if(model.queryInterface("ILegendItemLabelModel") == null) {
 				return null;
 			}
 			return model as ILegendItemLabelModel;
 		}
 		public static ILegendItemSymbolModel _toLegendItemSymbolModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.LEGEND_ITEM_SYMBOL_MODEL) == null) {
+			if(model.queryInterface("ILegendItemSymbolModel") == null) {
 				return null;
 			}
 			return model as ILegendItemSymbolModel;
@@ -43,25 +43,25 @@ namespace GrapeCity.DataVisualization.Chart {
 
 
 		public static IPlotsPaneModel _toPlotsPaneModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.PLOTS_PANE_MODEL) == null) {
+			if(model.queryInterface("IPlotsPaneModel") == null) {
 				return null;
 			}
 			return model as IPlotsPaneModel;
 		}
 		public static IPlotModel _toPlotModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.PLOT_MODEL) == null) {
+			if(model.queryInterface("IPlotModel") == null) {
 				return null;
 			}
 			return model as IPlotModel;
 		}
 		public static ISeriesModel _toSeriesModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.SERIES_MODEL) == null) {
+			if(model.queryInterface("ISeriesModel") == null) {
 				return null;
 			}
 			return model as ISeriesModel;
 		}
 		public static IPointModel _toPointModel(IQueryInterface model) {
-			if(model.queryInterface(_Types.POINT_MODEL) == null) {
+			if(model.queryInterface("IPointModel") == null) {
 				return null;
 			}
 			return model as IPointModel;

@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
             var path = _PathUtility._buildRectangleWithBorderRadius(xOrg, y, width, height, borderRadiusOption);
             if (path != null)
             {
-                return new _PathGraphicsShape(path, PathFillType.Default, LineCap.Default, LineJoin.Default, _buildStyle(pointView), null, null);
+                return new _PathGraphicsShape(path, PathFillType.Nonzero, LineCap.Butt, LineJoin.Miter, _buildStyle(pointView), null, null);
             }
 
             return new _RectangleGraphicsShape(xOrg, y, width, height, _buildStyle(pointView), null, null);

@@ -40,10 +40,10 @@ namespace GrapeCity.DataVisualization.Chart
             var bounds = rect.clone();
             var center = bounds.center;
 
-            // Straight tracker: a line through the symbol's center spanning the whole plot. It is
+            // CrossY tracker: a line through the symbol's center spanning the whole plot. It is
             // vertical when the axes are swapped and horizontal otherwise. Other tracker types
             // fall back to the base class.
-            if (option.type == TrackerType.Straight)
+            if (option.type == TrackerType.CrossY)
             {
                 // The line's extent comes from the x axis view's plot rect.
                 var axisView = _getCartesianGroupView()._xAxisView() as ILineAxisView;

@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override void _apply(IPlotAreaView plotAreaView)
         {
-            if (_LegendUtility._isType(this._legend, LegendType.Default))
+            if (_LegendUtility._isType(this._legend, LegendType.Color))
             {
                 this._applyColor(plotAreaView);
             }

@@ -284,7 +284,7 @@ namespace GrapeCity.DataVisualization.Options {
             this.relativeAngle = null;
             this.angle = null;
             this.placement = default(Placement);
-            this.position = AnnotationPosition.End;
+            this.position = AnnotationPosition.Outside;
             this.connectingLineStyle = null;
             this.shape = null;
 

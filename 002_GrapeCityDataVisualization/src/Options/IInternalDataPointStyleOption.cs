@@ -100,6 +100,10 @@ namespace GrapeCity.DataVisualization.Options
         /// <param name="value">Stroke style option.</param>
         void _setLineStyle(IStyleOption value);
 
+        IStyleOption _getAltStyle();
+
+        void _setAltStyle(IStyleOption value);
+
         #endregion
     }
 }

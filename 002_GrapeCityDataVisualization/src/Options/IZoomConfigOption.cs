@@ -749,6 +749,10 @@ namespace GrapeCity.DataVisualization.Options
         /// as a rectangle area.
         /// </summary>
         Area = 2,
+        /// <summary>
+        /// A line at the axis value of an axis tracker.
+        /// </summary>
+        Line = 3,
     }
 
     /// The Transform type.

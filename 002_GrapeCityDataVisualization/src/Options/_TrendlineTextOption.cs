@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Options
             equation = false;
             placement = LinePlacement.Start;
             textStyle = null;
-            position = AnnotationPosition.Top;
+            position = AnnotationPosition.Outside;
             rSquaredValue = false;
             if (option != null)
             {
