@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart;
 
 using System;
 
-public interface INumberDataFieldDefinition : IDataFieldDefinition, IEquatable<IDataFieldDefinition>
+public interface INumberDataFieldDefinition : IGenericDataFieldDefinition<INumberDataField>, IDataFieldDefinition, IEquatable<IDataFieldDefinition>
 {
     INumberDataField numberDataField();
 }

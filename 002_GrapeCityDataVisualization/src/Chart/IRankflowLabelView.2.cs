@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// rectangle.
     /// </summary>
     public interface IRankflowLabelView :
-        IOverlapLabelView, ILabelView, IView, IQueryInterface
+        IOverlapLabelView, ILabelView, IView, IQueryInterface, IViewWithHitTest
     {
         /// <summary>
         /// Call before _layout. The measured size feeds the rectangle passed to layout.

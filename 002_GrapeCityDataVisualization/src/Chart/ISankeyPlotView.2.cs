@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// Views in visual order, as sorted by the definition's comparer.
         /// </summary>
-        List<IModelView> _visualViews { get; }
+        List<IView> _visualViews { get; }
         ISankeyPlotDefinition _getSankeyPlotDefinition();
         /// <summary>
         /// Visits every node view and passes the caller's context through unchanged.

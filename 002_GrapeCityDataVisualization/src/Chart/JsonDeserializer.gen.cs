@@ -167,7 +167,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if (_Reflect._isEnum(type))
 				{
-					return System.Enum.Parse(_Reflect._getEnumType(type), jsonInputValue.GetString());
+					return System.Enum.Parse(_Reflect._getEnumType(type), jsonInputValue.GetString().Replace("-", ""), true);
 				}
 				if (type == typeof(string) || type == typeof(object))
 				{

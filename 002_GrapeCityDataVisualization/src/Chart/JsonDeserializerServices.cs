@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if ((((JsonValueKind)element.ValueKind) == JsonValueKind.String) && (_Reflect._isEnum(type)))
             {
-                return Enum.Parse(_Reflect._getEnumType(type), element.GetString());
+                return Enum.Parse(_Reflect._getEnumType(type), element.GetString().Replace("-", ""), true);
             }
             if ((((JsonValueKind)element.ValueKind) == JsonValueKind.String) && ((type == typeof(string)) || (type == typeof(object))))
             {

@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
-		public static void _traverseArrayWithTraverseContext<TItem, TArrayElement, TContext>(ITraverseCallbackWithContext<TItem, TContext> callback, List<TArrayElement> items, TContext context, bool reverse = false) where TArrayElement : TItem where TContext : class, ITraverseContext
+		public static void _traverseArrayWithTraverseContext<TItem, TArrayElement, TContext>(ITraverseCallbackWithContext<TItem, TContext> callback, List<TArrayElement> items, TContext context, bool reverse = false) where TArrayElement : TItem where TContext : ITraverseContext
 		{
 			using List<TArrayElement>.Enumerator enumerator = ((!reverse) ? items : items.slice().reverse()).GetEnumerator();
 			while (enumerator.MoveNext())
@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
-		public static void _traverseReadonlyArrayWithTraverseContext<TItem, TArrayElement, TContext>(ITraverseCallbackWithContext<TItem, TContext> callback, IReadOnlyList<TArrayElement> items, TContext context) where TArrayElement : TItem where TContext : class, ITraverseContext
+		public static void _traverseReadonlyArrayWithTraverseContext<TItem, TArrayElement, TContext>(ITraverseCallbackWithContext<TItem, TContext> callback, IReadOnlyList<TArrayElement> items, TContext context) where TArrayElement : TItem where TContext : ITraverseContext
 		{
 			using IEnumerator<TArrayElement> enumerator = items.GetEnumerator();
 			while (enumerator.MoveNext())
@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
-		public static void _traverseArrayWithTraverseContextAndIndex<TItem, TArrayElement, TContext>(ITraverseCallbackWithContextAndIndex<TItem, TContext> callback, List<TArrayElement> items, TContext context) where TArrayElement : TItem where TContext : class, ITraverseContext
+		public static void _traverseArrayWithTraverseContextAndIndex<TItem, TArrayElement, TContext>(ITraverseCallbackWithContextAndIndex<TItem, TContext> callback, List<TArrayElement> items, TContext context) where TArrayElement : TItem where TContext : ITraverseContext
 		{
 			int count = items.Count;
 			for (int i = 0; i < count; i++)

@@ -328,6 +328,8 @@ namespace GrapeCity.DataVisualization.Chart {
         wrong_format = 7201,
         wrong_range = 7202,
         не_получена_литерал_выражения_синтаксического_дерева = 7203,
+        UnpivotedFieldNameExist = 7204,
+        NotAvalue = 7205,
     }
 
     /// <summary>

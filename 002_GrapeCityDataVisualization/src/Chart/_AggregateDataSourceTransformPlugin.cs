@@ -80,7 +80,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var items = itemsDs._items;
                 var aggregate = aggregateOption.aggregate;
                 var concatOption = aggregateOption.concat;
-                var concatType = (concatOption != null) ? concatOption.type : ConcatType.None;
+                var concatType = (concatOption != null) ? concatOption.type : ConcatType.Start;
                 custom = new List<object>();
                 if (concatType == ConcatType.Custom)
                 {
@@ -241,9 +241,6 @@ namespace GrapeCity.DataVisualization.Chart
             int index = default;
             switch (concatType)
             {
-                case ConcatType.None:
-                    index = 0;
-                    break;
                 case ConcatType.Start:
                     index = 0;
                     break;

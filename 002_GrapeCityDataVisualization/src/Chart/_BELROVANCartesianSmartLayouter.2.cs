@@ -258,7 +258,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 ((IWithAxisViewTraversal)coordinateSystemView)._traverseAxisView<ITraverseContext>((IAxisView axisView, ITraverseContext context) =>
                 {
-                    if (!(axisView._isVisible()) || axisView._position() == AxisPosition._Default)
+                    if (!(axisView._isVisible()) || axisView._position() == AxisPosition.None)
                     {
                         return;
                     }

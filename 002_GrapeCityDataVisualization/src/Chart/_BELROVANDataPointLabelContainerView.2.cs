@@ -115,9 +115,9 @@ var array = new System.Collections.Generic.List<double>{18, 18, 18, 18};
 var swapAxes = (plotView as ICartesianPlotView)._getSwapAxes();
 foreach (var labelView in labelViews)
 {
-    // Only labels positioned left are candidates. A label is flipped only when it overshoots the
+    // Only labels positioned outside are candidates. A label is flipped only when it overshoots the
     // inner plot area by more than the tolerance.
-    if (labelView.option.position != Options.BELROVANPosition.left)
+    if (labelView.option.position != Options.BELROVANPosition.Outside)
     {
         continue;
     }
@@ -149,11 +149,11 @@ foreach (var labelView in labelViews)
         continue;
     }
 
-    ((IRotatableLabelShapePrototype)labelView._getContent())._position(Options.BELROVANPosition.right);
-    // Lay the label out as if positioned right, then restore left on the shape. The geometry keeps
-    // the right-side placement while the shape still reports left.
+    ((IRotatableLabelShapePrototype)labelView._getContent())._position(Options.BELROVANPosition.Inside);
+    // Lay the label out as if positioned inside, then restore outside on the shape. The geometry keeps
+    // the inside placement while the shape still reports outside.
     labelView._layoutLabel(render, context);
-    ((IRotatableLabelShapePrototype)labelView._getContent())._position(Options.BELROVANPosition.left);
+    ((IRotatableLabelShapePrototype)labelView._getContent())._position(Options.BELROVANPosition.Outside);
 }
 }
 

@@ -154,13 +154,13 @@ namespace GrapeCity.DataVisualization.Chart {
 			{
 				return;
 			}
-			// The keep-inside mode draws through the smart layouter callback; the hide and on-top
+			// The smart mode draws through the smart layouter callback; the hide and on-top
 			// modes mark overlaps first, then draw the labels that are left.
-			if (_definition._getDataLabelOption().overlappingLabels == OverlappingLabels.keepInside)
+			if (_definition._getDataLabelOption().overlappingLabels == OverlappingLabels.Smart)
 			{
 				_smartLayouter._layout(() => _drawAfterLableSmartLayout(render, context), context);
 			}
-			else if (_definition._getDataLabelOption().overlappingLabels == OverlappingLabels.Hide || _definition._getDataLabelOption().overlappingLabels == OverlappingLabels.onTop)
+			else if (_definition._getDataLabelOption().overlappingLabels == OverlappingLabels.Hide || _definition._getDataLabelOption().overlappingLabels == OverlappingLabels.OnTop)
 			{
 				_getOverlapPolicy()._applyOverlap(this);
 				this._drawAfterLableSmartLayout(render, context);
@@ -176,7 +176,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		/// </summary>
 		protected override ILabelViewOverlapPolicy _createOverlapPolicy(OverlappingLabels overlappingLabels)
 		{
-			if (overlappingLabels == OverlappingLabels.onTop)
+			if (overlappingLabels == OverlappingLabels.OnTop)
 			{
 				overlappingLabels = OverlappingLabels.Hide;
 			}

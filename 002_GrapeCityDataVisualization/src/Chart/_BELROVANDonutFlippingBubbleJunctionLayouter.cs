@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                _shape._setPointerType(_BubblePointerType.point);
+                _shape._setPointerType(_BubblePointerType.Bottom);
                 return _MatrixUtility._transformPoint(matrix, box.center!, null);
             }
         }

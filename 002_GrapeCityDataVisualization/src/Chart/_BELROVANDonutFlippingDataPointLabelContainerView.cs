@@ -75,9 +75,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         private ILabelShapePrototype _createLabelShape(IDataLabelContent content, IGCESDonutFlippingDataLabelOption option)
         {
-            // Only EllipseWithLine gives a bubble, which takes the text style as it is. Every
+            // Only Bubble gives a bubble, which takes the text style as it is. Every
             // other shape gets a plain label whose text style is built from the option.
-            if (option.shape == DataLabelShapeType.EllipseWithLine)
+            if (option.shape == DataLabelShapeType.Bubble)
             {
                 var bubble = new _BubbleLabel(content.text);
                 bubble.backgroundStyle = option.style;

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
         private readonly AnnotationPosition positionField;
         public override bool _filter(IQueryInterface obj)
         {
-            if (this._pointView()._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getDefinition()._plotConfigOption.axisMode == AxisMode.categorical)
+            if (this._pointView()._getCartesianSeriesView()._getCartesianGroupView()._getCartesianPlotView()._getDefinition()._plotConfigOption.axisMode == AxisMode.Cartesian)
             {
                 return false;
             }

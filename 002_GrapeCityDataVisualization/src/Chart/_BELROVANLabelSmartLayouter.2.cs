@@ -171,9 +171,9 @@ namespace GrapeCity.DataVisualization.Chart
                 (
                     callback: new ITraverseCallbackWithContext<IAxisView, ITraverseContext>((axisView, args) => 
                     {
-                        // Hidden axes and axes whose labels are in the Outer position are skipped.
+                        // Hidden axes and axes in the None position are skipped.
                         // Only visible axes with other label positions are collected.
-                        if (!axisView._isVisible() || axisView._position() == LabelPosition.Outer)
+                        if (!axisView._isVisible() || axisView._position() == AxisPosition.None)
                             return;
                         (axisView as IWithLabelViewTraversal)._traverseLabelView<ITraverseContext>(
                             callback: new ITraverseCallbackWithContext<ILabelView, ITraverseContext>((labelView, traverseData) => 

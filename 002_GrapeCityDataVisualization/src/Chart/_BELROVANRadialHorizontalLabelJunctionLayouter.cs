@@ -79,7 +79,7 @@ namespace GrapeCity.DataVisualization.Chart
 				}
 			}
 
-			IVector2d vertical = _shape._position(null) != BELROVANPosition.Right ? vert._reverse() : vert;
+			IVector2d vertical = _shape._position(null) != BELROVANPosition.Inside ? vert._reverse() : vert;
 
 			IPoint center = box.center;
 

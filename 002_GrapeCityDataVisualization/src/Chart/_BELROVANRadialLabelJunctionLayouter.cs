@@ -30,8 +30,8 @@ namespace GrapeCity.DataVisualization.Chart
 			IRectangle box = _shape._box();
 
 			IPoint junction = box.center;
-			// Any position other than Right sends the junction to the opposite edge.
-			bool flip = _shape._position(null) != BELROVANPosition.Right;
+			// Any position other than Inside sends the junction to the opposite edge.
+			bool flip = _shape._position(null) != BELROVANPosition.Inside;
 
 			// When both side values are 0, the junction stays at the box center.
 			if (xposition == 0)

@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
             var rectangle = _shape._box();
             if (vAlign == VAlign.Middle)
             {
-                _shape._setPointerType(_BubblePointerType.none);
+                _shape._setPointerType(_BubblePointerType.Bottom);
                 return _MatrixUtility._transformPoint(matrix, rectangle.center);
             }
             var srcPoints = _MatrixUtility._transformPoints(matrix, this._getCandidatePoints(rectangle));

@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart
         ILabelShapePrototype _createShape(IDataLabelContent content,
         IGCESSwappedBarAlignmentDataLabelOption option)
         {
-            if (option.shape == DataLabelShapeType.Default)
+            if (option.shape == DataLabelShapeType.Bubble)
             {
                 _BubbleLabel bubbleLabel = new _BubbleLabel(content.text);
                 bubbleLabel.junctionLayouter

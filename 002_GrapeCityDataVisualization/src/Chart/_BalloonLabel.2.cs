@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Chart
 		private ITextBlock _getTextBlock()
 		{
 			if (this._textBlock == null) {
-				this._textBlock = new _TextBlock(this._text, this._buildTextStyle(), TextOverflow.none, HAlign.Right, VAlign.Bottom, null, null);
+				this._textBlock = new _TextBlock(this._text, this._buildTextStyle(), TextOverflow.Clip, HAlign.Right, VAlign.Bottom, null, null);
 			}
 			return this._textBlock;
 		}

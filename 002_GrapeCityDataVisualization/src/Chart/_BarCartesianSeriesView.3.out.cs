@@ -2,38 +2,6 @@
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _EmptyCartesianPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin
-    {
-        public _EmptyCartesianPlotPlugin()
-        {
-            name = "_core_cartesian_empty";
-            type = "empty";
-            priority = 0;
-        }
-        public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option, IPlotDefinitionBuildContext context)
-        {
-            if (option.type == ("empty"))
-            {
-                return new _EmptyCartesianPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option);
-            }
-            return null;
-        }
-        public string name { get; private set; }
-        public string type { get; private set; }
-        public double priority { get; private set; }
-        public IQueryInterface queryInterface(string name)
-        {
-            if (name == "_ICartesianPlotDefinitionBuilder" || name == "_IPlotDefinitionBuilder")
-            {
-                return this;
-            }
-            return null;
-        }
-    }
-}
-
-namespace GrapeCity.DataVisualization.Chart
-{
     public class _EmptyCartesianPlotUtility
     {
         private static IPlugin _cartesianPlotPlugin;
@@ -76,38 +44,6 @@ namespace GrapeCity.DataVisualization.Chart
             if (plotData is ICartesianPlotData)
             {
                 return new _FunnelPlotView<IPlotListLayoutView>(ownerView, this, plotData as ICartesianPlotData);
-            }
-            return null;
-        }
-    }
-}
-
-namespace GrapeCity.DataVisualization.Chart
-{
-    public class _FunnelPlotPlugin : IPlotDefinitionBuilder, IQueryInterface, IPlugin
-    {
-        public _FunnelPlotPlugin()
-        {
-            name = "_core_cartesian_pie";
-            type = "pie";
-            priority = 0;
-        }
-        public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option, IPlotDefinitionBuildContext context)
-        {
-            if (option.type == ("pie") && _FunnelUtility._isFunnel(layoutDefinition._getDvConfigOption(), option.config))
-            {
-                return new _FunnelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, null);
-            }
-            return null;
-        }
-        public string name { get; private set; }
-        public string type { get; private set; }
-        public double priority { get; private set; }
-        public IQueryInterface queryInterface(string name)
-        {
-            if (name == "_ICartesianPlotDefinitionBuilder" || name == "_IPlotDefinitionBuilder")
-            {
-                return this;
             }
             return null;
         }

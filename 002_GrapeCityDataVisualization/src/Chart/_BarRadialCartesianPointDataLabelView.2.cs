@@ -478,7 +478,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                     break;
             }
-            if (_linePosition() == LinePosition.anchored)
+            if (_linePosition() == LinePosition.Center)
             {
                 radius = pointView._getInnerRadius() + (pointView._getRadius() - pointView._getInnerRadius()) / 2;
                 _startPoint = pointView._getPointCoordOnDonutShape(angle, radius);

@@ -402,7 +402,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 // Inside starts the connector midway through the bar. Otherwise it starts at the
                 // outer edge on the mid-angle.
-                if (this._linePosition() == LinePosition.Inside)
+                if (this._linePosition() == LinePosition.Center)
                 {
                     radius = pointView._getInnerRadius() + (pointView._getRadius() - pointView._getInnerRadius()) / 2;
                     this._startPoint = pointView._getPointCoordOnDonutShape(angle, radius);

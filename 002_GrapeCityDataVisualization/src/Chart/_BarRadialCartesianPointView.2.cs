@@ -598,12 +598,12 @@ namespace GrapeCity.DataVisualization.Chart
         private _Map<PathCommandType, double> getMap()
         {
             _Map<PathCommandType, double> gap = new _Map<PathCommandType, double>();
-            gap._set(PathCommandType.M, 0);
-            gap._set(PathCommandType.L, 1);
-            gap._set(PathCommandType.A, 1);
-            gap._set(PathCommandType.a, 15);
-            gap._set(PathCommandType.C, 1);
-            gap._set(PathCommandType.Z, 0);
+            gap._set(PathCommandType.MoveTo, 0);
+            gap._set(PathCommandType.LineTo, 1);
+            gap._set(PathCommandType.Arc, 1);
+            gap._set(PathCommandType.Arc, 15);
+            gap._set(PathCommandType.CurveTo, 1);
+            gap._set(PathCommandType.Close, 0);
             return gap;
         }
 

@@ -179,7 +179,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		public override bool _isVisible() {
-			if (_owner.position == AxisPosition.Empty) {
+			if (_owner.position == AxisPosition.None) {
 				return false;
 			}
 

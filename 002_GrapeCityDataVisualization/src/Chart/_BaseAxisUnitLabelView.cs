@@ -152,7 +152,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            return _EnumExtension._toNonNullEnum<TextOverflow>(labelOverflow_, TextOverflow.none);
+            return _EnumExtension._toNonNullEnum<TextOverflow>(labelOverflow_, TextOverflow.Clip);
         }
 
         /// <summary>

@@ -1229,7 +1229,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public virtual Options.AxisPosition _position()
         {
-            return this._definition._option.position ?? Options.AxisPosition.Both;
+            return this._definition._option.position ?? Options.AxisPosition.Near;
         }
 
         protected virtual double? _origin() { return this._definition._option.origin; }

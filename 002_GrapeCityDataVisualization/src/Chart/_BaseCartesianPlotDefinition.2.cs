@@ -5,52 +5,6 @@ namespace GrapeCity.DataVisualization.Chart
 {
 
 
-    class _MyClass : IComparer<IView>
-    {
-        private List<IComparer<IView>> _comparers = new List<IComparer<IView>>();
-        public _MyClass(ICartesianPlotDefinition plotDefinition)
-        {
-
-            if (plotDefinition._hoverBehaviorPolicy._visualViewOrderComparer != null)
-            {
-                _comparers.push(plotDefinition._hoverBehaviorPolicy._visualViewOrderComparer);
-            }
-
-            if (plotDefinition._getDvConfigOption().selectionMode != Options.SelectionMode.None)
-            {
-                _comparers.push(_CartesianSeriesViewOrderComparer.instance);
-                return;
-            }
-
-            var clusterOrStackDetailEncodingDefinition = plotDefinition._getGenericEncodingsDefinition()._getClusterOrStackDetailEncodingDefinition();
-            if (clusterOrStackDetailEncodingDefinition != null)
-            {
-                if (clusterOrStackDetailEncodingDefinition._group == Options.GroupMode.boxPlot)
-                {
-                    _comparers.push(_CartesianSeriesViewOrderComparer.instance);
-                    return;
-                }
-            }
-
-            _comparers.push(_CartesianSeriesFirstOrderComparer.instance);
-        }
-
-        public double _compare(IView a, IView b)
-        {
-
-            foreach (var comparer in _comparers)
-            {
-                var result = comparer._compare(a, b);
-                if (result!=0)
-                {
-                    return result;
-                }
-            }
-
-            return 0;
-        }
-    }
-
     class _CartesianSeriesFirstOrderComparer : IComparer<IView>
     {
         public static readonly _CartesianSeriesFirstOrderComparer instance = new _CartesianSeriesFirstOrderComparer();

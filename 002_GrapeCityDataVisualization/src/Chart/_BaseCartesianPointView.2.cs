@@ -1166,7 +1166,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				return null;
 			}
-			return _getCartesianPlotView()._stringFormatting().defaultFormat(DataType.Percentage, true);
+			return _getCartesianPlotView()._stringFormatting().defaultFormat(DataType.Number, true);
 		}
 
 		public string _getDefaultFormatType()

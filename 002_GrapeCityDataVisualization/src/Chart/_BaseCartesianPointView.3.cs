@@ -261,7 +261,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override string _getDefaultTooltipTemplate(List<IAggregateContentEncodingDefinition> contentEncodingDefinitions)
         {
             var results = new List<string>();
-            IDimensionEncodingDefinition xEncodingDefinition = null;
+            ICartesianHierarchicalCategoryEncodingDefinition xEncodingDefinition = null;
             if (_getDefinition()._getGenericEncodingsDefinition()._getCartesianCategoryEncodingDefinition() != null)
             {
                 xEncodingDefinition = _getDefinition()._getGenericEncodingsDefinition()._getCartesianCategoryEncodingDefinition();
@@ -1249,7 +1249,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (token == "x" || token == "dimension" || token == "detail")
             {
                 return _getCartesianPlotView()._stringFormatting()
-                    .defaultFormat(DataType.UserDefined, true);
+                    .defaultFormat(DataType.Unknown, true);
             }
 
             return null;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _BaseDataLabelContainerView<TOwnerView, TDefinition, TLabelView> : _BaseView<TOwnerView>, IDataLabelContainerView
+    public abstract class _BaseDataLabelContainerView<TOwnerView, TDefinition, TLabelView> : _BaseView<TOwnerView>, IDataLabelContainerView, IBoxBounded
         where TOwnerView : IPlotView
         where TDefinition : IDataLabelDefinition
         where TLabelView : IOverlapLabelView

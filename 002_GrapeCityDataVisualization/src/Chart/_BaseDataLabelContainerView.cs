@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 
 
-	public abstract class _BaseDataLabelContainerView<TOwnerView, TOption, TDefinition, TLabelView> : _BaseView<TOwnerView>, IDataLabelContainerView, IWithOption<TOption>
+	public abstract class _BaseDataLabelContainerView<TOwnerView, TOption, TDefinition, TLabelView> : _BaseView<TOwnerView>, IDataLabelContainerView, IWithOption<TOption>, IBoxBounded
 		where TOwnerView : class, IPlotView
 		where TOption : class, IDataLabelOption
 		where TDefinition : class, IDataLabelDefinition, IWithOption<TOption>
@@ -101,8 +101,8 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		protected virtual ILabelViewOverlapPolicy _createOverlapPolicy(OverlappingLabels overlappingLabels)
 		{
-			if (overlappingLabels == OverlappingLabels.HideAll || overlappingLabels == OverlappingLabels.none) return new _DataLabelViewHideOverlapPolicy();
-			if (overlappingLabels == OverlappingLabels.hideLabel) return new _DataLabelViewHideAllOverlapPolicy();
+			if (overlappingLabels == OverlappingLabels.Hide) return new _DataLabelViewHideOverlapPolicy();
+			if (overlappingLabels == OverlappingLabels.HideAll) return new _DataLabelViewHideAllOverlapPolicy();
 			return new _LabelViewShowOverlapPolicy();
 		}
 		public IDataLabelDefinition _getDataLabelDefinition()

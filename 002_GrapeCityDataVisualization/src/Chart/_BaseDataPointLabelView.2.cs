@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            return overflow._toNonNullEnum(TextOverflow.Hide);
+            return overflow._toNonNullEnum(TextOverflow.Clip);
         }
 
         protected override HAlign? _textAlignment()
@@ -149,7 +149,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public LinePosition _linePosition()
         {
-            return _EnumExtension._toNonNullEnum<LinePosition>(__option.linePosition, LinePosition.Horizontal);
+            return _EnumExtension._toNonNullEnum<LinePosition>(__option.linePosition, LinePosition.Auto);
         }
 
         protected override void _drawView(IRender render, IRenderContext context)

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (overflow == null) {
 				if (plotDefinition._getDvConfigOption().textStyle != null) overflow = plotDefinition._getDvConfigOption().textStyle.overflow;
 			}
-			return _EnumExtension._toNonNullEnum(overflow, TextOverflow.none);
+			return _EnumExtension._toNonNullEnum(overflow, TextOverflow.Clip);
 		}
 		protected override HAlign? _textAlignment()
 		{
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public LinePosition _linePosition()
 		{
-			return _EnumExtension._toNonNullEnum(new LinePosition?(this.__option.linePosition), LinePosition.endPoint);
+			return _EnumExtension._toNonNullEnum(new LinePosition?(this.__option.linePosition), LinePosition.Auto);
 		}
 		protected override void _drawView(IRender render, IRenderContext context)
 		{

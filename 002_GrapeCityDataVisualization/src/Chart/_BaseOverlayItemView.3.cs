@@ -221,10 +221,10 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (name)
             {
-                case PluginQueryInterfaceEnvet._identityProxy:
+                case nameof(IViewModel):
                     return this;
 
-                case PluginQueryInterfaceEnvet._model:
+                case nameof(IModelProxy):
                     if (_modelProxy == null)
                     {
                         _modelProxy = new _ModelProxy(this);

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;
 
-    public abstract class _BasePlotView<TOwnerView, TDefinition, TData> : _BaseView<TOwnerView>, IPlotView, IDisplayable where TOwnerView : class, IPlotListLayoutView where TDefinition : class, IPlotDefinition where TData : class, IPlotData
+    public abstract class _BasePlotView<TOwnerView, TDefinition, TData> : _BaseView<TOwnerView>, IPlotView, IDisplayable, IPlotModel where TOwnerView : class, IPlotListLayoutView where TDefinition : class, IPlotDefinition where TData : class, IPlotData
     {
         private IRectangle _rectangleValue = _Rectangle.ReadOnlyRect;
 

@@ -849,12 +849,12 @@ public abstract class _BasePointView<TDefinition, TOwnerView, TData, TStyleBuild
     }
     public override IQueryInterface queryInterface(string name)
     {
-        if (name == (_DeclarationNames._pointViewInterface) ||
-            name == (_DeclarationNames._pointModelInterface) ||
+        if (name == nameof(IPointView) ||
+            name == nameof(IPointModel) ||
             name == (_DeclarationNames._dataPointInterface) ||
-            name == (_DeclarationNames._viewInterface) ||
-            name == (_DeclarationNames._modelViewInterface) ||
-            name == (_DeclarationNames._modelInterface)
+            name == nameof(IView) ||
+            name == nameof(IModelView) ||
+            name == nameof(IModel)
         )
         {
             if (this._data == null)
@@ -863,7 +863,7 @@ public abstract class _BasePointView<TDefinition, TOwnerView, TData, TStyleBuild
             }
             return this;
         }
-        else if (name == (_DeclarationNames._proxyViewInterface))
+        else if (name == "modelProxy")
         {
             if (this._modelProxyInstance == null)
             {

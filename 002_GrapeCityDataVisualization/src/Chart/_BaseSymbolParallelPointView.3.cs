@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseSymbolParallelPointView<TOwnerView>
         : _BaseParallelPointView<IParallelPlotDefinition, TOwnerView, IPointStyleBuilder>,
-            ISymbolParallelPointView, IWithSymbolStyleOption
+            ISymbolParallelPointView, IWithSymbolStyleOption, IGraphicsShape1
         where TOwnerView : class, IParallelSeriesView, IWithDefinition<IParallelPlotDefinition>
     {
         public _BaseSymbolParallelPointView(

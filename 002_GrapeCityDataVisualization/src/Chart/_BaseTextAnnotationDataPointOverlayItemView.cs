@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var attachManager = pointView._getAttachmentAgentManager();
 
-                if (this._bindAttachmentManager(attachManager, _StateTypes.dataPointValue))
+                if (this._bindAttachmentManager(attachManager, "dataPointValue"))
                 {
                     this._parentView = pointView as IView;
                 }
@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override bool _isLayoutContextReady()
         {
-            if (this.bindStateType == _StateTypes.dataPointValue)
+            if (this.bindStateType == "dataPointValue")
             {
                 return base._isLayoutContextReady();
             }
@@ -59,7 +59,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override bool _isRenderContextReady()
         {
-            if (this.bindStateType == _StateTypes.dataPointValue)
+            if (this.bindStateType == "dataPointValue")
             {
                 return base._isRenderContextReady();
             }

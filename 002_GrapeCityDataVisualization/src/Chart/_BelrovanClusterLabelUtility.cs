@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 0;
             var isPositive = !(view._sum() >= 0) == false;
             var inverse = !view._plotView()._yAxisView()._scaleModel._getReversed();
-            return _BelrovanLabelUtility.xor(isPositive == inverse, DataLabelAxisPlacement.inner == placement) ?
+            return _BelrovanLabelUtility.xor(isPositive == inverse, DataLabelAxisPlacement.Near == placement) ?
                 -1 : 1;
         }
 

@@ -59,9 +59,9 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private ILabelShapePrototype _createDataPointLabelContent(IDataLabelContent dataLabelContent, IGCESDonutFlippingDataLabelOption option)
 		{
-			// Any shape other than none gets a shaped label with its own text style. The none
-			// setting falls through to a bubble label.
-			if (option.shape != DataLabelShapeType.none)
+			// Any shape other than Bubble gets a shaped label with its own text style. The Bubble
+			// shape falls through to a bubble label.
+			if (option.shape != DataLabelShapeType.Bubble)
 			{
 				var content = new _LabelShape(dataLabelContent.text, _buildTextStyle(option));
 				content.backgroundStyle = option.style;

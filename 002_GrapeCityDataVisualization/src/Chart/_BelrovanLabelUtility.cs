@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 	/// </summary>
 	public class _BelrovanLabelUtility
 	{
-		// placement:Right(+1), 倒置布局 direction > 0 或 placement ==Left
+		// placement:Far(+1), 倒置布局 direction > 0 或 placement ==Near
 
 		public static double yAxisPositionValue(IPointView view, DataLabelAxisPlacement placement)
 		{
@@ -20,9 +20,9 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 
 
-			// With far direction +1, Right gives -1 and Left gives +1. With far direction 0 or -1,
-			// Right gives +1 and Left gives -1.
-			if (_BelrovanLabelUtility.xor(_BelrovanLabelUtility.yAxisFarDirection(view) > 0, placement == DataLabelAxisPlacement.Left))
+			// With far direction +1, Far gives -1 and Near gives +1. With far direction 0 or -1,
+			// Far gives +1 and Near gives -1.
+			if (_BelrovanLabelUtility.xor(_BelrovanLabelUtility.yAxisFarDirection(view) > 0, placement == DataLabelAxisPlacement.Near))
 			{
 				return -1;
 			}
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return 0;
 			}
 
-			if (_BelrovanLabelUtility.xor(_BelrovanLabelUtility.xAxisFarDirection(view) > 0, placement == DataLabelAxisPlacement.Left))
+			if (_BelrovanLabelUtility.xor(_BelrovanLabelUtility.xAxisFarDirection(view) > 0, placement == DataLabelAxisPlacement.Near))
 			{
 				return -1;
 			}

@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private ILabelShapePrototype _createLabelShape(IDataLabelContent text, IGCESSwappedBarAlignmentDataLabelOption option)
         {
-            if (option.shape == DataLabelShapeType.Chat)
+            if (option.shape == DataLabelShapeType.Bubble)
             {
                 var r = new _BubbleLabel(text.text);
                 r.junctionLayouter = new _BELROVANSwappedBarAlignmentBubbleJunctionLayouter(option, r);

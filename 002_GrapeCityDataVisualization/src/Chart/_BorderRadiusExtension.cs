@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 0;
             }
 
-            if (option.type == NumberPercentageValueType.percentage)
+            if (option.type == ValueOptionType.Percentage)
             {
                 return option.value * pixel / ratio;
             }
@@ -128,7 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 0;
             }
 
-            if (a.type == NumberPercentageValueType.percentage)
+            if (a.type == ValueOptionType.Percentage)
             {
                 return a.value * b;
             }

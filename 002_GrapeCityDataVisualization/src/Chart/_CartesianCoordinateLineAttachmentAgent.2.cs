@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		private IPoint _convert(double? x, double? y) {
 			
 			var axisMode = this._groupView()._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-			if (axisMode == AxisMode.Radial || axisMode == AxisMode._Polar) { 
+			if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal) { 
 				double? thetaStart = default(double?);
 				double? radius = default(double?);
 				IAxisView verticalAxis = this._groupView()._verticalAxisView(), horizontalAxis = this._groupView()._horizontalAxisView();

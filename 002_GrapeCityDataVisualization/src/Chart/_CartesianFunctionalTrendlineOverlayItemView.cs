@@ -267,7 +267,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (_ShapeUtil._shapeStrokeContainsPoint(this._polyline, point))
                 {
-                    var hitTestResult = new HitTestResult(point, this, this, ElementType._FunctionalOverlayTrendlineVisual, null);
+                    var hitTestResult = new HitTestResult(point, this, this, ElementType.TrendLineOverlayItem, null);
                     // A non-null prediction rejects any hit whose predicate returns false. With no
                     // prediction, every stroke hit is returned.
                     if (prediction != null && (prediction == null || !prediction.predicate(hitTestResult)))

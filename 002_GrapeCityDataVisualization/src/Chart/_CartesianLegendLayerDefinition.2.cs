@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _CartesianLegendLayerDefinition()
         {
             name = "cartesianLegend";
-            type = _CoordinateValueExpression._cartesian;
+            type = _BuildInLegendLayerDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

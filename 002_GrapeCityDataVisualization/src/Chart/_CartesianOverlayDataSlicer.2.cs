@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var valueDefinition = groupView._getCartesianGroupDataModel()._yValueDefinition();
 
-            if (detailLevel == DetailLevel.Category)
+            if (detailLevel == DetailLevel.Group)
             {
                 groupView._traverseCartesianSeriesView<ITraverseContext>((seriesView, context) =>
                 {

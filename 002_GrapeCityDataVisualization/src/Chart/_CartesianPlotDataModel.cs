@@ -173,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
             var dimensionBuilder = new _DimensionBuilder();
 
             var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.X);
-            var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null, _definition);
+            var dimension = dimensionBuilder.build(encodingDefinition as IDimensionEncodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null, _definition);
 
             _createDimensionValue(encodingDefinition, dimension, dataSource, axisOptions.Count > 0 ? axisOptions[0] : null);
 
@@ -184,7 +184,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var dimensionBuilder = new _DimensionBuilder();
             var axisOptions = _definition._axisOptions.filter(a => a.type == AxisType.Y);
-            var dimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null, _definition);
+            var dimension = dimensionBuilder.build(encodingDefinition as IDimensionEncodingDefinition, axisOptions.Count > 0 ? axisOptions[0] : null, _definition);
 
             _createDimensionValue(encodingDefinition, dimension, dataSource, axisOptions.Count > 0 ? axisOptions[0] : null);
 

@@ -50,12 +50,12 @@ namespace GrapeCity.DataVisualization.Chart
                         pointView._resetLayout();
                     }
                 }
-                if (item.DetailDefinition != null && item.DetailDefinition._group == GroupType.Stack)
+                if (item.DetailDefinition != null && item.DetailDefinition._group == Group.Stack)
                 {
-                    this._stack(item.SeriesViews, _CartesianGroupData.stack, "");
+                    this._stack(item.SeriesViews, "stack", "");
                     continue;
                 }
-                this._cluster(item.SeriesViews, _CartesianGroupData.cluster, "");
+                this._cluster(item.SeriesViews, "cluster", "");
             }
         }
 
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             foreach (CartesianLayoutGroup item in this._layoutGroup(plotView))
             {
-                this._percentage(item.SeriesViews, _CartesianGroupData.percentage, "");
+                this._percentage(item.SeriesViews, "percentage", "");
             }
         }
 

@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
 
-                if (it.detailValueDefinition != null && it.detailValueDefinition._group == GroupType.Stack)
+                if (it.detailValueDefinition != null && it.detailValueDefinition._group == GrapeCity.DataVisualization.Options.Group.Stack)
                 {
                     _stack(it.seriesViews, "stack", "previous");
                 }

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
             var context = new _CalculateSeriesViewCountContext();
             plotView._traverseCartesianGroupView((view, ctx) =>
             {
-                ctx.Count += view._getCartesianSeriesViewCount();
+                ctx.Count += view._getSeriesViewCount();
             }, context);
 
             return context.Count;

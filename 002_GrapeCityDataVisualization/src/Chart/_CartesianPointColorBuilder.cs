@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (color == null)
             {
                 //series color
-                color = seriesView.color;
+                color = seriesView._getSeriesColor();
             }
 
             // Reached only when neither the legend nor the series supplied a colour, so the

@@ -122,7 +122,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (seriesView != null)
                 {
-                    return seriesView.color;
+                    return seriesView._getSeriesColor();
                 }
             }
             return _overlayShader._baseColor;

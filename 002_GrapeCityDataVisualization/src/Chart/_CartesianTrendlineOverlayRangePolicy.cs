@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var isInvalid = false;
 
-            foreach (var itemView in this._overlayView._itemViews().asArray())
+            foreach (var itemView in this._overlayView._itemViews().asArray<ITrendlineCartesianOverlayItemView>())
             {
                 var xs = itemView._xs();
                 var ys = itemView._ys();

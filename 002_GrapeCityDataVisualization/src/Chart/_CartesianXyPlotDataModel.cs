@@ -198,7 +198,7 @@ namespace GrapeCity.DataVisualization.Chart
                             series = seriesMap._get(detailValue._key());
                         }
 
-                        var point = new _CartesianXyValuePointDataModel(group, dataSlice._dataSlices, xDimensionValue,
+                        var point = new _CartesianXyValuePointDataModel<ICartesianGroupData>(group, dataSlice._dataSlices, xDimensionValue,
                             yDimensionValue, detailValue, this._getExtendValues(dataSlice.item), dataSlice.item);
 
                         if (series != null)

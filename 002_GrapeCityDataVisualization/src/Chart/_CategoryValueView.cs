@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 		protected readonly double _scaleValue;
 		public _CategoryValueView(DataValueType categoryValue, IAxisView? axisView, List<IPointView> pointViews, _BaseShape region, double scaleValue)
 		{
-			this.type = ElementType.categoryValueView;
+			this.type = ElementType.Axis;
 			this._pointViews = pointViews;
 			this.value = categoryValue;
 			this.axisView = axisView;

@@ -212,7 +212,7 @@ namespace GrapeCity.DataVisualization.Chart {
             IGradientPositionOption position2 = new _GradientPositionOption(null, settings._strictMode);
             position1.offset = 0.5;
             position2.offset = 0.5;
-            position1.keyword = GradientPositionKeyword.Percentage;
+            position1.keyword = GradientPositionKeyword.Left;
             position2.keyword = GradientPositionKeyword.Left;
 
             for (int i = 0; i < count; i++) {
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
                     if (!TsFunctions.isNaN(position3)) {
                         if (count == 1 || i == 0) {
-                            position1.keyword = GradientPositionKeyword.Percentage;
+                            position1.keyword = GradientPositionKeyword.Left;
                             position1.offset = position3;
                         } else if (count == 2 && i == 1) {
                             if (splits.@get(i - 1) == "left" || splits.@get(i - 1) == "top") {
@@ -251,7 +251,7 @@ namespace GrapeCity.DataVisualization.Chart {
                     position2.keyword = GradientPositionKeyword.Top;
                     position2.offset = 0;
                 } else if (curString == "right") {
-                    position1.keyword = GradientPositionKeyword.Percentage;
+                    position1.keyword = GradientPositionKeyword.Right;
                     position1.offset = 0;
                 } else if (curString == "bottom") {
                     position1.keyword = GradientPositionKeyword.Bottom;

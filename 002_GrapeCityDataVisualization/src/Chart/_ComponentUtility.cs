@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public static IStringWrapPolicy _buildStringWrapPolicy(List<IConfigPluginOption> pluginOptions, PluginCollection? pluginCollection = null)
         {
-            var policy = _BuildInStringWrapPolicyBuilderCollection._buildInStringWrapPolicyBuilders()._findStringWrapPolicy(pluginOptions, pluginCollection);
+            var policy = _BuildInStringWrapPolicyBuilderCollection._buildInStringWrapPolicyBuilders()._buildStringWrapPolicy(pluginOptions, pluginCollection);
             if (policy != null)
             {
                 return policy;

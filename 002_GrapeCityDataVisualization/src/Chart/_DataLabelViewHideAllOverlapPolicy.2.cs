@@ -1,4 +1,4 @@
-
+using GrapeCity.DataVisualization.Options;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _DataLabelViewHideAllOverlapPolicy : _BaseLabelViewOverlapPolicy

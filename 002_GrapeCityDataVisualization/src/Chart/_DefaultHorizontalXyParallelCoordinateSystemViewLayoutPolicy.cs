@@ -139,7 +139,7 @@ namespace GrapeCity.DataVisualization.Chart
             var minAxisTitleWidth = 5.0;
             var minPlotAreaWidth = innerRectangle.width * 0.5;
 
-            if (titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.left)
+            if (titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.Start)
             {
                 var axisTitleWidth = maxTitleWidth >= 0 ? maxTitleWidth + minAxisTitleWidth : 0;
                 var axisLableWidth = maxRightLabelWidth >= 0 ? maxRightLabelWidth : 0;
@@ -155,7 +155,7 @@ namespace GrapeCity.DataVisualization.Chart
                     rectangle.left = Math.max(innerRectangle.left, rectangle.left - minus);
                 }
             }
-            else if (titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.right)
+            else if (titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.End)
             {
                 var axisLableWidth = maxLeftLabelWidth >= 0 ? maxLeftLabelWidth : 0;
                 var axisTitleWidth = maxTitleWidth >= 0 ? maxTitleWidth + minAxisTitleWidth : 0;
@@ -259,7 +259,7 @@ namespace GrapeCity.DataVisualization.Chart
             var coordinateSystemDefinition = (IParallelCoordinateSystemDefinition)coordinateSystemView._getCoordinateSystemDefinition();
 
             var parallelAxisOption = coordinateSystemDefinition._getParallelAxisOption();
-            var titlePosition = parallelAxisOption != null ? parallelAxisOption.titlePosition : GrapeCity.DataVisualization.Options.TitlePosition.left;
+            var titlePosition = parallelAxisOption != null ? parallelAxisOption.titlePosition : GrapeCity.DataVisualization.Options.TitlePosition.Start;
             var gap = parallelAxisOption == null || parallelAxisOption.titleGap == null ? 5 : (double)parallelAxisOption.titleGap;
 
             var chartMarginSize = _calculateMinSizeValue(innerRectangle, coordinateSystemDefinition._getPlotAreaOption().innerMinSize);
@@ -272,7 +272,7 @@ namespace GrapeCity.DataVisualization.Chart
             var maxSize = this._calculateMaxSize(coordinateArea, lineParallelAxisViews);
 
             var y = lineParallelAxisCount == 1 ? coordinateArea.top + coordinateArea.height / 2 : coordinateArea.top;
-            var ofssetX = titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.left ? coordinateArea.left - innerRectangle.left - gap : innerRectangle.right - coordinateArea.right - gap;
+            var ofssetX = titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.Start ? coordinateArea.left - innerRectangle.left - gap : innerRectangle.right - coordinateArea.right - gap;
             var realWidth = ofssetX + 1;
 
             for (var i = 0; i < lineParallelAxisCount; i++)
@@ -398,7 +398,7 @@ namespace GrapeCity.DataVisualization.Chart
                 IRectangle axisRectangle;
                 IRectangle axisTitleRectangle;
 
-                if (titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.left)
+                if (titlePosition == GrapeCity.DataVisualization.Options.TitlePosition.Start)
                 {
                     axisRectangle = DrawingFactory.buildRectangle(coordinateArea.left, realOfssetTop, coordinateArea.width, realOfssetHeight);
                     axisTitleRectangle = DrawingFactory.buildRectangle(innerRectangle.left, realTop, ofssetX, realHeight);

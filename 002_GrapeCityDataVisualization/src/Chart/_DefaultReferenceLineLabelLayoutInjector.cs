@@ -12,13 +12,13 @@ namespace GrapeCity.DataVisualization.Chart {
             GrapeCity.DataVisualization.Options.AxisMode coordinateSystemMode = owner._cartesianReferenceLineOverlayView()._getCartesianPlotView()._getAxisMode();
             if (axisType == GrapeCity.DataVisualization.Options.AxisType.X) {
                 switch (coordinateSystemMode) {
-                case GrapeCity.DataVisualization.Options.AxisMode.Normal:
+                case GrapeCity.DataVisualization.Options.AxisMode.Cartesian:
                     owner._injectLabelLayouter(new _LineReferenceLineLabelLayout(owner));
                     break;
                 case GrapeCity.DataVisualization.Options.AxisMode.Polygonal:
                     owner._injectLabelLayouter(new _RadialLineReferenceLineLabelLayout(owner));
                     break;
-                case GrapeCity.DataVisualization.Options.AxisMode.TimelineLinear:
+                case GrapeCity.DataVisualization.Options.AxisMode.Radial:
                     owner._injectLabelLayouter(new _RadialLineReferenceLineLabelLayout(owner));
                     break;
                 default:

@@ -258,11 +258,11 @@ namespace GrapeCity.DataVisualization.Chart
             render.restoreTransform();
         }
 		/// <summary>
-		/// Labels shown on both sides are treated as near.
+		/// Labels placed near are treated as near.
 		/// </summary>
 		protected bool _isNear( IAxisView axis)
         {
-            return axis._labels() == AxisPosition._BOTH ? true : axis._position() == AxisPosition.Near;
+            return axis._labels() == AxisPosition.Near ? true : axis._position() == AxisPosition.Near;
         }
         protected bool _isHorizontal(IAxisView axis)
         {

@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             double axisOutLine = 15;
             double rectMinHeight = rectForLayout.height * _XyParallelCoordinateSystemViewLayoutConstants._minInnerPlotAreaWidthOrHeight;
-            if (titlePosition == TitlePosition.Top)
+            if (titlePosition == TitlePosition.Start)
             {
                 double firstItemAxisWrap = maxUpHeight >= 0 ? maxUpHeight + axisOutLine : 0;
                 double lastItemAxisWrap = maxBottomHeight >= 0 ? maxBottomHeight : 0;
@@ -220,7 +220,7 @@ namespace GrapeCity.DataVisualization.Chart
             context._checkOverlap = true;
             var def = (IParallelCoordinateSystemDefinition)coordinateSystemView._getCoordinateSystemDefinition();
             var axisOption = def._getParallelAxisOption();
-            var titlePosition = axisOption == null ? TitlePosition.Top : axisOption.titlePosition;
+            var titlePosition = axisOption == null ? TitlePosition.Start : axisOption.titlePosition;
             var titleGap = axisOption == null ? _XyParallelCoordinateSystemViewLayoutConstants._titleGap : axisOption.titleGap != null ? (double)axisOption.titleGap : _XyParallelCoordinateSystemViewLayoutConstants._titleGap;
 
             innerMinSize = _calculateMinSizeValue(innerRectangle, def._getPlotAreaOption().innerMinSize);
@@ -231,7 +231,7 @@ namespace GrapeCity.DataVisualization.Chart
             int count = allAxisViews.Count;
 
             double startLeft = count == 1 ? innerRect.left + (innerRect.width / 2) : innerRect.left;
-            double partYPos = titlePosition == TitlePosition.Top ? innerRect.top - innerRectangle.top - titleGap : innerRectangle.bottom - innerRect.bottom - titleGap;
+            double partYPos = titlePosition == TitlePosition.Start ? innerRect.top - innerRectangle.top - titleGap : innerRectangle.bottom - innerRect.bottom - titleGap;
 
             for (int i = 0; i < count; i++)
             {
@@ -327,7 +327,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 IRectangle axisRect;
                 IRectangle titleRect;
-                if (titlePosition == TitlePosition.Top)
+                if (titlePosition == TitlePosition.Start)
                 {
                     axisRect = DrawingFactory.buildRectangle(axisLeft, innerRect.top, axisWidth, innerRect.height);
                     titleRect = DrawingFactory.buildRectangle(titleLeft, innerRectangle.top, titleWidth, partYPos);

@@ -94,7 +94,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (_ShapeUtil._shapeStrokeContainsPoint(this._polylineShape, point))
                 {
-                    IHitTestResult hitTestResult = new HitTestResult(point, this, this, ElementType.TrendlineStroke, null);
+                    IHitTestResult hitTestResult = new HitTestResult(point, this, this, ElementType.TrendLineOverlayItem, null);
                     if (prediction != null)
                     {
                         if (prediction != null && !prediction.predicate(hitTestResult))

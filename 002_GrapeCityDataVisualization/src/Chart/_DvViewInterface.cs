@@ -197,7 +197,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (_zLevel == currentZLevel)
             {
-                result = new HitTestResult(point, this, this, ElementType.none, null);
+                result = new HitTestResult(point, this, this, ElementType.Control, null);
 
                 if (prediction != null)
                 {

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.TypeScript;
     public partial class _DvView : IDvView
     {
-        public ElementType type { get { return ElementType.none; } }
+        public ElementType type { get { return ElementType.Control; } }
 
         public IViewModel? parent { get { return null; } }
 

@@ -236,7 +236,7 @@ namespace GrapeCity.DataVisualization.Chart
                     rectangle.left + location[0] + borderLineWidth,
                     rectangle.top + location[1] + borderLineWidth,
                     _textSize.width, _textSize.height),
-                TextOverflow.Hide, HAlign.Center, null, null, null
+                TextOverflow.Clip, HAlign.Center, null, null, null
                 );
 
 

@@ -83,11 +83,11 @@ namespace GrapeCity.DataVisualization.Chart
 				var v = angle.Value;
 				if (v == 0)
 				{
-					return TextOverflow.none;
+					return TextOverflow.Clip;
 				}
-				return TextOverflow.shrink;
+				return TextOverflow.Ellipsis;
 			}
-			return TextOverflow.none;
+			return TextOverflow.Clip;
 		}
 		public List<string> _wordWrapSeparators()
 		{

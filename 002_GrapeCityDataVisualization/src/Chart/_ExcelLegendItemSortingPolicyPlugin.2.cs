@@ -125,25 +125,25 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (type == _PlotType.bar)
             {
-                if (swapAxes && detailEncodingGroup == Group.Subgroup)
+                if (swapAxes && detailEncodingGroup == Group.Stack)
                 {
                     isNested = true;
                 }
-                if (!swapAxes && detailEncodingGroup == Group.Group)
+                if (!swapAxes && detailEncodingGroup == Group.Cluster)
                 {
                     isNested = (position == LegendPosition.Bottom || position == LegendPosition.Top);
                 }
             }
             if (type == _PlotType.barStacked)
             {
-                if (!swapAxes && detailEncodingGroup == Group.Group)
+                if (!swapAxes && detailEncodingGroup == Group.Cluster)
                 {
                     isNested = (position == LegendPosition.Bottom || position == LegendPosition.Top);
                 }
             }
             if (type == _PlotType.barPercent)
             {
-                if (!swapAxes && detailEncodingGroup == Group.Group)
+                if (!swapAxes && detailEncodingGroup == Group.Cluster)
                 {
                     isNested = (position == LegendPosition.Bottom || position == LegendPosition.Top);
                 }

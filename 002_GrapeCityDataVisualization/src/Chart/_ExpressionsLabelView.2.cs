@@ -91,7 +91,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
         }
 
         Options.AxisMode axisMode = cartesianGroupView._getCartesianPlotView()._getCartesianPlotDefinition()._getAxisMode();
-        if (axisMode == Options.AxisMode.Polygonal || axisMode == Options.AxisMode.Angular)
+        if (axisMode == Options.AxisMode.Polygonal || axisMode == Options.AxisMode.Radial)
         {
             IRadialAxisView xRadialAxis = xAxis as IRadialAxisView;
             this._translate(anchor.x - xRadialAxis._cx, anchor.y - xRadialAxis._cy);

@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return null;
                 }
-                if (_ItemsFilterFunctions._defaultFilterFunctions._getFilterFunction(fieldValueFilterEncodingOption.operate) == null)
+                if (_ItemsFilterFunctions._getDefaultFilterFunctions()._getFilterFunction(fieldValueFilterEncodingOption.operate) == null)
                 {
                     return null;
                 }

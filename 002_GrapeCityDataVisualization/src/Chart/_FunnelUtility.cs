@@ -13,15 +13,15 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					return true;
 				}
-				if (funnelType == GrapeCity.DataVisualization.Options.FunnelType.balance)
+				if (funnelType == GrapeCity.DataVisualization.Options.FunnelType.EqualBar)
 				{
 					return true;
 				}
-				if (funnelType == GrapeCity.DataVisualization.Options.FunnelType.linearReduction)
+				if (funnelType == GrapeCity.DataVisualization.Options.FunnelType.Bar)
 				{
 					return true;
 				}
-				if (funnelType == GrapeCity.DataVisualization.Options.FunnelType.fixedHeight)
+				if (funnelType == GrapeCity.DataVisualization.Options.FunnelType.Pyramid)
 				{
 					return true;
 				}

@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
                     overflow = this._getDvConfigOption().textStyle.overflow;
                 }
             }
-            return _EnumExtension._toNonNullEnum<TextOverflow>(overflow, TextOverflow.truncate);
+            return _EnumExtension._toNonNullEnum<TextOverflow>(overflow, TextOverflow.Ellipsis);
         }
         private HAlign? _getAlignment()
         {

@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IJsonSchemaDescription _getJsonSchemaDescription()
         {
-            return new _JsonSchemaNumberDescription(minimum: 0, maximum: 1, exclusiveMinimum: false, exclusiveMaximum: false);
+            return new _JsonSchemaNumberDescription(min: 0, max: 1, exclusiveMin: false, exclusiveMax: false);
         }
     }
 }

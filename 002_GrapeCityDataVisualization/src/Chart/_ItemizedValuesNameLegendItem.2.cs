@@ -7,6 +7,11 @@ namespace GrapeCity.DataVisualization.Chart
     {
         private readonly string _keyValue; 
         private readonly string _valuesNameValue;
+        public _ItemizedValuesNameLegendItem(IItemizedLegendDataModel legend, string valuesName, string key, string title, IStringFormatting stringFormatting) : base(legend, title, stringFormatting)
+        {
+            this._valuesNameValue = valuesName;
+            this._keyValue = key;
+        }
         public string _valuesName()
         {
             return this._valuesNameValue;

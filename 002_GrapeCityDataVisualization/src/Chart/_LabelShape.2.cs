@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_textBlock == null)
             {
-                _textBlock = new _TextBlock(_text, _textStyle, TextOverflow.LineLimit, HAlign.Center, VAlign.Middle, null, null);
+                _textBlock = new _TextBlock(_text, _textStyle, TextOverflow.Wrap, HAlign.Center, VAlign.Middle, null, null);
             }
 
             return _textBlock;

@@ -396,7 +396,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             this._applyLegendItemLabelStyle(render);
 
-            if (this._textOverflow() == _TextOverflow.None)
+            if (this._textOverflow() == _TextOverflow.Clip)
             {
                 itemSizeResult = this._measureLabel(this._legendItemLabelView_, render, suggestedSize);
             }
@@ -587,7 +587,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             _ISize labelSize = DrawingFactory.buildSize(0, 0);
             _ISize symbolSize = this.symbolSize;
-            if(this._textOverflow() == _TextOverflow.None)
+            if(this._textOverflow() == _TextOverflow.Clip)
             {
                 labelSize = this._measureLabel(this._legendItemLabelView_, render, padding_rectangle.size);
             }

@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == IShapeModel.interfaceName || name == ILegendItemSymbolModel.interfaceName)
+            if (name == "IShapeModel" || name == "ILegendItemSymbolModel")
             {
                 return this;
             }

@@ -398,7 +398,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     maxWidth = groupWidth;
                 }
-                if (this._titleView()._textOverflow() != TextOverflow.None)
+                if (this._titleView()._textOverflow() != TextOverflow.Clip)
                 {
                     originSize.width = maxWidth.HasValue ? maxWidth.Value : this._getPlotAreaView()._getRectangle().width;
                     originSize = this._calculateMeasureSize(render, originSize, this._titleView()._textOverflow());

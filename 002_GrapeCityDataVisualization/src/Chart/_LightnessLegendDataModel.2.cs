@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
 
                     var definition = this._definition;
-                    var d = (double?)pointView._getAggregateValue(definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition()._getDataField(), definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
+                    var d = (double?)pointView._getAggregateValue(definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
                     if (!(d == null) && !(double.IsNaN((double)d)) && this._minimum != null && this._maximum != null)
                     {
                         return new double?((((double)d) - ((double)this._minimum)) / (((double)this._maximum) - ((double)this._minimum)) * (this._maxLightness - this._minLightness) + this._minLightness);

@@ -94,7 +94,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override ISymbolCartesianPointView _createPointView(ICartesianPointData data)
         {
-            if (this._getAxisMode() == AxisMode.xy)
+            if (this._getAxisMode() == AxisMode.Cartesian)
                 return new _XySymbolCartesianPointView<_LineCartesianSeriesView<TOwnerView>>(this, data, this._getPointViews().Count);
             else
                 return new _PolarSymbolCartesianPointView<_LineCartesianSeriesView<TOwnerView>>(this, data, this._getPointViews().Count);
@@ -277,7 +277,7 @@ namespace GrapeCity.DataVisualization.Chart
             var axisMode = this._getAxisMode();
             var isCategoryAxisMode = this._isCategoryAxisMode();
 
-            if (axisMode == AxisMode.xy ||
+            if (axisMode == AxisMode.Cartesian ||
                 plotView._isStack() ||
                 !isCategoryAxisMode ||
                 !this._canAppendPointView())

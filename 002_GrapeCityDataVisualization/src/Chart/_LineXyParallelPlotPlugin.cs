@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (option.type == dq.j("", 61172))
             {
-                if (option.config == null || option.config.axisMode == Options.CoordinateSystemMode.SingleAxis)
+                if (option.config == null || option.config.axisMode == Options.AxisMode.Cartesian)
                 {
                     IParallelPlotDefinition definition = null;
                     if (option.config != null)

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             ISize textSize = _measureSingleLineString(renderEngine, s);
             var writingMode = renderEngine.textWritingMode;
-            bool vertical = writingMode == TextWritingMode.VRL;
+            bool vertical = writingMode == TextWritingMode.Vertical;
             if ((vertical && textSize.height <= limit) || (!vertical && textSize.width <= limit))
             {
                 return new _LineStringMetricsResult(s, textSize);
@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
                 ISize char_size = renderEngine.measureString("a");
 
                 var writingMode = renderEngine.textWritingMode;
-                if (writingMode == TextWritingMode.VRL)
+                if (writingMode == TextWritingMode.Vertical)
                 {
                     char_size.height = 0;
                 }
@@ -128,14 +128,14 @@ namespace GrapeCity.DataVisualization.Chart
             var result = new _MultiLineStringMetricsResult(new System.Collections.Generic.List<ILineStringMetricsResult>(), DrawingFactory.buildSize(0, 0));
 
             var writingMode = renderEngine.textWritingMode;
-            bool vertical = writingMode == TextWritingMode.VRL;
+            bool vertical = writingMode == TextWritingMode.Vertical;
             foreach (string eachLine in s.split("\r\n"))
             {
                 if (overflow == TextOverflow.Wrap)
                 {
                     result.lineMetricsResults.push(_measureMultiLineString(renderEngine, wordWrapPolicy, eachLine, limit, separators).toArray());
                 }
-                else if (overflow == TextOverflow.ShrinkToFit)
+                else if (overflow == TextOverflow.Ellipsis)
                 {
                     result.lineMetricsResults.push(_shrinkToFit(renderEngine, eachLine, limit));
                 }

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var definitions = (
                         legend as _MergedRangeLegendDataModel)
                         ._definitions
-                        .asArray();
+                        .asArray<IAggregateFieldEncodingLegendDefinition>();
 
                     return new _MergedRangeLegendInitializer(
                         legend as _MergedRangeLegendDataModel,
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var definitions = (
                         legend as _MergedValueLegendDataModel)
                         ._definitions
-                        .asArray();
+                        .asArray<IAggregateFieldEncodingLegendDefinition>();
 
                     return new _MergedValueLegendInitializer(
                         legend as _MergedValueLegendDataModel,
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var definitions = (
                         legend as _MergedLinearLegendDataModel)
                         ._definitions
-                        .asArray();
+                        .asArray<IAggregateFieldEncodingLegendDefinition>();
 
                     return new _MergedLinearLegendInitializer(
                         legend as _MergedLinearLegendDataModel,

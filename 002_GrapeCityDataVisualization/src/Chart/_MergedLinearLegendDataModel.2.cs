@@ -49,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_definitions.get(0) is IAggregateNumberFieldEncodingLegendDefinition f)
             {
-                var Value = pointView._getAggregateValue(f._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition()._getDataField(), f._getAggregateFieldLegendEncodingDefinition()._aggregate);
+                double? Value = pointView._getAggregateValue(f._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), f._getAggregateFieldLegendEncodingDefinition()._aggregate);
                 if (Value != null)
                 {
                     return new _CssColor(_linearScale()._scaleValue(Value.Value).color);

@@ -97,7 +97,7 @@ namespace GrapeCity.DataVisualization.Chart
             IAggregateFieldEncodingLegendDefinition definition = this._definitions[0];
             if (definition is IAggregateBinFieldEncodingLegendDefinition)
             {
-                List<double> steps = (definition as IAggregateBinFieldEncodingLegendDefinition)._getAggregateBinFieldLegendEncodingDefinition()._getBinFieldDefinition()._dataField._toSteps(start, end);
+                List<double> steps = (definition as IAggregateBinFieldEncodingLegendDefinition)._getAggregateBinFieldLegendEncodingDefinition()._getBinFieldDefinition()._dataField.toSteps(start, end);
                 return this._createItemsFromSteps(start,end,steps);
             }
             else

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected DataValueType _buildLegendValue(IPointView pointView, IAggregateFieldEncodingLegendDefinition definition)
         {
-            return pointView._getAggregateValue(definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition()._getDataField(), definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
+            return pointView._getAggregateValue(definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
         }
 
         protected override void _setUp(IPlotAreaView plotAreaView)

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
             var position = _option.position;
             if (position == AnnotationPosition.Center)
             {
-                _shape._setPointerType(_BubblePointerType.None);
+                _shape._setPointerType(_BubblePointerType.Bottom);
                 return _MatrixUtility._transformPoint(matrix, box.center, null);
             }
             var vertexes = _MatrixUtility._transformPoints(matrix, _getVertexes(box));

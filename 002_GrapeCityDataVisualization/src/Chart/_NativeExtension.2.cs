@@ -345,12 +345,12 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 IJsonDeserializerContext context = new _JsonDeserializerContext((bool?)null);
-                var converter = JsonDeserializerConverterHelper.GetConverter(member, jsonValue.Value, context);
+                var converter = _JsonDeserializer._getPropertyConverter(member as PropertyInfo, jsonValue.Value, context);
                 if (converter == null)
                 {
                     return;
                 }
-                value = converter.GetType().GetMethod("").Invoke(converter, new object[] { jsonValue.Value, context });
+                value = converter.GetType().GetMethod("_fromJson").Invoke(converter, new object[] { jsonValue.Value, context });
 
                 var underlyingType = Nullable.GetUnderlyingType(memberType);
                 if (memberType.IsEnum)
@@ -449,7 +449,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return ((long)obj).ToString(CultureInfo.InvariantCulture);
             }
 
-            var jsonE = Json_Serializer.Serialize(obj);
+            var jsonE = JsonOption.toJsonElement(obj);
             if (jsonE.ValueKind == JsonValueKind.String)
             {
                 return "'" + jsonE.ToString() + "'";

@@ -11,6 +11,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
         }
 
+        INumberDataField IGenericDataFieldDefinition<INumberDataField>._dataField => _dataField as INumberDataField;
+
         /// <summary>
         /// numberDataField
         /// </summary>

@@ -37,7 +37,7 @@ public class _NumberRangeValueEncodingDefinitionBuilder : IValueEncodingDefiniti
                         plotDefinition._dataSchema);
                 }
                 var upperDatField = upperFieldDefinition as INumberDataFieldDefinition;
-                return new _NumberRangeValueEncodingDefinition(plotDefinition,
+                return new _NumberRangeValueEncodingDefinition(
                     lowerDataField!,
                     upperDatField!,
                     rangeValueEncodingOption.aggregate, rangeValueEncodingOption.excludeNulls, filterDefinition);

@@ -36,9 +36,9 @@ public class _OptionConverter : _BaseOptionConverter<IOption>
         {
             return null;
         }
-        if (json.canConvertToObject())
+        if (json._isObject())
         {
-            return ((_IJsonDeserializer)context)._fromJson<IOption?>(this._optionType, json);
+            return JsonOption.toOption<IOption>(this._optionType, json, context);
         }
 
         // A value that cannot become an object is reported and gives either null or, with
@@ -49,6 +49,6 @@ public class _OptionConverter : _BaseOptionConverter<IOption>
             return null;
         }
 
-        return ((_IJsonDeserializer)context)._fromJson<IOption?>(this._optionType);
+        return JsonOption.toOption<IOption>(this._optionType, null, context);
     }
 }

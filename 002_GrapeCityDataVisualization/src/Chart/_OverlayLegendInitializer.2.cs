@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		void _callbackLegendOverlay(IOverlayView overlayView, ITraverseContext selfContext)
 		{
-			var overlayDefinition = overlayView._getDefinition();
+			var overlayDefinition = overlayView._getOverlayDefinition();
 
 			if (overlayDefinition is ILegendOverlayDefinition)
 			{

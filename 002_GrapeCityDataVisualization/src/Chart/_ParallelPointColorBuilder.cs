@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
             var color = pointView._getLegendColor();
             if (color == null)
             {
-                color = pointView._getParallelSeriesView().color;
+                color = pointView._getParallelSeriesView()._getSeriesColor();
             }
             if (color == null)
             {

@@ -64,7 +64,7 @@ namespace GrapeCity.DataVisualization.Chart
 				axisMode = barCartesianPlotView._getCartesianPlotDefinition()._getAxisMode();
 				dataLabelOverlappingLabels = barCartesianPlotView._getDataLabelDefinitionForPointView()._getDataLabelOption().overlappingLabels;
 				bool flag = barCartesianPlotView._isPie();
-				if ((!(axisMode != AxisMode.Normal) || axisMode == AxisMode.Radial) && dataLabelOverlappingLabels == OverlappingLabels.dodge && flag)
+				if ((!(axisMode != AxisMode.Cartesian) || axisMode == AxisMode.Radial) && dataLabelOverlappingLabels == OverlappingLabels.Auto && flag)
 				{
 					return new _PiePlotDataLabelViewLayout<IBarCartesianPlotView>(barCartesianPlotView);
 				}

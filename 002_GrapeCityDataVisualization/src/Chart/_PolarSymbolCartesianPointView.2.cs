@@ -151,7 +151,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             // A PolyAngular axis mode uses polygon label placement; any other mode uses radial
             // placement. Either branch returns null when the point has no label content.
-            if (_getAxisMode() == CartesianAxisMode.PolyAngular)
+            if (_getAxisMode() == AxisMode.Polygonal)
             {
                 var dataLabelContent = _dataLabel();
                 if (dataLabelContent != null)

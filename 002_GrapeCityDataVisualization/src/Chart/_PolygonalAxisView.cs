@@ -46,10 +46,10 @@ namespace GrapeCity.DataVisualization.Chart{
                 extent = Math.sqrt(this._annoSize.width * this._annoSize.width + this._annoSize.height * this._annoSize.height);
             }
             // For an outside position the band runs from _radius out to _radius + extent. For
-            // Inner it runs from _innerRadius * _radius inward by extent, clamped at the centre.
+            // Far it runs from _innerRadius * _radius inward by extent, clamped at the centre.
             double radius = this._radius;
             double innerRadius = this._radius + extent;
-            if (this._position() == AxisPosition.Inner) {
+            if (this._position() == AxisPosition.Far) {
                 innerRadius = this._innerRadius * this._radius;
                 radius = innerRadius - extent;
                 if (radius < 0) {
@@ -129,7 +129,7 @@ namespace GrapeCity.DataVisualization.Chart{
         /// value plus the radius offset maps to a radius, otherwise the value maps to an angle.
         /// </summary>
         protected override void _layoutMinorTickViews() {
-            bool isBelow = this._position() == AxisPosition.Below;
+            bool isBelow = this._position() == AxisPosition.Far;
             bool o = this._orientation() == Orientation.Vertical;
             double startAngle = this._calStartAngle();
             IStyle labelStyle = this._buildTickStyle(false);
@@ -423,10 +423,10 @@ namespace GrapeCity.DataVisualization.Chart{
             _StyleUtility._applyStyle(render, this._defaultLineStyle());
             this._applyStyle(render);
             _OptionUtility._applyLineStyleFromStyleOption(render, this._lineStyle());
-            // For an outside position the outline sits half a line width beyond _radius. For Inner
+            // For an outside position the outline sits half a line width beyond _radius. For Far
             // it sits half a width inside _innerRadius * _radius, clamped at 0. A set origin
             // radius overrides both.
-            double radius = (this._position() == AxisPosition.Inner) ? this._radius * this._innerRadius - axisWidth / 2 : this._radius + axisWidth / 2;
+            double radius = (this._position() == AxisPosition.Far) ? this._radius * this._innerRadius - axisWidth / 2 : this._radius + axisWidth / 2;
             if (radius < 0) {
                 radius = 0;
             }

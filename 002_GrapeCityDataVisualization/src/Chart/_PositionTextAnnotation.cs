@@ -53,14 +53,14 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected TextOverflow _textOverflow()
         {
-            return _EnumExtension._toNonNullEnum(_overflow, TextOverflow.NoWrap);
+            return _EnumExtension._toNonNullEnum(_overflow, TextOverflow.Clip);
         }
 
         protected HAlign _textAlignment()
         {
-            // An explicit alignment always wins. Otherwise NoWrap text defaults to left and
+            // An explicit alignment always wins. Otherwise unwrapped text defaults to left and
             // wrapped text to centre.
-            if (_textOverflow() == TextOverflow.NoWrap)
+            if (_textOverflow() != TextOverflow.Wrap)
                 return _EnumExtension._toNonNullEnum(_alignment, HAlign.Left);
             return _EnumExtension._toNonNullEnum(_alignment, HAlign.Center);
         }

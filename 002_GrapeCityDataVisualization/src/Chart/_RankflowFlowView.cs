@@ -151,7 +151,7 @@ namespace GrapeCity.DataVisualization.Chart
             _TemplateSyntaxEngine templateSyntaxEngine = _TemplateSyntaxEngine._defaultSyntaxEngine();
             var syntaxExpression = templateSyntaxEngine.parse(textTemplate);
             IFormatOption formatOption = rankFlowTextOption != null ? rankFlowTextOption.format : null;
-            var valueProvider = new _FlowRankLabelValueProvider(this, formatOption, _stringFormatting);
+            var valueProvider = new _RankflowFlowLayoutedContext(this, formatOption, _stringFormatting);
             var plotOption = _getPlotView()._getPlotDefinition();
             var plugins = plotOption?._plotConfigOption.plugins;
             var functions = plotOption?._pluginCollection;

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (plotView is IRankflowPlotView)
             {
                 var dataLabelOption1 = _getDataLabelOption();
-                if (dataLabelOption1.overlappingLabels == OverlappingLabels.none)
+                if (dataLabelOption1.overlappingLabels == OverlappingLabels.Auto)
                 {
                     dataLabelOption1.overlappingLabels = OverlappingLabels.Show;
                 }

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         public IRankflowPlotConfigTextOption _getTextOption()
         {
-            return this._option;
+            return this.__option;
         }
 
         #endregion
@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         /// <returns></returns>
         protected override HAlign _hAlign(){
-            return HAlign.Start;
+            return HAlign.Left;
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override IRectangleViewMetricsResult _measure(IRender render, ISize suggestedSize)
         {
             var size = suggestedSize.clone();
-            var maxWidth = _option.maxWidth;
+            var maxWidth = __option.maxWidth;
             if (maxWidth != null)
             {
                 size.width = TypeScript.Math.d(size.width, maxWidth.Value);
@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (!_pointView._isVisible()) { return; };
             var labelSize = _measure(render, DrawingFactory.buildSize(30, 30))._size;
-            var angle = _option.angle;
+            var angle = __option.angle;
             //调整节点文字的排版
             _DefaultRankflowLabelViewLayoutPolicy._defaultLayoutPolicy._layoutRankflowLableView(render, _pointView._getBoundingRectangle(), context, this, labelSize);
             if (angle != null)

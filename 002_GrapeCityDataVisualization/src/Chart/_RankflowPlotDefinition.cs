@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
         {
-            if (_plotOption.type == _SpecificPlotType.rankflow)
+            if (_plotOption.type == "rankflow")
             {
                 if (plotData is IParallelPlotData)
                 {
@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (option.option().HasValue)
             {
-                if (TypeScript.Util.isEqual(option.option(), "rankflow"))
+                if (option.option().Value.ValueKind == System.Text.Json.JsonValueKind.Object && option.option().Value.TryGetProperty("rankflow", out _))
                 {
                     bool? strictMode = (option is IOptionStrictMode value) ? value._strictMode : new bool?();
                     return new _RankflowPlotConfigOption(option.option(), strictMode);

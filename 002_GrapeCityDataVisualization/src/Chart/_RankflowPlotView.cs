@@ -4,7 +4,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _RankflowPlotView<TOwnerView> : _BaseXyParallelPlotView<TOwnerView, IRankflowPlotDefinition, IParallelPlotData, IRankflowFlowView>, IRankflowPlotView where TOwnerView : class, IPlotListLayoutView
+    public class _RankflowPlotView<TOwnerView> : _BaseXyParallelPlotView<TOwnerView, IRankflowPlotDefinition, IParallelPlotData, IRankflowFlowView>, IRankflowPlotView, IWithDefinition<IRankflowPlotDefinition> where TOwnerView : class, IPlotListLayoutView
     {
         private IStringFormatting _valueFormatting;
 
@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
             var syntaxEngine = _TemplateSyntaxEngine._defaultSyntaxEngine();
             var expression = syntaxEngine.parse(template);
 
-            var evaluateContext = new _RankflowCategoryTemplateEvaluateContext(this, item, textOption != null ? textOption.format : null, this._valueFormatting);
+            var evaluateContext = new _RankflowCategoryValueProxy(this, item, textOption != null ? textOption.format : null, this._valueFormatting);
 
             return syntaxEngine.evaluate(expression, evaluateContext, this._definition._plotConfigOption.plugins, this._definition._pluginCollection);
         }

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
             TOption option = _getOption();
             IAxisView horizontalAxis = cartesianGroupView._horizontalAxisView();
             IAxisView verticalAxis = cartesianGroupView._verticalAxisView();
-            if (option.axis == ReferenceBandSectionOptionAxis.X)
+            if (option.axis == AxisType.X)
             {
                 if (_isSwapedAxes())
                 {

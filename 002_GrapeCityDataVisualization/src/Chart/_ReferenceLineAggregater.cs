@@ -28,16 +28,16 @@ namespace GrapeCity.DataVisualization.Chart
                                 return _Statics.Max(values);
                             case ReferenceLineAggregate.Min:
                                 return _Statics.Min(values);
-                            case ReferenceLineAggregate.Avg:
+                            case ReferenceLineAggregate.Average:
                                 return _Statics.Average(values);
                             case ReferenceLineAggregate.Median:
                                 return _Statics.Median(values);
                             case ReferenceLineAggregate.Count:
                                 return _Statics.Count(values);
-                            case ReferenceLineAggregate.Percentiles:
+                            case ReferenceLineAggregate.Percentile:
                                 PercentileType? percentileType = ((option.arguments != null) ? (PercentileType?)option.arguments.percentileType : null);
                                 var percent = ((option.arguments != null) ? option.arguments.k : 0);
-                                if (percentileType == PercentileType.INC)
+                                if (percentileType == PercentileType.Inclusive)
                                     return _Statics.PercentileINC(values, percent);
                                 return _Statics.PercentileEXC(values, percent);
                         }

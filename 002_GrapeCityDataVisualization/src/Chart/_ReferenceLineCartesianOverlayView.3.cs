@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
         
         protected virtual List<_CartesianOverlayDataSlice> _getDataSlices(ICartesianOverlayGroupView overlayGroupView)
         {
-            var slicerOption = _isGroup() ? DetailLevel.Group : DetailLevel.Detail;
+            var slicerOption = _isGroup() ? DetailLevel.Group : DetailLevel.Total;
             return new _CartesianOverlayDataSlicer()._slice(overlayGroupView._getCartesianGroupView(), slicerOption, _getOption().value == null);
         }
         
@@ -266,7 +266,7 @@ namespace GrapeCity.DataVisualization.Chart
                     axisValue = groupData._y();
                 }
 
-                if (axisValue._getDefinition()._getDefaultScaleType() != ScaleType.Ordinal)
+                if (axisValue._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
                 {
                     var axisDefinition = axisValue._getDefinition();
                     if (axisDefinition == null)
@@ -394,7 +394,7 @@ namespace GrapeCity.DataVisualization.Chart
         
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == InfraConstants.ReferenceLineCartesianOverlayViewName)
+            if (name == "IReferenceLineCartesianOverlayView")
             {
                 return this;
             }

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public TextOverflow _textOverflow()
         {
-            return TextOverflow.Overflow;
+            return TextOverflow.Ellipsis;
         }
 
         protected override IPaddingOption _paddings()
@@ -39,8 +39,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (_textViewInstance == null)
             {
                 IStyle textStyle = _StyleUtility._buildStyle(null, null, null, null, null,null);
-                IOverlayDefinition overlay = _cartesianOverlayReferenceLineItemView()._cartesianReferenceLineOverlayView()._getDefinition();
-                IStyle style = _BuildInReferenceLineLabelTextStylePolicyBuilderCollection._defaultBuildInReferenceLineLabelTextStylePolicyBuilders()._referenceLineLabelTextStylePolicy(overlay._getPlotDefinition()._plotConfigOption.plugins,overlay._pluginCollection)
+                IOverlayDefinition overlay = _cartesianOverlayReferenceLineItemView()._cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition();
+                IStyle style = _BuildInReferenceLineLabelTextStylePolicyBuilderCollection._defaultBuildInReferenceLineLabelTextStylePolicyBuilders()._referenceLineLabelTextStylePolicy(overlay._getPlotConfigOption().plugins,overlay._pluginCollection)
                     ._getTextStyle(_textStyle, _cartesianOverlayReferenceLineItemView());
                 _StyleUtility._applyAllStyle(textStyle, style);
                 _textViewInstance = new _TextView(this, _text, _textOverflow(), null, HAlign.Center, VAlign.Middle, textStyle, null, HAlign.Center);

@@ -59,7 +59,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (overlayView is IReferenceLineCartesianOverlayView)
             {
                 array = ((IReferenceLineCartesianOverlayView)
-                         overlayView)._itemViews().asArray();
+                         overlayView)._itemViews().asArray<IReferenceLineCartesianOverlayItemView>();
                 var stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, legend._getDefinition()._pluginCollection);
                 foreach (var referenceLineCartesianOverlayItemView in array)
                 {

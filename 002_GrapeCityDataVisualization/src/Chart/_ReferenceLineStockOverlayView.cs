@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
             /*_ts const dataSlicer*/
             var dataSlicer = new _StockOverlayDataSlicer();
 
-            return dataSlicer._slice(overlayGroupView._getCartesianGroupView(), DetailLevel.strict, _getOption().value == null).asArray();
+            return dataSlicer._slice(overlayGroupView._getCartesianGroupView(), DetailLevel.Group, _getOption().value == null).asArray();
         }
 
         /*_ts protected*/

@@ -109,7 +109,7 @@ namespace GrapeCity.DataVisualization.Chart
         _textBlock = new _TextBlock(
           _text,
           _textStyle,
-          TextOverflow.none,
+          TextOverflow.Clip,
           HAlign.Left,
           VAlign.Top);
       }

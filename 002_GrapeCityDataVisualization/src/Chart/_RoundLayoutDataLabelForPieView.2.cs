@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <remarks>Override _BaseLabelView method.</remarks>
         protected override TextOverflow _textOverflow()
         {
-            return TextOverflow.Auto;
+            return TextOverflow.Clip;
         }
 
         /// <summary>

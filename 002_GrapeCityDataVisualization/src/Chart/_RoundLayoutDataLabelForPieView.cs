@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     protected override TextOverflow _textOverflow()
     {
-      return TextOverflow.none;
+      return TextOverflow.Clip;
     }
 
     protected override HAlign? _textAlignment()

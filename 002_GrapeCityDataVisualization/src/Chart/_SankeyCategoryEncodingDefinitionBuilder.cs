@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return null;
             }
 
-            List<string> fields = _EscapedCharacterStringUtility._split(option.field);
+            List<string> fields = _EscapedCharacterStringUtility._split(option.field, ",");
             var strictMode = this._getStrictMode(option);
 
             IFilterDefinition filter = null;
@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var fromDataField = _DataFieldDefinitionBuilder._dataFieldDefinitionBuilder._buildDataFieldDefinition(fields.@get(1), plotDefinition._dataSchema, null);
                     if (toDataField != null && fromDataField != null)
                     {
-                        return new _SankeyCategoryEncodingDefinition(plotDefinition, toDataField, fromDataField, option.excludeNulls, filter);
+                        return new _SankeyCategoryEncodingDefinition(toDataField, fromDataField, option.excludeNulls, filter);
                     }
                     return null;
                 }
@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (fromDataField != null)
                     {
-                        return new _SankeyCategoryEncodingDefinition(plotDefinition, toDataField, fromDataField, option.excludeNulls, filter);
+                        return new _SankeyCategoryEncodingDefinition(toDataField, fromDataField, option.excludeNulls, filter);
                     }
                 }
             }

@@ -29,9 +29,9 @@ namespace GrapeCity.DataVisualization.Chart
 			IColor color = null;
 
 			ISankeyFlowOption apiFlow = v._getSankeyPlotView()._getSankeyPlotDefinition()._getSankeyPlotConfigOption().flow;
-			var colorMode = apiFlow != null ? apiFlow.colorMode : SankeyColorMode._default;
+			var colorMode = apiFlow != null ? apiFlow.colorMode : SankeyColorMode.None;
 
-			if (colorMode == SankeyColorMode._default)
+			if (colorMode == SankeyColorMode.None)
 			{
 				color = _getModeColor(v);
 
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				var dataField = valueEncodingDefinition._fieldDefinition._getDataField();
 				var weight = dataPoint._weight;
-				var apiValue = ConvertExtension.toApiValue(weight) as DataValueType;
+				var apiValue = (DataValueType)weight;
 				if (dataField is IDateDataField)
 				{
 					if (weight != null)

@@ -59,9 +59,9 @@ namespace GrapeCity.DataVisualization.Chart
 		protected override void _applyDataPointStyle(IStyle style, ISankeyFlowView pointView)
 		{
 			ISankeyFlowOption apiFlow = pointView._getSankeyPlotView()._getSankeyPlotDefinition()._getSankeyPlotConfigOption().flow;
-			var colorMode = apiFlow != null ? apiFlow.colorMode : SankeyColorMode._default;
+			var colorMode = apiFlow != null ? apiFlow.colorMode : SankeyColorMode.None;
 
-			if (colorMode == SankeyColorMode._default)
+			if (colorMode == SankeyColorMode.None)
 			{
 				if (apiFlow != null)
 					_OptionUtility._applyDataPointStyleOption(style, apiFlow.style);

@@ -21,8 +21,8 @@ namespace GrapeCity.DataVisualization.Chart
         private IColor _getColorByColorMode(TPointView pointView) 
         {
             IColor result = null;
-            var colorMode = pointView._getSankeyPlotView()._getSankeyPlotDefinition()._getSankeyPlotConfigOption().flow?.colorMode ?? SankeyColorMode.Automatic;
-            if (colorMode == SankeyColorMode.Automatic)
+            var colorMode = pointView._getSankeyPlotView()._getSankeyPlotDefinition()._getSankeyPlotConfigOption().flow?.colorMode ?? SankeyColorMode.None;
+            if (colorMode == SankeyColorMode.None)
             {
                 result = _getColorByValueEncoding(pointView);
                 if (result == null)
@@ -236,8 +236,8 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _applyDataPointStyle(IStyle style, TPointView pointView)
         {
             var dataPointOption = pointView._getSankeyPlotView()._getSankeyPlotDefinition()._getSankeyPlotConfigOption().flow;
-            var colorMode = dataPointOption?.colorMode ?? SankeyColorMode.Automatic;
-            if (colorMode == SankeyColorMode.Automatic)
+            var colorMode = dataPointOption?.colorMode ?? SankeyColorMode.None;
+            if (colorMode == SankeyColorMode.None)
             {
                 if (dataPointOption != null)
                 {

@@ -9,7 +9,7 @@ using System.Text.Json.Serialization;
 namespace GrapeCity.DataVisualization.Chart
 {
     //带方向的flow
-    public abstract class _SankeyFlowView : _BasePointView<ISankeyPlotView, ISankeyFlowData>, ISankeyFlowView
+    public abstract class _SankeyFlowView : _BasePointView<ISankeyPlotView, ISankeyFlowData>, ISankeyFlowView, ISankeyFlowModel, ITokenProxy, IIdentifierProxy, ITextFormatProxy
     {
 
         public override ElementType type => ElementType.Flow;

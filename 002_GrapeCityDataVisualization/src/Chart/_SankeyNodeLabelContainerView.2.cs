@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
       if (!context._renderLabel)
         return;
-      this._getOverlapPolicy()._applyOverlap((ILabelContainerView<ISankeyNodeLabelView>) this);
+      this._getOverlapPolicy()._applyOverlap(this);
       using (List<ISankeyNodeLabelView>.Enumerator enumerator = this._labelViews.GetEnumerator())
       {
         while (enumerator.MoveNext())

@@ -248,7 +248,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            return _EnumExtension._toNonNullEnum(overflow, TextOverflow.Hidden);
+            return _EnumExtension._toNonNullEnum(overflow, TextOverflow.Clip);
         }
 
         IPaddingOption _labelPadding()

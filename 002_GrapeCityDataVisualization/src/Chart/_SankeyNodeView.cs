@@ -279,7 +279,7 @@ namespace GrapeCity.DataVisualization.Chart
       if (_zLevel != currentZLevel) return default;
       if (_graphicsShape != null)
       {
-        if (_graphicsShape._contains(point.x, point.y))
+        if (_graphicsShape._contains(point))
         {
           var result = new HitTestResult(point, this, this, ElementType.Node, default);
           if (prediction != default)

@@ -117,7 +117,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                resultValue = Functions.Number.NaN;
+                resultValue = Functions.NaN;
             }
             return resultValue;
         }

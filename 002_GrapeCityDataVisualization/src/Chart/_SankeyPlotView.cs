@@ -149,7 +149,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if(((bool)(dataLabelOption.overlappingLabels==(default(OverlappingLabels)))))
                 {
-                    dataLabelOption.overlappingLabels=OverlappingLabels.remove;
+                    dataLabelOption.overlappingLabels=OverlappingLabels.Hide;
                 }
             }
             return base._createDataLabelContainerView(definition);

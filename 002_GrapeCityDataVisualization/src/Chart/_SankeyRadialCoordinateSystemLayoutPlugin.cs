@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             {
                 this.name = ("_SankeyRadialCoordinateSystemLayoutPlugin");
-                this.type = (_PluginsConstants.sankeyRadialLayout);
+                this.type = (_BuildInCoordinateSystemViewLayoutPolicyBuilderCollection._pluginType);
                 this.priority = (0);
             };
         }
@@ -106,7 +106,7 @@ namespace GrapeCity.DataVisualization.Chart
         public ICoordinateSystemViewLayoutPolicy _buildCoordinateSystemViewLayoutPolicy(ICoordinateSystemView view, IConfigPluginOption option)
         {
             string type = view._getCoordinateSystemDefinition()._getType();
-            if ((view is ISankeyRadialCoordinateSystemView) && (type == _Types.SANKEYRADIAL_COORDINATE_SYSTEM))
+            if ((view is ISankeyRadialCoordinateSystemView) && (type == _SankeyRadialCoordinateSystemDefinition._type))
             {
                 return this;
             }
@@ -291,9 +291,9 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (innerMinHeight.type)
                 {
-                    case GrapeCity.DataVisualization.Options.enums.ValueType.percentage:height = innerMinHeight.value * rectangle.height;
+                    case GrapeCity.DataVisualization.Options.ValueOptionType.Percentage:height = innerMinHeight.value * rectangle.height;
                         break;
-                    case GrapeCity.DataVisualization.Options.enums.ValueType.value:height = innerMinHeight.value;
+                    case GrapeCity.DataVisualization.Options.ValueOptionType.Pixel:height = innerMinHeight.value;
                         break;
                 }
             }
@@ -303,9 +303,9 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 switch (innerMinWide.type)
                 {
-                    case GrapeCity.DataVisualization.Options.enums.ValueType.percentage:width = innerMinWide.value * rectangle.width;
+                    case GrapeCity.DataVisualization.Options.ValueOptionType.Percentage:width = innerMinWide.value * rectangle.width;
                         break;
-                    case GrapeCity.DataVisualization.Options.enums.ValueType.value:width = innerMinWide.value;
+                    case GrapeCity.DataVisualization.Options.ValueOptionType.Pixel:width = innerMinWide.value;
                         break;
                 }
             }

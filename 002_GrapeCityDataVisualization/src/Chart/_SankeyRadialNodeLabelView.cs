@@ -26,8 +26,8 @@ namespace GrapeCity.DataVisualization.Chart
             var offset = _textOption.offset;
             TextPosition textPosition = this._getTextPosition(_textOption);
             // Text is measured within the configured max width and a height limit of
-            // Constants.THIRTY.
-            var textSize = this._measureLabelSize(render, DrawingFactory.buildSize(maxWidth, Constants.THIRTY))._size;
+            // 30.
+            var textSize = this._measureLabelSize(render, DrawingFactory.buildSize(maxWidth, 30))._size;
 
             IPolarCoordinateValue currentNodeCoordinate;
             var nodeView = this._getNodeView();

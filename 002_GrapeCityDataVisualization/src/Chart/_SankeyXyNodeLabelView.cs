@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
             double textX = nodeRect.left, textY = nodeRect.top;
 
             var labelSize = _measureLabelSize(render,
-                DrawingFactory.buildSize(maxWidth, Defaults.Instance.defaultSankeyNodeLabelWidth))._size;
+                DrawingFactory.buildSize(maxWidth, 20))._size;
 
             if (textPosition == GrapeCity.DataVisualization.Options.TextPosition.Center)
             {

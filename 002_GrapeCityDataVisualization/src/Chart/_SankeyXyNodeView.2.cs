@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 this._graphicsShape = new _PathGraphicsShape(
                     path,
-                    PathFillType.Fill,
+                    PathFillType.Nonzero,
                     LineCap.Butt,
                     LineJoin.Miter,
                     this._buildStyle(),
@@ -221,15 +221,15 @@ namespace GrapeCity.DataVisualization.Chart
             int i;
             for (i = 0; i < incomes.Count; i++)
             {
-                var i_ = "$i(" + Extensions.toString((object)i) + ")";
-                var e = "$w(" + Extensions.toString((object)i) + ")";
+                var i_ = "$i(" + TypeScript.Extensions.toString((object)i) + ")";
+                var e = "$w(" + TypeScript.Extensions.toString((object)i) + ")";
                 list.push("<div>" + i_ + ": " + e);
             }
             list.push("<br>");
             for (i = 0; i < outcomes.Count; i++)
             {
-                var i_ = "$o(" + Extensions.toString((object)i) + ")";
-                var e = "$w(" + Extensions.toString((object)i) + ")";
+                var i_ = "$o(" + TypeScript.Extensions.toString((object)i) + ")";
+                var e = "$w(" + TypeScript.Extensions.toString((object)i) + ")";
                 list.push("<div>" + i_ + ": " + e);
             }
 

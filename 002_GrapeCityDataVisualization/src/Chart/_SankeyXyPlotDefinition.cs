@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override IPlotData _createPlotData(IDataSource dataSource)
 		{
-			var plotData = new _SankeyXyPlotDataModel(this, dataSource, this._pluginCollection);
+			var plotData = new _SankeyXyPlotDataModel(this, dataSource);
 			plotData._initialize();
 			return plotData;
 		}

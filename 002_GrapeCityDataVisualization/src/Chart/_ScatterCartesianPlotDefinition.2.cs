@@ -8,6 +8,11 @@ namespace GrapeCity.DataVisualization.Chart
     /// <typeparam name="TOwner">Layout definition type</typeparam>
     public class _ScatterCartesianPlotDefinition<TOwner> : _BaseCartesianPlotDefinition<TOwner>, IScatterCartesianPlotDefinition where TOwner : class, ILayoutDefinition
     {
+        public _ScatterCartesianPlotDefinition(TOwner layoutDefinition, IDataSchema schema, GrapeCity.DataVisualization.Options.IPlotOption option, ILegendSymbolViewBuilder legendSymbolViewBuilder)
+            : base(layoutDefinition, schema, option, legendSymbolViewBuilder)
+        {
+        }
+
         /// <summary>
         /// override for new encoding definition builder
         /// </summary>

@@ -78,7 +78,7 @@ namespace GrapeCity.DataVisualization.Chart
                             foreach (var pv in s._getCartesianPointViews())
                             {
                                 var background = pv._getBackgroundShape();
-                                if (background != null && background._contains(point.x, point.y) && pv._getLegendBackgroundColor() != null)
+                                if (background != null && background._contains(point) && pv._getLegendBackgroundColor() != null)
                                 {
                                     var hitResult = new HitTestResult(point, pv, pv, ElementType.DataPoint, null);
                                     c._hitTestResult = prediction != null && !prediction.predicate(hitResult) ? null : hitResult;

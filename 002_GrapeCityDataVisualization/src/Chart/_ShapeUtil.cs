@@ -185,7 +185,7 @@ namespace GrapeCity.DataVisualization.Chart
             object input;
             if (shape != null && point != null && (input = ((object)shape.queryInterface("IShapeBehavior"))) != null)
             {
-                return ((IShapeBehavior)input)._contains(point.x, point.y);
+                return ((IShapeBehavior)input)._contains(point);
             }
             return false;
         }

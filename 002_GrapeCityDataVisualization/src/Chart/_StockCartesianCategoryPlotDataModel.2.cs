@@ -289,7 +289,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IDimension _createXDimension(IEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var stockDimensionBuilder = new _StockDimensionBuilder();
-            var xAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Category);
+            var xAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.X);
             var dimension = stockDimensionBuilder.build(encodingDefinition, xAxisOptions.Count > 0 ? xAxisOptions[0] : null);
             if (dimension != null)
             {
@@ -302,7 +302,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IDimension _createYDimension(IEncodingDefinition encodingDefinition, IDataSource dataSource)
         {
             var stockDimensionBuilder = new _StockDimensionBuilder();
-            var yAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Value);
+            var yAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Y);
             var dimension = stockDimensionBuilder.build(encodingDefinition, yAxisOptions.Count > 0 ? yAxisOptions[0] : null);
             if (dimension != null)
             {

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // The caches are rebuilt for every group because each group carries its own x and
                 // y dimensions.
                 var cachedXDimensionValues = new _Map<DataValueType, IDimensionValue>();
-                if (xDimension._getDefinition()._getDefaultScaleType() == DefaultScaleType.categorical)
+                if (xDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var value in xDimension._dimensionValues())
                     {
@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
                 var cachedYDimensionValues = new _Map<DataValueType, IDimensionValue>();
-                if (yDimension._getDefinition()._getDefaultScaleType() == DefaultScaleType.categorical)
+                if (yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
                 {
                     foreach (var value in yDimension._dimensionValues())
                     {
@@ -274,7 +274,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             // On a categorical y axis, each raw value is replaced by every dimension value equal
             // to it. A raw value with no match contributes nothing.
-            if (dimension._getDefinition()._getDefaultScaleType() == DefaultScaleType.categorical)
+            if (dimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal)
             {
                 var list3 = new List<IDimensionValue>();
                 foreach (var dimensionValue in list2)

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public string _getDefaultFormat(ISyntaxExpression expression)
         {
-            return _stringFormatting.defaultFormat(DataType.Numeric, true);
+            return _stringFormatting.defaultFormat(DataType.Number, true);
         }
         public string _getDefaultFormatType()
         {

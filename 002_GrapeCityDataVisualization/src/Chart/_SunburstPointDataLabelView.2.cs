@@ -62,12 +62,12 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// For OutEnd the leader line starts at the ring's mid radius rather than the outer edge,
+        /// For the Center line position the leader line starts at the ring's mid radius rather than the outer edge,
         /// so it runs from inside the segment to the label.
         /// </summary>
         private void _updateLinePoints(IPoint center, double angle, double orgRadius, IPoint start, IPoint end)
         {
-            if (this._linePosition() == TextPosition.Outside)
+            if (this._linePosition() == LinePosition.Center)
             {
                 var orgEnd = DrawingFactory.buildPoint(center.x + Math.cos(angle) * orgRadius,
                     center.y + Math.sin(angle) * orgRadius);

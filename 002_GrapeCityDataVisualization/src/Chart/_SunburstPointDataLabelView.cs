@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
             var rectangleD = (view._getPlotView() as ISunburstPlotView)._getLayoutView()._dataLabelsRectangle();
             // The measurement is capped at maxWidth and a height of 30.
             var textSize = _measure(render, DrawingFactory.buildSize(maxWidth, 30))._size;
-            var offset = _option.offset;
+            var offset = __option.offset;
             IPoint arcPoint = null;
             IPoint datalabelPoint = null;
             var position = this._position();
@@ -254,10 +254,10 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            // With the line outside it starts halfway through the ring, otherwise on the outer
+            // With the Center line position it starts halfway through the ring, otherwise on the outer
             // edge. For a centred label and an inside line, start and end have the same
             // coordinates.
-            if (_linePosition() == TextPosition.Outside)
+            if (_linePosition() == LinePosition.Center)
             {
                 var ir = view._getInnerRadius() + (view._getRadius() - view._getInnerRadius()) / 2;
                 _startPoint = DrawingFactory.buildPoint(center.x + Math.cos(deg) * ir, center.y + Math.sin(deg) * ir);

@@ -75,11 +75,11 @@ namespace GrapeCity.DataVisualization.Chart
 				var sweepAngle = this._getSweepAngle();
 				if ((gradientFillDirection != null))
 				{
-					if ((gradientFillDirection != GradientFillDirection.Inner))
+					if ((gradientFillDirection != GradientFillDirection.Default))
 					{
 						if ((((object)render.fill) is _RadialGradientColor))
 						{
-							var colorStops = _GradientColorUtility._calcColorStopWithRadius((((object)render.fill) as IRadialGradientColor).colorStops, (gradientFillDirection == GradientFillDirection.Outer ? innerRadius : (0)), radius);
+							var colorStops = _GradientColorUtility._calcColorStopWithRadius((((object)render.fill) as IRadialGradientColor).colorStops, (gradientFillDirection == GradientFillDirection.InnerRadius ? innerRadius : (0)), radius);
 							var center = DrawingFactory.buildPoint((27), (27));
 							render.fill = new _RadialGradientColor(center, (27), center, (27), colorStops);
 							if (sweepAngle >= _Utility._PI2 && radius == innerRadius)

@@ -12,12 +12,12 @@ namespace GrapeCity.DataVisualization.Chart
             if (coordinateSystemView is ICartesianCoordinateSystemView)
             {
                 var cartesianCoordinateSystemView = coordinateSystemView as ICartesianCoordinateSystemView;
-                if (axisDefinition._orientation == AxisOrientation.vertical)
+                if (axisDefinition._orientation == Orientation.Vertical)
                 {
                     return new _SwingVerticalLineAxisView(cartesianCoordinateSystemView, axisDefinition);
                 }
 
-                if (axisDefinition._orientation == AxisOrientation.horizontal)
+                if (axisDefinition._orientation == Orientation.Horizontal)
                 {
                     return new _HorizontalLineAxisView<ICoordinateSystemView>(cartesianCoordinateSystemView, axisDefinition);
                 }

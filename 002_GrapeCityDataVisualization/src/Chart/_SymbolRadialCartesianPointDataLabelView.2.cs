@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             // Inside leader lines start at the symbol's centre. Otherwise they start at the anchor
             // copy, which this path never moves by the offset. The end is the clamped anchor.
-            if (this._linePosition() == LinePosition.Inside)
+            if (this._linePosition() == LinePosition.Center)
             {
                 this._startPoint = rectangle.center;
             }

@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
 				this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 24, textPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
 				// With Center, both connector ends share the marker center, so no visible leader
 				// line results.
-				_startPoint = _linePosition() == LinePosition.Inside ? rectangle.center : tempPoint;
+				_startPoint = _linePosition() == LinePosition.Center ? rectangle.center : tempPoint;
 				_endPoint = textPoint;
 				return;
 			}
@@ -52,13 +52,13 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				// Auto is resolved before branching, so the code below only sees Inside or an
 				// outward position.
-				position = _calculateAutoPositionBy(position, centerLine, radius, value, textSize, _option.offset);
+				position = _calculateAutoPositionBy(position, centerLine, radius, value, textSize, __option.offset);
 			}
 			if (position == TextPosition.Inside)
 			{
 				// Inside steps the offset back along the angle toward the center. For example,
 				// angle 0 with offset 10 puts textPoint 10 left of the marker center.
-				textPoint = DrawingFactory.buildPoint(tempPoint.x - Math.cos(radius) * _option.offset, tempPoint.y - Math.sin(radius) * _option.offset);
+				textPoint = DrawingFactory.buildPoint(tempPoint.x - Math.cos(radius) * __option.offset, tempPoint.y - Math.sin(radius) * __option.offset);
 				// The quadrant relative to the plot center decides which box corner sits at
 				// textPoint. Right of center, the box ends at textPoint.x. Below center (larger
 				// y), the box ends at textPoint.y.
@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				// Outward steps the offset along the angle away from the center. For example,
 				// angle π/2 with offset 10 gives y + 10 with x unchanged.
-				textPoint = DrawingFactory.buildPoint(tempPoint.x + Math.cos(radius) * _option.offset, tempPoint.y + Math.sin(radius) * _option.offset);
+				textPoint = DrawingFactory.buildPoint(tempPoint.x + Math.cos(radius) * __option.offset, tempPoint.y + Math.sin(radius) * __option.offset);
 				if (textPoint.x > centerLine.x)
 				{
 					// Outward boxes grow away from the center, so only the far edge needs clamping
@@ -199,7 +199,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			// The connector runs to textPoint after any clamping, so it ends where the label was
 			// actually placed.
-			_startPoint = _linePosition() == LinePosition.Inside ? rectangle.center : tempPoint;
+			_startPoint = _linePosition() == LinePosition.Center ? rectangle.center : tempPoint;
 			_endPoint = textPoint;
 		}
 

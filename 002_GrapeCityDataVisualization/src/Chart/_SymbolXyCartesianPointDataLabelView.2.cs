@@ -233,7 +233,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             // Inside leader lines start at the symbol centre. Otherwise they start at the edge the
             // label was pushed from.
-            if (this._linePosition() == LinePosition.Inside)
+            if (this._linePosition() == LinePosition.Center)
             {
                 this._startPoint = rectangle.center;
             }

@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context)
         {
-			var placement = _option.placement;
+			var placement = __option.placement;
 			// Only Auto placement uses the layout below. Every other placement is handled by the
 			// base class.
 			if (placement != Placement.Auto)
@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var textPosition = _calculatePosition(position, placement);
 			var textSize = _measure(render, DrawingFactory.buildSize(maxWidth, 30))._size;
 			IPoint endPoint = null;
-			var offset = _option.offset;
+			var offset = __option.offset;
 			if (position == TextPosition.Auto)
 			{
 				position = _calculateAutoTextPosition(textPosition, textSize, plotView._rectangle(), offset);
@@ -212,7 +212,7 @@ namespace GrapeCity.DataVisualization.Chart
 					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 24, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
 				}
 			}
-			_startPoint = _linePosition() == LinePosition.Inside ? rectangle.center : tempPoint;
+			_startPoint = _linePosition() == LinePosition.Center ? rectangle.center : tempPoint;
 			_endPoint = endPoint;
 		}
 

@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             IRectangle box = null;
 
-            for (var i = 0; i < this._getPlotViews().Length; i++)
+            for (var i = 0; i < this._getPlotViews().Count; i++)
             {
                 foreach (var pointView in this._getPlotViews()[i]._getPointViews())
                 {
@@ -222,7 +222,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             IRectangle axesBox = null;
             var plotViews = this._getPlotViews();
-            for (int index = 0; index < plotViews.Length; index++)
+            for (int index = 0; index < plotViews.Count; index++)
             {
                 var plotView = plotViews[index];
                 var plotRect = plotView._rectangle().clone();
@@ -234,7 +234,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var contentRect = axesBox.clone();
                     contentRect.height = size.height;
 
-                    if (axisView.position == AxisPosition.Bottom)
+                    if (axisView.position == AxisPosition.Near)
                     {
                         contentRect.top = axesBox.bottom;
 
@@ -242,7 +242,7 @@ namespace GrapeCity.DataVisualization.Chart
                         axisView._layout(render, contentRect, context);
                         context._lineCartesianCoordinateSystemContent = null;
                     }
-                    else if (axisView.position == AxisPosition.Top)
+                    else if (axisView.position == AxisPosition.Far)
                     {
                         contentRect.top = axesBox.top - contentRect.height;
 

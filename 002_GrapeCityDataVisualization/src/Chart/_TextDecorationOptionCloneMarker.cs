@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             bool? __strictMode = ((other as object) is IOptionStrictMode ? ((IOptionStrictMode)((object)other))._strictMode : null);
 
-            _TextDecorationOption clone = new _TextDecorationOption(_option: null, _strictMode: __strictMode);
+            _TextDecorationOption clone = new _TextDecorationOption(option: null, strictMode: __strictMode);
             clone._setOption(other.option());
             clone.overline = other.overline;
             clone.lineThrough = other.lineThrough;

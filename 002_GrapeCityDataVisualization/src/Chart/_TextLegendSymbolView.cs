@@ -102,7 +102,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var textBox = render.measureSingleLineString(text);
                 render.restoreTransform();
                 var textWritingMode = textStyle.textWritingMode;
-                var isVerticalText = textWritingMode == TextWritingMode.sideways;
+                var isVerticalText = textWritingMode == TextWritingMode.Vertical;
                 var left = !isVerticalText ? r.center.x - textBox.width / 2 : r.right - textBox.width;
                 var top = !isVerticalText ? r.top : r.top + (r.height - textBox.height) / 2;
                 var textShape = new _TextGraphicsShape(text, left, top, textBox.width, textBox.height, textStyle);

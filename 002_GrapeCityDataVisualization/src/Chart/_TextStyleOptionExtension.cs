@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _ValueOptionExtension
     {
-        public static IValueOption _starValueOption(double value, JsonElement? valueJson)
+        public static IValueOption _starValueOption(double value, JsonElement? valueJson = null)
         {
             return new _ValueOption(null, null)
             {
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
             };
         }
 
-        public static IValueOption _percentageValueOption(double value, JsonElement? valueJson)
+        public static IValueOption _percentageValueOption(double value, JsonElement? valueJson = null)
         {
             return new _ValueOption(null, null)
             {

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 this._lerped = false;
             }
-            this._text = cc.d(startInfo._getText(), endInfo._getText(), t);
+            this._text = InterpolationHelper.InterpolateNumbersInString(startInfo._getText(), endInfo._getText(), t);
         }
         public override bool equalsWith(ITransformInfo other)
         {

@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? _configMin = null;
             if (option.min != null)
             {
-                if (option.min.type == IntervalBoundaryType.AUTO || option.min.type == IntervalBoundaryType.VALUE)
+                if (option.min.type == ValueOptionType.Auto || option.min.type == ValueOptionType.Number)
                 {
                     _configMin = option.min.value;
                 }
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? _configMax = null;
             if (option.max != null)
             {
-                if (option.max.type == IntervalBoundaryType.AUTO || option.max.type == IntervalBoundaryType.VALUE)
+                if (option.max.type == ValueOptionType.Auto || option.max.type == ValueOptionType.Number)
                 {
                     _configMax = option.max.value;
                 }

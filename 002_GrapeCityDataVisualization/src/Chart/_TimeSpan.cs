@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public double TotalSeconds => _ticks / TicksPerSecond;
 
-        public double TotalDays => _ticks / TicksPerSecond / (_Constants._24 * _Constants._60 * _Constants._60);
+        public double TotalDays => _ticks / TicksPerSecond / (24 * 60 * 60);
 
         /// <summary>
         /// Ten million ticks per second, so fromSeconds(2) holds 20,000,000 ticks.
@@ -24,6 +24,6 @@ namespace GrapeCity.DataVisualization.Chart
         
         public static _TimeSpan fromSeconds(double seconds) => new _TimeSpan(seconds * TicksPerSecond);
 
-        public static _TimeSpan fromDays(double days) => new _TimeSpan(days * TicksPerSecond * _Constants._24 * _Constants._60 * _Constants._60);
+        public static _TimeSpan fromDays(double days) => new _TimeSpan(days * TicksPerSecond * 24 * 60 * 60);
     }
 }

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
                     continue;
                 }
                 var text = _EnumExtension._toEnumStringFromEnumValue((int)trackerOption.type, typeof(TrackerType));
-                this._processError(text, propName, instance, Common.ErrorCode.PARAMETER_VALUE_MISMATCH);
+                this._processError(text, propName, instance, ErrorCode.PARAMETER_VALUE_MISMATCH);
                 trackerOptions.splice(i, 1);
             }
             return trackerOptions;

@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _TransactionStockValueEncodingDefinition : _BaseValueEncodingDefinition, ITransactionStockValueEncodingDefinition
     {
-        public _TransactionStockValueEncodingDefinition(IGenericDataFieldDefinition<INumberDataField> transactionFieldDefinition, bool excludeNulls, IFilterDefinition filterDefinition) : base(excludeNulls, filterDefinition) 
+        public _TransactionStockValueEncodingDefinition(IGenericDataFieldDefinition<INumberDataField> transactionFieldDefinition, bool excludeNulls, IFilterDefinition filterDefinition) : base(excludeNulls, filterDefinition, null) 
         {
             this._transactionDataFieldDefinition = transactionFieldDefinition;
         }

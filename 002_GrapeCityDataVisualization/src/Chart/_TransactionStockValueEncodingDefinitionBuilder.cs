@@ -15,11 +15,11 @@ namespace GrapeCity.DataVisualization.Chart
 
                 IDataFieldDefinition numberDataFieldDefinition = null;
 
-                foreach (var dataFieldTemplate in _EscapedCharacterStringUtility._split(valueOption.field, _Constants.fieldSeparator))
+                foreach (var dataFieldTemplate in _EscapedCharacterStringUtility._split(valueOption.field, ","))
                 {
                     if (xDataFieldDefinition == null)
                     {
-                        xDataFieldDefinition = _DateDataFieldDefinitionBuilder._dateDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        xDataFieldDefinition = _DateDataFieldDefinitionBuilder._dateDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                         if (xDataFieldDefinition != null)
                         {
                             continue;
@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     if (numberDataFieldDefinition == null)
                     {
-                        numberDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        numberDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                     }
                 }
 
@@ -45,7 +45,6 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 return new _TransactionStockValueEncodingDefinition(
-                    plotDefinition,
                     numberDataFieldDefinition as INumberDataFieldDefinition,
                     valueOption.excludeNulls,
                     filterDefinition

@@ -11,6 +11,11 @@ namespace GrapeCity.DataVisualization.Chart
         }
         private IPolygonGraphicsShape _shape;
 
+        // Thickness is two text heights and length ten, as in the other copy of this view.
+        private const double _legendSizeAdaptionBuff = 2;
+        private const double _labelBuffCoefficient = 1;
+        private const double _legendLengthBuffCoefficient = 5 * 2;
+
         protected override IRectangleViewMetricsResult _measureInnerContent(IRender render, ISize suggestedSize)
         {
             render.beginTransform();

@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override List<_CartesianOverlayDataSlice> _getDataSlices(ICartesianOverlayGroupView overlayGroupView)
         {
             return (new _StockOverlayDataSlicer()).
-                _slice(overlayGroupView._getCartesianGroupView(), DetailLevel.item, true);
+                _slice(overlayGroupView._getCartesianGroupView(), DetailLevel.Group, true);
         }
 
         protected override void _createOverlayItemView(

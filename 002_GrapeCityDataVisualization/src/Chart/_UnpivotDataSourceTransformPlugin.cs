@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart {
                         var _items = this._unpivotItems(_itemsDataSource._items, _categoryNames, _valueFieldName, _outputDataSourceName);
                         var _outputDataSourceItems = _items;
                         string _outputDataSourceDefinitionName = _unpivotOption.outputAs;
-                        var _outputDataSource = this._createOutputDataSource(_inputDataSource._getDataSourceDefinition(), _outputDataSourceDefinitionName, _outputDataSourceItems, dateParser);
+                        var _outputDataSource = this._createOutputDataSource(_inputDataSource._getDataSourceDefinition(), _outputDataSourceDefinitionName, _outputDataSourceItems, dateParser, pluginCollection);
                         _dataSourceDictionaryWithDefaultDataSource._add(_outputDataSource);
                     }
                 }
@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart {
         private string _getCategoryFieldName(global::GrapeCity.DataVisualization.Options.IUnpivotCategoryOption categoryOption, global::GrapeCity.DataVisualization.Chart.IDataSource dataSource) {
             string _valueFieldName = categoryOption.fieldAs;
             if (global::GrapeCity.DataVisualization.TypeScript.ArrayExtension.some<string>(dataSource._schema._getFieldNames(), (fieldName) => (_valueFieldName == fieldName))) {
-                throw new global::GrapeCity.DataVisualization.RuntimeError(global::GrapeCity.DataVisualization.ErrorCode.UnpivotedFieldNameExist, _valueFieldName, "");
+                throw new global::GrapeCity.DataVisualization.Chart.RuntimeError(global::GrapeCity.DataVisualization.Chart.ErrorCode.UnpivotedFieldNameExist, _valueFieldName, "");
             }
             return _valueFieldName;
         }
@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart {
             System.Collections.Generic.List<string> _fieldNames = dataSource._schema._getFieldNames();
             global::GrapeCity.DataVisualization.TypeScript.ArrayExtension.push<string>(_fieldNames, _categoryFieldName);
             if (global::GrapeCity.DataVisualization.TypeScript.ArrayExtension.some<string>(_fieldNames, (fieldName) => (_valueFieldName == fieldName))) {
-                throw new global::GrapeCity.DataVisualization.RuntimeError(global::GrapeCity.DataVisualization.ErrorCode.UnpivotedFieldNameExist, _valueFieldName, "valueFieldAs");
+                throw new global::GrapeCity.DataVisualization.Chart.RuntimeError(global::GrapeCity.DataVisualization.Chart.ErrorCode.UnpivotedFieldNameExist, _valueFieldName, "valueFieldAs");
             }
             return _valueFieldName;
         }
@@ -91,7 +91,7 @@ namespace GrapeCity.DataVisualization.Chart {
             }
             return items;
         }
-        private global::GrapeCity.DataVisualization.Chart.IDataSource _createOutputDataSource(global::GrapeCity.DataVisualization.Chart.IDataSourceDefinition dataSourceDefinition, string name, System.Collections.Generic.List<object> items, global::GrapeCity.DataVisualization.Chart.IDateParser dateParser) {
+        private global::GrapeCity.DataVisualization.Chart.IDataSource _createOutputDataSource(global::GrapeCity.DataVisualization.Chart.IDataSourceDefinition dataSourceDefinition, string name, System.Collections.Generic.List<object> items, global::GrapeCity.DataVisualization.Chart.IDateParser dateParser, global::GrapeCity.DataVisualization.Chart.PluginCollection pluginCollection) {
             global::GrapeCity.DataVisualization.Options.IDataOption _ds = this._createDataOption(name, items, null);
             var _rows = (_ds.values != null) ? _ds.values : new System.Collections.Generic.List<object>();
             global::GrapeCity.DataVisualization.Chart.IDateStringParser _dateStringParser = default;
@@ -99,10 +99,10 @@ namespace GrapeCity.DataVisualization.Chart {
                 _dateStringParser = (dataSourceDefinition as global::GrapeCity.DataVisualization.Chart.IWithDateStringParser)._getDateStringParser();
             }
             else {
-                var dateStringParser = new _DateStringParser(_ds.dateFormats, dateParser);
+                var dateStringParser = new _DateStringParser(_ds.dateFormats, pluginCollection);
                 _dateStringParser = dateStringParser;
             }
-            var _schema = new _UnpivotDataSchemaBuilder()._buildDataSchema(_ds.name, _rows, _dateStringParser);
+            var _schema = new _UnpivotDataSchemaBuilder()._buildDataSchema(_rows, _ds, pluginCollection);
             return new _ItemsDataSource(dataSourceDefinition, _schema, _rows, null);
         }
         private global::GrapeCity.DataVisualization.Options.IDataOption _createDataOption(string name, System.Collections.Generic.List<object> values, System.Collections.Generic.List<string> dateFormats) {
@@ -124,7 +124,7 @@ namespace GrapeCity.DataVisualization.Chart {
             if (global::GrapeCity.DataVisualization.TypeScript.Array.isArray(names) && names.Count == 1) {
                 return global::GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get<string>(names, 0);
             }
-            throw new global::GrapeCity.DataVisualization.RuntimeError(global::GrapeCity.DataVisualization.ErrorCode.NotAvalue, names);
+            throw new global::GrapeCity.DataVisualization.Chart.RuntimeError(global::GrapeCity.DataVisualization.Chart.ErrorCode.NotAvalue, names);
         }
         private bool _isEmptyUnnamedDataSource(global::GrapeCity.DataVisualization.Chart.IItemsDataSource dataSource, global::GrapeCity.DataVisualization.Chart.IDataSourceDictionaryWithDefaultDataSource dataSourceDictionary) {
             if (dataSource._items.Count == 0 && dataSource._schema._name == null && (object)dataSource != (object)dataSourceDictionary._getDefaultDataSource()) {

@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected IConfigOption _getDvConfigOption()
         {
-            return _owner._getDvDefinition()._dvConfigOption;
+            return _owner._getDefinition()._dvConfigOption;
         }
 
         public IShape _shape()
@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override string _getClassName()
         {
-            return _FooterView._ClassName;
+            return "footer";
         }
 
         public TextOverflow _textOverflow()
@@ -88,7 +88,7 @@ namespace GrapeCity.DataVisualization.Chart
             IValueOption width = _option.width;
             if (width != null)
             {
-                if (width.type == DataType.Constants)
+                if (width.type == ValueOptionType.Enum)
                 {
                     if (_EnumExtension._equalWithEnum<HeaderFooterWidthOptionType>(width.value, HeaderFooterWidthOptionType.Auto))
                     {
@@ -96,11 +96,11 @@ namespace GrapeCity.DataVisualization.Chart
                         flag = true;
                     }
                 }
-                else if (width.type == DataType.Number)
+                else if (width.type == ValueOptionType.Pixel)
                 {
                     num = (double)width.value;
                 }
-                else if (width.type == DataType.Ratio)
+                else if (width.type == ValueOptionType.Percentage)
                 {
                     num = (double)width.value * suggestedSize.width;
                 }
@@ -112,12 +112,12 @@ namespace GrapeCity.DataVisualization.Chart
             IValueOption maxHeight = _option.maxHeight;
             if (maxHeight == null && height != null)
             {
-                if (height.type == DataType.Ratio)
+                if (height.type == ValueOptionType.Percentage)
                 {
                     num2 = (double)height.value * suggestedSize.height;
                     flag2 = true;
                 }
-                else if (height.type == DataType.Number)
+                else if (height.type == ValueOptionType.Pixel)
                 {
                     num2 = (double)height.value;
                     flag2 = true;
@@ -125,11 +125,11 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else if (maxHeight != null)
             {
-                if (maxHeight.type == DataType.Ratio)
+                if (maxHeight.type == ValueOptionType.Percentage)
                 {
                     num2 = num3 = ((double)maxHeight.value * suggestedSize.height);
                 }
-                else if (maxHeight.type == DataType.Number)
+                else if (maxHeight.type == ValueOptionType.Pixel)
                 {
                     num2 = num3 = (double)maxHeight.value;
                 }
@@ -227,7 +227,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             get
             {
-                return ElementType.Text;
+                return ElementType.Footter;
             }
         }
 

@@ -10,18 +10,18 @@ namespace GrapeCity.DataVisualization.Chart
         protected override string _createIdentityContent() {
             if (this._owner is ICartesianCoordinateSystemView) {
                 var value = ArrayExtension.indexOf<IAxisView>((this._owner as ICartesianCoordinateSystemView)._getVerticalAxisViews(), this);
-                return _Utility._hashCode("vertical" + Extensions.toString(value));
+                return _Utility._hashCode("vertical" + GrapeCity.DataVisualization.TypeScript.Extensions.toString(value));
             }
             return base._createIdentityContent();
         }
         public override IShape _shape() {
             double annopadding = 1;
-            if (this._labels() != AxisPosition.inside) {
+            if (this._labels() != AxisPosition.None) {
                 annopadding = Math.max(this._annoSize.width, this._annoSize.height);
             }
             double ir = this._radius;
             double or = this._radius + annopadding;
-            if (this._position() == AxisPosition.outside) {
+            if (this._position() == AxisPosition.Far) {
                 or = this._innerRadius * this._radius;
                 ir = or - annopadding;
                 if (ir < 0)
@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Chart
             double stepAngle = this._sweep / count;
             double radius = this._radius;
             double ir;
-            if (this._position() == AxisPosition.outside) {
+            if (this._position() == AxisPosition.Far) {
                 ir = this._radius;
             } else {
                 ir = this._innerRadius * this._radius;

@@ -308,7 +308,7 @@ namespace GrapeCity.DataVisualization.Chart
                         var right = max(region.leftTop.x, region.rightTop.x, region.rightBottom.x, region.leftBottom.x);
                         var bottom = max(region.leftTop.y, region.rightTop.y, region.rightBottom.y, region.leftBottom.y);
                         var limitRect = DrawingFactory.buildRectangle(left, top, right - left, bottom - top);
-                        if (this._orientation() == AxisOrientation.vertical)
+                        if (this._orientation() == Orientation.Vertical)
                         {
                             var leftPadding = padding == null || padding.left == null ? 0 : padding.left.value;
                             var rightPadding = padding == null || padding.right == null ? 0 : padding.right.value;
@@ -317,7 +317,7 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                         else
                         {
-                            if (this._orientation() == AxisOrientation.horizontal)
+                            if (this._orientation() == Orientation.Horizontal)
                             {
                                 var topPadding = padding == null || padding.top == null ? 0 : padding.top.value;
                                 var bottomPadding = padding == null || padding.bottom == null ? 0 : padding.bottom.value;

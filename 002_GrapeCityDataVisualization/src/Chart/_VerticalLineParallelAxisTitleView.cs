@@ -11,13 +11,13 @@ namespace GrapeCity.DataVisualization.Chart
         {
         }
         /// <summary>
-        /// Alignment is the reverse of the option, Top if titlePosition is anything but Top and
-        /// Bottom if it is Top; an unset option counts as Top.
+        /// Alignment is the reverse of the option, Top if titlePosition is anything but Start and
+        /// Bottom if it is Start; an unset option counts as Start.
         /// </summary>
         protected override VAlign _vAlign()
         {
             var oDefinition = (IParallelCoordinateSystemDefinition)_axisView()._getCoordinateSystemView()._getDefinition();
-            return (oDefinition._getParallelAxisOption()?.titlePosition ?? VAlign.Top) != VAlign.Top ? VAlign.Top : VAlign.Bottom;
+            return (oDefinition._getParallelAxisOption()?.titlePosition ?? TitlePosition.Start) != TitlePosition.Start ? VAlign.Top : VAlign.Bottom;
         }
         protected override IRegion _getClipping()
         {

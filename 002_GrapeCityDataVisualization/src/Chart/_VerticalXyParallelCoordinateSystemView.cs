@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (axisBuilder != null)
             {
                 var axisView = axisBuilder.buildAxisView(coordinateSystemView, axisDefinition);
-                if (axisView != null && axisView is ILineParallelAxisView && axisView._getDefinition()._orientation == AxisOrientation.vertical)
+                if (axisView != null && axisView is ILineParallelAxisView && axisView._getDefinition()._orientation == Orientation.Vertical)
                 {
                     return axisView as ILineParallelAxisView;
                 }

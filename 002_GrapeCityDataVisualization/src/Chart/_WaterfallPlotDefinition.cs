@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var waterfall = this._getWaterfallOption();
                 bool isShowTotal = waterfall.showTotal;
-                string totalLabel = waterfall.totalLabel != null ? waterfall.totalLabel : _StringHelper.empty;
+                string totalLabel = waterfall.totalLabel != null ? waterfall.totalLabel : "";
                 this.totalPointPolicy = new _DefaultWaterfallTotalPointPolicy(isShowTotal, totalLabel);
             }
 

@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return false;
             }
-            if (_EncodingUtility._buildHierarchicalDataFieldDefinitions(category.field, category.label, dataSchema, true).Count == 0)
+            if (_EncodingUtility._buildHierarchicalDataFieldDefinitions(category, dataSchema).Count == 0)
             {
                 return false;
             }

@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override void _setRuleActionValue(string property, object value)
 		{
-			if(property == _WaterfallPropertyNames.type)
+			if(property == "fields.waterfall-type")
 			{
 				this.waterfallType = _Utility._anyObjectToString(value);
 				return;
@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override IQueryInterface queryInterface(string name)
 		{
-			if (name == _PointPropertyName.waterfall)
+			if (name == "waterfallPointView")
 			{
 				return this;
 			}

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
             var axisMode = _getAxisMode();
 
             switch (axisMode) {
-                case AxisMode.normal: return _createBarPointView(seriesView, data);
+                case AxisMode.Cartesian: return _createBarPointView(seriesView, data);
                 case AxisMode.Radial:
                 case AxisMode.Polygonal: return _createRadialBarPointView(seriesView, data);
                 default: return _createBarPointView(seriesView, data);

@@ -4,8 +4,8 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public _WeightedMovingAverageStockTrendlineOverlayPlugin()
         {
-            name = Plugin.WeightedMovingAverageStockTrendlineOverlay;
-            type = Plugin.WeightedMovingAverageStockTrendlineOverlay;
+            name = "weightedMovingAverageTrendlineOverlay";
+            type = "weightedMovingAverageTrendlineOverlay";
             priority = 1;
         }
         public static readonly _WeightedMovingAverageStockTrendlineOverlayPlugin _defaultPlugin = new _WeightedMovingAverageStockTrendlineOverlayPlugin();
@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return new _StockTrendlineOverlayDefinition(plotDefinition, stockTrendlineOption);
                 }
                 Options.IOverlayOption overlayOption = option as Options.IOverlayOption;
-                if (overlayOption != null && overlayOption.type == Plugin.StockTrendline)
+                if (overlayOption != null && overlayOption.type == "weightedMovingAverageTrendlineOverlay")
                 {
                     bool? strictOption = (option as IOptionStrictMode)?._strictMode;
                     return new _StockTrendlineOverlayDefinition(plotDefinition, new Options._WeightedMovingAverageTrendlineOverlayOption(option.option(), strictOption));
@@ -49,8 +49,8 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public IQueryInterface queryInterface(string name)
         {
-            if (name == Type.__IOverlayDefinitionBuilder ||
-                name == Type.__WeightedMovingAverageStockTrendlineOverlayPlugin)
+            if (name == "IOverlayDefinitionBuilder" ||
+                name == "weightedMovingAverageTrendlineOverlay")
             {
                 return this;
             }

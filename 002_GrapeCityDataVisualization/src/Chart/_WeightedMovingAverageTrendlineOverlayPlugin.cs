@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
 				} else if (option is Options.IOverlayOption) {
 					var opt = ((Options.IOverlayOption)option);
-					if (opt.type == ChartVersion.VERSION9_SPEC_OPTIONS_TYPE_TRENDLINE_NAME) {
+					if (opt.type == "weightedMovingAverageTrendline") {
 						return new _TrendlineDefinition(
 							plotDefinition,
 							new Options._WeightedMovingAverageTrendlineOverlayOption(

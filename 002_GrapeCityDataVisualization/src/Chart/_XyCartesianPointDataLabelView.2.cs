@@ -264,7 +264,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             // Inside leader lines start at the point centre. Otherwise they start at the chosen
             // edge. The end is the anchor after the offset and clamping.
-            if (this._linePosition() == LinePosition.Inside)
+            if (this._linePosition() == LinePosition.Center)
             {
                 this._startPoint = rectangle.center;
             }

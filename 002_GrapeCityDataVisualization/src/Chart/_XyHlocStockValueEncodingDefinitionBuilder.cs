@@ -21,16 +21,16 @@ namespace GrapeCity.DataVisualization.Chart
 
                 IDataFieldDefinition closeDataFieldDefinition = null;
 
-                foreach (var dataFieldTemplate in _EscapedCharacterStringUtility._split(valueOption.field, _Constants.fieldSeparator))
+                foreach (var dataFieldTemplate in _EscapedCharacterStringUtility._split(valueOption.field, ","))
                 {
                     if (xDataFieldDefinition == null)
                     {
-                        xDataFieldDefinition = _StockXDataFieldDefinitionBuilder._stockXDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        xDataFieldDefinition = _StockXDataFieldDefinitionBuilder._stockXDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                     }
 
                     if (highDataFieldDefinition == null)
                     {
-                        highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                         if (highDataFieldDefinition != null)
                         {
                             continue;
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     if (lowDataFieldDefinition == null)
                     {
-                        lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                         if (lowDataFieldDefinition != null)
                         {
                             continue;
@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     if (openDataFieldDefinition == null)
                     {
-                        openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                         if (openDataFieldDefinition != null)
                         {
                             continue;
@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     if (closeDataFieldDefinition == null)
                     {
-                        closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema);
+                        closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(dataFieldTemplate, plotDefinition._dataSchema, null);
                     }
                 }
 
@@ -71,13 +71,13 @@ namespace GrapeCity.DataVisualization.Chart
                 if (xDataFieldDefinition != null && highDataFieldDefinition != null && lowDataFieldDefinition != null)
                 {
                     var xValueEncodingDefinition = new _XFieldEncodingDefinition(
-                        plotDefinition,
                         xDataFieldDefinition,
-                        valueOption.excludeNulls
+                        valueOption.excludeNulls,
+                        null,
+                        null
                         );
 
                     return new _XyHlocStockValueEncodingDefinition(
-                        plotDefinition,
                         xValueEncodingDefinition,
                         highDataFieldDefinition != null ? highDataFieldDefinition as INumberDataFieldDefinition : null,
                         lowDataFieldDefinition != null ? lowDataFieldDefinition as INumberDataFieldDefinition : null,
@@ -92,22 +92,23 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var valueOption = option as IStockFieldValueEncodingOption;
 
-                var highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.high, plotDefinition._dataSchema);
+                var highDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.high, plotDefinition._dataSchema, null);
 
-                var lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.low, plotDefinition._dataSchema);
+                var lowDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.low, plotDefinition._dataSchema, null);
 
-                var openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.open, plotDefinition._dataSchema);
+                var openDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.open, plotDefinition._dataSchema, null);
 
-                var xDataFieldDefinition = _StockXDataFieldDefinitionBuilder._stockXDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.x, plotDefinition._dataSchema);
+                var xDataFieldDefinition = _StockXDataFieldDefinitionBuilder._stockXDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.x, plotDefinition._dataSchema, null);
 
-                var closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.close, plotDefinition._dataSchema);
+                var closeDataFieldDefinition = _NumberDataFieldDefinitionBuilder._numberDataFieldDefinitionBuilder._buildDataFieldDefinition(valueOption.field.close, plotDefinition._dataSchema, null);
 
                 if (xDataFieldDefinition != null)
                 {
                     var xValueEncodingDefinition = new _XFieldEncodingDefinition(
-                        plotDefinition,
                         xDataFieldDefinition,
-                        valueOption.excludeNulls
+                        valueOption.excludeNulls,
+                        null,
+                        null
                         );
 
                     IFilterDefinition filterDefinition = null;
@@ -118,7 +119,6 @@ namespace GrapeCity.DataVisualization.Chart
                     }
 
                     return new _XyHlocStockValueEncodingDefinition(
-                        plotDefinition,
                         xValueEncodingDefinition,
                         highDataFieldDefinition != null ? highDataFieldDefinition as INumberDataFieldDefinition : null,
                         lowDataFieldDefinition != null ? lowDataFieldDefinition as INumberDataFieldDefinition : null,

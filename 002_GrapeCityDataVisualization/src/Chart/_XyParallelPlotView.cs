@@ -47,9 +47,9 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (clipping != null)
             {
-                // Plot mode clips to the bare axis span and skips the point scan and symbol
+                // Clip mode clips to the bare axis span and skips the point scan and symbol
                 // widening.
-                if (_definition._plotConfigOption.clippingMode == ClippingMode.plot)
+                if (_definition._plotConfigOption.clippingMode == ClippingMode.Clip)
                 {
                     return RegionBuilder.defaultRegionBuilder.buildRectangleRegion(clipping.left, clipping.top, clipping.width, clipping.height);
                 }
@@ -169,7 +169,7 @@ namespace GrapeCity.DataVisualization.Chart
             // Only category axes bound to at least one plot are kept, and they are matched to
             // category values by position; category values beyond the option count get a null
             // option.
-            axisOptions = axisOptions.filter(a => a.type == AxisType.category && a.plots != null && a.plots.Count > 0);
+            axisOptions = axisOptions.filter(a => a.type == AxisType.X && a.plots != null && a.plots.Count > 0);
 
             var cs = _coordinateSystemView();
             if (!(cs is IParallelCoordinateSystemView enhanceableCoordinateSystem))

@@ -244,9 +244,9 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            // An Inside leader line starts at the shape centre; otherwise it starts at the shape
+            // A Center leader line starts at the shape centre; otherwise it starts at the shape
             // edge used for placement.
-            if (_linePosition() == TextPosition.Inside)
+            if (_linePosition() == LinePosition.Center)
             {
                 _startPoint = rectangle.center;
             }

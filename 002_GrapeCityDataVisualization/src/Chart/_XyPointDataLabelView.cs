@@ -49,8 +49,8 @@ namespace GrapeCity.DataVisualization.Chart {
         protected override void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context) {
             IPlotView plotView = _pointView._getPlotView();
             IRectangle layoutRectangle = plotView._getLayoutView()._dataLabelsRectangle();
-            GrapeCity.DataVisualization.Options.Placement textPlacement = _option.placement;
-            double offset = _option.offset;
+            GrapeCity.DataVisualization.Options.Placement textPlacement = __option.placement;
+            double offset = __option.offset;
             GrapeCity.DataVisualization.Options.TextPosition textPosition = _position();
             GrapeCity.DataVisualization.Options.Position position = _calculatePosition(textPosition, textPlacement);
             ISize textSize = _measure(render, DrawingFactory.buildSize(maxWidth, 30))._size;

@@ -23,16 +23,16 @@ namespace GrapeCity.DataVisualization.Chart
                 var pointValueY = plotView._getYScaleValue(pointView).upperY;
                 if (pointValueY != null && !Double.IsNaN(pointValueY.Value))
                 {
-                    valueYMin = Math.max(pointValueY - Constants.HALF, valueYMin);
-                    valueYMax = Math.min(pointValueY + Constants.HALF, valueYMax);
+                    valueYMin = Math.max(pointValueY - 0.5, valueYMin);
+                    valueYMax = Math.min(pointValueY + 0.5, valueYMax);
                 }
             }
 
             yMin = yAxisView._scaleModel._value(valueYMin);
             yMax = yAxisView._scaleModel._value(valueYMax);
 
-            xMin = xAxisView._scaleModel._value(Math.max((xValue - defaultDimensionWidth * Constants.HALF), xAxisView._scaleModel._minimum));
-            xMax = xAxisView._scaleModel._value(Math.min((xValue + defaultDimensionWidth * Constants.HALF), xAxisView._scaleModel._maximum));
+            xMin = xAxisView._scaleModel._value(Math.max((xValue - defaultDimensionWidth * 0.5), xAxisView._scaleModel._minimum));
+            xMax = xAxisView._scaleModel._value(Math.min((xValue + defaultDimensionWidth * 0.5), xAxisView._scaleModel._maximum));
 
             double x1 = 0, y1 = 0, x2 = 0, y2 = 0;
             if (!pointView._getSwapAxes())

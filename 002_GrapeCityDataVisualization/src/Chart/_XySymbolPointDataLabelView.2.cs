@@ -192,9 +192,9 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            // The leader line runs from the symbol centre when Inside, else from the chosen edge,
+            // The leader line runs from the symbol centre when Center, else from the chosen edge,
             // and ends at the anchor.
-            if (_linePosition() == TextPosition.Inside)
+            if (_linePosition() == LinePosition.Center)
             {
                 _startPoint = rectangle.center;
             }

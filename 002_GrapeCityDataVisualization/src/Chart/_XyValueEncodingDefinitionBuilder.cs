@@ -44,7 +44,7 @@ public class _XyValueEncodingDefinitionBuilder : IValueEncodingDefinitionBuilder
                             ._buildFilterDefinition(optionTyped.filter, plotDefinition._dataSchema);
                     }
 
-                    var xFieldEncodingDefinition = new _XFieldEncodingDefinition(plotDefinition,
+                    var xFieldEncodingDefinition = new _XFieldEncodingDefinition(
                         xDataField, optionTyped.excludeNulls, filterDefinition, xSortDefinition);
                     var yDataField =
                         _DataFieldDefinitionBuilder._dataFieldDefinitionBuilder._buildDataFieldDefinition(
@@ -58,7 +58,7 @@ public class _XyValueEncodingDefinitionBuilder : IValueEncodingDefinitionBuilder
                                 yDataField!._getDataField()._name);
                         }
 
-                        return new _XyValueEncodingDefinition(plotDefinition,
+                        return new _XyValueEncodingDefinition(
                             xFieldEncodingDefinition, yDataField,
                             optionTyped.excludeNulls, filterDefinition, ySortDefinition);
                     }

@@ -189,7 +189,7 @@ namespace GrapeCity.DataVisualization.Chart
          protected virtual IDimension _createXDimension(IDimensionEncodingDefinition encodingDefinition, IDataSource dataSource)
          {
              _DimensionBuilder dimensionBuilder = new _DimensionBuilder();
-             List<IAxisOption> axisOptions = this._definition._axisOptions.filter(a => a.type == AxisType._primary);
+             List<IAxisOption> axisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.X);
              IDimension xDimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions.get(0) : null, this._definition);
 
              this._createDimensionValue(encodingDefinition, xDimension, dataSource, axisOptions.Count > 0 ? axisOptions.get(0) : null);
@@ -200,7 +200,7 @@ namespace GrapeCity.DataVisualization.Chart
          protected virtual IDimension _createYDimension(IDimensionEncodingDefinition encodingDefinition, IDataSource dataSource)
          {
              _DimensionBuilder dimensionBuilder = new _DimensionBuilder();
-             List<IAxisOption> axisOptions = this._definition._axisOptions.filter(a => a.type == AxisType._secondary);
+             List<IAxisOption> axisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Y);
              IDimension yDimension = dimensionBuilder.build(encodingDefinition, axisOptions.Count > 0 ? axisOptions.get(0) : null, this._definition);
 
              this._createDimensionValue(encodingDefinition, yDimension, dataSource, axisOptions.Count > 0 ? axisOptions.get(0) : null);
@@ -219,7 +219,7 @@ namespace GrapeCity.DataVisualization.Chart
 
              List<IQueryFilterOption> queryFilterOptions;
              ValueScaleType scaleType = axisOption?.scale?.type != null ? axisOption.scale.type.Value : _DimensionBuilder._getDefaultScaleType(encodingDefinition);
-             if (scaleType != ValueScaleType._value)
+             if (scaleType != ValueScaleType.Ordinal)
                  return;
 
              var groups = new List<IQueryGroupByOption>();

@@ -153,7 +153,7 @@ namespace GrapeCity.DataVisualization.Chart {
         }
 
         public _RadialGradientColor(IPoint centerPoint, double radius, IPoint focalPoint, double focalPointRadius, System.Collections.Generic.List<IColorStop> colorStops) {
-            type = ColorType.Radial;
+            type = ColorType.RadialGradient;
             center = centerPoint;
             focus = focalPoint;
             focusRadius = focalPointRadius;

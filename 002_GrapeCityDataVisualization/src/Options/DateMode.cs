@@ -13,5 +13,6 @@ namespace GrapeCity.DataVisualization.Options
         Week = 5,//周
         Month = 6,//月
         Year = 7,//年
+        Quarter = 8,//季度
     }
 }

@@ -10,5 +10,9 @@ namespace GrapeCity.DataVisualization.Options
 
         IStyleOption connectorLineStyle { get; set; }
 
+        bool showTotal { get; set; }
+
+        string totalLabel { get; set; }
+
     }
 }

@@ -211,6 +211,11 @@ namespace GrapeCity.DataVisualization.Options
         /// word-wrap, height, and skipping first/last item.
         /// </summary>
         Smart = 4,
+        /// <summary>
+        /// Labels on top; the data label views that support it hide overlaps
+        /// as for Hide.
+        /// </summary>
+        OnTop = 5,
     }
 
     /// The overlay display type.

@@ -1,0 +1,14 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// Plot option types of the cartesian plots, as the plot plugins build on them
+    /// (_AreaCartesianPlotPlugin, _BarCartesianPlotPlugin, _LineCartesianPlotDefinitionPlugin, the named _ScatterCartesianPlotPlugin).
+    /// </summary>
+    internal static class PlotTypes
+    {
+        public const string AreaPlot = "Area";
+        public const string Bar = "bar";
+        public const string Line = "line";
+        public const string Scatter = "Scatter";
+    }
+}
