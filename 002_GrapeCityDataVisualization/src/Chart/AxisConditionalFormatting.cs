@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
     public _AxisConditionalFormattingRulePlugin()
     {
       name = "axisCF";
-      type = "axisCF";
+      type = _BuildInConditionalFormattingRuleBuilderCollection._pluginType;
       priority = -1;
     }
 

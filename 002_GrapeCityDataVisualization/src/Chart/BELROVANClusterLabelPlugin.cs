@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public BELROVANClusterLabelPlugin()
         {
             this.name = "belroVanClusterLabel";
-            this.type = "dataLabel";
+            this.type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
             this.priority = 3;
         }
         public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plotDefinition, IPlotConfigTextOption option, IConfigPluginOption pluginOption)

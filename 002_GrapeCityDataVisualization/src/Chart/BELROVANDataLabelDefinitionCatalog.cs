@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
         public BELROVANDataLabelPlugin()
         {
             name = "BELROVANDataLabelPlugin";
-            type = "*";
+            type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
         public BELROVANPointSpacePolicyPlugin()
         {
             name = "PointSpacePolicyPlugin";
-            type = "gc_example_space";
+            type = _BuildInPointSpacePolicyBuilderCollection._pluginType;
             priority = 0;
         }
 

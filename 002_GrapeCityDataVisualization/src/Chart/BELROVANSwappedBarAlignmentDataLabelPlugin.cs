@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         public BELROVANSwappedBarAlignmentDataLabelPlugin()
         {
             this.name = "dataLabel";
-            this.type = "belrovanSwappedBarAlignment";
+            this.type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
             this.priority = 4;
         }
         public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plotDefinition, IPlotConfigTextOption option, IConfigPluginOption pluginOption)

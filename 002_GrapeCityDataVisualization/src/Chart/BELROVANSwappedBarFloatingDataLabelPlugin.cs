@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public BELROVANSwappedBarFloatingDataLabelPlugin()
         {
-            name = "defaultOption"; priority = 25D; type = "bar_swapaxes"; 
+            name = "defaultOption"; priority = 25D; type = _BuildInDataLabelDefinitionBuilderCollection._pluginType; 
         }
 
         public string name { get; private set; }

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public BELROVANDonutFlippingDataLabelPlugin()
         {
             name = "belrovanDonutFlippingDataLabelPlugin";
-            type = "BELROVANDonutFlippingDataLabelPlugin";
+            type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
             priority = 12;
         }
 

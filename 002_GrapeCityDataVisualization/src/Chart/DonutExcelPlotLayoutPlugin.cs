@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public DonutExcelPlotLayoutPlugin()
 		{
 			name = "excel.DonutExcelPlotLayoutPlugin";
-			type = "_plotLayoutBuilder";
+			type = _BuildInCartesianPlotLayoutBuilderCollection._pluginType;
 			priority = 60;
 		}
 		public ICartesianPlotLayout buildPlotLayout(ICartesianPlotView plotView, List<IConfigPluginOption> pluginOptions)

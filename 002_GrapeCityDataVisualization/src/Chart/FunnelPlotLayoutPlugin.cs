@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public FunnelPlotLayoutPlugin()
         {
             this.name = "FunnelPlotLayout";
-            this.type = "cartesianPlotLayoutPolicy";
+            this.type = _BuildInCartesianPlotLayoutPolicyBuilderCollection._pluginType;
             this.priority = 1;
         }
         public ICartesianPlotLayoutPolicy _buildCartesianPlotLayoutPolicy(ICartesianPlotView plotView, List<IConfigPluginOption> pluginOptions)

@@ -164,8 +164,8 @@ namespace GrapeCity.DataVisualization.Chart
 			var showNulls = cpView._showNulls();
 			//默认坐标轴为category类型，且y维度非category类型
 			if (cpDataModel is ICartesianCategoryPlotData &&
-				xDimension._getDefinition()._getDefaultScaleType() == _DataScaleType.category &&
-				yDimension._getDefinition()._getDefaultScaleType() != _DataScaleType.category &&
+				xDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal &&
+				yDimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal &&
 				showNulls == ShowNulls.Connected) {
 
 				//for line series

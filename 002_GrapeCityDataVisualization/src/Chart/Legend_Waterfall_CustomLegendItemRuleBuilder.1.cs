@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart {
     public class _DecreaseRule : ICustomLegendItemRule,ICustomLegendItemRuleBuilder,IQueryInterface,IPlugin {
         public _DecreaseRule() {
             name = "Decrease";
-            type = "Decrease";
+            type = _BuildInCustomLegendItemRuleBuilderCollection._pluginType;
             priority = 0;
         }
         private string _name;
@@ -58,7 +58,7 @@ namespace GrapeCity.DataVisualization.Chart {
     public class _IncreaseRule : ICustomLegendItemRule, ICustomLegendItemRuleBuilder, IQueryInterface, IPlugin {
         public _IncreaseRule() {
             name = "Increase";
-            type = "Increase";
+            type = _BuildInCustomLegendItemRuleBuilderCollection._pluginType;
             priority = 0;
         }
         private string _name;
@@ -112,7 +112,7 @@ namespace GrapeCity.DataVisualization.Chart {
     public class _TotalRule : ICustomLegendItemRule, ICustomLegendItemRuleBuilder, IQueryInterface, IPlugin {
         public _TotalRule() {
             name = "Total";
-            type = "Total";
+            type = _BuildInCustomLegendItemRuleBuilderCollection._pluginType;
             priority = 0;
         }
         private string _name;

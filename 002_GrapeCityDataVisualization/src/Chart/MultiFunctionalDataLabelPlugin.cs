@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart {
         private double _priority;
         public MultiFunctionalDataLabelPlugin() {
             name = "multiFunctionalDataLabel";
-            type = "dataLabel";
+            type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
             priority = 29;
         }
         public static readonly MultiFunctionalDataLabelPlugin defaultPlugin = new MultiFunctionalDataLabelPlugin();

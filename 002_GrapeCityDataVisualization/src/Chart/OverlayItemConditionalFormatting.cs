@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
     public _OverlayItemConditionalFormattingRulePlugin()
     {
       name = "overlayItemCF";
-      type = "overlayItemCF";
+      type = _BuildInConditionalFormattingRuleBuilderCollection._pluginType;
       priority = -1;
     }
 

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         public PieExcelPlotLayoutPlugin()
         {
             this.name = "pie-excel";
-            this.type = "cartesian-plot-layout";
+            this.type = _BuildInCartesianPlotLayoutBuilderCollection._pluginType;
             this.priority = 0;
         }
 

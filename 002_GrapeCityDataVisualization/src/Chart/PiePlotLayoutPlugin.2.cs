@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         public PiePlotLayoutPlugin()
         {
             this.name = "piePlot";
-            this.type = "plotLayout";
+            this.type = _BuildInCartesianPlotLayoutBuilderCollection._pluginType;
             this.priority = 1;
         }
 

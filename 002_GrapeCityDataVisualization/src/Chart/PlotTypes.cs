@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     /// <summary>
     /// Plot option types of the cartesian plots, as the plot plugins build on them
-    /// (_AreaCartesianPlotPlugin, _BarCartesianPlotPlugin, _LineCartesianPlotDefinitionPlugin, the named _ScatterCartesianPlotPlugin).
+    /// (_AreaCartesianPlotPlugin, _BarCartesianPlotPlugin, _LineCartesianPlotPlugin, _ScatterCartesianPlotPlugin, _HlocPlotPlugin).
     /// </summary>
     internal static class PlotTypes
     {
@@ -10,5 +10,6 @@ namespace GrapeCity.DataVisualization.Chart
         public const string Bar = "bar";
         public const string Line = "line";
         public const string Scatter = "Scatter";
+        public const string Hloc = "hloc";
     }
 }

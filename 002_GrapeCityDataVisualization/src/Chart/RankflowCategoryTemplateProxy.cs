@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (name == "measure")
 			{
-				var label = this.categoryValueModel._getDataFieldDefinition()._label;
+				var label = this.categoryValueModel._getValueDataFieldDefinition()._label;
 				if (label != null)
 				{
 					return new _DataValueInfo(label, this.stringFormatting);

@@ -330,6 +330,9 @@ namespace GrapeCity.DataVisualization.Chart {
         не_получена_литерал_выражения_синтаксического_дерева = 7203,
         UnpivotedFieldNameExist = 7204,
         NotAvalue = 7205,
+        _OPTION_ARRAY_LENGTH_NOT_EQUAL = 7206,
+        _OPTION_ARRAY_INVALID_ITEM = 7207,
+        _OPTION_ERROR = 7208,
     }
 
     /// <summary>

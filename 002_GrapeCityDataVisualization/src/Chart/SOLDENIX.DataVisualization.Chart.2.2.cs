@@ -200,7 +200,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
           new _DefaultBarRectangleDataPointViewLayout(),
           new _DefaultBarDonutDataPointViewLayout()
-        }, "BarDataPointViewLayout");
+        }, _pluginType);
       return _defaultBuilders;
     }
   }

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         public SjsLegendViewManagerPlugin()
         {
             name = "@grapecity/dataviz-undefined-legend-view-manager";
-            type = "";
+            type = _BuildInLegendLayerDefinitionBuilderCollection._pluginType;
         }
 
         public ILegendLayerDefinition _buildLegendLayerDefinition(IConfigPluginOption pluginOption)

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
     public _XyCoordinateSystemPlugin()
     {
       name = "xy";
-      type = "xy";
+      type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
       priority = 0;
     }
 

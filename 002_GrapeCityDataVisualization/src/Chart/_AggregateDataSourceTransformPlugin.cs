@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this._aggregator = (new _DefaultAggregator());
             this.name = ("aggregate");
-            this.type = ("transform");
+            this.type = _BuildInDataSourceTransformCollection._pluginType;
             this.priority = (0);
             return;
         }

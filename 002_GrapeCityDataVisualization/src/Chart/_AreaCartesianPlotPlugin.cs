@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		public _AreaCartesianPlotPlugin()
 		{
 			this.name= "";
-			this.type = "";
+			this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
 			this.priority = 0;
 		}
 		public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, Options.IPlotOption option, IPlotDefinitionBuildContext context)

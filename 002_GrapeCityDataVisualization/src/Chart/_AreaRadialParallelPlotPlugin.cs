@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this.name = "_AreaRadialParallelPlotPlugin";
             this.priority = 2;
-            this.type = "null";
+            this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
         }
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)
         {

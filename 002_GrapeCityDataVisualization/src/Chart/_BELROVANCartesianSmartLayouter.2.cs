@@ -330,7 +330,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         private void _connectOriginalPositionLabel(List<_BELROVANDataLabelFrame> labels)
         {
-            if (this.dataLabelOption.connectingLineType == DataLabelConnectingLineType._Horizontal)
+            if (this.dataLabelOption.connectingLineType == ConnectingLineType.Always)
             {
                 for (int i = 0; i < labels.Count; i += 1)
                 {
@@ -356,7 +356,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return true;
             }
-            else if (currentLabel.option.xPlacement == DataLabelPlacement._Inside && currentLabel.option.yPlacement == DataLabelPlacement._Inside)
+            else if (currentLabel.option.xPlacement == DataLabelAxisPlacement.Center && currentLabel.option.yPlacement == DataLabelAxisPlacement.Center)
             {
                 return true;
             }
@@ -381,7 +381,7 @@ namespace GrapeCity.DataVisualization.Chart
             double distanceY = 0;
             if (swaped)
             {
-                bool horizontalAxisPosition = (plotView._horizontalAxisView().position == HorizontalAxisPosition._Bottom);
+                bool horizontalAxisPosition = (plotView._horizontalAxisView().position == AxisPosition.Near);
                 if (currentRect.intersectsWith(horizontalAxisRect))
                 {
                     bool axisLabelPush = true;
@@ -415,7 +415,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                bool verticalAxisPosition = (plotView._verticalAxisView().position == VerticalAxisPosition._Right);
+                bool verticalAxisPosition = (plotView._verticalAxisView().position == AxisPosition.Far);
                 if (currentRect.intersectsWith(verticalAxisRect))
                 {
                     bool axisLabelPush = true;

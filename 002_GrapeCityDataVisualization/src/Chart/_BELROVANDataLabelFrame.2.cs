@@ -54,9 +54,9 @@ namespace GrapeCity.DataVisualization.Chart
         public override void _layoutLabel(IRender render, IRenderContext context)
         {
             base._layoutLabel(render, context);
-            // With WhenOverlapped, the connector line is shown only when the last layout found an
+            // With Auto, the connector line is shown only when the last layout found an
             // overlap.
-            if (option.connectingLineType == DataLabelConnectingLineType.WhenOverlapped)
+            if (option.connectingLineType == ConnectingLineType.Auto)
                 this.showConnectingLine = this._render().overlappedResult().overlapped;
         }
 

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _BarCartesianPlotPlugin()
         {
             this.name = "bar-cartesian-plot-framework";
-            this.type = "cartesian";
+            this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
         #region IPlotDefinitionBuilder

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _BarLineOverlayPlugin()
         {
             name = "barline";
-            type = "barline";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

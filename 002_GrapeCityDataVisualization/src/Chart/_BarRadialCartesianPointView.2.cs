@@ -827,9 +827,9 @@ namespace GrapeCity.DataVisualization.Chart
             var inner = axisView._innerRadius * axisView._radius;
             var outer = axisView._radius;
 
-            if (option.type != TrackType.Polar)
+            if (option.type != TrackerType.Area)
             {
-                if (option.type == TrackType.Category)
+                if (option.type == TrackerType.CrossX)
                 {
                     if (this._getSwapAxes())
                     {
@@ -843,7 +843,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return new List<ITracker>() { new _RadialTrackLine(option, _getCenter().x, _getCenter().y, middleRadius, axisView._startAngle(), axisView._sweep, shape) };
                 }
 
-                if (option.type == TrackType.Value)
+                if (option.type == TrackerType.CrossY)
                 {
                     var data = this._data;
                     if (data is ICartesianValuePointData)

@@ -530,7 +530,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                return _GeometryUtility.__createCirclePtsOfDonut(_getStartAngle(), _getSweepAngle() + _getStartAngle(), _getRadius(), _getInnerRadius(), _getCenter(), 50);
+                return _GraphicsUtility.createPtsFromRadialBar(_getStartAngle(), _getSweepAngle() + _getStartAngle(), _getRadius(), _getInnerRadius(), _getCenter(), 50);
             }
         }
 

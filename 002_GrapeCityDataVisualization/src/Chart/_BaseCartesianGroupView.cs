@@ -516,7 +516,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				while (e_seriesViews.MoveNext())
 				{
-					if (((IViewWithHasSelection)e_seriesViews.Current!)._hasSelection())
+					if (e_seriesViews.Current!._hasSelection())
 					{
 						return true;
 					}

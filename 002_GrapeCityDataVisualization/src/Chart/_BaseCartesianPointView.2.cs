@@ -250,9 +250,9 @@ namespace GrapeCity.DataVisualization.Chart
 		protected virtual ITracker _getTrackerWithOption(ITrackerOption option)
 		{
 			IAxisView axisView = null;
-			if (option.type != _TrackerType.XAxis)
+			if (option.type != TrackerType.CrossY)
 			{
-				if (option.type != _TrackerType.Line)
+				if (option.type != TrackerType.CrossX)
 				{
 					return null;
 				}

@@ -168,7 +168,7 @@ namespace GrapeCity.DataVisualization.Chart
             var isXCategory = xData._getDefinition()._getDefaultScaleType() == ValueScaleType.Ordinal;
             var isYNumeric = yData._getDefinition()._getDefaultScaleType() > ValueScaleType.Ordinal;
             //By default, the points of the series that use category axis will be added to the plot by the X axis order.
-            if (plotData is ICartesianCategoryPlotData && isXCategory && isYNumeric && showNulls == _ShowNulls.XAxisOrder)
+            if (plotData is ICartesianCategoryPlotData && isXCategory && isYNumeric && showNulls == ShowNulls.XAxisOrder)
             {
                 var xDimensionValues = dataModel._getCartesianGroupData()._x()._dimensionValues();
                 var points = dataModel._getCartesianPointsData();
@@ -438,13 +438,13 @@ namespace GrapeCity.DataVisualization.Chart
                                 var numericValue = selectedPointView._getDisplayValue();
                                 if (numericValue != null)
                                 {
-                                    if (numericValue.value == null && showNulls == _ShowNulls.Gap) { return false; }
-                                    if (Functions.isNaN(numericValue.value) && showNaNs == _ShowNaNs.Gap) { return false; }
+                                    if (numericValue.value == null && showNulls == ShowNulls.Gaps) { return false; }
+                                    if (Functions.isNaN(numericValue.value) && showNaNs == ShowNulls.Gaps) { return false; }
 
                                     if (!selectedPointView._isRangePointView())
                                     {
-                                        if (numericValue.previous == null && showNulls == _ShowNulls.Gap) { return false; }
-                                        if (Functions.isNaN(numericValue.previous) && showNaNs == _ShowNaNs.Gap) { return false; }
+                                        if (numericValue.previous == null && showNulls == ShowNulls.Gaps) { return false; }
+                                        if (Functions.isNaN(numericValue.previous) && showNaNs == ShowNulls.Gaps) { return false; }
                                     }
                                 }
                             }
@@ -452,15 +452,15 @@ namespace GrapeCity.DataVisualization.Chart
                             // case of not being selected while the series could be XOut
                             if (pointViewIndexArr.Count != to - from - 1)
                             {
-                                if (showNulls == _ShowNulls.XAxisOrder) { return true; }
-                                if (showNulls == _ShowNulls.Gap) { return false; }
+                                if (showNulls == ShowNulls.XAxisOrder) { return true; }
+                                if (showNulls == ShowNulls.Gaps) { return false; }
                             }
                             return true;
                         }
                         else
                         {
-                            if (showNulls == _ShowNulls.XAxisOrder) { return true; }
-                            if (showNulls == _ShowNulls.Gap) { return false; }
+                            if (showNulls == ShowNulls.XAxisOrder) { return true; }
+                            if (showNulls == ShowNulls.Gaps) { return false; }
                             return true;
                         }
                     }
@@ -508,13 +508,13 @@ namespace GrapeCity.DataVisualization.Chart
                         var numericValue = selectedPointView._getDisplayValue();
                         if (numericValue != null)
                         {
-                            if (numericValue.value == null && showNulls == _ShowNulls.Gap) return false;
-                            if (Functions.isNaN(numericValue.value) && showNaNs == _ShowNaNs.Gap) return false;
+                            if (numericValue.value == null && showNulls == ShowNulls.Gaps) return false;
+                            if (Functions.isNaN(numericValue.value) && showNaNs == ShowNulls.Gaps) return false;
 
                             if (!selectedPointView._isRangePointView())
                             {
-                                if (numericValue.previous == null && showNulls == _ShowNulls.Gap) return false;
-                                if (Functions.isNaN(numericValue.previous) && showNaNs == _ShowNaNs.Gap) return false;
+                                if (numericValue.previous == null && showNulls == ShowNulls.Gaps) return false;
+                                if (Functions.isNaN(numericValue.previous) && showNaNs == ShowNulls.Gaps) return false;
                             }
                         }
                     }

@@ -411,7 +411,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._curveSegmentStyle == null)
             {
-                this._curveSegmentStyle = ((IWithCurveSegmentStylePolicy)_getDefinition())._getCurveSegmentStylePolicy()._buildCurveSegmentStyle(this);
+                this._curveSegmentStyle = _getDefinition()._getCurveSegmentStylePolicy()._buildCurveSegmentStyle(this);
             }
             return this._curveSegmentStyle;
         }
@@ -462,7 +462,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public bool _getShowSymbol()
         {
-            return ((IWithShowSymbol)_owner)._getShowSymbol();
+            return _owner._getShowSymbol();
         }
     }
 }

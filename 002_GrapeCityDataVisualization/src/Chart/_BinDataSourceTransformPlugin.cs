@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _BinDataSourceTransformPlugin()
         {
             name = "bin";
-            type = "dataTransform";
+            type = _BuildInDataSourceTransformCollection._pluginType;
             priority = 0;
         }
 

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _BoxSymbolDefinitionBuilder()
         {
             name = "boxSymbolBuilder";
-            type = "box";
+            type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_default == null)
             {
-                _default = new _BuildInCustomLegendItemRuleBuilderCollection(new List<ICustomLegendItemRuleBuilder>(), "");
+                _default = new _BuildInCustomLegendItemRuleBuilderCollection(new List<ICustomLegendItemRuleBuilder>(), _pluginType);
             }
 
             return _default;

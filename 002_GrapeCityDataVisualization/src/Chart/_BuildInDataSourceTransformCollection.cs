@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             return instance;
         }
 
-        private _BuildInDataSourceTransformCollection(List<IDataSourceTransform> objects) : base(objects, "")
+        private _BuildInDataSourceTransformCollection(List<IDataSourceTransform> objects) : base(objects, _pluginType)
         {
         }
 

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         [MethodImpl(MethodImplOptions.Synchronized)]
         public static _BuildInDvDefinitionBuilderCollection _buildInDvDefinitionBuilders() {
             if (_builders == null) {
-                _builders = new _BuildInDvDefinitionBuilderCollection(new List<IDvDefinitionBuilder>(), "");
+                _builders = new _BuildInDvDefinitionBuilderCollection(new List<IDvDefinitionBuilder>(), _pluginType);
             }
             return _builders;
         }        

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public ExcelTreeMapPointViewLayoutPlugin()
         {
-            this.name = nameof(ExcelTreeMapPointViewLayoutPlugin);
+            this.name = "DataVisualization._plugin.excel._treeMapPointViewLayout";
             this.type = _BuildInHierarchicalPointViewLayoutPolicyBuilderCollection._pluginType;
             this.priority = 1;
         }

@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_singleton == null)
             {
-                _singleton = new _BuildInInnerPlotAreaLayoutingBuilderCollection(new List<IInnerPlotAreaLayoutingBuilder>(), null);
+                _singleton = new _BuildInInnerPlotAreaLayoutingBuilderCollection(new List<IInnerPlotAreaLayoutingBuilder>(), _pluginType);
             }
 
             return _singleton;

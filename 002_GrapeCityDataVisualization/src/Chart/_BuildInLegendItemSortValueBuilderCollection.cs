@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static _BuildInLegendItemSortValueBuilderCollection _default() {
             if (__defaultBuildInLegendItemSortValueBuilders == null) {
-                __defaultBuildInLegendItemSortValueBuilders = new _BuildInLegendItemSortValueBuilderCollection(new List<ILegendItemSortValuePolicyBuilder>() { }, "");
+                __defaultBuildInLegendItemSortValueBuilders = new _BuildInLegendItemSortValueBuilderCollection(new List<ILegendItemSortValuePolicyBuilder>() { }, _pluginType);
             }
             return __defaultBuildInLegendItemSortValueBuilders;
         }

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static _BuildInLegendItemSortingPolicyBuilderCollection _defaultBuildInLegendItemSortingPolicyBuilders() {
             if (__defaultBuildInLegendItemSortingPolicyBuilders == null) {
-                __defaultBuildInLegendItemSortingPolicyBuilders = new _BuildInLegendItemSortingPolicyBuilderCollection(new List<ILegendItemSortingPolicyBuilder>() { _RangeLegendItemSortingPolicy._defaultLegendItemSortingPolicy, _DefaultLegendItemSortingPolicy._defaultLegendItemSortingPolicy }, "");
+                __defaultBuildInLegendItemSortingPolicyBuilders = new _BuildInLegendItemSortingPolicyBuilderCollection(new List<ILegendItemSortingPolicyBuilder>() { _RangeLegendItemSortingPolicy._defaultLegendItemSortingPolicy, _DefaultLegendItemSortingPolicy._defaultLegendItemSortingPolicy }, _pluginType);
             }
             return __defaultBuildInLegendItemSortingPolicyBuilders;
         }

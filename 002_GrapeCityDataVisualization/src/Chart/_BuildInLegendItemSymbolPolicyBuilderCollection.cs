@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static _BuildInLegendItemSymbolPolicyBuilderCollection _defaultBuildInLegendItemSymbolPolicyBuilders() {
             if (__defaultBuildInLegendItemSymbolPolicyBuilders == null) {
-                __defaultBuildInLegendItemSymbolPolicyBuilders = new _BuildInLegendItemSymbolPolicyBuilderCollection(new List<ILegendItemSymbolPolicyBuilder>() { }, "");
+                __defaultBuildInLegendItemSymbolPolicyBuilders = new _BuildInLegendItemSymbolPolicyBuilderCollection(new List<ILegendItemSymbolPolicyBuilder>() { }, _pluginType);
             }
             return __defaultBuildInLegendItemSymbolPolicyBuilders;
         }

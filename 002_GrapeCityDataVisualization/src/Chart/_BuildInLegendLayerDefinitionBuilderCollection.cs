@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (s_m475__buildInLegendLayerDefinitionBuilders == null)
             {
-                s_m475__buildInLegendLayerDefinitionBuilders = new _BuildInLegendLayerDefinitionBuilderCollection(new List<ILegendLayerDefinitionBuilder>(), "");
+                s_m475__buildInLegendLayerDefinitionBuilders = new _BuildInLegendLayerDefinitionBuilderCollection(new List<ILegendLayerDefinitionBuilder>(), _pluginType);
             }
 
             return s_m475__buildInLegendLayerDefinitionBuilders;

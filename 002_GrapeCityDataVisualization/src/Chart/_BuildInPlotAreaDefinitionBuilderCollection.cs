@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_singleton == null)
             {
-                _singleton = new _BuildInPlotAreaDefinitionBuilderCollection(new List<IPlotAreaDefinitionBuilder>(), null);
+                _singleton = new _BuildInPlotAreaDefinitionBuilderCollection(new List<IPlotAreaDefinitionBuilder>(), _pluginType);
             }
 
             return _singleton;

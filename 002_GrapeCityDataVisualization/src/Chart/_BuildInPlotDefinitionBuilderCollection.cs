@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public static _BuildInPlotDefinitionBuilderCollection _buildInPlotDefinitionBuilders() {
       if (__buildInPlotDefinitionBuilders == null) {
-        __buildInPlotDefinitionBuilders = new _BuildInPlotDefinitionBuilderCollection(new List<IPlotDefinitionBuilder>(), "");
+        __buildInPlotDefinitionBuilders = new _BuildInPlotDefinitionBuilderCollection(new List<IPlotDefinitionBuilder>(), _pluginType);
       }
       return __buildInPlotDefinitionBuilders;
     }

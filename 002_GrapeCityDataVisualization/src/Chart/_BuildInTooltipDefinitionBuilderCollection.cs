@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (instance == null)
             {
-                instance = new _BuildInTooltipDefinitionBuilderCollection(new List<ITooltipDefinitionBuilder>(), "");
+                instance = new _BuildInTooltipDefinitionBuilderCollection(new List<ITooltipDefinitionBuilder>(), _pluginType);
             }
             return instance;
         }

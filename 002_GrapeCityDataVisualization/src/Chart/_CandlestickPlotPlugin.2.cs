@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 			// (58,4)-(58,30)
 			name = "candlestick";
 			// (59,4)-(59,35)
-			type = "candlestickPlot";
+			type = _BuildInPlotDefinitionBuilderCollection._pluginType;
 			// (60,4)-(60,20)
 			priority = 0;
 		}

@@ -95,7 +95,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		private double? _value(IAxisView axisView, double? value) {
 			if (axisView is IRadialAxisView) {
 				var valueAxis = axisView as IRadialAxisView;
-				if (valueAxis._getDefinition()._orientation != RadialAxisOrientation._IndexAxis) {
+				if (valueAxis._getDefinition()._orientation != Orientation.Horizontal) {
 					return valueAxis._scaleModel._value((value != null ? value.Value : 0) + valueAxis._getRadiusOffset());
 				}
 			}

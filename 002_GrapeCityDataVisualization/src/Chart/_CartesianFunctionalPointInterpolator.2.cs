@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
             double distance;
             // 縦横で pixel サイズは変わらないので計算一度だけ
             var axisMode = _groupView._getCartesianPlotView()._getAxisMode();
-            if (axisMode == AxisMode.horizontal || axisMode == AxisMode.vertical)
+            if (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)
             {
                 var angle = _getAngle(_groupView, minMaxSpread);
                 distance = angle.Value;

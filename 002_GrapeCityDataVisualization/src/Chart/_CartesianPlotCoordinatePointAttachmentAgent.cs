@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		private double? axisValue(IAxisView axisView, double value) {
 			if (axisView is IRadialAxisView) {
 				var radialAxisView = axisView as IRadialAxisView;
-				if (radialAxisView._getDefinition()._orientation == Options.Orientation.Tangential) {
+				if (radialAxisView._getDefinition()._orientation == Orientation.Vertical) {
 					var radialValue = radialAxisView._scaleModel._value(value + radialAxisView._getRadiusOffset());
 					return radialValue;
 				}

@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double _min;
                 double _max;
 
-                if (referenceBandOverlayOption.axis == ReferenceBandAxisType.x)
+                if (referenceBandOverlayOption.axis == AxisType.X)
                 {
                     if (this._isSwapedAxes())
                     {

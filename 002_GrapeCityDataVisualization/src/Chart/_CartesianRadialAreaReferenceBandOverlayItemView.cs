@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double? endScale;
                 double? endValue;
 
-                if (referenceBandOverlayOption.axis == ReferenceBandAxisType.x)
+                if (referenceBandOverlayOption.axis == AxisType.X)
                 {
                     if (this._isSwapedAxes())
                     {

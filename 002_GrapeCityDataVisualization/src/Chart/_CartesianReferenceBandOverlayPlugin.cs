@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _CartesianReferenceBandOverlayPlugin()
         {
             name = "_CartesianReferenceBandOverlayPlugin";
-            type = "CartesianReferenceBand";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)

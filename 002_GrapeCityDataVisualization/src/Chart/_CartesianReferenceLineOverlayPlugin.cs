@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _CartesianReferenceLineOverlayPlugin()
 		{
             this.name = "referenceLine";
-            this.type = "referenceLine";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
 

@@ -50,7 +50,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _ColorShapeLegendMergePolicy()
         {
             this.name = "ColorShapeLegendMergePolicy";
-            this.type = "";
+            this.type = _BuildInLegendMergePolicyCollection._pluginType;
             this.priority = 0;
         }
 

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "cumulativeMovingAverageTrendline";
             priority = 1;
-            type = "cumulativeMovingAverageTrendline";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
         }
 
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)

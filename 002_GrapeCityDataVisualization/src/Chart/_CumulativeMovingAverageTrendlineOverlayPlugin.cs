@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _CumulativeMovingAverageTrendlineOverlayPlugin()
 		{
 			name = "";
-			type = "";
+			type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			priority = 0;
 		}
 

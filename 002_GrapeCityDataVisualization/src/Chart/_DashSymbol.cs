@@ -87,7 +87,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _DashSymbolDefinitionBuilder()
         {
             name = "dashSymbolBuilder";
-            type = "dash";
+            type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

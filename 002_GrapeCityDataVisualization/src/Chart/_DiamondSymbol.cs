@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _DiamondSymbolDefinitionBuilder()
         {
             name = "diamondSymbolBuilder";
-            type = "diamond";
+            type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _DotSymbolDefinitionBuilder()
         {
             name = "dot";
-            type = "symbolDefinition";
+            type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
             priority = 8;
         }
 

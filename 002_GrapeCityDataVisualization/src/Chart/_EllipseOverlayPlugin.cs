@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _EllipseOverlayPlugin() : base()
         {
             this.name = "ellipseUIModel";
-            this.type = "ellipseUIModel";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0.0;
         }
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)

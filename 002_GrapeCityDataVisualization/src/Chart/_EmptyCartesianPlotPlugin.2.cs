@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _EmptyCartesianPlotPlugin()
         {
             name = "_core_cartesian_empty";
-            type = "empty";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option, IPlotDefinitionBuildContext context)

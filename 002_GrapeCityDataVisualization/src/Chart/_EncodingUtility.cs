@@ -55,12 +55,25 @@ namespace GrapeCity.DataVisualization.Chart
         /// <returns>分层数据字段定义</returns>
         public static List<IDataFieldDefinition> _buildHierarchicalDataFieldDefinitions(IEncodingOption encodingOption, IDataSchema dataSchema)
         {
-            var defs = new List<IDataFieldDefinition>();
-            if (encodingOption.field != null)
-            {
-                var fieldDefs = _DataFieldDefinitionUtility._decodeFromHierarchicalFieldExpression(encodingOption.field);
+            return _buildHierarchicalDataFieldDefinitions(encodingOption.field, encodingOption.label, dataSchema, true);
+        }
 
-                var labelDefs = encodingOption.label != null ? encodingOption.label.split(",") : new List<string>();
+        /// <summary>
+        /// 构建分层数据字段定义
+        /// </summary>
+        /// <param name="field">分层字段表达式</param>
+        /// <param name="label">显示文本</param>
+        /// <param name="dataSchema">数据类型声明</param>
+        /// <param name="reverse">是否反转结果顺序</param>
+        /// <returns>分层数据字段定义</returns>
+        public static List<IDataFieldDefinition> _buildHierarchicalDataFieldDefinitions(string field, string label, IDataSchema dataSchema, bool reverse)
+        {
+            var defs = new List<IDataFieldDefinition>();
+            if (field != null)
+            {
+                var fieldDefs = _DataFieldDefinitionUtility._decodeFromHierarchicalFieldExpression(field);
+
+                var labelDefs = label != null ? label.split(",") : new List<string>();
 
                 var n = fieldDefs.Count;
 
@@ -73,9 +86,26 @@ namespace GrapeCity.DataVisualization.Chart
                         defs.push(def);
                     }
                 }
-                defs.reverse();
+                if (reverse)
+                {
+                    defs.reverse();
+                }
             }
             return defs;
+        }
+
+        /// <summary>
+        /// 将字段列表表达式按分隔符“;”拆分为带格式的字段名列表，并支持对分隔符进行转义。
+        /// </summary>
+        /// <param name="expression">字段列表表达式</param>
+        /// <returns>带格式的字段名列表</returns>
+        public static List<string> _decodeFieldNameWithFromatExpressionFromFieldListExpression(string expression)
+        {
+            if (expression == null)
+            {
+                return new List<string>();
+            }
+            return _EscapedCharacterStringUtility._split(expression, ";");
         }
 
         /// <summary>

@@ -19,11 +19,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (_getOption().orientation)
             {
-                case GrapeCity.DataVisualization.Options.OrientationType.Auto:
+                case GrapeCity.DataVisualization.Options.ErrorBarOrientation.Auto:
                     return !_owner._getSwapAxes();
-                case GrapeCity.DataVisualization.Options.OrientationType.Vertical:
+                case GrapeCity.DataVisualization.Options.ErrorBarOrientation.Vertical:
                     return true;
-                case GrapeCity.DataVisualization.Options.OrientationType.Horizontal:
+                case GrapeCity.DataVisualization.Options.ErrorBarOrientation.Horizontal:
                     return false;
                 default:
                     return false;

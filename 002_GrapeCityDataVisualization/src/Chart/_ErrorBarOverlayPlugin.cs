@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "error-bar";
             priority = 0;
-            type = "error-bar";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
         }
 
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)

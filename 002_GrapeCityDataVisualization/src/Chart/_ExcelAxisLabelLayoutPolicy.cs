@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			get
 			{
-				return "";
+				return _BuildInAxisLabelLayoutPolicyBuilderCollection._pluginType;
 			}
 		}
 		public double priority

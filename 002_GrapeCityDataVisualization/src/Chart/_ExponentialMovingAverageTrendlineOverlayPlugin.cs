@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _ExponentialMovingAverageTrendlineOverlayPlugin()
 		{
 			name = "";
-			type = "";
+			type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			priority = 0;
 		}
 

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "exponentialTrendline";
             priority = 1;
-            type = "exponentialTrendline";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
         }
 
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "fourierTrendline";
             priority = 1;
-            type = "fourierTrendline";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
         }
 
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, IOption option, IConfigPluginOption pluginOption)

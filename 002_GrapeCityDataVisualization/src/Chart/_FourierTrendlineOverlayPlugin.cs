@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _FourierTrendlineOverlayPlugin()
 		{
 			name = "";
-			type = "";
+			type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			priority = 0;
 		}
 

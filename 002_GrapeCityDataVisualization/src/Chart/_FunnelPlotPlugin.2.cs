@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _FunnelPlotPlugin()
         {
             name = "_core_cartesian_pie";
-            type = "pie";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option, IPlotDefinitionBuildContext context)

@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _PlusSymbolDefinitionBuilder()
 		{
 			this.name = "plus";
-			this.type = "plus";
+			this.type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
 			this.priority = 0.0;
 		}
 
@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _TriangleSymbolDefinitionBuilder()
 		{
 			this.name = "triangle";
-			this.type = "triangle";
+			this.type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
 			this.priority = 0.0;
 		}
 

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _HierarchicalLegendDataPointsPolicyPlugin()
         {
             name = "hierarchicalPointViewLayoutPolicy";
-            type = "hierarchicalPointViewLayoutPolicy";
+            type = _BuildInLegendDataPointsPolicyBuilderCollection._pluginType;
             priority = 0;
         }
 

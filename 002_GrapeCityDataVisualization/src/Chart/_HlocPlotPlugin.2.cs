@@ -51,13 +51,13 @@ namespace GrapeCity.DataVisualization.Chart
 		public _HlocPlotPlugin()
 		{
 			name = "#A";
-			type = "hloc";
+			type = _BuildInPlotDefinitionBuilderCollection._pluginType;
 			priority = 0.0;
 		}
 
 		public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)
 		{
-			if (option.type == "")
+			if (option.type == PlotTypes.Hloc)
 			{
 				if (option.encodings != null && option.encodings.values != null)
 				{

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (plotDefinition is ICartesianPlotDefinition)
             {
-                return plotDefinition._plotOption.type == ChartPlotType.Hloc;
+                return plotDefinition._plotOption.type == PlotTypes.Hloc;
             }
 
             return false;

@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (axisView is ILineParallelAxisView)
                     {
-                        if (axisView._getDefinition()._orientation == AxisOrientation.Left)
+                        if (axisView._getDefinition()._orientation == Orientation.Vertical)
                         {
                             return axisView as ILineParallelAxisView;
                         }

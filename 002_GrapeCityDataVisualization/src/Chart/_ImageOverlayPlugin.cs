@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _ImageOverlayPlugin()
         {
             this.name = "codeplex.GrapeCity.DataVisualization.Chart.ImageOverlayPlugin";
-            this.type = "codeplex.GrapeCity.DataVisualization.Chart.ImageOverlayPlugin";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
 

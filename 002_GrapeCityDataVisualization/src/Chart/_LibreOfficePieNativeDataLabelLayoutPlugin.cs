@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _LibreOfficePieNativeDataLabelLayoutPlugin()
 		{
 			name = "piechart-datalabel-layout-plugin/native/libreoffice";
-			type = "datalabel-layout-plugin";
+			type = _BuildInNativeDataPointLabelLayoutBuilderCollection._pluginType;
 			priority = 0.0;
 		}
 

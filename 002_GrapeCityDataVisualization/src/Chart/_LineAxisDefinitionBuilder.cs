@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _LineAxisDefinitionBuilder()
         {
             this.name = "line";
-            this.type = "line";
+            this.type = _BuildInAxisDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

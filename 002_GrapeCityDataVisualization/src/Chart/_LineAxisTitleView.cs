@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
 			else
 			{
 				var isX = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
-				var isTop = _axisView().position == AxisViewPosition.top;
+				var isTop = _axisView().position == AxisPosition.Far;
 				if (isX)
 				{
 					_setTextPadding(titlePadding);
@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
 				_visible = false;
 				return;
 			}
-			if (_axisView().position == AxisViewPosition.none)
+			if (_axisView().position == AxisPosition.None)
 			{
 				_visible = false;
 				return;
@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 
 			var isX = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
-			var isTop = _axisView().position == AxisViewPosition.top;
+			var isTop = _axisView().position == AxisPosition.Far;
 			var textSize = _textView()._getMeasureInfo()._size;
 			var size = _cachedMetricsResultWithSuggestedSize._size;
 			ISize titleSize;

@@ -5,13 +5,13 @@ namespace GrapeCity.DataVisualization.Chart
         public _LineCartesianPlotPlugin()
         {
             name = "";
-            type = "";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option,IPlotDefinitionBuildContext context)
         {
-            if (option.type == "")
+            if (option.type == PlotTypes.Line)
             {
                 return new _LineCartesianPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, null);
             }

@@ -82,13 +82,13 @@ namespace GrapeCity.DataVisualization.Chart
         protected override double _xPadding()
         {
             // A category plot with an ordinal x scale gets a fixed padding of 27. This applies in
-            // CrossZero axis mode, or in any other mode when the axes are not swapped. All other
+            // cartesian axis mode, or in any other mode when the axes are not swapped. All other
             // cases use the base padding.
             if (_data is ICartesianCategoryPlotData)
             {
                 if (_xAxisView() != null && _xAxisView()._scaleModel._scale is IOrdinalAxisScale)
                 {
-                    if (_getAxisMode() == AxisMode.CrossZero)
+                    if (_getAxisMode() == AxisMode.Cartesian)
                     {
                         return 27;
                     }

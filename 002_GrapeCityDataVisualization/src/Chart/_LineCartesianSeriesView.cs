@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == _DisplayablePipeLine._pipeName)
+            if (name == "IDisplayablePipeLine")
                 return this._displayablePipeLine;
 
             return base.queryInterface(name);
@@ -327,7 +327,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var segment = segments.get(i);
                 var ratio = segment._hittest(point);
-                if (ratio == _LineAspectCurveSegment<Object>.outOfBoundary)
+                if (ratio == -1)
                 {
                     distance += segment._getSegmentLength();
                     if (i + 1 < segments.Count && !this._isSegmentConnected(segment, segments.get(i + 1)))
@@ -426,6 +426,22 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }, ctx);
             return ctx._contained;
+        }
+
+        private void _traverseSeriesCurveSegments<TContext>(ITraverseCallbackWithContextAndIndex<ILineAspectSeriesCurveSegment<ISymbolCartesianPointView>, TContext> callback, TContext context) where TContext : ITraverseContext
+        {
+            var index = 0;
+            foreach (var curve in this._seriesCurves)
+            {
+                foreach (var segment in curve._getSeriesCurveSegments())
+                {
+                    callback(segment, index++, context);
+                    if (context._cancel)
+                    {
+                        return;
+                    }
+                }
+            }
         }
 
         IReadOnlyList<ISeriesCurve<ISymbolCartesianPointView, ILineAspectSeriesCurveSegment<ISymbolCartesianPointView>>> _calculateCurves(List<ISymbolCartesianPointView> a)

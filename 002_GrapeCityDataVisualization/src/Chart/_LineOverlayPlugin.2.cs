@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _LineOverlayPlugin()
         {
             this.name = "_LineOverlayPlugin";
-            this.type = "line";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 100;
         }
 

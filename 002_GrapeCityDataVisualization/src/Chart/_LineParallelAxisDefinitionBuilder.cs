@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this.name = "_LineParallelAxisDefinitionBuilder";
             this.priority = 1;
-            this.type = "parallel";
+            this.type = _BuildInAxisDefinitionBuilderCollection._pluginType;
         }
         public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
         {

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _LineRadialParallelPlotPlugin()
 		{
 			name = "lineRadialParallel";
-			type = "lineRadialParallel";
+			type = _BuildInPlotDefinitionBuilderCollection._pluginType;
 			priority = 503.23;
 		}
 

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _LinearStockTrendlineOverlayPlugin()
 		{
 			this.name = "linearStockTrendline";
-			this.type = "linearStockTrendline";
+			this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			this.priority = 1;
 		}
 

@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _LinearTrendlineOverlayPlugin()
 		{
 			name = "";
-			type = "";
+			type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			priority = 0;
 		}
 

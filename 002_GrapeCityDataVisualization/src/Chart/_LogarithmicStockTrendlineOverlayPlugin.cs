@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _LogarithmicStockTrendlineOverlayPlugin()
 		{
 			this.name = "logarithmicStockTrendline";
-			this.type = "logarithmicStockTrendline";
+			this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			this.priority = 1;
 		}
 

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _LogarithmicTrendlineOverlayPlugin()
 		{
 			this.name = "logarithmicTrendline";
-			this.type = "logarithmicTrendline";
+			this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			this.priority = 0; 
 		}
 

@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _MirrorPolygonalCartesianCoordinateSystemDefinitionPlugin()
         {
             this.name = "Default";
-            this.type = "CartesianPolygonal";
+            this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
             this.priority = 6;
         }
 

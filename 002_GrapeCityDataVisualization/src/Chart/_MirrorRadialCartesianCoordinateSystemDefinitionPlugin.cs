@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _MirrorRadialCartesianCoordinateSystemDefinitionPlugin()
         {
             this.name = "Default";
-            this.type = "CartesianRadial";
+            this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
             this.priority = 6;
         }
 

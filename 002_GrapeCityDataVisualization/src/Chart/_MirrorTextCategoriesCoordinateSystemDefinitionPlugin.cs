@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _MirrorTextCategoriesCoordinateSystemDefinitionPlugin()
 		{
 			name = "_MirrorTextCategoriesCoordinateSystemDefinition";
-			type = _MirrorTextCategoriesCoordinateSystemDefinition._type;
+			type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
 			priority = double.MaxValue;
 		}
 

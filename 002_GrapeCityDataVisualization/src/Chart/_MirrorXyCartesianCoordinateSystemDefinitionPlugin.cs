@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _MirrorXyCartesianCoordinateSystemDefinitionPlugin()
 		{
 			name = "_MirrorXyCartesianCoordinateSystemDefinition";
-			type = _MirrorXyCartesianCoordinateSystemDefinition._type;
+			type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
 			priority = double.MaxValue;
 		}
 

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _MovingAnnualTotalStockTrendlineOverlayPlugin()
 		{
 			this.name = "movingAnnualTotalStockTrendline";
-			this.type = "movingAnnualTotalStockTrendline";
+			this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			this.priority = 1;
 		}
 

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _MovingAnnualTotalTrendlineOverlayPlugin()
         {
             this.name = "movingAnnualTotalTrendline";
-            this.type = "movingAnnualTotalTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
 

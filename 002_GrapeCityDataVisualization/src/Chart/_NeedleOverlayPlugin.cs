@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _NeedleOverlayPlugin()
         {
             name = "Needle";
-            type = "Needle";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             priority = 5;
         }
 

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _OptionLegendMergePolicy()
         {
             this.name = "OptionLegendMergePolicy";
-            this.type = "";
+            this.type = _BuildInLegendMergePolicyCollection._pluginType;
             this.priority = 1;
         }
 

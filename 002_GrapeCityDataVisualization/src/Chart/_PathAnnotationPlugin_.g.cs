@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PathOverlayPlugin()
         {
             name = "";
-            type = "";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

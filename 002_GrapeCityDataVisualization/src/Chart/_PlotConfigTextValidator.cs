@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using A = GrapeCity.DataVisualization.Options._Attribute;
 
 #nullable enable
 
@@ -24,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if (item != null)
 				{
-					if (item.scope != null && item.scope != A.All && item.scope != A.SubElement)
+					if (item.scope != null && item.scope != "default" && item.scope != "trendline")
 					{
 						continue;
 					}

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PolygonalAxisDefinitionBuilder()
         {
             this.name = "polygon";
-            this.type = "polygon";
+            this.type = _BuildInAxisDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

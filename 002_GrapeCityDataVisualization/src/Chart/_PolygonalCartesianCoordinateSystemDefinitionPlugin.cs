@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PolygonalCartesianCoordinateSystemDefinitionPlugin()
         {
             this.name = _PolygonalCartesianCoordinateSystemDefinition._type;
-            this.type = _PolygonalCartesianCoordinateSystemDefinition._type;
+            this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
         

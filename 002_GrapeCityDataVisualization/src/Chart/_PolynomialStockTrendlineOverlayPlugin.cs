@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PolynomialStockTrendlineOverlayPlugin()
         {
             this.name = "polynomialStockTrendline";
-            this.type = "polynomialStockTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

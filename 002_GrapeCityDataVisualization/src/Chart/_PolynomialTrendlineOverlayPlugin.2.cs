@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PolynomialTrendlineOverlayPlugin()
         {
             this.name = "polynomialTrendline";
-            this.type = "polynomialTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
     

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PowerStockTrendlineOverlayPlugin()
         {
             this.name = "powerStockTrendline";
-            this.type = "powerStockTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 1;
 
         }

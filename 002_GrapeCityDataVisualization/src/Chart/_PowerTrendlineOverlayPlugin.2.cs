@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _PowerTrendlineOverlayPlugin()
         {
             this.name = "powerTrendline";
-            this.type = "powerTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
     

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _RadialAxisDefinitionBuilder()
         {
             this.name = "radialAxis";
-            this.type = "radialAxis";
+            this.type = _BuildInAxisDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _RadialCartesianCoordinateSystemDefinitionPlugin()
 		{
 			this.name = "CartesianRadial";
-			this.type = "CartesianRadial";
+			this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
 			this.priority = 1;
 		}
 		public GrapeCity.DataVisualization.Chart.ICoordinateSystemDefinition _buildCoordinateSystemDefinition(GrapeCity.DataVisualization.Chart.IPlotListLayoutDefinition layoutDefinition, string type, GrapeCity.DataVisualization.Options.HAlign? hAlign, GrapeCity.DataVisualization.Options.VAlign? vAlign)

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "radialParallelAxisDefinitionBuilder";
             priority = 1;
-            type = "parallel";
+            type = _BuildInAxisDefinitionBuilderCollection._pluginType;
         }
 
         string _name;

@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _RankflowPlotPlugin()
         {
             name = "rankflow";
-            type = "rankflow";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 30;
         }
 

@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "";
             priority = 0;
-            type = "";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _SankeyRadialCoordinateSystemPlugin()
         {
             this.name = "sankeyradial";
-            this.type = "sankeyradial";
+            this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
 

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _SankeyRadialPlotPlugin()
         {
             this.name = "sankeyradial";
-            this.type = "sankeyradial";
+            this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
 

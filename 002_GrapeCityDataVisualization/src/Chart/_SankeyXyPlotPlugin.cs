@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			this.name = "SankeyPlot";
 			this.priority = 0;
-			this.type = "sankey";
+			this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
 		}
 
 		public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)

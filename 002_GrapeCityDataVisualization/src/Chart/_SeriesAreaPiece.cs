@@ -184,10 +184,10 @@ namespace GrapeCity.DataVisualization.Chart
             // The neighbours just before and after each line come from the owner. Together with
             // the line's end points they give the segments used to find where the upper and lower
             // lines cross.
-            var crossA = upperPoints.Count > 0 ? this._getXyFrom(owner._getPrePoint(upperPoints[0])) : null;
-            var crossB = upperPoints.Count > 0 ? this._getXyFrom(owner._getNextPoint(upperPoints[upperPoints.Count - 1])) : null;
-            var crossC = lowerPoints.Count > 0 ? this._getXyFrom(owner._getPrePoint(lowerPoints[0])) : null;
-            var crossD = lowerPoints.Count > 0 ? this._getXyFrom(owner._getNextPoint(lowerPoints[lowerPoints.Count - 1])) : null;
+            var crossA = upperPoints.Count > 0 ? this._getXyFrom(owner._getPrePoint(upperPoints[0], false)) : null;
+            var crossB = upperPoints.Count > 0 ? this._getXyFrom(owner._getNextPoint(upperPoints[upperPoints.Count - 1], false)) : null;
+            var crossC = lowerPoints.Count > 0 ? this._getXyFrom(owner._getPrePoint(lowerPoints[0], false)) : null;
+            var crossD = lowerPoints.Count > 0 ? this._getXyFrom(owner._getNextPoint(lowerPoints[lowerPoints.Count - 1], false)) : null;
             // A cross point passed in by the caller is used as is. Otherwise one is computed, but
             // only when both point lists are non-empty.
             this._crossPoint1 = crossPoint1 == null && upperPoints.Count > 0 && lowerPoints.Count > 0 ?

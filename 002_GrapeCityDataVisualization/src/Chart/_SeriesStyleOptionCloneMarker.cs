@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             bool? __strictMode = ((other as object) is IOptionStrictMode ? ((IOptionStrictMode)((object)other))._strictMode : null);
 
-            _SeriesStyleOption clone = new _SeriesStyleOption(_option: null, _strictMode: __strictMode);
+            _SeriesStyleOption clone = new _SeriesStyleOption(option: null, strictMode: __strictMode);
             clone._setOption(other.option());
             clone.symbols = other.symbols;
             clone.key = other.key;

@@ -1,5 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using System.Collections.Generic;
+using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {

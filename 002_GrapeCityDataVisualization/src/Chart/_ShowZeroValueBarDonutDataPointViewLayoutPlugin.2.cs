@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _ShowZeroValueBarDonutDataPointViewLayoutPlugin()
 		{
 			this.name = "";
-			this.type = "";
+			this.type = _BuildInViewLayoutBuilderCollection._pluginType;
 			this.priority = 60.0;
 		}
 

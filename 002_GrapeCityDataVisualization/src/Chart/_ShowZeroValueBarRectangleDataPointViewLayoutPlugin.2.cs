@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _ShowZeroValueBarRectangleDataPointViewLayoutPlugin()
 		{
 			this.name = "";
-			this.type = "";
+			this.type = _BuildInViewLayoutBuilderCollection._pluginType;
 			this.priority = 60.0;
 		}
 

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _SimpleMovingAverageStockTrendlineOverlayPlugin()
         {
             this.name = "simpleMovingAverageStockTrendline";
-            this.type = "simpleMovingAverageStockTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

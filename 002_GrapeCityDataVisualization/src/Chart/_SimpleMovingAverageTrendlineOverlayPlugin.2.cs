@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _SimpleMovingAverageTrendlineOverlayPlugin()
         {
             this.name = "simpleMovingAverageTrendline";
-            this.type = "simpleMovingAverageTrendline";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
     

@@ -8,6 +8,16 @@ namespace GrapeCity.DataVisualization.Chart
     {
         private readonly ISjsLegendViewManagerOption _legendViewManagerOption;
         private readonly ILegendListView _legendListView;
+        /// <summary>
+        /// The four side builders go to the fixed layer; the last builder, when given, builds the extra
+        /// legend list from the same legend views.
+        /// </summary>
+        public _SjsFixedLegendLayerView(IPlotAreaView plotAreaView, ISjsLegendViewManagerOption option, List<ILegendView> legendViews, ILegendListViewBuilder leftLegendListViewBuilder, ILegendListViewBuilder rightLegendListViewBuilder, ILegendListViewBuilder topLegendListViewBuilder, ILegendListViewBuilder bottomLegendListViewBuilder, ILegendListViewBuilder legendListViewBuilder)
+            : base(plotAreaView, legendViews, leftLegendListViewBuilder, rightLegendListViewBuilder, topLegendListViewBuilder, bottomLegendListViewBuilder)
+        {
+            _legendViewManagerOption = option;
+            _legendListView = legendListViewBuilder == null ? null : legendListViewBuilder._buildLegendListView(this, legendViews);
+        }
         public ISjsLegendViewManagerOption _option()
         {
             return _legendViewManagerOption;

@@ -126,7 +126,7 @@ public class _SjsItemizedLegendView : _ItemizedLegendView
 	public override IRectangleViewMetricsResult _measure(IRender render, ISize suggestedSize)
 	{
 		ISize size = DrawingFactory.buildSize(dp.d(6), dp.d(6));
-		if (_contentView()._orientation() == LayoutOrientation.horizontal)
+		if (_contentView()._orientation() == Orientation.Horizontal)
 		{
 			size.width = _getPlotAreaView()._getRectangle().width * dp.d(95);
 		}

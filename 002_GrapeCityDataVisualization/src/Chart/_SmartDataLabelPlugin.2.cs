@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			name = "_SmartDataLabelPlugin";
 			priority = 1;
-			type = "chart";
+			type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
 		}
 
 		private bool _isVertical(IPlotDefinition plotDefinition)

@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var legendColor = barRadialCartesianPointView._getLegendColor();
                 if(legendColor == null)
                 {
-                    legendColor = barRadialCartesianPointView._getCartesianSeriesView().color;
+                    legendColor = barRadialCartesianPointView._getCartesianSeriesView()._getSeriesColor();
                 }
 
                 var plotDefinition = barRadialCartesianPointView._getPlotView() as IBarCartesianPlotView;
@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var legendColor = pointView._getLegendColor();
                 if (legendColor == null)
                 {
-                    legendColor = cartesianPointView._getCartesianSeriesView().color;
+                    legendColor = cartesianPointView._getCartesianSeriesView()._getSeriesColor();
                 }
 
                 return new _RadialSmartDataLabelView(option, pointView, angle, offset, pointX, pointY, content, pointView._getPlotView(), legendColor);

@@ -37,11 +37,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_DataValueTypeUtility._isNumber(this._source))
                     {
-                        format = this._stringFormatting.defaultFormat(DataType.Number);
+                        format = this._stringFormatting.defaultFormat(DataType.Number, null);
                     }
                     else if (_DataValueTypeUtility._isDate(this._source))
                     {
-                        format = this._stringFormatting.defaultFormat(DataType.Date);
+                        format = this._stringFormatting.defaultFormat(DataType.Date, null);
                     }
                 }
 

@@ -56,13 +56,13 @@ namespace GrapeCity.DataVisualization.Chart
                 var count = filteredSamples.Count;
                 // Nulls are already filtered out, so the sum never turns null and .Value always
                 // exists.
-                var total = filteredSamples.reduce((a, b) => ((a == null) || (b == null)) ? null : (a + b), (double?)(0));
+                var total = filteredSamples.reduce<double?>((a, b) => ((a == null) || (b == null)) ? null : (a + b), (double?)(0));
                 deviationSum.mean = (double)total.Value / count;
 
                 List<IVariability> variabilities = null;
                 {
                     // Needs mean set first, because add measures each deviation from it.
-                    var sumOfSquares = filteredSamples.reduce(deviationSum.add, (double?)(0));
+                    var sumOfSquares = filteredSamples.reduce<double?>(deviationSum.add, (double?)(0));
                     // Since count > 1, count - 1 is never zero.
                     var sigma = Math.sqrt((double?)((double)sumOfSquares.Value / (count - 1))) * _scale;
                     variabilities = new List<IVariability>();
@@ -118,12 +118,12 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var deviationSum = new SquaredDeviationSum();
                 var count = filteredSamples.Count;
-                var total = filteredSamples.reduce((a, b) => ((a == null) || (b == null)) ? null : (a + b), (double?)(0));
+                var total = filteredSamples.reduce<double?>((a, b) => ((a == null) || (b == null)) ? null : (a + b), (double?)(0));
                 deviationSum.mean = (double)total.Value / count;
 
                 List<IVariability> variabilities = null;
                 {
-                    var sumOfSquares = filteredSamples.reduce(deviationSum.add, (double?)(0));
+                    var sumOfSquares = filteredSamples.reduce<double?>(deviationSum.add, (double?)(0));
                     var sigma = Math.sqrt((double?)((double)sumOfSquares.Value / (count - 1))) / Math.sqrt((double?)count);
                     variabilities = new List<IVariability>();
                     foreach (var sample in samples)

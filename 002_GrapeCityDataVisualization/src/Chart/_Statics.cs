@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart {
             }
             var filteredList = values.filter(a => !(a==null) && (!TypeScript.Functions.isNaN(a) == true));
             double? sum = default(double?);
-            sum = filteredList.reduce((a, b) => a + b, sum);
+            sum = filteredList.reduce<double?>((a, b) => a + b, sum);
             return (double)sum;
         }
 

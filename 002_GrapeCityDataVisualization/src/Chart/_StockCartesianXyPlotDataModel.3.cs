@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var dimensionBuilder = new _StockDimensionBuilder();
 
-            var horizontalAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Horizontal);
+            var horizontalAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.X);
             var columnAxis = horizontalAxisOptions.Count > 0 ? horizontalAxisOptions.get(0) : null;
             
             var dimension = dimensionBuilder.build(encodingDefinition, columnAxis, this._definition);
@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var dimensionBuilder = new _StockDimensionBuilder();
 
-            var verticalAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Vertical);
+            var verticalAxisOptions = this._definition._axisOptions.filter(a => a.type == AxisType.Y);
             var columnAxis = verticalAxisOptions.Count > 0 ? verticalAxisOptions.get(0) : null;
             var dimension = dimensionBuilder.build(encodingDefinition, columnAxis, this._definition);
             if (dimension != null)
@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 var xLables = new _Map<DataValueType, IDimensionValue>();
-                if (xDimension._getDefinition()._getDefaultScaleType() == ScaleType.Linear)
+                if (xDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Linear)
                 {
                     foreach (var dimensionValue in xDimension._dimensionValues())
                     {
@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 var yLabels = new _Map<DataValueType, IDimensionValue>();
-                if (yDimension._getDefinition()._getDefaultScaleType() == ScaleType.Linear)
+                if (yDimension._getDefinition()._getDefaultScaleType() == ValueScaleType.Linear)
                 {
                     foreach (var dimensionValue in yDimension._dimensionValues())
                     {

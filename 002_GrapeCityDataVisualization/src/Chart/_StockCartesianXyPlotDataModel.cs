@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var _dimensionBuilder = new _StockDimensionBuilder();
 
-			var _xAxisOptions = _definition._axisOptions.filter(_ => _.type == _AxisOptionType.x);
+			var _xAxisOptions = _definition._axisOptions.filter(_ => _.type == AxisType.X);
 			var _xAxisOption = _xAxisOptions.Count > 0 ? _xAxisOptions.get(0) : null;
 			var _xDimension = _dimensionBuilder.build(encodingDefinition, _xAxisOption, _definition);
 
@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			var _dimensionBuilder = new _StockDimensionBuilder();
 
-			var _yAxisOptions = _definition._axisOptions.filter(_ => _.type == _AxisOptionType.y);
+			var _yAxisOptions = _definition._axisOptions.filter(_ => _.type == AxisType.Y);
 			var _yAxisOption = _yAxisOptions.Count > 0 ? _yAxisOptions.get(0) : null;
 			var _yDimension = _dimensionBuilder.build(encodingDefinition, _yAxisOption, _definition);
 
@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 				// Ordinal dimensions are not indexed by raw value, so lookups against this map
 				// always miss for them.
-				if (_cartesianXDimension._getDefinition()._getDefaultScaleType() != _ScaleType.ordinal)
+				if (_cartesianXDimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
 				{
 					foreach (var _xValue in _cartesianXDimension._dimensionValues())
 					{
@@ -83,7 +83,7 @@ namespace GrapeCity.DataVisualization.Chart
 				}
 
 				var _yValueMap = new _Map<DataValueType, IDimensionValue>();
-				if (_cartesianYDimension._getDefinition()._getDefaultScaleType() != _ScaleType.ordinal)
+				if (_cartesianYDimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
 				{
 					foreach (var _yValue in _cartesianYDimension._dimensionValues())
 					{

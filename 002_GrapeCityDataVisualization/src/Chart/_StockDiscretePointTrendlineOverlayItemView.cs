@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class _StockDiscretePointTrendlineOverlayItemView : _CartesianDiscretePointTrendlineOverlayItemView
     {
-        public _StockDiscretePointTrendlineOverlayItemView(ITrendlineCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, _CartesianOverlayDataSlice slice, DiscretePointTrendline trendLine)
+        public _StockDiscretePointTrendlineOverlayItemView(ITrendlineCartesianOverlayView overlayView, ICartesianOverlayGroupView overlayGroupView, _CartesianOverlayDataSlice slice, _DiscretePointTrendline trendLine)
             : base(overlayView, overlayGroupView, slice, trendLine)
         {
         }

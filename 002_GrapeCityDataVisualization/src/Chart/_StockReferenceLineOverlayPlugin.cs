@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _StockReferenceLineOverlayPlugin()
         {
             this.name = "referenceLine";
-            this.type = "referenceLine";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

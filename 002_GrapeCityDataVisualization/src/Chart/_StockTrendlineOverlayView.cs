@@ -39,47 +39,47 @@ namespace GrapeCity.DataVisualization.Chart
         ITrendlineCartesianOverlayItemView _createTrendlineOverlayItemView(_StockTrendlineOverlayView view, ICartesianOverlayGroupView overlayGroupView, _CartesianOverlayDataSlice slice, ITrendlineOverlayOption option)
         {
             var type = option.type;
-            if (type == TrendlineType.LinearRegression)
+            if (type == "linear")
             {
                 return new _StockFunctionalTrendlineOverlayItemView(view, overlayGroupView, slice, _getLinearFunctionalTrendline(option as ILinearTrendlineOverlayOption), (option as ILinearTrendlineOverlayOption).forecast);
             }
-            else if (type == TrendlineType.Polynomial)
+            else if (type == "polynomial")
             {
                 return new _StockFunctionalTrendlineOverlayItemView(view, overlayGroupView, slice, _getPolynomialFunctionalTrendline(option as IPolynomialTrendlineOverlayOption), (option as IPolynomialTrendlineOverlayOption).forecast);
             }
-            else if (type == TrendlineType.Exponential)
+            else if (type == "exponential")
             {
                 return new _StockFunctionalTrendlineOverlayItemView(view, overlayGroupView, slice, _getExponentialFunctionalTrendline(option as IExponentialTrendlineOverlayOption), (option as IExponentialTrendlineOverlayOption).forecast);
             }
-            else if (type == TrendlineType.Logarithmic)
+            else if (type == "logarithmic")
             {
                 return new _StockFunctionalTrendlineOverlayItemView(view, overlayGroupView, slice, _getLogarithmicFunctionalTrendline(option as ILogarithmicTrendlineOverlayOption), (option as ILogarithmicTrendlineOverlayOption).forecast);
             }
-            else if (type == TrendlineType.Power)
+            else if (type == "power")
             {
                 return new _StockFunctionalTrendlineOverlayItemView(view, overlayGroupView, slice, _getPowerFunctionalTrendline(option as IPowerTrendlineOverlayOption), (option as IPowerTrendlineOverlayOption).forecast);
             }
-            else if (type == TrendlineType.Fourier)
+            else if (type == "fourier")
             {
                 return new _StockFunctionalTrendlineOverlayItemView(view, overlayGroupView, slice, _getFourierFunctionalTrendline(option as IFourierTrendlineOverlayOption), (option as IFourierTrendlineOverlayOption).forecast);
             }
-            else if (type == TrendlineType.SimpleMovingAverage)
+            else if (type == "simple moving average")
             {
                 return new _StockDiscretePointTrendlineOverlayItemView(view, overlayGroupView, slice, _getSimpleMovingAverageDiscretePointTrendline(option as ISimpleMovingAverageTrendlineOverlayOption));
             }
-            else if (type == TrendlineType.CumulativeMovingAverage)
+            else if (type == "cumulative moving average")
             {
                 return new _StockDiscretePointTrendlineOverlayItemView(view, overlayGroupView, slice, _getCumulativeMovingAverageDiscretePointTrendline(option as ICumulativeMovingAverageTrendlineOverlayOption));
             }
-            else if (type == TrendlineType.ExponentialMovingAverage)
+            else if (type == "exponential moving average")
             {
                 return new _StockDiscretePointTrendlineOverlayItemView(view, overlayGroupView, slice, _getExponentialMovingAverageDiscretePointTrendline(option as IExponentialMovingAverageTrendlineOverlayOption));
             }
-            else if (type == TrendlineType.WeightedMovingAverage)
+            else if (type == "weighted moving average")
             {
                 return new _StockDiscretePointTrendlineOverlayItemView(view, overlayGroupView, slice, _getWeightedMovingAverageDiscretePointTrendline(option as IWeightedMovingAverageTrendlineOverlayOption));
             }
-            else if (type == TrendlineType.MovingAnnualTotal)
+            else if (type == "moving annual total")
             {
                 return new _StockDiscretePointTrendlineOverlayItemView(view, overlayGroupView, slice, _getMovingAnnualTotalDiscretePointTrendline(option as IMovingAnnualTotalTrendlineOverlayOption));
             }
@@ -161,19 +161,19 @@ namespace GrapeCity.DataVisualization.Chart
             var fields = new List<string>();
             if (definition._highFieldDefinition != null)
             {
-                fields.push("" + _StockValueFields.high);
+                fields.push(_TrendlineOverlayConstants._extractDataName_HighLow);
             }
             if (definition._lowFieldDefinition != null)
             {
-                fields.push("" + _StockValueFields.low);
+                fields.push(_TrendlineOverlayConstants._extractDataName_LowHigh);
             }
             if (definition._openFieldDefinition != null)
             {
-                fields.push("" + _StockValueFields.open);
+                fields.push(_TrendlineOverlayConstants._extractDataName_OpenClose);
             }
             if (definition._closeFieldDefinition != null)
             {
-                fields.push("" + _StockValueFields.close);
+                fields.push(_TrendlineOverlayConstants._extractDataName_CloseOpen);
             }
             return fields;
         }

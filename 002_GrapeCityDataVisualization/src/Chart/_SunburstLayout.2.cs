@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
             // Siblings are laid out one after another from the context's start angle, each one
             // starting where the previous one ended.
             double startAngle = context.j;
-            double totalValue = context.m.reduce((value, w) => value + policy._getLayoutVisualValue(w), 0.0);
+            double totalValue = context.m.reduce<double, IHierarchicalPointView>((value, w) => value + policy._getLayoutVisualValue(w), 0.0);
             double scale;
             // The larger of the two totals is used so the children's sweeps never exceed the span.
             // When both are zero, scale falls back to 0 and every sweep is 0 instead of dividing

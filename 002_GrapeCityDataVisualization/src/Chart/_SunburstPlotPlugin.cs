@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
         public _SunburstPlotPlugin() {
             name = "sunburst";
-            type = "sunburst";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 1;
         }
 
@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart {
                     {
                         var plotDefinition = new _SunburstPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option);
 
-                        var encodingDefinition = ((IPlotDefinition)plotDefinition)._getGenericEncodingsDefinition()._getHierarchicalFieldsDetailEncodingDefinition();
+                        var encodingDefinition = plotDefinition._getGenericEncodingsDefinition()._getHierarchicalFieldsDetailEncodingDefinition();
                         if (encodingDefinition != null && encodingDefinition._dataFieldDefinitions.Count > 1)
                         {
                             return plotDefinition;

@@ -95,7 +95,7 @@ namespace GrapeCity.DataVisualization.Chart
             var pointView = this._sunburstPointView();
 
             var plotView = ((pointView._getPlotView()) as ISunburstPlotView)._getLayoutView()._dataLabelsRectangle();
-            var size = this._measure(render, DrawingFactory.buildSize(maxWidth))._size;
+            var size = this._measure(render, DrawingFactory.buildSize(maxWidth, 30))._size;
             var offset = this.__option.offset;
             var position = this._position();
             var center = pointView._getCenter();

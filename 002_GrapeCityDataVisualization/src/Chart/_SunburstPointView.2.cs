@@ -127,11 +127,11 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				var from1 = from as ISunburstPointAnimationViewCache;
 				var to1 = to as ISunburstPointAnimationViewCache;
-				this._center = _GeometryUtility._interpolatePoints(from1._getCenter(), to1._getCenter(), scale);
-				this._innerRadius = _Utility._interpolateNumber(from1._getInnerRadius(), to1._getInnerRadius(), scale);
-				this._startAngle = _Utility._interpolateNumber(from1._getStartAngle(), to1._getStartAngle(), scale);
-				this._sweepAngle = _Utility._interpolateNumber(from1._getSweepAngle(), to1._getSweepAngle(), scale);
-				this._radius = _Utility._interpolateNumber(from1._getRadius(), to1._getRadius(), scale);
+				this._center = InterpolationHelper.InterpolatePoint(from1._getCenter(), to1._getCenter(), scale);
+				this._innerRadius = InterpolationHelper.InterpolateValue(from1._getInnerRadius(), to1._getInnerRadius(), scale);
+				this._startAngle = InterpolationHelper.InterpolateValue(from1._getStartAngle(), to1._getStartAngle(), scale);
+				this._sweepAngle = InterpolationHelper.InterpolateValue(from1._getSweepAngle(), to1._getSweepAngle(), scale);
+				this._radius = InterpolationHelper.InterpolateValue(from1._getRadius(), to1._getRadius(), scale);
 				_afterShapeChanged();
 				return;
 			}
@@ -255,7 +255,7 @@ namespace GrapeCity.DataVisualization.Chart
 			this._startAngle = startAngle;
 			this._sweepAngle = sweep;
 			{
-				var shape = _GeometryUtility._buildDefaultDonutShape(this._getStartAngle(), (this._getSweepAngle() + this._getStartAngle()), this._getRadius(), this._getInnerRadius(), this._getCenter(), (39));
+				var shape = _GraphicsUtility.createPtsFromRadialBar(this._getStartAngle(), (this._getSweepAngle() + this._getStartAngle()), this._getRadius(), this._getInnerRadius(), this._getCenter(), (39));
 				this._setXs(shape._xs);
 				this._setYs(shape._ys);
 				this._afterShapeChanged();
@@ -281,9 +281,9 @@ namespace GrapeCity.DataVisualization.Chart
 				return false;
 			}
 			var sweepAngle = (this._getSweepAngle() * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI);
-			var ptRelAngle = _Utility._normalizeAngle(this._getStartAngle() * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI + sweepAngle);
+			var ptRelAngle = _AngleHelper._normalizeAngle(this._getStartAngle() * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI + sweepAngle);
 			var pointAngle = (GrapeCity.DataVisualization.TypeScript.Math.atan2((dy), (dx))) * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI;
-			if ((GrapeCity.DataVisualization.TypeScript.Math.abs(_Utility._normalizeAngle(ptRelAngle - pointAngle)) > sweepAngle))
+			if ((GrapeCity.DataVisualization.TypeScript.Math.abs(_AngleHelper._normalizeAngle(ptRelAngle - pointAngle)) > sweepAngle))
 			{
 				return false;
 			}

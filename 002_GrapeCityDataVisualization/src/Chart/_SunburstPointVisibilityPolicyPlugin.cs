@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _SunburstPointVisibilityPolicyPlugin()
         {
             this.name = _BuildInKeys._default.SunburstPointVisibilityPolicyPlugin;
-            this.type = _BuildInPlugin._pointVisibilityPolicyType;
+            this.type = _BuildInPointVisibilityPolicyBuilderCollection._pluginType;
             this.priority = 0;
         }
 

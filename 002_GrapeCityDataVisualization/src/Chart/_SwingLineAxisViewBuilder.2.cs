@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface queryInterface(string name)
         {
-            if (name == _axisViewBuilderServiceName)
+            if (name == "IAxisViewBuilder")
             {
                 return this;
             }

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (view is IXyCartesianCoordinateSystemView)
                 {
                     var layoutView = view as IXyCartesianCoordinateSystemView;
-                    if (layoutView._getLayoutType() == _SwingXyCartesianCoordinateSystemConstants._layoutType && layoutView._getDefinition()._getType() == ChartCoordinateSystemType.XY)
+                    if (layoutView._getLayoutType() == _SwingXyCartesianCoordinateSystemConstants._layoutType && layoutView._getCoordinateSystemDefinition()._getType() == "cartesian")
                     {
                         var arguments = option != null ? option.arguments : null;
                         var isStrict = arguments is IOptionStrictMode ? (bool?)(arguments as IOptionStrictMode)._strictMode : null;

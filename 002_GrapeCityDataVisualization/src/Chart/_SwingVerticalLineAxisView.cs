@@ -19,8 +19,8 @@ namespace GrapeCity.DataVisualization.Chart
 			this._axisLabelHeightList.splice(0);
 
 			render.beginTransform();
-			this._OptionUtility._applyStyleOption(render, this._style());
-			this._OptionUtility._applyTextStyleOption(render, this._textStyle());
+			_OptionUtility._applyStyleOption(render, this._style());
+			_OptionUtility._applyTextStyleOption(render, this._textStyle());
 
 			var labelWidth = 0.0;
 			var labelsMeasureInfo = default(ISize);
@@ -89,7 +89,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			this._layoutLabelViews(render, DrawingFactory.buildRectangle(rectangle.left, rectangle.top, rectangle.height, rectangle.width), context);
 
-			if (this._overlappingLabels() != DataVisualization.AxisOverlappingLabels.hide)
+			if (this._overlappingLabels() != OverlappingLabels.Hide)
 			{
 				this._overlapAxis(context);
 			}
@@ -100,8 +100,8 @@ namespace GrapeCity.DataVisualization.Chart
 		protected override void _layoutLabelViews(IRender render, IRectangle rectangle, IRenderContext context)
 		{
 			render.beginTransform();
-			this._OptionUtility._applyTextStyleOption(render, this._textStyle());
-			this._OptionUtility._applyTextStyleOption(render, this._labelStyle());
+			_OptionUtility._applyTextStyleOption(render, this._textStyle());
+			_OptionUtility._applyTextStyleOption(render, this._labelStyle());
 			var majorTickLabelViews = this._majorTickLabelViews();
 			var correctAngle = (double)this._getCorrectAngle();
 			var maxWidth = 0.0;

@@ -94,7 +94,7 @@ namespace GrapeCity.DataVisualization.Chart
 					continue;
 				}
 				symbolDefinition = this._getSymbolDefinition(shapeOption, symbolDefinitions);
-				if (shapeOption.type == ReferenceType.value || symbolDefinition == null)
+				if (shapeOption.type == SymbolItemType.Data || symbolDefinition == null)
 				{
 					continue;
 				}
@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
 				{
 					continue;
 				}
-				if (shapeOption.type == ReferenceType.value)
+				if (shapeOption.type == SymbolItemType.Data)
 				{
 					ISymbolDefinition symbolDefinition = this._getSymbolDefinition(shapeOption, symbolDefinitions);
 					if (symbolDefinition != null)

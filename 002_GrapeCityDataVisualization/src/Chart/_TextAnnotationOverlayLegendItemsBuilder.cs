@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if(label != "")
                 {
                     var textFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, itemizedLegendDataModel._getDefinition()._pluginCollection);
-                    var ts = new TextStyle(color);
+                    var ts = new _TextAnnotationOverlaySymbolStyleBuilder(color);
                     return new List<ILegendItemDataModel>()
                 {
                     new _OverlayAnnotationLegendItemDataModel(

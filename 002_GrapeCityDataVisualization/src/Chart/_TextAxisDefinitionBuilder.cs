@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _TextAxisDefinitionBuilder()
         {
             this.name = "text";
-            this.type = "text";
+            this.type = _BuildInAxisDefinitionBuilderCollection._pluginType;
             this.priority = 1;
         }
 

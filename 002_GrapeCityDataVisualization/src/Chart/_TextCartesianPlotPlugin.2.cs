@@ -8,13 +8,13 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _TextCartesianPlotPlugin() {
             name = "";
-            type = "";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, GrapeCity.DataVisualization.Options.IPlotOption option, IPlotDefinitionBuildContext context)
         {
-            return option.type == "" ? new _TextCartesianPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, null) : null;
+            return option.type == "Text" ? new _TextCartesianPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, null) : null;
         }
 
         public string name { get => _name; private set => _name = value; }

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _TextCategoriesCoordinateSystemDefinitionPlugin()
         {
             this.name = _TextCategoriesCoordinateSystemDefinition._type;
-            this.type = _TextCategoriesCoordinateSystemDefinition._type;
+            this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
         

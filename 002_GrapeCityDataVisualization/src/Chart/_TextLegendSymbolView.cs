@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var sepa = _LegendUtility._getRelativedSeriesViewStyle(this);
                 if (sepa != null)
                 {
-                    this._getDataPointStyleOption()._mergeDataPointStyleOption(sepa);
+                    _DataPointStyleOptionExtension._mergeDataPointStyleOption(this._getDataPointStyleOption(), sepa);
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _TextOverlayPlugin(){
             this.name = "";
-            this.type = "";
+            this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             this.priority = 8;
         }
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, Options.IOption option, Options.IConfigPluginOption pluginOption) {

@@ -252,7 +252,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected void _calculateMinMax()
         {
-            var minMaxResult = _policy.calculateMinMax(this.___min, this.___max, this._userMin, this._userMax);
+            var minMaxResult = _policy.calculateCustomMinMax(this.___min, this.___max, this._userMin, this._userMax);
             this.___min = _getValueByDateMode((double)minMaxResult._min.Value, _getActualDateMode());
             this.___max = _getValueByDateMode((double)minMaxResult._max.Value, _getActualDateMode());
         }

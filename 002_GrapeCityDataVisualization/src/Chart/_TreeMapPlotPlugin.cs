@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _TreeMapPlotPlugin()
         {
             name = _BuildInKeys._default.TreeMapPlotPlugin;
-            type = _PlotTypeKeys._plotType_treemap;
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 0;
         }
 

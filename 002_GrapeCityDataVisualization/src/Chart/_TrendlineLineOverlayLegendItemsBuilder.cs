@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
            
             if ((overlayView as ITrendlineCartesianOverlayView) != null)
             {
-                var itemViews = ArrayExtension.asArray((overlayView as ITrendlineCartesianOverlayView)._itemViews());
+                var itemViews = ArrayExtension.asArray<ITrendlineCartesianOverlayItemView>((overlayView as ITrendlineCartesianOverlayView)._itemViews());
                 var stringFormatter = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, legend._getDefinition()._pluginCollection);
                 foreach (var item in itemViews)
                 {

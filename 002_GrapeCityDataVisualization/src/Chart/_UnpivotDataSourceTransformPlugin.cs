@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart {
         }
         private _UnpivotDataSourceTransformPlugin() {
             this.name = "";
-            this.type = "data.unpivot";
+            this.type = _BuildInDataSourceTransformCollection._pluginType;
             this.priority = 0;
         }
         private string _getInputDataSourceName(System.Collections.Generic.List<string> names) {

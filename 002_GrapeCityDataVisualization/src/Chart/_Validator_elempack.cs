@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
             var validateResult = validator.validate(new double?(value), propName, instance);
             if (!validateResult.HasValue)
             {
-                throw new AssertError(_ERROR_CODE._IMPOSSIBLE_CODE);
+                throw new AssertError(ErrorCode._ImpossibleException);
             }
             return validateResult.Value;
         }
@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         /// <param name="errorCode">错误代码</param>
         /// <param name="values">附加的错误参数</param>
-        public OptionError(ErrorCode errorCode, params Object[] values) : base(ExceptionLocalization._errorMessage(_MESSAGE_CODE._OPTION_ERROR), errorCode, values)
+        public OptionError(ErrorCode errorCode, params Object[] values) : base(ExceptionLocalization._errorMessage(ErrorCode._OPTION_ERROR), errorCode, values)
         {
         }
     }
@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (result.Count != expectedCount.Value)
                     {
-                        _processError(result, propName, instance, _ERROR_CODE._OPTION_ARRAY_LENGTH_NOT_EQUAL);
+                        _processError(result, propName, instance, ErrorCode._OPTION_ARRAY_LENGTH_NOT_EQUAL);
                         return null;
                     }
                 }
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
                         {
                             if (result.get(i) == (_string)"")
                             {
-                                _processError(result.get(i), propName, instance, _ERROR_CODE._OPTION_ARRAY_INVALID_ITEM);
+                                _processError(result.get(i), propName, instance, ErrorCode._OPTION_ARRAY_INVALID_ITEM);
                                 result.splice(i, 1);
                             }
                         }

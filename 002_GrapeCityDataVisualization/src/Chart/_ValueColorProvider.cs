@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             foreach (var paletteItemOption in paletteItemOptions)
             {
-                if (paletteItemOption != null && paletteItemOption.type == PaletteItemOptionType.value)
+                if (paletteItemOption != null && paletteItemOption.type == PaletteItemType.Data)
                 {
                     result.push(paletteItemOption);
                 }
@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var parentColorOption in parentValueColorProvider._colorWithValueOptions)
                 {
-                    if (parentColorOption.type != PaletteItemOptionType.value)
+                    if (parentColorOption.type != PaletteItemType.Data)
                     {
                         continue;
                     }

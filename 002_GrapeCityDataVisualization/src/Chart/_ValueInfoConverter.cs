@@ -26,11 +26,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_DataValueTypeUtility._isNumber(innerType))
                     {
-                        format = stringFormatting.defaultFormat(DataTypeC.Number, false);
+                        format = stringFormatting.defaultFormat(GrapeCity.DataVisualization.Options.DataType.Number, false);
                     }
                     else if (_DataValueTypeUtility._isDate(innerType))
                     {
-                        format = stringFormatting.defaultFormat(DataTypeC.Date, false);
+                        format = stringFormatting.defaultFormat(GrapeCity.DataVisualization.Options.DataType.Date, false);
                     }
                 }
                 return stringFormatting.format(format, innerType, culture);

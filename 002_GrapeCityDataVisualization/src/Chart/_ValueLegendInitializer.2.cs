@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected DataValueType _buildLegendValue(IPointView pointView, IAggregateFieldEncodingLegendDefinition definition)
         {
-            DataValueType value = pointView._getAggregateValue(definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition()._getDataField(), definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
+            DataValueType value = pointView._getAggregateValue(definition._getAggregateFieldLegendEncodingDefinition()._getFieldDefinition(), definition._getAggregateFieldLegendEncodingDefinition()._aggregate);
             return value;
         }
 

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart {
     public class _ValuesNameLegendInitializerBuilder : ILegendInitializerBuilder, IQueryInterface, IPlugin {
         public _ValuesNameLegendInitializerBuilder() {
             name = "Valuesname";
-            type = "legend";
+            type = _BuildInLegendInitializerBuilderCollection._pluginType;
             priority = 0;
         }
 

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// </summary>
         protected override VAlign _vAlign()
         {
-            var oDefinition = (IParallelCoordinateSystemDefinition)_axisView()._getCoordinateSystemView()._getDefinition();
+            var oDefinition = (IParallelCoordinateSystemDefinition)_axisView()._getCoordinateSystemView()._getCoordinateSystemDefinition();
             return (oDefinition._getParallelAxisOption()?.titlePosition ?? TitlePosition.Start) != TitlePosition.Start ? VAlign.Top : VAlign.Bottom;
         }
         protected override IRegion _getClipping()
@@ -25,11 +25,11 @@ namespace GrapeCity.DataVisualization.Chart
             var size = _textView()._getMeasureInfo()._size;
             // Text wider or taller than its box by more than the limit is clipped to the box;
             // otherwise the base clipping applies.
-            if (size.width - rect.width > _OuterChartElementConstants._titelOverLimited)
+            if (size.width - rect.width > dp.d(61))
             {
                 return RegionBuilder.defaultRegionBuilder.buildRectangleRegion(rect.left, rect.top, rect.width, rect.height);
             }
-            if(size.height - rect.height > _OuterChartElementConstants._titelOverLimited)
+            if(size.height - rect.height > dp.d(61))
             {
                 return RegionBuilder.defaultRegionBuilder.buildRectangleRegion(rect.left, rect.top, rect.width, rect.height);
             }

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var axisView = axisViewBuilder.buildAxisView(coordinateSystemView, axisDefinition);
                 if (axisView != null)
                 {
-                    if (axisView is ILineParallelAxisView && axisView._getDefinition()._orientation == AxisOrientation.Bottom)
+                    if (axisView is ILineParallelAxisView && axisView._getDefinition()._orientation == Orientation.Horizontal)
                     {
                         return axisView as ILineParallelAxisView;
                     }

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _WaterfallPlotPlugin()
         {
             name = "waterfallPlotPlugin";
-            type = "waterfall";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             priority = 2;
         }
 

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _WeightedMovingAverageStockTrendlineOverlayPlugin()
         {
             name = "weightedMovingAverageTrendlineOverlay";
-            type = "weightedMovingAverageTrendlineOverlay";
+            type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
             priority = 1;
         }
         public static readonly _WeightedMovingAverageStockTrendlineOverlayPlugin _defaultPlugin = new _WeightedMovingAverageStockTrendlineOverlayPlugin();

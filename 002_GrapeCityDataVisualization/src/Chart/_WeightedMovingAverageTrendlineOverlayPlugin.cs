@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart {
 	public class _WeightedMovingAverageTrendlineOverlayPlugin : IOverlayDefinitionBuilder, IQueryInterface, IPlugin {
 		public _WeightedMovingAverageTrendlineOverlayPlugin() {
 			this.name= "";
-			this.type = "";
+			this.type = _BuildInOverlayDefinitionBuilderCollection._pluginType;
 			this.priority = 0;
 		}
 		public static readonly _WeightedMovingAverageTrendlineOverlayPlugin _defaultPlugin = new _WeightedMovingAverageTrendlineOverlayPlugin();

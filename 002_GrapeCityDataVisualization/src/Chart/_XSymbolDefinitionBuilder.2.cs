@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _XSymbolDefinitionBuilder()
         {
             this.name = "x";
-            this.type = "x";
+            this.type = _BuildinSymbolDefinitionBuilderCollection._pluginType;
             this.priority = 2;
         }
 

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _XyCartesianCoordinateSystemDefinitionPlugin()
 		{
 			this.name = "xy-cartesian-coordinate-definition";
-			this.type = "cartesian";
+			this.type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
 			this.priority = 1;
 		}
 

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public _XyParallelCoordinateSystemDefinitionPlugin()
 		{
 			name = "XyParallel";
-			type = "XyParallel";
+			type = _BuildInCoordinateSystemDefinitionBuilderCollection._pluginType;
 			priority = 11.0;
 		}
 

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _YLinearAxisScalePolicyV1Plugin()
         {
             name = "YLinearAxisScalePolicyV1Plugin";
-            type = "cartesian2d";
+            type = _BuildInAxisScalePolicyBuilderCollection._pluginType;
             priority = 0.0;
         }
 

@@ -345,7 +345,7 @@ namespace GrapeCity.DataVisualization.Chart
                 string subPath = propertyObjectPath[i];
                 if (currentObject is ISupportConditionalFormattingRuleActionPropertyAccessor)
                 {
-                    (currentObject as ISupportConditionalFormattingRuleActionPropertyAccessor)._setRuleActionPropertyValue(string.Join(_Constants._PROPERTY_SEPARATOR, propertyObjectPath), ruleActionPropertyValue);
+                    (currentObject as ISupportConditionalFormattingRuleActionPropertyAccessor)._setRuleActionPropertyValue(string.Join(".", propertyObjectPath), ruleActionPropertyValue);
                     return;
                 }
                 currentObject = _RuleActionUtility._getValueFromPath(currentObject, subPath);
@@ -363,7 +363,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (seriesPropertyName)
             {
-                case _conditionalFormattingConstants._HOVER:
+                case "hover":
                     this.hover = _Utility._anyObjectToBoolean(value);
                     break;
             }
@@ -372,7 +372,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             switch (seriesPropertyName)
             {
-                case _conditionalFormattingConstants._TEXT_STYLE:
+                case "textStyle":
                     return this.textStyle;
             }
             return null;

@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _DefaultAxisDataModelPlugin()
         {
             this.name = "";
-            this.type = "";
+            this.type = _BuildInAxisDataModelCollection._pluginType;
             this.priority = 0;
         }
 

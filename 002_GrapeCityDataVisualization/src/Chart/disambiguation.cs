@@ -270,7 +270,7 @@ namespace GrapeCity.DataVisualization.Chart
         double _totalValue(ICartesianPointData point);
     }
 
-    public interface ICartesianPlotDefinition : IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider
+    public interface ICartesianPlotDefinition : IGenericPlotDefinition<ICartesianEncodingsDefinition>, IPlotDefinition, IDefinition, GrapeCity.DataVisualization.Options.IWithDvConfigOption, GrapeCity.DataVisualization.Options.IWithPlotAreaOption, IWithLegendOptionPicker, IWithPaletteColorProvider, IWithCurveSegmentStylePolicy
     {
         /// <summary>
         /// The comparer is this namespace's IComparer&lt;T&gt;, whose _compare returns a double.
@@ -498,7 +498,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// A cartesian series view that exposes point traversal, filtering and gradient color state.
     /// </summary>
-    public interface ICartesianSeriesView : ISeriesView, IView, IQueryInterface, IHoverView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IViewModel, IModel, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption
+    public interface ICartesianSeriesView : ISeriesView, IView, IQueryInterface, IHoverView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IViewModel, IModel, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, IViewWithHasSelection, IWithSwapAxes, IWithAxisMode, IWithShowSymbol
     {
         ICartesianSeriesData _getCartesianSeriesDataModel();
         ICartesianGroupView _getCartesianGroupView();
@@ -563,6 +563,7 @@ namespace GrapeCity.DataVisualization.Chart
         bool contains(IPoint point);
         void _layout(_BaseShape region);
         double _getTick();
+        void _setTick(double tick);
     }
 
     public interface ICircleReferenceLineCartesianOverlayItemView : IReferenceLineCartesianOverlayItemView, ICartesianOverlayItemView, IOverlayItemView, IView, IQueryInterface, IHoverView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IViewModel, IModel

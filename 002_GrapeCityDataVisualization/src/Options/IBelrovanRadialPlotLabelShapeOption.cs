@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Options
         /// <summary>
         /// 内容
         /// </summary>
-        [JsonConverter(typeof(AppearanceStyleJsonCreationConvert))]
+        [Newtonsoft.Json.JsonConverter(typeof(AppearanceStyleJsonCreationConvert))]
         string content { get; set; }
         /// <summary>
         /// 中心位置

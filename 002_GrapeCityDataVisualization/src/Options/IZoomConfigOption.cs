@@ -564,6 +564,10 @@ namespace GrapeCity.DataVisualization.Options
         /// the na value is connected.
         /// </summary>
         Connected = 2,
+        /// <summary>
+        /// the points of a category series are added in the x axis order.
+        /// </summary>
+        XAxisOrder = 3,
     }
 
     /// <summary>
