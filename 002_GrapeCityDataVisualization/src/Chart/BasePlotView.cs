@@ -537,7 +537,7 @@ namespace GrapeCity.DataVisualization.Chart
             return _identityKey;
         }
 
-        public bool _contains(IPoint point) => false;
+        public bool _contains(double x, double y) => false;
 
         public bool _cutOff() => false;
 

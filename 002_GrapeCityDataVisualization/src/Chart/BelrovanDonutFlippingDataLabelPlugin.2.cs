@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         private bool _isNumericalOrTimeAxis(IPlotDefinition plotDefinition) =>
-        plotDefinition._plotConfigOption.axisMode == AxisMode.numerical || plotDefinition._plotConfigOption.axisMode == AxisMode.time;
+        plotDefinition._plotConfigOption.axisMode == GrapeCity.DataVisualization.Options.AxisMode.Radial || plotDefinition._plotConfigOption.axisMode == GrapeCity.DataVisualization.Options.AxisMode.Polygonal;
 
         public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plotDefinition,
             GrapeCity.DataVisualization.Options.IPlotConfigTextOption option, GrapeCity.DataVisualization.Options.IConfigPluginOption pluginOption)

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
 
     ///#UNSEALED
-    public interface ISymbolCartesianPointView : ICartesianPointView, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, IRectangleView, IBoundingRectangle, ITemplateProxy, ITokenProxy, IIdentifierProxy, ITextFormatProxy, ISymbolPoint, IUpdateAnimationGraphicsShapeView, IScaleAnimationGraphicsShapeView, ISymbolRippleAnimationGraphicsShapeView, ISymbolGraphicsShape, IWithStyle
+    public interface ISymbolCartesianPointView : ICartesianPointView, IDataPointXyLocation, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, IRectangleView, IBoundingRectangle, ITemplateProxy, ITokenProxy, IIdentifierProxy, ITextFormatProxy, ISymbolPoint, IUpdateAnimationGraphicsShapeView, IScaleAnimationGraphicsShapeView, ISymbolRippleAnimationGraphicsShapeView, ISymbolGraphicsShape, IWithStyle
     {
         ///
         /// @internal _setCoordinateValue

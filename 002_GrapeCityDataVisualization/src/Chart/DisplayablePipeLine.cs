@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var _cutOff = op._cutOff();
                 // A cutOff layer is still hit-tested before the loop stops, so a hit on it counts.
-                var r = op._contains(point);
+                var r = op._contains(point.x, point.y);
                 if (r)
                 {
                     return true;

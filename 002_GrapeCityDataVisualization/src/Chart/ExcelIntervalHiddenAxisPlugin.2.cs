@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
         public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
         {
             string coordinateSystemName = plotDefinition._getCoordinateSystemType();
-            if (!(coordinateSystemName == CoordinateSystemTypeNames.Cartesian || coordinateSystemName == CoordinateSystemTypeNames.CategoryAxisCartesian))
+            if (!(coordinateSystemName == "cartesian" || coordinateSystemName == "cartesian-y-category"))
                 return (null);
             Orientation orientation = !plotDefinition._plotConfigOption.swapAxes ? (axisOption.type == AxisType.X ? Orientation.Horizontal : Orientation.Vertical) : (axisOption.type == AxisType.X ? Orientation.Vertical : Orientation.Horizontal);
             IOption option = pluginOption != null ? pluginOption.arguments : null;

@@ -1,6 +1,6 @@
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface IIdentifierEncodingDefinition : IEncodingDefinition
+    public interface IIdentifierEncodingDefinition : IDimensionEncodingDefinition
     {
         string _getIdentifier();
         string _getLabel();

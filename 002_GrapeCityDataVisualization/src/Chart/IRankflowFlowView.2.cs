@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// its node views.
     /// </summary>
     public interface IRankflowFlowView :
-        ILineParalleSeriesView,
+        ILineParalleSeriesView<IRankflowNodeView>,
         IView, IQueryInterface, IHoverView, ISelectingView,
         IIdentityView,
         ISupportConditionalFormattingRuleView,

@@ -4,21 +4,6 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    /// <summary>
-    /// Both the IWithSeriesCurves and ILineSeriesGraphicShapeView arguments use
-    /// ISymbolCartesianPointView. That type must be a class implementing IXyLocation to meet the
-    /// TLocation constraint, so changing the point type means changing both arguments together.
-    /// </summary>
-    public interface ILineCartesianSeriesView : ICartesianSeriesView, ISeriesView, IView, IQueryInterface, IModelView, IViewWithHitTest, IViewModel, IModel, IHoverView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, IViewWithHasSelection, IWithSwapAxes, IWithAxisMode, IWithShowSymbol, ILineSeriesGraphicShapeView<ISymbolCartesianPointView>, ISeriesGraphicShapeView, IWithLineAspect, IWithSeriesCurves<ISeriesCurve<ISymbolCartesianPointView, ILineAspectSeriesCurveSegment<ISymbolCartesianPointView>>, ISymbolCartesianPointView, ILineAspectSeriesCurveSegment<ISymbolCartesianPointView>>
-    {
-        List<ISymbolCartesianPointView> _getSymbolCartesianPointViews();
-        List<IShape> _shapes();
-        IShapeSegment _findSegment(IPoint point);
-    }
-}
-
-namespace GrapeCity.DataVisualization.Chart
-{
     public interface ILineCoordinateValues : IQueryInterface
     {
         ICoordinateValue _start();

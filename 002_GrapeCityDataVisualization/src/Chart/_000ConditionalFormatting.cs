@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._pluginOptions = pluginOptions;
             this._pluginCollction = pluginCollction;
             if (option.condition != null && option.condition.Length > 0 && option.actions != null && option.actions.Count > 0)
-                this._calculationEngine = _BuildInCalculationEngineBuilderCollection._defaultBuildInCalculationEngineBuilders()._calculationEngine(JS.Undefined, this, pluginOptions, pluginCollction);
+                this._calculationEngine = _BuildInCalculationEngineBuilderCollection._defaultBuildInCalculationEngineBuilders()._calculationEngine(null, this, pluginOptions, pluginCollction);
             else
                 this._calculationEngine = null;
         }
@@ -92,7 +92,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._calculationEngine != null)
             {
-                var result = this._calculationEngine.evaluate(JS.Undefined, this._option.condition);
+                var result = this._calculationEngine.evaluate(null, this._option.condition);
                 this._view = (TView)context;
                 if (result != null && (bool)result)
                 {

@@ -62,12 +62,12 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _layoutSeriesViews(IRender render, IRectangle rectangle, IRenderContext context)
         {
             var yValueRange = _yAxisView()._scaleModel._scale._valueRange();
-            // In free-dock mode the area fills down to the origin, but never below the bottom of
+            // In cartesian mode the area fills down to the origin, but never below the bottom of
             // the visible value range.
             double valueY = TypeScript.Math.max(yValueRange._min, _yOrigin());
-            if (_getAxisMode() != AxisMode.FreeDock)
+            if (_getAxisMode() != AxisMode.Cartesian)
             {
-                // In every other axis mode the baseline is the bottom of the value range, whatever
+                // In the radial and polygonal modes the baseline is the bottom of the value range, whatever
                 // the origin is.
                 valueY = yValueRange._min.Value;
             }

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart {
             ICoordinateSystemView coordinateSystemView = _coordinateSystemView();
             double horizontalViewSize = coordinateSystemView._getHorizontalViewSize();
             double verticalViewSize = coordinateSystemView._getVerticalViewSize();
-            if (coordinateSystemView._getCoordinateSystemDefinition()._getType() != ChartType.polar) {
+            if (coordinateSystemView._getCoordinateSystemDefinition()._getType() != "polar") {
                 if (_axisOrientation() != Orientation.Horizontal) {
                     return verticalViewSize != 1.0;
                 }
@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Chart {
             ICoordinateSystemView coordinateSystemView = _coordinateSystemView();
             double horizontalViewSize = coordinateSystemView._getHorizontalViewSize();
             double verticalViewSize = coordinateSystemView._getVerticalViewSize();
-            if (coordinateSystemView._getCoordinateSystemDefinition()._getType() != ChartType.polar) {
+            if (coordinateSystemView._getCoordinateSystemDefinition()._getType() != "polar") {
                 if (_axisOrientation() == Orientation.Horizontal) {
                     return DrawingFactory.buildSize(rect.width / horizontalViewSize, rect.height);
                 }

@@ -268,7 +268,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		public override IQueryInterface queryInterface(string name) {
-			if (name != "IViewModel" && name != "IShapeModel") {
+			if (name != "IViewModel" && name != "IShapeModel" && name != "IAxisTitleModel") {
 				return base.queryInterface(name);
 			}
 			return this;

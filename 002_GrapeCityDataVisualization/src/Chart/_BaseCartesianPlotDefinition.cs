@@ -87,14 +87,12 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (axisMode)
             {
-                case AxisMode.x:
+                case AxisMode.Cartesian:
                     if (_getSwapAxes())
                     {
                         return false;
                     }
                     break;
-                case AxisMode.y:
-                    return false;
                 default:
                     break;
             }
@@ -109,83 +107,37 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (!_supportMirror() || _getGenericEncodingsDefinition()._getMirrorDetailEncodingDefinition() == null)
             {
-                if (axisMode == AxisMode.x)
+                if (axisMode == AxisMode.Cartesian)
                 {
                     return "cartesian";
                 }
 
-                if (axisMode == AxisMode.y)
+                if (axisMode == AxisMode.Radial)
                 {
-                    return "cartesian-y-category";
+                    return _RadialCartesianCoordinateSystemDefinition._type;
                 }
 
-                return "cartesian2d";
+                return _PolygonalCartesianCoordinateSystemDefinition._type;
 
             }
 
-            if (axisMode == AxisMode.x)
+            if (axisMode == AxisMode.Cartesian)
             {
-                return "cartesian-mirror";
+                return _MirrorXyCartesianCoordinateSystemDefinition._type;
             }
 
-            if (axisMode == AxisMode.y)
+            if (axisMode == AxisMode.Radial)
             {
-                return "cartesian-mirror-y-category";
+                return _MirrorRadialCartesianCoordinateSystemDefinition._type;
             }
 
-            return "cartesian-mirror-2d";
+            return _MirrorPolygonalCartesianCoordinateSystemDefinition._type;
 
         }
 
         public override string _getDataModelType()
         {
             return "_CartesianDataModel";
-        }
-    }
-
-    internal class _HoverViewOrderComparer : IComparer<IView>
-    {
-        private readonly List<IComparer<IView>> _comparers;
-
-        public _HoverViewOrderComparer(ICartesianPlotDefinition definition)
-        {
-            _comparers = new List<IComparer<IView>>();
-
-            var hoverViewComparer = definition._hoverBehaviorPolicy._visualViewOrderComparer;
-            if (hoverViewComparer != null)
-            {
-                _comparers.push(hoverViewComparer);
-            }
-
-            if (definition._getDvConfigOption().selectionMode != SelectionMode.None)
-            {
-                _comparers.push(_ViewTypeComparer.instance);
-            }
-            else
-            {
-                var clusterDetailEncodingDefinition = definition._getGenericEncodingsDefinition()._getClusterOrStackDetailEncodingDefinition();
-                if (clusterDetailEncodingDefinition != null && clusterDetailEncodingDefinition._group == GroupType.overlay)
-                {
-                    _comparers.push(_ViewTypeComparer.instance);
-                }
-                else
-                {
-                    _comparers.push(_CartesianSeriesFirstOrderComparer.instance);
-                }
-            }
-        }
-
-        public double _compare(IView a, IView b)
-        {
-            foreach (var comparer in _comparers)
-            {
-                var rt = comparer._compare(a, b);
-                if (rt != 0)
-                {
-                    return rt;
-                }
-            }
-            return 0;
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract partial class _BaseLineParalleSeriesView<TDefinition, TOwnerView, TData, TPointView> : _BaseParallelSeriesView<TDefinition, TOwnerView, TData, TPointView>, ILineParalleSeriesView<TPointView>
+    public abstract partial class _BaseLineParalleSeriesView<TDefinition, TOwnerView, TData, TPointView> : _BaseParallelSeriesView<TDefinition, TOwnerView, TData, TPointView>, ILineParalleSeriesView<TPointView>, IDisplayable
                                                                                                  where TDefinition : class, IParallelPlotDefinition
                                                                                                  where TOwnerView : class, IParallelPlotView, IWithDefinition<TDefinition>
                                                                                                  where TData : class, IParallelSeriesData

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-	public abstract class _BaseParallelPlotView<TOwnerView, TDefinition, TData, TSeriesView> : _BasePlotView<TOwnerView, TDefinition, TData>, IParallelPlotView
+	public abstract class _BaseParallelPlotView<TOwnerView, TDefinition, TData, TSeriesView> : _BasePlotView<TOwnerView, TDefinition, TData>, IParallelPlotView, IWithDefinition<TDefinition>
 		where TOwnerView : class, IPlotListLayoutView
 		where TDefinition : class, IParallelPlotDefinition
 		where TData : class, IParallelPlotData

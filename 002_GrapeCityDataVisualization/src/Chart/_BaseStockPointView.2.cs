@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _BaseStockPointView<TOwnerView> : _BaseCartesianPointView<ICartesianPlotDefinition, TOwnerView, IStockValuePointData, IPointStyleBuilder>, IStockPointView, IWithAltStyleOption where TOwnerView : class, ICartesianSeriesView, IWithDefinition<ICartesianPlotDefinition>
+    public abstract class _BaseStockPointView<TOwnerView> : _BaseCartesianPointView<ICartesianPlotDefinition, TOwnerView, IStockValuePointData, IPointStyleBuilder>, IStockPointView, IWithAltStyleOption, IDisplayable where TOwnerView : class, ICartesianSeriesView, IWithDefinition<ICartesianPlotDefinition>
     {
         protected readonly _DisplayablePipeLine _drawablePipeline;
         public _BaseStockPointView(TOwnerView plotView, IStockValuePointData data, int index)

@@ -423,6 +423,17 @@ namespace GrapeCity.DataVisualization.Chart
             this._coordinateValue = value;
         }
 
+        private IStyle _curveSegmentStyle;
+
+        public IStyle _getCurveSegmentStyle()
+        {
+            if (this._curveSegmentStyle == null)
+            {
+                this._curveSegmentStyle = this._getCartesianPlotView()._getCartesianPlotDefinition()._getCurveSegmentStylePolicy()._buildCurveSegmentStyle(this);
+            }
+            return this._curveSegmentStyle;
+        }
+
         private IRectangle rect;
 
 

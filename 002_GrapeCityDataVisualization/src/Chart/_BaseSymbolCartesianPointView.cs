@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseSymbolCartesianPointView<TOwnerView>:
         _BaseCartesianPointView<ICartesianPlotDefinition,TOwnerView,ICartesianPointData,IPointStyleBuilder>,
-        ISymbolCartesianPointView, IWithSymbolStyleOption
+        ISymbolCartesianPointView, IWithSymbolStyleOption, IDisplayable
         where TOwnerView : class, ICartesianSeriesView,IWithDefinition<ICartesianPlotDefinition>
     {
         private ISymbol _cachedSymbol;

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override IScrollableContainer _createScrollableContainer(bool horizontalScrollbarVisible, bool verticalScrollbarVisible)
 		{
-			var dvView = _ViewUtility._dvView(this._owner);
+			var dvView = _ViewUtility._findDvView(this._owner);
 
 			if (dvView != null)
 			{

@@ -216,7 +216,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (option.field != null)
             {
-                var hierarchyFieldExpressions = _EncodingUtility._decodeExpressionsFromHierarchicalFieldExpression(option.field);
+                var hierarchyFieldExpressions = _DataFieldDefinitionUtility._decodeFromHierarchicalFieldExpression(option.field);
                 for (var i = 0; i < hierarchyFieldExpressions.Count; i++)
                 {
                     var fieldExpression = hierarchyFieldExpressions[i];

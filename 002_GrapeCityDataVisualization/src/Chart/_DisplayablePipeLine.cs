@@ -93,7 +93,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 bool f = d._cutOff();
 
-                var c = d._contains(point);
+                var c = d._contains(point.x, point.y);
                 if (f)
                 {
                     return c;

@@ -24,9 +24,9 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (axisMode)
             {
-                case AxisMode.category:
+                case AxisMode.Radial:
                     return !plotDef._isSwapedAxes();
-                case AxisMode.value:
+                case AxisMode.Polygonal:
                     return plotDef._isSwapedAxes();
             }
 
@@ -96,9 +96,9 @@ namespace GrapeCity.DataVisualization.Chart
             IVector2d anchor, sharpAnchor;
             double angle, radius;
 
-            if (placement == Placement.Start || placement == Placement.End || placement == Placement.Auto)
+            if (placement == Placement.Left || placement == Placement.Right || placement == Placement.Auto)
             {
-                bool positive = (placement == Placement.Start);
+                bool positive = (placement == Placement.Left);
                 if (placement == Placement.Auto)
                 {
                     positive = barPointView._isPositive();
@@ -137,7 +137,7 @@ namespace GrapeCity.DataVisualization.Chart
                 angle = barPointView._getStartAngle() + barPointView._getSweepAngle() / 2;
 
                 var r = barPointView._getCartesianSeriesView()._getCartesianGroupView()._horizontalAxisView() as IRadialAxisView;
-                if ((r)._scaleModel._getReversed() == !(placement == Placement.OutsideEnd))
+                if ((r)._scaleModel._getReversed() == !(placement == Placement.Top))
                 {
                     radius = barPointView._getInnerRadius();
                     anchor =

@@ -109,6 +109,20 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
+        /// 将Parallel字段表达式按换行符拆分为带格式的字段名列表（与显示文本的拆分方式一致），并支持对分隔符进行转义。
+        /// </summary>
+        /// <param name="expression">Parallel字段表达式</param>
+        /// <returns>带格式的字段名列表</returns>
+        public static List<string> _decodeFieldNameWithFromatExpressionFromParallelFieldExpression(string expression)
+        {
+            if (expression == null)
+            {
+                return new List<string>();
+            }
+            return _EscapedCharacterStringUtility._split(expression, "\n");
+        }
+
+        /// <summary>
         /// 根据带格式的字段名生成数据字段定义
         /// </summary>
         /// <param name="fieldWithFormat">带格式的字段名，格式为"字段名#格式"</param>

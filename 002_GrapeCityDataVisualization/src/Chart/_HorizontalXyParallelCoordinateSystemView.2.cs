@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override ILineParallelAxisView _createAxisView(ICoordinateSystemView coordinateSystemView, IAxisDefinition axisDefinition)
         {
-            var axisViewBuilder = axisDefinition.queryInterface(_ChartDefinition._interfaceDefinition_AxisViewBuilder) as IAxisViewBuilder;
+            var axisViewBuilder = axisDefinition.queryInterface(nameof(IAxisViewBuilder)) as IAxisViewBuilder;
             if (axisViewBuilder != null)
             {
                 var axisView = axisViewBuilder.buildAxisView(coordinateSystemView, axisDefinition);

@@ -461,7 +461,7 @@ namespace GrapeCity.DataVisualization.Chart
                     nativeSegment._setCoordinateValue(coordinateValue);
                 });
 
-                var seriesCurve = new _LineAspectCurve(this, locations);
+                var seriesCurve = new LineCartesianSeriesCurve(this, locations);
                 curves.push(seriesCurve);
             }
             return curves;

@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Chart
 				bool flag = barCartesianPlotView._isPie();
 				if ((!(axisMode != AxisMode.Cartesian) || axisMode == AxisMode.Radial) && dataLabelOverlappingLabels == OverlappingLabels.Auto && flag)
 				{
-					return new _PiePlotDataLabelViewLayout<IBarCartesianPlotView>(barCartesianPlotView);
+					return new _LibreOfficePiePlotDataLabelViewLayout<IBarCartesianPlotView>(barCartesianPlotView);
 				}
 			}
 			return null;

@@ -24,9 +24,9 @@ namespace GrapeCity.DataVisualization.Chart
 
             switch (axisMode)
             {
-                case AxisMode.category:
+                case AxisMode.Radial:
                     return plotDef._isSwapedAxes();
-                case AxisMode.value:
+                case AxisMode.Polygonal:
                     return !plotDef._isSwapedAxes();
             }
 

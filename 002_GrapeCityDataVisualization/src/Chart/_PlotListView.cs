@@ -205,6 +205,12 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         //IDisplayable
+        public void _draw(IRender render, IRenderContext context)
+        {
+            this._drawOverlayViews(this._overlayViews, render, context);
+            this._drawOverlayViews(this._overlayDataAreaViews, render, context);
+        }
+
         public bool _cutOff()
         {
             return false;

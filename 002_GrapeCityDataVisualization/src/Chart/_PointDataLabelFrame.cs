@@ -7,6 +7,12 @@ namespace GrapeCity.DataVisualization.Chart
         private string _identity;
         protected IPointView ___pointView;
 
+        public _PointDataLabelFrame(IPointView pointView, IStyleOption lineOption)
+            : base(pointView, () => pointView._dataLabel() != null ? pointView._dataLabel().text : null, lineOption)
+        {
+            ___pointView = pointView;
+        }
+
         public string _id()
         {
             if (this._identity == null)

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         public ICoordinateSystemViewLayoutPolicy? _buildCoordinateSystemViewLayoutPolicy(ICoordinateSystemView view, IConfigPluginOption? option)
         {
             var type = view._getCoordinateSystemDefinition()._getType();
-            if (view is ICartesianCoordinateSystemView && view is IRadialCartesianCoordinateSystemView && (type == _getCoordinateSystemType1() || type == _getCoordinateSystemType2()))
+            if (view is ICartesianCoordinateSystemView && view is IRadialCartesianCoordinateSystemView && (type == _RadialCartesianCoordinateSystemDefinition._type || type == _PolygonalCartesianCoordinateSystemDefinition._type))
             {
                 var v1 = option?.arguments;
                 IRadialCartesianCoordinateSystemLayoutPluginArgumentsOption argument;

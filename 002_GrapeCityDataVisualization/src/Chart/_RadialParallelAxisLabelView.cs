@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
         public void _layout(IRender render, IRenderContext context)
         {
             IPoint location = _getLocation();
-            var labelPosition = _axisView()._option().labels?.position;
+            var labelPosition = _axisView()._option().labels;
             if (labelPosition == AxisPosition.None || location == null)
                 return;
 

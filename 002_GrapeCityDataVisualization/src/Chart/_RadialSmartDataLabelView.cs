@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             _position = value;
             var rect = _rectangle();
-            if (value == Position.Left)
+            if (value == (double)Position.Left)
             {
                 if (rect != null && rect.right > _getCenterX())
                 {
@@ -352,12 +352,12 @@ namespace GrapeCity.DataVisualization.Chart
             render.beginTransform();
             _applyBorderStyle(render);
             _applyBackgroundStyle(render);
-            if (_position == Position.Right)
+            if (_position == (double)Position.Right)
             {
                 rect = DrawingFactory.buildRectangle(lastlabelrect.right, labelrect.top, labelrect.width - lastlabelrect.width,
                     labelrect.height);
             }
-            else if (_position == Position.Left)
+            else if (_position == (double)Position.Left)
             {
                 rect = DrawingFactory.buildRectangle(labelrect.left, labelrect.top, labelrect.width - lastlabelrect.width,
                     labelrect.height);
@@ -374,7 +374,7 @@ namespace GrapeCity.DataVisualization.Chart
             foreach (var item in _lines)
             {
                 linesize = render.measureSingleLineString(item);
-                if (_position == Position.Left)
+                if (_position == (double)Position.Left)
                 {
                     render.drawSingleLineString(item, labelrect.left, offsety, null, null);
                 }

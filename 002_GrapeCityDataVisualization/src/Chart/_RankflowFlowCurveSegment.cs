@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public partial class _RankflowFlowCurveSegment : _BaseSeriesCurveSegment<ISeriesCurve<IRankflowNodeView, ILineAspectSeriesCurveSegment<IRankflowNodeView>>, IRankflowNodeView, ILineAspectSeriesCurveSegment<IRankflowNodeView>>
+    public partial class _RankflowFlowCurveSegment : _BaseSeriesCurveSegment<ISeriesCurve<IRankflowNodeView, ILineAspectSeriesCurveSegment<IRankflowNodeView>>, IRankflowNodeView, ILineAspectSeriesCurveSegment<IRankflowNodeView>>, ILineAspectSeriesCurveSegment<IRankflowNodeView>
     {
         public _RankflowFlowCurveSegment(ISeriesCurve<IRankflowNodeView, ILineAspectSeriesCurveSegment<IRankflowNodeView>> owner, IReadOnlyList<IRankflowNodeView> pointViews, IStyle style) : base(owner, pointViews, style)
         {

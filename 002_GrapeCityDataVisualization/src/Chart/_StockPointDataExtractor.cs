@@ -59,7 +59,7 @@ namespace GrapeCity.DataVisualization.Chart
                 value = pointView.close;
             }
 
-            if (!value.HasValue && plotView._showNulls() == ShowNulls.Zero) 
+            if (!value.HasValue && plotView._showNulls() == GrapeCity.DataVisualization.Options.ShowNulls.Zeros) 
             {
                 value = 0;
             }

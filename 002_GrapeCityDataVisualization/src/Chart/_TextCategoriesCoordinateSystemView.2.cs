@@ -54,7 +54,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisView _attachAxisView(IAxisOption axisOption, IPlotDefinition plotDefinition)
         {
-            var axisDefinition = this._findAxisDefinition(this._getDefinition()._axisDefinitions, plotDefinition, axisOption);
+            var axisDefinition = this._findAxisDefinition(this._getCoordinateSystemDefinition()._axisDefinitions, plotDefinition, axisOption);
             if (axisDefinition == null)
             {
                 throw new RuntimeError(ErrorCode.XXX_I_am_lazy);

@@ -218,7 +218,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 foreach (var axisView in this._horizontalAxisViews())
                 {
-                    if (axisView._definition._orientation == Orientation.Horizontal && axisView.position == AxisPosition.Near)
+                    if (axisView._getDefinition()._orientation == Orientation.Horizontal && axisView.position == AxisPosition.Near)
                     {
                         size = axisView._measure(render, DrawingFactory.buildSize(r.width, rectangle.height))._size;
 
@@ -232,9 +232,9 @@ namespace GrapeCity.DataVisualization.Chart
                         continue;
                     }
 
-                    if (axisView._definition._orientation == Orientation.Horizontal && axisView.position == AxisPosition.Far)
+                    if (axisView._getDefinition()._orientation == Orientation.Horizontal && axisView.position == AxisPosition.Far)
                     {
-                        size = axisView._measure(render, new Size(rectangle.width, rectangle.height))._size;
+                        size = axisView._measure(render, DrawingFactory.buildSize(rectangle.width, rectangle.height))._size;
 
                         rectangleLabel = rectangle.clone();
                         rectangleLabel.top = (box.bottom);

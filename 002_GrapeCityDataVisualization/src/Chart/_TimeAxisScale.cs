@@ -383,7 +383,7 @@ namespace GrapeCity.DataVisualization.Chart
             else
             {
                 majorUnit = this.calculateMajorUnit(min, max, null);
-                majorMode = this.e(majorUnit, min);
+                majorMode = this._getDateModeByMajorUnit(majorUnit);
                 // The derived mode is clamped so that it never orders below the actual mode.
                 if (majorMode < this._getActualDateMode())
                 {
@@ -447,6 +447,22 @@ namespace GrapeCity.DataVisualization.Chart
             // The nice span is computed from range / tickNumber using the major date mode, and is
             // converted back to milliseconds.
             return _TimeHelper.NiceTimeSpan(new _TimeSpan((max - min) / tickNumber * TicksPerMillisecond), this._getMajorDateMode()).TotalSeconds * MillisecondsPerSecond;
+        }
+
+        /// <summary>
+        /// The coarsest date mode one unit of which still fits in the major unit.
+        /// </summary>
+        private DateMode? _getDateModeByMajorUnit(double majorUnit)
+        {
+            var modes = new DateMode[] { DateMode.Year, DateMode.Month, DateMode.Week, DateMode.Day, DateMode.Hour, DateMode.Minute, DateMode.Second };
+            foreach (var mode in modes)
+            {
+                if (majorUnit >= this.toMilliseconds(1, mode))
+                {
+                    return mode;
+                }
+            }
+            return DateMode.MilliSecond;
         }
 
         private double toMilliseconds(double count, DateMode? dateMode)

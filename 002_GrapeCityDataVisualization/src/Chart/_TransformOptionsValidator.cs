@@ -120,11 +120,11 @@ namespace GrapeCity.DataVisualization.Chart
             if (option != null)
             {
                 option = transformOption.option();
-                if (option.Value._isJsonObject("calculate"))
+                if (option.Value._isObject() && option.Value._hasProperty("calculate"))
                 {
                     option = transformOption.option();
                     var calculate = option.Value._getProperty("calculate");
-                    if (!calculate._isValidCalculate())
+                    if (!calculate._isString())
                     {
                         this._processError(calculate, "calculate", transformOption, ErrorCode.PARAMETER_VALUE_MISMATCH);
                         return false;

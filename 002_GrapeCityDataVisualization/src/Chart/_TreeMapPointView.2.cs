@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     using GrapeCity.DataVisualization.TypeScript;
     using GrapeCity.DataVisualization.Options;
 
-    public partial class _TreeMapPointView : _BaseHierarchicalPointView<ITreeMapPlotView, ITreeMapPointView>, ITreeMapPointView
+    public partial class _TreeMapPointView : _BaseHierarchicalPointView<ITreeMapPlotView, ITreeMapPointView>, ITreeMapPointView, IDisplayable
     {
         private readonly DisplayablePipeLine _displayablePipeLine;
         private readonly IRectangleViewAdornerLocationListBuilderCallback _adornerBuilderCallback =

@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public virtual IQueryInterface queryInterface(string name)
 		{
-			if (name == _defaultSolver)
+			if (name == "IWaterfallOverlayDefinitionBuilder")
 			{
 				return this;
 			}

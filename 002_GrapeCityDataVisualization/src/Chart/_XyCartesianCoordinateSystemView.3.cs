@@ -91,12 +91,10 @@ namespace GrapeCity.DataVisualization.Chart
             horizontalAxesView._clear();
             verticalAxesView._clear();
 
-            horizontalAxesView._addRange(
-                this._getHorizontalAxisViews()
-                .filter(a=>a._scaleModel._hasScale()));
-            verticalAxesView._addRange(
-                this._getVerticalAxisViews()
-                .filter(a => a._scaleModel._hasScale()));
+            this._getHorizontalAxisViews()
+                .filter(a=>a._scaleModel._hasScale()).forEach(a => horizontalAxesView._add(a));
+            this._getVerticalAxisViews()
+                .filter(a => a._scaleModel._hasScale()).forEach(a => verticalAxesView._add(a));
 
             if (!this._canScroll())
             {

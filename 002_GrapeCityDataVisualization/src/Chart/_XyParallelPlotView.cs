@@ -177,7 +177,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            var categoryValues = _dataModel._getCategoryValues();
+            var categoryValues = _data._getCategoryValues();
 
             for (int i = 0; i < categoryValues.Length; i++)
             {
@@ -284,7 +284,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 var categoryValue = axisView._getCategoryValue();
-                var points = _getPointsByCategoryValue(_dataModel, categoryValue);
+                var points = _getPointsByCategoryValue(_data, categoryValue);
                 _pecentagePointValues(points);
             }
         }

@@ -8,7 +8,7 @@ using System.Linq;
 namespace GrapeCity.DataVisualization.Chart
 {
     public abstract class _BaseCartesianPlotData<TDefinition, TGroupData, TSeriesData, TPointData>
-        : _BasePlotDataModel<ICartesianEncodingsDefinition, TDefinition>, ICartesianPlotData
+        : _BasePlotDataModel<ICartesianEncodingsDefinition, TDefinition>, ICartesianPlotData, IWithEncodingsDefinition<ICartesianEncodingsDefinition>
         where TDefinition : class, ICartesianPlotDefinition
         where TGroupData : class, ICartesianGroupData
         where TSeriesData : class, ICartesianSeriesData

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this.name = "lineCartesianCoordinateSystemLayoutPolicy_mirror";
             this.type = "chart.coordinateSystemViewLayoutPolicy";
-            this.priority = Number.MIN_VALUE;
+            this.priority = double.Epsilon;
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (view is ICartesianCoordinateSystemView && view is IXyCartesianCoordinateSystemView)
             {
                 IXyCartesianCoordinateSystemView xyView = (IXyCartesianCoordinateSystemView)view;
-                if (xyView._getLayoutType() == "mirror" && xyView._getDefinition()._getType() == "lineCartesianCoordinateSystem")
+                if (xyView._getLayoutType() == "mirror" && xyView._getCoordinateSystemDefinition()._getType() == "lineCartesianCoordinateSystem")
                 {
                     IOption arguments = option?.arguments;
                     bool? strictMode = (arguments is IOptionStrictMode optionStrictMode) ? optionStrictMode._strictMode : null;

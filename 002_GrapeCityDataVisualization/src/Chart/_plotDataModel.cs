@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
             _pluginCollection = pluginCollection;
 
             // extra query for extend values
-            var queryAggregateOptions = new List<QueryAggregateOption>();
+            var queryAggregateOptions = new List<IQueryAggregateOption>();
             var query = _BuildInQueryBuilderCollection._defaultBuildInQueryBuilders()._dataSourceQuery(_dataSource, null, _pluginCollection);
             queryAggregateOptions.push(_buildExtendQueryAggregateOptions().toArray());
             var queryResult = query.aggregate(queryAggregateOptions).query();

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
         public static ILinearGradientColor _fromDegree(double degree, System.Collections.Generic.List<IColorStop> colorStops) {
             var positions = _GradientColorUtility._degree2position(degree);
-            return new _LinearGradientColor(GradientUnits.ObjectBoundingBox, GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)0), GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)1), GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)2), GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)3), colorStops, degree);
+            return new _LinearGradientColor(GrapeCity.DataVisualization.Options.GradientUnits.ObjectBoundingBox, GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)0), GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)1), GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)2), GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(positions, (int)3), colorStops, degree);
         }
 
         public static _LinearGradientColor _cloneWithColorStops(_LinearGradientColor color, System.Collections.Generic.List<IColorStop> colorStops) {

@@ -357,3 +357,20 @@ namespace GrapeCity.DataVisualization.Chart
         IParallelSeriesData _getSeries(); // GrapeCity.DataVisualization.Chart.IParallelPointData._getSeries
     }
 }
+namespace GrapeCity.DataVisualization.Chart
+{
+    public interface ILineCartesianSeriesView : ICartesianSeriesView, ISeriesView, IView, IQueryInterface, IHoverView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportConditionalFormattingRuleActionPropertyAccessor, IViewModel, IModel, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption /* GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView */
+    {
+        System.Collections.Generic.List<ISymbolCartesianPointView> _getSymbolCartesianPointViews(); // GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView._getSymbolCartesianPointViews
+        GrapeCity.DataVisualization.Options.LineAspect lineAspect { get; set; } // GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView.lineAspect
+        System.Collections.Generic.List<IShape> _shapes(); // GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView._shapes
+        IShapeSegment _findSegment(IPoint point); // GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView._findSegment
+        double _getSeriesSegmentLength(); // GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView._getSeriesSegmentLength
+        /// <summary>
+        /// The generic TContext must implement ITraverseContext. The same context instance is
+        /// handed through to the callback, so a caller can gather state across segments without a
+        /// closure.
+        /// </summary>
+        void _traverseSeriesSegment<TContext>(ITraverseSeriesSegmentCallBack<IStyleSplitSeriesCurve, TContext> callback, TContext context) where TContext : ITraverseContext; // GrapeCity.DataVisualization.Chart.ILineCartesianSeriesView._traverseSeriesSegment
+    }
+}

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Options
 {
-	public class QueryAggregateOption{
+	public class QueryAggregateOption : IQueryAggregateOption{
 
 		#region ordinary properties
 
@@ -48,5 +48,19 @@ namespace GrapeCity.DataVisualization.Options
 			this.aggregateField = aggregateField;
 		}
 		#endregion
+
+		public string aggregateValueKey{
+			get{
+				return aggregateField;
+			}
+		}
+
+		public string _getDataFieldName(){
+			return _getDataField()._getName();
+		}
+
+		public IDataField _getDataField(){
+			return dataFieldDefinition._getDataField();
+		}
 	}
 }

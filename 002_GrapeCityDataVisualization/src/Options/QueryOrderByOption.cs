@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Options
 {
-	public class QueryOrderByOption{
+	public class QueryOrderByOption : IQueryOrderByOption{
 
 		#region ordinary properties
 
@@ -36,5 +36,20 @@ namespace GrapeCity.DataVisualization.Options
 			this.dataFieldDefinition = dataFieldDefinition;
 		}
 		#endregion
+
+		public bool _isAscending(){
+			return sortDefinition._isAscending;
+		}
+
+		public string _getDataFieldName(){
+			return _getDataField()._getName();
+		}
+
+		public IDataField _getDataField(){
+			if(sortDefinition is IFieldSortDefinition){
+				return (sortDefinition as IFieldSortDefinition)._dataField;
+			}
+			return dataFieldDefinition._getDataField();
+		}
 	}
 }

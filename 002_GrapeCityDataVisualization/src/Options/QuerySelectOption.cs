@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Options
 {
-	public class QuerySelectOption{
+	public class QuerySelectOption : IQuerySelectOption{
 
 		#region ordinary properties
 
@@ -24,5 +24,13 @@ namespace GrapeCity.DataVisualization.Options
 			this.dataFieldDefinition = dataFieldDefinition;
 		}
 		#endregion
+
+		public string _getDataFieldName(){
+			return _getDataField()._getName();
+		}
+
+		public IDataField _getDataField(){
+			return dataFieldDefinition._getDataField();
+		}
 	}
 }

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.String {
 internal static partial class _ArrayExtension
 {
     public static _IStringExpression get(this _IStringExpression[] array, string index)  {
-        return array.first(item => item.name == index);
+        return System.Linq.Enumerable.FirstOrDefault(array, item => item.name == index);
     }
 }
 }

@@ -1,0 +1,11 @@
+namespace GrapeCity.DataVisualization.Chart
+{
+    /// <summary>
+    /// Attachment-agent types: the types the annotations ask the attachment-agent manager for
+    /// (_PositionRectangleAnnotation asks for "_DonutAttachmentAgent").
+    /// </summary>
+    internal static class AttachmentTypes
+    {
+        public const string donut = "_DonutAttachmentAgent";
+    }
+}
