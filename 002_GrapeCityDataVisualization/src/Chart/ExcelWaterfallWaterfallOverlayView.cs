@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
                             var x1 = this._getConnectLineExternalStartValue(view, isVerticalAxisReversed);
                             var y1 = isHorizontalAxisReversedReversed ? view._getBarRectangle().bottom : view._getBarRectangle().top;
 
-                            var x2 = waterfallPointModel.waterfallType == WaterfallType.decrease ? this._getConnectLineExternalStartValue(nextView, isVerticalAxisReversed) : x1;
+                            var x2 = waterfallPointModel.waterfallType == "Decrease" ? this._getConnectLineExternalStartValue(nextView, isVerticalAxisReversed) : x1;
                             var y2 = isHorizontalAxisReversedReversed ? nextView._getBarRectangle().top : nextView._getBarRectangle().bottom;
                             return new _LineGraphicsShape(x1, y1, x2, y2, style, null, null);
                         }
@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
                             var y1 = this._getConnectLineInternalStartValue(view, isHorizontalAxisReversedReversed);
 
                             var x2 = isVerticalAxisReversed ? nextView._getBarRectangle().right : nextView._getBarRectangle().left;
-                            var y2 = waterfallPointModel.waterfallType == WaterfallType.decrease ? this._getConnectLineInternalStartValue(nextView, isHorizontalAxisReversedReversed) : y1;
+                            var y2 = waterfallPointModel.waterfallType == "Decrease" ? this._getConnectLineInternalStartValue(nextView, isHorizontalAxisReversedReversed) : y1;
                             return new _LineGraphicsShape(x1, y1, x2, y2, style, null, null);
                         }
                     }

@@ -85,6 +85,36 @@ namespace GrapeCity.DataVisualization.Chart
 			return this._getCartesianPlotView()._getShowSymbol();
 		}
 
+		public bool? _symbols()
+		{
+			bool? symbols = this._getDefinition()._plotConfigOption.symbols;
+			var style = this._seriesStyle();
+			if (style != null && style.symbols != null) {
+				symbols = style.symbols;
+			}
+			return symbols;
+		}
+
+		public ISeriesStyleOption _seriesStyle()
+		{
+			return this._getSeriesStyleOption();
+		}
+
+		public IDataPointStyleOption _internalStyle()
+		{
+			return this._getInternalSeriesStyleOption();
+		}
+
+		public bool _hasSelectedPointView()
+		{
+			foreach (var pointView in this._getPointViews()) {
+				if (pointView._isSelected()) {
+					return true;
+				}
+			}
+			return false;
+		}
+
 		public ILinearGradientColorScale _getGradientColorScale()
 		{
 			return this._gradientColorScale;
@@ -526,7 +556,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override IQueryInterface queryInterface(string name)
 		{
-			if (name == _NameConstants.cartesianSeriesView) {
+			if (name == "ICartesianSeriesView") {
 				return this;
 			}
 

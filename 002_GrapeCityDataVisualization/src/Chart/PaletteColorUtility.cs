@@ -6,12 +6,13 @@ namespace GrapeCity.DataVisualization.Chart
 {
     public class PaletteColorUtility
     {
-        // Name of the preset palette an empty palette string stands for: the first (default) Palette member.
+        // Name of the preset palette an empty palette string stands for: the first (default) Palette member,
+        // which names the first (general-purpose) palette of the table below.
         public const string DefaultPaletteName = nameof(GrapeCity.DataVisualization.Options.Palette.Standard);
 
         public static List<string> getPaletteColors(string paletteName)
         {
-            if (paletteName == "閫氱敤")
+            if (paletteName == "閫氱敤" || paletteName == DefaultPaletteName)
             {
                 return new List<string> { "#f59a23", "#40997a", "#45aecc", "#4888bc", "#a884c0", "#676c95", "#e89dab", "#f4b6c9", "#9d5977" };
             }

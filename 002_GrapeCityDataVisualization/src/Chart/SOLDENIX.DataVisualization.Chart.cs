@@ -122,7 +122,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static IValue _getColorFieldProperty(IPointView pointView, IStringFormatting stringFormatting, string tokenProperty)
         {
             var encodingDefinition = pointView._getPlotView()._getDefinition()._getEncodingsDefinition()._getColorEncodingDefinition();
-            if (encodingDefinition is IAggregateFieldEncodingLegendDefinition && encodingDefinition._getVisualType() == VisualType.Color)
+            if (encodingDefinition is IAggregateFieldEncodingLegendDefinition && encodingDefinition._getVisualType() == _LegendVisualType.Itemized)
             {
                 var aggregateFieldEncodingLegendDefinition = encodingDefinition as IAggregateFieldEncodingLegendDefinition;
                 switch (tokenProperty)
@@ -185,7 +185,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (encodingDefinition is IAggregateFieldEncodingLegendDefinition)
             {
                 var aggregateFieldEncodingLegendDefinition = encodingDefinition as IAggregateFieldEncodingLegendDefinition;
-                if (encodingDefinition._getVisualType() == VisualType.Color)
+                if (encodingDefinition._getVisualType() == _LegendVisualType.Itemized)
                 {
                     return _PointViewTokenProxyUtility._getAggregateTokenValue(pointView, aggregateFieldEncodingLegendDefinition._getAggregateFieldLegendEncodingDefinition(), stringFormatting, tokenProperty);
                 }
@@ -199,7 +199,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (encodingDefinition is IAggregateNumberFieldEncodingLegendDefinition)
             {
                 var aggregateNumberFieldEncodingLegendDefinition = encodingDefinition as IAggregateNumberFieldEncodingLegendDefinition;
-                if (encodingDefinition._getVisualType() == VisualType.Color)
+                if (encodingDefinition._getVisualType() == _LegendVisualType.Itemized)
                 {
                     return _PointViewTokenProxyUtility._getAggregateTokenValue(pointView, aggregateNumberFieldEncodingLegendDefinition._getAggregateFieldLegendEncodingDefinition(), stringFormatting, tokenProperty);
                 }

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
                         categoryKey = $"{categoryKey}_{(mirrorDim._key() != (DataValueType)null ? mirrorDim._key().toString() : "undefined")}";
             }
 
-            if (dataSeries._detailValue() != null && dataSeries._detailValue()._definition()._group == EncodingValueDefinitionGroup.Filter)
+            if (dataSeries._detailValue() != null && dataSeries._detailValue()._definition()._group == Group.Stack)
             {
                 return $"{categoryKey}_{Functions.TypeOf(dataSeries._detail())}_{((dataSeries._detail() != (DataValueType)null) ? dataSeries._detail().toString() : "undefined")}";
             }

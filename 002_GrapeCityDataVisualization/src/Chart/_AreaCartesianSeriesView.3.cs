@@ -342,10 +342,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (filterType == null) return false;
             switch (filterType.Value)
             {
-                case DataScaleFilteredType.ApplyBoth:
-                case DataScaleFilteredType.ApplyToY:
+                case _DataScaleFilteredType.FilterIn:
+                case _DataScaleFilteredType.Empty:
                     return false;
-                case DataScaleFilteredType.ApplyToX:
+                case _DataScaleFilteredType.FilterOut:
                     return true;
             }
             return false;

@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
             // With Auto, the connector line is shown only when the last layout found an
             // overlap.
             if (option.connectingLineType == ConnectingLineType.Auto)
-                this.showConnectingLine = this._render().overlappedResult().overlapped;
+                this.showConnectingLine = this._getOverlap() == true;
         }
 
         protected override bool _hasConntectLine()

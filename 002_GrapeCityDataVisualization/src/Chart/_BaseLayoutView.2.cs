@@ -92,8 +92,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == ElementType.layoutList ||
-                name == ElementType.layoutListItem)
+            if (name == "layoutList" ||
+                name == "layoutListItem")
             {
                 return this;
             }

@@ -63,6 +63,22 @@ namespace GrapeCity.DataVisualization.Chart
             return false;
         }
 
+        protected IDimensionValue _getDimensionValueByTick(double tick, IAxisView axisView)
+        {
+            var dimensions = axisView._getDimensions();
+            for (var dimensionIndex = dimensions.Count - 1; dimensionIndex >= 0; dimensionIndex--)
+            {
+                foreach (var dimensionValue in dimensions.get(dimensionIndex)._dimensionValues())
+                {
+                    if (dimensionValue._value() == tick)
+                    {
+                        return dimensionValue;
+                    }
+                }
+            }
+            return null;
+        }
+
         public IValue getTokenValue(string token, string path, double? index = default(double?))
         {
             if (token == null)

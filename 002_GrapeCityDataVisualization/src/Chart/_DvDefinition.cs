@@ -75,7 +75,7 @@ namespace GrapeCity.DataVisualization.Chart
             return this._defaultPalette;
         } // getDefaultPalette
         List<IPaletteItemOption> buildDefaultPalette() { // method
-            var palette2 = PaletteColorUtility.getPaletteColors("Set2");
+            var palette2 = PaletteColorUtility.getPaletteColors(PaletteColorUtility.DefaultPaletteName);
             var palette = new List<IPaletteItemOption>();
             foreach (var i in palette2) {
                 palette.push(new _PaletteItemOption {

@@ -1,4 +1,4 @@
-// Moved unchanged from _BarCartesianSeriesView.3.out.cs: the copy of _EmptyCartesianPlotPlugin whose callers fit (plain plugin names).
+// Moved from _BarCartesianSeriesView.3.out.cs (its plugin type now the plot-builder collection's): the copy of _EmptyCartesianPlotPlugin whose callers fit (plain plugin names).
 
 namespace GrapeCity.DataVisualization.Chart
 {

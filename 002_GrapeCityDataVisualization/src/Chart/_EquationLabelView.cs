@@ -9,6 +9,14 @@ namespace GrapeCity.DataVisualization.Chart
         private double? _yOffset;
         private IStyleOption _option;
 
+        public _EquationLabelView(ITrendlineCartesianOverlayItemView ownerView, List<Expression> expressions, ITrendlineEquationOption option)
+            : base(ownerView, expressions, option)
+        {
+            this._xOffset = option.left;
+            this._yOffset = option.top;
+            this._option = option.style;
+        }
+
         public override void _layout(IRender render, List<IPoint> line, List<double> xs, List<double> ys)
         {
             if (this._xOffset.HasValue && this._yOffset.HasValue) {

@@ -170,11 +170,11 @@ namespace GrapeCity.DataVisualization.Chart
                     var overlayDisplay = a._getOverlayDisplay();
                     switch (overlayDisplay)
                     {
-                        case OverlayDisplay.PlotArea:
+                        case OverlayDisplay.Front:
                             this._overlayViews.push(a);
                             break;
 
-                        case OverlayDisplay.DataArea:
+                        case OverlayDisplay.Back:
                             this._overlayDataAreaViews.push(a);
                             break;
                     }
@@ -207,8 +207,8 @@ namespace GrapeCity.DataVisualization.Chart
         //IDisplayable
         public void _draw(IRender render, IRenderContext context)
         {
-            this._drawOverlayViews(this._overlayViews, render, context);
             this._drawOverlayViews(this._overlayDataAreaViews, render, context);
+            this._drawOverlayViews(this._overlayViews, render, context);
         }
 
         public bool _cutOff()
@@ -315,7 +315,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var overlayView in plotView._getOverlayViews().slice().reverse())
                 {
-                    if (overlayView._getOverlayDisplay() == OverlayDisplay.RenderCanvas)
+                    if (overlayView._getOverlayDisplay() == OverlayDisplay.Back)
                     {
                         IHitTestResult idx;
                         if ((idx = overlayView._hitTest(point, currentZLevel, prediction)) != null)
@@ -339,7 +339,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 foreach (var overlayView in plotView._getOverlayViews().slice().reverse())
                 {
-                    if (overlayView._getOverlayDisplay() == OverlayDisplay.PlotArea)
+                    if (overlayView._getOverlayDisplay() == OverlayDisplay.Front)
                     {
                         var idx = overlayView._hitTest(point, currentZLevel, prediction);
                         if (idx != null)

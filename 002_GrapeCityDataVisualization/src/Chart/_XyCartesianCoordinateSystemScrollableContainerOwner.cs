@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
             
             return _ScrollUtility._buildScrollableContainerWithOffsetScrollbars(
                 this,
-                _owner,
+                _ViewUtility._findDvView(_owner),
                 axesAreaRect,
                 plotListRect,
                 _owner._getPlotListView()._getLogicSize(),

@@ -305,7 +305,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// The cartesian plot view; its radial members (_innerRadius, _sweep, _startAngle, _getCenter)
     /// share this interface with the axis-based ones.
     /// </summary>
-    public interface ICartesianPlotView : IPlotView, IView, IQueryInterface, IIdentityView, IViewModel, IModel, IWithLabelViewTraversal, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, GrapeCity.DataVisualization.Options.IWithHoverStyleOption, IWithSwapAxes, IWithAxisMode
+    public interface ICartesianPlotView : IPlotView, IView, IQueryInterface, IIdentityView, IViewModel, IModel, IWithLabelViewTraversal, GrapeCity.DataVisualization.Options.IWithDataPointStyleOption, GrapeCity.DataVisualization.Options.IWithSelectedStyleOption, GrapeCity.DataVisualization.Options.IWithUnselectedStyleOption, GrapeCity.DataVisualization.Options.IWithHoverStyleOption, IWithSwapAxes, IWithAxisMode, IWithShowSymbol
     {
         System.Collections.Generic.List<IModelView> _visualViews { get; }
         ICartesianPlotDefinition _getCartesianPlotDefinition();
