@@ -14,13 +14,15 @@ namespace GrapeCity.DataVisualization.Chart
         private readonly IParallelPlotData _plot;  // 所属 Plot
         private List<IParallelPointData> _points;    // 图表元素列表             
         private readonly IDetailValue _detailValue;
+        private readonly IValueEncodingDefinition _valueDefinition;
 
         /// <summary>
         /// The gradient scale starts unset and is assigned later through _setGradientColorScale.
         /// The point list starts empty and is filled by the caller.
         /// </summary>
-        public _ParallelSeriesDataModel(IParallelPlotData plot, IDataSlices dataSlices,IDetailValue detailValue) : base(dataSlices)
+        public _ParallelSeriesDataModel(IParallelPlotData plot, IDataSlices dataSlices,IDetailValue detailValue, IValueEncodingDefinition valueDefinition = null) : base(dataSlices)
         {
+            _valueDefinition = valueDefinition;
             _detailValue = detailValue;
             this._gradientColorScale = null;
             this._points = new List<IParallelPointData>();
@@ -69,6 +71,10 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
             return true;
+        }
+        public IValueEncodingDefinition _getValueDefinition()
+        {
+            return this._valueDefinition;
         }
         public IDetailValue _getDetailValue()
         {

@@ -1,6 +1,6 @@
 using System;
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.Chart._GlobalFunctions;
+using static GrapeCity.DataVisualization.TypeScript.Functions;
 using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                var _borderRadiusOption = new _BorderRadiusOption(_strictMode: other is IOptionStrictMode ? ((IOptionStrictMode)other)._strictMode : null);
+                var _borderRadiusOption = new _BorderRadiusOption(strictMode: other is IOptionStrictMode ? ((IOptionStrictMode)other)._strictMode : null);
                 _borderRadiusOption._setOption(other.option());
                 _borderRadiusOption.horizontalRadius = other.horizontalRadius == null ? null : _BorderRadiusValueOptionCloneMaker._borderRadiusValueOptionCloneMaker._cloneOf(other.horizontalRadius);
                 _borderRadiusOption.verticalRadius = other.verticalRadius == null ? null : _BorderRadiusValueOptionCloneMaker._borderRadiusValueOptionCloneMaker._cloneOf(other.verticalRadius);

@@ -1,5 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
-using static GrapeCity.DataVisualization.Chart._GlobalFunctions;
+using static GrapeCity.DataVisualization.TypeScript.Functions;
 using GrapeCity.DataVisualization.Chart;
 
 namespace GrapeCity.DataVisualization.Chart

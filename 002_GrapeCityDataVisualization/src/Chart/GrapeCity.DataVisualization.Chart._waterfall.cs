@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.String;
-using GrapeCity.DataVisualization.Chart._ConditionalFormattingRule;
 
 
 namespace GrapeCity.DataVisualization.Chart

@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IRectangle _layoutWithLinear(IRender render, IRectangle rectangle, IRenderContext context, IPoint center, double r, IHierarchicalPointView rootPointView, double startAngle, double sweep, double innerRadius, double? offset)
         {
             IRectangle rect = null;
-            var sunburstPlotViewLayout = new SunburstLayout();
+            var sunburstPlotViewLayout = new _SunburstLayout();
             sunburstPlotViewLayout.covert(rootPointView, center.x, center.y, startAngle, sweep, innerRadius * r, r, offset, render);
 
             var rects = new List<IRectangle>();
@@ -221,7 +221,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            var sunburstPlotViewLayout = new SunburstLayout();
+            var sunburstPlotViewLayout = new _SunburstLayout();
             sunburstPlotViewLayout.covert(rootPointView, center.x, center.y, startAngle, sweep, innerRadius * inc, inc, offset, render);
         }
     }

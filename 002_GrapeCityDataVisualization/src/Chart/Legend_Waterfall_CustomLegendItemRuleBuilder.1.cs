@@ -47,6 +47,7 @@ namespace GrapeCity.DataVisualization.Chart {
             get { return _priority; }
             private set { _priority = value; }
         }
+        public double rulePriority => priority;
         public IQueryInterface queryInterface(string name) {
             if (name == _InternalQueryInterfaceNames._objectModelType || name == _InternalQueryInterfaceNames._plugin || name == _InternalQueryInterfaceNames._customLegendItemRuleBuilder) {
                 return this;
@@ -101,6 +102,7 @@ namespace GrapeCity.DataVisualization.Chart {
             get { return _priority; }
             private set { _priority = value; }
         }
+        public double rulePriority => priority;
         public IQueryInterface queryInterface(string name) {
             if (name == _InternalQueryInterfaceNames._objectModelType || name == _InternalQueryInterfaceNames._plugin || name == _InternalQueryInterfaceNames._customLegendItemRuleBuilder) {
                 return this;
@@ -150,6 +152,7 @@ namespace GrapeCity.DataVisualization.Chart {
             get { return _priority; }
             private set { _priority = value; }
         }
+        public double rulePriority => priority;
         public IQueryInterface queryInterface(string name) {
             if (name == _InternalQueryInterfaceNames._objectModelType || name == _InternalQueryInterfaceNames._plugin || name == _InternalQueryInterfaceNames._customLegendItemRuleBuilder) {
                 return this;

@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (_plotOption.type == "areaRadial")
                 {
                     var valueEncodingDefinitions = _getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
-                    if (valueEncodingDefinitions != null && valueEncodingDefinitions.Count > 0)
+                    if (valueEncodingDefinitions != null && valueEncodingDefinitions.Length > 0)
                     {
                         if (valueEncodingDefinitions[0] is IParallelValueEncodingDefinition)
                         {

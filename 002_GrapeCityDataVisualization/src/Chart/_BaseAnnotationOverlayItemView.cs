@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public string _parseExcelExpression(string str)
         {
-            var syntaxProcessor = _ExcelSyntaxEngine._getDefaultSyntaxEngine();
+            var syntaxProcessor = _ExcelSyntaxEngine._defaultSyntaxEngine();
 
             var expression = syntaxProcessor.parse(str);
 

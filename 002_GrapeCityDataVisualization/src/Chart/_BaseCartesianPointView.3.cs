@@ -1283,7 +1283,7 @@ namespace GrapeCity.DataVisualization.Chart
             var method = propertyArray.shift();
             if (method == "$value")
             {
-                return new _DataValueInfo(_DataValueType._valuePercentOfValue, _getCartesianPlotView()._stringFormatting());
+                return new _DataValueInfo((DataValueType)_valuePercentOfTotal(), _getCartesianPlotView()._stringFormatting());
             }
 
             if (method == "$zero")
@@ -1303,7 +1303,7 @@ namespace GrapeCity.DataVisualization.Chart
             var method = propertyArray.shift();
             if (method == "$value")
             {
-                return new _DataValueInfo(_DataValueType._valuePercentOfTotal, _getCartesianPlotView()._stringFormatting());
+                return new _DataValueInfo((DataValueType)_valuePercentOfTotal(), _getCartesianPlotView()._stringFormatting());
             }
 
             if (method == "$details")

@@ -10,6 +10,14 @@ namespace GrapeCity.DataVisualization.Chart
     where TOwnerView : IParallelSeriesView
     where TPointDataModel : IParallelPointData
   {
+    public _BaseParallelPointView(TOwnerView seriesView, IParallelCategoryValueModel categoryValue, TPointDataModel pointDataModel, IPointStyleBuilder pointStyleBuilder)
+      : base(seriesView, pointDataModel, pointStyleBuilder)
+    {
+      this._categoryValue = categoryValue;
+      this._dimensionValue = pointDataModel != null ? pointDataModel._getValue() : null;
+      this._stringFormatting = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, this._getDefinition()._pluginCollection);
+    }
+
     protected bool _getSwapAxes()
     {
       var swapAxes = this._getParallelSeriesView()._getParallelPlotView()._getDefinition()._plotConfigOption.swapAxes;

@@ -6,10 +6,16 @@ namespace GrapeCity.DataVisualization.Chart
 {
     abstract public class _BaseSymbolParallelPointView<TOwnerView, TPointDataModel>:
         _BaseParallelPointView<TOwnerView, TPointDataModel>,
-        ISymbolParallelPointView
+        ISymbolParallelPointView, IGraphicsShape1
         where TOwnerView : IParallelSeriesView
         where TPointDataModel : IParallelPointData
     {
+        public _BaseSymbolParallelPointView(TOwnerView seriesView, IParallelCategoryValueModel categoryValue, TPointDataModel pointDataModel, IPointStyleBuilder pointStyleBuilder)
+            : base(seriesView, categoryValue, pointDataModel, pointStyleBuilder)
+        {
+            _location = null;
+        }
+
         #region ISymbolParallelPointView
 
         public IGraphicsShape1 _getGraphicsShape()

@@ -38,7 +38,7 @@ namespace GrapeCity.DataVisualization.Chart
                 this._size.width = Utils.lerp(startT._getSymbolSize().width, endT._getSymbolSize().width, t);
                 this._size.height = Utils.lerp(startT._getSymbolSize().height, endT._getSymbolSize().height, t);
             }
-            this._text = _MathUtility.lerp(startT._getText(), endT._getText(), t);
+            this._text = Utils.lerpString(startT._getText(), endT._getText(), t);
         }
 
         public override bool equalsWith(ITransformInfo other)

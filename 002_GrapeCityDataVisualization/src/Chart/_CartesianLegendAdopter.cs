@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            var colorLegend = legend.queryInterface(_TypeName._IColorLegend) as IColorLegend;
+            var colorLegend = legend.queryInterface(nameof(IColorLegend)) as IColorLegend;
 			if (colorLegend != null)
 			{
 				var colorIterator = colorLegend._getColorIterator(plotAreaView);

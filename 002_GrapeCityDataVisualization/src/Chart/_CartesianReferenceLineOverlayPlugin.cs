@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
                 else if (option is IOverlayOption)
                 {
                     var overlayOption = option as IOverlayOption;
-                    if (overlayOption.type == OverlayType.referenceLine)
+                    if (overlayOption.type == "referenceLine")
                     {
                         var strictMode = ((overlayOption as IOptionStrictMode)?._strictMode);
                         return new _ReferenceLineDefinition(plotDefinition, new _ReferenceLineOverlayOption(option.option(), strictMode));

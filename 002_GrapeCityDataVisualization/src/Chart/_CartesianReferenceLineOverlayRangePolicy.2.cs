@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			Nullable<double> maxValue = null, minValue = null;
 			var items = this._overlayView._itemViews();
-			bool isXAxis = this._overlayView._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().axis == AxisName.x;
+			bool isXAxis = this._overlayView._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().axis == AxisType.X;
 			foreach (var item in items)
 			{
 				Nullable<double> value = ((IReferenceLineCartesianOverlayItemView)item)._value();

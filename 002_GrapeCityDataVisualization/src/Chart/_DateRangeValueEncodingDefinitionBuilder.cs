@@ -37,7 +37,7 @@ public class _DateRangeValueEncodingDefinitionBuilder : IValueEncodingDefinition
                         plotDefinition._dataSchema);
                 }
                 var upperDatField = upperFieldDefinition as IDateDataFieldDefinition;
-                return new _DateRangeValueEncodingDefinition(plotDefinition,
+                return new _DateRangeValueEncodingDefinition(
                     lowerDataField!,
                     upperDatField!,
                     rangeValueEncodingOption.aggregate, rangeValueEncodingOption.excludeNulls, filterDefinition);

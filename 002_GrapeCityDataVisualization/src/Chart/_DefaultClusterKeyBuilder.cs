@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            if (dataSeries._detailValue() != null && !dataSeries._detailValue()._definition()._group)
+            if (dataSeries._detailValue() != null && dataSeries._detailValue()._definition()._group == GrapeCity.DataVisualization.Options.Group.Cluster)
             {
                 clusterKey = clusterKey + "-" + Functions.TypeOf(dataSeries._detail()) + "-" + (dataSeries._detail() != null ? dataSeries._detail().toString() : "");
             }

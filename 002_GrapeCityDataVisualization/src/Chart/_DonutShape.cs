@@ -95,7 +95,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            if ((_Utility._PI2 - angle) > _Utility._TOLERANCE)
+            if ((_Utility._PI2 - angle) > _Constants._PI_THRESHOLD_FOR_DOUBLE)
             {
                 onlyOnePoint = false;
             }

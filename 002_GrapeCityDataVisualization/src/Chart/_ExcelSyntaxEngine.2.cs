@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 				ICalculationEngine calculationEngine = _BuildInCalculationEngineBuilderCollection._defaultBuildInCalculationEngineBuilders()._calculationEngine("", new IdentifierCalculationEngineProxy(proxy), pluginOptions, pluginCollection);
 				if (calculationEngine != null)
 				{
-					return _DataTypeUtility._toDataValue(calculationEngine.evaluate("", syntaxExpression.syntaxExpression));
+					return _DataValueTypeUtility._toDataValueTypeOrNull(calculationEngine.evaluate("", syntaxExpression.syntaxExpression));
 				}
 				return null;
 			}

@@ -174,7 +174,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public bool contains(IPoint point)
         {
-            return !_ShapeUtil._hideTest(point, this.xs, this.ys);
+            return _GraphicsUtility.IsPointInPolygon2(point, this.xs, this.ys);
         }
 
         public bool equalsWith(_FunnelPolygon shape)

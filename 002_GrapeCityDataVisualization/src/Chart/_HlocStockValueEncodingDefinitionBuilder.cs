@@ -48,7 +48,6 @@ namespace GrapeCity.DataVisualization.Chart
                 if (highDataFieldDefinition != null && lowDataFieldDefinition != null)
                 {
                     return new _HlocStockValueEncodingDefinition(
-                    plotDefinition,
                     highDataFieldDefinition as INumberDataFieldDefinition,
                     lowDataFieldDefinition as INumberDataFieldDefinition,
                     openDataFieldDefinition as INumberDataFieldDefinition,
@@ -72,7 +71,6 @@ namespace GrapeCity.DataVisualization.Chart
                     filterDefinition = _FilterDefinitionBuilder._defaultFilterDefinitionBuilder._buildFilterDefinition(fieldValueEncodingOption.filter, plotDefinition._dataSchema);
                 }
                 return new _HlocStockValueEncodingDefinition(
-                 plotDefinition,
                  highDataFieldDefinition as INumberDataFieldDefinition,
                  lowDataFieldDefinition as INumberDataFieldDefinition,
                  openDataFieldDefinition as INumberDataFieldDefinition,

@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override ILineParallelAxisView _createAxisView(ICoordinateSystemView coordinateSystemView, IAxisDefinition axisDefinition)
         {
-            var builder = axisDefinition.queryInterface(_TypeNames._IAxisViewBuilder) as IAxisViewBuilder ;
+            var builder = axisDefinition.queryInterface(nameof(IAxisViewBuilder)) as IAxisViewBuilder ;
             if (builder != null)
             {
                 IAxisView axisView = builder.buildAxisView(coordinateSystemView, axisDefinition);

@@ -89,6 +89,11 @@ namespace GrapeCity.DataVisualization.Chart
             return this._legendItemView()._data._getIItemizedLegendDataModel()._getDefinition()._getPlotDefinition();
         }
 
+        protected bool _hasSelectionInPlotArea()
+        {
+            return this._owner._getLegendView()._getPlotAreaView()._hasSelection();
+        }
+
         private void configure(ILegendItemView owner)
         {
             _DataPointSelectionStyleOptionModel highlightStyle;

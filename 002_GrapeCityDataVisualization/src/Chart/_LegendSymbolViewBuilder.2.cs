@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public _LegendSymbolViewBuilder(bool showSymbols = false, bool useSymbolStyle = true)
         {
-            _plotConfigOptionUsageEqualityComparer = new _PlotConfigOptionUsageEqualityComparer(showSymbols, useSymbolStyle);
+            _plotConfigOptionUsageEqualityComparer = new PlotConfigOptionEqualityComparer(showSymbols, useSymbolStyle);
         }
 
         private IEqualityComparer<Options.IPlotConfigOption> _plotConfigOptionUsageEqualityComparer1;

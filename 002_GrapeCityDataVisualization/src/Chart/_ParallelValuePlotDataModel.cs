@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected IParallelSeriesData _createSeries(IDataSlices dataSlices, IDetailValue detailValue)
         {
-            return new _ParallelSeriesDataModel(this, dataSlices, detailValue);
+            return new _ParallelSeriesDataModel(this, dataSlices, detailValue, _valueDefinition);
         }
         #endregion
     }

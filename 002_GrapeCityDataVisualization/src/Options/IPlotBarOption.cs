@@ -33,5 +33,7 @@ namespace GrapeCity.DataVisualization.Options
         /// configs specifically for waterfall series.
         /// </summary>
         IWaterfallOption waterfall { get; set; }
+        IBorderRadiusOption borderRadius { get; set; }
+        System.Nullable<FunnelType> funnelType { get; set; }
     }
 }
