@@ -32,6 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		_WidgetLayer _widgetLayer();
 
+		IReadOnlyList<IPlotAreaView> _getPlotAreaViews();
 		IHeaderView _getHeaderView();
 		IFooterView _getFooterView();
 	}

@@ -390,6 +390,22 @@ namespace GrapeCity.DataVisualization.Chart
             return traverseContext._contained;
         }
 
+        private void _seriesCurvesTraverse<TContext>(ITraverseCallbackWithContextAndIndex<ILineAspectSeriesCurveSegment<TPointView>, TContext> callback, TContext context) where TContext : ITraverseContext
+        {
+            var index = 0;
+            foreach (var seriesCurve in _seriesCurves)
+            {
+                foreach (var seriesCurveSegment in seriesCurve._getSeriesCurveSegments())
+                {
+                    if (context != null && context._cancel)
+                    {
+                        return;
+                    }
+                    callback(seriesCurveSegment, index++, context);
+                }
+            }
+        }
+
         #endregion _SeriesShapeOperator
 
         #region _DataPointShapeStyleOption

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _BaseOverlayItemView<TOwnerView> : _BaseView<TOwnerView>, IOverlayItemView
+    public abstract class _BaseOverlayItemView<TOwnerView> : _BaseView<TOwnerView>, IOverlayItemView, IOverlayItemModel
         where TOwnerView : IOverlayView
     {
         public _BaseOverlayItemView(TOwnerView overlayView):base(overlayView) { }
@@ -239,7 +239,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if(ruleObject is ISupportConditionalFormattingRuleActionPropertyAccessor)
                 {
-                    (ruleObject as ISupportConditionalFormattingRuleActionPropertyAccessor)._setRuleActionPropertyValue(_Utility._join(ruleObjectPropertyNames), ruleActionPropertyValue);
+                    (ruleObject as ISupportConditionalFormattingRuleActionPropertyAccessor)._setRuleActionPropertyValue(ruleObjectPropertyNames.join("."), ruleActionPropertyValue);
                     return;
                 }
 

@@ -5,7 +5,7 @@ using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart
 {
 
-    public abstract class _BasePointView<TOwnerView, TDataModel> : _BaseView<TOwnerView>, IPointView
+    public abstract class _BasePointView<TOwnerView, TDataModel> : _BaseView<TOwnerView>, IPointView, IShowTooltipModel
                                                                           , IHoverView, IAdornerSelectingView, ISelectingView, IIdentityView, ISupportConditionalFormattingRuleView, ISupportLegendColorView, ISupportLegendShapeView, ISupportLegendSizeView, ISupportLegendLightnessView, ISupportLegendBackgroundColorView, ISupportConditionalFormattingRuleActionPropertyAccessor, IAnimationView, IPointModel
         where TOwnerView : IView
         where TDataModel : IPointData

@@ -16,6 +16,11 @@ namespace GrapeCity.DataVisualization.Chart
             _location = null;
         }
 
+        public IRegion _getClippingRegion()
+        {
+            return this._getClipping();
+        }
+
         #region ISymbolParallelPointView
 
         public IGraphicsShape1 _getGraphicsShape()

@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return builder;
                 }
             }
-            return new _PlotListLayoutDefinition(definition, plotOptions, axisOptions);
+            return new _PlotListLayoutDefinition(definition, plotOptions, axisOptions, null);
         }
     }
 }

@@ -7,6 +7,8 @@ namespace GrapeCity.DataVisualization.Chart
 {
 	public class _CartesianBarDataLabelsRender : _CartesianDataLabelsRender
 	{
+		private OverlappingLabels ___overlappingLabels;
+
 		public _CartesianBarDataLabelsRender(ICartesianPlotView plotView) : base(plotView)
 		{
 		}

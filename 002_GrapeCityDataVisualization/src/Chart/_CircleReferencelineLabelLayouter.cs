@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public _CircleReferencelineLabelLayouter(ICircleReferenceLineCartesianOverlayItemView referenceLine)
 		{
-			option = referenceLine._cartesianReferenceLineOverlayView()._getReferenceLineOverlayOption().label;
+			option = referenceLine._cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().label;
 			this.item = referenceLine;
 		}
 
@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private void _layout(IRender render, _ReferenceLineLabelView labelView, OverlayLabelPosition position, double strokeWidth, double radius, IRenderContext context)
 		{
-			ISize size = labelView._measure(render)._size;
+			ISize size = labelView._measure(render, null)._size;
 			IRectangle rect = DrawingFactory.buildRectangle(0, 0, size.width, size.height);
 			ICartesianPlotView plotView = item._getCartesianGroupView()._getCartesianPlotView();
 			double cx = plotView._cx();

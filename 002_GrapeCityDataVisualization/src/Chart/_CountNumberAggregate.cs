@@ -22,14 +22,14 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return (DataValueType)_AggregateUtility._reduce<double?>(items, binding, (count, value) =>
             {
-                if (Functions.TypeOf(value) == Constants.NUMBER)
+                if (Functions.TypeOf(value) == "number")
                 {
                     if (!Functions.isNaN(value))
                     {
                         return count.Value + 1;
                     }
                 }
-                if (Functions.TypeOf(value) == Constants.DATE)
+                if (Functions.TypeOf(value) == "date")
                 {
                     return count.Value + 1;
                 }

@@ -9,7 +9,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static readonly _DefaultRankflowPlotViewLayoutPolicy _defaultLayoutPolicy = new _DefaultRankflowPlotViewLayoutPolicy();
         public void _layoutRankflowPlotView(IRender render, IRectangle rectangle, IRenderContext context, IRankflowPlotView rankflowPlotView)
         {
-            var rankflowOption = rankflowPlotView._getPlotDefinition()._getRankflowOption();
+            var rankflowOption = ((IRankflowPlotDefinition)rankflowPlotView._getPlotDefinition())._getRankflowOption();
             var model = rankflowPlotView._getParallelPlotDataModel();
             var categories = model._getCategoryValues();
             var count = categories.Length;

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 owner._injectLabelLayouter(new _CircleReferencelineLabelLayouter(circleReferenceLineOverlayItemView));
                 return;
             }
-            GrapeCity.DataVisualization.Options.AxisType axisType = owner._cartesianReferenceLineOverlayView()._getReferenceLineOverlayOption().axis;
+            GrapeCity.DataVisualization.Options.AxisType axisType = owner._cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().axis;
             GrapeCity.DataVisualization.Options.AxisMode coordinateSystemMode = owner._cartesianReferenceLineOverlayView()._getCartesianPlotView()._getAxisMode();
             if (axisType == GrapeCity.DataVisualization.Options.AxisType.X) {
                 switch (coordinateSystemMode) {

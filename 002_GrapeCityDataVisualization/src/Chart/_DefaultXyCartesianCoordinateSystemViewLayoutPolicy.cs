@@ -793,6 +793,26 @@ namespace GrapeCity.DataVisualization.Chart
             return axisRange;
         }
 
+        private IRectangle _measureVerticalAxisViewsRect(List<ILineAxisView> axisViews, double width, IRectangle plotRect)
+        {
+            IRectangle result = null;
+            foreach (var axisView in axisViews)
+            {
+                result = _unionRectangles(result, _measureVerticalAxisViewRect(axisView, width));
+            }
+            return result;
+        }
+
+        private IRectangle _measureHorizontalAxisViewsRect(List<ILineAxisView> axisViews, double height, IRectangle plotRect)
+        {
+            IRectangle result = null;
+            foreach (var axisView in axisViews)
+            {
+                result = _unionRectangles(result, _measureHorizontalAxisViewRect(axisView, height));
+            }
+            return result;
+        }
+
         private IRectangle _measureVerticalAxisViewRect(ILineAxisView axisView, double width)
         {
             var position = axisView._getDefinition()._option.position;

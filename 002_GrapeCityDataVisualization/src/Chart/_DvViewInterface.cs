@@ -20,6 +20,11 @@ namespace GrapeCity.DataVisualization.Chart
             return _footerView;
         }
 
+        public IReadOnlyList<IPlotAreaView> _getPlotAreaViews()
+        {
+            return _plotAreaViews;
+        }
+
         public void _traversePlotAreaView<TContext>(ITraverseCallbackWithContext<IPlotAreaView, TContext> callback, TContext context) where TContext : ITraverseContext
         {
             _TraverseUtility._traverseArrayWithTraverseContext<IPlotAreaView, IPlotAreaView, TContext>(callback, _plotAreaViews, context);

@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IAnnotation _createAnnotation()
         {
             return (IAnnotation)new _PositionEllipseAnnotation()
-            { position = (ICoordinateValuePosition)this._getOption().position, placement = this._getOption().placement };
+            { position = this._getOption().position, placement = this._getOption().placement };
         }
 
         protected override void _customizeAnnotation(IAnnotation annotation)

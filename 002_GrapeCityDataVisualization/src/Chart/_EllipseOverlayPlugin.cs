@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region IQueryInterface
         public IQueryInterface queryInterface(string name)
         {
-            if (name == EqualityComparerFactory._defaultInterfaceName || name == EqualityComparerFactory._byValueReferenceInterfaceName)
+            if (name == "IOverlayDefinitionBuilder" || name == "IPlugin")
             {
                 return this;
             }

@@ -79,7 +79,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IAnnotation _createAnnotation()
         {
             return (IAnnotation)new _PositionImageAnnotation()
-            { position = (ICoordinateValuePosition)this._getOption().position, placement = this._getOption().placement };
+            { position = this._getOption().position, placement = this._getOption().placement };
         }
 
         protected override void _customizeAnnotation(IAnnotation annotation)

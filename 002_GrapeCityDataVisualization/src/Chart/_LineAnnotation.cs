@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (attachmentAgentManager != null)
             {
-                var attachmentAgent = attachmentAgentManager._queryAttachmentAgent(_Constants._OverlayLine, this);
+                var attachmentAgent = attachmentAgentManager._queryAttachmentAgent(AttachmentTypes.line, this);
 
                 if (attachmentAgent != null)
                 {

@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override IAnnotation _createAnnotation()
         {
             return (IAnnotation)new _PathsAnnotation()
-            { position = (ICoordinateValuePosition)this._getOption().position, placement = this._getOption().placement };
+            { position = this._getOption().position, placement = this._getOption().placement };
         }
 
         private void _updatePathsAnnotation()

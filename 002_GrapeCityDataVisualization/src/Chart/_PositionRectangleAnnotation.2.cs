@@ -106,7 +106,7 @@ namespace GrapeCity.DataVisualization.Chart
                     this._bindAttachmentAgent(result);
                     return result;
                 }
-                result = attachmentAgentManager._queryAttachmentAgent("_RectAttachmentAgent", this);
+                result = attachmentAgentManager._queryAttachmentAgent("rectAttachment", this);
                 if (result != null)
                 {
                     this._bindAttachmentAgent(result);
@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
         }
 
-        protected void _layoutWithDonutAttachInfo(DonutAttachInfo info)
+        protected void _layoutWithDonutAttachInfo(_DonutAttachInfo info)
         {
             var position = this._position;
             var midAngle = info.startAngle + info.sweep / 2;

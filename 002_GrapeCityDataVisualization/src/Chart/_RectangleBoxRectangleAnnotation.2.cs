@@ -334,7 +334,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (attachmentAgentManager != null)
             {
-                var agent = attachmentAgentManager._queryAttachmentAgent("rect", this);
+                var agent = attachmentAgentManager._queryAttachmentAgent("rectAttachment", this);
                 if (agent != null)
                 {
                     _bindAttachmentAgent(agent);

@@ -9,7 +9,7 @@ public class _RoundLayoutDataLabelForPiePlugin : IDataLabelDefinitionBuilder, IQ
     public _RoundLayoutDataLabelForPiePlugin()
     {
         this.name = "composedChart.roundLayout.dataLabel.for.pie";
-        this.type = "text";
+        this.type = _BuildInDataLabelDefinitionBuilderCollection._pluginType;
         this.priority = _PluginPriority.high;
     }
 

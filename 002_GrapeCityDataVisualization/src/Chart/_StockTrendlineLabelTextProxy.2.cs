@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return null;
             }
-            if (token == _OverlaySeriesTokens.Value && _valueFieldName != null)
+            if (token == "!" && _valueFieldName != null)
             {
                 return new _DataValueInfo(_valueFieldName, _stringFormatting);
             }

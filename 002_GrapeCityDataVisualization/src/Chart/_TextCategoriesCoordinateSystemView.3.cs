@@ -246,7 +246,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             axesView._clear();
-            this._horizontalAxisViews().filter(a => a.position.getId() > Position.None.getId()).forEach(a => axesView._add(a));
+            this._horizontalAxisViews().filter(a => a.position > AxisPosition.None).forEach(a => axesView._add(a));
             axesView._layout(render, rectangle, context);
         }
 

@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart {
         public ILegendInitializer _buildLegendInitializer(ILegendDataModel legend) {
             if (legend._getDefinition() is IValuesNameEncodingLegendDefinition) {
                 if (legend is _MergedValuesNameLegendDataModel) {
-                    var definitions = ((_MergedValuesNameLegendDataModel)legend)._definitions.asArray();
+                    var definitions = ((_MergedValuesNameLegendDataModel)legend)._definitions.asArray<IValuesNameEncodingLegendDefinition>();
                     return new _MergedValuesNameLegendInitializer((_MergedValuesNameLegendDataModel)legend, definitions);
                 }
             }
