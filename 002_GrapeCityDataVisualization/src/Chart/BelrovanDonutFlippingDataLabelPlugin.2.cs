@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
          
             if (pluginOption != null
-                && plotDefinition._getType() == PlotDefinitionType._Donut
+                && plotDefinition._getType() == PlotTypes.Bar
                 && ((plotDefinition._plotConfigOption.swapAxes)==false)
                 && this._isNumericalOrTimeAxis(plotDefinition))
             {

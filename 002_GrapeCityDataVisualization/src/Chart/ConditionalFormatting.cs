@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (property != null && property.name != null)
                 {
                     var value = property.value;
-                    if (Functions.TypeOf(property.value) == _ElementProxyLineBreakValue.d1740e72465d2b6ec1e83ed264f60f8df813d93ccd91257be4c7a66bc380055e)
+                    if (Functions.TypeOf(property.value) == "string")
                     {
                         var r = new RegExp(@"(\$\$|\$)\{(@.+)\}", "");
                         var m = r.exec(_AnyTypeUtility._toStringOrNull(property.value));
@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
                             if (_engine != null)
                             {
                                 var res = _engine.evaluate("getValue", exp);
-                                if (Functions.TypeOf(res) == _ElementProxyTextDecoration.f32a6fb9949ecd0b4d972f9a08c823ea42bda6f09f3d43b000f0b69f2f1d3abf || Functions.TypeOf(res) == _ElementProxyVerticalAlignment.a2b46468986f13855dd873399e7ad09044768dc63865af85c37dbd1faf740024 || Functions.TypeOf(res) == _ElementProxyLineBreakValue.d1740e72465d2b6ec1e83ed264f60f8df813d93ccd91257be4c7a66bc380055e || (res is Date))
+                                if (Functions.TypeOf(res) == "number" || Functions.TypeOf(res) == "boolean" || Functions.TypeOf(res) == "string" || (res is Date))
                                 {
                                     value = res;
                                 }

@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart;
 
 using System;
 
-public interface IDateDataFieldDefinition : IDataFieldDefinition, IEquatable<IDataFieldDefinition>
+public interface IDateDataFieldDefinition : IGenericDataFieldDefinition<IDateDataField>, IDataFieldDefinition, IEquatable<IDataFieldDefinition>
 {
     IDateDataField dateDataField();
 }

@@ -223,7 +223,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (property == "yValue")
             {
-                return new _DataValueInfo((DataValueType)this._data._getYValue(), this._getCartesianPlotView()._stringFormatting());
+                return new _DataValueInfo((DataValueType)this._data._value(), this._getCartesianPlotView()._stringFormatting());
             }
             else if (property == "high")
             {
@@ -242,7 +242,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (property == "yValue")
             {
-                return new _DataValueInfo((DataValueType)this._data._getYValue(), this._getCartesianPlotView()._stringFormatting());
+                return new _DataValueInfo((DataValueType)this._data._value(), this._getCartesianPlotView()._stringFormatting());
             }
             else if (property == "low")
             {
@@ -261,7 +261,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (property == "yValue")
             {
-                return new _DataValueInfo((DataValueType)this._data._getYValue(), this._getCartesianPlotView()._stringFormatting());
+                return new _DataValueInfo((DataValueType)this._data._value(), this._getCartesianPlotView()._stringFormatting());
             }
             else if (property == "open")
             {
@@ -280,7 +280,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (property == "yValue")
             {
-                return new _DataValueInfo((DataValueType)this._data._getYValue(), this._getCartesianPlotView()._stringFormatting());
+                return new _DataValueInfo((DataValueType)this._data._value(), this._getCartesianPlotView()._stringFormatting());
             }
             else if (property == "close")
             {

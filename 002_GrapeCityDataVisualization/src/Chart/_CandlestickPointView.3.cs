@@ -533,7 +533,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var openValue = _Utility._toNonNullNumber(this.open, 0);
                 var closeValue = _Utility._toNonNullNumber(this.close, 0);
 
-                if (kind == null || kind == GrapeCity.DataVisualization.Options.CandlestickPartId.topBorder)
+                if (kind == null || kind == "topBorder")
                 {
                     if (openValue > closeValue)
                     {
@@ -547,7 +547,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
 
-                if (kind == null || kind == GrapeCity.DataVisualization.Options.CandlestickPartId.body)
+                if (kind == null || kind == "body")
                 {
                     if (openValue > closeValue)
                     {
@@ -567,7 +567,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (start != null && end != null)
             {
-                if (kind == null || kind == Options.CandlestickPartId.upperShadow)
+                if (kind == null || kind == "upperShadow")
                 {
                     result.push(_DrawingUtility._buildPointFromReadOnlyPoint(start));
                 }
@@ -576,7 +576,7 @@ namespace GrapeCity.DataVisualization.Chart
             start = this._getBottomStart();
             end = this._getBottomEnd();
 
-            if (start != null && end != null && (kind == null || kind == Options.CandlestickPartId.lowerShadow))
+            if (start != null && end != null && (kind == null || kind == "lowerShadow"))
             {
                 result.push(_DrawingUtility._buildPointFromReadOnlyPoint(start));
             }

@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart {
             Options.IReferenceBandOverlayOption referenceBandOption = this._cartesianReferenceBandOverlayView()._referenceBandOverlayDefinition()._getReferenceBandOverlayOption();
             IAxisView horAxis = cartesianGroupView._horizontalAxisView();
             IAxisView verAxis = cartesianGroupView._verticalAxisView();
-            if (referenceBandOption.axis == Options.ReferenceBandAxis.x) {
+            if (referenceBandOption.axis == Options.AxisType.X) {
                 if (!this._isSwapedAxes()) {
                     var startValue = horAxis._scaleModel._value(start);
                     var endValue = horAxis._scaleModel._value(end);

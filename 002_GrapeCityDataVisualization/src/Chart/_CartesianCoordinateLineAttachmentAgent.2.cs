@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart {
 	public class _CartesianCoordinateLineAttachmentAgent : _LineAttachmentAgent {
 		readonly ICartesianGroupView _cartesianGroupView;
 		public override ILineAttachInfo lineAttachmentInfo(IQueryInterface obj) {
-			var value = this._queryInterface(obj, AnnotationLib._lineCoordinateValuesQueryType) as ILineCoordinateValues;
+			var value = this._queryInterface(obj, "ILineCoordinateValues") as ILineCoordinateValues;
 
 			if (value != null) {
 				

@@ -347,7 +347,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>
         /// Reference holder so the nested traversal callbacks can add into one shared total.
         /// </summary>
-        private sealed class _PercentageBaseWrapper
+        private sealed class _PercentageBaseWrapper : _TraverseContext
         {
             public double value;
         }

@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart {
             Options.IReferenceBandOverlayOption option = this._overlayView._referenceBandOverlayDefinition()._getReferenceBandOverlayOption();
             var max = GrapeCity.DataVisualization.TypeScript.Math.a(this._overlayView._start(), this._overlayView._end());
             var min = GrapeCity.DataVisualization.TypeScript.Math.d(this._overlayView._start(), this._overlayView._end());
-            if (option.axis == Options.ReferenceBandAxis.x) {
+            if (option.axis == Options.AxisType.X) {
                 if (this._isInRange(max, startX, endX))
                     range.maxX = max;
                 if (this._isInRange(min, startX, endX))

@@ -11,6 +11,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
         }
 
+        IDateDataField IGenericDataFieldDefinition<IDateDataField>._dataField => _dataField as IDateDataField;
+
         /// <summary>
         /// dateDataField
         /// </summary>

@@ -40,8 +40,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IQueryInterface? queryInterface(string name)
         {
-            if (name == ObjectModel._ObjectModelPlugin._livePreviewDefaultRender ||
-                             name == _DefaultPlotAndPointViewRenderManager._defaultPlotAndPointViewRenderManager)
+            if (name == "IViewRender" ||
+                             name == "IViewRenderBuilder")
             {
                 return this;
             }

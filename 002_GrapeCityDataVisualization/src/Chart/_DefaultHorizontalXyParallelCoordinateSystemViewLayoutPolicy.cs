@@ -229,7 +229,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IXyParallelCoordinateSystemView _convertCoordinateSystemView(ICoordinateSystemView view)
         {
-            if (view is IParallelCoordinateSystemView && view._getCoordinateSystemDefinition()._getType() == _Constants.v2_639755ec)
+            if (view is IParallelCoordinateSystemView && view._getCoordinateSystemDefinition()._getType() == _XyParallelCoordinateSystemTypes._horizontalType)
             {
                 return view as IXyParallelCoordinateSystemView;
             }

@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (matchr != null)
                 {
                     arg = matchr[0].substring(1);
-                    s = s.substring(0, matchr.index + 1);
+                    s = s.substring(0, matchr.index);
                 }
 
                 str = _EscapedCharacterStringUtility._trim(s);
@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (r != null)
                 {
                     arg = r[0].substring(1);
-                    interpolationStr = interpolationStr.substring(0, r.index + 1);
+                    interpolationStr = interpolationStr.substring(0, r.index);
                 }
                 interpolationStr = _EscapedCharacterStringUtility._trim(interpolationStr);
                 var segment = _BuildInTemplateSegmentBuilderCollection._defaultBuildInTemplateSegmentBuilders()._templateSegment(interpolationStr, arg);

@@ -486,7 +486,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return false;
             }
 
-            if (!this.j())
+            if (!this._owner._getPointVisibilityPolicy()._shouldVisible(this))
             {
                 return false;
             }

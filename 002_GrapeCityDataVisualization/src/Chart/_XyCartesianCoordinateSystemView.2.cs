@@ -90,7 +90,7 @@ namespace GrapeCity.DataVisualization.Chart{
       var style = _StyleUtility._buildStyle(null, null, null, null, null, null, null);
       _StyleUtility._applyFill(style, _CssColor._none());
       _StyleUtility._applyStrokeStyle(style, _ViewUtility._defaultBorderStyle());
-      _OptionUtility._applyStyleOption(style, this._getDefinition()._getPlotAreaOption().innerPlotAreaStyle);
+      _OptionUtility._applyStyleOption(style, this._getCoordinateSystemDefinition()._getPlotAreaOption().innerPlotAreaStyle);
       return style;
     }
 
