@@ -15,11 +15,10 @@ namespace GrapeCity.DataVisualization.Chart
                 if (labelView is IAxisLabelView)
                 {
                     bool setOverlp =
-                        (axisView._getDefinition()._isCartesianXYZAxis()) &&
                         _isOverlapWithOtherAxisLabelViews(labelView as IAxisLabelView, axisView);
                     (labelView as IAxisLabelView)._setOverlap(setOverlp);
                 }
-            });
+            }, null);
 		}
     }
 }

@@ -229,17 +229,17 @@ namespace GrapeCity.DataVisualization.Chart
             return (double)pack.velocity._magnitude() < 0.0699999991059303;
         }
         /// <summary>
-        /// Only return true if the position is "OVERLAP" or both XPlacement and YPlacement are Outside
+        /// Only return true if the position is Inside (over the point) or both XPlacement and YPlacement are Center
         /// </summary>
         /// <param name="pack"></param>
         private bool isOverlapOrOutside(SmartLabelPack pack)
         {
-            // Overlap position alone qualifies. Otherwise both placements must be Outside; a
-            // single Outside placement returns false.
-            if (pack.label.option.position == GrapeCity.DataVisualization.Options.DataLabelPosition.Overlap)
+            // Inside position alone qualifies. Otherwise both placements must be Center; a
+            // single Center placement returns false.
+            if (pack.label.option.position == GrapeCity.DataVisualization.Options.BELROVANPosition.Inside)
                 return true;
-            if (pack.label.option.xPlacement == GrapeCity.DataVisualization.Options.DataLabelXPlacement.Outside)
-                return pack.label.option.yPlacement == GrapeCity.DataVisualization.Options.DataLabelYPlacement.Outside;
+            if (pack.label.option.xPlacement == GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Center)
+                return pack.label.option.yPlacement == GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Center;
             return false;
         }
 

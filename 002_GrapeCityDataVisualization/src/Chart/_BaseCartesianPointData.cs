@@ -81,7 +81,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private void _updateDimension(IDimension dimension, IDimensionValue value, bool filted)
 		{
-			if (dimension._getDefinition()._getEncodingDefinition() != null && dimension._getDefinition()._getDefaultScaleType() != ScaleType.Unknown)
+			if (dimension._getDefinition()._getEncodingDefinition() != null)
 			{
 				if (filted)
 				{

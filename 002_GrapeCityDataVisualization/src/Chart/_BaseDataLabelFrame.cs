@@ -84,12 +84,12 @@ namespace GrapeCity.DataVisualization.Chart
         }
         private void _buildConnectingLineStyle()
         {
-            var lineStyle = default(IStyle);
+            IStyle lineStyle = new _Style();
             if (_lineOption != null)
             {
                 _OptionUtility._applyLineStyleFromStyleOption(lineStyle, _lineOption);
                 lineStyle.stroke = _defaultStrokeColor();
-                lineStyle = _StyleUtility._buildStyle(lineStyle.stroke, null, lineStyle.strokeWidth, null, lineStyle.opacity, null);
+                lineStyle = _StyleUtility._buildStyle(strokeOpacity: lineStyle.strokeOpacity, stroke: _ColorUtility._toCssString(lineStyle.stroke), strokeWidth: lineStyle.strokeWidth);
                 _connectingLineStyle = lineStyle;
             }
         }

@@ -155,7 +155,7 @@ namespace GrapeCity.DataVisualization.Chart
                         ___textBoxImageAnnotation.symbol = null;
                         return;
                     }
-                    ___symbol.value._mergeTo(___textBoxImageAnnotation.symbol);
+                    ___textBoxImageAnnotation.symbol = _TextPlotTextSymbolOptionCloneMarker._textPlotTextSymbolOptionCloneMarker._cloneOf((ITextPlotTextSymbolOption)___symbol.value);
                     return;
                 }
             }
@@ -171,7 +171,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_style == null)
             {
-                _style = _StyleUtility._buildStyle(_applyThemeStyle: "plotAnnotationShapeGroup");
+                _style = _StyleUtility._buildStyle(null, null, null, null, (0), null, null);
                 _OptionUtility._applyStyleOption(_style, _getOption().style);
             }
             return _style;

@@ -91,6 +91,12 @@ namespace GrapeCity.DataVisualization.Chart
 			return this._dataSummaryValue.Value;
 		}
 
+		// a point whose parent point view is filtered out is filtered too
+		private bool _existsParentPointView()
+		{
+			return this._parentPointView != null && this._parentPointView._isFiltered();
+		}
+
 		public override bool _isFiltered()
 		{
 			if (this._existsParentPointView())

@@ -91,7 +91,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (option.option() != null)
             {
-                if (option.option().Value.IsTypeOf(this._parallelPlotType))
+                if (option.option().Value._isObject())
                 {
                     var strictMode = option is IOptionStrictMode ? ((IOptionStrictMode)option)._strictMode : (bool?)null;
 

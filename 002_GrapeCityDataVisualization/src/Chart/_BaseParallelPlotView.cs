@@ -88,7 +88,7 @@ namespace GrapeCity.DataVisualization.Chart
 			this._hitAxisTextViews.setLength(0);
 			this._visualViews.setLength(0);
 			foreach (var pointView in this._getPointViews())
-				this._visualViews.push(pointView);
+				this._visualViews.push(((IModelView)(pointView)));
 
 		}
 

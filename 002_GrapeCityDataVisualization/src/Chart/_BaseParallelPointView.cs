@@ -16,11 +16,11 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			this._categoryValue = categoryValue;
 			this._stringFormating = _BuildInStringFormatBuilderCollection._defaultBuildInstringFormatBuilders()._stringFormating(null, this._getPlotDefinition()._pluginCollection);
-			this._value = ((((pointDataModel) != null) ? ((IParallelPointData)(pointDataModel))._getValue() : ((IDimensionValue)(new _DimensionValue(((IValue)(null)), ((IDetailValue)(null)), ((IDataFieldDefinition)(null)))))));
+			this._value = ((((pointDataModel) != null) ? ((IParallelPointData)(pointDataModel))._getValue() : ((IDimensionValue)(new _DimensionValue(((GrapeCity.DataVisualization.Options.DataValueType)(null)), null, null)))));
 			GrapeCity.DataVisualization.Options.IPlotConfigOption plotConfigOption = seriesView._getParallelPlotView()._getPlotDefinition()._plotConfigOption;
 			GrapeCity.DataVisualization.Options.ShowNulls showNulls = plotConfigOption.showNulls;
-			GrapeCity.DataVisualization.Options.ShowNaNs showNaNs = plotConfigOption.showNaNs;
-			if ((((int)(showNulls)) == ((int)(GrapeCity.DataVisualization.Options.ShowNulls.Zeros))) && (!(((IDimensionValue)(this._value))._value().HasValue)) || (((int)(showNaNs)) == ((int)(GrapeCity.DataVisualization.Options.ShowNaNs.Zero))) && (GrapeCity.DataVisualization.TypeScript.Functions.isNaN(((IDimensionValue)(this._value))._value())))
+			GrapeCity.DataVisualization.Options.ShowNulls showNaNs = plotConfigOption.showNaNs;
+			if ((((int)(showNulls)) == ((int)(GrapeCity.DataVisualization.Options.ShowNulls.Zeros))) && (!(((IDimensionValue)(this._value))._value().HasValue)) || (((int)(showNaNs)) == ((int)(GrapeCity.DataVisualization.Options.ShowNulls.Zeros))) && (GrapeCity.DataVisualization.TypeScript.Functions.isNaN(((IDimensionValue)(this._value))._value())))
 			{
 				((IDimensionValue)(this._value))._updatevalue(((double?)(0)));
 			}

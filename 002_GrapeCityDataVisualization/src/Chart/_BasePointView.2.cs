@@ -911,7 +911,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (aggregate != null)
                 {
-                    return this._data._getAggregateValue(dataField, aggregate.Value);
+                    return this._data._getAggregateValue(new _DataFieldDefinition(dataField, null, null), aggregate.Value);
                 }
             }
             return null;

@@ -847,11 +847,13 @@ public abstract class _BasePointView<TDefinition, TOwnerView, TData, TStyleBuild
             return new List<IShape>() { this._shape() };
         }
     }
+    // internal query key for the data point interface; only its distinctness matters here
+    private const string _dataPointInterface = nameof(_dataPointInterface);
     public override IQueryInterface queryInterface(string name)
     {
         if (name == nameof(IPointView) ||
             name == nameof(IPointModel) ||
-            name == (_DeclarationNames._dataPointInterface) ||
+            name == (_dataPointInterface) ||
             name == nameof(IView) ||
             name == nameof(IModelView) ||
             name == nameof(IModel)

@@ -140,7 +140,7 @@ namespace GrapeCity.DataVisualization.Chart
             tokens = new List<string> { };
             if (categoryEncoding != null)
             {
-                valueTemplate.push(this._pointEncodingName());
+                valueTemplate.push("{#x}<br/>");
                 tokens.push(categoryEncoding._dataFieldDefinitions.@get(0)._getDataField()._getEncodingName());
             }
 

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return this;
         }
-        public string _getDefaultShape() => new _Marker().shape;
+        public string _getDefaultShape() => "Circle";
 
         public IRectangle _getRect()
         {

@@ -8,6 +8,8 @@ namespace GrapeCity.DataVisualization.Chart
     public class _BuildInDataLabelDefinitionBuilderCollection : _BuildInObjectCollection<IDataLabelDefinitionBuilder>
     {
         private static _BuildInDataLabelDefinitionBuilderCollection _instance;
+        // Interface name a builder answers to in queryInterface when its labels are data label overlays.
+        private const string _OptionName_IsDataLabelOverlayDataLabelDefinitionBuilder = "IsDataLabelOverlayDataLabelDefinitionBuilder";
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public static _BuildInDataLabelDefinitionBuilderCollection _builders()
@@ -50,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             foreach (var item in _objects(pluginOptions, pluginCollection))
             {
-                var isDataLabelOverlayDataLabelDefinitionBuilder = item.item.queryInterface(ChartJS._OptionName_IsDataLabelOverlayDataLabelDefinitionBuilder) != null;
+                var isDataLabelOverlayDataLabelDefinitionBuilder = item.item.queryInterface(_OptionName_IsDataLabelOverlayDataLabelDefinitionBuilder) != null;
                 if (isDataLabelOverlayDataLabelDefinitionBuilder)
                 {
                     var label = item.item._buildDataLabelDefinition(plotDefinition, null, item.option);

@@ -60,7 +60,7 @@ public class _CartesianTrendlineLabelTextProxy : ITemplateProxy, ITokenProxy, IQ
         {
             return trendlineContext;
         }
-        else if (identifier.Length > 31 && identifier.Substring(0, 31) == "@" + nameof(ITrendlineCartesianOverlayView.collection) + ".")
+        else if (identifier.Length > 31 && identifier.Substring(0, 31) == "$$Chart.CartesianPlot.Series.Y.")
         {
             if (this.trendlineContext != null)
             {

@@ -130,7 +130,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            return name == IQueryInterfaceName.Default ? this : base.queryInterface(name);
+            return name == "ITrendlineCartesianOverlayItemView" ? this : base.queryInterface(name);
         }
 
         public List<double> _xs()

@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Chart
                         if (items.Count > 0)
                         {
                             var sortDefinition = _SortDefinitionBuilder._sortDefinitionBuilder._buildSortDefinition(colorOption.sort, cartesianDefinition._dataSchema, colorOption.field, null);
-                            return new _CustomLegendEncodingDefinition(items, option.label, sortDefinition);
+                            return new _CustomEncodingLegendDefinition(cartesianDefinition, new _CustomLegendEncodingDefinition(items, option.label, sortDefinition));
                         }
                     }
                 }

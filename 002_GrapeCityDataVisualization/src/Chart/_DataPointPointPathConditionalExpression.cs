@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (pointView is IPointPathExpressionAdapter pointPathExpressionAdapter)
 			{
-				return pointPathExpression._evaluate(pointPathExpressionAdapter) == true;
+				return pointPathExpression._evaluate(pointPathExpressionAdapter) is true;
 			}
 
 			return false;

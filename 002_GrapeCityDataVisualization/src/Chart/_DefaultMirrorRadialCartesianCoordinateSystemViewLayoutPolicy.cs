@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
             var o = view._getCoordinateSystemDefinition();
             var type = o._getType();
 
-            if (view is ICartesianCoordinateSystemView && view is IRadialCartesianCoordinateSystemView && (type == _getCoordinateSystemType1() || type == _getCoordinateSystemType2()))
+            if (view is ICartesianCoordinateSystemView && view is IRadialCartesianCoordinateSystemView && (type == "RadialCartesian" || type == "RadialTriangular"))
             {
                 var radialView = view as IRadialCartesianCoordinateSystemView;
                 var verticalAxisViews = radialView._getVerticalAxisViews();

@@ -49,13 +49,21 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IRectangle _renderRectangle;
 
+        // No row width limit is shown for these labels: each row is measured at its full width.
+        private const double MAX_WIDTH_EACHROW = double.MaxValue;
+
+        private static IMultiLineStringMetricsResult _measureMultiLineString(IRender render, string text, double maxWidth)
+        {
+            return render.measureMultiLineString(text, maxWidth, TextOverflow.Clip, null);
+        }
+
         public _EChartsLabelShape(
             _BelrovanEChartsDataLabelView dataLabel,
             string text,
             List<double> shapeLocation,
             List<double> shapeScale,
             IImageInfo image
-            ) : base(text)
+            ) : base(text, null)
         {
 
             this._dataLabel = dataLabel;
@@ -144,7 +152,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             _OptionUtility._applyLineStyleFromStyleOption(style, pointView._getPlotView()._getDefinition()._getDvConfigOption().style);
             _OptionUtility._applyLineStyleFromStyleOption(style, pointView._getPlotView()._getDefinition()._getPlotAreaOption().style);
-            _OptionUtility._applyLineStyleFromStyleOption(style, pointView.text.style);
+            _OptionUtility._applyLineStyleFromStyleOption(style, pointView._getTextOption().style);
 
             return style;
         }

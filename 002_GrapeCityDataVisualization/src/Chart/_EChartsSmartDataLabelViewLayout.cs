@@ -115,7 +115,7 @@ namespace GrapeCity.DataVisualization.Chart
         private void _layoutInside(IEChartsDataLabelView labelView, IBarRadialCartesianPointView pointView)
         {
             var donutShape = pointView._calculateDonutShapeInfo(pointView._getCenter().x, pointView._getCenter().y, pointView._getRadius(),
-                pointView._getInnerRadius(), pointView._getStartAngle(), pointView._getSweep());
+                pointView._getInnerRadius(), pointView._getStartAngle(), pointView._getSweepAngle());
 
             // The anchor is the bar's mid-angle. The elbow is at plot radius plus the first
             // segment length, measured from the plot center.

@@ -200,6 +200,14 @@ namespace GrapeCity.DataVisualization.Chart
             }
             return null;
         }
+
+        // plot type names this policy tells apart; only "bar" is named elsewhere (PlotTypes.Bar)
+        private static class _PlotType
+        {
+            public const string bar = PlotTypes.Bar;
+            public const string barStacked = "barStacked";
+            public const string barPercent = "barPercent";
+        }
     }
 
     internal class Item_P_Index

@@ -9,6 +9,13 @@ namespace GrapeCity.DataVisualization.Chart
             init();
         }
 
+        // The named pattern table stands nowhere in this tree: only "None" (no pattern paths), which
+        // _OptionUtility reads, is registered.
+        private void init()
+        {
+            pattern["None"] = new List<string>();
+        }
+
         public static readonly _ExcelNamedPatternList defaultExcelPattern = new _ExcelNamedPatternList();
 
         private Dictionary<string, List<string>> _;

@@ -19,6 +19,17 @@ namespace GrapeCity.DataVisualization.Chart
         IDisplayable
         where TOwnerView:class, ICartesianSeriesView,IWithDefinition<ICartesianPlotDefinition>
     {
+        // hit-test part / position keys set and read only by this view
+        private const string __OpenPosition = "__OpenPosition";
+        private const string __StartPosition = "__StartPosition";
+        private const string __TopPosition = "__TopPosition";
+        private const string __BottomPosition = "__BottomPosition";
+        private const string __RightTopPosition = "__RightTopPosition";
+        private const string __LeftBottomPosition = "__LeftBottomPosition";
+        private const string __lefttop = "__lefttop";
+        private const string __rightbottom = "__rightbottom";
+        private const string __ReturnDrawablePipeline = "__ReturnDrawablePipeline";
+
         private IRectangle __highRect;
 
         private IRectangle __lowRect;
@@ -204,12 +215,12 @@ namespace GrapeCity.DataVisualization.Chart
             IHitTestResult hitResult = null;
             if (tickRect != null)
             {
-                position = tickRect == openRect ? _Constants.__OpenPosition : _Constants.__StartPosition;
+                position = tickRect == openRect ? __OpenPosition : __StartPosition;
                 hitResult = this._createPointHitTestResult(point, position);
             }
             else if (hitRect != null)
             {
-                position = hitRect == highRect ? _Constants.__TopPosition : _Constants.__BottomPosition;
+                position = hitRect == highRect ? __TopPosition : __BottomPosition;
                 hitResult = this._createPointHitTestResult(point, position);
             }
             else if (verticalRect != null && verticalRect.contains(point))
@@ -570,11 +581,11 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var position = this.__getRectPosition();
                 var left = tempRect.left + (tempRect.width / 2.0);
-                if (position == _Constants.__RightTopPosition)
+                if (position == __RightTopPosition)
                 {
                     left = tempRect.left;
                 }
-                else if (position == _Constants.__LeftBottomPosition)
+                else if (position == __LeftBottomPosition)
                 {
                     left = tempRect.left + tempRect.width;
                 }
@@ -626,15 +637,15 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (Functions.isNaN(openPixel) && !Functions.isNaN(closePixel))
             {
-                content = _Constants.__lefttop;
+                content = __lefttop;
                 return content;
             }
             else if (Functions.isNaN(closePixel) && !Functions.isNaN(openPixel))
             {
-                content = _Constants.__rightbottom;
+                content = __rightbottom;
                 return content;
             }
-            return _Constants.__lefttop;
+            return __lefttop;
         }
 
 
@@ -739,7 +750,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == _Constants.__ReturnDrawablePipeline)
+            if (name == __ReturnDrawablePipeline)
             {
                 return this._drawablePipeline;
             }

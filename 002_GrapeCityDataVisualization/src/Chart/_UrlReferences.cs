@@ -7,5 +7,6 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public const string _rectangleView = nameof(IRectangleView);
         public const string _legendView = nameof(ILegendView);
+        public const string _extendedRectangleView = nameof(_extendedRectangleView);
     }
 }

@@ -206,6 +206,12 @@ namespace GrapeCity.DataVisualization.TypeScript
             return pattern.global ? pattern.Replace(str, evaluator) : pattern.Replace(str, evaluator, 1);
         }
 
+        public static string replace(this string str, RegExp pattern, Func<string, string, string, string> replacer)
+        {
+            MatchEvaluator evaluator = m => replacer(m.Value, m.Groups.Count > 1 && m.Groups[1].Success ? m.Groups[1].Value : null, m.Groups.Count > 2 && m.Groups[2].Success ? m.Groups[2].Value : null);
+            return pattern.global ? pattern.Replace(str, evaluator) : pattern.Replace(str, evaluator, 1);
+        }
+
         /// <summary>
         /// A global expression gives every match, any other the first match with its groups; null when nothing matches.
         /// </summary>
