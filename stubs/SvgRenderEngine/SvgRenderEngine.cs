@@ -20,6 +20,8 @@ namespace SvgRendering
         private XElement _defs;
         private readonly Stack<XElement> _groups = new Stack<XElement>();
         private int _nextId;
+        private double _width = double.NaN;
+        private double _height = double.NaN;
 
         public SvgRenderEngine()
         {
@@ -62,6 +64,10 @@ namespace SvgRendering
             _groups.Clear();
             _groups.Push(_root);
             _nextId = 0;
+            if (!double.IsNaN(_width))
+            {
+                setViewportSize(_width, _height);
+            }
         }
 
         public void endRender()
@@ -74,6 +80,9 @@ namespace SvgRendering
 
         public void setViewportSize(double width, double height)
         {
+            // Kept for the next beginRender, which starts a new document.
+            _width = width;
+            _height = height;
             _root.SetAttributeValue("width", N(width));
             _root.SetAttributeValue("height", N(height));
             _root.SetAttributeValue("viewBox", "0 0 " + N(width) + " " + N(height));

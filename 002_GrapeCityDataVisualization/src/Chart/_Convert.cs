@@ -9,8 +9,8 @@ namespace GrapeCity.DataVisualization.Chart
     public static class _Convert
     {
         /// <summary>
-        /// A number becomes the property's numeric or enum type; null and any other value pass
-        /// unchanged.
+        /// A number becomes the property's numeric or enum type, and a list the property's list
+        /// type; null and any other value pass unchanged.
         /// </summary>
         public static object _toNumberOrNull(object value, Type type)
         {
@@ -19,6 +19,15 @@ namespace GrapeCity.DataVisualization.Chart
                 return value;
             }
             var target = Nullable.GetUnderlyingType(type) ?? type;
+            if (!target.IsInstanceOfType(value) && value is System.Collections.IList items && target.IsGenericType && target.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+            {
+                var list = (System.Collections.IList)Activator.CreateInstance(target);
+                foreach (var item in items)
+                {
+                    list.Add(item);
+                }
+                return list;
+            }
             if (target.IsInstanceOfType(value) || !(value is double || value is int || value is long || value is float || value is decimal))
             {
                 return value;

@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _LineXyParallelPlotPlugin : IPlotDefinitionBuilder
+    public class _LineXyParallelPlotPlugin : IPlotDefinitionBuilder, IPlugin
     {
         /// <summary>
         /// expose as public object
@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _LineXyParallelPlotPlugin()
         {
             this.name = "lineXyParallel";
-            this.type = "plot";
+            this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             this.priority = 1.2d;
         }
         public string name { get; private set; }
@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <returns>The PlotDefinition object or null.</returns>
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, Options.IPlotOption option, IPlotDefinitionBuildContext context)
         {
-            if (option.type == "line" && (option.config == null || option.config.axisMode == Options.AxisMode.XY))
+            if (option.type == "line" && (option.config == null || option.config.axisMode == Options.AxisMode.Cartesian))
             {
                 IParallelPlotDefinition parallelPlotDefinition = option.config != null && option.config.swapAxes == true ?
                     new _LineXyParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, "xyParallelSwap", new _LineXyParallelLegendSymbolViewBuilder(false, false)) :

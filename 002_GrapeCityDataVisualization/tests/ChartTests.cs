@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using System.Text.Json;
+using System.Xml.Linq;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Options;
+using SvgRendering;
+using Xunit;
+
+public class ChartTests
+{
+    private const string BarOption = @"{
+        ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10 }, { ""month"": ""Feb"", ""amount"": 20 } ] }],
+        ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""config"": { ""axisMode"": ""radial"", ""swapAxes"": true } }]
+    }";
+
+    private static _DvOption Option(string json)
+    {
+        return new _DvOption(JsonDocument.Parse(json).RootElement, null);
+    }
+
+    private static (FlexDV chart, SvgRenderEngine engine) Paint(string json)
+    {
+        var engine = new SvgRenderEngine();
+        var chart = new FlexDV(Option(json), new _Size(400, 300), engine);
+        chart.Paint();
+        return (chart, engine);
+    }
+
+    [Fact]
+    public void PaintDrawsThePlotAreaAtTheViewportSize()
+    {
+        var (_, engine) = Paint(BarOption);
+        XNamespace svg = "http://www.w3.org/2000/svg";
+        Assert.Equal("400", (string)engine.Document.Attribute("width"));
+        Assert.Equal("300", (string)engine.Document.Attribute("height"));
+        Assert.Contains(engine.Document.Descendants(svg + "g"), g => (string)g.Attribute("class") == "mcd-plot-area-view");
+    }
+
+    [Fact]
+    public void HitTestFindsThePlotAreaInsideAndNothingOutside()
+    {
+        var (chart, _) = Paint(BarOption);
+        Assert.Equal(ElementType.PlotArea, chart.HitTest(new _Point(100, 150)).model.type);
+        Assert.Null(chart.HitTest(new _Point(-50, -50)));
+    }
+
+    [Fact]
+    public void ModelExposesThePlotArea()
+    {
+        var (chart, _) = Paint(BarOption);
+        Assert.Single(chart.Model.plotAreas);
+    }
+
+    [Fact]
+    public void OptionReadsListsAndEnumTextWhateverItsCase()
+    {
+        var option = Option(BarOption);
+        Assert.Equal(2, option.data.Single().values.Count);
+        Assert.Equal(AxisMode.Radial, option.plots.Single().config.axisMode);
+        Assert.True(option.plots.Single().config.swapAxes);
+    }
+
+    [Fact]
+    public void OptionOfTheWrongJsonTypeIsRefused()
+    {
+        Assert.ThrowsAny<Exception>(() => Option(@"{ ""plots"": 5 }"));
+    }
+}
