@@ -38,6 +38,17 @@ public class ChartTests
     }
 
     [Fact]
+    public void HlocPlotPaintsItsCartesianCoordinateSystem()
+    {
+        var (_, engine) = Paint(@"{
+            ""data"": [{ ""name"": ""prices"", ""values"": [ { ""day"": ""Mon"", ""high"": 12, ""low"": 3 } ] }],
+            ""plots"": [{ ""type"": ""hloc"", ""data"": ""prices"" }]
+        }");
+        XNamespace svg = "http://www.w3.org/2000/svg";
+        Assert.Contains(engine.Document.Descendants(svg + "g"), g => (string)g.Attribute("class") == "CartesianCoordinateSystemView");
+    }
+
+    [Fact]
     public void HitTestFindsThePlotAreaInsideAndNothingOutside()
     {
         var (chart, _) = Paint(BarOption);

@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
     ///<summary>
     /// _PlotListLayoutView
     ///</summary>
-    public class _PlotListLayoutView<TOwnerView, TDefinition> : _BaseLayoutView<TOwnerView, TDefinition>, IPlotListLayoutView, IPlotsPaneModel
+    public class _PlotListLayoutView<TOwnerView, TDefinition> : _BaseLayoutView<TOwnerView, TDefinition>, IPlotListLayoutView, IPlotsPaneModel, ILoadDataSource
         where TOwnerView : class, ILayoutListView
         where TDefinition : class, IPlotListLayoutDefinition
     {

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             name = "_ScatterCartesianPlot";            
             priority = 50;
-            type = "Scatter";
+            type = _BuildInPlotDefinitionBuilderCollection._pluginType;
         }
         /// <inheritdoc />
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)

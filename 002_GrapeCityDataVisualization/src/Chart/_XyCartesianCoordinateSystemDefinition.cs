@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
             VAlign? vAlign
         ):
             base(layoutDefinition,
-                "CartesianXy",
+                "cartesian",
                 hAlign,
                 vAlign
             )

@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.TypeScript
 						return double.NaN;
 					}
 
-					return int.Parse(match[1]);
+					return Convert.ToInt32(match[0], 16);
 				}
 
 				return Convert.ToInt32(value, fromBase);
