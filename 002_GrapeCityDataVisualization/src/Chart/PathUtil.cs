@@ -59,25 +59,13 @@ namespace GrapeCity.DataVisualization.Chart
                 var ys = subpath.Value;
                 for (int i = 0; i + 1 < xs.Count; i++)
                 {
-                    if (_distanceToSegment(x, y, xs[i], ys[i], xs[i + 1], ys[i + 1]) <= half)
+                    if (_GeometricUtility._pointToLine(xs[i], ys[i], xs[i + 1], ys[i + 1], x, y) <= half)
                     {
                         return true;
                     }
                 }
             }
             return false;
-        }
-
-        private static double _distanceToSegment(double px, double py, double x1, double y1, double x2, double y2)
-        {
-            double dx = x2 - x1;
-            double dy = y2 - y1;
-            double lengthSquared = dx * dx + dy * dy;
-            double t = lengthSquared == 0 ? 0 : ((px - x1) * dx + (py - y1) * dy) / lengthSquared;
-            t = Math.max(0, Math.min(1, t));
-            double cx = x1 + t * dx - px;
-            double cy = y1 + t * dy - py;
-            return Math.sqrt(cx * cx + cy * cy);
         }
 
         /// <summary>

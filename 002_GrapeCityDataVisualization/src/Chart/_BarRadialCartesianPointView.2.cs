@@ -230,11 +230,11 @@ namespace GrapeCity.DataVisualization.Chart
                 IBarRadialCartesianPointAnimationViewCache fromCache = from as IBarRadialCartesianPointAnimationViewCache;
                 IBarRadialCartesianPointAnimationViewCache toCache = to as IBarRadialCartesianPointAnimationViewCache;
 
-                this._center = _AnimationInterpolationUtility._interpolatePoint(fromCache._getCenter(), toCache._getCenter(), scale);
-                this._radius = _AnimationInterpolationUtility._interpolateValue(fromCache._getRadius(), toCache._getRadius(), scale);
-                this._innerRadius = _AnimationInterpolationUtility._interpolateValue(fromCache._getInnerRadius(), toCache._getInnerRadius(), scale);
-                this._startAngle = _AnimationInterpolationUtility._interpolateValue(fromCache._getStartAngle(), toCache._getStartAngle(), scale);
-                this._sweepAngle = _AnimationInterpolationUtility._interpolateValue(fromCache._getSweepAngle(), toCache._getSweepAngle(), scale);
+                this._center = InterpolationHelper.InterpolatePoint(fromCache._getCenter(), toCache._getCenter(), scale);
+                this._radius = InterpolationHelper.InterpolateValue(fromCache._getRadius(), toCache._getRadius(), scale);
+                this._innerRadius = InterpolationHelper.InterpolateValue(fromCache._getInnerRadius(), toCache._getInnerRadius(), scale);
+                this._startAngle = InterpolationHelper.InterpolateValue(fromCache._getStartAngle(), toCache._getStartAngle(), scale);
+                this._sweepAngle = InterpolationHelper.InterpolateValue(fromCache._getSweepAngle(), toCache._getSweepAngle(), scale);
 
                 _afterShapeChanged();
                 return;

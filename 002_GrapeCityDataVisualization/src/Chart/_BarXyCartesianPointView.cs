@@ -204,7 +204,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var from_ = from as IBarXyCartesianPointAnimationViewCache;
             var to_ = to as IBarXyCartesianPointAnimationViewCache;
-            this._barRectangle = _AnimationInterpolationUtility._interpolateRectangle(from_._getRectangle(), to_._getRectangle(), scale);
+            this._barRectangle = InterpolationHelper.InterpolateRectangle(from_._getRectangle(), to_._getRectangle(), scale);
             this._afterShapeChanged();
         }
 

@@ -141,7 +141,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (!(to is ISymbolCartesianPointAnimationViewCache)) return;
                         var cacheFrom = from as ISymbolCartesianPointAnimationViewCache;
                 var cacheTo = to as ISymbolCartesianPointAnimationViewCache;
-                _symbolRect= _AnimationInterpolationUtility._interpolateRectangle(cacheFrom._getRect(), cacheTo._getRect(), scale);
+                _symbolRect= InterpolationHelper.InterpolateRectangle(cacheFrom._getRect(), cacheTo._getRect(), scale);
                 _afterShapeChanged();
             }
     

@@ -159,19 +159,19 @@ namespace GrapeCity.DataVisualization.Chart
 
                     if (fromC._getTopLineStart() != null && fromC._getTopLineEnd() != null && to1._getTopLineStart() != null && to1._getTopLineEnd() != null)
                     {
-                        this._topStart = _AnimationInterpolationUtility._interpolatePoint(fromC._getTopLineStart(), to1._getTopLineStart(), scale);
-                        this._topEnd = _AnimationInterpolationUtility._interpolatePoint(fromC._getTopLineEnd(), to1._getTopLineEnd(), scale);
+                        this._topStart = InterpolationHelper.InterpolatePoint(fromC._getTopLineStart(), to1._getTopLineStart(), scale);
+                        this._topEnd = InterpolationHelper.InterpolatePoint(fromC._getTopLineEnd(), to1._getTopLineEnd(), scale);
                     }
 
                     if (fromC._getBottomLineStart() != null && fromC._getBottomLineEnd() != null && to1._getBottomLineStart() != null && to1._getBottomLineEnd() != null)
                     {
-                        this._bottomStart = _AnimationInterpolationUtility._interpolatePoint(fromC._getBottomLineStart(), to1._getBottomLineStart(), scale);
-                        this._bottomEnd = _AnimationInterpolationUtility._interpolatePoint(fromC._getBottomLineEnd(), to1._getBottomLineEnd(), scale);
+                        this._bottomStart = InterpolationHelper.InterpolatePoint(fromC._getBottomLineStart(), to1._getBottomLineStart(), scale);
+                        this._bottomEnd = InterpolationHelper.InterpolatePoint(fromC._getBottomLineEnd(), to1._getBottomLineEnd(), scale);
                     }
 
                     if (fromC._getRectangle() != null && to1._getRectangle() != null)
                     {
-                        this._middleRect = _AnimationInterpolationUtility._interpolateRectangle(fromC._getRectangle(), to1._getRectangle(), scale);
+                        this._middleRect = InterpolationHelper.InterpolateRectangle(fromC._getRectangle(), to1._getRectangle(), scale);
                     }
 
                     this._afterShapeChanged();

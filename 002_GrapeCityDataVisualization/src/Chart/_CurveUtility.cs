@@ -3,21 +3,12 @@ using System.Collections.Generic;
 namespace GrapeCity.DataVisualization.Chart
 {
     /// <summary>
-    /// Cubic Bezier helpers for one coordinate of a curve: the coordinate at a parameter t, and the
-    /// parameters t in [0, 1] at which the coordinate takes a given value.
+    /// Cubic Bezier helper for one coordinate of a curve: the parameters t in [0, 1] at which the
+    /// coordinate takes a given value (the coordinate at a parameter is _CurveLerp._cubicBezier).
     /// </summary>
     public static class _CurveUtility
     {
         private const double _epsilon = 1e-8;
-
-        /// <summary>
-        /// Coordinate of the cubic Bezier with control values p0..p3 at parameter t.
-        /// </summary>
-        public static double _cubicAt(double p0, double p1, double p2, double p3, double t)
-        {
-            var mt = 1 - t;
-            return mt * mt * (mt * p0 + 3 * t * p1) + t * t * (t * p3 + 3 * mt * p2);
-        }
 
         /// <summary>
         /// Adds to roots each parameter t in [0, 1] where the cubic Bezier with control values p0..p3

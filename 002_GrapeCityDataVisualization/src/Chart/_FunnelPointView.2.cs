@@ -355,17 +355,17 @@ namespace GrapeCity.DataVisualization.Chart
                 IFunnelCartesianPointAnimationViewCache cache = to as IFunnelCartesianPointAnimationViewCache;
                 if (!this._getSwapAxes())
                 {
-                    this._topLeft.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().y, cache._getTopLeft().y, scale);
-                    this._topRight.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().y, cache._getTopRight().y, scale);
-                    this._neckRight.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().y, cache._getNeckRight().y, scale);
-                    this._neckLeft.y = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().y, cache._getNeckLeft().y, scale);
+                    this._topLeft.y = InterpolationHelper.InterpolateValue(cache._getBottomLeft().y, cache._getTopLeft().y, scale);
+                    this._topRight.y = InterpolationHelper.InterpolateValue(cache._getBottomRight().y, cache._getTopRight().y, scale);
+                    this._neckRight.y = InterpolationHelper.InterpolateValue(cache._getBottomRight().y, cache._getNeckRight().y, scale);
+                    this._neckLeft.y = InterpolationHelper.InterpolateValue(cache._getBottomLeft().y, cache._getNeckLeft().y, scale);
                 }
                 else
                 {
-                    this._topLeft.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().x, cache._getTopLeft().x, scale);
-                    this._neckLeft.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomLeft().x, cache._getNeckLeft().x, scale);
-                    this._topRight.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().x, cache._getTopRight().x, scale);
-                    this._neckRight.x = _AnimationInterpolationUtility._interpolateValue(cache._getBottomRight().x, cache._getNeckRight().x, scale);
+                    this._topLeft.x = InterpolationHelper.InterpolateValue(cache._getBottomLeft().x, cache._getTopLeft().x, scale);
+                    this._neckLeft.x = InterpolationHelper.InterpolateValue(cache._getBottomLeft().x, cache._getNeckLeft().x, scale);
+                    this._topRight.x = InterpolationHelper.InterpolateValue(cache._getBottomRight().x, cache._getTopRight().x, scale);
+                    this._neckRight.x = InterpolationHelper.InterpolateValue(cache._getBottomRight().x, cache._getNeckRight().x, scale);
                 }
                 this._afterShapeChanged();
                 return;
@@ -378,12 +378,12 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var currentCache = from as IFunnelCartesianPointAnimationViewCache;
                 var nextCache = to as IFunnelCartesianPointAnimationViewCache;
-                this._topLeft = _AnimationInterpolationUtility._interpolatePoint(currentCache._getTopLeft(), nextCache._getTopLeft(), scale);
-                this._topRight = _AnimationInterpolationUtility._interpolatePoint(currentCache._getTopRight(), nextCache._getTopRight(), scale);
-                this._neckRight = _AnimationInterpolationUtility._interpolatePoint(currentCache._getNeckRight(), nextCache._getNeckRight(), scale);
-                this._neckLeft = _AnimationInterpolationUtility._interpolatePoint(currentCache._getNeckLeft(), nextCache._getNeckLeft(), scale);
-                this._bottomRight = _AnimationInterpolationUtility._interpolatePoint(currentCache._getBottomRight(), nextCache._getBottomRight(), scale);
-                this._bottomLeft = _AnimationInterpolationUtility._interpolatePoint(currentCache._getBottomLeft(), nextCache._getBottomLeft(), scale);
+                this._topLeft = InterpolationHelper.InterpolatePoint(currentCache._getTopLeft(), nextCache._getTopLeft(), scale);
+                this._topRight = InterpolationHelper.InterpolatePoint(currentCache._getTopRight(), nextCache._getTopRight(), scale);
+                this._neckRight = InterpolationHelper.InterpolatePoint(currentCache._getNeckRight(), nextCache._getNeckRight(), scale);
+                this._neckLeft = InterpolationHelper.InterpolatePoint(currentCache._getNeckLeft(), nextCache._getNeckLeft(), scale);
+                this._bottomRight = InterpolationHelper.InterpolatePoint(currentCache._getBottomRight(), nextCache._getBottomRight(), scale);
+                this._bottomLeft = InterpolationHelper.InterpolatePoint(currentCache._getBottomLeft(), nextCache._getBottomLeft(), scale);
                 this._afterShapeChanged();
                 return;
             }

@@ -142,21 +142,21 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (fromCache._getHighLowStart() != null && fromCache._getHighLowEnd() != null && toCache._getHighLowStart() != null && toCache._getHighLowEnd() != null)
                 {
-                    this.__highLowStart = _AnimationInterpolationUtility._interpolatePoint(fromCache._getHighLowStart(), toCache._getHighLowStart(), scale);
-                    this.__highLowEnd = _AnimationInterpolationUtility._interpolatePoint(fromCache._getHighLowEnd(), toCache._getHighLowEnd(), scale);
+                    this.__highLowStart = InterpolationHelper.InterpolatePoint(fromCache._getHighLowStart(), toCache._getHighLowStart(), scale);
+                    this.__highLowEnd = InterpolationHelper.InterpolatePoint(fromCache._getHighLowEnd(), toCache._getHighLowEnd(), scale);
                 }
 
 
                 if (fromCache._getOpenStart() != null && fromCache._getOpenEnd() != null && toCache._getOpenStart() != null && toCache._getOpenEnd() != null)
                 {
-                    this.__openStart = _AnimationInterpolationUtility._interpolatePoint(fromCache._getOpenStart(), toCache._getOpenStart(), scale);
-                    this.__openEnd = _AnimationInterpolationUtility._interpolatePoint(fromCache._getOpenEnd(), toCache._getOpenEnd(), scale);
+                    this.__openStart = InterpolationHelper.InterpolatePoint(fromCache._getOpenStart(), toCache._getOpenStart(), scale);
+                    this.__openEnd = InterpolationHelper.InterpolatePoint(fromCache._getOpenEnd(), toCache._getOpenEnd(), scale);
                 }
 
                 if (fromCache._getCloseStart() != null && fromCache._getCloseEnd() != null && toCache._getCloseStart() != null && toCache._getCloseEnd() != null)
                 {
-                    this.__closeStart = _AnimationInterpolationUtility._interpolatePoint(fromCache._getCloseStart(), toCache._getCloseStart(), scale);
-                    this.__closeEnd = _AnimationInterpolationUtility._interpolatePoint(fromCache._getCloseEnd(), toCache._getCloseEnd(), scale);
+                    this.__closeStart = InterpolationHelper.InterpolatePoint(fromCache._getCloseStart(), toCache._getCloseStart(), scale);
+                    this.__closeEnd = InterpolationHelper.InterpolatePoint(fromCache._getCloseEnd(), toCache._getCloseEnd(), scale);
                 }
                 _afterShapeChanged();
             }

@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IPoint lerpPoint(IPoint from, IPoint to, double t)
         {
-            return DrawingFactory.buildPoint(_AnimationInterpolationUtility._interpolateValue(from.x, to.x, t), _AnimationInterpolationUtility._interpolateValue(from.y, to.y, t));
+            return DrawingFactory.buildPoint(InterpolationHelper.InterpolateValue(from.x, to.x, t), InterpolationHelper.InterpolateValue(from.y, to.y, t));
         }
 
         public bool equalsWith(ITransformInfo other)

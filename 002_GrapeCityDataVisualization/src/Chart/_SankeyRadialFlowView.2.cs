@@ -329,7 +329,7 @@ namespace GrapeCity.DataVisualization.Chart
             _CurveUtility._cubicRootAt(y1, cy1, cy2, y2, y, intersectionTs);
 
             return intersectionTs
-                .map<double, double>(t => _CurveUtility._cubicAt(x1, cx1, cx2, x2, t))
+                .map<double, double>(t => _CurveLerp._cubicBezier(x1, cx1, cx2, x2, t))
                 .filter(x0 => x0 > x)
                 .Count;
         }
