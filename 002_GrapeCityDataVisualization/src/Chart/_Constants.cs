@@ -4,6 +4,8 @@ namespace GrapeCity.DataVisualization.Chart
   {
     public const double Precision = 0.01;
 
+    public const string WATERFALL_CONNECTOR_LINE_TYPE_1 = "waterfallConnectorLine";
+
     public const double LabelPadding = 2;
 
     public const double TooltipThreshold = 15;

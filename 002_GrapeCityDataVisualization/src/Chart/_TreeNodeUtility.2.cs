@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 namespace GrapeCity.DataVisualization.Chart {
 	public class _TreeNodeUtility {
 		public static void _traverseDFS<T>(List<T> nodes,_TreeNodeTraverseCallback<T>
-		callback,int level=0)where T:ITreeNode<T> {
+		callback,int level=0)where T:class,ITreeNode<T> {
 			foreach (var node in nodes) {
 				callback.Invoke(node,level);
 				_traverseDFS<T>(node._getChildren(),callback,level+1);
@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		}
 
 		public static void _traverseBFS<T>(List<T> nodes,_TreeNodeTraverseCallback<T>
-		callback)where T:ITreeNode<T> {
+		callback)where T:class,ITreeNode<T> {
 			var queue=new List<T>();
 			foreach (var node in nodes) {
 				queue.push(node);
@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		}
 
 		public static void _traverseGrouping<N,T>(List<T> groups,N node,int level,_TreeNodeGroupingTraverseCallback<N,T>
-		callback)where T:ITreeNode<T> {
+		callback)where T:class,ITreeNode<T> {
 			foreach (var group in groups) {
 				var itemNode=callback.Invoke(node,group,level);
 				_traverseGrouping<N,T>(group._getChildren(),itemNode,level+1,callback);
@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		}
 
 		public static T _find<T>(List<T> nodes,_TreeNodePredicateCallback<T>
-		callback,int level=0)where T:ITreeNode<T> {
+		callback,int level=0)where T:class,ITreeNode<T> {
 			foreach (var node in nodes) {
 				if (callback.Invoke(node,level)) {
 					return node;

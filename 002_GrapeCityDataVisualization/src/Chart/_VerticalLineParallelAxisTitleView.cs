@@ -25,11 +25,11 @@ namespace GrapeCity.DataVisualization.Chart
             var size = _textView()._getMeasureInfo()._size;
             // Text wider or taller than its box by more than the limit is clipped to the box;
             // otherwise the base clipping applies.
-            if (size.width - rect.width > dp.d(61))
+            if (size.width - rect.width > _OuterChartElementConstants._titelOverLimited)
             {
                 return RegionBuilder.defaultRegionBuilder.buildRectangleRegion(rect.left, rect.top, rect.width, rect.height);
             }
-            if(size.height - rect.height > dp.d(61))
+            if(size.height - rect.height > _OuterChartElementConstants._titelOverLimited)
             {
                 return RegionBuilder.defaultRegionBuilder.buildRectangleRegion(rect.left, rect.top, rect.width, rect.height);
             }

@@ -4,20 +4,19 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using static GrapeCity.DataVisualization.Chart._Constants;
-using dt = global::dq;
 
 namespace GrapeCity.DataVisualization.Options
 {
     public class _JsonObjectTransformOptionConverter : _BaseJsonObjectConverter<ITransformOption>
     {
-        private static readonly string s_propertyName_type = dt.j("", 59483);
-        private static readonly string s_propertyName_measures = dt.j("", 62553);
-        private static readonly string s_propertyName_expression = dt.j("", 57957);
-        private static readonly string s_propertyName_as = dt.j("", 59105);
-        private static readonly string s_propertyName_unpivot = dt.j("", 63580);
-        private static readonly string s_propertyName_groupBy = dt.j("", 61881);
-        private static readonly string s_propertyName_group = dt.j("", 58452);
-        private static readonly string s_propertyName_start = dt.j("", 62308);
+        private static readonly string s_propertyName_type = "type";
+        private static readonly string s_propertyName_measures = "aggregate";
+        private static readonly string s_propertyName_expression = "calculate";
+        private static readonly string s_propertyName_as = "outputAs";
+        private static readonly string s_propertyName_unpivot = "category";
+        private static readonly string s_propertyName_groupBy = "valueFieldAs";
+        private static readonly string s_propertyName_group = "field";
+        private static readonly string s_propertyName_start = "bin";
 
         public _JsonObjectTransformOptionConverter(bool strictMode) : base(strictMode) { }
 
@@ -148,7 +147,7 @@ namespace GrapeCity.DataVisualization.Options
 
     public class _JsonObjectValueEncodingOptionConverter : _BaseJsonObjectConverter<IValueEncodingOption>
     {
-        private static readonly string s_propertyName_value = dt.j("", 59939);
+        private static readonly string s_propertyName_value = "field";
 
         public _JsonObjectValueEncodingOptionConverter(bool strictMode) : base(strictMode) { }
 

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.Chart;
 using System.Text.Json;
-using dt = global::dq;
 
 namespace GrapeCity.DataVisualization.Options
 {
@@ -30,7 +29,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public _WaterfallConnectLineOverlayOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
         {
-            __type = dt.j("", 62645);
+            __type = _Constants.WATERFALL_CONNECTOR_LINE_TYPE_1;
             connectorLineStyle = null;
             if (option != null)
             {
