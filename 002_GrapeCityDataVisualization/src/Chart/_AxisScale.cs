@@ -310,8 +310,8 @@ namespace GrapeCity.DataVisualization.Chart
             this._range = new List<double>();
             this._origin = 0;
             this._reversed = false;
-            this._majorUnit = 0;
-            this._minorUnit = 0;
+            this._majorUnit = double.NaN;
+            this._minorUnit = double.NaN;
             this.___majorTickValueModels = new List<ITickValueModel>();
             this._isDirty = false;
             this._majorTicks = new List<double>();

@@ -637,6 +637,13 @@ namespace GrapeCity.DataVisualization.Chart
             var axisScalePolicy = this._getAxisScalePolicy();
             IAxisScale axisScale = this._getAxisScaleBuilder(this._getScaleType()).build(this._definition._option, this, axisScalePolicy, (IAxisScale s) => { this._onDataTicksChange(s); });
             this._adjustAxisScale(axisScale, this._getScaleType(), this._definition._option);
+            // the scale spans the data of the axis's dimensions and the overlays applied to it
+            var dataDomain = this._axisDataModel._getDomain();
+            var overlayDomain = this._axisDataModel._getOverlayDomain();
+            double? min = dataDomain._min, max = dataDomain._max;
+            if (overlayDomain._min != null && !(min <= overlayDomain._min)) min = overlayDomain._min;
+            if (overlayDomain._max != null && !(max >= overlayDomain._max)) max = overlayDomain._max;
+            axisScale._setDomain(new List<double?> { min, max });
             this._updateScale(axisScale);
             this._scaleModel._scale = axisScale;
             return axisScale;

@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.TypeScript
     {
         public static bool isArray(object obj)
         {
-            return obj != null && obj.GetType().Name == typeof(Array).Name;
+            return obj is System.Collections.IList;
         }
     }
 }

@@ -173,7 +173,7 @@ namespace GrapeCity.DataVisualization.TypeScript
 				return "boolean";
 			}
 
-			return "undefined";
+			return "object";
 			}
 	}
 }
