@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart {
-	abstract public class _BaseDataLabelContainerView<TOwnerView,TOption,TDefinition, TLabelView>:_BaseView<TOwnerView>, IDataLabelContainerView, IWithOption<TOption> where TOwnerView:class,IPlotView where TOption:class,IDataLabelOption where TDefinition:class,IDataLabelDefinition,IWithOption<TOption> where TLabelView:class,IOverlapLabelView,IViewWithHitTest {
+	abstract public class _BaseDataLabelContainerView<TOwnerView,TOption,TDefinition, TLabelView>:_BaseView<TOwnerView>, IDataLabelContainerView, IWithOption<TOption>, IBoxBounded where TOwnerView:class,IPlotView where TOption:class,IDataLabelOption where TDefinition:class,IDataLabelDefinition,IWithOption<TOption> where TLabelView:class,IOverlapLabelView,IViewWithHitTest {
 		abstract protected List<TLabelView> _createLabelViews();
 
 		abstract protected void _layoutContent(IRender render, IRenderContext context);
@@ -95,10 +95,10 @@ namespace GrapeCity.DataVisualization.Chart {
 			return _Utility._hashCode("去点数据标签:" + scope);
 		}
 		protected virtual ILabelViewOverlapPolicy _createOverlapPolicy(OverlappingLabels overlappingLabels){
-			if (overlappingLabels == OverlappingLabels.HIDE || overlappingLabels == default(OverlappingLabels)){
+			if (overlappingLabels == OverlappingLabels.Hide || overlappingLabels == default(OverlappingLabels)){
 				return new _DataLabelViewHideOverlapPolicy();
 			}
-			else if (overlappingLabels == OverlappingLabels.HIDE_ALL){
+			else if (overlappingLabels == OverlappingLabels.HideAll){
 				return new _DataLabelViewHideAllOverlapPolicy();
 			}
 			return new _LabelViewShowOverlapPolicy();
@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart {
 		}
 
 		public virtual OverlayDisplay _getOverlayDisplay() {
-			return OverlayDisplay.BEHIND;
+			return OverlayDisplay.Front;
 		}
 
 
@@ -134,7 +134,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			var boundingRectangles = new List<IRectangle>();
 			foreach (var labelView in _labelViews){
 				if (labelView._isVisible()){
-					var boxBounded = labelView.queryInterface(_Types.BOX_BOUNDED) as IBoxBounded;
+					var boxBounded = labelView.queryInterface("IBoxBounded") as IBoxBounded;
 					if (boxBounded != null){
 						boundingRectangles.push(boxBounded._getBoundingRectangle());
 					}
@@ -155,7 +155,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
 		public ElementType type {
 			get {
-				return ElementType.DataLabelContainer;
+				return ElementType.DataPointLabel;
 			}
 		}
 		public IViewModel parent {
@@ -166,44 +166,13 @@ namespace GrapeCity.DataVisualization.Chart {
 
 		public override IQueryInterface queryInterface(string name)
 		{
-			if (name == _Types.DATA_LABEL_CONTAINER_VIEW) {
+			if (name == "IDataLabelContainerView") {
 				return this;
 			}
-			else if (name == _Types.BOX_BOUNDED) {
+			else if (name == "IBoxBounded") {
 				return _BoxBounded._pack(this);
 			}
 			return null;
-		}
-	}
-
-	public abstract class _BaseDataPointLabelContainerView<TOwnerView, TOption,TDefinition, TDataLabelView>:_BaseDataLabelContainerView<TOwnerView,TOption,TDefinition, TDataLabelView> where TOwnerView:class,IPlotView where TOption:class,IDataLabelOption where TDefinition:class,IDataLabelDefinition,IWithOption<TOption> where TDataLabelView:class,IDataLabelView {
-		abstract protected TDataLabelView _createDataPointLabelView(IPointView point);
-
-		public _BaseDataPointLabelContainerView(TOwnerView owner, TDefinition definition):base(owner,definition){
-		}
-		protected override List<TDataLabelView> _createLabelViews() {
-			var dataLabelViews = new List<TDataLabelView>();
-			foreach (var point in _owner._filterPointViews()){
-				var dataLabelView = _createDataPointLabelView(point);
-				if (dataLabelView != null){
-					dataLabelViews.push(dataLabelView);
-					point._dataLabelView(dataLabelView);
-				}
-			}
-			return dataLabelViews;
-		}
-		protected override void _layoutContent(IRender render, IRenderContext context){
-			foreach (var labelView in _labelViews){
-				labelView._layoutLabel(render,context);
-			}
-		}
-	}
-
-	public class _DefaultDataPointLabelContainerView<TOwnerView, TOption, TDefinition>:_BaseDataPointLabelContainerView<TOwnerView, TOption, TDefinition, _DefaultDataPointLabelView> where TOwnerView:class,IPlotView where TOption : class, IPlotConfigTextOption where TDefinition:class,IDataLabelDefinition, IWithOption<TOption>{
-		public _DefaultDataPointLabelContainerView(TOwnerView owner, TDefinition definition):base(owner,definition) {
-		}
-		protected override _DefaultDataPointLabelView _createDataPointLabelView(IPointView point){
-			return new _DefaultDataPointLabelView(this, point);
 		}
 	}
 }

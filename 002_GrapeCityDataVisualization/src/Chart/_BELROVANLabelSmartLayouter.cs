@@ -1,4 +1,3 @@
-using GrapeCity.DataVisualization.Layout;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
@@ -50,7 +49,7 @@ namespace GrapeCity.DataVisualization.Chart {
 					this._futureEnter  =  true;
 					var  dvView  =  plotView._getLayoutView()._getPlotAreaView()._getDvView();
 					var  control  =  _DvViewUtility._control(dvView);
-					var  callbacks  =  dvView._getIFrameAnimationCallbacks();
+					var  callbacks  =  di._getAnimationFramesCaller(dvView);
 					// Without frame callbacks or a control there is nothing to schedule on, so the
 					// loop runs straight away.
 					if(callbacks==null||control==null) {
@@ -117,8 +116,8 @@ namespace GrapeCity.DataVisualization.Chart {
 			shapes  =  new List<_RectangleShape>();
 			if(coordinateSystemView is IWithAxisViewTraversal) {
 				(coordinateSystemView as IWithAxisViewTraversal)._traverseAxisView<ITraverseContext>((axis,axisContext)=>{
-					// Only visible axes whose position is not normal can hide labels.
-					if(!axis._isVisible()||axis._position()==GrapeCity.DataVisualization.Options.AxisPosition.normal) {
+					// Only visible axes whose position is not None can hide labels.
+					if(!axis._isVisible()||axis._position()==GrapeCity.DataVisualization.Options.AxisPosition.None) {
 						return;
 					}
 					(axis as IWithLabelViewTraversal)._traverseLabelView<ITraverseContext>((labelView,labelContext)=>{
@@ -142,7 +141,7 @@ namespace GrapeCity.DataVisualization.Chart {
 			// When the option hides connecting lines, a label still gets one if it has moved from
 			// its position captured in _init. This relies on the list's order matching
 			// _labelInitPos.
-			if(this._option.connectingLineType==GrapeCity.DataVisualization.Options.BELROVANConnectingLineType.hide) {
+			if(this._option.connectingLineType==GrapeCity.DataVisualization.Options.ConnectingLineType.Auto) {
 				for(var  i=0;i<xlabel.Count;i+=1) {
 					xlabel[i].label.showConnectingLine  =  false;
 					var  position  =  xlabel[i].position();
@@ -161,11 +160,11 @@ namespace GrapeCity.DataVisualization.Chart {
 			return a.velocity._magnitude()<this._velocityUnLock;
 		}
 		private bool ___whetherMovable(_SmartLabelPack a) {
-			if(a.label.option.position==LabelPosition.inside) {
+			if(a.label.option.position==GrapeCity.DataVisualization.Options.BELROVANPosition.Inside) {
 				return true;
 			}
-			if(a.label.option.xPlacement==LabelXPlacement.inside) {
-				return a.label.option.yPlacement==LabelYPlacement.inside;
+			if(a.label.option.xPlacement==GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Center) {
+				return a.label.option.yPlacement==GrapeCity.DataVisualization.Options.DataLabelAxisPlacement.Center;
 			}
 			return false;
 		}
@@ -196,6 +195,100 @@ namespace GrapeCity.DataVisualization.Chart {
 		}
 		private void ___loop() {
 			this._loop();
+		}
+		/// <summary>
+		/// Runs the layout frame by frame: each movable label is pushed away from the labels and data points it
+		/// overlaps and pulled back toward where it started. When every label has settled (or after a bounded
+		/// number of frames) the connecting lines are updated and the axis-label check is asked for.
+		/// </summary>
+		public void _loop() {
+			while(true) {
+				if(this._step()) {
+					this.___initPointPositon(this._smartLabels);
+					this.___initialize();
+					this._futureEnter  =  false;
+					return;
+				}
+				var  dvView  =  this._plotView._getLayoutView()._getPlotAreaView()._getDvView();
+				var  control  =  _DvViewUtility._control(dvView);
+				var  callbacks  =  di._getAnimationFramesCaller(dvView);
+				if(callbacks!=null&&control!=null) {
+					callbacks.requestAnimationFrame(this,control);
+					return;
+				}
+			}
+		}
+		private const double  _maxFrames  =  300;
+		/// <summary>
+		/// Moves the labels one frame; true when the layout is finished.
+		/// </summary>
+		private bool _step() {
+			if(this._smartLabels==null||this.___whetherVisable()) {
+				return true;
+			}
+			this._totalTime  +=  1;
+			var  settled  =  true;
+			for(var  index=0;index<this._smartLabels.Count;index+=1) {
+				var  pack  =  this._smartLabels[index];
+				if(!pack.visible||!this.___whetherMovable(pack)||pack.shape()==null) {
+					continue;
+				}
+				var  box  =  pack.box();
+				var  centerX  =  box.left+box.width/2.0;
+				var  centerY  =  box.top+box.height/2.0;
+				// Pull back toward the original place.
+				var  position  =  pack.position();
+				var  origin  =  this._labelInitPos[index];
+				double  forceX  =  0;
+				double  forceY  =  0;
+				if(position!=null&&origin!=null) {
+					forceX  =  (origin.x-position.x)*0.05;
+					forceY  =  (origin.y-position.y)*0.05;
+				}
+				// Push away from the other labels it overlaps.
+				for(var  other=0;other<this._smartLabels.Count;other+=1) {
+					var  otherPack  =  this._smartLabels[other];
+					if(other==index||!otherPack.visible||otherPack.shape()==null) {
+						continue;
+					}
+					if(_ShapeUtil._whetherIntersect(otherPack.shape(),pack.shape())) {
+						var  otherBox  =  otherPack.box();
+						this._addRepulsion(centerX,centerY,otherBox.left+otherBox.width/2.0,otherBox.top+otherBox.height/2.0,ref forceX,ref forceY);
+					}
+				}
+				// Push away from the data points it covers.
+				foreach(var  pointShape in this._seriesShapes) {
+					if(_ShapeUtil._whetherIntersect(pointShape,pack.shape())) {
+						var  pointBox  =  (pointShape as _RectangleShape)?.getBoundRectangle();
+						if(pointBox!=null) {
+							this._addRepulsion(centerX,centerY,pointBox.left+pointBox.width/2.0,pointBox.top+pointBox.height/2.0,ref forceX,ref forceY);
+						}
+					}
+				}
+				// Damped motion.
+				var  velocity  =  pack.velocity._add(_Vector2dFactory._buildVector(forceX,forceY))._scalar(0.5);
+				pack.velocity  =  velocity;
+				pack.translate(velocity._x,velocity._y);
+				if(!this.___carryOut(pack)) {
+					settled  =  false;
+				}
+			}
+			foreach(var  pack in this._smartLabels) {
+				pack.update();
+			}
+			return settled||this._totalTime>=_maxFrames;
+		}
+		private void _addRepulsion(double x,double y,double fromX,double fromY,ref double forceX,ref double forceY) {
+			var  dx  =  x-fromX;
+			var  dy  =  y-fromY;
+			var  distance  =  System.Math.Sqrt(dx*dx+dy*dy);
+			if(distance<1e-6) {
+				// Same centre: move up, away from the point below.
+				forceY  -=  1;
+				return;
+			}
+			forceX  +=  dx/distance;
+			forceY  +=  dy/distance;
 		}
 		private double  _velocityUnLock  =  0.2;
 	}

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// <summary>
     /// 标签框元素。
     /// </summary>
-    public abstract class _BaseDataLabelFrame<TShape>:_TemplateAnnotation<TShape>,IDataLabelFrame where TShape : ILabelShapePrototype
+    public abstract class _BaseDataLabelFrame<TShape>:_TemplateAnnotation<TShape>,IDataLabelFrame, IDataLabelModel where TShape : class, ILabelShapePrototype
     {
         private IStyle _style;
         private bool? _overlap = false;
@@ -118,7 +118,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_zLevel != currentZLevel) return null;
             if (_contain(point)) {
-                var result = new HitTestResult(point, this, this, Options.ElementType.dataLabelFrame);
+                var result = new HitTestResult(point, this, this, Options.ElementType.DataPointLabel);
                 if (prediction != null && !(prediction.predicate(result))) return null;
                 return result;
             }
@@ -147,7 +147,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// 类型。
         /// </summary>
         public Options.ElementType type {
-            get { return Options.ElementType.dataLabelFrame; }
+            get { return Options.ElementType.DataPointLabel; }
         }
         /// <summary>
         /// 文本。

@@ -1,5 +1,3 @@
-using GrapeCity.DataVisualization.Chart.Themes;
-using GrapeCity.DataVisualization.Infrastructure;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -17,26 +15,26 @@ namespace GrapeCity.DataVisualization.Chart
             _pointView = ownerView;
 		}
 
-        public double maxWidth => _option.maxWidth ?? 31;
+        public double maxWidth => __option.maxWidth ?? 31;
 
         protected override TextOverflow _textOverflow()
         {
             TextOverflow? textOverflow = this._pointView._getTextOption()?.textStyle?.overflow;
             if (textOverflow == null)
-                textOverflow = this._option.textStyle?.overflow;
+                textOverflow = this.__option.textStyle?.overflow;
             IPlotDefinition plotDefinition = this._pointView._getPlotDefinition();
             if (textOverflow == null)
                 textOverflow = plotDefinition._plotConfigOption.textStyle?.overflow;
             if (textOverflow == null)
                 textOverflow = plotDefinition._getDvConfigOption().textStyle?.overflow;
-            return textOverflow.HasValue ? textOverflow.Value : TextOverflow.None;
+            return textOverflow.HasValue ? textOverflow.Value : TextOverflow.Clip;
         }
 
         protected override HAlign? _textAlignment()
         {
             HAlign? hAlign = this._pointView._getTextOption()?.textStyle?.alignment;
             if (hAlign == null)
-                hAlign = this._option.textStyle?.alignment;
+                hAlign = this.__option.textStyle?.alignment;
             IPlotDefinition plotDefinition = this._pointView._getPlotDefinition();
             if (hAlign == null)
                 hAlign = plotDefinition._plotConfigOption.textStyle?.alignment;
@@ -49,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IStyle _createStyle()
         {
-            IStyle textStyle_overflow = (IStyle)_StyleUtility._buildStyle(new double?(), (IColor)null, new double?(), (IColor)null, new double?(), (IColor)null, new bool?());
+            IStyle textStyle_overflow = (IStyle)_StyleUtility._buildStyle(new double?(), (string)null, new double?(), (string)null, new double?(), (string)null, new bool?());
             _StyleUtility._applyAllStyle(textStyle_overflow, this._getDefaultStyle());
             _OptionUtility._applyTextStyleOption(textStyle_overflow, _pointView._getPlotDefinition()?._getDvConfigOption().textStyle);
             _OptionUtility._applyTextStyleOption(textStyle_overflow, _pointView._getPlotDefinition()?._plotConfigOption.textStyle);
@@ -63,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
             _StyleUtility._applyStroke(textStyle_overflow, this._defaultStrokeColor());
             _OptionUtility._applyLineStyleFromStyleOption(textStyle_overflow, this._pointView._getPlotDefinition()?._getDvConfigOption().style);
             _OptionUtility._applyLineStyleFromStyleOption(textStyle_overflow, this._pointView._getPlotDefinition()?._getPlotAreaOption().style);
-            _OptionUtility._applyLineStyleFromStyleOption(textStyle_overflow, this._option?.style);
+            _OptionUtility._applyLineStyleFromStyleOption(textStyle_overflow, this.__option?.style);
             return textStyle_overflow;
         }
 
@@ -85,11 +83,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             return _StyleUtility._buildTextStyle(null, new FontStyle?(), "Arial", "11pt");
         }
-        public TextPosition _position() => _BaseDataLabelView<TPointView, TOption>._position(this._option.position);
+        public TextPosition _position() => _EnumExtension._toNonNullEnum(this.__option.position, TextPosition.Inside);
 
         public LinePosition _linePosition()
         {
-            return _BaseDataLabelView<TPointView, TOption>._linePosition(new LinePosition?(this._option.linePosition));
+            return _EnumExtension._toNonNullEnum(new LinePosition?(this.__option.linePosition), LinePosition.Auto);
         }
 
         protected override void _drawView(IRender render, IRenderContext context)
@@ -101,17 +99,17 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual void _renderConnectingLine(IRender render, IRenderContext context)
         {
-            var connectingLineStyle = this._option.connectingLineStyle;
+            var connectingLineStyle = this.__option.connectingLineStyle;
             if (connectingLineStyle == null)
                 return;
             if (this.__connectingLine == null)
                 return;
-            render.drawGroup("labelConnectingLine", (string)null, (string)null, new CallbackGroupContentDraw(this.__renderConnectingLine));
+            render.drawGroup("labelConnectingLine", null, null, new CallbackGroupContentDraw(this.__renderConnectingLine));
         }
 
         protected void _applyConnectingLineStyle(IRender render)
         {
-            IStyleOption style1 = this._option.connectingLineStyle;
+            IStyleOption style1 = this.__option.connectingLineStyle;
             if (style1 == null)
                 return;
             IStyle style2 = _StyleUtility._buildStyle();
@@ -129,7 +127,7 @@ namespace GrapeCity.DataVisualization.Chart
             base._layout(render, rectangle, context);
             if(this._startPoint != null && this._endPoint != null)
             {
-                var angle = this._option.angle;
+                var angle = this.__option.angle;
                 if(angle != null)
                 {
                     double angleInRadian = _Utility._degreeToRadian(angle.Value);
@@ -166,7 +164,7 @@ namespace GrapeCity.DataVisualization.Chart
             var style = _StyleUtility._buildStyle();
             style.stroke = this._defaultStrokeColor();
             style.strokeWidth = new double?(0.0);
-            _OptionUtility._applyLineStyleFromStyleOption(style, this._option.connectingLineStyle);
+            _OptionUtility._applyLineStyleFromStyleOption(style, this.__option.connectingLineStyle);
             return style;
         }
         private void __renderConnectingLine(IRender render)

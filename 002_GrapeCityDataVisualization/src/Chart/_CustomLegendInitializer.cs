@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _apply(IPlotAreaView plotAreaView)
         {
-            if (_LegendUtility._isType(this._legend, LegendType.horizontalCenter))
+            if (_LegendUtility._isType(this._legend, LegendType.Color))
             {
                 this.__applyValueColor(plotAreaView);
             }

@@ -201,7 +201,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var deletedStr = temp.pop();
                     if (deletedStr == null)
                     {
-                        throw new RuntimeError(ErrorCode.invalidOperation, i);
+                        throw new RuntimeError(ErrorCode.OperationIsNotPermitted, i);
                     }
                     if (temp.Count == 0)
                     {
@@ -268,6 +268,11 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             return _PluginsFactory._buildStringWrapResult(result, canWrap);
+        }
+
+        public IQueryInterface queryInterface(string name)
+        {
+            return null;
         }
     }
 }

@@ -1,7 +1,6 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
-using static GrapeCity.DataVisualization.TypeScript.DateTimeExtension;
 
 
 namespace GrapeCity.DataVisualization.Chart

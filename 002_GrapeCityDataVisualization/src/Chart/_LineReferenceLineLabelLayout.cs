@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public _LineReferenceLineLabelLayout(IReferenceLineCartesianOverlayItemView referenceLine)
 		{
-			option = referenceLine._cartesianReferenceLineOverlayView()._getReferenceLineOverlayOption().label;
+			option = referenceLine._cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().label;
 			this.item = referenceLine;
 		}
 
@@ -22,10 +22,10 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			IReferenceLineCartesianOverlayItemView item = this.item;
 			IOverlayLabelOption option = this.option;
-			AxisType axisType = item._cartesianReferenceLineOverlayView()._getReferenceLineOverlayOption().axis;
+			AxisType axisType = item._cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().axis;
 			bool swapAxes = item._getCartesianGroupView()._getSwapAxes();
 			_ReferenceLineLabelView labelView = item._labelView();
-			ISize size = labelView._measure(render)._size;
+			ISize size = labelView._measure(render, null)._size;
 			IRectangle rect = DrawingFactory.buildRectangle(0, 0, size.width, size.height);
 			bool isHorizontal = axisType == AxisType.Y;
 			OverlayLabelPosition position = option.position;

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <param name="referenceLine">雷达图的参考线视图</param>
         public _RadialLineReferenceLineLabelLayout(IReferenceLineCartesianOverlayItemView referenceLine)
         {
-            this._labelOption = referenceLine._cartesianReferenceLineOverlayView()._getReferenceLineOverlayOption().label;
+            this._labelOption = referenceLine._cartesianReferenceLineOverlayView()._referenceLineOverlayDefinition()._getReferenceLineOverlayOption().label;
             this._referenceLine = referenceLine;
         }
 

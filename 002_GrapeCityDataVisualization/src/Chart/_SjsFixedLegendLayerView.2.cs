@@ -12,6 +12,17 @@ namespace GrapeCity.DataVisualization.Chart
         private readonly ISjsLegendViewManagerOption _sjsOption;
         private readonly ILegendListView _listView;
 
+        /// <summary>
+        /// The four side builders go to the fixed layer; the last builder, when given, builds the extra
+        /// legend list from the same legend views.
+        /// </summary>
+        public _SjsFixedLegendLayerView(IPlotAreaView plotAreaView, ISjsLegendViewManagerOption option, List<ILegendView> legendViews, ILegendListViewBuilder leftLegendListViewBuilder, ILegendListViewBuilder rightLegendListViewBuilder, ILegendListViewBuilder topLegendListViewBuilder, ILegendListViewBuilder bottomLegendListViewBuilder, ILegendListViewBuilder legendListViewBuilder)
+            : base(plotAreaView, legendViews, leftLegendListViewBuilder, rightLegendListViewBuilder, topLegendListViewBuilder, bottomLegendListViewBuilder)
+        {
+            this._sjsOption = option;
+            this._listView = legendListViewBuilder == null ? null : legendListViewBuilder._buildLegendListView(this, legendViews);
+        }
+
         public  ISjsLegendViewManagerOption _option()
         {
             return this._sjsOption;

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             this.sjsLegendPosition = position;
             // A missing position counts as bottom.
-            var excelPosition = _EnumExtension._toNonNullEnum(option.excelPosition, SjsLegendPosition.bottom);
+            var excelPosition = _EnumExtension._toNonNullEnum(option.excelPosition, SjsLegendPosition.Bottom);
             this.acceptable = position == excelPosition;
 
         }

@@ -1,13 +1,5 @@
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Infrastructure.Models;
-using GrapeCity.DataVisualization.Basic;
-using GrapeCity.DataVisualization.Chart.Components.Base;
-using GrapeCity.DataVisualization.Chart.DataSeries;
-using GrapeCity.DataVisualization.Chart.Axis;
-using GrapeCity.DataVisualization.Components;
-using GrapeCity.DataVisualization.Chart.Components;
 namespace GrapeCity.DataVisualization.Chart
 {
     /// <summary>
@@ -178,13 +170,13 @@ namespace GrapeCity.DataVisualization.Chart
             if (option.width != null && option.height != null) {
                 var size = DrawingFactory.buildSize(0, 0);
 
-                if (option.width.type == GrapeCity.DataVisualization.Chart.Components.Base.MetricsType.Star) {
+                if (option.width.type == ValueOptionType.Star) {
                     size.width  = plotAreaSize.width * option.width.value;
                 }
                 else {
                     size.width  = option.width.value;
                 }
-                if (option.height.type == GrapeCity.DataVisualization.Chart.Components.Base.MetricsType.Star) {
+                if (option.height.type == ValueOptionType.Star) {
                     size.height  = plotAreaSize.height * option.height.value;
                 }
                 else {

@@ -1,11 +1,5 @@
-using GrapeCity.DataVisualization.Infrastructure.Models;
-using GrapeCity.DataVisualization.Basic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Infrastructure;
-using GrapeCity.DataVisualization.Chart.Components;
-using GrapeCity.DataVisualization.Chart.Components.Base;
-using GrapeCity.DataVisualization.Components;
 namespace GrapeCity.DataVisualization.Chart
 {
     public class _SjsLegendItemView : _LegendItemView
