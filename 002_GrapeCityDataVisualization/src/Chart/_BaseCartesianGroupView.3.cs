@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public _BaseCartesianGroupView(TOwnerView ownerView, TData data) : base(ownerView) => _data = data;
 
-        public TDefinition _getDefinition() => ((TDefinition)_owner._getDefinition());
+        public TDefinition _getDefinition() => ((IWithDefinition<TDefinition>)_owner)._getDefinition();
 
         public int _getPointViewCount()
         {
@@ -81,8 +81,8 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var x = _Utility._find(axisOptions, a => a.type == AxisType.X);
                 var y = _Utility._find(axisOptions, a => a.type == AxisType.Y);
-                if (x == null) throw new RuntimeError(ErrorCode.CartesianSeriesView_AttachAxis_Failed);
-                if (y == null) throw new RuntimeError(ErrorCode.CartesianSeriesView_AttachAxis_Failed);
+                if (x == null) throw new RuntimeError(ErrorCode.Argument_ValueCannotNull);
+                if (y == null) throw new RuntimeError(ErrorCode.Argument_ValueCannotNull);
 
                 var td = _getDefinition();
                 var mirrorData = _data as ICartesianMirrorGroupData;
@@ -92,17 +92,17 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (axisViewX != null)
                 {
-                    if (axisViewX._getDefinition()._orientation == ViewsDirection.Horizontal)
+                    if (axisViewX._getDefinition()._orientation == Orientation.Horizontal)
                         ___horizontalAxisView = axisViewX;
-                    else if (axisViewX._getDefinition()._orientation == ViewsDirection.Vertical)
+                    else if (axisViewX._getDefinition()._orientation == Orientation.Vertical)
                         ___verticalAxisView = axisViewX;
                 }
 
                 if (axisViewY != null)
                 {
-                    if (axisViewY._getDefinition()._orientation == ViewsDirection.Horizontal)
+                    if (axisViewY._getDefinition()._orientation == Orientation.Horizontal)
                         ___horizontalAxisView = axisViewY;
-                    else if (axisViewY._getDefinition()._orientation == ViewsDirection.Vertical)
+                    else if (axisViewY._getDefinition()._orientation == Orientation.Vertical)
                         ___verticalAxisView = axisViewY;
                 }
 
@@ -167,7 +167,7 @@ namespace GrapeCity.DataVisualization.Chart
             if ((axisScale is ILinearAxisScale) || (axisScale is ILogAxisScale))
             {
                 var value = pointView._getXValue();
-                if (Functions.TypeOf(value) == TypeNames.String)
+                if (Functions.TypeOf(value) == "number")
                     return (double?)value;
             }
             else if (axisScale is ITimeAxisScale)
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart
                     radialAxisX._innerRadius = _owner._innerRadius();
                     radialAxisY._innerRadius = _owner._innerRadius();
                     break;
-                case AxisMode.Polar:
+                case AxisMode.Polygonal:
                     var polarAxisX = (IRadialAxisView)xAxisView;
                     polarAxisX._setStartAngleDegree(_owner._startAngle());
                     polarAxisX._sweep = _owner._sweep() * Math.PI / 180;
@@ -326,7 +326,7 @@ namespace GrapeCity.DataVisualization.Chart
             var y = _Utility._toNonNullNumber(yValue, 0);
             if (swapAxes)
                 (x, y) = (y, x);
-            if (_getAxisMode() == AxisMode.Polar || _getAxisMode() == AxisMode.Radial)
+            if (_getAxisMode() == AxisMode.Polygonal || _getAxisMode() == AxisMode.Radial)
             {
                 var xxx = Math.cos(y) * x + _cx();
                 var yyy = Math.sin(y) * x + _cy();

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GrapeCity.DataPlugin;
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Common;
 using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
@@ -59,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 		}
 
-		public override ElementType type => ElementType.referenceLineOverlayItem;
+		public override ElementType type => ElementType.ReferenceLineOverlayItem;
 
 		public _CartesianOverlayDataSlice _slice()
 		{
@@ -284,7 +282,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (_ShapeUtil._shapeStrokeContainsPoint(this.___shape, point) == true)
 			{
-				IHitTestResult result = new HitTestResult(point, this, this, ElementType.referenceLineOverlayItem, null);
+				IHitTestResult result = new HitTestResult(point, this, this, ElementType.ReferenceLineOverlayItem, null);
 				if ((prediction == null) == false)
 				{
 					if ((prediction == null || prediction.predicate(result) == false) == true)
@@ -309,7 +307,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public string _getDefaultFormat(ISyntaxExpression syntaxExpression)
 		{
-			return this.stringFormatting.defaultFormat(DataType.number, false);
+			return this.stringFormatting.defaultFormat(DataType.Number, false);
 		}
 
 		public string _getDefaultFormatType()
@@ -329,10 +327,10 @@ namespace GrapeCity.DataVisualization.Chart
 				IEncodingDefinition d = null;
 				switch (b)
 				{
-					case AxisType.xAxis:
+					case AxisType.X:
 						d = c._xEncodingDefinition();
 						break;
-					case AxisType.yAxis:
+					case AxisType.Y:
 						d = c._yValueDefinition();
 						break;
 				}

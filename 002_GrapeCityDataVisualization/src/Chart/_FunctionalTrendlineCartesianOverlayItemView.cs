@@ -153,7 +153,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (function is _Logarithmic || function is _Power)
             {
                 var pointReportAccuracy = 53;
-                x= TypeScript.Math.ToFixed(x, pointReportAccuracy);
+                x= _Utility._toFixed(x, pointReportAccuracy, true);
             }
             var y = function.y(x);
             if (!y.HasValue)
@@ -272,7 +272,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (_ShapeUtil._shapeStrokeContainsPoint(this._linePolyline, point))
                 {
-                    var hitInfo = new HitTestResult(point, this, this, Options.ElementType.overlayLine, null);
+                    var hitInfo = new HitTestResult(point, this, this, Options.ElementType.Overlay, null);
 
                     // A null prediction accepts every hit. A rejected hit returns null rather than
                     // trying anything else.

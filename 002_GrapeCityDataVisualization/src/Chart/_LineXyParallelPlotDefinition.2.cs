@@ -6,8 +6,10 @@ namespace GrapeCity.DataVisualization.Chart
 	public class _LineXyParallelPlotDefinition<TOwner>
 		: _BaseParallelPlotDefinition<TOwner>,
 		ILineParallelPlotDefinition
-		where TOwner : ILayoutDefinition
+		where TOwner : class, ILayoutDefinition
 	{
+		private readonly ICurveSegmentStylePolicy _curveSegmentStylePolicy;
+
 		public _LineXyParallelPlotDefinition(
 			TOwner layoutDefinition,
 			IDataSchema schema,
@@ -16,6 +18,12 @@ namespace GrapeCity.DataVisualization.Chart
 			ILegendSymbolViewBuilder legendSymbolViewBuilder)
 			: base(layoutDefinition, schema, option, coordianteSystemType, legendSymbolViewBuilder, new _ParallelLegendAdopter())
 		{
+			_curveSegmentStylePolicy = new _LineCurveSegmentStylePolicy();
+		}
+
+		public override ICurveSegmentStylePolicy _getCurveSegmentStylePolicy()
+		{
+			return _curveSegmentStylePolicy;
 		}
 
 		protected override IParallelEncodingsDefinition _createEmptyEncodingsDefinition()

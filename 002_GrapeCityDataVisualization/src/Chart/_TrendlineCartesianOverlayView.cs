@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GrapeCity.DataVisualization.Interop;
-using GrapeCity.DataVisualization.Mathematics;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 
@@ -12,9 +10,14 @@ namespace GrapeCity.DataVisualization.Chart
         {
         }
 
+        public ITrendlineDefinition _trendlineOverlayDefinition()
+        {
+            return this._definition;
+        }
+
         private bool _isSummaryDetailLevel()
         {
-            return this._getOption().detailLevel == OverlayDetailLevel.ValuesSummary;
+            return this._getOption().detailLevel == DetailLevel.Group;
         }
 
         protected override IStyle _createDefaultStyle()
@@ -91,7 +94,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (str != null)
             {
-                lines = StringExtension.split(str, (TypeScript.RegExp.newRegExp(@"\n")));
+                lines = StringExtension.split(str, (new TypeScript.RegExp(@"\n")));
                 for (var i = 0; i < lines.Count; i++)
                 {
                     var items = _StringObject._parse(lines[i]);
