@@ -17,9 +17,8 @@ namespace GrapeCity.DataVisualization.Chart
             IParallelPointView[] array = _getParallelPointViews();
             if (array.Length != 0)
             {
-                for (int i = ds.a(0); i < array.Length; i++)
+                foreach (var parallelPointView in array)
                 {
-                    IParallelPointView parallelPointView = array[i];
                     IPoint point = parallelPointView._getLocation();
                     if (point != null)
                     {
@@ -35,15 +34,15 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 GrapeCity.DataVisualization.TypeScript.ArrayExtension.push(xValues, new double[]
                 {
-                    GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(xValues, ds.a(0))
+                    GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(xValues, 0)
                 });
                 GrapeCity.DataVisualization.TypeScript.ArrayExtension.push(yValues, new double[]
                 {
-                    GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(yValues, ds.a(0))
+                    GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(yValues, 0)
                 });
             }
 
-            if (xValues.Count > ds.a(0) && yValues.Count > ds.a(0))
+            if (xValues.Count > 0 && yValues.Count > 0)
             {
                 _shape = new _PolygonGraphicsShape(xValues, yValues, this.buildStyle(), null, null);
             }
@@ -86,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             System.Nullable<double> none = default(System.Nullable<double>);
             IStyle style = _StyleUtility._buildStyle(none, null, none, null, none, null, default(System.Nullable<bool>));
-            style.strokeWidth = new System.Nullable<double>(ds.d(0));
+            style.strokeWidth = 0;
             _applyColor(style);
             _applyDataPointStyle(style);
             return style;

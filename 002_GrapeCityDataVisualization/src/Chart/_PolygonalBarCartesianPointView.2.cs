@@ -22,17 +22,17 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// barWidth is ignored here; the extent comes from width times dp.d(27), so min and max
+        /// barWidth is ignored here; the extent comes from width times 0.5, so min and max
         /// stay mirror images around xValue + xOffset.
         /// </summary>
         protected override double _getMinXValue(double xValue, double xOffset, double width, double barWidth)
         {
-            return xValue + xOffset - width * dp.d(27);
+            return xValue + xOffset - width * 0.5;
         }
 
         protected override double _getMaxXValue(double xValue, double xOffset, double width, double barWidth)
         {
-            return xValue + xOffset + width * dp.d(27);
+            return xValue + xOffset + width * 0.5;
         }
 
         public override IDataLabelView _createDataLabelView(da::IPlotConfigTextOption option)
