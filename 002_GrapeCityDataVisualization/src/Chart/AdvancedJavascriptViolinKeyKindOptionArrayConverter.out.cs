@@ -107,3 +107,88 @@ namespace GrapeCity.DataVisualization.Chart
     	public IJsonSchemaDescription _getJsonSchemaDescription() => new _JsonSchemaStringPatternDescription(dt.j("", 62598));
     }
 }
+
+namespace GrapeCity.DataVisualization.Chart
+{
+    public class _MatrixTransformInfo : IMatrixTransformInfo
+	{
+		private double _rotation;
+		private double _skewX;
+		private double _skewY;
+		private double _scaleX = ds.d(1);
+		private double _scaleY = ds.d(1);
+
+		public _MatrixTransformInfo() { }
+
+		public virtual void init()
+		{
+			_rotation = ds.d(0);
+			_skewX = ds.d(0);
+			_skewY = ds.d(0);
+			_scaleX = ds.d(1);
+			_scaleY = ds.d(1);
+		}
+
+		public virtual void assign(ITransformInfo info)
+		{
+			IMatrixTransformInfo source = (object)info as IMatrixTransformInfo;
+			_rotation = source._getRotation();
+			_scaleX = source._getScaleX();
+			_scaleY = source._getScaleY();
+			_skewX = source._getSkewX();
+			_skewY = source._getSkewY();
+		}
+
+		public virtual void lerp(ITransformInfo start, ITransformInfo end, double t)
+		{
+			IMatrixTransformInfo from = (object)start as IMatrixTransformInfo;
+			IMatrixTransformInfo to = (object)end as IMatrixTransformInfo;
+			_rotation = Utils.lerp(from._getRotation(), to._getRotation(), t);
+			_scaleX = Utils.lerp(from._getScaleX(), to._getScaleX(), t);
+			_scaleY = Utils.lerp(from._getScaleY(), to._getScaleY(), t);
+			_skewX = Utils.lerp(from._getSkewX(), to._getSkewX(), t);
+			_skewY = Utils.lerp(from._getSkewY(), to._getSkewY(), t);
+		}
+
+		public virtual bool equalsWith(ITransformInfo other)
+		{
+			if (other is IMatrixTransformInfo)
+			{
+				IMatrixTransformInfo matrixInfo = (object)other as IMatrixTransformInfo;
+				if (_rotation == matrixInfo._getRotation()
+					&& _skewX == matrixInfo._getSkewX()
+					&& _skewY == matrixInfo._getSkewY()
+					&& _scaleX == matrixInfo._getScaleX()
+					&& _scaleY == matrixInfo._getScaleY())
+				{
+					return ds.@a(1) != 0;
+				}
+			}
+			return ds.@a(0) != 0;
+		}
+
+		public double _getRotation() => _rotation;
+
+		public void _setRotation(double value) => _rotation = value;
+
+		public double _getScaleX() => _scaleX;
+
+		public void _setScaleX(double value) => _scaleX = value;
+
+		public double _getScaleY() => _scaleY;
+
+		public void _setScaleY(double value) => _scaleY = value;
+
+		public double _getSkewX() => _skewX;
+
+		public double _getSkewY() => _skewY;
+
+		public virtual ITransformInfo clone()
+		{
+			_MatrixTransformInfo copy = new _MatrixTransformInfo();
+			copy.assign(this);
+
+			return copy;
+		}
+    }
+}

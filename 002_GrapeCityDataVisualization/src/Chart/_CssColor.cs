@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public _CssColor(string color)
         {
-            type = ColorType.Css;
+            type = ColorType.CssColor;
             if (color != null)
             {
                 this.color = color;

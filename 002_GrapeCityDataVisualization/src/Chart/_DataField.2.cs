@@ -24,11 +24,34 @@ namespace GrapeCity.DataVisualization.Chart {
             _dataSource = dataSource;
         }
 
+        public _BaseDataField(string name, string dataSource)
+        {
+            _name = name;
+            _dataSource = dataSource;
+        }
+
         //[IDataField]
         //_type
         public DataType _type() {
             return _type22;
         }
+
+        public virtual string _getName()
+        {
+            return _name;
+        }
+
+        public virtual string _getEncodingName()
+        {
+            return _name;
+        }
+
+        public virtual string _getDisplayName()
+        {
+            return _name;
+        }
+
+        public abstract string _getDataType();
 
         //[IEquatable<IDataField>]
         //equalsWith
@@ -37,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 return true;
             } else if (!(other != null)) {
                 return false;
-            } else if (other._type() == _type()) {
+            } else if (other is _BaseDataField && (other as _BaseDataField)._type() == _type()) {
                 return _name == other._name;
             } else {
                 return false;
@@ -52,6 +75,11 @@ namespace GrapeCity.DataVisualization.Chart {
             string name,
             string dataSource
         ): base(name, DataType.Boolean, dataSource) {
+        }
+
+        public override string _getDataType()
+        {
+            return "boolean";
         }
     }
 
@@ -72,6 +100,11 @@ namespace GrapeCity.DataVisualization.Chart {
         ): base(name, DataType.Date, dataSource) {
             _dateParser33 = dateParser;
         }
+
+        public override string _getDataType()
+        {
+            return "date";
+        }
     }
 
     //NullDataField
@@ -80,7 +113,12 @@ namespace GrapeCity.DataVisualization.Chart {
         public _NullDataField(
             string name,
             string dataSource
-        ): base(name, DataType.Null, dataSource) {
+        ): base(name, DataType.Unknown, dataSource) {
+        }
+
+        public override string _getDataType()
+        {
+            return "null";
         }
     }
 
@@ -92,6 +130,11 @@ namespace GrapeCity.DataVisualization.Chart {
             string dataSource
         ): base(name, DataType.Number, dataSource) {
         }
+
+        public override string _getDataType()
+        {
+            return "number";
+        }
     }
 
     //StringDataField
@@ -101,6 +144,11 @@ namespace GrapeCity.DataVisualization.Chart {
             string name,
             string dataSource
         ): base(name, DataType.String, dataSource) {
+        }
+
+        public override string _getDataType()
+        {
+            return "string";
         }
     }
 }

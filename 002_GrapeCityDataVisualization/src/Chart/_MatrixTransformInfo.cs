@@ -25,11 +25,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var info1 = start as IMatrixTransformInfo;
             var info2 = end as IMatrixTransformInfo;
-            this._rotation = GrapeCity.DataVisualization.ArrayUtil.pureLerp(info1._getRotation(), info2._getRotation(), t);
-            this._scaleX = GrapeCity.DataVisualization.ArrayUtil.pureLerp(info1._getScaleX(), info2._getScaleX(), t);
-            this._scaleY = GrapeCity.DataVisualization.ArrayUtil.pureLerp(info1._getScaleY(), info2._getScaleY(), t);
-            this._skewX = GrapeCity.DataVisualization.ArrayUtil.pureLerp(info1._getSkewX(), info2._getSkewX(), t);
-            this._skewY = GrapeCity.DataVisualization.ArrayUtil.pureLerp(info1._getSkewY(), info2._getSkewY(), t);
+            this._rotation = Utils.lerp(info1._getRotation(), info2._getRotation(), t);
+            this._scaleX = Utils.lerp(info1._getScaleX(), info2._getScaleX(), t);
+            this._scaleY = Utils.lerp(info1._getScaleY(), info2._getScaleY(), t);
+            this._skewX = Utils.lerp(info1._getSkewX(), info2._getSkewX(), t);
+            this._skewY = Utils.lerp(info1._getSkewY(), info2._getSkewY(), t);
         }
 
         public virtual bool equalsWith(ITransformInfo other)

@@ -3,7 +3,7 @@ namespace GrapeCity.DataVisualization.Options {
     public _ExcelAxisDataModelArgumentsOption(System.Nullable<System.Text.Json.JsonElement> option = null, System.Nullable<bool> strictMode = null) : base(null, strictMode) {
       this._plots = null;
       if (option != null) {
-        _IOptionMetadata.parseJsonObject(this, option, strictMode);
+        GrapeCity.DataVisualization.Chart.JsonOption.to(this, option, strictMode);
       }
     }
     private System.Collections.Generic.List<string> _plots = null;

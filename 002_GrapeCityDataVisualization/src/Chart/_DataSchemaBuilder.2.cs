@@ -1,61 +1,23 @@
-// Copies kept out of the build, moved unchanged from _Others2.cs: the built copies stand in other files.
+// Plain copy, moved unchanged from _Others2.cs (by way of _Others2.out.cs); the other copy in _DataSchemaBuilder.cs reads hidden constants.
+using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;
 using System;
 using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public class _DataFieldExtension
-    {
-        public static GrapeCity.DataVisualization.Options.DataValueType _toValue(IDataField dataField, object items)
-        {
-            if (items == null)
-            {
-                return null;
-            }
-            GrapeCity.DataVisualization.Options.DataValueType result = null;
-            if (GrapeCity.DataVisualization.TypeScript.Array.isArray(items))
-            {
-                using (List<object>.Enumerator enumerator = GrapeCity.DataVisualization.TypeScript.Extensions.asArray<object>(items).GetEnumerator())
-                {
-                    while (enumerator.MoveNext())
-                    {
-                        GrapeCity.DataVisualization.Options.DataValueType itemValue = _DataSourceUtility._dataValue(enumerator.Current, dataField._getName());
-                        if (itemValue != (GrapeCity.DataVisualization.Options.DataValueType)null)
-                        {
-                            result = itemValue;
-                            break;
-                        }
-                    }
-                }
-            }
-            else
-            {
-                if (GrapeCity.DataVisualization.TypeScript.Functions.TypeOf(items) == "object")
-                {
-                    result = _DataSourceUtility._dataValue(items, dataField._getName());
-                }
-            }
-            if (_DataValueTypeUtility._isString(result))
-            {
-                if (dataField is IDateDataField)
-                {
-                    GrapeCity.DataVisualization.TypeScript.Date date = ((IDateDataField)dataField)._dateParser()._parseDate(_DataValueTypeUtility._toString(result));
-                    if (date != null)
-                    {
-                        return _DataValueTypeUtility._fromDateOrNull(date);
-                    }
-                }
-            }
-            return result;
-        }
-    }
-}
-
-namespace GrapeCity.DataVisualization.Chart
-{
     public class _DataSchemaBuilder
     {
+        public IDataSchema _buildDataSchema(
+            List<object> items,
+            IDataOption dataOption,
+            PluginCollection pluginCollection = null
+        ) {
+            if (dataOption == null) throw new OptionError(ErrorCode.EmptyDataOption, dataOption);
+            var dateStringParser = new _DateStringParser(dataOption.dateFormats, pluginCollection);
+            var fields = _analyseItems(items, dateStringParser, dataOption);
+            return new _DataSchema(fields, dataOption.name);
+        }
         public IDataSchema _buildDataSchema(string dataSourceName, List<object> items, IDateStringParser dateStringParser)
         {
             return new _DataSchema(this._analyseItems(dataSourceName, items, dateStringParser), dataSourceName);
@@ -63,6 +25,10 @@ namespace GrapeCity.DataVisualization.Chart
         public IDataSchema _buildEmptyDataSchema()
         {
             return new _DataSchema(new Dictionary<string, IDataField>(), null);
+        }
+        protected virtual Dictionary<string, IDataField> _analyseItems(List<object> items, IDateStringParser dateStringParser, IDataOption dataOption)
+        {
+            return this._analyseItems(dataOption.name, items, dateStringParser);
         }
         protected virtual Dictionary<string, IDataField> _analyseItems(string dataSourceName, List<object> items, IDateStringParser dateStringParser)
         {

@@ -1,4 +1,4 @@
-// Copies kept out of the build, moved unchanged from _DataSchemaBuilder.cs: the built copies stand in other files.
+// Plain copy, moved unchanged from _DataSchemaBuilder.cs (by way of _DataSchemaBuilder.out.cs); the other copy in _DataSchema.cs reads hidden constants.
 using System.Collections.Generic;
 using GrapeCity.DataVisualization.Options;
 using GrapeCity.DataVisualization.TypeScript;

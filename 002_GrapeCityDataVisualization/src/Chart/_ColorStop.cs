@@ -1,4 +1,4 @@
-// Copies kept out of the build, moved unchanged from GradientColorUtility.cs: the built copies stand in other files.
+// Plain copies, moved unchanged from GradientColorUtility.cs (by way of GradientColorUtility.out.cs); the other copies in _EqualityComparer.cs read hidden constants.
 using GrapeCity.DataVisualization.TypeScript;
 using System.Collections.Generic;
 
