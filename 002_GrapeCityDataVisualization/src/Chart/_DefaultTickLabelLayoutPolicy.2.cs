@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
                 label._setAutoOverflow(axis._autoOverflow);
                 // Only labels that can overflow get a bounded size; the others are measured with
                 // no limit.
-                if ((int)label._textOverflow() != (int)TextOverflowOptions.none)
+                if ((int)label._textOverflow() != (int)TextOverflow.Clip)
                 {
                     // _setAutoOverflow has to be called first, because the overflow size depends
                     // on the mode it sets.
@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart
             double? correctAngle = axis._getCorrectAngle();
             double labelAngle = correctAngle == null ? 0.0 : correctAngle.Value;
             label._setAutoOverflow(axis._autoOverflow);
-            if ((int)label._textOverflow() != (int)TextOverflowOptions.none)
+            if ((int)label._textOverflow() != (int)TextOverflow.Clip)
             {
                 labelSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, suggestedSize, label, labelViews.Count, labelAngle);
             }
@@ -130,7 +130,7 @@ namespace GrapeCity.DataVisualization.Chart
             ISize maxlabelSize = DrawingFactory.buildSize(0 , 0);
             labels.ForEach(label =>
             {
-                if (axis._labels() != AxisPosition.none)
+                if (axis._labels() != AxisPosition.None)
                 {
                     // NOTE:先调_setAutoOverflow再调用_labelsOverflowSize
                     label._setAutoOverflow(axis._autoOverflow);
@@ -155,7 +155,7 @@ namespace GrapeCity.DataVisualization.Chart
             // pass stored on every label.
             labels.ForEach(label =>
             {
-                var labelSize = axis._labels() != AxisPosition.none ? label._textView()._getMeasureInfo()._size : DrawingFactory.buildSize(0, 0);
+                var labelSize = axis._labels() != AxisPosition.None ? label._textView()._getMeasureInfo()._size : DrawingFactory.buildSize(0, 0);
                 var tick = label.tick;
 
                 if (horizontal)
@@ -209,7 +209,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var connectPoint = DrawingFactory.buildPoint(0, pixelValue.Value);
                     if (labelAlignment != null)
                     {
-                        if (labelAlignment.Value == HAlign.left)
+                        if (labelAlignment.Value == HAlign.Left)
                         {
                             connectPoint.x = axisLabelBlock.left;
                             label._setRotatedRectangle(_RectangleShape._fromLeftConnectingPoint(connectPoint.clone(), labelSize, angle));
@@ -217,7 +217,7 @@ namespace GrapeCity.DataVisualization.Chart
                             label._setTextAngle(correctAngle);
                             label._layout(render, this._fromLeftConnectingPoint(connectPoint.clone(), labelSize, correctAngle), context);
                         }
-                        else if (labelAlignment.Value == HAlign.center)
+                        else if (labelAlignment.Value == HAlign.Center)
                         {
                             connectPoint.x = axisLabelBlock.center.x;
                             label._setRotatedRectangle(new _RectangleShape(connectPoint.x, connectPoint.y, labelSize.width, labelSize.height, angle));
@@ -225,7 +225,7 @@ namespace GrapeCity.DataVisualization.Chart
                             label._setTextAngle(correctAngle);
                             label._layout(render, DrawingFactory.buildRectangle(connectPoint.x - labelSize.width / 2, connectPoint.y - labelSize.height / 2, labelSize.width, labelSize.height), context);
                         }
-                        else if (labelAlignment == HAlign.right)
+                        else if (labelAlignment == HAlign.Right)
                         {
                             connectPoint.x = axisLabelBlock.right;
                             label._setRotatedRectangle(_RectangleShape._fromRightConnectingPoint(connectPoint.clone(), labelSize, angle));
@@ -243,7 +243,7 @@ namespace GrapeCity.DataVisualization.Chart
                             // The clipping is cleared first, so a region left from an earlier
                             // layout does not carry over.
                             lineAxisLabel._setClipping(null);
-                            if ((int)label._textOverflow() == (int)TextOverflowOptions.none)
+                            if ((int)label._textOverflow() == (int)TextOverflow.Clip)
                             {
                                 var boundary = (label._getRotatedRectangle() as _RectangleShape).getBoundRectangle();
                                 if (boundary.width > rectangle.width)
@@ -277,23 +277,23 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// Labels placed on both sides are laid out as near.
+        /// Labels placed near are laid out as near, whatever the axis position.
         /// </summary>
         protected bool _isNear(IAxisView axis)
         {
-            if (axis._labels() == AxisPosition.both)
+            if (axis._labels() == AxisPosition.Near)
             {
                 return true;
             }
             else
             {
-                return axis._position() == AxisPosition.near;
+                return axis._position() == AxisPosition.Near;
             }
         }
 
         protected bool _isHorizontal(IAxisView axis)
         {
-            return axis._getDefinition()._orientation == AxisOrientation.horizontal;
+            return axis._getDefinition()._orientation == Orientation.Horizontal;
         }
 
         /// <summary>
@@ -485,11 +485,11 @@ namespace GrapeCity.DataVisualization.Chart
             ISize result = null;
             // The result stays null unless the label wraps and _canLabelWrap accepts the rotated
             // slot size; a null result means the caller applies its own limit or none.
-            if ((int)labelView._textOverflow() != (int)TextOverflowOptions.none)
+            if ((int)labelView._textOverflow() != (int)TextOverflow.Clip)
             {
                 var labelSize = labelView._measure(render, null)._size;
                 var suggestedSize = isHorizontal ? baseSize.clone() : DrawingFactory.buildSize(baseSize.height, baseSize.width);
-                if ((int)labelView._textOverflow() == (int)TextOverflowOptions.wrap)
+                if ((int)labelView._textOverflow() == (int)TextOverflow.Wrap)
                 {
                     result = this._getRotatedLabelSize(axis, suggestedSize, labelSize, labelViewsCount, labelAngle);
                     if (labelView._canLabelWrap(axisLabelLayoutPolicy, render, result))
