@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart {
           resultMax = customMin;
         }
       }
-      else if (customMin == 0) {
+      else if (customMin == 0 && actualMax <= 0) {
         resultMin = -1;
         resultMax = 0;
       }
@@ -144,7 +144,7 @@ namespace GrapeCity.DataVisualization.Chart {
           resultMax = 0;
         }
       }
-      else if (customMax == 0) {
+      else if (customMax == 0 && actualMin >= 0) {
         resultMin = -1;
         resultMax = 0;
       }
@@ -192,8 +192,8 @@ namespace GrapeCity.DataVisualization.Chart {
     }
 
     /** @ignore */
-    public virtual IDataDomain calculateMinMax(double? min, double? max) {
-      return new _DataDomain(min, max);
+    public virtual IDataDomain calculateMinMax(double? min, double? max, double? customMin = default, double? customMax = default, bool useActualMin = false, bool useActualMax = false) {
+      return _calculateCustomMinMax(new _DataDomain(min, max), min, max, customMin, customMax, useActualMin, useActualMax);
     }
 
     /** @ignore */
@@ -212,7 +212,11 @@ namespace GrapeCity.DataVisualization.Chart {
 
     /** @ignore */
     public IDataDomain calculateCustomMinMax(double? min, double? max, double? customMin, double? customMax, bool useActualMin, bool useActualMax) {
-      var domain = this.calculateMinMax(min, max);
+      return calculateMinMax(min, max, customMin, customMax, useActualMin, useActualMax);
+    }
+
+    /** @ignore */
+    protected IDataDomain _calculateCustomMinMax(IDataDomain domain, double? min, double? max, double? customMin, double? customMax, bool useActualMin, bool useActualMax) {
 
       if (customMin != null && customMax != null) {
         var range = calculateRangeFromCustomMinMax(customMin.Value, customMax.Value);
@@ -230,11 +234,11 @@ namespace GrapeCity.DataVisualization.Chart {
         max = range[1];
       }
       else {
-        if (useActualMin) {
+        if (!useActualMin) {
           min = domain._min.Value;
         }
 
-        if (useActualMax) {
+        if (!useActualMax) {
           max = domain._max.Value;
         }
       }
@@ -332,7 +336,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
     /** @ignore */
     public virtual IQueryInterface queryInterface(string name) {
-      if (name == dt.j("", 63556)) {
+      if (name == "ILinearAxisScalePolicy") {
         return this;
       }
 
