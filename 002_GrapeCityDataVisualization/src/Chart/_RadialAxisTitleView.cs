@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -11,18 +10,18 @@ namespace GrapeCity.DataVisualization.Chart
         protected override void _initTextPadding() {
             IPaddingOption padding = this._titlePadding();
             if (padding == null) {
-                bool horizontal = this._axisView()._getDefinition()._orientation == AxisOrientation.horizontal;
+                bool horizontal = this._axisView()._getDefinition()._orientation == Orientation.Horizontal;
                 this._setTextPadding(new _PaddingOption(null, null) {
                     left = new _ValueOption(null, null) {
-                        type = ValueOptionType.pixel,
+                        type = ValueOptionType.Pixel,
                         value = 0
                     },
                     right = new _ValueOption(null, null) {
-                        type = ValueOptionType.pixel,
+                        type = ValueOptionType.Pixel,
                         value = 0
                     },
-                    top = !horizontal ? new _ValueOption(null, null) { type = ValueOptionType.pixel, value = this._axisView()._getDefinition()._getDefaultTitlePadding() } : new _ValueOption(null, null) { type = ValueOptionType.pixel, value = 0 },
-                    bottom = !horizontal ? new _ValueOption(null, null) { type = ValueOptionType.pixel, value = this._axisView()._getDefinition()._getDefaultTitlePadding() } : new _ValueOption(null, null) { type = ValueOptionType.pixel, value = 0 }
+                    top = !horizontal ? new _ValueOption(null, null) { type = ValueOptionType.Pixel, value = this._axisView()._getDefinition()._getDefaultTitlePadding() } : new _ValueOption(null, null) { type = ValueOptionType.Pixel, value = 0 },
+                    bottom = !horizontal ? new _ValueOption(null, null) { type = ValueOptionType.Pixel, value = this._axisView()._getDefinition()._getDefaultTitlePadding() } : new _ValueOption(null, null) { type = ValueOptionType.Pixel, value = 0 }
                 });
             } else {
                 this._setTextPadding(padding);

@@ -1,6 +1,5 @@
 using GrapeCity.DataVisualization.TypeScript;
 using GrapeCity.DataVisualization.Options;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {
@@ -11,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
                 this._visible = false;
                 return;
             }
-            if (this._axisView().position == AxisPosition.inside) {
+            if (this._axisView().position == AxisPosition.None) {
                 this._visible = false;
                 return;
             }
@@ -19,8 +18,8 @@ namespace GrapeCity.DataVisualization.Chart
                 this._visible = false;
                 return;
             }
-            bool horizontal = this._axisView()._getDefinition()._orientation == AxisOrientation.horizontal;
-            bool top = this._axisView()._getDefinition()._orientation == AxisOrientation.horizontal && (this._axisView().position == AxisPosition.start);
+            bool horizontal = this._axisView()._getDefinition()._orientation == Orientation.Horizontal;
+            bool top = this._axisView()._getDefinition()._orientation == Orientation.Horizontal && (this._axisView().position == AxisPosition.Near);
 
             ISize ts = this._textView()._getMeasureInfo()._size;
             if (horizontal) {

@@ -1,5 +1,4 @@
 using GrapeCity.DataVisualization.TypeScript;
-using GrapeCity.DataVisualization.Drawing;
 
 namespace GrapeCity.DataVisualization.Chart
 {
