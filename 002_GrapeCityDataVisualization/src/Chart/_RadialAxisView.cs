@@ -492,7 +492,7 @@ namespace GrapeCity.DataVisualization.Chart
 			this._layoutLabelViews(render, rectangle, context);
 			// The overlap pass reads the rotated rectangles set by the label layout above, so it
 			// must run after it.
-			if (this._overlappingLabels() != OverlappingLabel.Show)
+			if (this._overlappingLabels() != OverlappingLabels.Show)
 			{
 				this._overlapAxis(context);
 			}
@@ -516,7 +516,7 @@ namespace GrapeCity.DataVisualization.Chart
 				startAngle = originAngle.Value;
 			}
 			double textAngle = this._getCorrectAngle().Value;
-			bool isOuter = this._position() == AxisPosition.Right;
+			bool isOuter = this._position() == AxisPosition.Near;
 			double majorTickHeight = this._getTickHeightBelowAxis(this._majorTicks(), this._majorTickSize());
 			double minorTickHeight = this._getTickHeightBelowAxis(this._minorTicks(), this._minorTickSize());
 			double tickHeight = Math.Max(majorTickHeight, minorTickHeight);
@@ -663,7 +663,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected void _layoutMajorTickViews()
 		{
-			bool isOuter = this._position() == AxisPosition.Right;
+			bool isOuter = this._position() == AxisPosition.Near;
 			double tickSize = this._majorTickSize();
 			double tickHeight = this._getTickHeightBelowAxis(this._majorTicks(), this._majorTickSize());
 			double axisLineWidth = this._calAxisLineWidth(this._majorTicks());
@@ -699,7 +699,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected virtual void _layoutMinorTickViews()
 		{
-			bool isOuter = this._position() == AxisPosition.Right;
+			bool isOuter = this._position() == AxisPosition.Near;
 			double tickSize = this._minorTickSize();
 			double tickHeight = this._getTickHeightBelowAxis(this._minorTicks(), this._minorTickSize());
 			double axisLineWidth = this._calAxisLineWidth(this._minorTicks());
@@ -775,7 +775,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected double _calTickAxisRadius(double axisLineWidth)
 		{
-			bool isOuter = this._position() == AxisPosition.Right;
+			bool isOuter = this._position() == AxisPosition.Near;
 			double radius = isOuter ? this._radius : (this._innerRadius * this._radius);
 			if (this._getOriginRadius() != null)
 			{
