@@ -51,6 +51,8 @@ namespace GrapeCity.DataVisualization.Chart
 			aggregateFunctions._set(Aggregate.CountOfAll, _CountOfAllAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.CountDistinct, _CountDistinctAggregate._getDefaultAggregate());
 			aggregateFunctions._set(Aggregate.Last, _LastAggregate._getDefaultAggregate());
+			// no aggregate given: the values of a group add up, as the other copy of this class maps it
+			aggregateFunctions._set(Aggregate.None, _SumAggregate._getDefaultAggregate());
 			return aggregateFunctions;
 		}
 	}

@@ -10,10 +10,6 @@ namespace GrapeCity.DataVisualization.Chart
 
         public DataValueType _aggregate(Aggregate aggregate, List<object> items, IBinding<DataValueType> binding = null)
         {
-            if (aggregate == Aggregate.None)
-            {
-                return null;
-            }
             if (aggregate == Aggregate.Count)
             {
                 var isNull = true;
