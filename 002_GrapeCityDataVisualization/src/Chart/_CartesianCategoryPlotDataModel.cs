@@ -239,8 +239,8 @@ namespace GrapeCity.DataVisualization.Chart {
             foreach (var group in groups) {
                 // Points are attached to every series of the group, but ___seriesList receives
                 // only the filtered list.
-                this._excludeNullsFilterSeriesList(group._getCartesianSeriesListData());
                 this._createAndAssemblePointsFromSeriesList(this.___points, group._getCartesianSeriesListData());
+                this._excludeNullsFilterSeriesList(group._getCartesianSeriesListData());
                 this.___seriesList.push(group._getCartesianFilteredSeriesListData().toArray());
             }
         }
