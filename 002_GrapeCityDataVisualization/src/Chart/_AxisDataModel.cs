@@ -154,7 +154,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return new Date(value, null);
 			}
 
-			if (scaleType != ValueScaleType.Ordinal)
+			if (scaleType == ValueScaleType.Ordinal)
 			{
 				foreach (var dimension in this._getOrderedDimensions())
 				{
@@ -172,7 +172,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 
-			// On an ordinal scale the plain number is kept unless the first usable field of an ordinal
+			// On any other scale the plain number is kept unless the first usable field of an ordinal
 			// dimension calls for a date.
 			DataValueType dataValue = value;
 			foreach (var dimension in this._getOrderedDimensions())

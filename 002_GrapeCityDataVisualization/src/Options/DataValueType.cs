@@ -97,6 +97,8 @@ namespace GrapeCity.DataVisualization.Options
         }
         public static implicit operator double(DataValueType obj)
         {
+            if (obj is null)
+                return double.NaN;
             if (obj.Type == "number")
                 return obj._number.Value;
             return ObjectUtil.ToDouble(obj.Value);
