@@ -153,7 +153,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (option.scope != null)
                 {
-                    if (option.scope != "" && option.scope != "dataPoint")
+                    if (option.scope != "" && option.scope != "@data")
                     {
                         continue;
                     }
@@ -464,11 +464,8 @@ namespace GrapeCity.DataVisualization.Chart
                 foreach (var labelDef in this._definition._dataLabelDefinitions())
                 {
                     string scope = labelDef._getDataLabelOption().scope;
-                    if (scope == null)
-                    {
-                        continue;
-                    }
-                    if (scope != "" && scope != "dataPoint")
+                    // no scope is the data points' scope, as the plot definition reads it
+                    if (scope != null && scope != "" && scope != "@data")
                     {
                         continue;
                     }

@@ -933,7 +933,7 @@ public abstract class _BasePointView<TDefinition, TOwnerView, TData, TStyleBuild
         {
             return this._getLegendFiltered();
         }
-        else if (this._data!._filtered)
+        else if (!this._data!._filtered)
         {
             return this._getLegendFiltered();
         }
