@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             string type = view._getCoordinateSystemDefinition()._getType();
             if(view is ICartesianCoordinateSystemView && view is IRadialCartesianCoordinateSystemView &&
-                (type == "RadialCartesian" || type == "RadialTriangular"))
+                (type == _RadialCartesianCoordinateSystemDefinition._type || type == _PolygonalCartesianCoordinateSystemDefinition._type))
             {
                 return view as IRadialCartesianCoordinateSystemView;
             }

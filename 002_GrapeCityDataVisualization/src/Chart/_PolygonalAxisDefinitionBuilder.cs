@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
         {
-            if ((plotDefinition._getCoordinateSystemType() != "polygon") && (plotDefinition._getCoordinateSystemType() != "polar"))
+            if ((plotDefinition._getCoordinateSystemType() != _PolygonalCartesianCoordinateSystemDefinition._type) && (plotDefinition._getCoordinateSystemType() != _MirrorPolygonalCartesianCoordinateSystemDefinition._type))
             {
                 return null;
             }

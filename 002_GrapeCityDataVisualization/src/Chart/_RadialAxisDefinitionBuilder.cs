@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
         {
-            if ((plotDefinition._getCoordinateSystemType() != "radar") && (plotDefinition._getCoordinateSystemType() != "radial"))
+            if ((plotDefinition._getCoordinateSystemType() != _RadialCartesianCoordinateSystemDefinition._type) && (plotDefinition._getCoordinateSystemType() != _MirrorRadialCartesianCoordinateSystemDefinition._type))
             {
                 return null;
             }
