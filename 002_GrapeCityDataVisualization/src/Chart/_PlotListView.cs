@@ -208,6 +208,11 @@ namespace GrapeCity.DataVisualization.Chart
         public void _draw(IRender render, IRenderContext context)
         {
             this._drawOverlayViews(this._overlayDataAreaViews, render, context);
+            // the plots stand between the overlays below them and those in front
+            foreach (var plotView in this._getPlotViews())
+            {
+                plotView._render(render, context);
+            }
             this._drawOverlayViews(this._overlayViews, render, context);
         }
 
