@@ -564,7 +564,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._barPointViewRender == null)
             {
-                this._barPointViewRender = _BuildInViewRenderBuilderCollection._defaultBuildInViewRenderBuilders()._viewRender("bar", this, this._definition._plotConfigOption.plugins, this._definition._pluginCollection);
+                this._barPointViewRender = _BuildInViewRenderBuilderCollection._defaultBuildInViewRenderBuilders()._viewRender("", this, this._definition._plotConfigOption.plugins, this._definition._pluginCollection);
             }
 
             return this._barPointViewRender;
