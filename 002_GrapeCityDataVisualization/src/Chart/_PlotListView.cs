@@ -208,10 +208,14 @@ namespace GrapeCity.DataVisualization.Chart
         public void _draw(IRender render, IRenderContext context)
         {
             this._drawOverlayViews(this._overlayDataAreaViews, render, context);
-            // the plots stand between the overlays below them and those in front
-            foreach (var plotView in this._getPlotViews())
+            // the plots stand between the overlays below them and those in front; the label pass
+            // draws only the labels
+            if (!context._renderLabel)
             {
-                plotView._render(render, context);
+                foreach (var plotView in this._getPlotViews())
+                {
+                    plotView._render(render, context);
+                }
             }
             this._drawOverlayViews(this._overlayViews, render, context);
         }
