@@ -48,7 +48,7 @@ namespace GrapeCity.DataVisualization.TypeScript
 				return "NaN";
 			}
 
-			if (toBase == 16)
+			if (toBase == 10)
 				return toString(num);
 			return System.Convert.ToString((long)num, toBase);
 		}
