@@ -38,6 +38,30 @@ public class ChartTests
     }
 
     [Fact]
+    public void BarPlotDrawsABarPerCategorySizedByItsValueAndHitTestFindsItsItem()
+    {
+        var (chart, engine) = Paint(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10 }, { ""month"": ""Feb"", ""amount"": 20 }, { ""month"": ""Mar"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }]
+        }");
+        XNamespace svg = "http://www.w3.org/2000/svg";
+        var bars = engine.Document.Descendants(svg + "g").Where(g => (string)g.Attribute("class") == "PlotView")
+            .SelectMany(g => g.Elements(svg + "rect")).ToList();
+        Assert.Equal(3, bars.Count);
+        var heights = bars.Select(b => (double)b.Attribute("height")).ToList();
+        Assert.Equal(2.0, heights[1] / heights[0], 3);
+        Assert.Equal(1.5, heights[2] / heights[0], 3);
+        var labels = engine.Document.Descendants(svg + "text").Select(t => t.Value).ToList();
+        Assert.Contains("Jan", labels);
+        Assert.Contains("Mar", labels);
+
+        var feb = bars[1];
+        var hit = chart.HitTest(new _Point((double)feb.Attribute("x") + (double)feb.Attribute("width") / 2, (double)feb.Attribute("y") + (double)feb.Attribute("height") / 2));
+        Assert.Equal(ElementType.DataPoint, hit.model.type);
+        Assert.Equal("Feb", ((IPointModel)hit.model).item["month"].ToString());
+    }
+
+    [Fact]
     public void HlocPlotPaintsItsCartesianCoordinateSystem()
     {
         var (_, engine) = Paint(@"{
