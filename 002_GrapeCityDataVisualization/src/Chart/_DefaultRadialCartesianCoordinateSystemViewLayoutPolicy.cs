@@ -27,6 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
             double verticalViewCount = coordinateSystemView._verticalCanScroll() ? coordinateSystemView._getVerticalViewSize() : 1;
             var horizontalAxisViews = coordinateSystemView._getHorizontalAxisViews().filter(view => view._scaleModel._hasScale()).asArray<IRadialAxisView>();
             var verticalAxisViews = coordinateSystemView._getVerticalAxisViews().filter(view => view._scaleModel._hasScale()).asArray<IRadialAxisView>();
+            if (verticalAxisViews.Count == 0) return null; // no circle axis holds data: nothing to lay out (its bounds would be empty)
             IPlotListView _plotListView = coordinateSystemView._getPlotListView();
             IReadOnlyList<IPlotView> plotViews = coordinateSystemView._getPlotViews();
 

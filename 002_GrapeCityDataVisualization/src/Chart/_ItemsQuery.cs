@@ -205,7 +205,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (options.Count > 0)
             {
                 // Emits one item per remaining row, in the current (filtered and sorted) order.
-                // Aggregate.none asks for no aggregation of that row's field value.
+                // Aggregate.First reads that row's field value as it stands.
                 items._indexes.forEach(i =>
                 {
                     var dataSlices = new _ItemsDataSlices(items._itemsDataSource, new List<int>() { i });
@@ -214,7 +214,7 @@ namespace GrapeCity.DataVisualization.Chart
                     foreach (var selectOption in options)
                     {
                         var key = selectOption._getDataFieldName();
-                        var value = _ItemsDataSlicesAggregate._defaultAggregate._aggregate(this._aggregator, dataSlices, selectOption._getDataField(), Aggregate.None);
+                        var value = _ItemsDataSlicesAggregate._defaultAggregate._aggregate(this._aggregator, dataSlices, selectOption._getDataField(), Aggregate.First);
                         item.item._set(key, value);
                     }
                     result.push(item);
