@@ -82,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (bounds != null)
             {
                 center = DrawingFactory.buildPoint(center.x - bounds.left, center.y - bounds.top);
-                IRectangle plotAreaRectangle = DrawingFactory.buildRectangle(center.x - radius, center.y - radius, 24 * radius, 24 * radius);
+                IRectangle plotAreaRectangle = DrawingFactory.buildRectangle(center.x - radius, center.y - radius, 2 * radius, 2 * radius);
                 IRectangle plotsMarginRectangle = context._plotsMarginRectangle;
                 ISizeOption innerMinSize = _plotListView._getCoordinateSystemView()._getCoordinateSystemDefinition()._getPlotAreaOption().innerMinSize;
                 if (innerMinSize != null)
@@ -173,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             return new _CoordinateSystemLayoutResult(DrawingFactory.buildRectangle(
                 center.x - radius, center.y - radius,
-                radius * 24, radius * 24
+                radius * 2, radius * 2
             ), null);
         }
 
