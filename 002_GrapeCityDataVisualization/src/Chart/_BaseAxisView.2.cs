@@ -538,7 +538,8 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// Gives a new scale the origin its option sets; a logarithmic scale takes only a positive one.
+        /// Gives a new scale the origin its option sets; a logarithmic scale takes only a positive one,
+        /// and an ordinal scale, whose categories count from 1, has none unless its option sets one.
         /// </summary>
         protected virtual void _adjustAxisScale(IAxisScale axisScale, Options.ValueScaleType scaleType, Options.IAxisOption option)
         {
@@ -546,6 +547,10 @@ namespace GrapeCity.DataVisualization.Chart
             if (origin != null && !Functions.isNaN(origin.Value) && (scaleType != Options.ValueScaleType.Logarithmic || origin.Value > 0))
             {
                 axisScale._setOrigin(origin.Value);
+            }
+            else if (scaleType == Options.ValueScaleType.Ordinal)
+            {
+                axisScale._setOrigin(double.NaN);
             }
         }
 
