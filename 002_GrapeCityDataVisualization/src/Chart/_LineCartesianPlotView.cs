@@ -81,7 +81,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override double _xPadding()
         {
-            // A category plot with an ordinal x scale gets a fixed padding of 27. This applies in
+            // A category plot with an ordinal x scale gets a fixed padding of half a category. This applies in
             // cartesian axis mode, or in any other mode when the axes are not swapped. All other
             // cases use the base padding.
             if (_data is ICartesianCategoryPlotData)
@@ -90,11 +90,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_getAxisMode() == AxisMode.Cartesian)
                     {
-                        return 27;
+                        return 0.5;
                     }
                     else if (!_getSwapAxes())
                     {
-                        return 27;
+                        return 0.5;
                     }
                 }
             }

@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return valueEncodingDefinition;
                 }
             }
-            return this._createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.Count, false);
+            return this._createAggregateValueEncodingDefinition(option, context._dataSchema, Aggregate.None, true);
         }
     }
 

@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
                                 case IOrdinalAxisScale scale:
                                     if (_getAxisMode() != AxisMode.Cartesian && _getSwapAxes())
                                         break;
-                                    return 5;
+                                    return 0.5;
                             }
                             break;
                     }
