@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public ICoordinateSystemDefinition _buildCoordinateSystemDefinition(IPlotListLayoutDefinition layoutDefinition, string type, HAlign? hAlign, VAlign? vAlign)
     {
-      if (type == "xy")
+      if (type == _XyCoordinateSystemDefinition._type)
       {
         return new _XyCoordinateSystemDefinition(layoutDefinition, hAlign, vAlign);
       }

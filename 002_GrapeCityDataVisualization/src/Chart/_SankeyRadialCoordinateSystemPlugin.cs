@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
             Options.VAlign? vAlign
         )
         {
-            if (type == "sankeyradial")
+            if (type == _SankeyRadialCoordinateSystemDefinition._type)
             {
                 return new _SankeyRadialCoordinateSystemDefinition(layoutDefinition, type, hAlign, vAlign);
             }

@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override string _getCoordinateSystemType()
 		{
-			return "";
+			return _XyCoordinateSystemDefinition._type;
 		}
 
 		private double _getNodeGap(ISankeyPlotConfigOption option)
