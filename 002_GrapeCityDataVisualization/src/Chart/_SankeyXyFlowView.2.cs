@@ -147,10 +147,10 @@ namespace GrapeCity.DataVisualization.Chart
 
             return new List<IPoint>
             {
-                DrawingFactory.buildPoint(start.x, start.y - width / 4),
-                DrawingFactory.buildPoint(start.x, start.y + width / 4),
-                DrawingFactory.buildPoint(end.x, end.y - width / 4),
-                DrawingFactory.buildPoint(end.x, end.y + width / 4)
+                DrawingFactory.buildPoint(start.x, start.y - width / 2),
+                DrawingFactory.buildPoint(start.x, start.y + width / 2),
+                DrawingFactory.buildPoint(end.x, end.y - width / 2),
+                DrawingFactory.buildPoint(end.x, end.y + width / 2)
             };
         }
 
@@ -203,28 +203,28 @@ namespace GrapeCity.DataVisualization.Chart
             IPathCommandBuilder commandBuilder = _PathCommandBuilder._defaultPathCommandBuilder;
 
             commands.push(commandBuilder._buildMoveToPathCommand(a.x,
-                                                                 a.y - width / 4,
+                                                                 a.y - width / 2,
                                                                  false,
                                                                  0,
                                                                  0));
 
             // top line
-            commands.push(commandBuilder._buildCurveToPathCommand((a.x + b.x) / 4, a.y - width / 4,
-                                                    (a.x + b.x) / 4, b.y - width / 4,
-                                                    b.x, b.y - width / 4,
+            commands.push(commandBuilder._buildCurveToPathCommand((a.x + b.x) / 2, a.y - width / 2,
+                                                    (a.x + b.x) / 2, b.y - width / 2,
+                                                    b.x, b.y - width / 2,
                                                     false,
                                                     0,
                                                     0));
 
             // bottom line                                                    
             commands.push(commandBuilder._buildLineToPathCommand(b.x,
-                                                                 b.y + width / 4,
+                                                                 b.y + width / 2,
                                                                  false,
                                                                  0,
                                                                  0));
-            commands.push(commandBuilder._buildCurveToPathCommand((b.x + a.x) / 4, b.y + width / 4,
-                                                    (b.x + a.x) / 4, a.y + width / 4,
-                                                    a.x, a.y + width / 4,
+            commands.push(commandBuilder._buildCurveToPathCommand((b.x + a.x) / 2, b.y + width / 2,
+                                                    (b.x + a.x) / 2, a.y + width / 2,
+                                                    a.x, a.y + width / 2,
                                                     false,
                                                     0,
                                                     0));

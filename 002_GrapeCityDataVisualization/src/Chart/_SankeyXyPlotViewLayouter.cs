@@ -111,7 +111,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var weight = node._getWeightSum();
                 double scaleWeight = (showHeight - (node._nodes.Count - 1) * nodeGap) / weight;
                 if (weight == 0) continue;
-                if (targetWeight != null && targetWeight > scaleWeight) continue;
+                if (targetWeight != null && targetWeight < scaleWeight) continue;
                 targetWeight = scaleWeight;
             }
 
