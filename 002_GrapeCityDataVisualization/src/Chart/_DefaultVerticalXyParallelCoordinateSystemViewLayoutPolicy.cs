@@ -355,7 +355,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IXyParallelCoordinateSystemView _convertCoordinateSystemView(ICoordinateSystemView view)
         {
-            var r = (view as IParallelCoordinateSystemView) != null && view._getCoordinateSystemDefinition()._getType() == "Parallel" ? (view as IXyParallelCoordinateSystemView) : null;
+            var r = (view as IParallelCoordinateSystemView) != null && view._getCoordinateSystemDefinition()._getType() == _XyParallelCoordinateSystemTypes._verticalType ? (view as IXyParallelCoordinateSystemView) : null;
             return r;
         }
     }

@@ -18,12 +18,12 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if ((plotDefinition is IParallelPlotDefinition))
             {
-                if ((plotDefinition._getCoordinateSystemType() == "polar"))
+                if ((plotDefinition._getCoordinateSystemType() == _XyParallelCoordinateSystemTypes._verticalType))
                 {
                     return new _LineParallelAxisDefinition(coordinateSystemDefinition, axisOption, Orientation.Vertical, null);
                 }
                 else
-                if ((plotDefinition._getCoordinateSystemType() == "radar"))
+                if ((plotDefinition._getCoordinateSystemType() == _XyParallelCoordinateSystemTypes._horizontalType))
                 {
                     return new _LineParallelAxisDefinition(coordinateSystemDefinition, axisOption, Orientation.Horizontal, null);
                 }

@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override IPlotView _createPlotView(IPlotListLayoutView ownerView, IPlotData plotData)
 		{
-			if (_plotOption.type == "lineXyParallel")
+			if (_plotOption.type == "line")
 			{
 				if (plotData is IParallelPlotData)
 				{

@@ -49,8 +49,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (option.type == "line" && (option.config == null || option.config.axisMode == Options.AxisMode.Cartesian))
             {
                 IParallelPlotDefinition parallelPlotDefinition = option.config != null && option.config.swapAxes == true ?
-                    new _LineXyParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, "xyParallelSwap", new _LineXyParallelLegendSymbolViewBuilder(false, false)) :
-                    new _LineXyParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, "xyParallel", new _LineXyParallelLegendSymbolViewBuilder(false, false));
+                    new _LineXyParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, _XyParallelCoordinateSystemTypes._horizontalType, new _LineXyParallelLegendSymbolViewBuilder(false, false)) :
+                    new _LineXyParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, _XyParallelCoordinateSystemTypes._verticalType, new _LineXyParallelLegendSymbolViewBuilder(false, false));
                 var allValueEncodings = parallelPlotDefinition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
                 if (allValueEncodings.Length == 0)
                 {
