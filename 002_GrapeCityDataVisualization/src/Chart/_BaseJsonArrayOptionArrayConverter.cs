@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                     }
                 }
-                else if (_canConvert(item, context))
+                else if (base._canConvert(item, context))
                 {
                     return true;
                 }
