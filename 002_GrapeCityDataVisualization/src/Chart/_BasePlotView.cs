@@ -688,7 +688,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == "IViewWithHitTest" ||
+            if (name == "IPlotModel" ||
+                name == "IViewWithHitTest" ||
                 name == "IViewWithHasSelection" ||
                 name == "IWithLabelViewTraversal")
             {
