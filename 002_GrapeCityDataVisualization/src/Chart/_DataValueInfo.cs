@@ -29,11 +29,11 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (_DataValueTypeUtility._isNumber(_value))
                     {
-                        format = _stringFormatting.defaultFormat(DataType.Number, true);
+                        format = _stringFormatting.defaultFormat(DataType.Number, false);
                     }
                     else if (_DataValueTypeUtility._isDate(_value))
                     {
-                        format = _stringFormatting.defaultFormat(DataType.Date, true);
+                        format = _stringFormatting.defaultFormat(DataType.Date, false);
                     }
                 }
 
