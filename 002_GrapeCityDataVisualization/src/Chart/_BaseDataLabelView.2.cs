@@ -3,7 +3,7 @@ using GrapeCity.DataVisualization.Options;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public abstract class _BaseDataLabelView<TOwnerView, TOption> : _BaseView<TOwnerView>, IDataLabelView, IOverlapLabelView, IViewModel where TOwnerView : IView, IViewModel where TOption : IDataLabelOption
+    public abstract class _BaseDataLabelView<TOwnerView, TOption> : _BaseView<TOwnerView>, IDataLabelView, IOverlapLabelView, IDataLabelModel, IViewModel where TOwnerView : IView, IViewModel where TOption : IDataLabelOption
     {
         public _BaseDataLabelView(TOwnerView ownerView, IDataLabelContent content, TOption option) : base(ownerView)
         {
