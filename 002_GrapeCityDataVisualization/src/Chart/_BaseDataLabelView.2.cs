@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public void _layoutLabel(IRender render, IRenderContext context)
         {
-
+            this._layout(render, null, context);
         }
 
         public _RectangleShape _rectangleShape()
