@@ -35,12 +35,12 @@ namespace GrapeCity.DataVisualization.Chart
                                             _Map<string, DataValueType> aggregateValues) : base(dataSlices, extendValues, aggregateValues)
         {
             _pointName = name;
+            _valueEncodingDefinition = valueDefinition;
             _pointValue = _getValue(value);
             this.key = key;
             _summaryValue = null;
             _parent = parent;
             _children = new List<IBaseHierarchicalPointData>();
-            _valueEncodingDefinition = valueDefinition;
         }
 
         public string _name()

@@ -54,7 +54,7 @@ this.__dataSummaryValue = _Utility._toNonNullNumber(_data._getSummaryValue(), 0)
 return (double)this.__dataSummaryValue.Value;
 }
 public override bool _isFiltered(){
-if(!this._isVisible()){
+if(((object)this._parentPointView) != null && this._parentPointView._isFiltered()){
 return true;
 }
 return base._isFiltered();

@@ -55,7 +55,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var queryGroupByOptions = new List<IQueryGroupByOption>();
 
                 var queryOrderByOptions = new List<IQueryOrderByOption>();
-                queryOrderByOptions.push(new QueryOrderByOption(hierarchicalFieldsDetailEncodingDefinition._dataSliceSortDefinition, dataFieldDefinitions.get(0)));
+                if (hierarchicalFieldsDetailEncodingDefinition._dataSliceSortDefinition != null)
+                    queryOrderByOptions.push(new QueryOrderByOption(hierarchicalFieldsDetailEncodingDefinition._dataSliceSortDefinition, dataFieldDefinitions.get(0)));
 
                 var nullDataField = new _NullDataField("null_", null);
                 double index = 0;
