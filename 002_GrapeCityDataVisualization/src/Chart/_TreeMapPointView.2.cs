@@ -122,6 +122,12 @@ namespace GrapeCity.DataVisualization.Chart
             return _renderRect.contains(point);
         }
 
+        public override bool _contains(double x, double y)
+        {
+            var point = DrawingFactory.buildPoint(x, y);
+            return _renderRect.contains(point);
+        }
+
         public bool _cutOff()
         {
             return false;
