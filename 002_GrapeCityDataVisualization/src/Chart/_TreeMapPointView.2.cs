@@ -81,8 +81,8 @@ namespace GrapeCity.DataVisualization.Chart
             if (this._laidOutChildren.Count <= 0 && _parentPointView != null)
             {
                 IStyle style = this._calculatePointStyle(context, applyExternalStyle);
-                render.drawRect(rect.left, rect.top, rect.width, rect.height, null, null);
                 _StyleUtility._applyAllStyle(render, style);
+                render.drawRect(rect.left, rect.top, rect.width, rect.height, null, null);
                 if (_treeMapLabelView != null)
                 {
                     _treeMapLabelView.renderByPointRect(render, rect, style);
@@ -102,9 +102,9 @@ namespace GrapeCity.DataVisualization.Chart
 
                 render.beginTransform();
                 headerRect = this._getHeaderRectangle(rect);
-                render.drawRect(headerRect.left, headerRect.top, headerRect.width, headerRect.height, null, null);
                 render.stroke = new _CssColor("#d0eaf2");
                 _StyleUtility._applyAllStyle(render, style);
+                render.drawRect(headerRect.left, headerRect.top, headerRect.width, headerRect.height, null, null);
                 render.restoreTransform();
 
                 _treeMapLabelView.renderByHeaderRect(render, headerRect, style);
