@@ -10,9 +10,9 @@ namespace GrapeCity.DataVisualization.Chart
     {
         /// <summary>Start angle of the span.</summary>
         public double j;
-        /// <summary>First radius of the ring, handed to the point views as their radius.</summary>
+        /// <summary>Outer radius of the ring (given after the inner one), handed to the point views as their radius.</summary>
         public double k;
-        /// <summary>Second radius of the ring, handed to the point views as their inner radius.</summary>
+        /// <summary>Inner radius of the ring (given first), handed to the point views as their inner radius.</summary>
         public double l;
         /// <summary>Point views of this level.</summary>
         public List<IHierarchicalPointView> m;
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// <summary>Angle span, end angle less start angle.</summary>
         public double r;
 
-        public SunburstContext(List<IHierarchicalPointView> children, double cx, double cy, double startAngle, double endAngle, double radius, double innerRadius, double depth, double value)
+        public SunburstContext(List<IHierarchicalPointView> children, double cx, double cy, double startAngle, double endAngle, double innerRadius, double radius, double depth, double value)
         {
             m = children;
             o = cx;

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            IDisplayablePipeLine displayablePipeLine = _sunburstPointView.queryInterface("IDisplayablePipeLine") as IDisplayablePipeLine;
+            IDisplayablePipeLine displayablePipeLine = _sunburstPointView.queryInterface("shape") as IDisplayablePipeLine;
             if (displayablePipeLine._indexOf(_sunburstPointView) == 0)
             {
                 label._render(render, context);

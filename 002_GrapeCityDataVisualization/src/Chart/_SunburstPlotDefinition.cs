@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		public override string _getCoordinateSystemType()
 		{
-			return "indexedXY";
+			return _XyCoordinateSystemDefinition._type;
 		}
 	}
 }

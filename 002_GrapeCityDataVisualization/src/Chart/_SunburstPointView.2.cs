@@ -283,11 +283,15 @@ namespace GrapeCity.DataVisualization.Chart
 			var sweepAngle = (this._getSweepAngle() * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI);
 			var ptRelAngle = _AngleHelper._normalizeAngle(this._getStartAngle() * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI + sweepAngle);
 			var pointAngle = (GrapeCity.DataVisualization.TypeScript.Math.atan2((dy), (dx))) * (180) / GrapeCity.DataVisualization.TypeScript.Math.PI;
-			if ((GrapeCity.DataVisualization.TypeScript.Math.abs(_AngleHelper._normalizeAngle(ptRelAngle - pointAngle)) > sweepAngle))
+			if ((((ptRelAngle - pointAngle) % 360 + 360) % 360 > sweepAngle)) // the point lies back from the end angle by more than the sweep
 			{
 				return false;
 			}
 			return true;
+		}
+		public override bool _contains(double x, double y)
+		{
+			return this._contains(DrawingFactory.buildPoint(x, y));
 		}
 		public bool _cutOff()
 		{

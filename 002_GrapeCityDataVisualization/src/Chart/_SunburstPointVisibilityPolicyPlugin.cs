@@ -71,7 +71,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             sunburstPointView = (pointView as ISunburstPointView);
 
-            return sunburstPointView._depth() > 1 || sunburstPointView._key() != null ? true : false;
+            return sunburstPointView._key() == null && sunburstPointView._depth() > 1 ? false : true;
         }
 
         public IPointVisibilityPolicy _buildPointVisibilityPolicy(IPlotView plotView)
