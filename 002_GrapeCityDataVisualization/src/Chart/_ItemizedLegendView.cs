@@ -193,7 +193,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == "IItemizedLegendView") return this;
+            if (name == "IItemizedLegendView" || name == "ILegendModel") return this;
             return base.queryInterface(name);
         }
     }
