@@ -195,7 +195,7 @@ namespace GrapeCity.DataVisualization.Chart
                     return option.template;
                 }
             }
-            return "";
+            return model._title();
         }
 
         public IQueryInterface queryInterface(string name)
