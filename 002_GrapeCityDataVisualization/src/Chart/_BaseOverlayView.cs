@@ -147,7 +147,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == nameof(IViewModel) || name == nameof(IModel))
+            if (name == nameof(IViewModel) || name == nameof(IModel) || name == "_overlayModel")
             {
                 return this;
             }
