@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Options
         public _FourierTrendlineOverlayOption(JsonElement? option = null, bool? strictMode = null)
             : base((JsonElement?)null, strictMode)
         {
-__type = "FourierTrendline";
+__type = "fourier";
             if(option.HasValue)
                 JsonOption.to(this, option, strictMode);
         }
