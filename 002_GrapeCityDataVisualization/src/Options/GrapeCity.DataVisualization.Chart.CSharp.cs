@@ -240,7 +240,7 @@ namespace GrapeCity.DataVisualization.Options {
 namespace GrapeCity.DataVisualization.Options {
     public class _MovingAnnualTotalTrendlineOverlayOption : _TrendlineOverlayOption, IMovingAnnualTotalTrendlineOverlayOption {
         public _MovingAnnualTotalTrendlineOverlayOption(System.Nullable<System.Text.Json.JsonElement> option = null, bool? strictMode = null) : base(null, strictMode) {
-            this.__type = @"movingAnnualTotal";
+            this.__type = @"moving annual total";
             this._period = null;
 
             if (option != null) {

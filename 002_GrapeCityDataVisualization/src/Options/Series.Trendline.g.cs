@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public _WeightedMovingAverageTrendlineOverlayOption(JsonElement? option = null, bool? strictMode = null) : base(default, strictMode)
         {
-            this.__type = "weightedMovingAverage";
+            this.__type = "weighted moving average";
             this._period = default;
             if ((option != null))
             {

@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Options
 
         public _CumulativeMovingAverageTrendlineOverlayOption(JsonElement? option = null, bool? strictMode = null) : base(null, strictMode)
         {
-            __type = "cumulativeMovingAverage";
+            __type = "cumulative moving average";
             _period = null;
             if (option != null) JsonOption.to(this, option, strictMode);
         }

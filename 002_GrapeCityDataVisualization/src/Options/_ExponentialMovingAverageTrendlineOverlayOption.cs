@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Options
         public _ExponentialMovingAverageTrendlineOverlayOption(JsonElement? option = null, bool? strictMode = null)
             : base(null, strictMode)
         {
-            __type = "exponentialmovingaverage";
+            __type = "exponential moving average";
             _period = null;
 
             if (option != null)

@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Options
         /// </param>
         public _SimpleMovingAverageTrendlineOverlayOption(global::System.Nullable<global::System.Text.Json.JsonElement> option = default, global::System.Nullable<bool> strictMode = default) : base(default(global::System.Nullable<global::System.Text.Json.JsonElement>), strictMode)
         {
-            this.__type = "Trendline.SimpleMovingAverage";
+            this.__type = "simple moving average";
             this._period = default(global::System.Nullable<double>);
             if (option.HasValue)
             {
