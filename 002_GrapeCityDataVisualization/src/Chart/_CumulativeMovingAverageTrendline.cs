@@ -33,8 +33,8 @@ namespace GrapeCity.DataVisualization.Chart
             for (; sum < xs.Count; sum++)
             {
                 x.push(xs.get(sum));
-                y.push(yp);
                 yp += (ys.get(sum) - yp) / (sum + 1);
+                y.push(yp);
             }
             return new _Polyline(x, y);
 
