@@ -275,8 +275,9 @@ namespace GrapeCity.DataVisualization.Chart
             for (var _i = 0; _i < count; _i++)
             {
                 var view = rects[_i];
-                context._originalLegendSize = count == 1 ? null : originalSizes[_i];
+                context._originalLegendSize = originalSizes[_i];
                 legendViews[_i]._layout(render, view, context);
+                context._originalLegendSize = null;
             }
         }
 

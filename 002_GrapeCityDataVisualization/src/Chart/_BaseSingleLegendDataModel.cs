@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			this._definition = definition;
 			_labels = new List<string> { definition._getTitle() };
-			_available = false;
+			_available = true;
 			_kindValue = (int)_LegendUtility._typeToKind(definition._legendType);
 		}
 
