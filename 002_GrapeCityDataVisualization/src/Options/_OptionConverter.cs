@@ -160,7 +160,7 @@ namespace GrapeCity.DataVisualization.Options
                     var jsonValue = _JsonElementExtension._getProperty(json, s_propertyName_value);
                     if (_JsonElementExtension._isNull(jsonValue) ||
                         (_JsonElementExtension._isString(jsonValue) == false &&
-                        _JsonElementExtension._isNumber(jsonValue) == false))
+                        _JsonElementExtension._isObject(jsonValue) == false))
                     {
                         _processError(jsonValue, context, ErrorCode.InvalidJsonType);
                         return false;
@@ -193,7 +193,7 @@ namespace GrapeCity.DataVisualization.Options
                     if (fv.field != null)
                         return fv;
                 }
-                else if (_JsonElementExtension._isNumber(jsonValue))
+                else if (_JsonElementExtension._isObject(jsonValue))
                 {
                     System.Nullable<System.Text.Json.JsonElement> strName = null;
                     rfv = new _RangeFieldValueEncodingOption(strName, context._strictMode);
