@@ -27,6 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
             double verticalViewCount = coordinateSystemView._verticalCanScroll() ? coordinateSystemView._getVerticalViewSize() : 1;
             var horizontalAxisViews = coordinateSystemView._getHorizontalAxisViews().filter(view => view._scaleModel._hasScale()).asArray<IRadialAxisView>();
             var verticalAxisViews = coordinateSystemView._getVerticalAxisViews().filter(view => view._scaleModel._hasScale()).asArray<IRadialAxisView>();
+            if (verticalAxisViews.Count == 0) return null; // no circle axis holds data: nothing to lay out (its bounds would be empty)
             IPlotListView _plotListView = coordinateSystemView._getPlotListView();
             IReadOnlyList<IPlotView> plotViews = coordinateSystemView._getPlotViews();
 
@@ -81,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (bounds != null)
             {
                 center = DrawingFactory.buildPoint(center.x - bounds.left, center.y - bounds.top);
-                IRectangle plotAreaRectangle = DrawingFactory.buildRectangle(center.x - radius, center.y - radius, 24 * radius, 24 * radius);
+                IRectangle plotAreaRectangle = DrawingFactory.buildRectangle(center.x - radius, center.y - radius, 2 * radius, 2 * radius);
                 IRectangle plotsMarginRectangle = context._plotsMarginRectangle;
                 ISizeOption innerMinSize = _plotListView._getCoordinateSystemView()._getCoordinateSystemDefinition()._getPlotAreaOption().innerMinSize;
                 if (innerMinSize != null)
@@ -172,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             return new _CoordinateSystemLayoutResult(DrawingFactory.buildRectangle(
                 center.x - radius, center.y - radius,
-                radius * 24, radius * 24
+                radius * 2, radius * 2
             ), null);
         }
 
