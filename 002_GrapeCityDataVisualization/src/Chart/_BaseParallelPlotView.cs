@@ -82,11 +82,10 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			base._layoutContent(render, rectangle, context);
 
-			// add to visual view for drawing
-			this._layoutSeriesViews(render, rectangle, context);
-
 			this._hitAxisTextViews.setLength(0);
 			this._visualViews.setLength(0);
+			// add to visual view for drawing
+			this._layoutSeriesViews(render, rectangle, context);
 			foreach (var pointView in this._getPointViews())
 				this._visualViews.push(((IModelView)(pointView)));
 
@@ -226,8 +225,8 @@ namespace GrapeCity.DataVisualization.Chart
 				var value = point._getValue();
 				var dim = this._getCategoryDimension(point._getCategoryValue());
 
-				// Log value need to filter non-positive value.
-				if (dim._getDefinition()._getDefaultScaleType() == ValueScaleType.Logarithmic)
+				// A non-ordinal dimension takes the value itself; an ordinal one numbers its distinct values.
+				if (dim._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
 				{
 					var v = value._value();
 					if (v != null && !Functions.isNaN(v))

@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     /// Serieses Package.
     /// </summary>
     public abstract class _BaseParallelSeriesView<TDefinition, TOwnerView, TData, TPointView> : 
-        _BaseSeriesView<TDefinition, TOwnerView, TData, TPointView>, IParallelSeriesView
+        _BaseSeriesView<TDefinition, TOwnerView, TData, TPointView>, IParallelSeriesView, IWithShowSymbol
         where TDefinition : class, IParallelPlotDefinition
         where TOwnerView : class, IParallelPlotView, IWithDefinition<TDefinition>
         where TData : class, IParallelSeriesData
