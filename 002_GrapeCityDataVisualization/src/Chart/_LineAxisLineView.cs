@@ -58,19 +58,19 @@ namespace GrapeCity.DataVisualization.Chart
 			double lineWidth = _getAxisLineWidth() == 0 ? 1 : _getAxisLineWidth();
 			if (isVertical)
 			{
-				double lineX = isFar ? rectangle.right - offsetWidth / 2 : rectangle.left + offsetWidth / 2;
+				double lineX = isFar ? rectangle.left + offsetWidth / 2 : rectangle.right - offsetWidth / 2;
 				endPoint = DrawingFactory.buildPoint(lineX, rectangle.bottom);
 				startPoint = DrawingFactory.buildPoint(lineX, rectangle.top);
-				double clipX = isFar ? rectangle.right - lineWidth / 2 : rectangle.left;
+				double clipX = isFar ? rectangle.left : rectangle.right - lineWidth / 2;
 				if (lineWidth > 1)
 				{
 					if (originValue == null)
 					{
-						clipX = isFar ? rectangle.right - lineWidth : rectangle.left;
+						clipX = isFar ? rectangle.left : rectangle.right - lineWidth;
 					}
 					else
 					{
-						clipX = isFar ? rectangle.right - lineWidth / 2 : rectangle.left - lineWidth / 2;
+						clipX = isFar ? rectangle.left - lineWidth / 2 : rectangle.right - lineWidth / 2;
 					}
 				}
 				double clipY = Math.min(rectangle.top, rectangle.bottom);
@@ -84,20 +84,20 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			else
 			{
-				double lineY = isFar ? rectangle.top + offsetWidth / 2 : rectangle.bottom - offsetWidth / 2;
+				double lineY = isFar ? rectangle.bottom - offsetWidth / 2 : rectangle.top + offsetWidth / 2;
 				endPoint = DrawingFactory.buildPoint(rectangle.right, lineY);
 				startPoint = DrawingFactory.buildPoint(rectangle.left, lineY);
 				double clipX = Math.min(rectangle.left, rectangle.right);
-				double clipY = isFar ? rectangle.top : rectangle.bottom - lineWidth / 2;
+				double clipY = isFar ? rectangle.bottom - lineWidth / 2 : rectangle.top;
 				if (lineWidth > 1)
 				{
 					if (originValue == null)
 					{
-						clipY = isFar ? rectangle.top : rectangle.bottom - lineWidth;
+						clipY = isFar ? rectangle.bottom - lineWidth : rectangle.top;
 					}
 					else
 					{
-						clipY = isFar ? rectangle.top - lineWidth / 2 : rectangle.bottom - lineWidth / 2;
+						clipY = isFar ? rectangle.bottom - lineWidth / 2 : rectangle.top - lineWidth / 2;
 					}
 				}
 				double clipWidth = Math.abs(rectangle.left - rectangle.right);
