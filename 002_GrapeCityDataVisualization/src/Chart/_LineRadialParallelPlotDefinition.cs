@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (plotData is IParallelPlotData)
             {
 
-                if (_plotOption.type == "line")
+                if (_plotOption.type == "lineRadialParallel")
                 {
                     var valueEncodings = _getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
                     if (valueEncodings != null && valueEncodings.Length > 0

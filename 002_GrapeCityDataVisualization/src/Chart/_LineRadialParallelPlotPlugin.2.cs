@@ -66,7 +66,7 @@ namespace GrapeCity.DataVisualization.Chart
 				layoutDefinition,
 				layoutDefinition._findDataSchema(option.data),
 				option,
-				"RadialParallelXy",
+				_XyCoordinateSystemDefinition._type,
 				new _LineRadialParallelLegendSymbolViewBuilder(false, false));
 				var valueDefinitions = definition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
 				if ((valueDefinitions != default && valueDefinitions.Length != 0) && valueDefinitions.get(0) is IParallelValueEncodingDefinition)

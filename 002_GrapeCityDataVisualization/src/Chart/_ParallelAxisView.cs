@@ -120,7 +120,7 @@ namespace GrapeCity.DataVisualization.Chart
 			double minNonNumber;
 			if (min != null && min > 0)
 			{
-				minNonNumber = 0;
+				minNonNumber = min.Value;
 				min = minNonNumber - (maxNonNumber - minNonNumber) * _Constants._ParallelRateMin;
 			}
 			else
