@@ -21,7 +21,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (plotData is IParallelPlotData)
             {
-                if (_plotOption.type == "areaRadial")
+                if (_plotOption.type == "areaRadialParallel")
                 {
                     var valueEncodingDefinitions = _getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
                     if (valueEncodingDefinitions != null && valueEncodingDefinitions.Length > 0)

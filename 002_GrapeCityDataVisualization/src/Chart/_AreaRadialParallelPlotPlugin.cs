@@ -17,9 +17,9 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public IPlotDefinition _buildPlotDefinition(IPlotListLayoutDefinition layoutDefinition, IPlotOption option, IPlotDefinitionBuildContext context)
         {
-            if ((option.type == "spline"))
+            if ((option.type == "areaRadialParallel"))
             {
-                var plotDefinition = new _AreaRadialParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, "area", new _AreaRadialParallelLegendSymbolViewBuilder(false, false));
+                var plotDefinition = new _AreaRadialParallelPlotDefinition<IPlotListLayoutDefinition>(layoutDefinition, layoutDefinition._findDataSchema(option.data), option, _XyCoordinateSystemDefinition._type, new _AreaRadialParallelLegendSymbolViewBuilder(false, false));
                 IReadOnlyList<IValueEncodingDefinition> valueEncodingDefinitions = plotDefinition._getGenericEncodingsDefinition()._parallelValueEncodingDefinitions;
                 if (((valueEncodingDefinitions != null) && (valueEncodingDefinitions.Count > 0)))
                 {
