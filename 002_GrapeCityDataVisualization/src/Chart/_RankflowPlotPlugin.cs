@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
                     layoutDefinition,
                     layoutDefinition._findDataSchema(option.data),
                     option,
-                    "rankflow",
+                    _XyParallelCoordinateSystemTypes._verticalType,
                     new _RankflowLegendSymbolViewBuilder(false, false)
                 );
                 if (rankflowPlotDefinition._getRankflowOption() == null)
