@@ -277,6 +277,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var view = rects[_i];
                 context._originalLegendSize = originalSizes[_i];
                 legendViews[_i]._layout(render, view, context);
+                context._originalLegendSize = null;
             }
         }
 
