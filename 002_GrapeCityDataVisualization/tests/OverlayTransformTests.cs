@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
+using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
 using SvgRendering;
@@ -14,11 +15,42 @@ public class OverlayTransformTests
         return new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null);
     }
 
+    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
+
     private static FlexDV Paint(string json)
     {
-        var chart = new FlexDV(Option(json), new _Size(400, 300), new SvgRenderEngine());
+        return Paint(json, out _);
+    }
+
+    private static FlexDV Paint(string json, out XElement svg)
+    {
+        var engine = new SvgRenderEngine();
+        var chart = new FlexDV(Option(json), new _Size(400, 300), engine);
         chart.Paint();
+        svg = engine.Document;
         return chart;
+    }
+
+    private static double Number(XElement element, string attribute)
+    {
+        return double.Parse((string)element.Attribute(attribute), System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    // Heights of the bars drawn in the plot view, in drawing order.
+    private static List<double> BarHeights(XElement svg)
+    {
+        return svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView")
+            .Elements(Svg + "rect").Select(r => Number(r, "height")).ToList();
+    }
+
+    // The y of a drawn polyline at x, between the two vertices around it.
+    private static double PolylineY(XElement svg, double x)
+    {
+        var points = ((string)svg.Descendants(Svg + "polyline").Single().Attribute("points")).Split(' ')
+            .Select(p => p.Split(',').Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToList();
+        var i = points.FindIndex(p => p[0] >= x);
+        var (a, b) = (points[Math.Max(i - 1, 0)], points[i]);
+        return b[0] == a[0] ? b[1] : a[1] + (b[1] - a[1]) * (x - a[0]) / (b[0] - a[0]);
     }
 
     private static List<IPointModel> Points(FlexDV chart)
@@ -52,12 +84,11 @@ public class OverlayTransformTests
         }";
         Assert.IsAssignableFrom<IAggregateTransformOption>(Option(json).transform.Single());
 
-        var chart = Paint(json);
+        var chart = Paint(json, out var svg);
         var values = Points(chart).ToDictionary(p => (string)p.item["m"], p => (double)p.item["top"]);
         Assert.Equal(new Dictionary<string, double> { ["Mar"] = 30, ["Feb"] = 20, ["Jan"] = 10 }, values);
-        // The tallest bar (Mar, first) reaches high up; the shortest (Jan, last) does not.
-        Assert.Equal(ElementType.DataPoint, chart.HitTest(new _Point(191, 50)).model.type);
-        Assert.NotEqual(ElementType.DataPoint, chart.HitTest(new _Point(358, 50))?.model.type);
+        var heights = BarHeights(svg);
+        Assert.Equal(new[] { 1.0, 0.6667, 0.3333 }, heights.Select(h => Math.Round(h / heights[0], 4)));
     }
 
     [Fact]
@@ -67,9 +98,11 @@ public class OverlayTransformTests
             'data': [{ 'name': 'wide', 'values': [ { 'm': 'Jan', 'north': 3, 'south': 4 }, { 'm': 'Feb', 'north': 5, 'south': 6 }, { 'm': 'Mar', 'north': 7, 'south': 1 } ] }],
             'transform': [{ 'type': 'unpivot', 'category': { 'from': ['north', 'south'], 'fieldAs': 'region' }, 'valueFieldAs': 'v', 'outputAs': 'long' }],
             'plots': [{ 'type': 'bar', 'data': 'long', 'encodings': { 'values': [{ 'field': 'v' }], 'category': { 'field': 'region' } } }]
-        }");
+        }", out var svg);
         var values = Points(chart).ToDictionary(p => (string)p.item["region"], p => (double)p.item["v"]);
         Assert.Equal(new Dictionary<string, double> { ["north"] = 15, ["south"] = 11 }, values);
+        var heights = BarHeights(svg);
+        Assert.Equal(11.0 / 15, heights[1] / heights[0], 4);
     }
 
     [Fact]
@@ -89,8 +122,10 @@ public class OverlayTransformTests
             'data': [{ 'name': 'sales', 'values': [ { 'm': 'Jan', 'a': 10 }, { 'm': 'Feb', 'a': 20 }, { 'm': 'Mar', 'a': 15 } ] }],
             'plots': [{ 'type': 'bar', 'data': 'sales', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' }, 'text': [{ 'field': 'a' }] },
                 'config': { 'text': [{ 'template': 'v={a.value}', 'format': { 'value': 'n0' } }] } }]
-        }");
+        }", out var svg);
         Assert.Equal(new[] { "v=10", "v=20", "v=15" }, Points(chart).Select(p => p.dataLabel.text));
+        var texts = svg.Descendants(Svg + "text").Select(t => t.Value).ToList();
+        Assert.All(new[] { "v=10", "v=20", "v=15" }, label => Assert.Single(texts, label));
     }
 
     [Fact]
@@ -100,26 +135,35 @@ public class OverlayTransformTests
             'data': [{ 'name': 'sales', 'values': [ { 'm': 'Jan', 'r': 'north', 'a': 10 }, { 'm': 'Feb', 'r': 'north', 'a': 20 }, { 'm': 'Jan', 'r': 'south', 'a': 15 }, { 'm': 'Feb', 'r': 'south', 'a': 5 } ] }],
             'plots': [{ 'type': 'bar', 'data': 'sales', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' }, 'details': [{ 'field': 'r' }], 'color': { 'field': 'r', 'aggregate': 'first' } } }],
             'config': { 'plotAreas': [{ 'legends': [{ 'type': 'color' }] }] }
-        }");
+        }", out var svg);
         Assert.Equal("r", chart.Model.plotAreas.Single().legends.Single().title);
-        var colors = Points(chart).Select(p => ((IPointView)p)._getLegendColor()).ToList();
-        Assert.Equal(colors[0], colors[1]);
-        Assert.Equal(colors[2], colors[3]);
-        Assert.NotEqual(colors[0], colors[2]);
+        var items = svg.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value);
+        Assert.Equal(new[] { "north", "south" }, items);
+        var fills = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView")
+            .Elements(Svg + "rect").Select(r => (string)r.Attribute("fill")).ToList();
+        Assert.Equal(fills[0], fills[1]);
+        Assert.Equal(fills[2], fills[3]);
+        Assert.NotEqual(fills[0], fills[2]);
     }
 
     [Fact]
-    public void ReferenceLineStandsAtItsValue()
+    public void ReferenceLineAndBandStandAtTheirValues()
     {
         var chart = Paint(@"{
             'data': [{ 'name': 'sales', 'values': [ { 'm': 'Jan', 'a': 10 }, { 'm': 'Feb', 'a': 20 }, { 'm': 'Mar', 'a': 15 } ] }],
             'plots': [{ 'type': 'bar', 'data': 'sales', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' } },
-                'config': { 'overlays': [{ 'type': 'referenceLine', 'axis': 'y', 'value': 12 }] } }]
-        }");
-        Assert.Single(chart.Model.plotAreas.Single().plotsPanes.Single().plots.Single().overlays);
+                'config': { 'overlays': [{ 'type': 'referenceLine', 'axis': 'y', 'value': 12 }, { 'type': 'CartesianReferenceBand', 'axis': 'y', 'start': 3, 'end': 6 }] } }]
+        }", out var svg);
+        Assert.NotEmpty(chart.Model.plotAreas.Single().plotsPanes.Single().plots.Single().overlays);
         var (x, y) = Scale(chart, 10);
         Assert.Equal(ElementType.ReferenceLineOverlayItem, HitType(chart, x(2.5), y(12)));
         Assert.NotEqual(ElementType.ReferenceLineOverlayItem, HitType(chart, x(2.5), y(13)));
+        var line = svg.Descendants(Svg + "line").Single(l => (string)l.Attribute("stroke") != "none");
+        Assert.Equal(y(12), Number(line, "y1"), 2);
+        Assert.Equal(y(12), Number(line, "y2"), 2);
+        var band = ((string)svg.Descendants(Svg + "polygon").Single().Attribute("points")).Split(' ')
+            .Select(p => double.Parse(p.Split(',')[1], System.Globalization.CultureInfo.InvariantCulture)).Distinct().OrderBy(v => v);
+        Assert.Equal(new[] { Math.Round(y(6), 2), Math.Round(y(3), 2) }, band.Select(v => Math.Round(v, 2)));
     }
 
     private const string TrendlineData = @"{
@@ -143,9 +187,10 @@ public class OverlayTransformTests
     [InlineData("movingAnnualTotalTrendline", 2.5, 10)]
     public void TrendlineFollowsTheFitOfThePoints(string type, double at, double expected)
     {
-        var chart = Paint(TrendlineData.Replace("OVERLAY", "{ 'type': '" + type + "', 'period': 2 }"));
+        var chart = Paint(TrendlineData.Replace("OVERLAY", "{ 'type': '" + type + "', 'period': 2 }"), out var svg);
         var (x, y) = Scale(chart, 1);
-        Assert.Equal(ElementType.TrendLineOverlayItem, HitType(chart, x(at), y(expected)));
+        Assert.Equal(y(expected), PolylineY(svg, x(at)), 0);
+        Assert.Equal(ElementType.TrendLineOverlayItem, HitType(chart, x(at), PolylineY(svg, x(at))));
         Assert.NotEqual(ElementType.TrendLineOverlayItem, HitType(chart, x(at), y(expected + 1)));
     }
 
