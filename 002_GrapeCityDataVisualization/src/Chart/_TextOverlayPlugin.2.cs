@@ -10,11 +10,8 @@ namespace GrapeCity.DataVisualization.Chart
             this.priority = 8;
         }
         public IOverlayDefinition _buildOverlayDefinition(IPlotDefinition plotDefinition, Options.IOption option, Options.IConfigPluginOption pluginOption) {
-            if(!(plotDefinition is IBarCartesianPlotDefinition
-                || plotDefinition is ILineCartesianPlotDefinition
-                || plotDefinition is IScatterCartesianPlotDefinition
-                || plotDefinition is IAreaCartesianPlotDefinition
-                || plotDefinition is ITextCartesianPlotDefinition)) {
+            if (!_CartesianPlotUtility._isBarCartesianPlotDefinition(plotDefinition) && !_CartesianPlotUtility._isLineCartesianPlotDefinition(plotDefinition) && !_CartesianPlotUtility._isScatterCartesianPlotDefinition(plotDefinition) && !_CartesianPlotUtility._isAreaCartesianPlotDefinition(plotDefinition) &&
+                !_TextCartesianPlotUtility._isTextCartesianPlotDefinition(plotDefinition)) {
                 return null;
             }
             {
