@@ -13,7 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 
     public class _StockValuePointDataModel<TOwner>
-        : _BaseCartesianPointData<TOwner>, IStockValuePointDataModel, ICartesianValuePointDataModel
+        : _BaseCartesianPointData<TOwner>, IStockValuePointData, IStockValuePointDataModel, ICartesianValuePointDataModel
         where TOwner : class, ICartesianGroupData
     {
         public override List<IDimensionValue> _yValues()
