@@ -12,7 +12,7 @@ namespace GrapeCity.DataVisualization.Chart
         public double buildBarWidthOption(IPlotModel plot, Double? barWidth)
         {
             if (barWidth == null || Functions.isNaN(barWidth))
-                return 15;
+                return 40 / 100.0;
             if (barWidth > 1)
                 barWidth = 1;
             if (barWidth < 0)
