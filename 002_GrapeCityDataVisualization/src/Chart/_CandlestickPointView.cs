@@ -145,8 +145,8 @@ namespace GrapeCity.DataVisualization.Chart
                             {
                                 if (toViewCache._getTopLineEnd() != null)
                                 {
-                                    this._topStart = _DrawingUtility._interpolatePoint(fromViewCache._getTopLineStart(), toViewCache._getTopLineStart(), scale);
-                                    this._topEnd = _DrawingUtility._interpolatePoint(fromViewCache._getTopLineEnd(), toViewCache._getTopLineEnd(), scale);
+                                    this._topStart = InterpolationHelper.InterpolatePoint(fromViewCache._getTopLineStart(), toViewCache._getTopLineStart(), scale);
+                                    this._topEnd = InterpolationHelper.InterpolatePoint(fromViewCache._getTopLineEnd(), toViewCache._getTopLineEnd(), scale);
                                 }
                             }
                         }
@@ -160,8 +160,8 @@ namespace GrapeCity.DataVisualization.Chart
                             {
                                 if (toViewCache._getBottomLineEnd() != null)
                                 {
-                                    this._bottomStart = _DrawingUtility._interpolatePoint(fromViewCache._getBottomLineStart(), toViewCache._getBottomLineStart(), scale);
-                                    this._bottomEnd = _DrawingUtility._interpolatePoint(fromViewCache._getBottomLineEnd(), toViewCache._getBottomLineEnd(), scale);
+                                    this._bottomStart = InterpolationHelper.InterpolatePoint(fromViewCache._getBottomLineStart(), toViewCache._getBottomLineStart(), scale);
+                                    this._bottomEnd = InterpolationHelper.InterpolatePoint(fromViewCache._getBottomLineEnd(), toViewCache._getBottomLineEnd(), scale);
                                 }
                             }
                         }
@@ -171,7 +171,7 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         if (toViewCache._getRectangle() != null)
                         {
-                            this._middleRect = _DrawingUtility._interpolateRectangle(fromViewCache._getRectangle(), toViewCache._getRectangle(), scale);
+                            this._middleRect = InterpolationHelper.InterpolateRectangle(fromViewCache._getRectangle(), toViewCache._getRectangle(), scale);
                         }
                     }
 
@@ -421,11 +421,11 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if ((this._getPlotView() as ICartesianPlotView)._xAxisView() is ILineAxisView)
             {
-                if (a.type == DataVisualization.Chart.ValueAxisTrackerType._x)
+                if (a.type == GrapeCity.DataVisualization.Options.TrackerType.CrossY)
                 {
                     return this.verticalTrackShapeLine(a);
                 }
-                else if (a.type == DataVisualization.Chart.ValueAxisTrackerType._y)
+                else if (a.type == GrapeCity.DataVisualization.Options.TrackerType.CrossX)
                 {
                     return this.horizontalTrackShapeLine(a);
                 }
