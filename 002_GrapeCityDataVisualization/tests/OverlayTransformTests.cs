@@ -147,6 +147,24 @@ public class OverlayTransformTests
     }
 
     [Fact]
+    public void BinTransformSplitsTheColorLegendIntoRanges()
+    {
+        var chart = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'm': 'a', 'v': 2 }, { 'm': 'b', 'v': 7 }, { 'm': 'c', 'v': 12 }, { 'm': 'd', 'v': 18 } ] }],
+            'transform': [{ 'type': 'bin', 'field': 'v', 'bin': { 'steps': [10] }, 'outputAs': 'vb' }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'v' }], 'category': { 'field': 'm' }, 'color': { 'field': 'vb' } } }],
+            'config': { 'plotAreas': [{ 'legends': [{ 'type': 'color', 'template': '{start}-{end}' }] }] }
+        }", out var svg);
+        var items = svg.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value);
+        Assert.Equal(new[] { "2.00-10.00", "10.00-18.00" }, items);
+        var fills = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView")
+            .Elements(Svg + "rect").Select(r => (string)r.Attribute("fill")).ToList();
+        Assert.Equal(fills[0], fills[1]);
+        Assert.Equal(fills[2], fills[3]);
+        Assert.NotEqual(fills[0], fills[2]);
+    }
+
+    [Fact]
     public void ReferenceLineAndBandStandAtTheirValues()
     {
         var chart = Paint(@"{
