@@ -13,4 +13,4 @@ public IBarLineOverlayOption _getBarLineOverlayOption() {return this.@_option;}
 /// <summary>
 /// SOLDENIX.DataVisualization.Chart._BarLineDefinition的方法
 /// <para>构建覆盖图视图</para></summary>
-public override IOverlayView? _buildOverlayView(IPlotView plotView) {if(this._option.type=="Income"){if(plotView is ICartesianPlotView){if(plotView is IBarCartesianPlotView){var cartesianPlotView=plotView as IBarCartesianPlotView;if(cartesianPlotView!._getCartesianPlotDataModel()is ICartesianCategoryPlotData){return new _BarLineCartesianOverlayView(cartesianPlotView!,this);}}}}return default;}}}
+public override IOverlayView? _buildOverlayView(IPlotView plotView) {if(this._option.type=="barline"){if(plotView is ICartesianPlotView){if(plotView is IBarCartesianPlotView){var cartesianPlotView=plotView as IBarCartesianPlotView;if(cartesianPlotView!._getCartesianPlotDataModel()is ICartesianCategoryPlotData){return new _BarLineCartesianOverlayView(cartesianPlotView!,this);}}}}return default;}}}
