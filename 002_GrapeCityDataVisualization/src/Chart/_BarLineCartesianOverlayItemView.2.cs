@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var pointView = pointViews.@get(i);
                     var nextPointView = pointViews.@get(i + 1);
-                    if (seriesView._getConnectedStatus(pointView, nextPointView)) continue;
+                    if (!seriesView._getConnectedStatus(pointView, nextPointView)) continue;
                     var lineShape = getLineGraphicsShape(pointView, nextPointView, style);
                     if (lineShape == null) continue;
                     _lineShapes.Add(lineShape);
