@@ -184,6 +184,26 @@ public class OverlayTransformTests
         Assert.Equal(new[] { Math.Round(y(6), 2), Math.Round(y(3), 2) }, band.Select(v => Math.Round(v, 2)));
     }
 
+    [Fact]
+    public void BarLineJoinsTheTopsOfNeighbouringBars()
+    {
+        Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'x': 'a', 'y': 10 }, { 'x': 'b', 'y': 20 }, { 'x': 'c', 'y': 15 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
+                'config': { 'overlays': [{ 'type': 'barline' }] } }]
+        }", out var svg);
+        var bars = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "rect").ToList();
+        var lines = svg.Descendants(Svg + "line").Where(l => (string)l.Attribute("stroke") != "none").ToList();
+        Assert.Equal(2, lines.Count);
+        for (var i = 0; i < 2; i++)
+        {
+            Assert.Equal(Number(bars[i], "x") + Number(bars[i], "width"), Number(lines[i], "x1"), 2);
+            Assert.Equal(Number(bars[i], "y"), Number(lines[i], "y1"), 2);
+            Assert.Equal(Number(bars[i + 1], "x"), Number(lines[i], "x2"), 2);
+            Assert.Equal(Number(bars[i + 1], "y"), Number(lines[i], "y2"), 2);
+        }
+    }
+
     private const string TrendlineData = @"{
         'data': [{ 'name': 'd', 'values': [ { 'x': 1, 'y': 1 }, { 'x': 2, 'y': 8 }, { 'x': 3, 'y': 3 }, { 'x': 4, 'y': 9 } ] }],
         'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
