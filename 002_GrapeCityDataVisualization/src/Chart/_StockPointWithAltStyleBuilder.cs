@@ -8,7 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override IStyle _buildDefaultStyle()
         {
-            return _StyleUtility._buildStyle(strokeOpacity: 1);
+            return _StyleUtility._buildStyle(null, null, null, "#000000", 1, null, null);
         }
 
         protected override void _applyDataPointStyle(IStyle style, TPointView pointView)
