@@ -92,7 +92,7 @@ public class CartesianChartTests
     {
         var (chart, engine) = Paint(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" } }, ""config"": { ""style"": { ""symbolShape"": """ + shape + @""" } } }");
         Assert.Equal(count, Marks(engine, tag).Count);
-        Assert.Empty(Marks(engine, "rect").Concat(Marks(engine, "ellipse")).Concat(Marks(engine, "polygon")).Concat(Marks(engine, "line")).Where(e => e.Name.LocalName != tag));
+        Assert.DoesNotContain(Marks(engine, "rect").Concat(Marks(engine, "ellipse")).Concat(Marks(engine, "polygon")).Concat(Marks(engine, "line")), e => e.Name.LocalName != tag);
         if (shape == "dot")
         {
             var dots = Marks(engine, "ellipse");
@@ -101,6 +101,58 @@ public class CartesianChartTests
             var hit = chart.HitTest(new _Point((double)dots[2].Attribute("cx"), ys[2]));
             Assert.Equal(12.0, double.Parse(((IPointModel)hit.model).item["cost"].ToString()));
         }
+    }
+
+    private const string Prices = @"""data"": [{ ""name"": ""prices"", ""values"": [ { ""day"": ""Mon"", ""high"": 12, ""low"": 3, ""open"": 5, ""close"": 10 }, { ""day"": ""Tue"", ""high"": 15, ""low"": 8, ""open"": 10, ""close"": 9 }, { ""day"": ""Wed"", ""high"": 20, ""low"": 9, ""open"": 9, ""close"": 18 } ] }]";
+
+    private static (FlexDV chart, SvgRenderEngine engine) PaintStock(string type)
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse("{ " + Prices + @", ""plots"": [{ ""type"": """ + type + @""", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } } }] }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        return (chart, engine);
+    }
+
+    private static double Y(XElement line, string end) => (double)line.Attribute(end);
+
+    [Fact]
+    public void CandlestickPlotDrawsABodyFromOpenToCloseAndWicksToHighAndLow()
+    {
+        var (chart, engine) = PaintStock("candlestickPlot");
+        var bodies = Marks(engine, "rect");
+        var wicks = Marks(engine, "line");
+        Assert.Equal(3, bodies.Count);
+        Assert.Equal(5, wicks.Count); // Wed opens at its low, so it has no lower wick
+        Assert.All(bodies, b => Assert.Equal("1", (string)b.Attribute("stroke-width")));
+        // Mon: open 5, close 10, high 12, low 3; the body spans 5 of the 17 units from low to high
+        var mon = bodies[0];
+        double top = (double)mon.Attribute("y"), height = (double)mon.Attribute("height");
+        Assert.Equal(top, Math.Max(Y(wicks[0], "y1"), Y(wicks[0], "y2")), 3);
+        Assert.Equal(top + height, Math.Min(Y(wicks[1], "y1"), Y(wicks[1], "y2")), 3);
+        double high = Math.Min(Y(wicks[0], "y1"), Y(wicks[0], "y2")), low = Math.Max(Y(wicks[1], "y1"), Y(wicks[1], "y2"));
+        Assert.Equal(5.0 / 9.0, height / (low - high), 3);
+        var centre = (double)mon.Attribute("x") + (double)mon.Attribute("width") / 2;
+        Assert.Equal(centre, (double)wicks[0].Attribute("x1"), 3);
+        Assert.Equal("Mon", ((IPointModel)chart.HitTest(new _Point(centre, top + height / 2)).model).item["day"].ToString());
+    }
+
+    [Fact]
+    public void HlocPlotDrawsAHighLowLineWithOpenAndCloseTicks()
+    {
+        var (chart, engine) = PaintStock("hloc");
+        var lines = Marks(engine, "line");
+        Assert.Equal(9, lines.Count);
+        // Wed: high 20, low 9, open 9, close 18
+        var range = lines[6];
+        Assert.Equal((double)range.Attribute("x1"), (double)range.Attribute("x2"));
+        double high = Y(range, "y1"), low = Y(range, "y2");
+        var open = lines[7];
+        var close = lines[8];
+        Assert.Equal(low, Y(open, "y1"), 3);
+        Assert.Equal(2.0 / 11.0, (Y(close, "y1") - high) / (low - high), 3);
+        Assert.True((double)open.Attribute("x1") < (double)range.Attribute("x1") && (double)close.Attribute("x2") > (double)range.Attribute("x1"));
+        Assert.Equal("Wed", ((IPointModel)chart.HitTest(new _Point((double)range.Attribute("x1"), (high + low) / 2)).model).item["day"].ToString());
     }
 
     [Fact]
