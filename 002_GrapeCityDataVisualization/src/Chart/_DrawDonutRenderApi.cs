@@ -117,7 +117,7 @@ namespace GrapeCity.DataVisualization.Chart
         private void _drawMultiLineString(IRenderEngine renderEngine, IStringWrapPolicy wordWrapPolicy, string s, IRectangle rectangle, TextOverflow overflow, HAlign alignment, List<string> separators)
         {
             var measureMultiLineStringRenderApi = this._measureMultiLineStringRenderApi(wordWrapPolicy);
-            if (renderEngine.textWritingMode == TextWritingMode.Horizontal)
+            if (renderEngine.textWritingMode == TextWritingMode.Vertical)
             {
                 var measureResult = measureMultiLineStringRenderApi.measureMultiLineString(renderEngine, s, rectangle.height, overflow, separators);
                 var currentX = rectangle.right;

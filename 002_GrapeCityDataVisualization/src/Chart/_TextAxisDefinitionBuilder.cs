@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
         {
-            if ((plotDefinition._getCoordinateSystemType() != "text") && (plotDefinition._getCoordinateSystemType() != "normal"))
+            if ((plotDefinition._getCoordinateSystemType() != _TextCategoriesCoordinateSystemDefinition._type) && (plotDefinition._getCoordinateSystemType() != _MirrorTextCategoriesCoordinateSystemDefinition._type))
             {
                 return null;
             }
