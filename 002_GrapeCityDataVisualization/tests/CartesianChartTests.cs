@@ -156,6 +156,32 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void WaterfallPlotDrawsEachBarFromWhereTheLastOneEnded()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""waterfall"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""bar"": { ""waterfall"": {} } } }");
+        var bars = Marks(engine, "rect");
+        Assert.Equal(3, bars.Count);
+        double Top(XElement b) => (double)b.Attribute("y");
+        double Bottom(XElement b) => (double)b.Attribute("y") + (double)b.Attribute("height");
+        Assert.Equal(Top(bars[0]), Bottom(bars[1]), 3);
+        Assert.Equal(Top(bars[1]), Bottom(bars[2]), 3);
+        Assert.Equal(2.0, (double)bars[1].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+        Assert.Equal(1.5, (double)bars[2].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+        Assert.Equal("Feb", HitMonth(chart, (double)bars[1].Attribute("x") + (double)bars[1].Attribute("width") / 2, (Top(bars[1]) + Bottom(bars[1])) / 2));
+    }
+
+    [Fact]
+    public void TextPlotWritesEachValueInItsCategoryColumn()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""Text"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var texts = Marks(engine, "g").SelectMany(g => g.Elements(Svg + "text")).ToList();
+        Assert.Equal(new[] { "10.00", "20.00", "15.00" }, texts.Select(t => t.Value));
+        var columns = engine.Document.Descendants(Svg + "text").Where(t => t.Value == "Jan" || t.Value == "Feb").Select(t => (double)t.Attribute("x")).ToList();
+        Assert.Equal(columns[1] - columns[0], (double)texts[1].Attribute("x") - (double)texts[0].Attribute("x"), 3);
+        Assert.Equal("Jan", HitMonth(chart, (double)texts[0].Attribute("x") + 18, (double)texts[0].Attribute("y") - 7));
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
