@@ -182,6 +182,28 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void ColorEncodingGivesEachSeriesItsColourAndALegendItem()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(4, bars.Count);
+        var fills = bars.Select(b => (string)b.Attribute("fill")).ToList();
+        Assert.Equal(fills[0], fills[1]);
+        Assert.Equal(fills[2], fills[3]);
+        Assert.NotEqual(fills[0], fills[2]);
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value).ToList();
+        Assert.Equal(new[] { "N", "S" }, items);
+        Assert.Single(chart.Model.plotAreas.Single().legends);
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
