@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IAxisDefinition _buildAxisDefinition(ICoordinateSystemDefinition coordinateSystemDefinition, IPlotDefinition plotDefinition, IAxisOption axisOption, IConfigPluginOption pluginOption)
         {
-            if ((plotDefinition._getCoordinateSystemType() != "cartesian") && (plotDefinition._getCoordinateSystemType() != "square"))
+            if ((plotDefinition._getCoordinateSystemType() != "cartesian") && (plotDefinition._getCoordinateSystemType() != _MirrorXyCartesianCoordinateSystemDefinition._type))
             {
                 return null;
             }
