@@ -204,6 +204,26 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void MirrorBarPlotDrawsEachMirrorGroupInItsOwnHalf()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"", ""group"": ""mirror"" }] } }]
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(4, bars.Count);
+        var heights = bars.Select(b => (double)b.Attribute("height")).ToList();
+        Assert.Equal(new[] { 2.0, 0.5, 1.5 }, new[] { heights[1] / heights[0], heights[2] / heights[0], heights[3] / heights[0] }.Select(h => Math.Round(h, 3)));
+        Assert.True((double)bars[1].Attribute("x") + (double)bars[1].Attribute("width") < (double)bars[2].Attribute("x"), "the second group stands beside the first");
+        var s = bars[2];
+        var hit = chart.HitTest(new _Point((double)s.Attribute("x") + (double)s.Attribute("width") / 2, (double)s.Attribute("y") + (double)s.Attribute("height") / 2));
+        Assert.Equal(5.0, double.Parse(((IPointModel)hit.model).item["amount"].ToString()));
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
