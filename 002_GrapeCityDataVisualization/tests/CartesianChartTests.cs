@@ -92,7 +92,7 @@ public class CartesianChartTests
     {
         var (chart, engine) = Paint(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" } }, ""config"": { ""style"": { ""symbolShape"": """ + shape + @""" } } }");
         Assert.Equal(count, Marks(engine, tag).Count);
-        Assert.Empty(Marks(engine, "rect").Concat(Marks(engine, "ellipse")).Concat(Marks(engine, "polygon")).Concat(Marks(engine, "line")).Where(e => e.Name.LocalName != tag));
+        Assert.DoesNotContain(Marks(engine, "rect").Concat(Marks(engine, "ellipse")).Concat(Marks(engine, "polygon")).Concat(Marks(engine, "line")), e => e.Name.LocalName != tag);
         if (shape == "dot")
         {
             var dots = Marks(engine, "ellipse");
@@ -101,6 +101,126 @@ public class CartesianChartTests
             var hit = chart.HitTest(new _Point((double)dots[2].Attribute("cx"), ys[2]));
             Assert.Equal(12.0, double.Parse(((IPointModel)hit.model).item["cost"].ToString()));
         }
+    }
+
+    private const string Prices = @"""data"": [{ ""name"": ""prices"", ""values"": [ { ""day"": ""Mon"", ""high"": 12, ""low"": 3, ""open"": 5, ""close"": 10 }, { ""day"": ""Tue"", ""high"": 15, ""low"": 8, ""open"": 10, ""close"": 9 }, { ""day"": ""Wed"", ""high"": 20, ""low"": 9, ""open"": 9, ""close"": 18 } ] }]";
+
+    private static (FlexDV chart, SvgRenderEngine engine) PaintStock(string type)
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse("{ " + Prices + @", ""plots"": [{ ""type"": """ + type + @""", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } } }] }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        return (chart, engine);
+    }
+
+    private static double Y(XElement line, string end) => (double)line.Attribute(end);
+
+    [Fact]
+    public void CandlestickPlotDrawsABodyFromOpenToCloseAndWicksToHighAndLow()
+    {
+        var (chart, engine) = PaintStock("candlestickPlot");
+        var bodies = Marks(engine, "rect");
+        var wicks = Marks(engine, "line");
+        Assert.Equal(3, bodies.Count);
+        Assert.Equal(5, wicks.Count); // Wed opens at its low, so it has no lower wick
+        Assert.All(bodies, b => Assert.Equal("1", (string)b.Attribute("stroke-width")));
+        // Mon: open 5, close 10, high 12, low 3; the body spans 5 of the 17 units from low to high
+        var mon = bodies[0];
+        double top = (double)mon.Attribute("y"), height = (double)mon.Attribute("height");
+        Assert.Equal(top, Math.Max(Y(wicks[0], "y1"), Y(wicks[0], "y2")), 3);
+        Assert.Equal(top + height, Math.Min(Y(wicks[1], "y1"), Y(wicks[1], "y2")), 3);
+        double high = Math.Min(Y(wicks[0], "y1"), Y(wicks[0], "y2")), low = Math.Max(Y(wicks[1], "y1"), Y(wicks[1], "y2"));
+        Assert.Equal(5.0 / 9.0, height / (low - high), 3);
+        var centre = (double)mon.Attribute("x") + (double)mon.Attribute("width") / 2;
+        Assert.Equal(centre, (double)wicks[0].Attribute("x1"), 3);
+        Assert.Equal("Mon", ((IPointModel)chart.HitTest(new _Point(centre, top + height / 2)).model).item["day"].ToString());
+    }
+
+    [Fact]
+    public void HlocPlotDrawsAHighLowLineWithOpenAndCloseTicks()
+    {
+        var (chart, engine) = PaintStock("hloc");
+        var lines = Marks(engine, "line");
+        Assert.Equal(9, lines.Count);
+        // Wed: high 20, low 9, open 9, close 18
+        var range = lines[6];
+        Assert.Equal((double)range.Attribute("x1"), (double)range.Attribute("x2"));
+        double high = Y(range, "y1"), low = Y(range, "y2");
+        var open = lines[7];
+        var close = lines[8];
+        Assert.Equal(low, Y(open, "y1"), 3);
+        Assert.Equal(2.0 / 11.0, (Y(close, "y1") - high) / (low - high), 3);
+        Assert.True((double)open.Attribute("x1") < (double)range.Attribute("x1") && (double)close.Attribute("x2") > (double)range.Attribute("x1"));
+        Assert.Equal("Wed", ((IPointModel)chart.HitTest(new _Point((double)range.Attribute("x1"), (high + low) / 2)).model).item["day"].ToString());
+    }
+
+    [Fact]
+    public void WaterfallPlotDrawsEachBarFromWhereTheLastOneEnded()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""waterfall"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""bar"": { ""waterfall"": {} } } }");
+        var bars = Marks(engine, "rect");
+        Assert.Equal(3, bars.Count);
+        double Top(XElement b) => (double)b.Attribute("y");
+        double Bottom(XElement b) => (double)b.Attribute("y") + (double)b.Attribute("height");
+        Assert.Equal(Top(bars[0]), Bottom(bars[1]), 3);
+        Assert.Equal(Top(bars[1]), Bottom(bars[2]), 3);
+        Assert.Equal(2.0, (double)bars[1].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+        Assert.Equal(1.5, (double)bars[2].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+        Assert.Equal("Feb", HitMonth(chart, (double)bars[1].Attribute("x") + (double)bars[1].Attribute("width") / 2, (Top(bars[1]) + Bottom(bars[1])) / 2));
+    }
+
+    [Fact]
+    public void TextPlotWritesEachValueInItsCategoryColumn()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""Text"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var texts = Marks(engine, "g").SelectMany(g => g.Elements(Svg + "text")).ToList();
+        Assert.Equal(new[] { "10.00", "20.00", "15.00" }, texts.Select(t => t.Value));
+        var columns = engine.Document.Descendants(Svg + "text").Where(t => t.Value == "Jan" || t.Value == "Feb").Select(t => (double)t.Attribute("x")).ToList();
+        Assert.Equal(columns[1] - columns[0], (double)texts[1].Attribute("x") - (double)texts[0].Attribute("x"), 3);
+        Assert.Equal("Jan", HitMonth(chart, (double)texts[0].Attribute("x") + 18, (double)texts[0].Attribute("y") - 7));
+    }
+
+    [Fact]
+    public void ColorEncodingGivesEachSeriesItsColourAndALegendItem()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(4, bars.Count);
+        var fills = bars.Select(b => (string)b.Attribute("fill")).ToList();
+        Assert.Equal(fills[0], fills[1]);
+        Assert.Equal(fills[2], fills[3]);
+        Assert.NotEqual(fills[0], fills[2]);
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value).ToList();
+        Assert.Equal(new[] { "N", "S" }, items);
+        Assert.Single(chart.Model.plotAreas.Single().legends);
+    }
+
+    [Fact]
+    public void MirrorBarPlotDrawsEachMirrorGroupInItsOwnHalf()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"", ""group"": ""mirror"" }] } }]
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(4, bars.Count);
+        var heights = bars.Select(b => (double)b.Attribute("height")).ToList();
+        Assert.Equal(new[] { 2.0, 0.5, 1.5 }, new[] { heights[1] / heights[0], heights[2] / heights[0], heights[3] / heights[0] }.Select(h => Math.Round(h, 3)));
+        Assert.True((double)bars[1].Attribute("x") + (double)bars[1].Attribute("width") < (double)bars[2].Attribute("x"), "the second group stands beside the first");
+        var s = bars[2];
+        var hit = chart.HitTest(new _Point((double)s.Attribute("x") + (double)s.Attribute("width") / 2, (double)s.Attribute("y") + (double)s.Attribute("height") / 2));
+        Assert.Equal(5.0, double.Parse(((IPointModel)hit.model).item["amount"].ToString()));
     }
 
     [Fact]
