@@ -26,7 +26,19 @@ namespace GrapeCity.DataVisualization.Chart
 
         public List<IModelView> _visualViews { get; private set; }
 
-        public IQueryInterface _pointViewLayouter { get; protected set; }
+        private IQueryInterface __pointViewLayouter;
+        public IQueryInterface _pointViewLayouter
+        {
+            get
+            {
+                // the point layout that the built-in point view layouts (or a plugin) give this plot
+                if (__pointViewLayouter == null)
+                {
+                    __pointViewLayouter = _BuildInPointViewLayoutBuilderCollection._defaultBuildInPointViewLayoutBuilders()._viewLayout(this, _definition._plotConfigOption.plugins, _definition._pluginCollection);
+                }
+                return __pointViewLayouter;
+            }
+        }
 
         public _BaseCartesianPlotView(TOwnerView ownerView, TDefinition definition, TData plotData) : base(ownerView, definition, plotData)
         {
