@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using System.Xml.Linq;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Options;
+using SvgRendering;
+using Xunit;
+
+public class CartesianChartTests
+{
+    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
+
+    private const string Sales = @"""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""cost"": 4 }, { ""month"": ""Feb"", ""amount"": 20, ""cost"": 8 }, { ""month"": ""Mar"", ""amount"": 15, ""cost"": 12 } ] }]";
+
+    private static (FlexDV chart, SvgRenderEngine engine) Paint(string plot)
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse("{ " + Sales + @", ""plots"": [" + plot + "] }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        return (chart, engine);
+    }
+
+    private static List<XElement> Marks(SvgRenderEngine engine, string tag)
+    {
+        return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "PlotView")
+            .SelectMany(g => g.Elements(Svg + tag)).ToList();
+    }
+
+    private static List<(double x, double y)> Points(XElement element)
+    {
+        return ((string)element.Attribute("points")).Split(' ')
+            .Select(p => p.Split(',')).Select(p => (double.Parse(p[0]), double.Parse(p[1]))).ToList();
+    }
+
+    private static string HitMonth(FlexDV chart, double x, double y)
+    {
+        var hit = chart.HitTest(new _Point(x, y));
+        Assert.Equal(ElementType.DataPoint, hit.model.type);
+        return ((IPointModel)hit.model).item["month"].ToString();
+    }
+
+    [Fact]
+    public void SwappedBarPlotDrawsHorizontalBarsAsLongAsTheirValues()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""swapAxes"": true } }");
+        var bars = Marks(engine, "rect");
+        Assert.Equal(3, bars.Count);
+        var widths = bars.Select(b => (double)b.Attribute("width")).ToList();
+        Assert.Equal(2.0, widths[1] / widths[0], 3);
+        Assert.Equal(1.5, widths[2] / widths[0], 3);
+        Assert.All(bars, b => Assert.Equal((double)bars[0].Attribute("x"), (double)b.Attribute("x")));
+        var mar = bars[2];
+        Assert.Equal("Mar", HitMonth(chart, (double)mar.Attribute("x") + (double)mar.Attribute("width") / 2, (double)mar.Attribute("y") + (double)mar.Attribute("height") / 2));
+    }
+
+    [Fact]
+    public void LinePlotDrawsALineThroughTheValuesAtTheCategoryCentres()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var points = Points(Assert.Single(Marks(engine, "polyline")));
+        Assert.Equal(3, points.Count);
+        Assert.Equal(points[1].x - points[0].x, points[2].x - points[1].x, 3);
+        Assert.True(points[1].x - points[0].x > 100, "three categories share the plot's width, each point at the centre of its band");
+        Assert.True(points[1].y < points[2].y && points[2].y < points[0].y);
+        Assert.Equal("Feb", HitMonth(chart, points[1].x, points[1].y));
+    }
+
+    [Fact]
+    public void AreaPlotFillsFromTheValuesDownToTheAxis()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""Area"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var area = Marks(engine, "polygon").First();
+        var points = Points(area);
+        Assert.Equal(5, points.Count);
+        Assert.Equal(points[3].y, points[4].y);
+        Assert.Equal(2.0, (points[3].y - points[1].y) / (points[3].y - points[0].y), 3);
+        Assert.Equal("Jan", HitMonth(chart, points[0].x, points[0].y));
+    }
+
+    [Theory]
+    [InlineData("box", "rect", 3)]
+    [InlineData("dash", "line", 3)]
+    [InlineData("diamond", "polygon", 3)]
+    [InlineData("dot", "ellipse", 3)]
+    [InlineData("plus", "line", 6)]
+    [InlineData("triangle", "polygon", 3)]
+    [InlineData("x", "line", 6)]
+    public void ScatterPlotDrawsEachItemWithTheSymbolShapeAsked(string shape, string tag, int count)
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" } }, ""config"": { ""style"": { ""symbolShape"": """ + shape + @""" } } }");
+        Assert.Equal(count, Marks(engine, tag).Count);
+        Assert.DoesNotContain(Marks(engine, "rect").Concat(Marks(engine, "ellipse")).Concat(Marks(engine, "polygon")).Concat(Marks(engine, "line")), e => e.Name.LocalName != tag);
+        if (shape == "dot")
+        {
+            var dots = Marks(engine, "ellipse");
+            var ys = dots.Select(d => (double)d.Attribute("cy")).ToList();
+            Assert.True(ys[1] < ys[2] && ys[2] < ys[0]);
+            var hit = chart.HitTest(new _Point((double)dots[2].Attribute("cx"), ys[2]));
+            Assert.Equal(12.0, double.Parse(((IPointModel)hit.model).item["cost"].ToString()));
+        }
+    }
+
+    private const string Prices = @"""data"": [{ ""name"": ""prices"", ""values"": [ { ""day"": ""Mon"", ""high"": 12, ""low"": 3, ""open"": 5, ""close"": 10 }, { ""day"": ""Tue"", ""high"": 15, ""low"": 8, ""open"": 10, ""close"": 9 }, { ""day"": ""Wed"", ""high"": 20, ""low"": 9, ""open"": 9, ""close"": 18 } ] }]";
+
+    private static (FlexDV chart, SvgRenderEngine engine) PaintStock(string type)
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse("{ " + Prices + @", ""plots"": [{ ""type"": """ + type + @""", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } } }] }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        return (chart, engine);
+    }
+
+    private static double Y(XElement line, string end) => (double)line.Attribute(end);
+
+    [Fact]
+    public void CandlestickPlotDrawsABodyFromOpenToCloseAndWicksToHighAndLow()
+    {
+        var (chart, engine) = PaintStock("candlestickPlot");
+        var bodies = Marks(engine, "rect");
+        var wicks = Marks(engine, "line");
+        Assert.Equal(3, bodies.Count);
+        Assert.Equal(5, wicks.Count); // Wed opens at its low, so it has no lower wick
+        Assert.All(bodies, b => Assert.Equal("1", (string)b.Attribute("stroke-width")));
+        // Mon: open 5, close 10, high 12, low 3; the body spans 5 of the 17 units from low to high
+        var mon = bodies[0];
+        double top = (double)mon.Attribute("y"), height = (double)mon.Attribute("height");
+        Assert.Equal(top, Math.Max(Y(wicks[0], "y1"), Y(wicks[0], "y2")), 3);
+        Assert.Equal(top + height, Math.Min(Y(wicks[1], "y1"), Y(wicks[1], "y2")), 3);
+        double high = Math.Min(Y(wicks[0], "y1"), Y(wicks[0], "y2")), low = Math.Max(Y(wicks[1], "y1"), Y(wicks[1], "y2"));
+        Assert.Equal(5.0 / 9.0, height / (low - high), 3);
+        var centre = (double)mon.Attribute("x") + (double)mon.Attribute("width") / 2;
+        Assert.Equal(centre, (double)wicks[0].Attribute("x1"), 3);
+        Assert.Equal("Mon", ((IPointModel)chart.HitTest(new _Point(centre, top + height / 2)).model).item["day"].ToString());
+    }
+
+    [Fact]
+    public void HlocPlotDrawsAHighLowLineWithOpenAndCloseTicks()
+    {
+        var (chart, engine) = PaintStock("hloc");
+        var lines = Marks(engine, "line");
+        Assert.Equal(9, lines.Count);
+        // Wed: high 20, low 9, open 9, close 18
+        var range = lines[6];
+        Assert.Equal((double)range.Attribute("x1"), (double)range.Attribute("x2"));
+        double high = Y(range, "y1"), low = Y(range, "y2");
+        var open = lines[7];
+        var close = lines[8];
+        Assert.Equal(low, Y(open, "y1"), 3);
+        Assert.Equal(2.0 / 11.0, (Y(close, "y1") - high) / (low - high), 3);
+        Assert.True((double)open.Attribute("x1") < (double)range.Attribute("x1") && (double)close.Attribute("x2") > (double)range.Attribute("x1"));
+        Assert.Equal("Wed", ((IPointModel)chart.HitTest(new _Point((double)range.Attribute("x1"), (high + low) / 2)).model).item["day"].ToString());
+    }
+
+    [Fact]
+    public void WaterfallPlotDrawsEachBarFromWhereTheLastOneEnded()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""waterfall"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""bar"": { ""waterfall"": {} } } }");
+        var bars = Marks(engine, "rect");
+        Assert.Equal(3, bars.Count);
+        double Top(XElement b) => (double)b.Attribute("y");
+        double Bottom(XElement b) => (double)b.Attribute("y") + (double)b.Attribute("height");
+        Assert.Equal(Top(bars[0]), Bottom(bars[1]), 3);
+        Assert.Equal(Top(bars[1]), Bottom(bars[2]), 3);
+        Assert.Equal(2.0, (double)bars[1].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+        Assert.Equal(1.5, (double)bars[2].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+        Assert.Equal("Feb", HitMonth(chart, (double)bars[1].Attribute("x") + (double)bars[1].Attribute("width") / 2, (Top(bars[1]) + Bottom(bars[1])) / 2));
+    }
+
+    [Fact]
+    public void TextPlotWritesEachValueInItsCategoryColumn()
+    {
+        var (chart, engine) = Paint(@"{ ""type"": ""Text"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var texts = Marks(engine, "g").SelectMany(g => g.Elements(Svg + "text")).ToList();
+        Assert.Equal(new[] { "10.00", "20.00", "15.00" }, texts.Select(t => t.Value));
+        var columns = engine.Document.Descendants(Svg + "text").Where(t => t.Value == "Jan" || t.Value == "Feb").Select(t => (double)t.Attribute("x")).ToList();
+        Assert.Equal(columns[1] - columns[0], (double)texts[1].Attribute("x") - (double)texts[0].Attribute("x"), 3);
+        Assert.Equal("Jan", HitMonth(chart, (double)texts[0].Attribute("x") + 18, (double)texts[0].Attribute("y") - 7));
+    }
+
+    [Fact]
+    public void ColorEncodingGivesEachSeriesItsColourAndALegendItem()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(4, bars.Count);
+        var fills = bars.Select(b => (string)b.Attribute("fill")).ToList();
+        Assert.Equal(fills[0], fills[1]);
+        Assert.Equal(fills[2], fills[3]);
+        Assert.NotEqual(fills[0], fills[2]);
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value).ToList();
+        Assert.Equal(new[] { "N", "S" }, items);
+        Assert.Single(chart.Model.plotAreas.Single().legends);
+    }
+
+    [Fact]
+    public void MirrorBarPlotDrawsEachMirrorGroupInItsOwnHalf()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"", ""group"": ""mirror"" }] } }]
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(4, bars.Count);
+        var heights = bars.Select(b => (double)b.Attribute("height")).ToList();
+        Assert.Equal(new[] { 2.0, 0.5, 1.5 }, new[] { heights[1] / heights[0], heights[2] / heights[0], heights[3] / heights[0] }.Select(h => Math.Round(h, 3)));
+        Assert.True((double)bars[1].Attribute("x") + (double)bars[1].Attribute("width") < (double)bars[2].Attribute("x"), "the second group stands beside the first");
+        var s = bars[2];
+        var hit = chart.HitTest(new _Point((double)s.Attribute("x") + (double)s.Attribute("width") / 2, (double)s.Attribute("y") + (double)s.Attribute("height") / 2));
+        Assert.Equal(5.0, double.Parse(((IPointModel)hit.model).item["amount"].ToString()));
+    }
+
+    [Fact]
+    public void AFieldTheDataLacksLeavesThePlotEmpty()
+    {
+        var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
+        Assert.Empty(Marks(engine, "polyline"));
+    }
+}
