@@ -521,7 +521,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name != "_IPlotModel" && name != "_IPlotView" && name != "IPlotView")
+            if (name != "IPlotModel" && name != "_IPlotView" && name != "IPlotView")
             {
                 return base.queryInterface(name);
             }
