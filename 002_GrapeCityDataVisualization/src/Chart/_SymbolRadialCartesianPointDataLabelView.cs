@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
 			if (position == TextPosition.Center)
 			{
 				textPoint = tempPoint.clone();
-				this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 24, textPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+				this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 2, textPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				// With Center, both connector ends share the marker center, so no visible leader
 				// line results.
 				_startPoint = _linePosition() == LinePosition.Center ? rectangle.center : tempPoint;
@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			var centerLine = _getCenterPoint();
 			var centerAngle = angularAxis._verticalAxisView() as IRadialAxisView;
-			var angle = _calculateRadius(centerAngle, 0);
+			var angle = _calculateRadius(centerAngle, _getValue().Value);
 			// Both Value reads need non-null results. A Nullable<T> with no value throws here, and
 			// _getValue gives null when axes are not swapped and the point has no display value.
 			var radius = angle.Value;
@@ -104,7 +104,7 @@ namespace GrapeCity.DataVisualization.Chart
 					}
 					else
 					{
-						this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 24, textPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+						this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 2, textPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 					}
 				}
 			}
@@ -193,7 +193,7 @@ namespace GrapeCity.DataVisualization.Chart
 					}
 					else
 					{
-						this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 24, textPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+						this._textView()._layout(render, DrawingFactory.buildRectangle(textPoint.x - textSize.width / 2, textPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 					}
 				}
 			}
