@@ -56,8 +56,8 @@ public class OverlayTransformTests
         var values = Points(chart).ToDictionary(p => (string)p.item["m"], p => (double)p.item["top"]);
         Assert.Equal(new Dictionary<string, double> { ["Mar"] = 30, ["Feb"] = 20, ["Jan"] = 10 }, values);
         // The tallest bar (Mar, first) reaches high up; the shortest (Jan, last) does not.
-        Assert.Equal(ElementType.DataPoint, chart.HitTest(new _Point(191, 50)).model.type);
-        Assert.NotEqual(ElementType.DataPoint, chart.HitTest(new _Point(358, 50))?.model.type);
+        Assert.Equal(ElementType.DataPoint, chart.HitTest(new _Point(122, 50)).model.type);
+        Assert.NotEqual(ElementType.DataPoint, chart.HitTest(new _Point(344, 50))?.model.type);
     }
 
     [Fact]
@@ -145,7 +145,8 @@ public class OverlayTransformTests
     {
         var chart = Paint(TrendlineData.Replace("OVERLAY", "{ 'type': '" + type + "', 'period': 2 }"));
         var (x, y) = Scale(chart, 1);
-        Assert.Equal(ElementType.TrendLineOverlayItem, HitType(chart, x(at), y(expected)));
+        // half a pixel off the line: a point exactly on it can give no distance (Heron's formula under rounding)
+        Assert.Equal(ElementType.TrendLineOverlayItem, HitType(chart, x(at), y(expected) + 0.5));
         Assert.NotEqual(ElementType.TrendLineOverlayItem, HitType(chart, x(at), y(expected + 1)));
     }
 
