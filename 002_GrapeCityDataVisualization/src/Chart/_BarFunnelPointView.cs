@@ -93,12 +93,11 @@ namespace GrapeCity.DataVisualization.Chart
                 // 1, avoiding division by zero.
                 var factor = yMax2 != 0 ? (yAxisMaxValue - yAxisMinValue) / yMax2 : 1;
 
-                // The band is centred a tenth of the way up the axis range; for range 0..100 the
-                // centre is 10.
-                var yAxisMinPoint = yAxisMinValue + (yAxisMaxValue - yAxisMinValue) * 0.1;
-                // Half-height of the band is a tenth of this bar's scaled length; a bar of 50 with
-                // factor 2 gives 10, so the band spans 0..20.
-                var yAxisMaxPoint = (yMax - yMin) * 0.1 * factor;
+                // The band is centred halfway up the axis range; for range 0..100 the centre is 50.
+                var yAxisMinPoint = yAxisMinValue + (yAxisMaxValue - yAxisMinValue) * 0.5;
+                // Half-height of the band is half this bar's scaled length; a bar of 50 with
+                // factor 2 gives 50, so the band spans 0..100.
+                var yAxisMaxPoint = (yMax - yMin) * 0.5 * factor;
                 // A zero or negative half-height has no area, so such segments are hidden.
                 if (yAxisMaxPoint > 0) {
                     double yAxisOver = yAxisMinPoint + yAxisMaxPoint;

@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart {
 
             // For the bar funnel type the equal width is the whole span between the bar bottom and
             // top; for other types there is no base width.
-            var barEqualWidth = _FunnelUtility._calculateFunnelType(configOption, plotConfigOption) == FunnelType.Bar ? _barBottom() - _barTop() : (double?)null;
+            var barEqualWidth = _FunnelUtility._calculateFunnelType(configOption, plotConfigOption) == FunnelType.Default ? _barBottom() - _barTop() : (double?)null;
 
             var barWidth = barEqualWidth;
             // An explicit width in the plot option wins over the config option, but either can
