@@ -224,6 +224,28 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void BarFunnelDrawsEachStageCentredAndAsLongAsItsValueAgainstTheLongest()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""stage"": ""Visit"", ""amount"": 30 }, { ""stage"": ""Cart"", ""amount"": 20 }, { ""stage"": ""Buy"", ""amount"": 10 } ] }],
+            ""plots"": [{ ""type"": ""pie"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""stage"" } }, ""config"": { ""bar"": { ""funnelType"": ""bar"" } } }]
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var stages = Marks(engine, "polygon").Select(Points).ToList();
+        Assert.Equal(3, stages.Count);
+        var spans = stages.Select(p => (top: p.Min(q => q.y), bottom: p.Max(q => q.y), width: p.Max(q => q.x) - p.Min(q => q.x))).ToList();
+        Assert.All(spans, s => Assert.True(s.width > 20));
+        Assert.Equal(2.0 / 3.0, (spans[1].bottom - spans[1].top) / (spans[0].bottom - spans[0].top), 3);
+        Assert.Equal(1.0 / 3.0, (spans[2].bottom - spans[2].top) / (spans[0].bottom - spans[0].top), 3);
+        Assert.All(spans, s => Assert.Equal((spans[0].top + spans[0].bottom) / 2, (s.top + s.bottom) / 2, 3));
+        var cart = stages[1];
+        var hit = chart.HitTest(new _Point(cart.Average(q => q.x), (spans[1].top + spans[1].bottom) / 2));
+        Assert.Equal("Cart", ((IPointModel)hit.model).item["stage"].ToString());
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
