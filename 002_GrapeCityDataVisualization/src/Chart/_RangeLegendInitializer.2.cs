@@ -298,7 +298,7 @@ namespace GrapeCity.DataVisualization.Chart
             var ticks = default(List<double>);
             var preVal = default(double);
             var rangePointItemLegendItemList = new List<_ItemizedRangePointLegendItem>();
-            var generator = new _NumberTicksGenerator(minValue, maxValue, 32);
+            var generator = new _NumberTicksGenerator(minValue, maxValue, 5);
             ticks = generator._ticks();
             lastIndex = 0;
             {
