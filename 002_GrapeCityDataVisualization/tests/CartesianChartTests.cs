@@ -246,6 +246,26 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void SizeEncodingDrawsBubblesGrowingWithTheirSize()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""size"": 3 }, { ""month"": ""Feb"", ""amount"": 20, ""size"": 6 }, { ""month"": ""Mar"", ""amount"": 15, ""size"": 9 } ] }],
+            ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""size"", ""position"": ""none"" }] }] }
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bubbles = Marks(engine, "ellipse");
+        Assert.Equal(3, bubbles.Count);
+        var radii = bubbles.Select(b => (double)b.Attribute("rx")).ToList();
+        Assert.True(radii[0] < radii[1] && radii[1] < radii[2] && radii[2] < 100);
+        var ys = bubbles.Select(b => (double)b.Attribute("cy")).ToList();
+        Assert.True(ys[1] < ys[2] && ys[2] < ys[0]);
+        Assert.Equal("Mar", HitMonth(chart, (double)bubbles[2].Attribute("cx"), ys[2]));
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
