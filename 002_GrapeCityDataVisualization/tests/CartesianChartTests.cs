@@ -224,6 +224,48 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void BarFunnelDrawsEachStageCentredAndAsLongAsItsValueAgainstTheLongest()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""stage"": ""Visit"", ""amount"": 30 }, { ""stage"": ""Cart"", ""amount"": 20 }, { ""stage"": ""Buy"", ""amount"": 10 } ] }],
+            ""plots"": [{ ""type"": ""pie"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""stage"" } }, ""config"": { ""bar"": { ""funnelType"": ""bar"" } } }]
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var stages = Marks(engine, "polygon").Select(Points).ToList();
+        Assert.Equal(3, stages.Count);
+        var spans = stages.Select(p => (top: p.Min(q => q.y), bottom: p.Max(q => q.y), width: p.Max(q => q.x) - p.Min(q => q.x))).ToList();
+        Assert.All(spans, s => Assert.True(s.width > 20));
+        Assert.Equal(2.0 / 3.0, (spans[1].bottom - spans[1].top) / (spans[0].bottom - spans[0].top), 3);
+        Assert.Equal(1.0 / 3.0, (spans[2].bottom - spans[2].top) / (spans[0].bottom - spans[0].top), 3);
+        Assert.All(spans, s => Assert.Equal((spans[0].top + spans[0].bottom) / 2, (s.top + s.bottom) / 2, 3));
+        var cart = stages[1];
+        var hit = chart.HitTest(new _Point(cart.Average(q => q.x), (spans[1].top + spans[1].bottom) / 2));
+        Assert.Equal("Cart", ((IPointModel)hit.model).item["stage"].ToString());
+    }
+
+    [Fact]
+    public void SizeEncodingDrawsBubblesGrowingWithTheirSize()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""size"": 3 }, { ""month"": ""Feb"", ""amount"": 20, ""size"": 6 }, { ""month"": ""Mar"", ""amount"": 15, ""size"": 9 } ] }],
+            ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""size"", ""position"": ""none"" }] }] }
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bubbles = Marks(engine, "ellipse");
+        Assert.Equal(3, bubbles.Count);
+        var radii = bubbles.Select(b => (double)b.Attribute("rx")).ToList();
+        Assert.True(radii[0] < radii[1] && radii[1] < radii[2] && radii[2] < 100);
+        var ys = bubbles.Select(b => (double)b.Attribute("cy")).ToList();
+        Assert.True(ys[1] < ys[2] && ys[2] < ys[0]);
+        Assert.Equal("Mar", HitMonth(chart, (double)bubbles[2].Attribute("cx"), ys[2]));
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
