@@ -114,4 +114,24 @@ public class RadialHierarchicalChartTests
             Assert.Equal(amount, (double)((IPointModel)hit.model).item["amount"]);
         }
     }
+
+    [Fact]
+    public void RadarLineTakesACornerPerCategoryAroundTheTurnAtItsValueRadius()
+    {
+        var (_, engine) = Paint(@"{ 'data': [{ 'name': 'skills', 'values': [ { 'skill': 'Speed', 'score': 10 }, { 'skill': 'Power', 'score': 20 },
+            { 'skill': 'Range', 'score': 30 }, { 'skill': 'Armor', 'score': 15 } ] }],
+            'plots': [{ 'type': 'line', 'data': 'skills', 'encodings': { 'values': [{ 'field': 'score' }], 'category': { 'field': 'skill' } },
+                'config': { 'axisMode': 'polygonal', 'swapAxes': true } }] }");
+        var corners = ((string)Marks(engine, "polygon").Single().Attribute("points")).Split(' ')
+            .Select(p => p.Split(',').Select(double.Parse).ToArray()).Take(4).ToList();
+        // the first corner points left of the centre and the second up from it
+        var cx = corners[1][0];
+        var cy = corners[0][1];
+        var radii = corners.Select(c => Math.Sqrt((c[0] - cx) * (c[0] - cx) + (c[1] - cy) * (c[1] - cy))).ToList();
+        var angles = corners.Select(c => Math.Round(Math.Atan2(c[1] - cy, c[0] - cx), 3)).Distinct().ToList();
+        Assert.Equal(4, angles.Count);
+        Assert.Equal(2.0, radii[1] / radii[0], 2);
+        Assert.Equal(3.0, radii[2] / radii[0], 2);
+        Assert.Equal(1.5, radii[3] / radii[0], 2);
+    }
 }

@@ -539,7 +539,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         /// <summary>
         /// Gives a new scale the origin its option sets; a logarithmic scale takes only a positive one,
-        /// and an ordinal scale, whose categories count from 1, has none unless its option sets one.
+        /// and an ordinal scale, whose categories count from 1, has none unless its option sets one; around a
+        /// circle the origin 0 stays, so n categories take n slots of the turn.
         /// </summary>
         protected virtual void _adjustAxisScale(IAxisScale axisScale, Options.ValueScaleType scaleType, Options.IAxisOption option)
         {
@@ -548,7 +549,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 axisScale._setOrigin(origin.Value);
             }
-            else if (scaleType == Options.ValueScaleType.Ordinal)
+            else if (scaleType == Options.ValueScaleType.Ordinal && !(this is IRadialAxisView))
             {
                 axisScale._setOrigin(double.NaN);
             }
