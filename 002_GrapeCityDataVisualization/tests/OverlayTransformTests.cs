@@ -237,4 +237,29 @@ public class OverlayTransformTests
     {
         Assert.Throws<OptionError>(() => Paint(TrendlineData.Replace("OVERLAY", "{ 'type': 'simpleMovingAverageTrendline', 'period': -1 }")));
     }
+
+    // On prices that rise evenly the linear fit of each price (high, low, open, close) passes through
+    // the ends of the candles' wicks and bodies, first and last day.
+    [Fact]
+    public void StockTrendlineFollowsEachPriceOfTheCandles()
+    {
+        Paint(@"{
+            'data': [{ 'name': 'p', 'values': [ { 'day': 'a', 'high': 12, 'low': 8, 'open': 9, 'close': 11 },
+                { 'day': 'b', 'high': 14, 'low': 10, 'open': 11, 'close': 13 }, { 'day': 'c', 'high': 16, 'low': 12, 'open': 13, 'close': 15 } ] }],
+            'plots': [{ 'type': 'candlestickPlot', 'data': 'p',
+                'encodings': { 'values': [{ 'field': { 'high': 'high', 'low': 'low', 'open': 'open', 'close': 'close' } }], 'category': { 'field': 'day' } },
+                'config': { 'overlays': [{ 'type': 'linearStockTrendline' }] } }]
+        }", out var svg);
+        var wicks = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "line").ToList();
+        var lines = svg.Descendants(Svg + "polyline").Select(l => ((string)l.Attribute("points")).Split(' ')
+            .Select(p => p.Split(',').Select(n => Math.Round(double.Parse(n, System.Globalization.CultureInfo.InvariantCulture), 1)).ToArray()).ToList()).ToList();
+        Assert.Equal(4, lines.Count);
+        foreach (var (day, end) in new[] { (0, 0), (2, 1) })
+        {
+            var ends = wicks.Skip(day * 2).Take(2).SelectMany(w => new[] { Number(w, "y1"), Number(w, "y2") }).Select(v => Math.Round(v, 1)).OrderBy(v => v);
+            var at = lines.Select(l => end == 0 ? l.First() : l.Last()).ToList();
+            Assert.All(at, p => Assert.Equal(Math.Round(Number(wicks[day * 2], "x1"), 1), p[0]));
+            Assert.Equal(ends, at.Select(p => p[1]).OrderBy(v => v));
+        }
+    }
 }

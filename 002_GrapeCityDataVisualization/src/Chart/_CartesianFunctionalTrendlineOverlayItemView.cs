@@ -46,13 +46,13 @@ namespace GrapeCity.DataVisualization.Chart
 
             originalYValues = xyPoints.ys;
 
+            // The fit must run before the function, the R² value and any value are read, because
+            // all depend on the fitted coefficients.
+            _trendLine._fit(originalXValues, originalYValues);
             var function = _trendLine._getFunction();
             this._function = function;
             if (function != null)
             {
-                // The fit must run before the R² value is read and before any value is taken from
-                // the function, because both depend on the fitted coefficients.
-                _trendLine._fit(originalXValues, originalYValues);
                 xValues = originalXValues.map(a => a == null ? 0 : (double)a);
                 this._rsquare = _trendLine._getRSquare();
                 // The sort puts xValues in ascending order. _bufferX and _bufferY treat index 0 as
