@@ -262,4 +262,21 @@ public class OverlayTransformTests
             Assert.Equal(ends, at.Select(p => p[1]).OrderBy(v => v));
         }
     }
+
+    // A stock reference line on the price axis stands at its value: 12 is the first day's high.
+    [Fact]
+    public void StockReferenceLineStandsAtItsPrice()
+    {
+        Paint(@"{
+            'data': [{ 'name': 'p', 'values': [ { 'day': 'a', 'high': 12, 'low': 8, 'open': 9, 'close': 11 },
+                { 'day': 'b', 'high': 14, 'low': 10, 'open': 11, 'close': 13 }, { 'day': 'c', 'high': 16, 'low': 12, 'open': 13, 'close': 15 } ] }],
+            'plots': [{ 'type': 'candlestickPlot', 'data': 'p',
+                'encodings': { 'values': [{ 'field': { 'high': 'high', 'low': 'low', 'open': 'open', 'close': 'close' } }], 'category': { 'field': 'day' } },
+                'config': { 'overlays': [{ 'type': 'referenceLine', 'axis': 'y', 'value': 12 }] } }]
+        }", out var svg);
+        var high = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "line").First();
+        var lines = svg.Descendants(Svg + "line").Where(l => Number(l, "y1") == Number(l, "y2") && Number(l, "x1") - Number(l, "x2") > 300).ToList();
+        Assert.Single(lines);
+        Assert.Equal(Number(high, "y1"), Number(lines[0], "y1"), 1);
+    }
 }
