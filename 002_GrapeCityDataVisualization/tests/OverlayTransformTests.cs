@@ -204,6 +204,33 @@ public class OverlayTransformTests
         }
     }
 
+    // A fixed error bar of 2 reaches 2 units above and below each bar's top.
+    [Fact]
+    public void FixedErrorBarsHaveTheirSizeAtEachBarTop()
+    {
+        var chart = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'x': 'a', 'y': 10 }, { 'x': 'b', 'y': 20 }, { 'x': 'c', 'y': 15 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
+                'config': { 'overlays': [{ 'type': 'error-bar', 'errorType': 'Fixed', 'value': 2 }] } }]
+        }", out var svg);
+        var (x, y) = Scale(chart, 10);
+        var values = new[] { 10.0, 20, 15 };
+        // The plus and minus halves of a bar's error bar share one transform.
+        var bars = svg.Descendants(Svg + "g").Where(g => g.Elements(Svg + "line").Any(l => (string)l.Attribute("stroke") == "#000000"))
+            .GroupBy(g => (string)g.Attribute("transform")).ToList();
+        Assert.Equal(3, bars.Count);
+        for (var i = 0; i < 3; i++)
+        {
+            var at = bars[i].Key.Trim(')').Split(' ').Skip(4)
+                .Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(x(i + 1), at[0], 2);
+            Assert.Equal(y(values[i]), at[1], 2);
+            var ends = bars[i].Elements(Svg + "line").Select(l => Number(l, "y2")).ToList();
+            Assert.Equal(y(values[i]) - y(values[i] + 2), ends.Max(), 2);
+            Assert.Equal(y(values[i] - 2) - y(values[i]), -ends.Min(), 2);
+        }
+    }
+
     private const string TrendlineData = @"{
         'data': [{ 'name': 'd', 'values': [ { 'x': 1, 'y': 1 }, { 'x': 2, 'y': 8 }, { 'x': 3, 'y': 3 }, { 'x': 4, 'y': 9 } ] }],
         'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },

@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
       if(attachmentAgentManager != null)
       {
-        var agent = attachmentAgentManager._queryAttachmentAgent("DataPointSelectableSeriesImpl",this);
+        var agent = attachmentAgentManager._queryAttachmentAgent("pointAttachment",this);
         if((agent) != null)
         {
           _bindAttachmentAgent(agent);

@@ -19,7 +19,7 @@ public class _DefaultOverlayDetailKeyPolicyBuilder : IOverlayDetailKeyPolicyBuil
 
     public bool _containsDetailKey(List<DataValueType> detailKeyCollection, IDetailValue detailValue)
     {
-        if (detailKeyCollection == null) { return false; }
+        if (detailKeyCollection == null) { return true; }
         if (detailValue == null) { return false; }
         foreach (var configDataKeyItem in detailKeyCollection)
         {
