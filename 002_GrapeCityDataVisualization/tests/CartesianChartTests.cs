@@ -200,7 +200,7 @@ public class CartesianChartTests
         Assert.NotEqual(fills[0], fills[2]);
         var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value).ToList();
         Assert.Equal(new[] { "N", "S" }, items);
-        Assert.Single(chart.Model.plotAreas.Single().legends);
+        Assert.Equal("region", chart.Model.plotAreas.Single().legends.Single().title);
     }
 
     [Fact]

@@ -129,24 +129,6 @@ public class OverlayTransformTests
     }
 
     [Fact]
-    public void ColorLegendListsTheFieldAndColorsEachSeriesApart()
-    {
-        var chart = Paint(@"{
-            'data': [{ 'name': 'sales', 'values': [ { 'm': 'Jan', 'r': 'north', 'a': 10 }, { 'm': 'Feb', 'r': 'north', 'a': 20 }, { 'm': 'Jan', 'r': 'south', 'a': 15 }, { 'm': 'Feb', 'r': 'south', 'a': 5 } ] }],
-            'plots': [{ 'type': 'bar', 'data': 'sales', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' }, 'details': [{ 'field': 'r' }], 'color': { 'field': 'r', 'aggregate': 'first' } } }],
-            'config': { 'plotAreas': [{ 'legends': [{ 'type': 'color' }] }] }
-        }", out var svg);
-        Assert.Equal("r", chart.Model.plotAreas.Single().legends.Single().title);
-        var items = svg.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value);
-        Assert.Equal(new[] { "north", "south" }, items);
-        var fills = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView")
-            .Elements(Svg + "rect").Select(r => (string)r.Attribute("fill")).ToList();
-        Assert.Equal(fills[0], fills[1]);
-        Assert.Equal(fills[2], fills[3]);
-        Assert.NotEqual(fills[0], fills[2]);
-    }
-
-    [Fact]
     public void BinTransformSplitsTheColorLegendIntoRanges()
     {
         var chart = Paint(@"{
