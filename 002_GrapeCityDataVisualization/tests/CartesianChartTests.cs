@@ -204,6 +204,24 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void ColorEncodingOnNumbersShadesThePointsAlongTheGradientLegend()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse("{ " + Sales + @",
+            ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""color"": { ""field"": ""amount"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
+        }").RootElement, null);
+        new FlexDV(option, new _Size(400, 300), engine).Paint();
+        var gradient = engine.Document.Descendants(Svg + "linearGradient").Single();
+        var legendFill = engine.Document.Descendants(Svg + "rect").Select(r => (string)r.Attribute("fill")).Single(f => f?.StartsWith("url(") == true);
+        Assert.Equal("url(#" + (string)gradient.Attribute("id") + ")", legendFill);
+        var stops = gradient.Elements(Svg + "stop").Select(s => (string)s.Attribute("stop-color")).ToList();
+        var fills = Marks(engine, "polygon").Select(p => (string)p.Attribute("fill")).ToList();
+        Assert.Equal(stops.Last(), fills[1]);
+        Assert.Equal(4, fills.Append(stops[0]).Distinct().Count());
+    }
+
+    [Fact]
     public void MirrorBarPlotDrawsEachMirrorGroupInItsOwnHalf()
     {
         var engine = new SvgRenderEngine();

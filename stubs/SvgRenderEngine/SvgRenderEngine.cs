@@ -1,6 +1,6 @@
 // Stand-in render engine: the renderer that a calling program hands to FlexDV. It is no real
 // renderer: it writes each drawing call as an SVG element (groups with clipping and transforms,
-// paths, rectangles, lines, polylines, polygons, ellipses, images and text) in the style set on it,
+// paths, rectangles, lines, polylines, polygons, ellipses, images and text) in the style set on it (a linear gradient as a gradient definition),
 // and measures a string from the font size and the text's length.
 using System;
 using System.Collections.Generic;
@@ -328,13 +328,19 @@ namespace SvgRendering
             return string.Join(" ", Enumerable.Range(0, n).Select(i => N(xs[i]) + "," + N(ys[i])));
         }
 
-        private static string _paint(IColor color)
+        private string _paint(IColor color)
         {
             switch (color)
             {
                 case null: return "none";
                 case ICssColor css: return string.IsNullOrEmpty(css.color) ? "none" : css.color;
-                case ILinearGradientColor lg: return lg.colorStops != null && lg.colorStops.Count > 0 ? lg.colorStops[0].color : "none";
+                case ILinearGradientColor lg when lg.colorStops != null && lg.colorStops.Count > 0:
+                    var id = "gradient" + (_nextId++);
+                    _defs.Add(new XElement(Svg + "linearGradient", new XAttribute("id", id),
+                        new XAttribute("x1", N(lg.x1)), new XAttribute("y1", N(lg.y1)), new XAttribute("x2", N(lg.x2)), new XAttribute("y2", N(lg.y2)),
+                        new XAttribute("gradientUnits", lg.gradientUnits == GradientUnits.UserSpaceOnUse ? "userSpaceOnUse" : "objectBoundingBox"),
+                        lg.colorStops.Select(c => new XElement(Svg + "stop", new XAttribute("offset", N(c.stop)), new XAttribute("stop-color", c.color)))));
+                    return "url(#" + id + ")";
                 case IRadialGradientColor rg: return rg.colorStops != null && rg.colorStops.Count > 0 ? rg.colorStops[0].color : "none";
                 case IPatternColor pc: return _paint(pc.backgroundColor);
                 default: return "none";
