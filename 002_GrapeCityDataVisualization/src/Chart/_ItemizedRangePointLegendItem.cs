@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
             
             string r = defaultSyntaxEngine.evaluate(tokens, new _TemplateProxyAgent(proxy, null, proxy), configPlugins, pluginCollection);
             
-            if (r != null) {
+            if (r != null && r != "") {
                 return this._parseText(r);
             }
             return this._title();
