@@ -284,6 +284,27 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void SizeLegendListsTheSizeRangesInAColumnAtTheRight()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""size"": 3 }, { ""month"": ""Feb"", ""amount"": 20, ""size"": 6 }, { ""month"": ""Mar"", ""amount"": 15, ""size"": 9 } ] }],
+            ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""size"", ""position"": ""right"", ""orientation"": ""vertical"" }] }] }
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
+        Assert.Equal(new[] { "3.00-4.00", "4.00-5.00", "5.00-6.00", "6.00-7.00", "7.00-8.00", "8.00-9.00" }, items.Select(i => i.Value));
+        var symbols = items.Select(i => i.Element(Svg + "ellipse")).ToList();
+        Assert.Single(symbols.Select(s => (double)s.Attribute("cx")).Distinct());
+        Assert.True((double)symbols[0].Attribute("cx") > 250);
+        Assert.True(symbols.Zip(symbols.Skip(1), (a, b) => (double)a.Attribute("cy") < (double)b.Attribute("cy")).All(b => b));
+        var legend = (IItemizedLegendModel)chart.Model.plotAreas.Single().legends.Single();
+        Assert.Equal(new double?[] { 1, 2, 3, 4, 5, 6 }, legend.items.Select(i => i.size));
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");

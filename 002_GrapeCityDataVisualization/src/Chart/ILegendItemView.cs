@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
         ISelectingView,
         IRectangleViewMetrics,
         IViewWithHitTest,
-        IViewModel
+        IViewModel, ILegendItemModel
     {
         /// <summary>
         /// Item and symbol sizes are settable, so layout can store the sizes it measures.

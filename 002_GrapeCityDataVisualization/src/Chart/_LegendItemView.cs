@@ -196,7 +196,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == "legendItem"
+            if (name == "legendItem" || name == "ILegendItemModel"
             || name == "legendView"
             || name == "hoverView"
             || name == "selectingView"
