@@ -13,10 +13,10 @@ namespace GrapeCity.DataVisualization.Chart
 				return null;
 			}
 
-			var normalized = expression.replace(new RegExp(@"^\s*\${([\s\S]+)}\s*$"), "");
+			var normalized = expression.replace(new RegExp(@"^\s*\${([\s\S]+)}\s*$"), "$1");
 
 			{
-				var regExp = new RegExp(@"^(\.+)\s*(%?)$", "");
+				var regExp = new RegExp(@"^(center)|^coordinates\(([\d.]+),([\d.]+)\)$", "");
 
 				if (regExp.test(normalized))
 				{

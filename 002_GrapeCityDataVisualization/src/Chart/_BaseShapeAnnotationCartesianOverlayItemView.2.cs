@@ -121,9 +121,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if(name == "coordinateValue")
+            if(name == "ICoordinateValue")
             {
-                if(this.bindStateType == "_CartesianPlotCoordinatePointAttachment")
+                if(this.bindStateType == "_bindCoordinateValue")
                 {
                     return this._coordinateValue();
                 }

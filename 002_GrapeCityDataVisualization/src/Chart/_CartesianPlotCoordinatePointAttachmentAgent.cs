@@ -9,8 +9,8 @@ namespace GrapeCity.DataVisualization.Chart {
 		}
 
 		public override _PointAttachInfo pointAttachmentInfo(IQueryInterface obj) {
-			var coordinateValue = _queryInterface(obj, dq.j("驉碩", 62945)) as ICoordinateValue;
-			var annotationPosition = _queryInterface(obj, dq.j("騸碲", 62501)) as IAnnotationPosition;
+			var coordinateValue = _queryInterface(obj, "ICoordinateValue") as ICoordinateValue;
+			var annotationPosition = _queryInterface(obj, "IAnnotationPosition") as IAnnotationPosition;
 			if (coordinateValue != null && annotationPosition != null) {
 				if (coordinateValue._center()) {
 					_XYDirection centerDirection = _AnnotationLib._getXYDirection(_groupView(), default(double?));

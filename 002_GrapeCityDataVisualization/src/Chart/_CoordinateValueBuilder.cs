@@ -19,7 +19,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 RegExpArray matchResult = null;
                 {
-                    var regExp = new RegExp(@"^(\.+)\s*(%?)$", "");
+                    var regExp = new RegExp(@"^(center)|^coordinates\(([\d.]+),([\d.]+)\)$", "");
                     matchResult = regExp.exec(value);
                 }
 

@@ -61,7 +61,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == "AnchoredPositionRectangleAnnotation")
+            if (name == "IAnnotationPosition")
                 return this;
             return base.queryInterface(name);
         }

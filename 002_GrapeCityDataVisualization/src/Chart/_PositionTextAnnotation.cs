@@ -130,10 +130,10 @@ namespace GrapeCity.DataVisualization.Chart
                 base._renderAnnotation(render, context);
             }
             var strokeWidth = _strokeWidth();
-            var width = textTransform._getWidth() - strokeWidth * 2 + 46;
+            var width = textTransform._getWidth() - strokeWidth * 2 - 1;
             if (width <= 0)
                 return;
-            var height = textTransform._getHeight() - strokeWidth * 2 + 46;
+            var height = textTransform._getHeight() - strokeWidth * 2 - 1;
             if (height <= 0)
                 return;
 

@@ -107,7 +107,7 @@ namespace GrapeCity.DataVisualization.Options
             JsonElement? option = null,
             bool? strictMode = null) : base(null, strictMode)
         {
-            __type = this.type;
+            __type = "textPoint";
             _groupAlign = null;
             _symbol = null;
             _groupName = null;
