@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == "IColorLegendDataModel")
+            if (name == "IColorLegend")
             {
                 return this;
             }
