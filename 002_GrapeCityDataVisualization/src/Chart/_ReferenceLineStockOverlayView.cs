@@ -101,22 +101,22 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (valueDefinition._highFieldDefinition != null)
             {
-                result.push("highPrice");
+                result.push(_TrendlineOverlayConstants._extractDataName_HighLow);
             }
 
             if (valueDefinition._lowFieldDefinition != null)
             {
-                result.push("lowPrice");
+                result.push(_TrendlineOverlayConstants._extractDataName_LowHigh);
             }
 
             if (valueDefinition._openFieldDefinition != null)
             {
-                result.push("openPrice");
+                result.push(_TrendlineOverlayConstants._extractDataName_OpenClose);
             }
 
             if (valueDefinition._closeFieldDefinition != null)
             {
-                result.push("closePrice");
+                result.push(_TrendlineOverlayConstants._extractDataName_CloseOpen);
             }
 
             return result;
