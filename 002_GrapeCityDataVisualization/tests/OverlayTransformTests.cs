@@ -248,7 +248,7 @@ public class OverlayTransformTests
     }
 
     // On prices that rise evenly the linear fit of each price (high, low, open, close) passes through
-    // the ends of the candles' wicks and bodies, first and last day.
+    // the ends of the candles' wicks and bodies, first and last day, drawn in the series colour.
     [Fact]
     public void StockTrendlineFollowsEachPriceOfTheCandles()
     {
@@ -260,6 +260,8 @@ public class OverlayTransformTests
                 'config': { 'overlays': [{ 'type': 'linearStockTrendline' }] } }]
         }", out var svg);
         var wicks = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "line").ToList();
+        Assert.All(svg.Descendants(Svg + "polyline"), l => Assert.Equal((string)wicks[0].Attribute("stroke"), (string)l.Attribute("stroke")));
+        Assert.NotEqual("none", (string)wicks[0].Attribute("stroke"));
         var lines = svg.Descendants(Svg + "polyline").Select(l => ((string)l.Attribute("points")).Split(' ')
             .Select(p => p.Split(',').Select(n => Math.Round(double.Parse(n, System.Globalization.CultureInfo.InvariantCulture), 1)).ToArray()).ToList()).ToList();
         Assert.Equal(4, lines.Count);
@@ -272,7 +274,8 @@ public class OverlayTransformTests
         }
     }
 
-    // A stock reference line on the price axis stands at its value: 12 is the first day's high.
+    // A stock reference line on the price axis stands at its value, 12 (the last day's low); one from the
+    // prices' maximum stands at each price's top: the last day's wick ends and body edges.
     [Fact]
     public void StockReferenceLineStandsAtItsPrice()
     {
@@ -281,11 +284,14 @@ public class OverlayTransformTests
                 { 'day': 'b', 'high': 14, 'low': 10, 'open': 11, 'close': 13 }, { 'day': 'c', 'high': 16, 'low': 12, 'open': 13, 'close': 15 } ] }],
             'plots': [{ 'type': 'candlestickPlot', 'data': 'p',
                 'encodings': { 'values': [{ 'field': { 'high': 'high', 'low': 'low', 'open': 'open', 'close': 'close' } }], 'category': { 'field': 'day' } },
-                'config': { 'overlays': [{ 'type': 'referenceLine', 'axis': 'y', 'value': 12 }] } }]
+                'config': { 'overlays': [{ 'type': 'referenceLine', 'axis': 'y', 'value': 12 }, { 'type': 'referenceLine', 'axis': 'y', 'aggregate': 'Max' }] } }]
         }", out var svg);
-        var high = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "line").First();
+        var plot = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView");
+        var (wicks, body) = (plot.Elements(Svg + "line").Skip(4).ToList(), plot.Elements(Svg + "rect").Last());
         var lines = svg.Descendants(Svg + "line").Where(l => Number(l, "y1") == Number(l, "y2") && Number(l, "x1") - Number(l, "x2") > 300).ToList();
-        Assert.Single(lines);
-        Assert.Equal(Number(high, "y1"), Number(lines[0], "y1"), 1);
+        Assert.All(lines, l => Assert.Equal((string)wicks[0].Attribute("stroke"), (string)l.Attribute("stroke")));
+        Assert.NotEqual("none", (string)wicks[0].Attribute("stroke"));
+        var tops = new[] { Number(wicks[1], "y1"), Number(wicks[0], "y1"), Number(wicks[1], "y1"), Number(body, "y") + Number(body, "height"), Number(body, "y") };
+        Assert.Equal(tops.Select(v => Math.Round(v, 1)).OrderBy(v => v), lines.Select(l => Math.Round(Number(l, "y1"), 1)).OrderBy(v => v));
     }
 }
