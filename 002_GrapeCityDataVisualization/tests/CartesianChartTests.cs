@@ -284,7 +284,7 @@ public class CartesianChartTests
     }
 
     [Fact]
-    public void SizeLegendListsTheSizeRangesInAColumnAtTheRight()
+    public void SizeLegendListsTheSizeRangesInColumnsThatFitTheHeightAtTheRight()
     {
         var engine = new SvgRenderEngine();
         var option = new _DvOption(JsonDocument.Parse(@"{
@@ -297,9 +297,11 @@ public class CartesianChartTests
         var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
         Assert.Equal(new[] { "3.00-4.00", "4.00-5.00", "5.00-6.00", "6.00-7.00", "7.00-8.00", "8.00-9.00" }, items.Select(i => i.Value));
         var symbols = items.Select(i => i.Element(Svg + "ellipse")).ToList();
-        Assert.Single(symbols.Select(s => (double)s.Attribute("cx")).Distinct());
-        Assert.True((double)symbols[0].Attribute("cx") > 250);
-        Assert.True(symbols.Zip(symbols.Skip(1), (a, b) => (double)a.Attribute("cy") < (double)b.Attribute("cy")).All(b => b));
+        Assert.Equal(2, symbols.Select(s => (double)s.Attribute("cx")).Distinct().Count());
+        Assert.True((double)symbols[0].Attribute("cx") > 150);
+        Assert.Equal(symbols.Take(3).Select(s => (double)s.Attribute("cy")), symbols.Skip(3).Select(s => (double)s.Attribute("cy")));
+        Assert.True(symbols.Take(3).Zip(symbols.Skip(1).Take(2), (a, b) => (double)a.Attribute("cy") < (double)b.Attribute("cy")).All(b => b));
+        Assert.True(symbols.All(s => (double)s.Attribute("cy") + (double)s.Attribute("ry") < 300));
         var legend = (IItemizedLegendModel)chart.Model.plotAreas.Single().legends.Single();
         Assert.Equal(new double?[] { 1, 2, 3, 4, 5, 6 }, legend.items.Select(i => i.size));
     }

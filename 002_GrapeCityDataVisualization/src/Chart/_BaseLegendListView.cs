@@ -247,16 +247,11 @@ namespace GrapeCity.DataVisualization.Chart
 
             var legendViews = this._legendViews();
             var allSpace = this._calculateAllSpace(legendViews, this._isVertical());
+            var layouter = new _LegendAligment(this._getVisibleSize(rectangle.size), this._isVertical(), allSpace);
+            layouter._align(render, legendViews);
             var sizes3D = this._measureLegendSizes(legendViews, render);
             var originalSizes = sizes3D[0];
             var sizes = sizes3D[1];
-            var visibleSize = this._getVisibleSize(rectangle.size);
-            var layouter = this._createListLayouter(DrawingFactory.buildRectangle(rectangle.left, rectangle.top, visibleSize.width, visibleSize.height));
-            for (var _i = 0; _i < legendViews.Count; _i++)
-            {
-                layouter.push(legendViews[_i], DrawingFactory.buildRectangle(0, 0, sizes[_i].width, sizes[_i].height));
-            }
-            layouter.layout();
             this._layoutRectangle(originalSizes, sizes, legendViews, rectangle, allSpace);
 
             var realLayouter = this._createListLayouter(this._getRectangle());
