@@ -20,17 +20,17 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 		public object getIdentifierValue(string identifier)
 		{
-			if(identifier=="_DATA_ITEM_")
+			if(identifier=="%")
 			{
 				return this.dataItem;
 			}
-			if(identifier.Length>"_DATA_ITEM_".Length)
+			if(identifier.Length>"%.".Length)
 			{
-				if(GrapeCity.DataVisualization.TypeScript.StringExtension.substring(identifier,0,"_DATA_ITEM_".Length)=="_DATA_ITEM_")
+				if(GrapeCity.DataVisualization.TypeScript.StringExtension.substring(identifier,0,"%.".Length)=="%.")
 				{
 					if(this.dataItem!=null)
 					{
-						_AnyValueBinding binding=new _AnyValueBinding(GrapeCity.DataVisualization.TypeScript.StringExtension.substring(identifier,"_DATA_ITEM_".Length));
+						_AnyValueBinding binding=new _AnyValueBinding(GrapeCity.DataVisualization.TypeScript.StringExtension.substring(identifier,"%.".Length));
 						return binding._getValue(this.dataItem);
 					}
 				}

@@ -143,7 +143,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                return StringExtension.replace(value, new RegExp("", "g"), (match, p1) =>
+                return StringExtension.replace(value, new RegExp("\\\\(.)", "g"), (match, p1) =>
                 {
                     string dummyChar = StringExtension.charAt(dummyChars, StringExtension.indexOf(chars, p1));
                     return dummyChar != null && dummyChar != "" ? dummyChar : match;
@@ -168,14 +168,14 @@ namespace GrapeCity.DataVisualization.Chart
         public static List<string> slicePathArray(string path)
         {
             // escapeChar以外のセパレータを含める場合は分割処理を適宜修正する
-            List<string> segments = _EscapedCharacterStringUtility._split(path, "\\");
+            List<string> segments = _EscapedCharacterStringUtility._split(path, ".");
 
             List<string> result = new List<string>();
             int index = 0;
             double count = segments.Count;
             var token = new
             {
-                chars = "",
+                chars = "/\\",
                 dummyChars = _EscapedCharacterStringUtility.findNotIncludesTwoCodeStringCharacter(path)
             };
 

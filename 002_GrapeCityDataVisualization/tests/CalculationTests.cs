@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using System.Xml.Linq;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Options;
+using SvgRendering;
+using Xunit;
+
+public class CalculationTests
+{
+    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
+
+    // The caller's formula engine: "a OP n" with the field a read through the proxy.
+    private class Engine : ICalculationEngineBuilder, ICalculationEngine, IPlugin
+    {
+        private ICalculationEngineProxy _proxy;
+        public string name => "test";
+        public string type => _BuildInCalculationEngineBuilderCollection._pluginType;
+        public double priority => 0;
+        public IQueryInterface queryInterface(string name) => this;
+        public ICalculationEngine buildCalculationEngine(string type, ICalculationEngineProxy proxy) => new Engine { _proxy = proxy };
+
+        public object evaluate(string name, string expression)
+        {
+            var parts = expression.Split(' ');
+            var a = Convert.ToDouble(_proxy.getIdentityValue(parts[0]));
+            var b = double.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture);
+            return parts[1] == "*" ? a * b : (object)(a > b);
+        }
+    }
+
+    private static XElement Paint(string json)
+    {
+        var plugins = new PluginCollection();
+        plugins.register(new Engine());
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null);
+        new FlexDV(option, new _Size(400, 300), engine, plugins).Paint();
+        return engine.Document;
+    }
+
+    private static List<XElement> Bars(XElement svg)
+    {
+        return svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "rect").ToList();
+    }
+
+    [Fact]
+    public void CalculateTransformGivesTheBarsTheComputedField()
+    {
+        var svg = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'm': 'Jan', 'sales': 10 }, { 'm': 'Feb', 'sales': 20 }, { 'm': 'Mar', 'sales': 15 } ] }],
+            'transform': [{ 'type': 'calculate', 'calculate': '=%.sales * 3', 'outputAs': 'b' }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'b' }], 'category': { 'field': 'm' } } }]
+        }");
+        var heights = Bars(svg).Select(r => double.Parse((string)r.Attribute("height"), System.Globalization.CultureInfo.InvariantCulture)).ToList();
+        Assert.Equal(new[] { 1.0, 2.0, 1.5 }, heights.Select(h => Math.Round(h / heights[0], 4)));
+    }
+}
