@@ -25,7 +25,8 @@ public class CalculationTests
         public object evaluate(string name, string expression)
         {
             var parts = expression.Split(' ');
-            var a = Convert.ToDouble(_proxy.getIdentityValue(parts[0]));
+            var v = _proxy.getIdentityValue(parts[0]);
+            var a = Convert.ToDouble(v is DataValueType d ? d.Value : v);
             var b = double.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture);
             return parts[1] == "*" ? a * b : (object)(a > b);
         }
@@ -56,5 +57,18 @@ public class CalculationTests
         }");
         var heights = Bars(svg).Select(r => double.Parse((string)r.Attribute("height"), System.Globalization.CultureInfo.InvariantCulture)).ToList();
         Assert.Equal(new[] { 1.0, 2.0, 1.5 }, heights.Select(h => Math.Round(h / heights[0], 4)));
+    }
+
+    [Fact]
+    public void PointRuleFillsOnlyThePointsAboveTheLimit()
+    {
+        var svg = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'm': 'Jan', 'sales': 10 }, { 'm': 'Feb', 'sales': 20 }, { 'm': 'Mar', 'sales': 15 }, { 'm': 'Apr', 'sales': 30 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'sales' }], 'category': { 'field': 'm' } },
+                'config': { 'rules': [{ 'type': 'PointRule', 'condition': '%item.sales > 15',
+                    'actions': [{ 'targetElement': 'point', 'properties': [{ 'name': 'style.fill', 'value': '#ff0000' }] }] }] } }]
+        }");
+        var fills = Bars(svg).Select(r => (string)r.Attribute("fill")).ToList();
+        Assert.Equal(new[] { false, true, false, true }, fills.Select(f => f == "#ff0000"));
     }
 }

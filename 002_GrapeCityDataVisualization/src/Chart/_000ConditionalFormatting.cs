@@ -92,8 +92,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (this._calculationEngine != null)
             {
-                var result = this._calculationEngine.evaluate(null, this._option.condition);
                 this._view = (TView)context;
+                var result = this._calculationEngine.evaluate(null, this._option.condition);
                 if (result != null && (bool)result)
                 {
                     this._applyActions();

@@ -77,7 +77,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual void _applyConditionFormattingRule(IConditionalFormattingRule rule)
         {
-            if (rule._option.type == "OverlayRule")
+            if (rule._option.type == "PointRule")
             {
                 _traversePointView<ITraverseContext>((v, ctx) => { v._applyConditionFormattingRule(rule); }, null);
             }

@@ -38,8 +38,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //填充区域的透明度
         private double? _fillOpacity;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         [Validator(typeof(_NumberOrNullValidator), false, 0, 1, true)]
         public double? fillOpacity
         {
@@ -61,8 +61,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //线条区域的透明度
         private double? _strokeOpacity;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         [Validator(typeof(_NumberOrNullValidator), false, 0, 1, true)]
         public double? strokeOpacity
         {
@@ -81,9 +81,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         //填充颜色
         private IColorOption _fill = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter), true)]
         public IColorOption fill
         {
             get { return _fill; }
@@ -99,8 +99,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //填充图形
         private _StyleOptionModel _backgroundStyle = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter), true)]
         public IStyleOption backgroundStyle
         {
             get { return _backgroundStyle; }
@@ -116,9 +116,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         //线条颜色
         private IColorOption _stroke = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringColorOptionConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectColorOptionConverter), true)]
         public IColorOption stroke
         {
             get { return _stroke; }
@@ -134,8 +134,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //线条宽度
         private double? _strokeWidth = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         [Validator(typeof(_NumberOrNullValidator), false, 0, null, true)]
         public double? strokeWidth
         {
@@ -152,8 +152,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //线条样式
         private string _strokeDasharray = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         [Validator(typeof(_StrokeDasharrayValidator))]
         public string strokeDasharray
         {
@@ -173,8 +173,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //符号图形
         private _StyleOptionModel _symbolStyle = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter), true)]
         public IStyleOption symbolStyle
         {
             get { return _symbolStyle; }
@@ -190,8 +190,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //符号形状
         private string _symbolShape = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public string symbolShape
         {
             get { return _symbolShape; }
@@ -208,8 +208,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //符号大小
         private double? _symbolSize = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         [Validator(typeof(_NumberOrNullValidator), false, 0, null, true)]
         public double? symbolSize
         {
@@ -245,7 +245,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         // 决定构建矩形的4个顶点的绘制方式
         private _QuadrangleStyleOptionModel _quadrangleStyle = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
         [_JsonDeserializerConverter(typeof(_JsonObjectOptionConverter), true, nameof(_QuadrangleStyleOption))]
         public IQuadrangleStyleOption quadrangleStyle
         {
@@ -261,8 +261,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //线条图形
         private _StyleOptionModel _lineStyle = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter), true)]
         public IStyleOption lineStyle
         {
             get { return this._lineStyle; }
@@ -277,8 +277,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         //交替条纹填充图形
         private _StyleOptionModel _altStyle = null;
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter), true)]
         public IStyleOption altStyle
         {
             get { return this._altStyle; }

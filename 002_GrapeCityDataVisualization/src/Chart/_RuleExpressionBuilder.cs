@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			var expression1 = _EscapedCharacterStringUtility._trim(this._aggregate(expression));
 
-			var regex = new RegExp("(\\(|\\+|\\-|\\*|/|,)(@|#|\\$)\\d+:\\d+(?=(\\)|\\*|\\/|\\+|\\-|,))", "");
+			var regex = new RegExp("^\\%(?<child>.*)", "");
 			var atExpression = regex.exec(expression1);
 
 			if (atExpression != null)

@@ -12,8 +12,8 @@ namespace GrapeCity.DataVisualization.Options
     {
 
         private string _targetElement;
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public string targetElement
         {
             get
@@ -30,9 +30,9 @@ namespace GrapeCity.DataVisualization.Options
         }
 
         private List<IRuleActionPropertyOption> _properties;
-        [_JsonDeserializerConverter(typeof(_JsonObjectOptionArrayConverter), nameof(_RuleActionPropertyOption), true)]
-        [_JsonDeserializerConverter(typeof(_JsonArrayOptionArrayConverter), nameof(_RuleActionPropertyOption), true)]
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonArrayOptionArrayConverter), true, "_RuleActionPropertyOption")]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectOptionArrayConverter), true, "_RuleActionPropertyOption")]
         public List<IRuleActionPropertyOption> properties
         {
             get { return _properties; }
