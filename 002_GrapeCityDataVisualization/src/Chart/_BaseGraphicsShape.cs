@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
             _StyleUtility._clearStyle(render);
             if (_style != null)
             {
-                _StyleUtility._applyStyle(render, _style);
+                _StyleUtility._applyAllStyle(render, _style);
             }
             _drawShape(render, _clipping, _transform);
             render.restoreTransform();

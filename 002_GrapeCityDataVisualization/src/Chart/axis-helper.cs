@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             foreach (var rule in rules)
             {
-                if (rule._option.type == "axis")
+                if (rule._option.type == "axisCF")
                 {
                     var axisLabelViews = axisView._labelViews();
 
