@@ -18,7 +18,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             foreach (var rule in ItemViewRules)
             {
-                if (rule._option.type == "ApplyStyle")
+                if (rule._option.type == "overlayItemCF")
                 {
                     itemView._applyConditionFormattingRule(rule);
                 }
