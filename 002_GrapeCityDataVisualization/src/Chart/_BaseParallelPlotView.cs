@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override void _applyConditionFormattingRule(IConditionalFormattingRule rule)
 		{
-			if (rule._option.type == "seriesStyle")
+			if (rule._option.type == "SeriesRule")
 			{
 				foreach (var seriesView in this._getParallelSeriesViews())
 					seriesView._applyConditionFormattingRule(rule);
