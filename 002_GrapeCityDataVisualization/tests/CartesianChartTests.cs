@@ -204,6 +204,21 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void ColorEncodingOnALineDrawsEachLineInItsLegendItemsColour()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"" }] }] }
+        }").RootElement, null);
+        new FlexDV(option, new _Size(400, 300), engine).Paint();
+        var symbols = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => (string)g.Element(Svg + "polygon").Attribute("fill")).ToList();
+        Assert.Equal(symbols, Marks(engine, "polyline").Select(l => (string)l.Attribute("stroke")));
+        Assert.Equal(2, symbols.Distinct().Count());
+    }
+
+    [Fact]
     public void ColorEncodingOnNumbersShadesThePointsAlongTheGradientLegend()
     {
         var engine = new SvgRenderEngine();

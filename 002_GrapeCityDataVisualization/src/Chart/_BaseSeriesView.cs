@@ -515,7 +515,7 @@ namespace GrapeCity.DataVisualization.Chart {
       if (this._seriesColor == null) {
         foreach (var pv in this._getPointViews()) {
           if (!pv._isEmptyModel()) {
-            if (this._seriesColor != null && this._seriesColor.equalsWith(pv._getLegendColor())) {
+            if (this._seriesColor != null && !this._seriesColor.equalsWith(pv._getLegendColor())) {
               this._seriesColor = null;
               break;
             }
