@@ -305,6 +305,21 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void ABarWithNoValueIsLeftOutAndTheOthersDraw()
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10 }, { ""month"": ""Feb"", ""amount"": null }, { ""month"": ""Mar"", ""amount"": 15 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }]
+        }").RootElement, null);
+        var chart = new FlexDV(option, new _Size(400, 300), engine);
+        chart.Paint();
+        var bars = Marks(engine, "rect");
+        Assert.Equal(2, bars.Count);
+        Assert.Equal(1.5, (double)bars[1].Attribute("height") / (double)bars[0].Attribute("height"), 3);
+    }
+
+    [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
         var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");

@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static IPlotView _toPlotView(IQueryInterface model)
         {
-            if (null == model.queryInterface("Soldenix.ActiveReports.DataVisualization.PlotView"))
+            if (!(model is IPlotView))
             {
                 return null;
             }
