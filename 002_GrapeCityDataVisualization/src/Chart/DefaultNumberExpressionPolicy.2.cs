@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (precision != 0)
                 {
-                    var POW = Math.pow(10, precision);
+                    var POW = Math.pow(10, -precision);
                     if (Math.abs(f) < POW)
                     {
                         if (i != 0) f = 0;

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static Expression _fx()
         {
-            return new Expression("Æ’x");
+            return new Expression("f(x)");
         }
 
         public static Expression _addNum(double num, double precision, bool isCof = false)

@@ -6,7 +6,7 @@ namespace GrapeCity.DataVisualization.Chart
     {
         public IStyle _getTextStyle(ITextStyleOption textStyleOption, IFunctionalTrendlineCartesianOverlayItemView trendlineItem)
         {
-            IStyle style = _StyleUtility._buildTextStyle("blue", FontStyle.Italic, "14px", "Tahoma");
+            IStyle style = _StyleUtility._buildTextStyle("Tahoma", FontStyle.Italic, "14px", "blue");
             _OptionUtility._applyTextStyleOption(style, textStyleOption);
             return style;
         }

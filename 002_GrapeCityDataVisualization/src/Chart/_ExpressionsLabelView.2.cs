@@ -16,9 +16,9 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
         this._option = option;
     }
 
-    public _CartesianFunctionalTrendlineOverlayItemView _cartesianFunctionalTrendlineOverlayItemView()
+    public IFunctionalTrendlineCartesianOverlayItemView _cartesianFunctionalTrendlineOverlayItemView()
     {
-        return this._owner as _CartesianFunctionalTrendlineOverlayItemView;
+        return this._owner as IFunctionalTrendlineCartesianOverlayItemView;
     }
 
     public string _getText()
@@ -67,6 +67,7 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
         }
         ICartesianGroupView cartesianGroupView = this._owner._getCartesianGroupView();
         var rectangle = this._rectangle.clone();
+        var center = rectangle.center;
         IAxisView xAxis = cartesianGroupView._xAxisView();
 
         // 计算anchor
@@ -107,11 +108,11 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
                     if ((this._option.placement == Options.LinePlacement.Start) ==
                         ((cartesianGroupView._xAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
                     {
-                        anchor.y = rectangle.bottom;
+                        center.y = rectangle.bottom;
                     }
                     else
                     {
-                        anchor.y = rectangle.top;
+                        center.y = rectangle.top;
                     }
                 }
                 // 距离边的偏移量
@@ -131,11 +132,11 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
 
                 double? originOptional = xAxis._getAcutalOrigin();
                 double origin = originOptional == null ? 0 : (double)originOptional;
-                if (origin > ys[0])
+                if (origin > remark)
                 {
                     offset = -offset;
                 }
-                anchor.x = anchor.x + offset;
+                center.x = center.x + offset;
             }
             else
             {
@@ -143,11 +144,11 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
                 { // 靠边
                     if ((this._option.placement == Options.LinePlacement.Start) == ((cartesianGroupView._xAxisView()._scaleModel._getReversed() ? 1 : 0) == 0))
                     {
-                        anchor.x = rectangle.left;
+                        center.x = rectangle.left;
                     }
                     else
                     {
-                        anchor.x = rectangle.right;
+                        center.x = rectangle.right;
                     }
                 }
 
@@ -166,15 +167,15 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
                 }
                 double? originOptional = xAxis._getAcutalOrigin();
                 double origin = originOptional == null ? 0 : (double)originOptional;
-                if (origin > xs[0])
+                if (origin > remark)
                 {
                     offset = -offset;
                 }
-                anchor.y = anchor.y + offset;
+                center.y = center.y + offset;
             }
         }
 
-        this._translate(anchor.x - rectangle.center.x, anchor.y - rectangle.center.y);
+        this._translate(anchor.x - center.x, anchor.y - center.y);
 
         _DefaultLabelAdjustmentPolicy._defaultLabelAdjustmentPolicy()
             .adjustLabel(this, this._rectangle, cartesianGroupView._getCartesianPlotView()._getLayoutView()._getPlotAreaView()
@@ -225,9 +226,9 @@ public class _ExpressionsLabelView : _BaseView<ITrendlineCartesianOverlayItemVie
     IStyle _getTextStyle()
     {
         var textStyleOption = this._option.textStyle;
-        var overlayDefinition = this._cartesianFunctionalTrendlineOverlayItemView()._cartesianTrendlineOverlayView()._trendlineOverlayDefinition();
+        var overlayDefinition = this._cartesianFunctionalTrendlineOverlayItemView()._cartesianTrendlineOverlayView()._getOverlayDefinition();
         var textStylePolicy = _BuildInTrendlineExpressionTextStylePolicyBuilderCollection._defaultBuildInTrendlineExpressionTextStylePolicyBuilders()
-                         ._trendlineExpressionTextStylePolicy(overlayDefinition._getPlotDefinition()._plotConfigOption.plugins, overlayDefinition._pluginCollection);
+                         ._trendlineExpressionTextStylePolicy(overlayDefinition._getPlotConfigOption().plugins, overlayDefinition._pluginCollection);
         return textStylePolicy._getTextStyle(textStyleOption, this._cartesianFunctionalTrendlineOverlayItemView());
     }
     void _alignExpressions(List<Expression> expressions, double width)

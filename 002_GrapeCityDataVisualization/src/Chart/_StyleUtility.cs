@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private static string _getUnit(string value)
         {
-            RegExp regExp = new RegExp("", "");
+            RegExp regExp = new RegExp("[^\\d\\.][a-z%]*[^\\d\\.]*$", "");
             RegExpArray match = regExp.exec(value);
             if (match != null)
             {
