@@ -247,6 +247,20 @@ public class OverlayTransformTests
         Assert.Throws<OptionError>(() => Paint(TrendlineData.Replace("OVERLAY", "{ 'type': 'simpleMovingAverageTrendline', 'period': -1 }")));
     }
 
+    // The least-squares line through 1, 8, 3, 9 is 1.9x + 0.5 with R² 0.4033 (one digit shown); the
+    // two lines of text stand above the start of the trendline, their left edge and last bottom on it.
+    [Fact]
+    public void TrendlineExpressionShowsTheFittedEquation()
+    {
+        Paint(TrendlineData.Replace("OVERLAY", "{ 'type': 'linearTrendline', 'text': { 'equation': true, 'rSquaredValue': true } }"), out var svg);
+        var texts = svg.Descendants(Svg + "text").Where(t => (string)t.Attribute("fill") == "blue").ToList();
+        Assert.Equal("f(x)=1.9x+0.5R2=0.4", string.Concat(texts.Select(t => t.Value)));
+        var start = ((string)svg.Descendants(Svg + "polyline").Single().Attribute("points")).Split(' ')[0].Split(',')
+            .Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        Assert.Equal(start[0], texts.Min(t => Number(t, "x")), 0);
+        Assert.Equal(start[1], texts.Max(t => Number(t, "y")), 0);
+    }
+
     // On prices that rise evenly the linear fit of each price (high, low, open, close) passes through
     // the ends of the candles' wicks and bodies, first and last day, drawn in the series colour.
     [Fact]
