@@ -113,7 +113,7 @@ namespace GrapeCity.DataVisualization.Chart
         public Expression expression()
         {
             Expression ee = Expression._fx();
-            ee.append(Expression._eq()).append(Expression._multiplyNum(this.coefficients.get<double>(0), 1, true)).join(Expression._var("x")).raise(new Expression("").append(Expression._multiplyNum(this.coefficients.get<double>(1), 1, true)).join(Expression._var("e")));
+            ee.append(Expression._eq()).append(Expression._multiplyNum(this.coefficients.get<double>(0), 1, true)).join(Expression._var("e")).raise(new Expression("").append(Expression._multiplyNum(this.coefficients.get<double>(1), 1, true)).join(Expression._var("x")));
             return ee;
         }
     }
