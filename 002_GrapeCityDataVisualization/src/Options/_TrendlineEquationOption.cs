@@ -13,8 +13,8 @@ namespace GrapeCity.DataVisualization.Options
         private double? gk;
         private double? gl;
         /// <inheritdoc cref="ITrendlineEquationOption.equationText" />
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonStringConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonStringConverter), true)]
         public string? equationText
         {
             get
@@ -28,8 +28,8 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
         /// <inheritdoc cref="ITrendlineLabelOption.style"/>
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonObjectStyleOptionConverter), true)]
         public IStyleOption? style
         {
             get
@@ -43,8 +43,8 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
         /// <inheritdoc cref="ITrendlineLabelOption.left" />
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         public double? left
         {
             get
@@ -61,8 +61,8 @@ namespace GrapeCity.DataVisualization.Options
             }
         }
         /// <inheritdoc cref="ITrendlineLabelOption.top" />
-        [_JsonDeserializerConverter(typeof(_JsonNullConverter))]
-        [_JsonDeserializerConverter(typeof(_JsonNumberConverter))]
+        [_JsonDeserializerConverter(typeof(_JsonNullConverter), true)]
+        [_JsonDeserializerConverter(typeof(_JsonNumberConverter), true)]
         public double? top
         {
             get
