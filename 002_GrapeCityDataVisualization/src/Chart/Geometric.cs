@@ -427,12 +427,12 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// 创建竖直的垂直分量为1的向量
+        /// 创建竖直向上（屏幕上 y 减小）的单位向量
         /// </summary>
         /// <returns></returns>
         public static IVector2d _buildVerticalVector()
         {
-            return new _Vector2d(0, 1);
+            return new _Vector2d(0, -1);
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			normalized = normalized.replace(new RegExp(@"@str(\d+)@@"), "");
 
-			if (!new RegExp(@"@@(?!(str)|(num|)|(\.[\$\w]+|\[@\w+\]))", "").test(normalized))
+			if (new RegExp(@"@@(?!(str)|(num|)|(\.[\$\w]+|\[@\w+\]))", "").test(normalized))
 			{
 				return null;
 			}
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 			int lastEnd = 0;
 
             {
-                var regExp = new RegExp(@"(?:@num(-?[\d.]+))|(@\[(.+?)\])|(@\.([\w\$]+))", "");
+                var regExp = new RegExp(@"(?:@num(-?[\d.]+))|(@\[(.+?)\])|(@\.([\w\$]+))", "g");
 
                 RegExpArray matchResult;
 
@@ -55,7 +55,7 @@ namespace GrapeCity.DataVisualization.Chart
                         return null;
                     }
 
-                    var result = matchResult[1];
+                    var result = matchResult[0];
 
 					result = result.replace(new RegExp(@"@str(\d+)@@"), (match, literalIndex) =>
                     {
