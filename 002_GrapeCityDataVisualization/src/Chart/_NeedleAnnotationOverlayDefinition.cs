@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override IOverlayView _buildOverlayView(IPlotView plotView)
         {
-            if ((this._getNeedleOverlayOption().type == "line"))
+            if ((this._getNeedleOverlayOption().type == "needle"))
                 if ((!(plotView is ITextCartesianPlotView)))
                     if ((plotView is ICartesianPlotView))
                         return new _NeedleAnnotationCartesianOverlayView<ICartesianPlotView, INeedleOverlayOption, _NeedleAnnotationOverlayDefinition>(plotView as ICartesianPlotView, this);

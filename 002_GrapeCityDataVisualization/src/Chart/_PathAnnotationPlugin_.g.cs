@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     var overlayOption = option as IOverlayOption;
 
-                    if (overlayOption.type == "")
+                    if (overlayOption.type == "path")
                     {
                         var strictMode = overlayOption is IOptionStrictMode ? ((IOptionStrictMode)overlayOption)._strictMode : null;
                         return new _PathAnnotationDefinition(plotDefinition, new _PathAnnotationOption(option.option(), strictMode));

@@ -210,7 +210,7 @@ namespace GrapeCity.DataVisualization.Chart
             foreach (string pathCommandExpression in commandExpressions)
             {
                 string pathCommandText = pathCommandExpression.trim();
-                RegExpArray pathCommand = pathCommandText.match(new RegExp(@"[+-]?\d*\.?\d+(?:[eE][-+]?\d+)?", "g"));
+                RegExpArray pathCommand = pathCommandText.match(new RegExp(@"[a-zA-Z]|[+-]?\d*\.?\d+(?:[eE][-+]?\d+)?", "g"));
                 if (pathCommand == null || pathCommand.Count <= 0)
                 {
                     return null;

@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Options
         public _NeedleOverlayOption(JsonElement? option = null, bool? strictMode = null)
             : base(null, strictMode)
         {
-            __type = "";
+            __type = "needle";
             _end = null;
             _start = null;
 
