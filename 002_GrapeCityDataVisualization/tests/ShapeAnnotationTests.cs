@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.Json;
+using System.Xml.Linq;
+using GrapeCity.DataVisualization.Chart;
+using GrapeCity.DataVisualization.Options;
+using SvgRendering;
+using Xunit;
+
+public class ShapeAnnotationTests
+{
+    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
+
+    private class Image : IImageInfo
+    {
+        public string src { get; set; }
+        public double? width => 40;
+        public double? height => 20;
+    }
+
+    // The caller hands in the images; this one keeps only the source.
+    private class ImageBuilder : IImageInfoBuilder
+    {
+        public IImageInfo buildImageInfo(string src, IAsyncResourcePool asyncResiurcePool) => new Image { src = src };
+    }
+
+    private static XElement Paint(string json)
+    {
+        var engine = new SvgRenderEngine();
+        var option = new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null);
+        new FlexDV(option, new _Size(400, 300), engine, null, new ImageBuilder()).Paint();
+        return engine.Document;
+    }
+
+    private static double[] Numbers(string text) => text.Split(new[] { ' ', ',', '(', ')' }, StringSplitOptions.RemoveEmptyEntries)
+        .Where(n => char.IsDigit(n[^1])).Select(n => double.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+
+    private static double N(XElement e, string name) => double.Parse((string)e.Attribute(name), CultureInfo.InvariantCulture);
+
+    // Left, top, right, bottom of a drawn mark, moved by its own or its group's translation.
+    private static double[] Box(XElement mark)
+    {
+        var at = Numbers((string)(mark.Attribute("transform") ?? mark.Parent.Attribute("transform"))).Skip(4).ToArray();
+        var box = mark.Name.LocalName == "ellipse"
+            ? new[] { N(mark, "cx") - N(mark, "rx"), N(mark, "cy") - N(mark, "ry"), N(mark, "cx") + N(mark, "rx"), N(mark, "cy") + N(mark, "ry") }
+            : mark.Name.LocalName == "path"
+                ? new[] { Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 0).Min(), Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 1).Min(),
+                    Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 0).Max(), Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 1).Max() }
+                : new[] { N(mark, "x"), N(mark, "y"), N(mark, "x") + N(mark, "width"), N(mark, "y") + N(mark, "height") };
+        return new[] { box[0] + at[0], box[1] + at[1], box[2] + at[0], box[3] + at[1] };
+    }
+
+    // Centre x and top y of each point's own mark: a bar or a symbol.
+    private static List<(double x, double top)> PointTops(XElement svg)
+    {
+        return svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements()
+            .Where(e => e.Name.LocalName != "polyline").Select(e =>
+            {
+                if (e.Name.LocalName == "rect")
+                {
+                    return (N(e, "x") + N(e, "width") / 2, N(e, "y"));
+                }
+                var points = Numbers((string)e.Attribute("points"));
+                var xs = points.Where((_, i) => i % 2 == 0).ToList();
+                return ((xs.Min() + xs.Max()) / 2, points.Where((_, i) => i % 2 == 1).Min());
+            }).ToList();
+    }
+
+    private const string Chart = @"{
+        'data': [{ 'name': 'd', 'values': [ { 'x': 1, 'y': 10 }, { 'x': 2, 'y': 20 }, { 'x': 3, 'y': 15 } ] }],
+        'plots': [{ 'type': 'PLOT', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
+            'config': { 'symbols': true, 'overlays': [ OVERLAY ] } }]
+    }";
+
+    // A shape attached to the second point (pointPath @num1) is drawn once, 20 by 10, centred over that
+    // point's bar or symbol and touching its top; not at the bar's foot or beside it.
+    [Theory]
+    [InlineData("bar", "{ 'type': 'rectangle', 'pointPath': '@num1', 'width': 20, 'height': 10 }", "rect")]
+    [InlineData("Scatter", "{ 'type': 'ellipseUIModel', 'pointPath': '@num1', 'width': 20, 'height': 10 }", "ellipse")]
+    [InlineData("line", "{ 'type': 'path', 'pointPath': '@num1', 'width': 20, 'height': 10, 'path': ['M 0 0 L 20 0 L 10 10 Z'] }", "path")]
+    [InlineData("bar", "{ 'type': 'image', 'pointPath': '@num1', 'width': 20, 'height': 10, 'source': 'logo.png' }", "image")]
+    public void ShapeOnADataPointStandsOnThatPoint(string plot, string overlay, string mark)
+    {
+        var svg = Paint(Chart.Replace("PLOT", plot).Replace("OVERLAY", overlay));
+        var point = PointTops(svg)[1];
+        var shapes = svg.Descendants(Svg + mark).Where(e => e.Parent.Attribute("class")?.Value != "PlotView" && e.Ancestors().All(a => a.Name.LocalName != "clipPath")
+            && (mark != "rect" || e.Attribute("transform") != null)).ToList();
+        var box = Box(Assert.Single(shapes));
+        Assert.Equal(point.x, (box[0] + box[2]) / 2, 0);
+        Assert.Equal(20, box[2] - box[0], 0);
+        Assert.Equal(10, box[3] - box[1], 0);
+        Assert.InRange(point.top, box[1] - 1, box[3] + 1);
+    }
+
+    // A slice path names the points from its start up to (not including) its end: the first two bars.
+    [Fact]
+    public void SlicePointPathAttachesAShapeToEachNamedPoint()
+    {
+        var svg = Paint(Chart.Replace("PLOT", "bar").Replace("OVERLAY", "{ 'type': 'rectangle', 'pointPath': '@[0~2]', 'width': 20, 'height': 10 }"));
+        var tops = PointTops(svg);
+        var boxes = svg.Descendants(Svg + "rect").Where(e => e.Attribute("transform") != null).Select(Box).ToList();
+        Assert.Equal(new[] { Math.Round(tops[0].x, 1), Math.Round(tops[1].x, 1) }, boxes.Select(b => Math.Round((b[0] + b[2]) / 2, 1)));
+        Assert.Equal(new[] { Math.Round(tops[0].top, 1), Math.Round(tops[1].top, 1) }, boxes.Select(b => Math.Round(b[3] + 0.5, 1)));
+    }
+}
