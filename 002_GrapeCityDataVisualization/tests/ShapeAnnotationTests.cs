@@ -74,9 +74,10 @@ public class ShapeAnnotationTests
             'config': { 'symbols': true, 'overlays': [ OVERLAY ] } }]
     }";
 
-    // A shape attached to the second point (pointPath @num1) is drawn once, 20 by 10, centred over that
-    // point's bar or symbol and touching its top; not at the bar's foot or beside it.
+    // A shape attached to the second point (pointPath @num1, or the coordinate of its top) is drawn once,
+    // 20 by 10, centred over that point's bar or symbol and touching its top; not at the bar's foot or beside it.
     [Theory]
+    [InlineData("bar", "{ 'type': 'rectangle', 'pointPath': 'coordinates(2,20)', 'width': 20, 'height': 10 }", "rect")]
     [InlineData("bar", "{ 'type': 'rectangle', 'pointPath': '@num1', 'width': 20, 'height': 10 }", "rect")]
     [InlineData("Scatter", "{ 'type': 'ellipseUIModel', 'pointPath': '@num1', 'width': 20, 'height': 10 }", "ellipse")]
     [InlineData("line", "{ 'type': 'path', 'pointPath': '@num1', 'width': 20, 'height': 10, 'path': ['M 0 0 L 20 0 L 10 10 Z'] }", "path")]
@@ -103,5 +104,23 @@ public class ShapeAnnotationTests
         var boxes = svg.Descendants(Svg + "rect").Where(e => e.Attribute("transform") != null).Select(Box).ToList();
         Assert.Equal(new[] { Math.Round(tops[0].x, 1), Math.Round(tops[1].x, 1) }, boxes.Select(b => Math.Round((b[0] + b[2]) / 2, 1)));
         Assert.Equal(new[] { Math.Round(tops[0].top, 1), Math.Round(tops[1].top, 1) }, boxes.Select(b => Math.Round(b[3] + 0.5, 1)));
+    }
+
+    // The line runs from its start coordinate (category 1, value 5) to its end (category 3, value 18); the
+    // needle's tip is a few pixels short of the end and its round foot is centred on the start.
+    [Fact]
+    public void LineAndNeedleRunFromStartToEnd()
+    {
+        var svg = Paint(Chart.Replace("PLOT", "bar").Replace("OVERLAY",
+            "{ 'type': 'line', 'start': 'coordinates(1,5)', 'end': 'coordinates(3,18)' }, { 'type': 'annotation:needle', 'start': 'coordinates(1,5)', 'end': 'coordinates(3,18)' }"));
+        var bars = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "rect").ToList();
+        double X(int i) => N(bars[i], "x") + N(bars[i], "width") / 2;
+        double Y(double v) => N(bars[0], "y") + N(bars[0], "height") * (1 - v / 10);
+        var line = svg.Descendants(Svg + "line").Single(l => (string)l.Attribute("stroke") == "#5b9bd5");
+        Assert.Equal(new[] { X(0), Y(5), X(2), Y(18) }.Select(v => Math.Round(v, 1)), new[] { "x1", "y1", "x2", "y2" }.Select(a => Math.Round(N(line, a), 1)));
+        var needle = Numbers(((string)svg.Descendants(Svg + "path").Single().Attribute("d")).Replace("M", " ").Replace("L", " ").Replace("Q", " ").Replace("Z", " "));
+        Assert.InRange(Math.Sqrt(Math.Pow(needle[0] - X(2), 2) + Math.Pow(needle[1] - Y(18), 2)), 0, 10);
+        Assert.Equal(X(0), (needle[2] + needle[^2]) / 2, 1);
+        Assert.Equal(Y(5), (needle[3] + needle[^1]) / 2, 1);
     }
 }
