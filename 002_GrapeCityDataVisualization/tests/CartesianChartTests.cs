@@ -198,8 +198,9 @@ public class CartesianChartTests
         Assert.Equal(fills[0], fills[1]);
         Assert.Equal(fills[2], fills[3]);
         Assert.NotEqual(fills[0], fills[2]);
-        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Value).ToList();
-        Assert.Equal(new[] { "N", "S" }, items);
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
+        Assert.Equal(new[] { "N", "S" }, items.Select(g => g.Value));
+        Assert.Equal(new[] { fills[0], fills[2] }, items.Select(g => (string)g.Element(Svg + "rect").Attribute("fill")));
         Assert.Equal("region", chart.Model.plotAreas.Single().legends.Single().title);
     }
 

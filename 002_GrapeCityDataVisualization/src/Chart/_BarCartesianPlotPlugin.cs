@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
                    layoutDefinition
                    , layoutDefinition._findDataSchema(option.data)
                    , option
-                   , null
+                   , new _BarCartesianLegendSymbolViewBuilder()
                 );
             }
 
