@@ -118,7 +118,7 @@ namespace SvgRendering
             var text = new XElement(Svg + "text", s ?? "");
             text.SetAttributeValue("x", N(x));
             text.SetAttributeValue("y", N(y));
-            text.SetAttributeValue("dominant-baseline", "text-before-edge");
+            text.SetAttributeValue("dominant-baseline", "text-after-edge");
             text.SetAttributeValue("font-size", N(_fontSize()));
             text.SetAttributeValue("font-family", fontFamily);
             text.SetAttributeValue("font-weight", fontWeight);

@@ -81,7 +81,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual IStyle _createDefaultStyle()
         {
-            return _StyleUtility._buildTextStyle(null, new FontStyle?(), "Arial", "11pt");
+            return _StyleUtility._buildTextStyle("Arial", new FontStyle?(), "11pt");
         }
         public TextPosition _position() => _EnumExtension._toNonNullEnum(this.__option.position, TextPosition.Inside);
 

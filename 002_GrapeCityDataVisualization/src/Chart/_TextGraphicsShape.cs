@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected override void _drawShape(IRender render, IClippingRegion clipping, IMatrix transform)
         {
-            render.drawSingleLineString(_text, _left, _top, clipping, transform);
+            render.drawSingleLineString(_text, _left, _top + _height, clipping, transform);
         }
 
         protected override bool _containsPoint(double x, double y)
