@@ -1,21 +1,15 @@
 using System.Globalization;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Options;
-using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class TextAnnotationTests
 {
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
     private static FlexDV Paint(string json, out XElement svg)
     {
-        var engine = new SvgRenderEngine();
-        var chart = new FlexDV(new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null), new _Size(400, 300), engine);
-        chart.Paint();
+        var (chart, engine) = Painting.Paint(json);
         svg = engine.Document;
         return chart;
     }

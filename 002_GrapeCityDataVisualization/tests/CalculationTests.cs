@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
-using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class CalculationTests
 {
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
     // The caller's formula engine: "a OP n" with the field a read through the proxy.
     private class Engine : ICalculationEngineBuilder, ICalculationEngine, IPlugin
     {
@@ -36,10 +33,7 @@ public class CalculationTests
     {
         var plugins = new PluginCollection();
         plugins.register(new Engine());
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null);
-        new FlexDV(option, new _Size(400, 300), engine, plugins).Paint();
-        return engine.Document;
+        return Painting.Paint(json, plugins).engine.Document;
     }
 
     private static List<XElement> Bars(XElement svg)

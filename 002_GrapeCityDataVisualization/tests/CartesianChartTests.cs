@@ -1,32 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
 using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class CartesianChartTests
 {
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
     private const string Sales = @"""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""cost"": 4 }, { ""month"": ""Feb"", ""amount"": 20, ""cost"": 8 }, { ""month"": ""Mar"", ""amount"": 15, ""cost"": 12 } ] }]";
 
-    private static (FlexDV chart, SvgRenderEngine engine) Paint(string plot)
+    private static (FlexDV chart, SvgRenderEngine engine) PaintSales(string plot)
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse("{ " + Sales + @", ""plots"": [" + plot + "] }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
-        return (chart, engine);
-    }
-
-    private static List<XElement> Marks(SvgRenderEngine engine, string tag)
-    {
-        return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "PlotView")
-            .SelectMany(g => g.Elements(Svg + tag)).ToList();
+        return Paint("{ " + Sales + @", ""plots"": [" + plot + "] }");
     }
 
     private static List<(double x, double y)> Points(XElement element)
@@ -45,7 +33,7 @@ public class CartesianChartTests
     [Fact]
     public void SwappedBarPlotDrawsHorizontalBarsAsLongAsTheirValues()
     {
-        var (chart, engine) = Paint(@"{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""swapAxes"": true } }");
+        var (chart, engine) = PaintSales(@"{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""swapAxes"": true } }");
         var bars = Marks(engine, "rect");
         Assert.Equal(3, bars.Count);
         var widths = bars.Select(b => (double)b.Attribute("width")).ToList();
@@ -59,7 +47,7 @@ public class CartesianChartTests
     [Fact]
     public void LinePlotDrawsALineThroughTheValuesAtTheCategoryCentres()
     {
-        var (chart, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var (chart, engine) = PaintSales(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
         var points = Points(Assert.Single(Marks(engine, "polyline")));
         Assert.Equal(3, points.Count);
         Assert.Equal(points[1].x - points[0].x, points[2].x - points[1].x, 3);
@@ -71,7 +59,7 @@ public class CartesianChartTests
     [Fact]
     public void AreaPlotFillsFromTheValuesDownToTheAxis()
     {
-        var (chart, engine) = Paint(@"{ ""type"": ""Area"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var (chart, engine) = PaintSales(@"{ ""type"": ""Area"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
         var area = Marks(engine, "polygon").First();
         var points = Points(area);
         Assert.Equal(5, points.Count);
@@ -90,7 +78,7 @@ public class CartesianChartTests
     [InlineData("x", "line", 6)]
     public void ScatterPlotDrawsEachItemWithTheSymbolShapeAsked(string shape, string tag, int count)
     {
-        var (chart, engine) = Paint(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" } }, ""config"": { ""style"": { ""symbolShape"": """ + shape + @""" } } }");
+        var (chart, engine) = PaintSales(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" } }, ""config"": { ""style"": { ""symbolShape"": """ + shape + @""" } } }");
         Assert.Equal(count, Marks(engine, tag).Count);
         Assert.DoesNotContain(Marks(engine, "rect").Concat(Marks(engine, "ellipse")).Concat(Marks(engine, "polygon")).Concat(Marks(engine, "line")), e => e.Name.LocalName != tag);
         if (shape == "dot")
@@ -107,11 +95,7 @@ public class CartesianChartTests
 
     private static (FlexDV chart, SvgRenderEngine engine) PaintStock(string type)
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse("{ " + Prices + @", ""plots"": [{ ""type"": """ + type + @""", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } } }] }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
-        return (chart, engine);
+        return Paint("{ " + Prices + @", ""plots"": [{ ""type"": """ + type + @""", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } } }] }");
     }
 
     private static double Y(XElement line, string end) => (double)line.Attribute(end);
@@ -158,7 +142,7 @@ public class CartesianChartTests
     [Fact]
     public void WaterfallPlotDrawsEachBarFromWhereTheLastOneEnded()
     {
-        var (chart, engine) = Paint(@"{ ""type"": ""waterfall"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""bar"": { ""waterfall"": {} } } }");
+        var (chart, engine) = PaintSales(@"{ ""type"": ""waterfall"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""bar"": { ""waterfall"": {} } } }");
         var bars = Marks(engine, "rect");
         Assert.Equal(3, bars.Count);
         double Top(XElement b) => (double)b.Attribute("y");
@@ -173,7 +157,7 @@ public class CartesianChartTests
     [Fact]
     public void TextPlotWritesEachValueInItsCategoryColumn()
     {
-        var (chart, engine) = Paint(@"{ ""type"": ""Text"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
+        var (chart, engine) = PaintSales(@"{ ""type"": ""Text"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
         var texts = Marks(engine, "g").SelectMany(g => g.Elements(Svg + "text")).ToList();
         Assert.Equal(new[] { "10.00", "20.00", "15.00" }, texts.Select(t => t.Value));
         var columns = engine.Document.Descendants(Svg + "text").Where(t => t.Value == "Jan" || t.Value == "Feb").Select(t => (double)t.Attribute("x")).ToList();
@@ -184,14 +168,11 @@ public class CartesianChartTests
     [Fact]
     public void ColorEncodingGivesEachSeriesItsColourAndALegendItem()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
             ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
-        }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
+        }");
         var bars = Marks(engine, "rect");
         Assert.Equal(4, bars.Count);
         var fills = bars.Select(b => (string)b.Attribute("fill")).ToList();
@@ -207,13 +188,11 @@ public class CartesianChartTests
     [Fact]
     public void ColorEncodingOnALineDrawsEachLineInItsLegendItemsColour()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (_, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
             ""plots"": [{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"" }] }] }
-        }").RootElement, null);
-        new FlexDV(option, new _Size(400, 300), engine).Paint();
+        }");
         var symbols = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => (string)g.Element(Svg + "polygon").Attribute("fill")).ToList();
         Assert.Equal(symbols, Marks(engine, "polyline").Select(l => (string)l.Attribute("stroke")));
         Assert.Equal(2, symbols.Distinct().Count());
@@ -222,12 +201,10 @@ public class CartesianChartTests
     [Fact]
     public void ColorEncodingOnNumbersShadesThePointsAlongTheGradientLegend()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse("{ " + Sales + @",
+        var (_, engine) = Paint("{ " + Sales + @",
             ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""color"": { ""field"": ""amount"" } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
-        }").RootElement, null);
-        new FlexDV(option, new _Size(400, 300), engine).Paint();
+        }");
         var gradient = engine.Document.Descendants(Svg + "linearGradient").Single();
         var legendFill = engine.Document.Descendants(Svg + "rect").Select(r => (string)r.Attribute("fill")).Single(f => f?.StartsWith("url(") == true);
         Assert.Equal("url(#" + (string)gradient.Attribute("id") + ")", legendFill);
@@ -240,13 +217,10 @@ public class CartesianChartTests
     [Fact]
     public void MirrorBarPlotDrawsEachMirrorGroupInItsOwnHalf()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Feb"", ""region"": ""N"", ""amount"": 20 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 }, { ""month"": ""Feb"", ""region"": ""S"", ""amount"": 15 } ] }],
             ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"", ""group"": ""mirror"" }] } }]
-        }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
+        }");
         var bars = Marks(engine, "rect");
         Assert.Equal(4, bars.Count);
         var heights = bars.Select(b => (double)b.Attribute("height")).ToList();
@@ -260,13 +234,10 @@ public class CartesianChartTests
     [Fact]
     public void BarFunnelDrawsEachStageCentredAndAsLongAsItsValueAgainstTheLongest()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""stage"": ""Visit"", ""amount"": 30 }, { ""stage"": ""Cart"", ""amount"": 20 }, { ""stage"": ""Buy"", ""amount"": 10 } ] }],
             ""plots"": [{ ""type"": ""pie"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""stage"" } }, ""config"": { ""bar"": { ""funnelType"": ""bar"" } } }]
-        }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
+        }");
         var stages = Marks(engine, "polygon").Select(Points).ToList();
         Assert.Equal(3, stages.Count);
         var spans = stages.Select(p => (top: p.Min(q => q.y), bottom: p.Max(q => q.y), width: p.Max(q => q.x) - p.Min(q => q.x))).ToList();
@@ -282,14 +253,11 @@ public class CartesianChartTests
     [Fact]
     public void SizeEncodingDrawsBubblesGrowingWithTheirSize()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""size"": 3 }, { ""month"": ""Feb"", ""amount"": 20, ""size"": 6 }, { ""month"": ""Mar"", ""amount"": 15, ""size"": 9 } ] }],
             ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"" } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""size"", ""position"": ""none"" }] }] }
-        }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
+        }");
         var bubbles = Marks(engine, "ellipse");
         Assert.Equal(3, bubbles.Count);
         var radii = bubbles.Select(b => (double)b.Attribute("rx")).ToList();
@@ -302,14 +270,11 @@ public class CartesianChartTests
     [Fact]
     public void SizeLegendListsTheSizeRangesInColumnsThatFitTheHeightAtTheRight()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""size"": 3 }, { ""month"": ""Feb"", ""amount"": 20, ""size"": 6 }, { ""month"": ""Mar"", ""amount"": 15, ""size"": 9 } ] }],
             ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"" } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""size"", ""position"": ""right"", ""orientation"": ""vertical"" }] }] }
-        }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
+        }");
         var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
         Assert.Equal(new[] { "3.00-4.00", "4.00-5.00", "5.00-6.00", "6.00-7.00", "7.00-8.00", "8.00-9.00" }, items.Select(i => i.Value));
         var symbols = items.Select(i => i.Element(Svg + "ellipse")).ToList();
@@ -325,13 +290,10 @@ public class CartesianChartTests
     [Fact]
     public void ABarWithNoValueIsLeftOutAndTheOthersDraw()
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(@"{
+        var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10 }, { ""month"": ""Feb"", ""amount"": null }, { ""month"": ""Mar"", ""amount"": 15 } ] }],
             ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }]
-        }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
+        }");
         var bars = Marks(engine, "rect");
         Assert.Equal(2, bars.Count);
         Assert.Equal(1.5, (double)bars[1].Attribute("height") / (double)bars[0].Attribute("height"), 3);
@@ -340,7 +302,7 @@ public class CartesianChartTests
     [Fact]
     public void AFieldTheDataLacksLeavesThePlotEmpty()
     {
-        var (_, engine) = Paint(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
+        var (_, engine) = PaintSales(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
         Assert.Empty(Marks(engine, "polyline"));
     }
 }

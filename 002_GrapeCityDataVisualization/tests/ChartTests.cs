@@ -1,11 +1,10 @@
 using System;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
-using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class ChartTests
 {
@@ -13,19 +12,6 @@ public class ChartTests
         ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10 }, { ""month"": ""Feb"", ""amount"": 20 } ] }],
         ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""config"": { ""axisMode"": ""radial"", ""swapAxes"": true } }]
     }";
-
-    private static _DvOption Option(string json)
-    {
-        return new _DvOption(JsonDocument.Parse(json).RootElement, null);
-    }
-
-    private static (FlexDV chart, SvgRenderEngine engine) Paint(string json)
-    {
-        var engine = new SvgRenderEngine();
-        var chart = new FlexDV(Option(json), new _Size(400, 300), engine);
-        chart.Paint();
-        return (chart, engine);
-    }
 
     [Fact]
     public void PaintDrawsThePlotAreaAtTheViewportSize()

@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
 using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class FlowParallelChartTests
 {
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
     // The last trip names no source: the sankey leaves it out.
     private const string Trips = @"""data"": [{ ""name"": ""trips"", ""values"": [ { ""from"": ""A"", ""to"": ""B"", ""amount"": 10 }, { ""from"": ""A"", ""to"": ""C"", ""amount"": 5 }, { ""from"": ""B"", ""to"": ""D"", ""amount"": 8 }, { ""from"": ""C"", ""to"": ""D"", ""amount"": 4 }, { ""to"": ""D"", ""amount"": 7 } ] }]";
 
@@ -23,17 +21,7 @@ public class FlowParallelChartTests
 
     private static (FlexDV chart, SvgRenderEngine engine) Paint(string data, string plot)
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse("{ " + data + @", ""plots"": [" + plot + "] }").RootElement, null);
-        var chart = new FlexDV(option, new _Size(400, 300), engine);
-        chart.Paint();
-        return (chart, engine);
-    }
-
-    private static List<XElement> Marks(SvgRenderEngine engine, string tag)
-    {
-        return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "PlotView")
-            .SelectMany(g => g.Descendants(Svg + tag)).ToList();
+        return Painting.Paint("{ " + data + @", ""plots"": [" + plot + "] }");
     }
 
     private static List<(double x, double y)> Points(XElement element)

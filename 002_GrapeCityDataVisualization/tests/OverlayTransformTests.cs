@@ -1,32 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
-using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class OverlayTransformTests
 {
-    private static _DvOption Option(string json)
-    {
-        return new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null);
-    }
-
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
-    private static FlexDV Paint(string json)
-    {
-        return Paint(json, out _);
-    }
+    private static FlexDV Paint(string json) => Paint(json, out _);
 
     private static FlexDV Paint(string json, out XElement svg)
     {
-        var engine = new SvgRenderEngine();
-        var chart = new FlexDV(Option(json), new _Size(400, 300), engine);
-        chart.Paint();
+        var (chart, engine) = Painting.Paint(json);
         svg = engine.Document;
         return chart;
     }

@@ -1,34 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
 using GrapeCity.DataVisualization.Options;
 using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class RadialHierarchicalChartTests
 {
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
     private const string Sales = @"'data': [{ 'name': 'sales', 'values': [
         { 'region': 'East', 'city': 'Boston', 'amount': 30 }, { 'region': 'East', 'city': 'NYC', 'amount': 50 },
         { 'region': 'West', 'city': 'LA', 'amount': 40 }, { 'region': 'West', 'city': 'SF', 'amount': 20 }, { 'region': 'West', 'city': 'Seattle', 'amount': 10 } ] }]";
-
-    private static (FlexDV chart, SvgRenderEngine engine) Paint(string json)
-    {
-        var engine = new SvgRenderEngine();
-        var chart = new FlexDV(new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null), new _Size(400, 300), engine);
-        chart.Paint();
-        return (chart, engine);
-    }
-
-    private static List<XElement> Marks(SvgRenderEngine engine, string element)
-    {
-        return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "PlotView")
-            .SelectMany(g => g.Descendants(Svg + element)).ToList();
-    }
 
     private static List<string> Texts(SvgRenderEngine engine)
     {

@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Text.Json;
 using System.Xml.Linq;
 using GrapeCity.DataVisualization.Chart;
-using GrapeCity.DataVisualization.Options;
-using SvgRendering;
 using Xunit;
+using static Painting;
 
 public class ShapeAnnotationTests
 {
-    private static readonly XNamespace Svg = "http://www.w3.org/2000/svg";
-
     private class Image : IImageInfo
     {
         public string src { get; set; }
@@ -28,10 +24,7 @@ public class ShapeAnnotationTests
 
     private static XElement Paint(string json)
     {
-        var engine = new SvgRenderEngine();
-        var option = new _DvOption(JsonDocument.Parse(json.Replace('\'', '"')).RootElement, null);
-        new FlexDV(option, new _Size(400, 300), engine, null, new ImageBuilder()).Paint();
-        return engine.Document;
+        return Painting.Paint(json, null, new ImageBuilder()).engine.Document;
     }
 
     private static double[] Numbers(string text) => text.Split(new[] { ' ', ',', '(', ')' }, StringSplitOptions.RemoveEmptyEntries)
