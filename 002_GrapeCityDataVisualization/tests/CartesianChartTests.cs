@@ -139,6 +139,20 @@ public class CartesianChartTests
         Assert.Equal("Wed", ((IPointModel)chart.HitTest(new _Point((double)range.Attribute("x1"), (high + low) / 2)).model).item["day"].ToString());
     }
 
+    // Two stock values and a colour encoding on the values' names (field '') give a legend item each,
+    // drawn as the stock legend symbol: a line in the item's colour.
+    [Theory]
+    [InlineData("candlestickPlot")]
+    [InlineData("hloc")]
+    public void StockLegendItemsDrawALineInTheirColour(string type)
+    {
+        var (_, engine) = Paint("{ " + Prices + @", ""plots"": [{ ""type"": """ + type + @""", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }, { ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""close"", ""close"": ""open"" } }], ""category"": { ""field"": ""day"" }, ""color"": { ""field"": """" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""bottom"" }] }] } }");
+        var symbols = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => g.Elements().Single()).ToList();
+        Assert.Equal(new[] { "line", "line" }, symbols.Select(s => s.Name.LocalName));
+        Assert.Equal(2, symbols.Select(s => (string)s.Attribute("stroke")).Where(s => s != "none").Distinct().Count());
+    }
+
     [Fact]
     public void WaterfallPlotDrawsEachBarFromWhereTheLastOneEnded()
     {

@@ -5,7 +5,7 @@ namespace GrapeCity.DataVisualization.Chart
     public class _HlocPlotDefinition<TOwner> : _BaseStockPlotDefinition<TOwner>, IHlocPlotDefinition
     where TOwner : class, ILayoutDefinition
     {
-        public _HlocPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option) : base(layoutDefinition, schema, option, null)
+        public _HlocPlotDefinition(TOwner layoutDefinition, IDataSchema schema, IPlotOption option) : base(layoutDefinition, schema, option, new _StockLegendSymbolViewBuilder())
         {
         }
 
