@@ -65,4 +65,19 @@ public class CalculationTests
         var fills = Bars(svg).Select(r => (string)r.Attribute("fill")).ToList();
         Assert.Equal(new[] { false, true, false, true }, fills.Select(f => f == "#ff0000"));
     }
+
+    // A text annotation on each bar whose rule (type overlayItemCF) rewrites the text where the bar's
+    // sales (the item's parent point) pass the limit.
+    [Fact]
+    public void OverlayItemRuleRewritesTheTextOfTheAnnotationsOnPointsAboveTheLimit()
+    {
+        var svg = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'm': 'Jan', 'sales': 10 }, { 'm': 'Feb', 'sales': 20 }, { 'm': 'Mar', 'sales': 15 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'sales' }], 'category': { 'field': 'm' } },
+                'config': { 'overlays': [{ 'type': 'textAnnotation', 'text': 'hi', 'pointPath': '@[0~3]',
+                    'rules': [{ 'type': 'overlayItemCF', 'condition': '%parent.item.sales > 12',
+                        'actions': [{ 'targetElement': 'overlayItem', 'properties': [{ 'name': 'text', 'value': 'big' }] }] }] }] } }]
+        }");
+        Assert.Equal(new[] { "hi", "big", "big" }, svg.Descendants(Svg + "text").Select(t => t.Value).Where(t => t == "hi" || t == "big"));
+    }
 }

@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_modelProxy != null)
             {
-                var value = _modelProxy.get(path);
+                var value = _modelProxy.get(path, true);
             
                 if (value != null && (deepInstead || value.value != null))
                 {
