@@ -781,7 +781,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             var policy = _BuildInLegendItemSymbolPolicyBuilderCollection._defaultBuildInLegendItemSymbolPolicyBuilders()._getLegendItemSymoblPolicy(plugins, pluginCollection);
 
-            if(!(policy is null))
+            // A sized item (a size legend's range) keeps its symbol view's size, as the Sjs item views do.
+            if(!(policy is null) && (this._data._size == null || !this._symbolView._showSymbol()))
             {
                 var size = policy._calculateSymbolSize();
                 if(!(size is null))
