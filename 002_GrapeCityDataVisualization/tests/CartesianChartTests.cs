@@ -268,20 +268,23 @@ public class CartesianChartTests
     }
 
     [Fact]
-    public void SizeLegendListsTheSizeRangesInColumnsThatFitTheHeightAtTheRight()
+    public void SizeLegendListsTheSizeRangesWithSymbolsAsLargeAsTheirBubblesInColumnsAtTheRight()
     {
         var (chart, engine) = Paint(@"{
             ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""amount"": 10, ""size"": 3 }, { ""month"": ""Feb"", ""amount"": 20, ""size"": 6 }, { ""month"": ""Mar"", ""amount"": 15, ""size"": 9 } ] }],
-            ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"" } } }],
+            ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""size"": { ""field"": ""size"" } }, ""config"": { ""style"": { ""symbolShape"": ""dot"", ""symbolSize"": 8 } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""size"", ""position"": ""right"", ""orientation"": ""vertical"" }] }] }
         }");
         var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
         Assert.Equal(new[] { "3.00-4.00", "4.00-5.00", "5.00-6.00", "6.00-7.00", "7.00-8.00", "8.00-9.00" }, items.Select(i => i.Value));
         var symbols = items.Select(i => i.Element(Svg + "ellipse")).ToList();
-        Assert.Equal(2, symbols.Select(s => (double)s.Attribute("cx")).Distinct().Count());
-        Assert.True((double)symbols[0].Attribute("cx") > 150);
-        Assert.Equal(symbols.Take(3).Select(s => (double)s.Attribute("cy")), symbols.Skip(3).Select(s => (double)s.Attribute("cy")));
-        Assert.True(symbols.Take(3).Zip(symbols.Skip(1).Take(2), (a, b) => (double)a.Attribute("cy") < (double)b.Attribute("cy")).All(b => b));
+        Assert.Equal(new[] { 4.0, 8, 12, 16, 20, 24 }, symbols.Select(s => (double)s.Attribute("rx")));
+        var bubbles = Marks(engine, "ellipse");
+        Assert.Equal(new[] { 4.0, 16, 24 }, bubbles.Select(b => (double)b.Attribute("rx")));
+        var columns = symbols.GroupBy(s => (double)s.Attribute("cx")).ToList();
+        Assert.Equal(2, columns.Count);
+        Assert.True(columns[0].Key > bubbles.Max(b => (double)b.Attribute("cx") + (double)b.Attribute("rx")));
+        Assert.All(columns, c => Assert.True(c.Zip(c.Skip(1), (a, b) => (double)a.Attribute("cy") < (double)b.Attribute("cy")).All(b => b)));
         Assert.True(symbols.All(s => (double)s.Attribute("cy") + (double)s.Attribute("ry") < 300));
         var legend = (IItemizedLegendModel)chart.Model.plotAreas.Single().legends.Single();
         Assert.Equal(new double?[] { 1, 2, 3, 4, 5, 6 }, legend.items.Select(i => i.size));
