@@ -173,14 +173,14 @@ namespace GrapeCity.DataVisualization.Chart
         {
             base._runConditionalFormatRules();
             {
-                var value = _AnyTypeUtility._toNumberOrNull(this._innerProperty("positive", 2, false));
+                var value = _AnyTypeUtility._toNumberOrNull(this._innerProperty("positive", this.positive, false));
                 if (!Functions.isNaN(value) || Functions.TypeOf(value) == "undefined")
                 {
                     this.positive = value;
                 }
             }
             {
-                var value = _AnyTypeUtility._toNumberOrNull(this._innerProperty("negative", 2, false));
+                var value = _AnyTypeUtility._toNumberOrNull(this._innerProperty("negative", this.negative, false));
                 if (!Functions.isNaN(value) || Functions.TypeOf(value) == "undefined")
                 {
                     this.negative = value;
