@@ -173,17 +173,25 @@ public class OverlayTransformTests
         }
     }
 
-    // A fixed error bar of 2 reaches 2 units above and below each bar's top.
-    [Fact]
-    public void FixedErrorBarsHaveTheirSizeAtEachBarTop()
+    // Each error type's bar ends on 10, 20, 15, from the formula the calculators hold: Fixed 2 either side;
+    // StandardDeviation σ (n - 1) = 5 times value 2 about the mean 15 at every bar; StandardError
+    // 5 / √3 = 2.8868 either side; Percentage 0.1 of each value; Custom plus/minus in order, the last
+    // repeated; direction Plus draws no minus half.
+    [Theory]
+    [InlineData("'Fixed', 'value': 2", new[] { 12.0, 22, 17 }, new[] { 8.0, 18, 13 })]
+    [InlineData("'StandardDeviation', 'value': 2", new[] { 25.0, 25, 25 }, new[] { 5.0, 5, 5 })]
+    [InlineData("'StandardError'", new[] { 12.8868, 22.8868, 17.8868 }, new[] { 7.1132, 17.1132, 12.1132 })]
+    [InlineData("'Percentage', 'value': 0.1", new[] { 11.0, 22, 16.5 }, new[] { 9.0, 18, 13.5 })]
+    [InlineData("'Custom', 'errorValues': [{ 'positive': 1, 'negative': 2 }, { 'positive': 3, 'negative': 1 }]", new[] { 11.0, 23, 18 }, new[] { 8.0, 19, 14 })]
+    [InlineData("'Fixed', 'value': 2, 'direction': 'Plus'", new[] { 12.0, 22, 17 }, new[] { 10.0, 20, 15 })]
+    public void ErrorBarsEndWhereTheirTypeComputes(string errorType, double[] upper, double[] lower)
     {
         var chart = Paint(@"{
             'data': [{ 'name': 'd', 'values': [ { 'x': 'a', 'y': 10 }, { 'x': 'b', 'y': 20 }, { 'x': 'c', 'y': 15 } ] }],
             'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
-                'config': { 'overlays': [{ 'type': 'error-bar', 'errorType': 'Fixed', 'value': 2 }] } }]
-        }", out var svg);
+                'config': { 'overlays': [{ 'type': 'error-bar', 'errorType': TYPE }] } }]
+        }".Replace("TYPE", errorType), out var svg);
         var (x, y) = Scale(chart, 10);
-        var values = new[] { 10.0, 20, 15 };
         // The plus and minus halves of a bar's error bar share one transform.
         var bars = svg.Descendants(Svg + "g").Where(g => g.Elements(Svg + "line").Any(l => (string)l.Attribute("stroke") == "#000000"))
             .GroupBy(g => (string)g.Attribute("transform")).ToList();
@@ -193,10 +201,9 @@ public class OverlayTransformTests
             var at = bars[i].Key.Trim(')').Split(' ').Skip(4)
                 .Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             Assert.Equal(x(i + 1), at[0], 2);
-            Assert.Equal(y(values[i]), at[1], 2);
-            var ends = bars[i].Elements(Svg + "line").Select(l => Number(l, "y2")).ToList();
-            Assert.Equal(y(values[i]) - y(values[i] + 2), ends.Max(), 2);
-            Assert.Equal(y(values[i] - 2) - y(values[i]), -ends.Min(), 2);
+            var ends = bars[i].Elements(Svg + "line").SelectMany(l => new[] { Number(l, "y1"), Number(l, "y2") }).Select(v => at[1] + v).ToList();
+            Assert.Equal(y(upper[i]), ends.Min(), 0.01);
+            Assert.Equal(y(lower[i]), ends.Max(), 0.01);
         }
     }
 
