@@ -196,6 +196,7 @@ public class OverlayTransformTests
         var bars = svg.Descendants(Svg + "g").Where(g => g.Elements(Svg + "line").Any(l => (string)l.Attribute("stroke") == "#000000"))
             .GroupBy(g => (string)g.Attribute("transform")).ToList();
         Assert.Equal(3, bars.Count);
+        var items = ((IEnumerableOverlayModel)chart.Model.plotAreas.Single().plotsPanes.Single().plots.Single().overlays.Single()).overlayItems;
         for (var i = 0; i < 3; i++)
         {
             var at = bars[i].Key.Trim(')').Split(' ').Skip(4)
@@ -204,6 +205,10 @@ public class OverlayTransformTests
             var ends = bars[i].Elements(Svg + "line").SelectMany(l => new[] { Number(l, "y1"), Number(l, "y2") }).Select(v => at[1] + v).ToList();
             Assert.Equal(y(upper[i]), ends.Min(), 0.01);
             Assert.Equal(y(lower[i]), ends.Max(), 0.01);
+            // HitTest on the upper half above the bar (and below the chart's top at 20.5) answers the item the model lists.
+            var hit = Assert.IsAssignableFrom<IErrorBarOverlayItemModel>(chart.HitTest(new _Point(x(i + 1), y(Math.Min(upper[i], 20.5))))?.model);
+            Assert.Equal(ElementType.ErrorBarOverlayItem, hit.type);
+            Assert.Same(items[i], hit);
         }
     }
 
@@ -232,6 +237,7 @@ public class OverlayTransformTests
         var (x, y) = Scale(chart, 1);
         Assert.Equal(y(expected), PolylineY(svg, x(at)), 0);
         Assert.Equal(ElementType.TrendLineOverlayItem, HitType(chart, x(at), PolylineY(svg, x(at))));
+        Assert.IsAssignableFrom<ITrendlineOverlayItemModel>(chart.HitTest(new _Point(x(at), PolylineY(svg, x(at)))).model);
         Assert.NotEqual(ElementType.TrendLineOverlayItem, HitType(chart, x(at), y(expected + 1)));
     }
 

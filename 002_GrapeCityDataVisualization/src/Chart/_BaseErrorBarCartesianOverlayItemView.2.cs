@@ -15,6 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         >
         , ICartesianOverlayItemView
         , IErrorBarCartesianOverlayItemView
+        , IErrorBarOverlayItemModel
         where TOption : class, IErrorBarOption
         where TDefinition : class, IOverlayDefinition
         where TOwnerView : class,

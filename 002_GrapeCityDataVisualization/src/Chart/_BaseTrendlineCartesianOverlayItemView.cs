@@ -10,7 +10,8 @@ namespace GrapeCity.DataVisualization.Chart
     public abstract class _BaseTrendlineCartesianOverlayItemView<TOption, TDefinition, TOwnerView> :
          _BaseCartesianOverlayItemView<TOption, TDefinition, TOwnerView>,
         ICartesianOverlayItemView,
-        ITrendlineCartesianOverlayItemView
+        ITrendlineCartesianOverlayItemView,
+        ITrendlineOverlayItemModel
         where TOption : class, ITrendlineOverlayOption
         where TDefinition : class, ITrendlineDefinition
         where TOwnerView : class, ITrendlineCartesianOverlayView, IWithDefinition<TDefinition>, IWithOption<TOption>
