@@ -173,12 +173,12 @@ public class OverlayTransformTests
         }
     }
 
-    // Each error type's bar ends on 10, 20, 15, from the formula the calculators hold: Fixed 2 either side;
+    // Each error type's bar ends on 10, 20, 15, from the formula the calculators hold: Fixed 3 either side;
     // StandardDeviation σ (n - 1) = 5 times value 2 about the mean 15 at every bar; StandardError
     // 5 / √3 = 2.8868 either side; Percentage 0.1 of each value; Custom plus/minus in order, the last
     // repeated; direction Plus draws no minus half.
     [Theory]
-    [InlineData("'Fixed', 'value': 2", new[] { 12.0, 22, 17 }, new[] { 8.0, 18, 13 })]
+    [InlineData("'Fixed', 'value': 3", new[] { 13.0, 23, 18 }, new[] { 7.0, 17, 12 })]
     [InlineData("'StandardDeviation', 'value': 2", new[] { 25.0, 25, 25 }, new[] { 5.0, 5, 5 })]
     [InlineData("'StandardError'", new[] { 12.8868, 22.8868, 17.8868 }, new[] { 7.1132, 17.1132, 12.1132 })]
     [InlineData("'Percentage', 'value': 0.1", new[] { 11.0, 22, 16.5 }, new[] { 9.0, 18, 13.5 })]
