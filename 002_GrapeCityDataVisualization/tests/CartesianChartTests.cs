@@ -154,6 +154,16 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void ValuesNameLegendGivesEachValuesLineItsItemColour()
+    {
+        var (_, engine) = Paint("{ " + Sales + @", ""plots"": [{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }, { ""field"": ""cost"" }], ""category"": { ""field"": ""month"" }, ""color"": { ""field"": """" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""bottom"" }] }] } }");
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").Select(g => (string)g.Elements().Single().Attribute("fill")).ToList();
+        Assert.Equal(2, items.Distinct().Count());
+        Assert.Equal(items, Marks(engine, "polyline").Select(l => (string)l.Attribute("stroke")));
+    }
+
+    [Fact]
     public void WaterfallPlotDrawsEachBarFromWhereTheLastOneEnded()
     {
         var (chart, engine) = PaintSales(@"{ ""type"": ""waterfall"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""bar"": { ""waterfall"": {} } } }");

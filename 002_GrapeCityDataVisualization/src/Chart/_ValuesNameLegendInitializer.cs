@@ -56,8 +56,8 @@ namespace GrapeCity.DataVisualization.Chart {
         }
         protected override void _apply(IPlotAreaView plotAreaView) {
             _sortItems();
-            _adopterApply(plotAreaView);
             _updateItemsColor(plotAreaView);
+            _adopterApply(plotAreaView);
         }
         private List<ICartesianPlotView> _getXYPlotViews(IPlotAreaView plotAreaView, ILegendDefinition legendDefinition) {
             ICartesianPlotView xyPlotView = null;
