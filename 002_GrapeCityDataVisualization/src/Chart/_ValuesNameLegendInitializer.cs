@@ -29,7 +29,7 @@ namespace GrapeCity.DataVisualization.Chart {
                             DataValueType valuesNameValue = null;
                             string valuesName = null;
                             if (definition._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions.Count > 0) {
-                                valuesNameValue = pointView._getAggregateValue(definition._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions[0], null);
+                                valuesNameValue = pointView._getAggregateValue(definition._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions[0], Aggregate.None);
                                 valuesName = "" + valuesNameValue;
                             }
                             var key = _ItemizedValuesNameLegendItem._generateKey(valueDefinition, valuesName);
