@@ -45,6 +45,7 @@ public class ChartTests
         var hit = chart.HitTest(new _Point((double)feb.Attribute("x") + (double)feb.Attribute("width") / 2, (double)feb.Attribute("y") + (double)feb.Attribute("height") / 2));
         Assert.Equal(ElementType.DataPoint, hit.model.type);
         Assert.Equal("Feb", ((IPointModel)hit.model).item["month"].ToString());
+        Assert.NotEqual(ElementType.DataPoint, chart.HitTest(new _Point(0, 0))?.model.type);
     }
 
     [Fact]

@@ -258,7 +258,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return null;
             }
-            var rect = _getRectangle();
+            var rect = _getBoundingRectangle();
             if (rect != null)
             {
                 if (rect.contains(point))
