@@ -38,11 +38,9 @@ namespace GrapeCity.DataVisualization.Chart
 
                                         if (!pointView._isEmptyModel())
                                         {
-                                            value = pointView._getAggregateValue(dataDefine._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions[0], Aggregate.None);
-
-
                                             if (dataDefine._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions.Count >0)
                                             {
+                                                value = pointView._getAggregateValue(dataDefine._getValuesNameLegendEncodingDefinition()._dataFieldDefinitions[0], Aggregate.None);
                                                 valuesName = "" + value;
                                             }
                                         }
