@@ -7,13 +7,6 @@ using static Painting;
 
 public class TextAnnotationTests
 {
-    private static FlexDV Paint(string json, out XElement svg)
-    {
-        var (chart, engine) = Painting.Paint(json);
-        svg = engine.Document;
-        return chart;
-    }
-
     // The note's box (the stand-in measures 7.2 by 14.4 a letter at 12px) hangs from its coordinate: the
     // transform of its text puts the middle of the box's edge at x 1 (the first bar's middle) and y 12;
     // HitTest finds the note inside the box and not 40px beside the point.
@@ -25,9 +18,8 @@ public class TextAnnotationTests
             'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
                 'config': { 'overlays': [{ 'type': 'textAnnotation', 'text': 'Note', 'pointPath': '${coordinates(1,12)}' }] } }]
         }", out var svg);
-        double N(XElement e, string a) => double.Parse((string)e.Attribute(a), CultureInfo.InvariantCulture);
         var bar = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "rect").First();
-        var (x, y) = (N(bar, "x") + N(bar, "width") / 2, N(bar, "y") + N(bar, "height") * (1 - 12.0 / 10));
+        var (x, y) = (Number(bar, "x") + Number(bar, "width") / 2, Number(bar, "y") + Number(bar, "height") * (1 - 12.0 / 10));
         var m = ((string)svg.Descendants(Svg + "text").Single(t => t.Value == "Note").Ancestors(Svg + "g").First(g => g.Attribute("transform") != null)
             .Attribute("transform")).Replace("matrix(", "").Trim(')').Split(' ').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
         (double, double) At(double u, double v) => (m[0] * u + m[2] * v + m[4], m[1] * u + m[3] * v + m[5]);

@@ -49,7 +49,7 @@ public class CalculationTests
             'transform': [{ 'type': 'calculate', 'calculate': '=%.sales * 3', 'outputAs': 'b' }],
             'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'b' }], 'category': { 'field': 'm' } } }]
         }");
-        var heights = Bars(svg).Select(r => double.Parse((string)r.Attribute("height"), System.Globalization.CultureInfo.InvariantCulture)).ToList();
+        var heights = Bars(svg).Select(r => Number(r, "height")).ToList();
         Assert.Equal(new[] { 1.0, 2.0, 1.5 }, heights.Select(h => Math.Round(h / heights[0], 4)));
     }
 

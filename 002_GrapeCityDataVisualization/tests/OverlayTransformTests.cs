@@ -9,20 +9,6 @@ using static Painting;
 
 public class OverlayTransformTests
 {
-    private static FlexDV Paint(string json) => Paint(json, out _);
-
-    private static FlexDV Paint(string json, out XElement svg)
-    {
-        var (chart, engine) = Painting.Paint(json);
-        svg = engine.Document;
-        return chart;
-    }
-
-    private static double Number(XElement element, string attribute)
-    {
-        return double.Parse((string)element.Attribute(attribute), System.Globalization.CultureInfo.InvariantCulture);
-    }
-
     // Heights of the bars drawn in the plot view, in drawing order.
     private static List<double> BarHeights(XElement svg)
     {
@@ -244,7 +230,7 @@ public class OverlayTransformTests
     [Fact]
     public void TrendlineWithANegativePeriodIsRefused()
     {
-        Assert.Throws<OptionError>(() => Paint(TrendlineData.Replace("OVERLAY", "{ 'type': 'simpleMovingAverageTrendline', 'period': -1 }")));
+        Assert.Throws<OptionError>(() => Paint(TrendlineData.Replace("OVERLAY", "{ 'type': 'simpleMovingAverageTrendline', 'period': -1 }"), out _));
     }
 
     // The least-squares line through 1, 8, 3, 9 is 1.9x + 0.5 with R² 0.4033 (one digit shown); the

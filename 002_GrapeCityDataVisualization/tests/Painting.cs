@@ -25,6 +25,18 @@ internal static class Painting
         return (chart, engine);
     }
 
+    public static FlexDV Paint(string json, out XElement svg)
+    {
+        var (chart, engine) = Paint(json);
+        svg = engine.Document;
+        return chart;
+    }
+
+    public static double Number(XElement element, string attribute)
+    {
+        return double.Parse((string)element.Attribute(attribute), System.Globalization.CultureInfo.InvariantCulture);
+    }
+
     public static List<XElement> Marks(SvgRenderEngine engine, string tag)
     {
         return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "PlotView")

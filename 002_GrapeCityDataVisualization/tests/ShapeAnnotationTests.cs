@@ -30,18 +30,16 @@ public class ShapeAnnotationTests
     private static double[] Numbers(string text) => text.Split(new[] { ' ', ',', '(', ')' }, StringSplitOptions.RemoveEmptyEntries)
         .Where(n => char.IsDigit(n[^1])).Select(n => double.Parse(n, CultureInfo.InvariantCulture)).ToArray();
 
-    private static double N(XElement e, string name) => double.Parse((string)e.Attribute(name), CultureInfo.InvariantCulture);
-
     // Left, top, right, bottom of a drawn mark, moved by its own or its group's translation.
     private static double[] Box(XElement mark)
     {
         var at = Numbers((string)(mark.Attribute("transform") ?? mark.Parent.Attribute("transform"))).Skip(4).ToArray();
         var box = mark.Name.LocalName == "ellipse"
-            ? new[] { N(mark, "cx") - N(mark, "rx"), N(mark, "cy") - N(mark, "ry"), N(mark, "cx") + N(mark, "rx"), N(mark, "cy") + N(mark, "ry") }
+            ? new[] { Number(mark, "cx") - Number(mark, "rx"), Number(mark, "cy") - Number(mark, "ry"), Number(mark, "cx") + Number(mark, "rx"), Number(mark, "cy") + Number(mark, "ry") }
             : mark.Name.LocalName == "path"
                 ? new[] { Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 0).Min(), Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 1).Min(),
                     Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 0).Max(), Numbers(((string)mark.Attribute("d")).Replace("M", " ").Replace("L", " ")).Where((_, i) => i % 2 == 1).Max() }
-                : new[] { N(mark, "x"), N(mark, "y"), N(mark, "x") + N(mark, "width"), N(mark, "y") + N(mark, "height") };
+                : new[] { Number(mark, "x"), Number(mark, "y"), Number(mark, "x") + Number(mark, "width"), Number(mark, "y") + Number(mark, "height") };
         return new[] { box[0] + at[0], box[1] + at[1], box[2] + at[0], box[3] + at[1] };
     }
 
@@ -53,7 +51,7 @@ public class ShapeAnnotationTests
             {
                 if (e.Name.LocalName == "rect")
                 {
-                    return (N(e, "x") + N(e, "width") / 2, N(e, "y"));
+                    return (Number(e, "x") + Number(e, "width") / 2, Number(e, "y"));
                 }
                 var points = Numbers((string)e.Attribute("points"));
                 var xs = points.Where((_, i) => i % 2 == 0).ToList();
@@ -107,10 +105,10 @@ public class ShapeAnnotationTests
         var svg = Paint(Chart.Replace("PLOT", "bar").Replace("OVERLAY",
             "{ 'type': 'line', 'start': 'coordinates(1,5)', 'end': 'coordinates(3,18)' }, { 'type': 'annotation:needle', 'start': 'coordinates(1,5)', 'end': 'coordinates(3,18)' }"));
         var bars = svg.Descendants(Svg + "g").Single(g => (string)g.Attribute("class") == "PlotView").Elements(Svg + "rect").ToList();
-        double X(int i) => N(bars[i], "x") + N(bars[i], "width") / 2;
-        double Y(double v) => N(bars[0], "y") + N(bars[0], "height") * (1 - v / 10);
+        double X(int i) => Number(bars[i], "x") + Number(bars[i], "width") / 2;
+        double Y(double v) => Number(bars[0], "y") + Number(bars[0], "height") * (1 - v / 10);
         var line = svg.Descendants(Svg + "line").Single(l => (string)l.Attribute("stroke") == "#5b9bd5");
-        Assert.Equal(new[] { X(0), Y(5), X(2), Y(18) }.Select(v => Math.Round(v, 1)), new[] { "x1", "y1", "x2", "y2" }.Select(a => Math.Round(N(line, a), 1)));
+        Assert.Equal(new[] { X(0), Y(5), X(2), Y(18) }.Select(v => Math.Round(v, 1)), new[] { "x1", "y1", "x2", "y2" }.Select(a => Math.Round(Number(line, a), 1)));
         var needle = Numbers(((string)svg.Descendants(Svg + "path").Single().Attribute("d")).Replace("M", " ").Replace("L", " ").Replace("Q", " ").Replace("Z", " "));
         Assert.InRange(Math.Sqrt(Math.Pow(needle[0] - X(2), 2) + Math.Pow(needle[1] - Y(18), 2)), 0, 10);
         Assert.Equal(X(0), (needle[2] + needle[^2]) / 2, 1);
