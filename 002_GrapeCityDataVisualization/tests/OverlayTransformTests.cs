@@ -198,6 +198,21 @@ public class OverlayTransformTests
         }
     }
 
+    // A dot stands centred on its value, so its error bar (1.5 either side) is centred on the dot, not on its top.
+    [Fact]
+    public void ErrorBarOnASymbolIsCentredOnIt()
+    {
+        var (_, engine) = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'x': 'a', 'y': 6 }, { 'x': 'b', 'y': 14 }, { 'x': 'c', 'y': 9 } ] }],
+            'plots': [{ 'type': 'Scatter', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
+                'config': { 'style': { 'symbolShape': 'dot' }, 'overlays': [{ 'type': 'error-bar', 'errorType': 'Fixed', 'value': 1.5 }] } }]
+        }");
+        var dots = Marks(engine, "ellipse").Select(e => "matrix(1 0 0 1 " + (string)e.Attribute("cx") + " " + (string)e.Attribute("cy") + ")");
+        var bars = engine.Document.Descendants(Svg + "g").Where(g => g.Elements(Svg + "line").Any(l => (string)l.Attribute("stroke") == "#000000"))
+            .Select(g => (string)g.Attribute("transform")).Distinct();
+        Assert.Equal(dots, bars);
+    }
+
     private const string TrendlineData = @"{
         'data': [{ 'name': 'd', 'values': [ { 'x': 1, 'y': 1 }, { 'x': 2, 'y': 8 }, { 'x': 3, 'y': 3 }, { 'x': 4, 'y': 9 } ] }],
         'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },

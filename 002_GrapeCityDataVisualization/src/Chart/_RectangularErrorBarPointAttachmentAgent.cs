@@ -4,7 +4,7 @@ namespace GrapeCity.DataVisualization.Chart
 {
     /// <summary>
     /// Attaches an error bar to the point's value end: the edge of the point's rectangle along the
-    /// error bar's direction (the center for symbols without size).
+    /// error bar's direction (the center for symbols, which stand centred on their value).
     /// </summary>
     public class _RectangularErrorBarPointAttachmentAgent : _PointAttachmentAgent
     {
@@ -36,6 +36,10 @@ namespace GrapeCity.DataVisualization.Chart
 
         protected virtual IPoint _joinPoint(IRectangle rect, bool vertical)
         {
+            if (this._pointView is ISymbolCartesianPointView)
+            {
+                return rect.center;
+            }
             double? value = this._pointView._value();
             bool negative = value != null && value < 0;
             if (vertical)
