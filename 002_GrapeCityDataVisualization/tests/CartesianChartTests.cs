@@ -236,6 +236,7 @@ public class CartesianChartTests
         var fills = Marks(engine, "polygon").Select(p => (string)p.Attribute("fill")).ToList();
         Assert.Equal(stops.Last(), fills[1]);
         Assert.Equal(4, fills.Append(stops[0]).Distinct().Count());
+        Assert.DoesNotContain(engine.Document.Descendants(Svg + "text"), t => (string)t.Attribute("fill") == "middle");
     }
 
     [Fact]

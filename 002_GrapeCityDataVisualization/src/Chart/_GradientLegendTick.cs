@@ -117,7 +117,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IStyle _buildLabelStyle()
         {
-            IStyle result = _StyleUtility._buildTextStyle(null, null, "middle", "middle");
+            IStyle result = _StyleUtility._buildTextStyle(null, null, "", "");
 
             IPlotAreaDefinition definition = this._owner._getLegendView()._getPlotAreaView()._getDefinition();
             var globalLegendOption = definition._getDvConfigOption().legend;
