@@ -225,7 +225,7 @@ public class CartesianChartTests
     [Fact]
     public void ColorEncodingOnNumbersShadesThePointsAlongTheGradientLegend()
     {
-        var (_, engine) = Paint("{ " + Sales + @",
+        var (chart, engine) = Paint("{ " + Sales + @",
             ""plots"": [{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""color"": { ""field"": ""amount"" } } }],
             ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"" }] }] }
         }");
@@ -236,6 +236,7 @@ public class CartesianChartTests
         var fills = Marks(engine, "polygon").Select(p => (string)p.Attribute("fill")).ToList();
         Assert.Equal(stops.Last(), fills[1]);
         Assert.Equal(4, fills.Append(stops[0]).Distinct().Count());
+        Assert.Equal("amount", chart.Model.plotAreas.Single().legends.Single().title);
         Assert.DoesNotContain(engine.Document.Descendants(Svg + "text"), t => (string)t.Attribute("fill") == "middle");
     }
 

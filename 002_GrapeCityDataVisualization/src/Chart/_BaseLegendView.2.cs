@@ -2,7 +2,7 @@ namespace GrapeCity.DataVisualization.Chart {
     using GrapeCity.DataVisualization.Options;
     using GrapeCity.DataVisualization.TypeScript;
     using System.Collections.Generic;
-    public abstract class _BaseLegendView<TLegendDataModel> : _RectangleView<IPlotAreaView>, ILegendView where TLegendDataModel : class, ILegendDataModel {
+    public abstract class _BaseLegendView<TLegendDataModel> : _RectangleView<IPlotAreaView>, ILegendView, ILegendModel where TLegendDataModel : class, ILegendDataModel {
         private readonly string _urlReference;
         private readonly ILegendTitleView __titleView;
         private ILegendContentView __contentView;
@@ -147,7 +147,7 @@ namespace GrapeCity.DataVisualization.Chart {
             return null;
         }
         public override IQueryInterface queryInterface(string name) {
-            if (name == "LegendView" || name == _UrlReferences._rectangleView || name == _UrlReferences._extendedRectangleView || name == _UrlReferences._legendView) {
+            if (name == "LegendView" || name == "ILegendModel" || name == _UrlReferences._rectangleView || name == _UrlReferences._extendedRectangleView || name == _UrlReferences._legendView) {
                 return this;
             }
             return base.queryInterface(name);
