@@ -210,6 +210,18 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void ColorLegendWritesThreeLetterNamesWhole()
+    {
+        var (_, engine) = Paint(@"{
+            ""data"": [{ ""name"": ""t"", ""values"": [ { ""q"": ""Q1"", ""team"": ""Ann"", ""pts"": 8 }, { ""q"": ""Q2"", ""team"": ""Ann"", ""pts"": 12 }, { ""q"": ""Q1"", ""team"": ""Bob"", ""pts"": 5 }, { ""q"": ""Q2"", ""team"": ""Bob"", ""pts"": 9 }, { ""q"": ""Q1"", ""team"": ""Cid"", ""pts"": 11 }, { ""q"": ""Q2"", ""team"": ""Cid"", ""pts"": 4 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""t"", ""encodings"": { ""values"": [{ ""field"": ""pts"" }], ""category"": { ""field"": ""q"" }, ""details"": [{ ""field"": ""team"" }], ""color"": { ""field"": ""team"", ""aggregate"": ""First"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""bottom"" }] }] }
+        }");
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
+        Assert.Equal(new[] { "Ann", "Bob", "Cid" }, items.Select(g => g.Value));
+    }
+
+    [Fact]
     public void ColorEncodingOnALineDrawsEachLineInItsLegendItemsColour()
     {
         var (_, engine) = Paint(@"{

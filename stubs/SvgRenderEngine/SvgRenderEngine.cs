@@ -1,7 +1,7 @@
 // Stand-in render engine: the renderer that a calling program hands to FlexDV. It is no real
 // renderer: it writes each drawing call as an SVG element (groups with clipping and transforms,
 // paths, rectangles, lines, polylines, polygons, ellipses, images and text) in the style set on it (a linear gradient as a gradient definition),
-// and measures a string from the font size and the text's length.
+// and measures a string from the font size and the text's length, in single precision as font engines do.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -110,7 +110,7 @@ namespace SvgRendering
         public ISize measureString(string s)
         {
             var size = _fontSize();
-            return new _Size((s ?? "").Length * size * 0.6, size * 1.2);
+            return new _Size((float)((s ?? "").Length * size * 0.6), (float)(size * 1.2));
         }
 
         public void drawString(string s, double x, double y, IRegion clipping = null, IMatrix transform = null)
