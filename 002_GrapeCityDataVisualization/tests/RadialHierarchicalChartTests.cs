@@ -24,6 +24,21 @@ public class RadialHierarchicalChartTests
         return chart.Model.plotAreas.Single().plotsPanes.Single().plots.Single().points;
     }
 
+    // The middles of an axis's tick lines, and its label boxes' centres by text ("x-axis" or "y-axis").
+    private static List<_Point> AxisTicks(SvgRenderEngine engine, string axis)
+    {
+        return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == axis).Elements(Svg + "g")
+            .Where(g => (string)g.Attribute("class") == "tick").Select(g => g.Element(Svg + "line"))
+            .Select(l => new _Point((Number(l, "x1") + Number(l, "x2")) / 2, (Number(l, "y1") + Number(l, "y2")) / 2)).ToList();
+    }
+
+    private static Dictionary<string, _Point> AxisLabels(SvgRenderEngine engine, string axis)
+    {
+        return engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == axis).Elements(Svg + "g")
+            .Where(g => (string)g.Attribute("class") == "Text").ToDictionary(g => g.Element(Svg + "text").Value, g => g.Element(Svg + "rect"))
+            .ToDictionary(e => e.Key, e => new _Point(Number(e.Value, "x") + Number(e.Value, "width") / 2, Number(e.Value, "y") + Number(e.Value, "height") / 2));
+    }
+
     // A point halfway through the sector's ring and sweep.
     private static _Point Inside(IDonutGraphicsShape1 sector)
     {
@@ -117,5 +132,44 @@ public class RadialHierarchicalChartTests
         Assert.Equal(2.0, radii[1] / radii[0], 2);
         Assert.Equal(3.0, radii[2] / radii[0], 2);
         Assert.Equal(1.5, radii[3] / radii[0], 2);
+    }
+
+    [Fact]
+    public void RadialAxesStandWhereTheMarksPutTheirCategoriesAndValues()
+    {
+        var (chart, engine) = Paint(@"{ 'data': [{ 'name': 'fruit', 'values': [ { 'kind': 'Apple', 'qty': 12 }, { 'kind': 'Pear', 'qty': 36 }, { 'kind': 'Plum', 'qty': 24 }, { 'kind': 'Fig', 'qty': 6 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'fruit', 'encodings': { 'values': [{ 'field': 'qty' }], 'category': { 'field': 'kind' } }, 'config': { 'axisMode': 'radial' } }] }");
+        var rings = Points(chart).Cast<IDonutGraphicsShape1>().ToList();
+        var c = rings[0]._getCenter();
+        var start = rings[0]._getStartAngle();
+        Func<_Point, double> along = p => (p.x - c.x) * Math.Cos(start) + (p.y - c.y) * Math.Sin(start);
+        Func<_Point, double, double> turn = (p, a) => Math.Abs(Math.IEEERemainder(Math.Atan2(p.y - c.y, p.x - c.x) - a, 2 * Math.PI));
+        // the category axis is the start spoke, a tick at each ring's middle; the value axis goes round, 10 where a sweep of 10 ends
+        foreach (var ring in rings)
+            Assert.Contains(AxisTicks(engine, "x-axis"), t => Math.Abs(along(t) - (ring._getRadius() + ring._getInnerRadius()) / 2) < 1e-3);
+        Assert.Equal((rings[0]._getRadius() + rings[0]._getInnerRadius()) / 2, along(AxisLabels(engine, "x-axis")["Apple"]), 3);
+        var ten = start + rings[0]._getSweepAngle() * 10 / 12;
+        Assert.Contains(AxisTicks(engine, "y-axis"), t => turn(t, ten) < 1e-3);
+        Assert.True(turn(AxisLabels(engine, "y-axis")["10.00"], ten) < 1e-3);
+
+        // radar: a category tick and label toward each corner, the value ticks at the corners' radii
+        var (_, radar) = Paint(@"{ 'data': [{ 'name': 'a', 'values': [ { 'attr': 'Str', 'v': 8 }, { 'attr': 'Dex', 'v': 16 }, { 'attr': 'Con', 'v': 4 }, { 'attr': 'Int', 'v': 12 }, { 'attr': 'Wis', 'v': 20 } ] }],
+            'plots': [{ 'type': 'line', 'data': 'a', 'encodings': { 'values': [{ 'field': 'v' }], 'category': { 'field': 'attr' } }, 'config': { 'axisMode': 'polygonal', 'swapAxes': true } }] }");
+        Func<XElement, List<_Point>> vertices = e => ((string)e.Attribute("points")).Split(' ').Take(5)
+            .Select(p => p.Split(',').Select(double.Parse).ToArray()).Select(p => new _Point(p[0], p[1])).ToList();
+        var corners = vertices(Marks(radar, "polygon").Single());
+        var outline = vertices(radar.Document.Descendants(Svg + "polyline").First()); // the category axis, a regular pentagon
+        c = new _Point(outline.Average(p => p.x), outline.Average(p => p.y));
+        var labels = AxisLabels(radar, "x-axis");
+        var names = new[] { "Str", "Dex", "Con", "Int", "Wis" };
+        for (var i = 0; i < 5; i++)
+        {
+            var angle = Math.Atan2(corners[i].y - c.y, corners[i].x - c.x);
+            Assert.Contains(AxisTicks(radar, "x-axis"), t => turn(t, angle) < 1e-3);
+            Assert.True(turn(labels[names[i]], angle) < 0.3); // nearer its corner than the next (1.26 on)
+        }
+        start = Math.Atan2(outline[0].y - c.y, outline[0].x - c.x); // both axes start at the same angle
+        foreach (var corner in corners)
+            Assert.Contains(AxisTicks(radar, "y-axis"), t => Math.Abs(along(t) - Math.Sqrt(Math.Pow(corner.x - c.x, 2) + Math.Pow(corner.y - c.y, 2))) < 1e-2);
     }
 }

@@ -629,7 +629,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                                     if (barWidthValue != null && gapWidthValue != null)
                                     {
-                                        double? minBarWidthValue = (barWidthValue.Value - gapWidthValue.Value) / 0.6;
+                                        double? minBarWidthValue = (barWidthValue.Value - gapWidthValue.Value) / 2;
                                         if (isNaN(width))
                                         {
                                             width = minBarWidthValue.Value;

@@ -10,7 +10,7 @@ namespace GrapeCity.DataVisualization.Chart{
         public _PolygonalAxisView(ICoordinateSystemView coordinateSystemView, IAxisDefinition definition) : base(coordinateSystemView, definition) {
         }
         /// <summary>
-        /// Must be set before vertical grid lines are laid out, because _getGridlineAngles reads
+        /// Must be set before horizontal grid lines are laid out, because _getGridlineAngles reads
         /// this field.
         /// </summary>
         public void _setOtherAxisView  (IAxisView otherAxisView) {
@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart{
             return this.__angles(this._otherAxisView);
         }
         /// <summary>
-        /// Hit-test shape. In vertical orientation it is a rectangle along the start angle covering
+        /// Hit-test shape. In horizontal orientation it is a rectangle along the start angle covering
         /// the ring from _innerRadius * _radius to _radius. For example, radius 100 and
         /// _innerRadius 0.2 give width 80, centred 60 from the centre and shifted sideways by half
         /// the axis height.
@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart{
         public override IShape _shape() {
             double width;
             double length;
-            if (this._orientation() == Orientation.Vertical) {
+            if (this._orientation() == Orientation.Horizontal) {
                 double startAngle = this._startAngle();
                 width = (1 - this._innerRadius) * this._radius;
                 length = this._getAxisHeight();
@@ -125,12 +125,12 @@ namespace GrapeCity.DataVisualization.Chart{
             return DrawingFactory.buildPoint(x, y);
         }
         /// <summary>
-        /// Minor values that exactly equal a major value are skipped. In vertical orientation the
+        /// Minor values that exactly equal a major value are skipped. In horizontal orientation the
         /// value plus the radius offset maps to a radius, otherwise the value maps to an angle.
         /// </summary>
         protected override void _layoutMinorTickViews() {
-            bool isBelow = this._position() == AxisPosition.Far;
-            bool o = this._orientation() == Orientation.Vertical;
+            bool isBelow = this._position() == AxisPosition.Near;
+            bool o = this._orientation() == Orientation.Horizontal;
             double startAngle = this._calStartAngle();
             IStyle labelStyle = this._buildTickStyle(false);
             List<double> ticks = this._scaleModel._scale._getMinorTicks();
@@ -234,7 +234,7 @@ namespace GrapeCity.DataVisualization.Chart{
             if (this._getOriginAngle().HasValue) {
                 startAngle = this._getOriginAngle().Value;
             }
-            bool o = this._orientation() == Orientation.Vertical;
+            bool o = this._orientation() == Orientation.Horizontal;
             if (this._majorGrid()) {
                 List<double> ticks = this._scaleModel._scale._getMajorTicks();
                 double offset = this._getRadiusOffset();
@@ -247,7 +247,7 @@ namespace GrapeCity.DataVisualization.Chart{
                     if (rd_3 != null && !Functions.isNaN(rd_3)) {
                         if (o) {
                             rd = rd_3.Value;
-                            // In vertical orientation the scale value is a radius. Values more
+                            // In horizontal orientation the scale value is a radius. Values more
                             // than 1e-5 below 0 or above r get no grid line. The tolerance keeps
                             // values that land on 0 or r only through rounding.
                             if (rd < 0 && Math.abs(rd) > 0.00001 || rd - r > 0.00001) {
@@ -298,7 +298,7 @@ namespace GrapeCity.DataVisualization.Chart{
             IPoint p22;
             IPoint point;
             double startAngle = this._startAngle();
-            bool o = this._orientation() == Orientation.Vertical;
+            bool o = this._orientation() == Orientation.Horizontal;
             if (this._getOriginAngle() != null) {
                 startAngle = this._getOriginAngle().Value;
             }
@@ -396,7 +396,7 @@ namespace GrapeCity.DataVisualization.Chart{
             double x2;
             double y1;
             double y2;
-            if (this._orientation() == Orientation.Vertical) {
+            if (this._orientation() == Orientation.Horizontal) {
                 double? origin = this._getOriginAngle();
                 if (origin != null) {
                     startAngle = this._getOriginAngle().Value;

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart {
         public override void _layout(IRender render, IRectangle rectangle, IRenderContext context) {
             double axisLineWidth = _getAxisLineWidth();
             bool isOutsideMirrorAxis = _axisView()._position() == AxisPosition.Near;
-            bool isArcShape = _axisView()._getDefinition()._orientation == Orientation.Horizontal;
+            bool isArcShape = _axisView()._getDefinition()._orientation == Orientation.Vertical;
             double cx = _axisView()._cx, cy = _axisView()._cy;
             var lineStyle = _buildStyle();
             if (isArcShape) {

@@ -203,8 +203,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override IAxisTickLabelView _createAxisTickLabelView(string label, double tick, DataValueType value, List<DataValueType> keys)
 		{
-			// The Vertical axis gets radial label views; other orientations get line label views.
-			if (this._orientation() == Orientation.Vertical)
+			// The Horizontal axis gets radial label views; other orientations get line label views.
+			if (this._orientation() == Orientation.Horizontal)
 			{
 				return new _RadialAxisLabelView(this, label, tick, value, keys);
 			}
@@ -408,9 +408,9 @@ namespace GrapeCity.DataVisualization.Chart
 					}
 				}
 				IAxisTitleView titleView = this._titleView();
-				// Only the Vertical axis contributes its title rectangle. Position None yields an
+				// Only the Horizontal axis contributes its title rectangle. Position None yields an
 				// empty list.
-				if (this._orientation() == Orientation.Vertical && titleView != null)
+				if (this._orientation() == Orientation.Horizontal && titleView != null)
 				{
 					list.push(new _RectangleShape[]
 					{
@@ -522,7 +522,7 @@ namespace GrapeCity.DataVisualization.Chart
 			double tickHeight = Math.Max(majorTickHeight, minorTickHeight);
 			Options.IPaddingOption padding = this._labelPadding();
 			double axisLineWidth = this._getAxisLineWidth();
-			bool isRadiusAxis = this._orientation() == Orientation.Vertical;
+			bool isRadiusAxis = this._orientation() == Orientation.Horizontal;
 			double baseRadius = isOuter ? this._radius : (this._innerRadius * this._radius);
 			double? originRadius = this._getOriginRadius();
 			if (originRadius != null)
@@ -550,7 +550,7 @@ namespace GrapeCity.DataVisualization.Chart
 				double? tick = new double?(labelView.tick);
 				if (isRadiusAxis)
 				{
-					// Only the Vertical axis adds the radius offset before scaling. Angle ticks
+					// Only the Horizontal axis adds the radius offset before scaling. Angle ticks
 					// are scaled as they are.
 					double? value = (tick != null) ? this._scaleModel._value(new double?(tick.Value + this._getRadiusOffset())) : null;
 					if (value == null || Functions.isNaN(value))
@@ -573,7 +573,7 @@ namespace GrapeCity.DataVisualization.Chart
 					double halfExtent = size.width / 2.0 * Math.Abs(Math.Sin(rotation)) + size.height / 2.0 * Math.Abs(Math.Cos(rotation));
 					// Offsets the label sideways from the start spoke by the tick length, padding,
 					// half the label's projected extent and the line width. It goes to one side
-					// for Right and to the opposite side otherwise.
+					// for Near and to the opposite side otherwise.
 					double x = tickX + Math.Sin(startAngle) * (tickHeight + pad + halfExtent + axisLineWidth) * (isOuter ? 1.0 : -1.0);
 					double y = tickY - Math.Cos(startAngle) * (tickHeight + pad + halfExtent + axisLineWidth) * (isOuter ? 1.0 : -1.0);
 					// The rotation follows the spoke direction plus the text angle, with 90° used
@@ -669,7 +669,7 @@ namespace GrapeCity.DataVisualization.Chart
 			double axisLineWidth = this._calAxisLineWidth(this._majorTicks());
 			double tickAxisRadius = this._calTickAxisRadius(axisLineWidth);
 			double startAngle = this._calStartAngle();
-			bool isRadiusAxis = this._orientation() == Orientation.Vertical;
+			bool isRadiusAxis = this._orientation() == Orientation.Horizontal;
 			List<double> ticks = this._scaleModel._scale._getMajorTicks();
 			double offset = this._getRadiusOffset();
 			double radius = this._radius;
@@ -706,7 +706,7 @@ namespace GrapeCity.DataVisualization.Chart
 			double tickAxisRadius = this._calTickAxisRadius(axisLineWidth);
 			double startAngle = this._calStartAngle();
 			List<double> majorTicks = this._scaleModel._scale._getMajorTicks();
-			bool isRadiusAxis = this._orientation() == Orientation.Vertical;
+			bool isRadiusAxis = this._orientation() == Orientation.Horizontal;
 			List<double> minorTicks = this._scaleModel._scale._getMinorTicks();
 			double offset = this._getRadiusOffset();
 			double radius = this._radius;
@@ -829,7 +829,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				startAngle = this._getOriginAngle().Value;
 			}
-			bool isRadiusAxis = this._orientation() == Orientation.Vertical;
+			bool isRadiusAxis = this._orientation() == Orientation.Horizontal;
 			if (this._majorGrid())
 			{
 				List<double> ticks = this._scaleModel._scale._getMajorTicks();
@@ -893,7 +893,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				startAngle = this._getOriginAngle().Value;
 			}
-			bool isRadiusAxis = this._orientation() == Orientation.Vertical;
+			bool isRadiusAxis = this._orientation() == Orientation.Horizontal;
 			if (this._minorGrid())
 			{
 				List<double> majorTicks = this._scaleModel._scale._getMajorTicks();
