@@ -160,10 +160,10 @@ namespace GrapeCity.DataVisualization.Chart
 			guide = guide._scalar(dist);
 			var pts = _getBoxPoints(box);
 			IPoint pt2 = null;
-			for (var i = 0; i < 9; i++)
+			for (var i = 0; i < 4; i++)
 			{
-				// Indices wrap, so the last point is joined back to the first.
-				var next = (i + 1) % 9;
+				// Only the four corners form the outline. Indices wrap, so the last corner is joined back to the first.
+				var next = (i + 1) % 4;
 				pt2 = _ShapeUtil.getSegmentsIntersection(pts[i], pts[next], DrawingFactory.buildPoint(apex.x + guide._x, apex.y + guide._y), apex);
 				if ((pt2 != null)) { break; }
 			}
