@@ -335,9 +335,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return _Vector2dFactory._buildZeroVector();
             }
-            // (-y/x, 1) is perpendicular because its dot product with (x,y) is zero. This
-            // candidate is not of unit length despite the summary.
-            var def = _x == 0 ? new _Vector2d(1, 0) : new _Vector2d(-_y / _x, 1);
+            // (-y, x) is perpendicular because its dot product with (x,y) is zero. Dividing
+            // by the length makes this candidate a unit vector.
+            var len = _magnitude();
+            var def = _x == 0 ? new _Vector2d(1, 0) : new _Vector2d(-_y / len, _x / len);
             //向量leftHand有better的方向
             var cross = _cross(def);
             // The sign of the cross product tells which side the candidate lies on, so it is
