@@ -62,7 +62,7 @@ namespace GrapeCity.DataVisualization.Chart
             // pull the average down and the slot count up.
             double averageSize = sizeSum / labels . Count ;
             double radius ;
-            IPoint center = null ;
+            IPoint center = plotView . _rectangle ( ) . center ;
             GrapeCity . DataVisualization . Options . AxisMode axisMode ;
             axisMode = plotView . _getPlotDefinition ( ) . _plotConfigOption . axisMode ;
             // The default radius comes from the plot rectangle. Radial axis modes replace it with
@@ -123,7 +123,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if ( group != null && group . Count > dp . a ( 1 ) )
                     {
                         double keepCount = dp . d ( 1 ) ;
-                        // Null slots counted before this crowded slot let it keep extra labels.
+                        // Empty slots counted before this crowded slot let it keep extra labels.
                         // The credit is spent here and reset, so it never carries past one crowded
                         // slot.
                         if ( emptySlots > dp . d ( 0 ) )
@@ -139,7 +139,7 @@ namespace GrapeCity.DataVisualization.Chart
                             GrapeCity . DataVisualization . TypeScript . ArrayExtension . @get < _SmartLabelPack > ( group , index ) . visible = dp . a ( 0 ) != 0 ;
                         }
                     }
-                    else if ( group == null )
+                    else if ( group == null || group . Count == 0 )
                     {
                         emptySlots += dp . d ( 1 ) ;
                     }
