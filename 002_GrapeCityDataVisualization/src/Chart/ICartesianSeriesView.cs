@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GrapeCity.DataVisualization.Chart
 {
-    public interface ICartesianSeriesView: ISeriesView, IViewWithHasSelection, IWithSwapAxes,IWithAxisMode,IWithShowSymbol 
+    public partial interface ICartesianSeriesView: ISeriesView, IViewWithHasSelection, IWithSwapAxes,IWithAxisMode,IWithShowSymbol 
     {
         ICartesianSeriesData _getCartesianSeriesDataModel();
         ICartesianGroupView _getCartesianGroupView();
