@@ -93,7 +93,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public static double Sum(List<double?> values)
         {
-            double? result = null;
+            double? result = 0;
 
             if (values.Count == 0)
             {
