@@ -56,9 +56,13 @@ namespace GrapeCity.DataVisualization.Chart
             // the source untouched.
             if (anchorInfo._getConnectionPoint() != null)
                 this.connectionPoint = anchorInfo._getConnectionPoint().clone();
+            else
+                this.connectionPoint = null;
 
             if (anchorInfo._getJunctionPoint() != null)
                 this.junctionPoint = anchorInfo._getJunctionPoint().clone();
+            else
+                this.junctionPoint = null;
 
             this.width = anchorInfo._getWidth();
             this.height = anchorInfo._getHeight();
