@@ -371,7 +371,7 @@ namespace GrapeCity.DataVisualization.Chart
                 // the centre.
                 if (innerRadialDiff != 0)
                 {
-                    var innerArcDiff = pTR - pBR;
+                    var innerArcDiff = pBR - pTR;
                     var innerArcDiffFlag = innerArcDiff < 0 ? 1 : 0;
                     pathCommands.push(
                         pathCommandBuilder._buildCanvasArcToPathCommand(
@@ -426,7 +426,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var outerRadialDiff = radius;
                 if (outerRadialDiff != 0)
                 {
-                    var outerArcDiff = pBL - pTL;
+                    var outerArcDiff = pTL - pBL;
                     var outerArcDiffFlag = outerArcDiff < 0 ? 1 : 0;
                     pathCommands.push(
                         pathCommandBuilder._buildCanvasArcToPathCommand(
