@@ -28,13 +28,13 @@ namespace GrapeCity.DataVisualization.Chart
 				double toJ = 0;
 				for (var i = 0; i < length; i++)
 				{
-					var x = fromXs[i] +
-	                    (toXs.get(toJ) - fromXs[i]) * scale;
-					var y = fromYs[i] +
-	                    (toYs.get(toJ) - fromYs[i]) * scale;
 					var c = rest > 0 ? extendedCount + 2 : extendedCount + 1;
 					for (var j = 0; j < c; j++)
 					{
+						var x = fromXs[i] +
+		                    (toXs.get(toJ + j) - fromXs[i]) * scale;
+						var y = fromYs[i] +
+		                    (toYs.get(toJ + j) - fromYs[i]) * scale;
 						toPoints.push(x);
 						toYPoints.push(y);
 					}
