@@ -225,7 +225,7 @@ namespace GrapeCity.DataVisualization.Chart
             // The numeric value is the fallback. It is replaced by a date only for a date field
             // with no aggregate, or one whose encoding is neither an aggregate value nor an
             // x-field encoding.
-            DataValueType result = value;
+            DataValueType result = null;
 
             var dimensions2 = _dimensions.slice().reverse();
             foreach (var dimension in dimensions2)
@@ -274,7 +274,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            return result;
+            return result ?? value;
         }
 
         public void _applyOverlayDomain(IDataDomain overlayDomain)
@@ -289,7 +289,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
 
         /// <summary>
-        /// The overlay union is cached until another overlay domain is applied.
+        /// The overlay union is cached until another overlay domain is applied or the model is reset.
         /// </summary>
         public IDataDomain _getOverlayDomain()
         {
@@ -427,6 +427,7 @@ namespace GrapeCity.DataVisualization.Chart
             _hierarchicalDimensions = new List<IDimension>();
             _dataDomains = new List<IDataDomain>();
             _domain = null;
+            _overlayDomain = null;
         }
     }
 }
