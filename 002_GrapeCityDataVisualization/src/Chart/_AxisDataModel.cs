@@ -195,8 +195,8 @@ namespace GrapeCity.DataVisualization.Chart
 						continue;
 					}
 
-					// Fields that are already dates are skipped here.
-					if (dataFieldDefinition._getDataField() is IDateDataField)
+					// Fields that are not dates are skipped here.
+					if (!(dataFieldDefinition._getDataField() is IDateDataField))
 						continue;
 
 					var encodingDefinition = definition._getEncodingDefinition();
@@ -248,6 +248,7 @@ namespace GrapeCity.DataVisualization.Chart
 			this._hierarchicalDimensions = (new List<IDimension> { });
 			this._overlayDataDomains = (new List<IDataDomain> { });
 			this._domain = null;
+			this._overlayDomain = null;
 		}
 
 		/// <summary>
