@@ -94,9 +94,9 @@ namespace GrapeCity.DataVisualization.Chart
 			IPoint cross = null;
 			// The first outline segment crossing the center-to-boxPoint segment wins. The crossing
 			// is then snapped to the nearest outline point.
-			for (int ix = 0; ix < 19; ix++)
+			for (int ix = 0; ix < 4; ix++)
 			{
-				double ix2 = (ix + 1) % 19;
+				double ix2 = (ix + 1) % 4;
 				cross = _ShapeUtil.getSegmentsIntersection(ArrayExtension.@get<IPoint>(outlines, ix), ArrayExtension.@get<IPoint>(outlines, ix2), boxPoint, center);
 				if (cross != null)
 				{
@@ -107,7 +107,7 @@ namespace GrapeCity.DataVisualization.Chart
 		}
 
 		/// <summary>
-		/// Consecutive entries form the segments tested for the crossing.
+		/// The first four entries are the corners; consecutive corners form the segments tested for the crossing.
 		/// </summary>
 		private List<IPoint> toPointArray(IRectangle a)
 		{
