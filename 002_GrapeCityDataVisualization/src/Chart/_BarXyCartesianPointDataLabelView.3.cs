@@ -19,10 +19,10 @@ namespace GrapeCity.DataVisualization.Chart
             var labelRect = _rotatedRectangle();
 
             // Cleared when a non-range bar's value lies outside the y-axis scale; that label is
-            // then drawn regardless of clipping.
+            // then drawn only if it fits the clip area.
             var visible = true;
             var axisView = _pointView._getCartesianSeriesView()._getCartesianGroupView()._yAxisView();
-            // Range bars skip this check, so their labels must fit the clip area.
+            // Range bars skip this check, so their labels are drawn regardless of clipping.
             if (!_pointView._isRangePointView())
             {
                 var value = _pointView._getDisplayValue();
@@ -45,9 +45,9 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            // With no clip rectangle every label is drawn; otherwise all four rotated corners must
-            // lie inside it.
-            if ((renderRect == null || visible == false) || (renderRect.contains(labelRect.leftTop) && renderRect.contains(labelRect.leftBottom) && renderRect.contains(labelRect.rightTop) && renderRect.contains(labelRect.rightBottom)))
+            // With no clip rectangle every label is drawn; otherwise all four rotated corners of an
+            // out-of-range label must lie inside it.
+            if ((renderRect == null || visible == true) || (renderRect.contains(labelRect.leftTop) && renderRect.contains(labelRect.leftBottom) && renderRect.contains(labelRect.rightTop) && renderRect.contains(labelRect.rightBottom)))
             {
                 base._drawView(render, context);
             }
