@@ -27,9 +27,9 @@ namespace GrapeCity.DataVisualization.Chart
                     }
 					else if (heightValueOption.type == ValueOptionType.Pixel)
 					{
-						// Pixel values take the larger of value and inner size: 150 against 200
-						// gives 200.
-						size.height = TypeScript.Math.max(innerRectangle.height, heightValueOption.value);
+						// Pixel values take the smaller of value and inner size: 150 against 200
+						// gives 150.
+						size.height = TypeScript.Math.min(innerRectangle.height, heightValueOption.value);
 					}
                 }
 			}
@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
 				}
                 else if (widthValueOption.type == ValueOptionType.Pixel && widthValueOption.value > 0)
 				{
-					size.width = TypeScript.Math.max(innerRectangle.width, widthValueOption.value);
+					size.width = TypeScript.Math.min(innerRectangle.width, widthValueOption.value);
 				}
 		    }
 		    return size;
