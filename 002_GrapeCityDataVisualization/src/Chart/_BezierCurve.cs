@@ -53,7 +53,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var maxPointCount = Math.c(this._originXs.Count, this._originYs.Count) * tolerance;
 
-            this.BuildCurve(this._originXs, this._originYs, this._xs, this._ys, this.segmentXs, this.segmentYs, this._controlPoints, maxPointCount);
+            this.BuildCurve(this._originXs, this._originYs, this._xs, this._ys, this.segmentXs, this.segmentYs, this._controlPoints, 1 / maxPointCount);
         }
 
         public List<double> _originXs
