@@ -11,8 +11,8 @@ namespace GrapeCity.DataVisualization.Chart
         public const int __ORDINALDIMENSION_INDEXBASE__ = 1;
 
         /// <summary>
-        /// Returns the min/max domain of a dimension. Non-Linear scales use the actual values;
-        /// Linear uses the 1-based index range 1..Count.
+        /// Returns the min/max domain of a dimension. Non-Ordinal scales use the actual values;
+        /// Ordinal uses the 1-based index range 1..Count.
         /// </summary>
         public static IDataDomain _calculateDomain(IDimension dimension)
         {
@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return new _DataDomain(minValue, maxValue);
             }
 
-            if (dimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Linear)
+            if (dimension._getDefinition()._getDefaultScaleType() != ValueScaleType.Ordinal)
             {
                 var valueList = new List<double>();
 
