@@ -294,8 +294,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
             IErrorBarCartesianOverlayItemView itemView = default(IErrorBarCartesianOverlayItemView);
             GrapeCity.DataVisualization.Options.AxisMode mode = _owner._getCartesianPlotView()._getAxisMode();
-            // Only radial and non-polygonal axis modes get an item view.
-            if ((mode == GrapeCity.DataVisualization.Options.AxisMode.radial))
+            // Radial and polygonal axis modes get radial item views, every other mode XY ones.
+            if ((mode == GrapeCity.DataVisualization.Options.AxisMode.radial) || (mode == GrapeCity.DataVisualization.Options.AxisMode.polygonal))
             {
                 itemView = new _ErrorBarRadialCartesianOverlayItemView<TOption, TDefinition, TOwnerView>(_owner, _overlayGroupView, calculator, variability, point);
             }
