@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             // A gradient stroke is drawn as a filled rectangle as tall as the stroke width,
             // because the fill carries the gradient. For example, a width of 6 gives a rectangle
-            // whose top sits 1 above the centre line, 6 high.
+            // whose top sits 3 above the centre line, 6 high.
             if (style.stroke is _LinearGradientColor || style.stroke is _RadialGradientColor)
             {
                 if (style.strokeWidth != null && style.strokeWidth > 0)
@@ -81,7 +81,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                     style.fill = style.stroke;
 
-                    var shape = new _RectangleGraphicsShape(rectangle.left, rectangle.center.y - symbolHeight / 6, rectangle.width, symbolHeight, style);
+                    var shape = new _RectangleGraphicsShape(rectangle.left, rectangle.center.y - symbolHeight / 2, rectangle.width, symbolHeight, style);
                     shape._draw(render);
                 }
             }
