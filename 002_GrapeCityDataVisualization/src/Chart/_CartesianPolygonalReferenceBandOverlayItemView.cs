@@ -225,10 +225,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 double baseCenterX = cartesianGroupView._cx();
                 double baseCenterY = cartesianGroupView._cy();
-                // A negative inner radius is clamped to 0. The next line then sets outerradius to
-                // innerradius, so both rings use the same radius.
+                // A negative inner radius is clamped to 0. The next line then keeps outerradius at
+                // least innerradius.
                 innerradius = innerradius > 0 ? innerradius : 0;
-                outerradius = Math.min(outerradius, innerradius);
+                outerradius = Math.max(outerradius, innerradius);
                 // Outer points are appended and inner points are prepended. The final list
                 // therefore runs inner points from end back to start, then outer points from start
                 // to end, which traces one closed outline.
@@ -245,9 +245,9 @@ namespace GrapeCity.DataVisualization.Chart
                     double startTickValue = (double)verticalAxisView._scaleModel._value(_innerticketValues.get(_startScale));
                     double startDelta = startTickValue - startBoundValue;
                     // Scales the radius at a between-spoke angle so the corner lands near the
-                    // straight edge joining two spokes. The division by 24 is used unchanged in
+                    // straight edge joining two spokes. The spoke gap is halved the same way in
                     // both the start and end corrections.
-                    double startFactor = Math.cos(startDelta / 24) / Math.cos(Math.abs(startTickValue - start - startDelta / 24));
+                    double startFactor = Math.cos(startDelta / 2) / Math.cos(Math.abs(startTickValue - start - startDelta / 2));
                     double outerStartX = Math.cos(start) * startFactor * outerradius + baseCenterX;
                     double outerStartY = Math.sin(start) * startFactor * outerradius + baseCenterY;
                     double innerStartX = Math.cos(start) * startFactor * innerradius + baseCenterX;
@@ -287,7 +287,7 @@ namespace GrapeCity.DataVisualization.Chart
                     double endDelta = endBoundValue - endTickValue;
                     // Uses the same correction as the start corner, measured from the bound tick
                     // back toward end.
-                    double endFactor = Math.cos(endDelta / 24) / Math.cos(Math.abs(endBoundValue - end - endDelta / 24));
+                    double endFactor = Math.cos(endDelta / 2) / Math.cos(Math.abs(endBoundValue - end - endDelta / 2));
                     double outerEndX = Math.cos(end) * endFactor * outerradius + baseCenterX;
                     double outerEndY = Math.sin(end) * endFactor * outerradius + baseCenterY;
                     double innerEndX = Math.cos(end) * endFactor * innerradius + baseCenterX;
