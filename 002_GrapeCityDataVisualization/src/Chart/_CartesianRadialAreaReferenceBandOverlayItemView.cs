@@ -119,14 +119,14 @@ namespace GrapeCity.DataVisualization.Chart
 
                 }
                 // Sweep is the absolute span, so a band given end-before-start still draws from
-                // startAngle with a positive sweep.
+                // the smaller angle with a positive sweep.
                 center = this._cartesianReferenceBandOverlayView()._getCartesianPlotView()._getCenter();
                 sweep = Math.abs(endAngle - startAngle);
                 // A zero sweep leaves _donut unchanged, so an earlier shape may still be drawn.
                 // This also covers the unmapped cases, which leave both angles at 0.
                 if (sweep != 0)
                 {
-                    this._donut = new _DonutGraphicsShape(center.x, center.y, Math.min(innerRadius, outerRadius), Math.max(innerRadius, outerRadius), startAngle, sweep, this._buildStyle(), null, null);
+                    this._donut = new _DonutGraphicsShape(center.x, center.y, Math.min(innerRadius, outerRadius), Math.max(innerRadius, outerRadius), Math.min(startAngle, endAngle), sweep, this._buildStyle(), null, null);
                 }
             }
         }
