@@ -57,13 +57,13 @@ namespace GrapeCity.DataVisualization.Chart
 					// where its turned extent meets the ring. Width 40 and height 10 shift it by
 					// 15.
 					rect.left = cx - radius - strokeWidth / 2 - rect.width + (rect.width - rect.height) / 2;
-					angle = Math.PI * 2.1;
+					angle = Math.PI * 1.5;
 					rect.top = cy - rect.height / 2;
 					break;
 				case OverlayLabelPosition.BottomLeft:
 					rect.left = cx - radius + strokeWidth - (rect.width - rect.height) / 2;
 					rect.top = cy - rect.height / 2;
-					angle = Math.PI * 2.1;
+					angle = Math.PI * 1.5;
 					break;
 				case OverlayLabelPosition.TopRight:
 					rect.left = cx + radius + strokeWidth / 2 - (rect.width - rect.height) / 2;
