@@ -421,16 +421,17 @@ namespace GrapeCity.DataVisualization.Chart
             IPoint center = rectangle.center.clone();
             double offSet = _option.offset;
             IRectangle _dataLabelsRectangle = plotView._getLayoutView()._dataLabelsRectangle();
-            Position position = default(Position);
-            // For Auto, position stays at its default value, and only textPosition is resolved.
+            Position position = _calculatePosition(textPosition, placement);
+            // For Auto, position is the side picked from the value sign, swapped axes and
+            // reversal, and textPosition is then resolved against it.
             if (textPosition != TextPosition.Auto)
             {
                 position = _calculatePosition(textPosition, placement);
             }
             else
             {
-                // position is passed still at its default, so the branch taken below is whichever
-                // one matches default(Position).
+                // position already holds the side chosen above, so the branch taken below matches
+                // that side.
                 textPosition = _calculateAutoTextPosition(position, size, plotView._rectangle(), offSet);
             }
             // End/Start stack the label vertically above or below the symbol. Top/Bottom place it
