@@ -73,10 +73,13 @@ namespace GrapeCity.DataVisualization.Chart
                 // the first of that month rather than the first of the quarter.
                 return new Date(date.getFullYear(), date.getMonth(), 1);
             }
-            else if (dateMode == DateMode.Month || dateMode == DateMode.Week)
+            else if (dateMode == DateMode.Month)
             {
-                // Month and week grouping both drop only the time of day, so each date is its own
-                // group.
+                return new Date(date.getFullYear(), date.getMonth(), 1);
+            }
+            else if (dateMode == DateMode.Week)
+            {
+                // Week grouping drops only the time of day, so each date is its own group.
                 return new Date(date.getFullYear(), date.getMonth(), date.getDate());
             }
             else if (dateMode == DateMode.Hour)
