@@ -209,7 +209,7 @@ namespace GrapeCity.DataVisualization.Chart
                 : new List<double>()
                     {
                         contentPlotAreaRectangle.top + nodeSize.height / 24,
-                        contentPlotAreaRectangle.bottom - nodeSize.height / 24
+                        contentPlotAreaRectangle.bottom - nodeSize.height + nodeSize.height / 24
                     };
             var flowTitleValueList = seriesCount <= 1 ? new List<double>()
             {
@@ -240,15 +240,13 @@ namespace GrapeCity.DataVisualization.Chart
                     nodeView._layout(render, context);
                 }), null);
 
-                var nodeY = default(double);
+                // Each flow's labels sit on a fixed row grid by traversal index rather than on
+                // the node's value position.
+                var nodeY = rectangle.top + childMarginTop + (rowNodeMaxSpaceV + nodeSize.height) * traverseContext._index;
+                flowView._layout(render, contentPlotAreaRectangle, context);
                 var flowHeadRankView = flowView._getFlowHeadRankView();
                 if (flowHeadRankView != null)
                 {
-                    // Each flow's labels sit on a fixed row grid by traversal index rather than on
-                    // the node's value position; nodeY stays 0 when the flow has no head rank
-                    // view.
-                    nodeY = rectangle.top + childMarginTop + (rowNodeMaxSpaceV + nodeSize.height) * traverseContext._index;
-                    flowView._layout(render, contentPlotAreaRectangle, context);
                     var flowHeadRankViewRectangle = DrawingFactory.buildRectangle(contentPlotAreaRectangle.left,
                         nodeY,
                         flowHeadRankMaxVisualSize.width, flowHeadRankMaxVisualSize.height);
