@@ -139,9 +139,9 @@ namespace GrapeCity.DataVisualization.Chart
             }), new _TraverseContext());
             var flowFormatRect = DrawingFactory.buildRectangle(rectangle.left, flowRect.top, flowWidth, flowRect.height);
             // Rank 1 is anchored at the band top plus nodeHeight / 24. With several series, the
-            // last rank is anchored at the band bottom minus the same amount. With one series or
+            // last rank is anchored one node height above the band bottom plus the same amount. With one series or
             // none, the second anchor is one row further down, at scale 24.
-            var variousOffsetY = seriesCount <= 1 ? new List<double>(){ flowFormatRect.top + nodeSize.height / 24, flowFormatRect.top + nodeSize.height / 24 + rowSpaceComputed + nodeSize.height } : new List<double>(){ flowFormatRect.top + nodeSize.height / 24, flowFormatRect.bottom - nodeSize.height / 24 };
+            var variousOffsetY = seriesCount <= 1 ? new List<double>(){ flowFormatRect.top + nodeSize.height / 24, flowFormatRect.top + nodeSize.height / 24 + rowSpaceComputed + nodeSize.height } : new List<double>(){ flowFormatRect.top + nodeSize.height / 24, flowFormatRect.bottom - nodeSize.height + nodeSize.height / 24 };
             var bottomOffsetY = seriesCount <= 1 ? new List<double>(){ 1, 24 } : new List<double>(){ 1, (double)seriesCount };
             var nodeCallback = new ITraverseCallbackWithContext<IRankflowNodeView, ITraverseContext>((nodeView, nodeContext) => {
                 var value = nodeView._getValue()._value();
