@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     // _setAutoOverflow has to be called first, because the overflow size depends
                     // on the mode it sets.
-                    labelSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, suggestedSize, label, labels.Count, correctAngle);
+                    labelSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, this._isHorizontal(axis) ? suggestedSize : DrawingFactory.buildSize(suggestedSize.height, suggestedSize.width), label, labels.Count, correctAngle);
                     // If the label cannot wrap into its slot, the whole suggested size is used,
                     // less the padding across the axis.
                     if (labelSize == null)
@@ -87,6 +87,7 @@ namespace GrapeCity.DataVisualization.Chart
             double height = 0;
             double labelAngle = 0;
             render.beginTransform();
+            _OptionUtility._applyTextStyleOption(render, axis._getDefinition()._option.textStyle);
             _OptionUtility._applyTextStyleOption(render, axis._getDefinition()._option.labelStyle);
             if (!this._isHorizontal(axis))
             {
