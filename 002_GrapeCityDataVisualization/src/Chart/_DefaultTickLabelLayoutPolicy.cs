@@ -88,6 +88,7 @@ namespace GrapeCity.DataVisualization.Chart
         public virtual ISize _measure(IAxisView axis, List<IAxisTickLabelView> labels, IAxisLabelLayoutPolicy axisLabelLayoutPolicy, IRender render, ISize suggestedSize)
         {
             render.beginTransform();
+            _OptionUtility._applyTextStyleOption(render, axis._getDefinition()._option.textStyle);
             _OptionUtility._applyTextStyleOption(render, axis._getDefinition()._option.labelStyle);
             // For a vertical axis the suggested size is swapped before measuring.
             if (!this._isHorizontal(axis))
@@ -96,7 +97,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             var maxSize = this._calculateMaxLabelSize(axis, labels, axisLabelLayoutPolicy, render, suggestedSize);
             double? correctAngle = axis._getCorrectAngle();
-            double angle = correctAngle.Value;
+            double angle = _Utility._toNonNullNumber(correctAngle, 0);
             double width = maxSize.width;
             double height = maxSize.height;
             if (angle != dp.d(0))
