@@ -205,7 +205,7 @@ namespace GrapeCity.DataVisualization.Chart
             var f3 = isBetween(right, lr, rr);
             if (dy == 0)//y轴方向判断
             {
-                if (isBetween(bt, tb, bottom) && (f1 || k2))
+                if (isBetween(bt, tb, bottom) && (f1 || f3))
                 {
                     return true;
                 }
