@@ -129,6 +129,7 @@ namespace GrapeCity.DataVisualization.Chart
 					// layout.
 					if (cols.get(i).items.Count == 1 && cols.get(i).height == this.height) {
 						list = copyColumn;
+						onColumChange();
 						return;
 					}
 				}
