@@ -167,9 +167,10 @@ namespace GrapeCity.DataVisualization.Chart
         int i_1 = 0;
         for (; i_1 < data.Count; i_1 += 1) {
           // A tallest column with a single item cannot be split further, so the snapshot is
-          // restored without recomputing totals.
+          // restored and its totals recomputed.
           if (data.get(i_1).items.Count == 1 && data.get(i_1).height == this.height) {
             list = ___result;
+            this.onColumChange();
             return;
           }
         }
