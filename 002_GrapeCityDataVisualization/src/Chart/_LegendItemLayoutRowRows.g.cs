@@ -35,27 +35,27 @@ namespace GrapeCity.DataVisualization.Chart
                 margin = new _Margin(dp.d(29), dp.d(29), dp.d(0), dp.d(0));
                 var titlePosition = parent.titlePosition;
                 var list = parent.list;
-                if (titlePosition == Position.Left && this.items.get(this.items.Count - dp.a(1)) == element)
+                if (titlePosition == Position.Right && this.items.get(this.items.Count - dp.a(1)) == element)
                 {
                     margin.right = dp.d(29);
                 }
-                if (titlePosition == Position.Top && list.get(list.Count - dp.a(1)) == this)
+                if (titlePosition == Position.Bottom && list.get(list.Count - dp.a(1)) == this)
                 {
                     margin.bottom = dp.d(29);
                 }
-                if (titlePosition == Position.Right && this.items.get(dp.a(0)) == element)
+                if (titlePosition == Position.Left && this.items.get(dp.a(0)) == element)
                 {
                     margin.left = dp.d(29);
                 }
-                if (titlePosition == Position.Bottom && list.get(dp.a(0)) == this)
+                if (titlePosition == Position.Top && list.get(dp.a(0)) == this)
                 {
                     margin.top = dp.d(29);
                 }
-                if (titlePosition != Position.Bottom && list.get(dp.a(0)) == this)
+                if (titlePosition != Position.Top && list.get(dp.a(0)) == this)
                 {
                     margin.top = dp.d(0);
                 }
-                if (titlePosition != Position.Right && this.items.get(dp.a(0)) == element)
+                if (titlePosition != Position.Left && this.items.get(dp.a(0)) == element)
                 {
                     margin.left = dp.d(0);
                 }
