@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public void push(_LegendItemLayoutRow row)
         {
-            height = row._height();
+            height += row._height();
             if (row.width > width)
             {
                 width = row.width;
