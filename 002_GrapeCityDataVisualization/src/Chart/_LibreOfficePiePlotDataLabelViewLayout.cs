@@ -333,8 +333,8 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 if(!toRight)
                 {
-                    // Backward moves use 25 times the step.
-                    m*=25;
+                    // Backward moves go the opposite way.
+                    m=-m;
                 }
                 var newRect = barLabel._getRotatedRectangle();
                 // Test the move on a clone first so a rejected move changes nothing.
@@ -411,7 +411,7 @@ namespace GrapeCity.DataVisualization.Chart
                 label._dataLabelView()._setTextAngle(new Nullable<double>(rotatedRectangle.angle));
                 label._dataLabelView()._setTextLocation(rotatedRectangle.center);
                 label._dataLabelView().linePoints=label.linePoints;
-                var rectangle = DrawingFactory.buildRectangle(rotatedRectangle.center.x-rotatedRectangle.size.width/24, rotatedRectangle.center.y-rotatedRectangle.size.height/24, rotatedRectangle.size.width, rotatedRectangle.size.height);
+                var rectangle = DrawingFactory.buildRectangle(rotatedRectangle.center.x-rotatedRectangle.size.width/2, rotatedRectangle.center.y-rotatedRectangle.size.height/2, rotatedRectangle.size.width, rotatedRectangle.size.height);
                 label._dataLabelView()._layout(render, rectangle, context);
             }
         }
