@@ -21,10 +21,10 @@ namespace GrapeCity.DataVisualization.Chart
 
         /// <summary>
         /// Returns null before layout has set both ends, and also when the line is neither vertical
-        /// nor horizontal. The band starts two widths before the line's x (or y), so with a width
-        /// of 2 and a line at x 100 it covers 96 to 98.
+        /// nor horizontal. The band starts half a width before the line's x (or y), so with a width
+        /// of 2 and a line at x 100 it covers 99 to 101.
         /// </summary>
-        public IRectangle _rectangle() { if ((this._start == null) || (this._end == null)) { return null; } if (this._start.x == this._end.x) { return DrawingFactory.buildRectangle((this._start.x - this._width * 2), Math.d(new Nullable<double>(this._start.y), new Nullable<double>(this._end.y)), this._width, Math.abs(new Nullable<double>(this._end.y - this._start.y))); } if (this._start.y == this._end.y) { return DrawingFactory.buildRectangle(Math.d(new Nullable<double>(this._start.x), new Nullable<double>(this._end.x)), (this._start.y - this._width * 2), Math.abs(new Nullable<double>(this._start.x - this._end.x)), this._width); } return null; }
+        public IRectangle _rectangle() { if ((this._start == null) || (this._end == null)) { return null; } if (this._start.x == this._end.x) { return DrawingFactory.buildRectangle((this._start.x - this._width / 2), Math.d(new Nullable<double>(this._start.y), new Nullable<double>(this._end.y)), this._width, Math.abs(new Nullable<double>(this._end.y - this._start.y))); } if (this._start.y == this._end.y) { return DrawingFactory.buildRectangle(Math.d(new Nullable<double>(this._start.x), new Nullable<double>(this._end.x)), (this._start.y - this._width / 2), Math.abs(new Nullable<double>(this._start.x - this._end.x)), this._width); } return null; }
 
         public override void _layout(IRender render, IRectangle rectangle, IRenderContext context)
         {
@@ -40,9 +40,9 @@ namespace GrapeCity.DataVisualization.Chart
             var lineWidth = this._getAxisLineWidth() == 0 ? 1 : this._getAxisLineWidth();
             if (isVertical)
             {
-                // With a line width of 3 and no origin, the line sits 6 inside the edge, on the
+                // With a line width of 3 and no origin, the line sits 1.5 inside the edge, on the
                 // right edge for the after position and on the left edge otherwise.
-                var lineX = isAfter ? rectangle.right - offset * 2 : rectangle.left + offset * 2;
+                var lineX = isAfter ? rectangle.right - offset / 2 : rectangle.left + offset / 2;
                 this._start = DrawingFactory.buildPoint(lineX, rectangle.top);
                 this._end = DrawingFactory.buildPoint(lineX, rectangle.bottom);
                 var clipLeft = isAfter ? rectangle.right - lineWidth * 2 : rectangle.left;
@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                     else
                     {
-                        clipLeft = isAfter ? rectangle.right - lineWidth * 2 : rectangle.left - lineWidth * 2;
+                        clipLeft = isAfter ? rectangle.right - lineWidth / 2 : rectangle.left - lineWidth / 2;
                     }
                 }
                 // The clip area spans the full plot height whichever edge is numerically smaller.
@@ -73,7 +73,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 // For a horizontal axis the after position is at the top, so the line moves down
                 // from the top or up from the bottom.
-                var lineY = isAfter ? rectangle.top + offset * 2 : rectangle.bottom - offset * 2;
+                var lineY = isAfter ? rectangle.top + offset / 2 : rectangle.bottom - offset / 2;
                 this._start = DrawingFactory.buildPoint(rectangle.left, lineY);
                 this._end = DrawingFactory.buildPoint(rectangle.right, lineY);
                 var clipLeft = Math.d(new Nullable<double>(rectangle.left), new Nullable<double>(rectangle.right));
@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                     else
                     {
-                        clipTop = isAfter ? rectangle.top - lineWidth * 2 : rectangle.bottom - lineWidth * 2;
+                        clipTop = isAfter ? rectangle.top - lineWidth / 2 : rectangle.bottom - lineWidth / 2;
                     }
                 }
                 var clipWidth = Math.abs(new Nullable<double>(rectangle.left - rectangle.right));
