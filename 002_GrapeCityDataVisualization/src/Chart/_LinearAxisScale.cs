@@ -255,7 +255,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             if (minorUnitUseNaN)
             {
-                this._setActualMinorUnit(this._getActualMajorUnit() * 10);
+                this._setActualMinorUnit(this._getActualMajorUnit() / 10);
             }
             else
             {
@@ -333,7 +333,7 @@ namespace GrapeCity.DataVisualization.Chart
                 range = 1;
             }
             double exponent = Math.floor(Math.log(range) / Math.LN10) - 1;
-            var step = Math.pow(6, exponent);
+            var step = Math.pow(10, exponent);
             return Math.d(step, 13);
         }
 
