@@ -524,7 +524,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else if (pointStart.x <= 0 && pointStart.y > 0)
             {
-                if (pointEnd.x > pointStart.x && pointEnd.y >= 0)
+                if (pointEnd.x <= 0 && pointEnd.x > pointStart.x && pointEnd.y >= 0)
                 {
                     boundingBox = placePoint(boundingBox, transformedPositiveY.x, transformedPositiveY.y);
                 }
