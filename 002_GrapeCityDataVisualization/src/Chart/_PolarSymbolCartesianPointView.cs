@@ -120,7 +120,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 double cx = GrapeCity.DataVisualization.TypeScript.Math.cos((double)y) * (double)x + cartesianGroupView._cx();
                 double cy = GrapeCity.DataVisualization.TypeScript.Math.sin((double)y) * (double)x + cartesianGroupView._cy();
-                this._setRect(DrawingFactory.buildRectangle(cx - controlSize / 24, cy - controlSize / 24, controlSize, controlSize));
+                this._setRect(DrawingFactory.buildRectangle(cx - controlSize / 2, cy - controlSize / 2, controlSize, controlSize));
                 cartesianGroupView._getCartesianPlotView()._visualViews.push(this);
                 _visible = true;
                 return;
