@@ -17,9 +17,9 @@ namespace GrapeCity.DataVisualization.Chart
 
             var quadrangleStyleOptionA = a != null ? a.quadrangleStyle : null;
             var quadrangleStyleOptionB = b != null ? b.quadrangleStyle : null;
-            // Both quadrangle styles being null also ends here, so the points' other fields are
-            // not compared in that case.
-            if (ReferenceEquals(quadrangleStyleOptionA, quadrangleStyleOptionB)) return true;
+            // Both quadrangle styles being null does not end here, so the points' other fields are
+            // still compared in that case.
+            if (quadrangleStyleOptionA != null && ReferenceEquals(quadrangleStyleOptionA, quadrangleStyleOptionB)) return true;
 
             IStyleOption styleA = a;
             if (quadrangleStyleOptionA != null && a != null) 
