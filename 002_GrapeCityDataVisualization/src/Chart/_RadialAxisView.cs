@@ -436,7 +436,7 @@ namespace GrapeCity.DataVisualization.Chart
 				// x is where the line of slope b through (c, d) meets the line of slope -1/b
 				// through a.
 				result.x = (b * c + a.x / b + a.y - d) / (1.0 / b + b);
-				result.y = 1.0 / b * (result.x - a.x) + a.y;
+				result.y = -1.0 / b * (result.x - a.x) + a.y;
 			}
 			result.x = _Utility._toFixed(result.x, 2.0, false);
 			result.y = _Utility._toFixed(result.y, 2.0, false);
