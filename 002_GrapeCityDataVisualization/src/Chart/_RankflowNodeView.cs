@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return _DataValueTypeUtility._toBool(v) ? 1 : 0;
             }
-            return 2;
+            return null;
         }
 
         //IRankflowNodeView
