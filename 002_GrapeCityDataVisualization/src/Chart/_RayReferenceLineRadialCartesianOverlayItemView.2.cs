@@ -43,10 +43,10 @@ namespace GrapeCity.DataVisualization.Chart {
                         // The horizontal axis scales radii and the vertical axis scales angles, so
                         // the ray runs along the angle from the outer radius at index 0 to the
                         // inner radius at index 1, offset by the centre.
-                        _Utility._assignValueToArray<double>(xs, 0, Math.cos(angle) * radius.Value + cx, 2);
-                        _Utility._assignValueToArray<double>(xs, 1, Math.cos(angle) * innerRadius.Value + cx, 2);
-                        _Utility._assignValueToArray<double>(ys, 0, Math.sin(angle) * radius.Value + cy, 2);
-                        _Utility._assignValueToArray<double>(ys, 1, Math.sin(angle) * innerRadius.Value + cy, 2);
+                        _Utility._assignValueToArray<double>(xs, 0, Math.cos(angle.Value) * radius.Value + cx, 2);
+                        _Utility._assignValueToArray<double>(xs, 1, Math.cos(angle.Value) * innerRadius.Value + cx, 2);
+                        _Utility._assignValueToArray<double>(ys, 0, Math.sin(angle.Value) * radius.Value + cy, 2);
+                        _Utility._assignValueToArray<double>(ys, 1, Math.sin(angle.Value) * innerRadius.Value + cy, 2);
                     }
                 }
             }
