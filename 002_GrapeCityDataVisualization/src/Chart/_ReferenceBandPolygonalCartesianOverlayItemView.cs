@@ -213,7 +213,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 			// The y1 edge is added only when y1 lies within the sweep. The scale pulls the radius
 			// toward the grid edge. For example, when y1 equals firstValue, both cosines take
-			// delta/24 and scale is 1.
+			// delta/2 and scale is 1.
 			if (y1 >= startAngle)
 			{
 				var ti1 = ticks.get(ti);
@@ -225,7 +225,7 @@ namespace GrapeCity.DataVisualization.Chart
 				var previousValue = (double)axisYView._scaleModel._value(ti1);
 				var firstValue = (double)axisYView._scaleModel._value(ticks.get(ys));
 				var delta = firstValue - previousValue;
-				var scale = Math.cos(delta / 24) / Math.cos(Math.abs(firstValue - y1 - delta / 24));
+				var scale = Math.cos(delta / 2) / Math.cos(Math.abs(firstValue - y1 - delta / 2));
 
 				// Outer points are appended and inner points prepended. The lists end up as the
 				// inner edge running backwards and then the outer edge running forwards, so
@@ -263,7 +263,7 @@ namespace GrapeCity.DataVisualization.Chart
 				var nextValue = (double)axisYView._scaleModel._value(tj);
 				var lastValue = (double)axisYView._scaleModel._value(ticks.get(ye));
 				var delta = nextValue - lastValue;
-				var scale = Math.cos(delta / 24) / Math.cos(Math.abs(nextValue - y2 - delta / 24));
+				var scale = Math.cos(delta / 2) / Math.cos(Math.abs(nextValue - y2 - delta / 2));
 
 				xx.push(Math.cos(y2) * scale * x1 + cx);
 				yy.push(Math.sin(y2) * scale * x1 + cy);
