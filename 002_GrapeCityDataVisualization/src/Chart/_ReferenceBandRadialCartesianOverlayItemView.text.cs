@@ -113,7 +113,7 @@ namespace GrapeCity.DataVisualization.Chart
             // zero sweep makes no shape.
             double netAngle = Math.Abs(rightX - leftX);
             if(netAngle != 0)
-            _donutGraphicsShape = new _DonutGraphicsShape(center.x, center.y,Math.Min(bottomY, topY), Math.Max(bottomY, topY), leftX, netAngle, _buildStyle());
+            _donutGraphicsShape = new _DonutGraphicsShape(center.x, center.y,Math.Min(bottomY, topY), Math.Max(bottomY, topY), Math.Min(leftX, rightX), netAngle, _buildStyle());
         }
 
         protected override void _drawView(IRender render, IRenderContext context)
