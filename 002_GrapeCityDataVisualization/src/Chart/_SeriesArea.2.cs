@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
             var upperPointsCache = upperPoints.map(a => this._createPoint(a)).filter(a => a != null);
             var lowerPointsCache = lowerPoints.map(a => this._createPoint(a)).filter(a => a != null);
 
-            // Splitting is attempted only when some lower point reports a negative range.
+            // Splitting is attempted only when no lower point reports a negative range.
             // Otherwise the loops are skipped and a single piece spans every point, with both
             // crossing points null.
             var hasNegativeRange = lowerPoints.some(a => a is IRangeAreaPoint item && item._hasNegativeRange());
@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             IPoint crossPoint1 = null;
 
-            if (hasNegativeRange)
+            if (!hasNegativeRange)
             {
                 // Every upper segment is tested against every lower segment, so the cost grows
                 // with the product of the two point counts.
