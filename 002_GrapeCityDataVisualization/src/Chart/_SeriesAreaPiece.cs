@@ -146,7 +146,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var xs1 = new List<double>();
             var ys1 = new List<double>();
-            if (upperXs[upperCount - 1] == lowerXs[lowerCount - 1] &&
+            if (upperCount > 0 && upperXs[upperCount - 1] == lowerXs[lowerCount - 1] &&
                 upperYs[upperCount - 1] == lowerYs[lowerCount - 1])
             {
                 xs1 = upperXs.concat(lowerXs.slice(0, lowerCount - 1).reverse());
@@ -446,7 +446,7 @@ namespace GrapeCity.DataVisualization.Chart
             var ys1 = new List<double>();
             if (lowerXs.Count > 0 && lowerYs.Count > 0)
             {
-                if (upperXs[upperXs.Count - 1] == lowerXs[lowerXs.Count - 1] &&
+                if (upperXs.Count > 0 && upperYs.Count > 0 && upperXs[upperXs.Count - 1] == lowerXs[lowerXs.Count - 1] &&
                     upperYs[upperYs.Count - 1] == lowerYs[lowerYs.Count - 1])
                 {
                     xs1 = upperXs.concat(lowerXs.slice(0, lowerXs.Count - 1).reverse());
