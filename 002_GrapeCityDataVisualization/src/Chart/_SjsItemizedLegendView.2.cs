@@ -135,15 +135,15 @@ namespace GrapeCity.DataVisualization.Chart
             ISize o, fixedSize;
             IRectangleViewMetricsResult result;
 
-            // Only the axis along the orientation is widened to a multiple of the plot area, so
+            // Only the axis along the orientation is set to a fraction of the plot area, so
             // items can spread along it. The cross axis stays at 6 and is left to the base
             // measure.
             o = DrawingFactory.buildSize(6, 6);
             if (this._contentView()._orientation() == Orientation.Horizontal) {
-                o.width  = this._getPlotAreaView()._getRectangle().width * 95;
+                o.width  = this._getPlotAreaView()._getRectangle().width * 0.95;
             }
             else {
-                o.height  = this._getPlotAreaView()._getRectangle().height * 95;
+                o.height  = this._getPlotAreaView()._getRectangle().height * 0.95;
             }
             result = base._measure(render, o);
             // The size is cloned so that later changes to the returned result do not alter the
