@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             render.restoreTransform();
             symbolWidth  = 12;
-            symbolHeight  = 7 * fontSize;
+            symbolHeight  = 0.7 * fontSize;
             symbolSizeOption  = ((this._getLegendView() as _SjsItemizedLegendView))._sjsOption().symbolSize;
             if (symbolSizeOption != null) {
                 if (symbolSizeOption.height != null) {
