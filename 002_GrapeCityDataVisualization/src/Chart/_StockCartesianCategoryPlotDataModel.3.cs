@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var yValueDefinition = group._yValueDefinition();
                     // The aggregate kinds here must match those read back in
                     // __buildYDimensionValues, or the field keys will not be found: high with H,
-                    // low with L, open with SUM and close with C.
+                    // low with L, open with First and close with C.
                     if (yValueDefinition is IHlocStockValueEncodingDefinition highStockValueDefinition)
                     {
                         var highFieldDefinition = highStockValueDefinition._highFieldDefinition;
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
                         var openFieldDefinition = highStockValueDefinition._openFieldDefinition;
                         if (openFieldDefinition != null)
                         {
-                            dataAggregateOptions.push(_buildQueryAggregateOption(openFieldDefinition, Aggregate.SUM));
+                            dataAggregateOptions.push(_buildQueryAggregateOption(openFieldDefinition, Aggregate.First));
                         }
                         var closeFieldDefinition = highStockValueDefinition._closeFieldDefinition;
                         if (closeFieldDefinition != null)
@@ -250,7 +250,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 if (hStockFieldDefinition._openFieldDefinition != null)
                 {
-                    highLineFieldHashKey.push(group.item._get(_QueryUtility._buildAggregateFieldKey(hStockFieldDefinition._openFieldDefinition._getDataField(), Aggregate.SUM)));
+                    highLineFieldHashKey.push(group.item._get(_QueryUtility._buildAggregateFieldKey(hStockFieldDefinition._openFieldDefinition._getDataField(), Aggregate.First)));
                 }
                 else
                 {
