@@ -98,9 +98,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         public override bool equalsWith(IAnimationViewCache other)
         {
-            if (other is IBarRadialCartesianPointAnimationViewCache)
+            if (other is ISunburstPointAnimationViewCache)
             {
-                var _other = other as IBarRadialCartesianPointAnimationViewCache;
+                var _other = other as ISunburstPointAnimationViewCache;
                 var _numberEqualityComparer = _NumberEqualityComparer._numberEqualityComparer;
                 return _PointEqualityComparer._pointEqualityComparer._equalsWith(this._center, _other._getCenter()) &&
                     _numberEqualityComparer._equalsWith(this._radius, _other._getRadius()) &&
