@@ -98,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
                 this._setTextLocation(DrawingFactory.buildPoint(endPoint.x, endPoint.y));
                 this._textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 2, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
             }
-            else if (position == TextPosition.outside)
+            else if (position == TextPosition.inside)
             {
                 // The label is pulled inward from the outer edge by offset, and the box is
                 // anchored on its corner facing the chart centre, so the text grows back toward
