@@ -62,9 +62,10 @@ namespace GrapeCity.DataVisualization.Chart
                 endAngle = (double)outerRadius;
                 // This comes from _calculateRadius and is passed on to the auto-position check as
                 // the radius.
-                startAngle = (double)this._calculateRadius(valueAxisView, endAngle);
-                if (textPosition == TextPosition.Auto)
+                var radius = this._calculateRadius(valueAxisView, endAngle);
+                if (textPosition == TextPosition.Auto && radius != null)
                 {
+                    startAngle = (double)radius;
                     textPosition = this._resolveAutoTextPosition(textPosition, realCenter, endAngle, startAngle, textSize, offset);
                 }
                 if (textPosition == TextPosition.Inside)
