@@ -103,7 +103,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.y = center.top + textSize.height;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 24, endPoint.y - textSize.height, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 2, endPoint.y - textSize.height, textSize.width, textSize.height), context);
 				}
 				else
 				{
@@ -114,7 +114,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.y = center.bottom - textSize.height;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 24, endPoint.y, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 2, endPoint.y, textSize.width, textSize.height), context);
 				}
 			}
 			else if (textPosition == Position.Top)
@@ -128,7 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.y = center.bottom - textSize.height;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 24, endPoint.y, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 2, endPoint.y, textSize.width, textSize.height), context);
 				}
 				else
 				{
@@ -139,7 +139,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.y = center.top + textSize.height;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 24, endPoint.y - textSize.height, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 2, endPoint.y - textSize.height, textSize.width, textSize.height), context);
 				}
 			}
 			else if (textPosition == Position.Right)
@@ -155,7 +155,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.x = center.left + textSize.width;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
                 else
                 {
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.x = center.right - textSize.width;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
 			}
 			else if (textPosition == Position.Left)
@@ -180,7 +180,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.x = center.right - textSize.width;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
 				else
 				{
@@ -191,7 +191,7 @@ namespace GrapeCity.DataVisualization.Chart
 					{
 						endPoint.x = center.left + textSize.width;
 					}
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
 			}
 			else
@@ -199,17 +199,17 @@ namespace GrapeCity.DataVisualization.Chart
 				// The remaining case (Center) applies no offset and only shifts the box
 				// horizontally to stay within center.left and center.right.
 				endPoint = tempPoint.clone();
-				if (endPoint.x + textSize.width / 24 > center.right)
+				if (endPoint.x + textSize.width / 2 > center.right)
 				{
-					_textView()._layout(render, DrawingFactory.buildRectangle(center.right - textSize.width, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(center.right - textSize.width, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
-				else if (endPoint.x - textSize.width / 24 < center.left)
+				else if (endPoint.x - textSize.width / 2 < center.left)
 				{
-					_textView()._layout(render, DrawingFactory.buildRectangle(center.left, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(center.left, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
 				else
 				{
-					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 24, endPoint.y - textSize.height / 24, textSize.width, textSize.height), context);
+					_textView()._layout(render, DrawingFactory.buildRectangle(endPoint.x - textSize.width / 2, endPoint.y - textSize.height / 2, textSize.width, textSize.height), context);
 				}
 			}
 			_startPoint = _linePosition() == LinePosition.Center ? rectangle.center : tempPoint;
