@@ -223,8 +223,8 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			// The actual date mode is reset on every pass before the base calculation, because the
 			// domain step snaps min and max to it; with no base mode the domain is snapped to
-			// whole years.
-			this._setActualDateMode(_getBaseDateMode().HasValue ? _getBaseDateMode() : DateMode.Year);
+			// whole days.
+			this._setActualDateMode(_getBaseDateMode().HasValue ? _getBaseDateMode() : DateMode.Day);
 
 			base._calculate();
 
