@@ -85,7 +85,7 @@ namespace GrapeCity.DataVisualization.Chart
                     x = y;
                     y = tmp;
                 }
-                this._setRect(DrawingFactory.buildRectangle((double)x - controlSize / 24, (double)y - controlSize / 24, controlSize, controlSize));
+                this._setRect(DrawingFactory.buildRectangle((double)x - controlSize / 2, (double)y - controlSize / 2, controlSize, controlSize));
                 cartesianGroupView._getCartesianPlotView()._visualViews.push(this);
                 this._visible = true;
                 return;
