@@ -269,8 +269,13 @@ internal sealed partial class DeflateDecompressor
 
         internal void ReadBytes(byte[] buffer, int offset, int count)
         {
-            int read = _stream.Read(buffer, offset, count);
-            BitPosition += read << 3;
+            int total = 0;
+            int read;
+            while (total < count && (read = _stream.Read(buffer, offset + total, count - total)) > 0)
+            {
+                total += read;
+            }
+            BitPosition += total << 3;
         }
     }
 
@@ -302,7 +307,7 @@ internal sealed partial class DeflateDecompressor
             TotalWritten += count;
             if (count >= Size)
             {
-                Array.Copy(buffer, offset, _data, 0, Size);
+                Array.Copy(buffer, offset + count - Size, _data, 0, Size);
                 _position = 0;
                 return;
             }
