@@ -16,17 +16,17 @@ namespace GrapeCity.DataVisualization.Options
 
         public override bool _canConvert(JsonElement json, IJsonDeserializerContext context)
         {
-            // Only arrays get past this check; any other JSON kind is rejected straight away.
-            bool isArray = json._isArray();
-            if (isArray)
+            // Only numbers get past this check; any other JSON kind is rejected straight away.
+            bool isNumber = json.ValueKind == JsonValueKind.Number;
+            if (isNumber)
             {
                 var current = context._strictMode;
                 if (current != null)
                 {
-                    // Because isArray is already true here, this returns true at once whenever
+                    // Because isNumber is already true here, this returns true at once whenever
                     // strict mode is false, skipping the base enum check.
-                    if ((current == true && isArray == false) ||
-                       (current == false && isArray == true))
+                    if ((current == true && isNumber == false) ||
+                       (current == false && isNumber == true))
                     {
                         return true;
                     }
