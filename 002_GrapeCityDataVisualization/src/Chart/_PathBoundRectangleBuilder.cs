@@ -458,7 +458,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 }
             }
             else if (start.x <= 0.0 && start.y > 0.0) {
-                if (end.x > start.x && end.y >= 0.0) {
+                if (end.x <= 0.0 && end.x > start.x && end.y >= 0.0) {
                     rectangle = this._includePoint(rectangle, transformedPositiveY.x, transformedPositiveY.y);
                 }
                 if (end.y <= 0.0 || end.x > start.x && end.y >= 0.0) {
