@@ -57,6 +57,23 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void BezierLinePlotCurvesThroughPointsBetweenTheValues()
+    {
+        var (chart, engine) = PaintSales(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""lineAspect"": ""BezierCurve"" } }");
+        var points = Points(Assert.Single(Marks(engine, "polyline")));
+        Assert.True(points.Count > 3, "the curve is sampled between the three values, not drawn as straight segments");
+    }
+
+    [Fact]
+    public void MinorGridLinesFallATenthOfTheMajorUnitApart()
+    {
+        var (chart, engine) = Paint("{ " + Sales + @", ""plots"": [{ ""name"": ""p"", ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }],
+            ""config"": { ""plotAreas"": [{ ""axes"": [{ ""type"": ""x"", ""plots"": [""p""] }, { ""type"": ""y"", ""plots"": [""p""], ""minorGrid"": true }] }] } }");
+        var minor = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "MinorLine").ToList();
+        Assert.Equal(20, minor.Count); // ticks 0, 10 and 20, so a minor line at each whole value from 1 to 20
+    }
+
+    [Fact]
     public void AreaPlotFillsFromTheValuesDownToTheAxis()
     {
         var (chart, engine) = PaintSales(@"{ ""type"": ""Area"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
