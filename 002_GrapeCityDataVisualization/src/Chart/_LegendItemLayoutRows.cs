@@ -128,10 +128,11 @@ namespace GrapeCity.DataVisualization.Chart
                 for (var i = 0; i < group.Count; i++)
                 {
                     // A widest row with a single item cannot shrink further, so the last kept copy
-                    // is restored.
+                    // is restored and its totals recomputed.
                     if (group.get(i).items.Count == 1 && group.get(i).width == width)
                     {
                         list = tempGroup;
+                        onRowChange();
                         return;
                     }
                 }
