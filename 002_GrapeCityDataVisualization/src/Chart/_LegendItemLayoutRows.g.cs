@@ -128,6 +128,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (group.get(i).items.Count == dp.a(1) && group.get(i).width == width)
                     {
                         this.list = new_group;
+                        onRowChange();
                         return;
                     }
                 }
