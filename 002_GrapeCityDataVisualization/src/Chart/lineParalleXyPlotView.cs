@@ -284,7 +284,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                return 2;
+                return null;
             }
         }
 
