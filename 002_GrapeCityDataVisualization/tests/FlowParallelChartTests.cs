@@ -163,4 +163,28 @@ public class FlowParallelChartTests
         Assert.Equal("1", ((IPointModel)hit.model).item["2022"].ToString());
         Assert.Equal(ElementType.Series, Hit(chart, (flows[0][1].x + flows[0][2].x) / 2, (flows[0][1].y + flows[0][2].y + flows[0][9].y + flows[0][10].y) / 4));
     }
+
+    private static List<XElement> RankflowNodes(string values, string aggregate = "")
+    {
+        var (chart, engine) = Paint(@"""data"": [{ ""name"": ""teams"", ""values"": [" + values + "] }]",
+            @"{ ""type"": ""rankflow"", ""data"": ""teams"", ""encodings"": { ""values"": [{ ""field"": ""rank""" + aggregate + @" }], ""category"": { ""field"": ""year"" }, ""details"": [{ ""field"": ""team"" }] }, ""config"": { ""axisMode"": ""cartesian"", ""rankflow"": {} } }");
+        return Marks(engine, "rect");
+    }
+
+    [Fact]
+    public void RankflowLeavesAsMuchRoomBelowTheLastRankAsAboveTheFirst()
+    {
+        var nodes = RankflowNodes(@"{ ""year"": ""2021"", ""team"": ""a"", ""rank"": 1 }, { ""year"": ""2021"", ""team"": ""b"", ""rank"": 2 }, { ""year"": ""2022"", ""team"": ""a"", ""rank"": 2 }, { ""year"": ""2022"", ""team"": ""b"", ""rank"": 1 }");
+        var top = nodes.Min(r => (double)r.Attribute("y"));
+        var bottom = nodes.Max(r => (double)r.Attribute("y") + (double)r.Attribute("height"));
+        // the rows are laid out over the 300 px height: the last rank ends as far above it as the first starts below 0
+        Assert.Equal(top, 300 - bottom, 3);
+    }
+
+    [Fact]
+    public void RankflowDrawsNoNodeForATextRank()
+    {
+        var nodes = RankflowNodes(@"{ ""year"": ""2021"", ""team"": ""a"", ""rank"": ""x"" }, { ""year"": ""2021"", ""team"": ""b"", ""rank"": 2 }, { ""year"": ""2022"", ""team"": ""a"", ""rank"": 2 }, { ""year"": ""2022"", ""team"": ""b"", ""rank"": 1 }", @", ""aggregate"": ""First""");
+        Assert.Equal(3, nodes.Count);
+    }
 }
