@@ -144,7 +144,7 @@ namespace GrapeCity.DataVisualization.Chart
           }
           else
           {
-            if (bucket == null)
+            if (bucket == null || bucket.Count == 0)
             {
               emptyPack++;
             }
