@@ -195,10 +195,10 @@ namespace GrapeCity.DataVisualization.Chart
                 double smallRadius = innerRadius;
                 if (smallRadius != 0)
                 {
-                    // The inner arc starts at angle2 with sweep angle2 - angle4, so it runs
+                    // The inner arc starts at angle2 with sweep angle4 - angle2, so it runs
                     // backwards toward the start angle and stops trRadiusY and brRadiusY short of
                     // the two ends.
-                    double angle = angle2 - angle4;
+                    double angle = angle4 - angle2;
                     var largeArcFlag = angle < 0 ? 1 : 0;
                     cmds.push(pathCommandBuilder._buildCanvasArcToPathCommand(smallRadius, smallRadius, 0, cx, cy, angle2, angle, largeArcFlag));
                 }
@@ -229,7 +229,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     // The outer arc runs forward from angle3 to angle1, stopping tlRadiusY short
                     // of the end angle, where the last corner curve takes over.
-                    double angle = angle3 - angle1;
+                    double angle = angle1 - angle3;
                     var largeArcFlag = angle < 0 ? 1 : 0;
                     cmds.push(pathCommandBuilder._buildCanvasArcToPathCommand(bigRadius, bigRadius, 0, cx, cy, angle3, angle, largeArcFlag));
                 }
