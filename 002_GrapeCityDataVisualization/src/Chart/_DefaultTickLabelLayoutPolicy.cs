@@ -30,7 +30,7 @@ namespace GrapeCity.DataVisualization.Chart
                     // sized to the label's share of the axis.
                     if (label._textOverflow() != TextOverflow.Clip)
                     {
-                        usedMaxSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, suggestedSize, label, labels.Count, angle);
+                        usedMaxSize = this._labelsOverflowSize(axis, axisLabelLayoutPolicy, render, this._isHorizontal(axis) ? suggestedSize : DrawingFactory.buildSize(suggestedSize.height, suggestedSize.width), label, labels.Count, angle);
                         // Null means wrapping was asked for but the label cannot wrap in its
                         // share. The label is then bounded by the whole suggested size less
                         // padding instead of one slot.
