@@ -363,4 +363,14 @@ public class CartesianChartTests
         var (_, engine) = PaintSales(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
         Assert.Empty(Marks(engine, "polyline"));
     }
+
+    [Fact]
+    public void ScatterDataLabelIsCentredOnItsSymbol()
+    {
+        var (chart, engine) = PaintSales(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" }, ""text"": [{ ""field"": ""amount"" }] }, ""config"": { ""style"": { ""symbolShape"": ""dot"" }, ""text"": [{ ""template"": ""{amount.value}"", ""format"": { ""value"": ""n0"" } }] } }");
+        var cx = Number(Marks(engine, "ellipse")[0], "cx");
+        var y = Number(engine.Document.Descendants(Svg + "text").Single(t => t.Value == "10"), "y") - 5;
+        Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx - 10, y)).model.type);
+        Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx + 10, y)).model.type);
+    }
 }
