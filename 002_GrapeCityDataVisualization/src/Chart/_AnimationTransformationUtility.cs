@@ -23,16 +23,16 @@ public static List<List<double>> _scalePoints(double scale, List<double> fromXs,
             var sLength = toLength - fromLength;
             var n = Math.floor(new double?(sLength / fromLength));
             var nLength = sLength % fromLength;
-            // For example, 2 sources and 5 targets give n = 1 and a remainder of 1. Source 0 heads
-            // for target 0 and is written 3 times. Source 1 heads for target 3 and is written
-            // twice.
+            // For example, 2 sources and 5 targets give n = 1 and a remainder of 1. Source 0 is
+            // written 3 times, heading for targets 0 to 2. Source 1 is written twice, heading for
+            // targets 3 and 4.
             for (double s = 0.0, i = 0.0; i < fromLength; i++)
             {
-                var x = fromXs.get(i) + (toXs.get(s) - fromXs.get(i)) * scale;
-                var y = fromYs.get(i) + (toYs.get(s) - fromYs.get(i)) * scale;
                 var n1 = nLength > 0 ? n + 2 : n + 1;
                 for (var u = 0; u < n1; u++)
                 {
+                    var x = fromXs.get(i) + (toXs.get(s + u) - fromXs.get(i)) * scale;
+                    var y = fromYs.get(i) + (toYs.get(s + u) - fromYs.get(i)) * scale;
                     nXs.push(x);
                     nYs.push(y);
                 }
