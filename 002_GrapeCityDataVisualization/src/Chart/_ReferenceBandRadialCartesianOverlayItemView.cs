@@ -103,15 +103,14 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 
 			var center = _owner._getCartesianPlotView()._getCenter();
-			// The sweep is passed as a non-negative size, while the start angle is passed
-			// unchanged.
+			// The sweep is passed as a non-negative size, so it starts from the smaller angle.
 			var angle = Math.abs(endAngle - startAngle);
 			if (angle != 0)
 			{
 				// max and min order the radii so that the outer radius is never smaller than the
 				// inner one, whichever bound maps farther out.
 				_contentShape = new _DonutGraphicsShape(center.x, center.y, Math.max(innerRadius, outerRadius), Math.min(innerRadius, outerRadius),
-					startAngle, angle, this._buildStyle(), null, null);
+					Math.min(startAngle, endAngle), angle, this._buildStyle(), null, null);
 			}
 		}
 
