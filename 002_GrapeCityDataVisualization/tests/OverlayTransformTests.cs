@@ -139,6 +139,24 @@ public class OverlayTransformTests
         Assert.Equal(new[] { Math.Round(y(6), 2), Math.Round(y(3), 2) }, band.Select(v => Math.Round(v, 2)));
     }
 
+    // On a radar a band over the categories 1.5 to 2.5 reaches out to the outline: its outer edge takes the
+    // outline's corner at category 2 and the midpoints of the outline's two edges on either side of it.
+    [Fact]
+    public void PolygonalReferenceBandReachesTheOutlineBetweenSpokes()
+    {
+        var (_, engine) = Paint(@"{ 'data': [{ 'name': 's', 'values': [ { 'k': 'A', 'v': 10 }, { 'k': 'B', 'v': 20 }, { 'k': 'C', 'v': 30 }, { 'k': 'D', 'v': 15 } ] }],
+            'plots': [{ 'type': 'line', 'data': 's', 'encodings': { 'values': [{ 'field': 'v' }], 'category': { 'field': 'k' } },
+                'config': { 'axisMode': 'polygonal', 'swapAxes': true, 'overlays': [{ 'type': 'CartesianReferenceBand', 'axis': 'x', 'start': 1.5, 'end': 2.5 }] } }] }");
+        Func<XElement, List<double[]>> points = e => ((string)e.Attribute("points")).Split(' ')
+            .Select(p => p.Split(',').Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToList();
+        var polygons = engine.Document.Descendants(Svg + "polygon").ToList();
+        var outline = points(polygons.First());
+        var band = points(polygons.Last());
+        Func<double[], double[], double[]> middle = (a, b) => new[] { (a[0] + b[0]) / 2, (a[1] + b[1]) / 2 };
+        foreach (var corner in new[] { outline[2], middle(outline[1], outline[2]), middle(outline[2], outline[3]) })
+            Assert.Contains(band, p => Math.Abs(p[0] - corner[0]) < 0.01 && Math.Abs(p[1] - corner[1]) < 0.01);
+    }
+
     [Fact]
     public void BarLineJoinsTheTopsOfNeighbouringBars()
     {
