@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 return default(double);
             }
             var filteredList = values.filter(a => !(a==null) && (!TypeScript.Functions.isNaN(a) == true));
-            double? sum = default(double?);
+            double? sum = 0;
             sum = filteredList.reduce<double?>((a, b) => a + b, sum);
             return (double)sum;
         }
