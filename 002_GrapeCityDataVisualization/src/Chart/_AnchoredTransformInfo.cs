@@ -46,7 +46,7 @@ namespace GrapeCity.DataVisualization.Chart
 		/// <summary>
 		/// info must implement IAnchoredTransformInfo, or rect is null and the next line throws.
 		/// Anchor points are cloned, so the two objects never share them. A null anchor on the
-		/// source leaves this object's anchor as it was.
+		/// source clears this object's anchor.
 		/// </summary>
 		public override void assign(ITransformInfo info)
 		{
@@ -56,9 +56,17 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				this.connectionPoint = rect._getConnectionPoint().clone();
 			}
+			else
+			{
+				this.connectionPoint = null;
+			}
 			if (rect._getJunctionPoint() != null)
 			{
 				this.junctionPoint = rect._getJunctionPoint().clone();
+			}
+			else
+			{
+				this.junctionPoint = null;
 			}
 			this.width = rect._getWidth();
 			this.height = rect._getHeight();
