@@ -256,8 +256,9 @@ namespace GrapeCity.DataVisualization.Chart {
                 }
             }
 
-            // (-y/x, 1) always has a zero dot product with (x, y). The result is not unit length.
-            var v = _x == 0 ? new _Vector2d(1, 0) : new _Vector2d(-_y / _x, 1);
+            // (-y, x) always has a zero dot product with (x, y); divided by the length it is a unit vector.
+            var length = _magnitude();
+            var v = _x == 0 ? new _Vector2d(1, 0) : new _Vector2d(-_y / length, _x / length);
             var cross = _cross(v);
             // By default the result has a cross product of zero or more, and the left-hand form
             // has zero or less.
