@@ -57,6 +57,23 @@ public class CartesianChartTests
     }
 
     [Fact]
+    public void BezierLinePlotCurvesThroughPointsBetweenTheValues()
+    {
+        var (chart, engine) = PaintSales(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } }, ""config"": { ""lineAspect"": ""BezierCurve"" } }");
+        var points = Points(Assert.Single(Marks(engine, "polyline")));
+        Assert.True(points.Count > 3, "the curve is sampled between the three values, not drawn as straight segments");
+    }
+
+    [Fact]
+    public void MinorGridLinesFallATenthOfTheMajorUnitApart()
+    {
+        var (chart, engine) = Paint("{ " + Sales + @", ""plots"": [{ ""name"": ""p"", ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }],
+            ""config"": { ""plotAreas"": [{ ""axes"": [{ ""type"": ""x"", ""plots"": [""p""] }, { ""type"": ""y"", ""plots"": [""p""], ""minorGrid"": true }] }] } }");
+        var minor = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "MinorLine").ToList();
+        Assert.Equal(20, minor.Count); // ticks 0, 10 and 20, so a minor line at each whole value from 1 to 20
+    }
+
+    [Fact]
     public void AreaPlotFillsFromTheValuesDownToTheAxis()
     {
         var (chart, engine) = PaintSales(@"{ ""type"": ""Area"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } }");
@@ -345,5 +362,15 @@ public class CartesianChartTests
     {
         var (_, engine) = PaintSales(@"{ ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""price"" }], ""category"": { ""field"": ""month"" } } }");
         Assert.Empty(Marks(engine, "polyline"));
+    }
+
+    [Fact]
+    public void ScatterDataLabelIsCentredOnItsSymbol()
+    {
+        var (chart, engine) = PaintSales(@"{ ""type"": ""Scatter"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""cost"" }, ""text"": [{ ""field"": ""amount"" }] }, ""config"": { ""style"": { ""symbolShape"": ""dot"" }, ""text"": [{ ""template"": ""{amount.value}"", ""format"": { ""value"": ""n0"" } }] } }");
+        var cx = Number(Marks(engine, "ellipse")[0], "cx");
+        var y = Number(engine.Document.Descendants(Svg + "text").Single(t => t.Value == "10"), "y") - 5;
+        Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx - 10, y)).model.type);
+        Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx + 10, y)).model.type);
     }
 }

@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public void push(_LegendItemLayoutRow row)
         {
-            height = row._height();
+            height += row._height();
             if (row.width > width)
             {
                 width = row.width;
@@ -128,10 +128,11 @@ namespace GrapeCity.DataVisualization.Chart
                 for (var i = 0; i < group.Count; i++)
                 {
                     // A widest row with a single item cannot shrink further, so the last kept copy
-                    // is restored.
+                    // is restored and its totals recomputed.
                     if (group.get(i).items.Count == 1 && group.get(i).width == width)
                     {
                         list = tempGroup;
+                        onRowChange();
                         return;
                     }
                 }
