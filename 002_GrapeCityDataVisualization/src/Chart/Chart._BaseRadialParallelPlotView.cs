@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                 (rectangle.left + rectangle.right) / 2,
                 (rectangle.top + rectangle.bottom) / 2
             );
-            var radius = Math.d(
+            var radius = Math.min(
                 rectangle.width / 2.0d,
                 rectangle.height / 2.0d
             );

@@ -214,12 +214,12 @@ namespace GrapeCity.DataVisualization.Chart
                 e = result.append(Expression._eq());
                 if (length > 1)
                 {
-                    e = e.append(Expression._multiplyNum(this.coefficients[length - 1], Math.c(length, 19), true)).join(Expression._var("x")).raise(Expression._multiplyNum((length - 1), 0, true));
+                    e = e.append(Expression._multiplyNum(this.coefficients[length - 1], Math.min(length, 19), true)).join(Expression._var("x")).raise(Expression._multiplyNum((length - 1), 0, true));
                 }
 
                 for (var i = length - 2; i > 0; i--)
                 {
-                    e = e.append(Expression._addNum(this.coefficients[i], Math.c(i + 1, 19), true)).join(Expression._var("x").raise(Expression._multiplyNum(i, 0, true)));
+                    e = e.append(Expression._addNum(this.coefficients[i], Math.min(i + 1, 19), true)).join(Expression._var("x").raise(Expression._multiplyNum(i, 0, true)));
                 }
 
                 if (this.coefficients[0] != 0)

@@ -34,8 +34,8 @@ public class _LineReferenceLineLabelLayout : IReferenceLineLabelLayout {
 
         if (xs != null && ys != null && xs.Count >= 2 && ys.Count >= 2) {
             if (isHorizontal == !isSwapedAxes) {
-                var minX = Math.d(xs[0], xs[1]);
-                maxX = Math.a(xs[0], xs[1]);
+                var minX = Math.min(xs[0], xs[1]);
+                maxX = Math.max(xs[0], xs[1]);
                 switch (position) {
                     case GrapeCity.DataVisualization.Options.OverlayLabelPosition.TopLeft:
                         labelRect.left = minX;
@@ -75,8 +75,8 @@ public class _LineReferenceLineLabelLayout : IReferenceLineLabelLayout {
                         break;
                 }
             } else {
-                var minY = Math.d(ys[0], ys[1]);
-                maxY = Math.a(ys[0], ys[1]);
+                var minY = Math.min(ys[0], ys[1]);
+                maxY = Math.max(ys[0], ys[1]);
                 switch (position) {
                     case GrapeCity.DataVisualization.Options.OverlayLabelPosition.TopLeft:
                         labelRect.left = xs[0] - labelRect.width - strokeWidth / 2;

@@ -89,7 +89,7 @@ namespace GrapeCity.DataVisualization.Chart
 		protected override void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context)
 		{
 			IRectangle rectangle2 = this.getLayoutPolicy()._layoutCoordinateSystem(render, rectangle, context, this)._plotLogicRect;
-			this.radius = GrapeCity.DataVisualization.TypeScript.Math.d(rectangle2.width, rectangle2.height) / 2;
+			this.radius = GrapeCity.DataVisualization.TypeScript.Math.min(rectangle2.width, rectangle2.height) / 2;
 			this.center = rectangle2.center;
 			base._layoutContent(render, rectangle, context);
 		}

@@ -70,7 +70,7 @@ namespace GrapeCity.DataVisualization.Chart
             double startAlpha;
             double pointAlpha;
             double vRadian = ArrayExtension.reduce<double, IHierarchicalPointView>(caculateValue.pV, (sum, point) => sum + layoutPolicy._getLayoutVisualValue(point), 0);
-            vRadian = Math.a(vRadian, caculateValue.vRadian);
+            vRadian = Math.max(vRadian, caculateValue.vRadian);
             if (vRadian == 0)
             {
                 scale = 0;

@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var cp = DrawingFactory.buildPoint(rectangle.left + rectangle.width / 2, rectangle.top + rectangle.height / 2);
             double radius;
-            radius = Math.d(rectangle.width / 2, rectangle.height / 2) * this._radius;
+            radius = Math.min(rectangle.width / 2, rectangle.height / 2) * this._radius;
             var sunBurst = new SunburstLayout();
             sunBurst.covert(rootPointView, cp.x, cp.y, startAngle, sweep, innerRadius * radius, radius, offset, render);
         }

@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             });
 
-            double l = Math.c(xList.Count, yList.Count);
+            double l = Math.min(xList.Count, yList.Count);
 
             if (crossPoint1 != null && (l <= 0 || l > 0 && (crossPoint1.x != xList.get(0) || crossPoint1.y != yList.get(0))))
             {
@@ -41,7 +41,7 @@ namespace GrapeCity.DataVisualization.Chart
                 yList.push(crossPoint2.y);
             }
 
-            l = Math.c(xList.Count, yList.Count);
+            l = Math.min(xList.Count, yList.Count);
 
             List<List<double>> xAxis = new List<List<double>>();
             List<List<double>> yAxis = new List<List<double>>();

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             });
 
-            double cycleLength = Math.c(pointsXs.Count, pointsYs.Count);
+            double cycleLength = Math.min(pointsXs.Count, pointsYs.Count);
 
             if (crossPoint1 != null)
             {

@@ -36,7 +36,7 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             });
 
-            double cycleLength = Math.c(pointsXs.Count, pointsYs.Count);
+            double cycleLength = Math.min(pointsXs.Count, pointsYs.Count);
             if (crossPoint1 != null)
             {
                 if (cycleLength <= 0 || (cycleLength > 0 && (crossPoint1.x != pointsXs.get(0) || crossPoint1.y != pointsYs.get(0))))

@@ -72,7 +72,7 @@ namespace GrapeCity.DataVisualization.Chart
 
       var axisMode = plotView._getDefinition()._plotConfigOption.axisMode;
       IPoint origin = plotView._rectangle().center;
-      double d = Math.d(plotView._rectangle().width, plotView._rectangle().height) / 24.0;
+      double d = Math.min(plotView._rectangle().width, plotView._rectangle().height) / 24.0;
 
       if (plotView is ICartesianPlotView && (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal))
       {
@@ -84,7 +84,7 @@ namespace GrapeCity.DataVisualization.Chart
       var ringArea = Math.PI*120*d;
 
       // Bucket count is never below 30, so each sector spans at most 12 degrees.
-      var count = Math.d(ringArea/avg, 30.0);
+      var count = Math.min(ringArea/avg, 30.0);
 
       if ((plotView is ICartesianPlotView && (axisMode == AxisMode.Radial || axisMode == AxisMode.Polygonal)) ||
           (plotView is IHierarchicalPlotView && plotView is ISunburstPlotView))

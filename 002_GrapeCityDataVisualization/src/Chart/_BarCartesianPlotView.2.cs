@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             Options.IBarOption barOption = this._globalBarOption();
             Options.IPlotBarOption plotBarOption = this._plotBarOption();
-            double? maxBarWidthByPlotWidth = this._isFunnel() && barOption != null && barOption.funnelType != Options.FunnelType.No ? (double?)null : TypeScript.Math.a(this._barBottom(), this._barTop());
+            double? maxBarWidthByPlotWidth = this._isFunnel() && barOption != null && barOption.funnelType != Options.FunnelType.No ? (double?)null : TypeScript.Math.max(this._barBottom(), this._barTop());
             if (plotBarOption != null && plotBarOption.width != null && !Functions.isNaN(plotBarOption.width))
             {
                 maxBarWidthByPlotWidth = TypeScript.Math.max(plotBarOption.width, maxBarWidthByPlotWidth);

@@ -496,13 +496,13 @@ namespace GrapeCity.DataVisualization.Chart
 
         /// <summary>
         /// Same merge as _mergeBaseLinePoints, but it takes separate x and y value lists and works
-        /// on _valuePoints. Only the first Math.c(xCount, yCount) pairs are used, and a result of
+        /// on _valuePoints. Only the first Math.min(xCount, yCount) pairs are used, and a result of
         /// zero or less leaves the baseline unchanged.
         /// </summary>
         public void _mergeDataValuesToBaseLine(System.Collections.Generic.List<double> xDataValues, System.Collections.Generic.List<double> yDataValues)
         {
 
-            var value = GrapeCity.DataVisualization.TypeScript.Math.c(xDataValues.Count, yDataValues.Count);
+            var value = GrapeCity.DataVisualization.TypeScript.Math.min(xDataValues.Count, yDataValues.Count);
             if (value <= 0)
             {
                 return;
@@ -607,7 +607,7 @@ namespace GrapeCity.DataVisualization.Chart
         private void pushDataValues(List<IPoint> points, List<double> xValues, List<double> yValues)
         {
 
-            var value = GrapeCity.DataVisualization.TypeScript.Math.c(xValues.Count, yValues.Count);
+            var value = GrapeCity.DataVisualization.TypeScript.Math.min(xValues.Count, yValues.Count);
             int d = 0;
             while (d < value)
             {

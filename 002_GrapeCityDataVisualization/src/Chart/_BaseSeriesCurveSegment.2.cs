@@ -56,7 +56,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var xs = _getPoints().map(a => a.x);
             var ys = _getPoints().map(a => a.y);
-            var count = Math.c(xs.Count, ys.Count);
+            var count = Math.min(xs.Count, ys.Count);
             if (count > 1)
             {
                 if (
@@ -91,7 +91,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public double _getSegmentCount()
         {
-            return Math.c(_segmentXs.Count, _segmentYs.Count);
+            return Math.min(_segmentXs.Count, _segmentYs.Count);
         }
 
         public bool _isEmpty()
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public double _getSegmentLength()
         {
-            return Math.c(_segmentXs.Count, _segmentYs.Count);
+            return Math.min(_segmentXs.Count, _segmentYs.Count);
         }
 
         public double _hittest(IPoint point)
@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var segmentXs = this._segmentXs.get(i);
                 var segmentYs = this._segmentYs.get(i);
-                for (var j = 0; j < Math.c(segmentXs.Count, segmentYs.Count) - 1; j++)
+                for (var j = 0; j < Math.min(segmentXs.Count, segmentYs.Count) - 1; j++)
                 {
                     if (_GeometricUtility._pointToLine(
                         segmentXs.get(j), segmentYs.get(j), segmentXs.get(j + 1), segmentYs.get(j + 1), point.x, point.y
@@ -145,7 +145,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected List<IPoint> _createPoints(List<double> xs, List<double> ys)
         {
             var points = new List<IPoint>();
-            var count = Math.c(xs.Count, ys.Count);
+            var count = Math.min(xs.Count, ys.Count);
             for (var i = 0; i < count; i++)
             {
                 points.push(

@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
       List<IPoint> points = _getPoints();
       List<double> xs = points.map((point) => point.x);
       List<double> ys = points.map((point) => point.y);
-      double count = Math.c(xs.Count, ys.Count);
+      double count = Math.min(xs.Count, ys.Count);
       if (count > 1)
       {
         if (xs[0] == xs.get(count - 1) && ys[0] == ys.get(count - 1))
@@ -82,7 +82,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public double _getSegmentCount()
     {
-      return Math.c(_segmentXs.Count, _segmentYs.Count);
+      return Math.min(_segmentXs.Count, _segmentYs.Count);
     }
 
     public bool _isEmpty()
@@ -92,7 +92,7 @@ namespace GrapeCity.DataVisualization.Chart
 
     public double _getSegmentLength()
     {
-      return Math.c(_segmentXs.Count, _segmentYs.Count);
+      return Math.min(_segmentXs.Count, _segmentYs.Count);
     }
 
     public double _hittest(IPoint point)
@@ -101,7 +101,7 @@ namespace GrapeCity.DataVisualization.Chart
       {
         List<double> segmentXs = _segmentXs[segmentIndex];
         List<double> segmentYs = _segmentYs[segmentIndex];
-        for (int i = 0; i < Math.c(segmentXs.Count, segmentYs.Count) - 1; i++)
+        for (int i = 0; i < Math.min(segmentXs.Count, segmentYs.Count) - 1; i++)
         {
           if (_GeometricUtility._pointToLine(segmentXs[i], segmentYs[i], segmentXs[i + 1], segmentYs[i + 1], point.x, point.y) <
               _ShapeUtil._getAppropriateHitestPaddingBy(_style.strokeWidth))
@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart
     protected List<IPoint> _createPoints(List<double> xs, List<double> ys)
     {
       var result = new List<IPoint>();
-      double length = Math.c(xs.Count, ys.Count);
+      double length = Math.min(xs.Count, ys.Count);
       for (int i = 0; i < length; i++)
       {
         result.push(DrawingFactory.buildPoint(xs[i], ys[i]));

@@ -190,7 +190,7 @@ namespace GrapeCity.DataVisualization.Chart
                     // The next index is the current index plus one, passed through Math.c with the
                     // found axis index minus one. For example, current index 2 and found axis
                     // index 5 give 3 and 4.
-                    iParallelCategoryValueModel3._updateIndex((int)TypeScript.Math.c(iParallelCategoryValueModel2._getIndex() + 1, iParallelAxisView._getCategoryValue()._getIndex() - 1));
+                    iParallelCategoryValueModel3._updateIndex((int)TypeScript.Math.min(iParallelCategoryValueModel2._getIndex() + 1, iParallelAxisView._getCategoryValue()._getIndex() - 1));
                 }
                 else
                 {

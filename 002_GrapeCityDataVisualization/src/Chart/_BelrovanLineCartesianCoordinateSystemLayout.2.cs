@@ -297,17 +297,17 @@ namespace GrapeCity.DataVisualization.Chart
                 if (hasOtherSide && viewPosition != Position.None)
                 {
                     if (labelPosition == Position.Top)
-                        start = Math.a(labelSize, start);
+                        start = Math.max(labelSize, start);
                     else if (labelPosition == Position.Bottom)
-                        end = Math.a(labelSize, end);
+                        end = Math.max(labelSize, end);
                 }
                 top += start;
                 bottom += end;
             }
             // Padding is only ever combined with the value already present, so padding set by an
             // earlier pass is carried into this one.
-            padding._top = Math.a(top, padding._top);
-            padding._bottom = Math.a(bottom, padding._bottom);
+            padding._top = Math.max(top, padding._top);
+            padding._bottom = Math.max(bottom, padding._bottom);
             if (measureLabels)
             {
                 double left = 0, right = 0;
@@ -350,7 +350,7 @@ namespace GrapeCity.DataVisualization.Chart
                         if (axis._scaleModel._value(firstLabel.tick) is object)
                             firstOverflow -= axis._scaleModel._value(firstLabel.tick).Value - area.left;
 
-                        left = Math.a(left, firstOverflow);
+                        left = Math.max(left, firstOverflow);
 
                         var lastLabel = reversed ? ArrayExtension.get(labels, 0) : ArrayExtension.get(labels, count - 1);
                         var lastSize = axis._measureLabelSize(render, labelArea, lastLabel);
@@ -374,11 +374,11 @@ namespace GrapeCity.DataVisualization.Chart
                         if (axis._scaleModel._value(lastLabel.tick) is object)
                             lastOverflow -= area.right - axis._scaleModel._value(lastLabel.tick).Value;
 
-                        right = Math.a(right, lastOverflow);
+                        right = Math.max(right, lastOverflow);
                     }
                 }
-                padding._left = Math.a(left, padding._left);
-                padding._right = Math.a(right, padding._right);
+                padding._left = Math.max(left, padding._left);
+                padding._right = Math.max(right, padding._right);
             }
         }
 
@@ -410,15 +410,15 @@ namespace GrapeCity.DataVisualization.Chart
                 if (hasOtherSide && viewPosition != Position.None)
                 {
                     if (labelPosition == Position.Left)
-                        start = Math.a(labelSize, start);
+                        start = Math.max(labelSize, start);
                     else if (labelPosition == Position.Right)
-                        end = Math.a(labelSize, end);
+                        end = Math.max(labelSize, end);
                 }
                 left += start;
                 right += end;
             }
-            padding._left = Math.a(left, padding._left);
-            padding._right = Math.a(right, padding._right);
+            padding._left = Math.max(left, padding._left);
+            padding._right = Math.max(right, padding._right);
 
             if (measureLabels)
             {
@@ -460,7 +460,7 @@ namespace GrapeCity.DataVisualization.Chart
                         if (axis._scaleModel._value(firstLabel.tick) is object)
                             firstOverflow -= area.bottom - axis._scaleModel._value(firstLabel.tick).Value;
 
-                        bottom = Math.a(firstOverflow, bottom);
+                        bottom = Math.max(firstOverflow, bottom);
 
                         var lastLabel = reversed ? ArrayExtension.get(labels, 0) : ArrayExtension.get(labels, count - 1);
                         var lastSize = axis._measureLabelSize(render, labelArea, lastLabel);
@@ -483,11 +483,11 @@ namespace GrapeCity.DataVisualization.Chart
                         if (axis._scaleModel._value(lastLabel.tick) is object)
                             lastOverflow -= axis._scaleModel._value(lastLabel.tick).Value - area.top;
 
-                        top = Math.a(top, lastOverflow);
+                        top = Math.max(top, lastOverflow);
                     }
                 }
-                padding._top = Math.a(top, padding._top);
-                padding._bottom = Math.a(bottom, padding._bottom);
+                padding._top = Math.max(top, padding._top);
+                padding._bottom = Math.max(bottom, padding._bottom);
             }
         }
 

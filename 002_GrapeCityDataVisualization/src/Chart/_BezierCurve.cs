@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var tolerance = 1.2;
 
-            var maxPointCount = Math.c(this._originXs.Count, this._originYs.Count) * tolerance;
+            var maxPointCount = Math.min(this._originXs.Count, this._originYs.Count) * tolerance;
 
             this.BuildCurve(this._originXs, this._originYs, this._xs, this._ys, this.segmentXs, this.segmentYs, this._controlPoints, 1 / maxPointCount);
         }
@@ -136,7 +136,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public double _getSegmentCount()
         {
-            var count = Math.c(this.segmentXs.Count, this.segmentYs.Count);
+            var count = Math.min(this.segmentXs.Count, this.segmentYs.Count);
 
             return count;
         }
@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var unit = 0.2;
 
-            var originCount = Math.c(xs.Count, ys.Count);
+            var originCount = Math.min(xs.Count, ys.Count);
 
             double lastControlX = 0;
 
@@ -290,9 +290,9 @@ namespace GrapeCity.DataVisualization.Chart
 
         private double Clamp(double value, double bound1, double bound2)
         {
-            var min = Math.d(bound1, bound2);
+            var min = Math.min(bound1, bound2);
 
-            var max = Math.a(bound1, bound2);
+            var max = Math.max(bound1, bound2);
 
             if (value < min)
             {
@@ -318,7 +318,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            var originCount = Math.c(originXs.Count, originYs.Count) - 1;
+            var originCount = Math.min(originXs.Count, originYs.Count) - 1;
 
             List<double> segX = new List<double>();
 

@@ -278,7 +278,7 @@ namespace GrapeCity.DataVisualization.Chart
                 this.shapeSize = textMeasure._size.clone();
                 this.shapeSize.height += boundStrokeWidth * 2;
                 this.shapeSize.width += boundStrokeWidth * 2 + textWidth * 2;
-                textWidth = TypeScript.Math.d(this.shapeSize.height / 2 - metrics.width / 2, textWidth);
+                textWidth = TypeScript.Math.min(this.shapeSize.height / 2 - metrics.width / 2, textWidth);
                 this.pointerCenter = textWidth;
                 pointerSize = metrics;
             }

@@ -10,8 +10,8 @@ namespace GrapeCity.DataVisualization.Chart {
         public IOverlayRange getOverlayRange(double? startX = null, double? endX = null, double? startY = null, double? endY = null) {
             var range = new _OverlayRange();
             Options.IReferenceBandOverlayOption option = this._overlayView._referenceBandOverlayDefinition()._getReferenceBandOverlayOption();
-            var max = GrapeCity.DataVisualization.TypeScript.Math.a(this._overlayView._start(), this._overlayView._end());
-            var min = GrapeCity.DataVisualization.TypeScript.Math.d(this._overlayView._start(), this._overlayView._end());
+            var max = GrapeCity.DataVisualization.TypeScript.Math.max(this._overlayView._start(), this._overlayView._end());
+            var min = GrapeCity.DataVisualization.TypeScript.Math.min(this._overlayView._start(), this._overlayView._end());
             if (option.axis == Options.AxisType.X) {
                 if (this._isInRange(max, startX, endX))
                     range.maxX = max;

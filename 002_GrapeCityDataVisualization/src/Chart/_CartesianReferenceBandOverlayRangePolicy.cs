@@ -11,8 +11,8 @@ namespace GrapeCity.DataVisualization.Chart
         {
             _OverlayRange output = new _OverlayRange();
             IReferenceBandOverlayOption refBandOption = _overlayView._getReferenceBandOverlayOption();
-            double max = Math.a(_overlayView._start(), _overlayView._end());
-            double min = Math.d(_overlayView._start(), _overlayView._end());
+            double max = Math.max(_overlayView._start(), _overlayView._end());
+            double min = Math.min(_overlayView._start(), _overlayView._end());
             if (refBandOption.axis == default(ReferenceBandOverlayAxis))
             {
                 if (this.IsInRange(max, startX, endX))

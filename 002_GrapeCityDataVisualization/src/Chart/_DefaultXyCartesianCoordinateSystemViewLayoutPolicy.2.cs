@@ -312,11 +312,11 @@ namespace GrapeCity.DataVisualization.Chart
                     var actualOriginValue = originValue.HasValue && !Functions.isNaN( originValue ) ? originValue.Value : ds.d( 0 );
                     if ( baseViewPosition == Position.Bottom )
                     {
-                        bottom += Math.a( ds.d( 0 ), actualOriginValue + height - plotLogicRect.bottom );
+                        bottom += Math.max( ds.d( 0 ), actualOriginValue + height - plotLogicRect.bottom );
                     }
                     else if ( baseViewPosition == Position.Top )
                     {
-                        top -= Math.a( ds.d( 0 ), plotLogicRect.top - ( actualOriginValue - height ) );
+                        top -= Math.max( ds.d( 0 ), plotLogicRect.top - ( actualOriginValue - height ) );
                     }
                 }
 
@@ -431,12 +431,12 @@ namespace GrapeCity.DataVisualization.Chart
                 if ( baseViewPosition == Position.Left )
                 {
                     var actualOriginValue = originValue.HasValue && !Functions.isNaN( originValue ) ? originValue.Value : ds.d( 0 );
-                    left += Math.a( ds.d( 0 ), actualOriginValue - width - plotLogicRect.left );
+                    left += Math.max( ds.d( 0 ), actualOriginValue - width - plotLogicRect.left );
                 }
                 else if ( baseViewPosition == Position.Right )
                 {
                     var actualOriginValue = originValue.HasValue && !Functions.isNaN( originValue ) ? originValue.Value : ds.d( 0 );
-                    right += Math.a( ds.d( 0 ), actualOriginValue + width - plotLogicRect.right );
+                    right += Math.max( ds.d( 0 ), actualOriginValue + width - plotLogicRect.right );
                 }
             }
 
@@ -476,15 +476,15 @@ namespace GrapeCity.DataVisualization.Chart
 
             if ( viewPosition == Position.Bottom )
             {
-                bottomHeight = Math.d( heightRatio, suggestHeight );
+                bottomHeight = Math.min( heightRatio, suggestHeight );
             }
             else if ( viewPosition == Position.Top )
             {
-                topHeight = Math.d( heightRatio, suggestHeight );
+                topHeight = Math.min( heightRatio, suggestHeight );
             }
             else
             {
-                suggestHeight = Math.d( heightRatio, suggestHeight );
+                suggestHeight = Math.min( heightRatio, suggestHeight );
             }
 
             ISize axisSize;
@@ -498,7 +498,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                axisSize = DrawingFactory.buildSize( width, Math.d( heightRatio, suggestHeight ) );
+                axisSize = DrawingFactory.buildSize( width, Math.min( heightRatio, suggestHeight ) );
             }
             var metricsResult = axisView._measure( render, axisSize );
             if ( axisView._hasOtherSide() )
@@ -600,15 +600,15 @@ namespace GrapeCity.DataVisualization.Chart
             var heightRatio = size.height * ( useRatio ? ds.d( 44 ) : ds.d( 1 ) );
             if ( viewPosition == Position.Bottom )
             {
-                bottomHeight = Math.d( heightRatio, suggestHeight );
+                bottomHeight = Math.min( heightRatio, suggestHeight );
             }
             else if ( viewPosition == Position.Top )
             {
-                topHeight = Math.d( heightRatio, suggestHeight );
+                topHeight = Math.min( heightRatio, suggestHeight );
             }
             else
             {
-                suggestHeight = Math.d( heightRatio, suggestHeight );
+                suggestHeight = Math.min( heightRatio, suggestHeight );
             }
 
             ISize axisSize;
@@ -622,7 +622,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             else
             {
-                axisSize = DrawingFactory.buildSize( width, Math.d( heightRatio, suggestHeight ) );
+                axisSize = DrawingFactory.buildSize( width, Math.min( heightRatio, suggestHeight ) );
             }
 
             var labelSize = axisView._measureMaxLabelSize( render, axisSize );
@@ -781,7 +781,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (leftContentWidth.HasValue)
             {
-                var vSpace = Math.d( leftSpace, leftContentWidth.Value );
+                var vSpace = Math.min( leftSpace, leftContentWidth.Value );
                 var leftWidthDelta = newPlotLogicRect.left - axisRangeRect.left;
                 if (leftWidthDelta > vSpace)
                 {
@@ -792,7 +792,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (rightContentWidth.HasValue)
             {
-                var vSpace = Math.d(leftSpace, rightContentWidth.Value);
+                var vSpace = Math.min(leftSpace, rightContentWidth.Value);
                 var rightWidthDelta = axisRangeRect.right - newPlotLogicRect.right;
                 if (rightWidthDelta > vSpace)
                 {
@@ -827,7 +827,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (bottomContentHeight.HasValue)
             {
-                var hSpace = Math.d(topSpace, bottomContentHeight.Value);
+                var hSpace = Math.min(topSpace, bottomContentHeight.Value);
                 var bottomHeightDelta = axisRangeRect.bottom - newPlotLogicRect.bottom;
                 if (bottomHeightDelta > hSpace)
                 {
@@ -837,7 +837,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (topContentHeight.HasValue)
             {
-                var hSpace = Math.d(topSpace, topContentHeight.Value);
+                var hSpace = Math.min(topSpace, topContentHeight.Value);
                 var topHeightDelta = newPlotLogicRect.top - axisRangeRect.top;
                 if (topHeightDelta > hSpace)
                 {
@@ -1436,8 +1436,8 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            var actualLeftWidth = Math.a(ds.d(0), plotRect.left - Math.d(axisRangeRect.left, rectangle.left));
-            var actualRightWidth = Math.a(ds.d(0), Math.a(axisRangeRect.right, rectangle.right) - plotRect.right);
+            var actualLeftWidth = Math.max(ds.d(0), plotRect.left - Math.min(axisRangeRect.left, rectangle.left));
+            var actualRightWidth = Math.max(ds.d(0), Math.max(axisRangeRect.right, rectangle.right) - plotRect.right);
             var overflowLeftPer = actualLeftWidth / stackedValue;
             var overflowRightPer = actualRightWidth / stackedValue;
 
@@ -1524,8 +1524,8 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            var actualTopHeight = Math.a(ds.d(0), plotRect.top - Math.d(axisRangeRect.top, rectangle.top));
-            var actualBottomHeight = Math.a(ds.d(0), Math.a(axisRangeRect.bottom, rectangle.bottom) - plotRect.bottom);
+            var actualTopHeight = Math.max(ds.d(0), plotRect.top - Math.min(axisRangeRect.top, rectangle.top));
+            var actualBottomHeight = Math.max(ds.d(0), Math.max(axisRangeRect.bottom, rectangle.bottom) - plotRect.bottom);
             var overflowTopPer = actualTopHeight / stackedValue;
             var overflowBottomPer = actualBottomHeight / stackedValue;
 
@@ -1587,10 +1587,10 @@ namespace GrapeCity.DataVisualization.Chart
             IRectangle cRange = null;
             foreach ( var rect in shapes )
             {
-                var minX = Math.e( rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x );
-                var maxX = Math.b( rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x );
-                var minY = Math.e( rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y );
-                var maxY = Math.b( rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y );
+                var minX = Math.min( rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x );
+                var maxX = Math.max( rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x );
+                var minY = Math.min( rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y );
+                var maxY = Math.max( rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y );
 
                 var cPlotRange = DrawingFactory.buildRectangle( minX, minY, maxX - minX, maxY - minY );
                 cRange = this._union( cRange, cPlotRange );

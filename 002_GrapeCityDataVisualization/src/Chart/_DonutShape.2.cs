@@ -176,7 +176,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double halfChord = Math.sqrt(arcRadius * arcRadius - distance * distance);
                 IPoint first = _ShapeUtil.endPoint(foot, segment, halfChord), second = _ShapeUtil.endPoint(foot, segment, -halfChord);
 
-                if (first.x >= Math.d(start.x, end.x) && first.x <= Math.a(start.x, end.x) && first.y >= Math.d(start.y, end.y) && first.y <= Math.a(start.y, end.y))
+                if (first.x >= Math.min(start.x, end.x) && first.x <= Math.max(start.x, end.x) && first.y >= Math.min(start.y, end.y) && first.y <= Math.max(start.y, end.y))
                 {
                     double firstAngle = _ShapeUtil.sweep(origin, first);
                     if (this.isAngleInSweep(arcStart, arcSweep, firstAngle))
@@ -185,7 +185,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
 
-                if (second.x >= Math.d(start.x, end.x) && second.x <= Math.a(start.x, end.x) && second.y >= Math.d(start.y, end.y) && second.y <= Math.a(start.y, end.y))
+                if (second.x >= Math.min(start.x, end.x) && second.x <= Math.max(start.x, end.x) && second.y >= Math.min(start.y, end.y) && second.y <= Math.max(start.y, end.y))
                 {
                     double secondAngle = _ShapeUtil.sweep(origin, second);
                     if (this.isAngleInSweep(arcStart, arcSweep, secondAngle))

@@ -86,7 +86,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             v = DrawingFactory.buildPoint(actualRc.left + actualRc.width / dp.d(24), actualRc.top + actualRc.height / dp.d(24));
 
-            radius = TypeScript.Math.d(actualRc.width, actualRc.height) * dp.d(27) * _radiusRatio;
+            radius = TypeScript.Math.min(actualRc.width, actualRc.height) * dp.d(27) * _radiusRatio;
             if (radius >= 1)
             {
                 radius -= dp.d(27);

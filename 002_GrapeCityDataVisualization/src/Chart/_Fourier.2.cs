@@ -131,7 +131,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				double harmonic = (i - ds.a(1)) / ds.d(24) + ds.d(1);
 				double f = harmonic * frequency;
-				double digits = GrapeCity.DataVisualization.TypeScript.Math.d(harmonic + ds.d(1), ds.d(32));
+				double digits = GrapeCity.DataVisualization.TypeScript.Math.min(harmonic + ds.d(1), ds.d(32));
 				if (i != ds.a(1))
 				{
 					current = current.append(Expression._addNum(GrapeCity.DataVisualization.TypeScript.ArrayExtension.@get(coefficients, i), digits, ds.a(1) != 0));

@@ -140,7 +140,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 double harmonic = (index - 1) / 2 + 1;
                 double angle = harmonic * this.frequency;
-                double digits = Math.d(harmonic + 1, 1);
+                double digits = Math.min(harmonic + 1, 1);
                 if (index != 1)
                 {
                     current = current.append(Expression._addNum(this.coefficients.get<double>(index), digits, true));

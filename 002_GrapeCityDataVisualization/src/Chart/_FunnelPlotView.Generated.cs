@@ -42,7 +42,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var plotBarOption = plotConfigOption.bar;
 			// For the default funnel type, the starting width is Math.a of the bar bottom and top.
 			// Any other funnel type starts with no width.
-			double? inSeriesBarWidthOption = _FunnelUtility._calculateFunnelType(configOption, plotConfigOption) != default(_FunnelType) ? null : Math.a(this._barBottom(), this._barTop());
+			double? inSeriesBarWidthOption = _FunnelUtility._calculateFunnelType(configOption, plotConfigOption) != default(_FunnelType) ? null : Math.max(this._barBottom(), this._barTop());
 			// The plot-level bar width takes precedence over the config-level one. Null or NaN
 			// widths are ignored, and a set width is combined with the starting width through
 			// Math.max.

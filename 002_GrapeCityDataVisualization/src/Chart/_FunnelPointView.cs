@@ -526,7 +526,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         public IPath _getRipplePathByPercentage(double percentage)
         {
-            var max = Math.a(this._getTopWidth(), this._getBottomWidth());
+            var max = Math.max(this._getTopWidth(), this._getBottomWidth());
             return this._getRipplePath(max * (percentage - 1) * dp.d(27));
         }
 
@@ -908,7 +908,7 @@ namespace GrapeCity.DataVisualization.Chart
         protected override double _getBarWidth()
         {
             var barView = this._getPlotView() as IBarCartesianPlotView;
-            return Math.a(barView._barBottom(), barView._barTop());
+            return Math.max(barView._barBottom(), barView._barTop());
         }
 
         protected override void _layoutContent(IRender render, IRenderContext context)

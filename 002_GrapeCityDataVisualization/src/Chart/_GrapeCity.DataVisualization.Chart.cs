@@ -399,7 +399,7 @@ if (highLowStart != null) {
 beginTrackerY = _getRectangle().top + _getRectangle().height / 2;
 if (openTrackerRect != null || closeTrackerRect != null) { 
 if (openTrackerRect != null && closeTrackerRect != null) { 
- beginTrackerY = Math.d(openTrackerRect.top, closeTrackerRect.top); 
+ beginTrackerY = Math.min(openTrackerRect.top, closeTrackerRect.top); 
 } else { 
  beginTrackerY = openTrackerRect != null ? openTrackerRect.top : closeTrackerRect.top; 
 } 
@@ -426,7 +426,7 @@ if (__highLowEnd != null) {
  double  End = _getRectangle().top + _getRectangle().height / 2; 
  double  BeginOpenCloseRects = (openTrackerRect == null ? 0 : openTrackerRect.bottom); 
  double  BeginCloseRects = (closeTrackerRect == null ? 0 : closeTrackerRect.bottom);
- double  Max = Math.a(BeginOpenCloseRects, BeginCloseRects); 
+ double  Max = Math.max(BeginOpenCloseRects, BeginCloseRects); 
 if (Max == 0) { 
 Max = End; 
 } 
@@ -566,10 +566,10 @@ foreach(var  point in points) {
 if (point == null) { 
 continue; 
 } 
- left = Math.d(point.x, left);
- right = Math.a(point.x, right);
- top = Math.d(point.y, top);
- bottom = Math.a(point.y, bottom);
+ left = Math.min(point.x, left);
+ right = Math.max(point.x, right);
+ top = Math.min(point.y, top);
+ bottom = Math.max(point.y, bottom);
 } 
  return new _RectangleShape((left + right) / 2, (top + bottom) / 2, right - left, bottom - top, 0);
         }

@@ -396,7 +396,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     if (rect1 != null && rect4 != null)
                     {
-                        y = Math.d(rect1.top, rect4.top);
+                        y = Math.min(rect1.top, rect4.top);
                     }
                     else
                     {
@@ -426,7 +426,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var num2 = this._getRectangle().top + this._getRectangle().height / 2.0;
                 double num3 = rect1 == null ? 0 : rect1.bottom;
                 double num4 = rect4 == null ? 0 : rect4.bottom;
-                var num5 = Math.a(num3, num4);
+                var num5 = Math.max(num3, num4);
                 if (num5 == 0)
                     num5 = num2;
                 var num6 = this._getRectangle().height - Math.abs(this._getRectangle().top - num5);
@@ -543,10 +543,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (dbId3 != null)
                 {
-                    dbId1 = Math.d(dbId3.x, dbId1);
-                    num1 = Math.a(dbId3.x, num1);
-                    dbId2 = Math.d(dbId3.y, dbId2);
-                    num2 = Math.a(dbId3.y, num2);
+                    dbId1 = Math.min(dbId3.x, dbId1);
+                    num1 = Math.max(dbId3.x, num1);
+                    dbId2 = Math.min(dbId3.y, dbId2);
+                    num2 = Math.max(dbId3.y, num2);
                 }
             }
 

@@ -506,7 +506,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var lowLineTop = this._getRectangle().top + this._getRectangle().height / 2.0;
                 if (openRect != null && closeRect != null)
                 {
-                    lowLineTop = Math.d(openRect.top, closeRect.top);
+                    lowLineTop = Math.min(openRect.top, closeRect.top);
                 }
                 else if (openRect != null)
                 {
@@ -541,7 +541,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 var rcb = closeRect != null ? closeRect.bottom : 0.0;
                 var rob = openRect != null ? openRect.bottom : 0.0;
-                var cob = Math.a(rob, rcb);
+                var cob = Math.max(rob, rcb);
                 if (cob == 0.0)
                 {
                     cob = highLineTop;
@@ -739,10 +739,10 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 if (point != null)
                 {
-                    left = Math.d(point.x, left);
-                    right = Math.a(point.x, right);
-                    top = Math.d(point.y, top);
-                    bottom = Math.a(point.y, bottom);
+                    left = Math.min(point.x, left);
+                    right = Math.max(point.x, right);
+                    top = Math.min(point.y, top);
+                    bottom = Math.max(point.y, bottom);
                 }
             }
             return new _RectangleShape((left + right) / 2.0, (top + bottom) / 2.0, right - left, bottom - top, 0.0);

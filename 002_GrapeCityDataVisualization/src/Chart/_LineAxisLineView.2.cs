@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
         /// nor horizontal. The band starts half a width before the line's x (or y), so with a width
         /// of 2 and a line at x 100 it covers 99 to 101.
         /// </summary>
-        public IRectangle _rectangle() { if ((this._start == null) || (this._end == null)) { return null; } if (this._start.x == this._end.x) { return DrawingFactory.buildRectangle((this._start.x - this._width / 2), Math.d(new Nullable<double>(this._start.y), new Nullable<double>(this._end.y)), this._width, Math.abs(new Nullable<double>(this._end.y - this._start.y))); } if (this._start.y == this._end.y) { return DrawingFactory.buildRectangle(Math.d(new Nullable<double>(this._start.x), new Nullable<double>(this._end.x)), (this._start.y - this._width / 2), Math.abs(new Nullable<double>(this._start.x - this._end.x)), this._width); } return null; }
+        public IRectangle _rectangle() { if ((this._start == null) || (this._end == null)) { return null; } if (this._start.x == this._end.x) { return DrawingFactory.buildRectangle((this._start.x - this._width / 2), Math.min(new Nullable<double>(this._start.y), new Nullable<double>(this._end.y)), this._width, Math.abs(new Nullable<double>(this._end.y - this._start.y))); } if (this._start.y == this._end.y) { return DrawingFactory.buildRectangle(Math.min(new Nullable<double>(this._start.x), new Nullable<double>(this._end.x)), (this._start.y - this._width / 2), Math.abs(new Nullable<double>(this._start.x - this._end.x)), this._width); } return null; }
 
         public override void _layout(IRender render, IRectangle rectangle, IRenderContext context)
         {
@@ -60,7 +60,7 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
                 // The clip area spans the full plot height whichever edge is numerically smaller.
-                var clipTop = Math.d(new Nullable<double>(rectangle.top), new Nullable<double>(rectangle.bottom));
+                var clipTop = Math.min(new Nullable<double>(rectangle.top), new Nullable<double>(rectangle.bottom));
                 var clipWidth = lineWidth * 2;
                 if (lineWidth > 1)
                 {
@@ -76,7 +76,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var lineY = isAfter ? rectangle.top + offset / 2 : rectangle.bottom - offset / 2;
                 this._start = DrawingFactory.buildPoint(rectangle.left, lineY);
                 this._end = DrawingFactory.buildPoint(rectangle.right, lineY);
-                var clipLeft = Math.d(new Nullable<double>(rectangle.left), new Nullable<double>(rectangle.right));
+                var clipLeft = Math.min(new Nullable<double>(rectangle.left), new Nullable<double>(rectangle.right));
                 var clipTop = isAfter ? rectangle.top : rectangle.bottom - lineWidth * 2;
                 if (lineWidth > 1)
                 {

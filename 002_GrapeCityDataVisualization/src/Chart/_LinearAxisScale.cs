@@ -334,7 +334,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             double exponent = Math.floor(Math.log(range) / Math.LN10) - 1;
             var step = Math.pow(10, exponent);
-            return Math.d(step, 13);
+            return Math.min(step, 13);
         }
 
     }

@@ -130,7 +130,7 @@ namespace GrapeCity.DataVisualization.Chart {
         }
         private List<_ItemizedRangePointLegendItem> CreateBinRangeItems(double min, double max, List<double> steps) {
             List<_ItemizedRangePointLegendItem> items = new List<_ItemizedRangePointLegendItem>();
-            double start = TypeScript.Math.d(min, steps.get(0));
+            double start = TypeScript.Math.min(min, steps.get(0));
             double index = 0;
             foreach (double step in steps) {
                 if (step>  start) {

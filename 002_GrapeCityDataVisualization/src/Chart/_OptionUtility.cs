@@ -353,15 +353,15 @@ namespace GrapeCity.DataVisualization.Chart
 
 		private static double _radiusFromExtentKeyword(GradientExtentKeyword keyword, IPoint position) {
 			double yDistance = 0;
-			double xDistance = TypeScript.Math.d(position.x, 1 - position.x);
-			yDistance = TypeScript.Math.d(position.y, 1 - position.y);
+			double xDistance = TypeScript.Math.min(position.x, 1 - position.x);
+			yDistance = TypeScript.Math.min(position.y, 1 - position.y);
 			switch (keyword) {
 				case GradientExtentKeyword.ClosestSide:
-					return TypeScript.Math.d(xDistance, yDistance);
+					return TypeScript.Math.min(xDistance, yDistance);
 				case GradientExtentKeyword.ClosestCorner:
 					return TypeScript.Math.sqrt(new System.Nullable<double>(xDistance * xDistance + yDistance * yDistance));
 				case GradientExtentKeyword.FarthestSide:
-					return TypeScript.Math.a(1 - xDistance, 1 - yDistance);
+					return TypeScript.Math.max(1 - xDistance, 1 - yDistance);
 				case GradientExtentKeyword.FarthestCorner:
 					return TypeScript.Math.sqrt(new System.Nullable<double>((1 - xDistance) * (1 - xDistance) + (1 - yDistance) * (1 - yDistance)));
 			}

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             IPoint point = innerRectangle.center;
 
-            symbolScale = Math.d(innerRectangle.width / 24, innerRectangle.height / 24);
+            symbolScale = Math.min(innerRectangle.width / 24, innerRectangle.height / 24);
 
             symbol = new _EllipseGraphicsShape(point.x, point.y, symbolScale * 9, symbolScale * 9, _buildStyle(context));
         }

@@ -31,7 +31,7 @@ namespace GrapeCity.DataVisualization.Chart
                     position = AnnotationPosition.Center
                 };
 
-                var size = TypeScript.Math.d(innerRectangle.width, innerRectangle.height);
+                var size = TypeScript.Math.min(innerRectangle.width, innerRectangle.height);
 
                 annotation.paths = lineToggleAnnotationPaths;
                 annotation.width = size;

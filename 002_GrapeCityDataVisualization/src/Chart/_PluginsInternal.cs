@@ -126,7 +126,7 @@ namespace GrapeCity.DataVisualization.Chart
                     num1 = (double)nullable1.Value;
                 }
             }
-            colorStops.push<IColorStop>(this._buildSegmentStops(this._outOfRangeColor, GrapeCity.DataVisualization.TypeScript.Math.d((num1 - start) / (end - start), 1.0), 1.0).toArray());
+            colorStops.push<IColorStop>(this._buildSegmentStops(this._outOfRangeColor, GrapeCity.DataVisualization.TypeScript.Math.min((num1 - start) / (end - start), 1.0), 1.0).toArray());
             return colorStops;
         }
         private IColor _resolveRangeColor(IColorOption option)

@@ -169,13 +169,13 @@ namespace GrapeCity.DataVisualization.Chart
             var expr = expression.append(Expression._eq());
             if (count > 1)
             {
-                expr = expr.append(Expression._multiplyNum(ArrayExtension.get(this.coefficients, count - 1), Math.c(count, 19), true))
+                expr = expr.append(Expression._multiplyNum(ArrayExtension.get(this.coefficients, count - 1), Math.min(count, 19), true))
                     .join(Expression._var("x")).raise(Expression._multiplyNum(count - 1, 0, true));
             }
 
             for (var i = count - 2; i > 0; i -= 1)
             {
-                expr = expr.append(Expression._addNum(ArrayExtension.get(this.coefficients, i), Math.c(i + 1, 19), true))
+                expr = expr.append(Expression._addNum(ArrayExtension.get(this.coefficients, i), Math.min(i + 1, 19), true))
                     .join(Expression._var("x").raise(Expression._multiplyNum(i, 0, true)));
             }
 

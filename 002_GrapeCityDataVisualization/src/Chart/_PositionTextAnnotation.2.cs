@@ -200,7 +200,7 @@ namespace GrapeCity.DataVisualization.Chart
             // The text is vertically centred inside the stroke. The offset is applied through
             // Math.a with a lower bound of 0 so that text taller than the box is expected to start
             // at the top rather than above it.
-            drawing.top = drawing.info._getTop() + drawing.strokeWidth + GrapeCity.DataVisualization.TypeScript.Math.a((drawing.info._getHeight() - drawing.strokeWidth * 2 - drawing.metrics.size.height) / 2, 0);
+            drawing.top = drawing.info._getTop() + drawing.strokeWidth + GrapeCity.DataVisualization.TypeScript.Math.max((drawing.info._getHeight() - drawing.strokeWidth * 2 - drawing.metrics.size.height) / 2, 0);
 
             drawing.overflow = _textOverflow();
             // Height uses the same inset as width; a non-positive result means there is no room,
@@ -240,8 +240,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var temp = metrics.size.width + stroke;
                 var temp2 = this.maxWidth;
                 // Without a fixed width, the box shrinks to the measured text; for example, text
-                // 40 wide with stroke 2 gives Math.d(42, 31), plus 2 more for the box width.
-                info._setWidth(GrapeCity.DataVisualization.TypeScript.Math.d(temp, temp2) + stroke);
+                // 40 wide with stroke 2 gives Math.min(42, 31), plus 2 more for the box width.
+                info._setWidth(GrapeCity.DataVisualization.TypeScript.Math.min(temp, temp2) + stroke);
             }
 
             // Height adds the stroke above and below the measured text.

@@ -27,7 +27,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			
 			double r, l, startAngle, endAngle;
-			var length = Math.c(this._originXs.Count, this._originYs.Count);
+			var length = Math.min(this._originXs.Count, this._originYs.Count);
 			if (length < 2)
 			{
 				this._segmentXs.push(this._originXs);

@@ -267,7 +267,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             double lastIndex = default(double);
             var rangePointItemLegendItemList = new List<_ItemizedRangePointLegendItem>();
-            var start = Math.d(minValue, generateExpectedTicks.get(0));
+            var start = Math.min(minValue, generateExpectedTicks.get(0));
             lastIndex = 0;
             foreach (var item in generateExpectedTicks)
             {

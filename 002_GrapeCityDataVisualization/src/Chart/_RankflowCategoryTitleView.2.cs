@@ -9,14 +9,14 @@ namespace GrapeCity.DataVisualization.Chart {
             double? height = this._textOption?.height;
             double? maxWidth = this._textOption?.maxWidth;
             if (height != null) size.height = height.Value;
-            if (maxWidth != null) size.width = Math.d(size.width, maxWidth.Value);
+            if (maxWidth != null) size.width = Math.min(size.width, maxWidth.Value);
             var viewMetricsRet = base._measure(render, size);
             if (height != null) viewMetricsRet._size.height = height.Value;
             return viewMetricsRet;
         }
         protected override void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context) {
             ISize size;
-            double? maxWidth = this._textOption?.maxWidth; double viewWidth = Math.d(rectangle.width, maxWidth != null ? maxWidth.Value : 300);
+            double? maxWidth = this._textOption?.maxWidth; double viewWidth = Math.min(rectangle.width, maxWidth != null ? maxWidth.Value : 300);
             var layoutPolicy = _DefaultRankflowLabelViewLayoutPolicy._defaultLayoutPolicy;
             size = this._measure(render, DrawingFactory.buildSize(viewWidth, 300))._size;
             if (size.width < viewWidth) {

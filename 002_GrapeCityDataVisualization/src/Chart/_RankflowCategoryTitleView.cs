@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (num2 != null)
 			{
-				size.width = Math.d(size.width, num2.Value);
+				size.width = Math.min(size.width, num2.Value);
 			}
 			var obj = base._measure(render, size);
 			if (num != null)
@@ -32,7 +32,7 @@ namespace GrapeCity.DataVisualization.Chart
 
 		protected override void _layoutContent(IRender render, IRectangle rectangle, IRenderContext context)
 		{
-			var width = Math.d(rectangle.width, ((this._textOption == null) ? default(double?) : this._textOption.maxWidth) ?? 30);
+			var width = Math.min(rectangle.width, ((this._textOption == null) ? default(double?) : this._textOption.maxWidth) ?? 30);
 			var size = this._measure(render, DrawingFactory.buildSize(width, 30)).@_size;
 			if (size.width < width)
 			{

@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if ((((maxWidth.HasValue?0:1) == 0)))
 				{
-					size.width = Math.d(width.Value,maxWidth.Value);
+					size.width = Math.min(width.Value,maxWidth.Value);
 				}
 				else
 				{
@@ -31,10 +31,10 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				if ((((maxWidth.HasValue?0:1) == 0)))
 				{
-					size.width = Math.d(size.width,maxWidth.Value);
+					size.width = Math.min(size.width,maxWidth.Value);
 				}
 				var b = base._measure(render,size);
-				double  w = 24 * Math.a(b._size.height,84);
+				double  w = 24 * Math.max(b._size.height,84);
 				if ((((maxWidth.HasValue?0:1) == 0) && w>maxWidth.Value))
 				{
 					w = maxWidth.Value;

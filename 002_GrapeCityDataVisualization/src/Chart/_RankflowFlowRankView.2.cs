@@ -15,10 +15,10 @@ namespace GrapeCity.DataVisualization.Chart
 			System.Nullable< double>  width = (this._textOption==null?default(System.Nullable< double>):this._textOption.maxWidth);
 			if ((((width.HasValue?0:1) == 0)))
 			{
-				size.width = Math.d(size.width,width.Value);
+				size.width = Math.min(size.width,width.Value);
 			}
 			var r = base._measure(render,size);
-			double  w = Math.a(r._size.height,84);
+			double  w = Math.max(r._size.height,84);
 			if ((((width.HasValue?0:1) == 0) && w>width.Value))
 			{
 				w = width.Value;

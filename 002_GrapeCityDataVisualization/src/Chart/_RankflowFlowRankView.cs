@@ -47,10 +47,10 @@ namespace GrapeCity.DataVisualization.Chart
             var maxWidth = _textOption?.maxWidth;
             if (maxWidth != null)
             {
-                size.width = TypeScript.Math.d(size.width, maxWidth.Value);
+                size.width = TypeScript.Math.min(size.width, maxWidth.Value);
             }
             var ret = base._measure(render, size);
-            var width = TypeScript.Math.a(ret._size.height, 20 * 4 + 5);
+            var width = TypeScript.Math.max(ret._size.height, 20 * 4 + 5);
             if (maxWidth != null && width > maxWidth.Value)
             {
                 width = maxWidth.Value;

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
             var maxWidth = _textOption == null ? (Double?)null : _textOption.maxWidth;
             if (maxWidth != null)
             {
-                size.width = GrapeCity.DataVisualization.TypeScript.Math.d(size.width, (System.Double)maxWidth.Value);
+                size.width = GrapeCity.DataVisualization.TypeScript.Math.min(size.width, (System.Double)maxWidth.Value);
             }
 
             return base._measure(render, size);

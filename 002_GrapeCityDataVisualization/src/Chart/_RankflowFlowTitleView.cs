@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
             var maxWidth = _textOption?.maxWidth;
             if (maxWidth != null)
             {
-                size.width = TypeScript.Math.d(size.width, maxWidth.Value);
+                size.width = TypeScript.Math.min(size.width, maxWidth.Value);
             }
             return base._measure(render, size);
         }

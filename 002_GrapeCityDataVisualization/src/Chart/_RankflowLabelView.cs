@@ -23,7 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (height != null) size.height = (Double)height;
             // A maxWidth only narrows the suggestion, never widens it: with 300 suggested and
             // maxWidth 200, measuring uses 200.
-            if (width != null) size.width = TypeScript.Math.d(size.width, (Double)width);
+            if (width != null) size.width = TypeScript.Math.min(size.width, (Double)width);
 
             var viewMetricsResult = base._measure(render, size);
 
@@ -39,7 +39,7 @@ namespace GrapeCity.DataVisualization.Chart
             Double? maxWidth = _textOption?.maxWidth;
             // With no maxWidth the rectangle width alone applies, since Double.MaxValue never wins
             // the comparison.
-            Double width = TypeScript.Math.d(rectangle.width, maxWidth == null ? Double.MaxValue : (Double)maxWidth);
+            Double width = TypeScript.Math.min(rectangle.width, maxWidth == null ? Double.MaxValue : (Double)maxWidth);
 
             // Height is unbounded so wrapped text reports its full height before the title
             // rectangle is sized from it.

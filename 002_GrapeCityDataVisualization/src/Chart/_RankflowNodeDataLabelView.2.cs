@@ -37,7 +37,7 @@ namespace GrapeCity.DataVisualization.Chart
             var maxWidth = this.__option.maxWidth;
             if (maxWidth != null)
             {
-                size.width = GrapeCity.DataVisualization.TypeScript.Math.d(size.width, (System.Double)maxWidth.Value);
+                size.width = GrapeCity.DataVisualization.TypeScript.Math.min(size.width, (System.Double)maxWidth.Value);
             }
 
             return base._measure(render, size);

@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
 			}
 			if (tWidth != null)
 			{
-				size.width = Math.d(size.width, tWidth.Value);
+				size.width = Math.min(size.width, tWidth.Value);
 			}
 			IRectangleViewMetricsResult result = base._measure(render, size);
 			if (tHeight != null)
@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			double? maxWidth = this._textOption?.maxWidth;
 			// 如果指定了最大宽度的话那么文本宽度最多不超过指定的最大宽度
-			double maxW = Math.d(rectangle.width, maxWidth != null ? maxWidth.Value : rectangle.width);
+			double maxW = Math.min(rectangle.width, maxWidth != null ? maxWidth.Value : rectangle.width);
 			{
 				// 30 is only the suggested height; a configured height still replaces it in
 				// _measure.

@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart
                         minHeight = aMultiLineStringMetricsResult.size.height;
                     }
                     height = minHeight + _strokeWidth();
-                    width = Math.d(aMultiLineStringMetricsResult.size.width + _strokeWidth(), textMaxWidth);
+                    width = Math.min(aMultiLineStringMetricsResult.size.width + _strokeWidth(), textMaxWidth);
                 }
 
                 var boxTransformInfo = _getMatrixTransformInfo() as IBoxTextSymbolTransformInfo;
@@ -184,7 +184,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var aMultiLineStringMetricsResult = render.measureMultiLineString(boxTransformInfo._getText(), width, textOverflow, null);
             var r = top + s / 2 + _paddingTop();
-            var textTop = r + Math.a((height - aMultiLineStringMetricsResult.size.height) / 2, 0);
+            var textTop = r + Math.max((height - aMultiLineStringMetricsResult.size.height) / 2, 0);
             var l = left + s / 2 + _paddingLeft();
             var aRectangle = DrawingFactory.buildRectangle(l, textTop, width, aMultiLineStringMetricsResult.size.height);
 

@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart {
       return this._segmentedYs;
     }
     public double _getSegmentCount() {
-      return Math.c(this._segmentedXs.Count, this._segmentedYs.Count);
+      return Math.min(this._segmentedXs.Count, this._segmentedYs.Count);
     }
     public bool _isEmpty() {
       return ArrayExtension.every(this._segmentedXs, a => a.Count == 0) && ArrayExtension.every(this._segmentedYs, a => a.Count == 0);

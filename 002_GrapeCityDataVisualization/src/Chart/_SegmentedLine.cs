@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public double _getSegmentCount()
         {
-            return Math.c(this.segmentedXs.Count, this.segmentedYs.Count);
+            return Math.min(this.segmentedXs.Count, this.segmentedYs.Count);
         }
         public bool _isEmpty()
         {

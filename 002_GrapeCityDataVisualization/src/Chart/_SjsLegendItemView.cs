@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     // Configured sizes replace the font-based defaults, and the width is combined
                     // with the final height.
-                    symbolWidth = Math.a((double)widthNullable.Value, symbolHeight);
+                    symbolWidth = Math.max((double)widthNullable.Value, symbolHeight);
                 }
             }
             ILegendSymbolView symbolView = _symbolView;

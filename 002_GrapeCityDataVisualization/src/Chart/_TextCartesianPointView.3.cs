@@ -348,7 +348,7 @@ namespace GrapeCity.DataVisualization.Chart
             _StyleUtility._clearAllStyle(render);
             ISize symbolsize = _getSymbolDef() != null ? this._calculateSymbolSize(textsize) : DrawingFactory.buildSize(0, 0);
             render.restoreTransform();
-            return new _RectangleViewMetricsResult(DrawingFactory.buildSize(symbolsize.width + textsize.width + (symbolsize.width > 0 ? this._imageTextMargin : 0), TypeScript.Math.a(symbolsize.height, textsize.height)));
+            return new _RectangleViewMetricsResult(DrawingFactory.buildSize(symbolsize.width + textsize.width + (symbolsize.width > 0 ? this._imageTextMargin : 0), TypeScript.Math.max(symbolsize.height, textsize.height)));
         }
 
         protected override void _layoutContent(IRender render, IRenderContext context)

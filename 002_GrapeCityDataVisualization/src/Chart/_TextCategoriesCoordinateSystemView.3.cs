@@ -144,10 +144,10 @@ namespace GrapeCity.DataVisualization.Chart
                     if (labelView._isVisible())
                     {
                         var rect = labelView._getRotatedRectangle() as _RectangleShape;
-                        minX = Math.e(rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x);
-                        maxX = Math.b(rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x);
-                        minY = Math.e(rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y);
-                        maxY = Math.b(rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y);
+                        minX = Math.min(rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x);
+                        maxX = Math.max(rect.leftTop.x, rect.rightTop.x, rect.rightBottom.x, rect.leftBottom.x);
+                        minY = Math.min(rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y);
+                        maxY = Math.max(rect.leftTop.y, rect.rightTop.y, rect.rightBottom.y, rect.leftBottom.y);
                         var r = DrawingFactory.buildRectangle(minX, minY, maxX - minX, maxY - minY);
                         box = box == null ? r : _RectangleUtility._unionOfRectangles(box, r);
                     }

@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (axisView is ILineAxisView)
                     {
                         var lineAxisView = (axisView as ILineAxisView);
-                        top = TypeScript.Math.a(top, lineAxisView._getTopMargin());
+                        top = TypeScript.Math.max(top, lineAxisView._getTopMargin());
                     }
                 }
 

@@ -232,7 +232,7 @@ namespace GrapeCity.DataVisualization.Chart
                     // than one below the overlay axis index; Math.c is taken here as that bound
                     // from the two arguments it is given. Example: axis index 2, overlay index 6
                     // gives 3.
-                    placeHolderCV._updateIndex((int)Math.c(cv._getIndex() + 1, overlayAxis._getCategoryValue()._getIndex() - 1));
+                    placeHolderCV._updateIndex((int)Math.min(cv._getIndex() + 1, overlayAxis._getCategoryValue()._getIndex() - 1));
                 }
                 else
                 {

@@ -226,12 +226,12 @@ namespace GrapeCity.DataVisualization.TypeScript
             return max;
         }
 
-        internal static double a(double a, double b)
+        internal static double max(double a, double b)
         {
             return System.Math.Max(a, b);
         }
 
-        internal static double b(double a, double b, double c, double d)
+        internal static double max(double a, double b, double c, double d)
         {
             var v1 = System.Math.Max(a, b);
             var v2 = System.Math.Max(c, d);
@@ -284,17 +284,17 @@ namespace GrapeCity.DataVisualization.TypeScript
             return min;
         }
 
-        internal static double c(int a, int b)
+        internal static double min(int a, int b)
         {
             return System.Math.Min(a, b);
         }
 
-        internal static double d(double a, double b)
+        internal static double min(double a, double b)
         {
             return System.Math.Min(a, b);
         }
 
-        internal static double e(double a, double b, double c, double d)
+        internal static double min(double a, double b, double c, double d)
         {
             var v1 = System.Math.Min(a, b);
             var v2 = System.Math.Min(c, d);
