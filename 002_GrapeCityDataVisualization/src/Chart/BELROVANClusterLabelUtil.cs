@@ -22,7 +22,7 @@ namespace GrapeCity.DataVisualization.Chart
             Boolean flag = view._sum() < 0;
             if (view._plotView()._yAxisView()._scaleModel._getReversed())
             {
-                return BELROVANLabelUtil.xor(flag == true, DataLabelAxisPlacement.Far == placement) ? -1 : 1;
+                return BELROVANLabelUtil.xor(flag == false, DataLabelAxisPlacement.Far == placement) ? -1 : 1;
             }
             else
             {
@@ -35,7 +35,7 @@ namespace GrapeCity.DataVisualization.Chart
             Boolean flag = view._sum() < 0;
             if (view._plotView()._yAxisView()._scaleModel._getReversed())
             {
-                flag = (flag == true);
+                flag = (flag == false);
             }
             return flag ? 1 : -1;
         }
