@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (_buildInConditionalFormattingRules == null)
             {
-                _buildInConditionalFormattingRules = new _BuildInConditionalFormattingRuleBuilderCollection(new List<IConditionalFormattingRuleBuilder>(), "Conditional");
+                _buildInConditionalFormattingRules = new _BuildInConditionalFormattingRuleBuilderCollection(new List<IConditionalFormattingRuleBuilder>(), "ConditionalFormattingRule");
             }
             return _buildInConditionalFormattingRules;
         }
