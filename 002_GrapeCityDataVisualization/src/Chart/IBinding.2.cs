@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (obj == null)
                 return _getValueFromUnsupportedPath(obj, path);
 
-            if (Functions.TypeOf(obj) != "string")
+            if (Functions.TypeOf(obj) != "object")
                 return _getValueFromUnsupportedPath(obj, path);
 
             if (Array.isArray(obj))
