@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (Array.isArray(obj))
             {
-                if (path == ("Length"))
+                if (path == ("length"))
                 {
                     return _getInstancetPropertyValue(obj, path);
                 }
