@@ -24,7 +24,7 @@
 
             public void push(LegendItemLayoutRow row)
             {
-                this.height = row._height();
+                this.height += row._height();
                 if (row.width > this.width)
                 {
                     this.width = row.width;
