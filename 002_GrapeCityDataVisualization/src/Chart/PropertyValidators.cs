@@ -280,7 +280,7 @@ namespace GrapeCity.DataVisualization.Chart
                     continue;
                 }
                 if (aggregateOption.outputAs == null) continue;
-                if (_Utility._find(aggregateOptions, (o) => o != aggregateOption && o.outputAs == aggregateOption.outputAs) != null)
+                if (_Utility._find(aggregateOptions, (o) => o != null && o != aggregateOption && o.outputAs == aggregateOption.outputAs) != null)
                 {
                     _processError(aggregateOption.outputAs, "outputAs", aggregateOption, ErrorCode.NameDuplicated, "outputAs");
                     aggregateOptions.splice(i, 1);
