@@ -28,7 +28,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static double _parseValueWithUnit(string str, string unit)
         {
             str = StringExtension.toLowerCase(StringExtension.trim(str));
-            RegExp re = new RegExp(unit, "");
+            RegExp re = new RegExp("^[+-]?(\\d+(\\.\\d+)?)", "");
             RegExpArray arr = StringExtension.match(str, re);
             if (arr != null && StringExtension.slice(str, Convert.ToDouble((ArrayExtension.get(arr, 0)).Length)) == unit)
             {
