@@ -75,6 +75,18 @@ public class ChartTests
     }
 
     [Fact]
+    public void HeaderHeightWrittenAsTextWithAUnitLaysOutAsItsNumber()
+    {
+        string Chart(string height) => @"{
+            'data': [{ 'name': 's', 'values': [ { 'm': 'Jan', 'a': 10 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 's', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' } } }],
+            'config': { 'header': { 'title': 'T', 'height': " + height + " } } }";
+        string BarHeight(string height) => (string)Marks(Paint(Chart(height)).engine, "rect").First().Attribute("height");
+        Assert.Equal(BarHeight("80"), BarHeight("'80px'"));
+        Assert.Equal(BarHeight("0.5"), BarHeight("'50%'"));
+    }
+
+    [Fact]
     public void OptionReadsListsAndEnumTextWhateverItsCase()
     {
         var option = Option(BarOption);

@@ -40,7 +40,7 @@ namespace GrapeCity.DataVisualization.Chart
         public static double _parseValueWithUnit(string str, string unit)
         {
             str = str.Trim().ToLower();
-            var regex = new RegExp("/^[+-]?(\\d+(\\.\\d+)?)\\s*" + unit + "$/", "");
+            var regex = new RegExp("^[+-]?(\\d+(\\.\\d+)?)", "");
             var match = StringExtension.match(str, regex);
             if (match != null && StringExtension.slice(str, match[0].Length) == unit) return Functions.parseFloat(match[0]);
             return double.NaN;
