@@ -80,8 +80,8 @@ namespace GrapeCity.DataVisualization.Chart
             var xs = new List<double>() { symbolRect.center.x, symbolRect.left, symbolRect.right };
             var ys = new List<double>() { symbolRect.top, symbolRect.bottom, symbolRect.bottom };
             render.beginTransform();
-            render.drawPolygon(xs, ys);
             _StyleUtility._applyStyle(render, style);
+            render.drawPolygon(xs, ys);
             render.restoreTransform();
         }
     }
