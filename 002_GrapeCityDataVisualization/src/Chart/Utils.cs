@@ -65,7 +65,7 @@ internal class Utils
         /// <returns>The interpolated string.</returns>
         public static string lerpString(string s0, string s1, double percent)
         {
-            var regEx = new RegExp(@"-?\d+\.?(\d+)?", "g");
+            var regEx = new RegExp(@"-?\d+(\.\d+)?", "g");
 
             var n0 = toNumberArray(s0);
             int i = 0;
