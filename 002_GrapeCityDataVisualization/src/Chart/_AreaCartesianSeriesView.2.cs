@@ -410,6 +410,8 @@ namespace GrapeCity.DataVisualization.Chart
                                 }
 
                             }
+                            if (yValue.upperY == null)
+                                continue;
                             ArrayExtension.push(onlyMarkerXValue, xValue.Value);
                             ArrayExtension.push(onlyMarkerYValue, yValue.upperY!.Value);
                         }
