@@ -542,6 +542,7 @@ namespace GrapeCity.DataVisualization.Chart
                             }
                         }
                     }
+                    if (yValue.upperY == null) continue;
                     dataValueXs.push(xValue.Value);
                     dataValueYUppers.push(yValue.upperY.Value);
                 }
