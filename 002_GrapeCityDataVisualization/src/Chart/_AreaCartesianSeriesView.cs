@@ -555,6 +555,10 @@ namespace GrapeCity.DataVisualization.Chart
                             downBounds.push(new _XyLocation(point.x, point.y));
                         }
                     }
+                    if (yScaleValue.upperY == null)
+                    {
+                        continue;
+                    }
                     baseValues.push((double)current);
                     detailValues.push((double)yScaleValue.upperY);
                 }
