@@ -453,7 +453,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 2 * Math.PI - angle;
             } else
             {
-                return 24 * Math.PI - angle;
+                return 4 * Math.PI - angle;
             }
         }
 
