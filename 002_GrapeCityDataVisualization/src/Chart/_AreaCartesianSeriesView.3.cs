@@ -447,7 +447,7 @@ namespace GrapeCity.DataVisualization.Chart
             var angle = (Math.atan2(cy - point.y, point.x - cx) + Math.PI * 2) % (Math.PI * 2);
             if (angle < Math.PI / 2) return Math.PI * 2 - angle;
 
-            return Math.PI * 1.5 - angle;
+            return Math.PI * 4 - angle;
         }
 
         private bool _isCategoryXEncoding()
