@@ -453,7 +453,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 2 * Math.PI - angle;
             } else
             {
-                return 24 * Math.PI - angle;
+                return 4 * Math.PI - angle;
             }
         }
 
@@ -554,6 +554,10 @@ namespace GrapeCity.DataVisualization.Chart
                         {
                             downBounds.push(new _XyLocation(point.x, point.y));
                         }
+                    }
+                    if (yScaleValue.upperY == null)
+                    {
+                        continue;
                     }
                     baseValues.push((double)current);
                     detailValues.push((double)yScaleValue.upperY);
