@@ -17,7 +17,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (labelView is IAxisLabelView axisLabelView)
                 {
                     bool isOverlap = _isOverlapWithOtherAxisLabelViews(axisLabelView, axisView);
-                    isOverlap = isOverlap || !_isOverlapWithPlotAreaBorder(axisLabelView, plotAreaView) || _isOverlapWithLegendViewBorder(axisLabelView, plotAreaView);
+                    isOverlap = isOverlap || _isOverlapWithPlotAreaBorder(axisLabelView, plotAreaView) || _isOverlapWithLegendViewBorder(axisLabelView, plotAreaView);
                     axisLabelView._setOverlap(isOverlap);
                 }
             }, null);
