@@ -869,8 +869,8 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                         else
                         {
-                            var p1 = this._getTrackPointOnDonutShape(inner, this._getStartAngle());
-                            var p2 = this._getTrackPointOnDonutShape(outer, this._getStartAngle());
+                            var p1 = this._getTrackPointOnDonutShape(inner, this._getStartAngle() - Math.PI * 3 / 2);
+                            var p2 = this._getTrackPointOnDonutShape(outer, this._getStartAngle() - Math.PI * 3 / 2);
 
                             return new List<ITracker>() { new _TrackStraightLine(option, p1, p2, shape) };
                         }

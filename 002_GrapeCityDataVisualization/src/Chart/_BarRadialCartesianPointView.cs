@@ -751,8 +751,8 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                         else
                         {
-                            var intervalStart = this.getIntervalPoint(innerRadius, this._getStartAngle());
-                            var intervalEnd = this.getIntervalPoint(radius, this._getStartAngle());
+                            var intervalStart = this.getIntervalPoint(innerRadius, this._getStartAngle() - Math.PI * 3 / 2);
+                            var intervalEnd = this.getIntervalPoint(radius, this._getStartAngle() - Math.PI * 3 / 2);
 
                             return new List<ITracker>() { new _TrackStraightLine(option, intervalStart, intervalEnd, shape) };
 

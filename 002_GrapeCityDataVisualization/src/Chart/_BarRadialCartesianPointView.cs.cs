@@ -772,8 +772,8 @@ namespace GrapeCity.DataVisualization.Chart
                             return new List<ITracker> { new _RadialTrackLine(option, _getCenter().x, _getCenter().y, __innerRadius, __radialAxis._startAngle(), __radialAxis._sweep, __shape) };
                         }
 
-                        var __alternateStart = this._getPointOnRadialAxis(__axisInnerRadius, _getStartAngle());
-                        var __alternateEnd = this._getPointOnRadialAxis(__axisRadius, _getStartAngle());
+                        var __alternateStart = this._getPointOnRadialAxis(__axisInnerRadius, _getStartAngle() - Math.PI * 3 / 2);
+                        var __alternateEnd = this._getPointOnRadialAxis(__axisRadius, _getStartAngle() - Math.PI * 3 / 2);
                         return new List<ITracker> { new _TrackStraightLine(option, __alternateStart, __alternateEnd, __shape) };
                     }
 
