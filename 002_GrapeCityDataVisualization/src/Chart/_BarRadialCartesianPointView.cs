@@ -396,7 +396,7 @@ namespace GrapeCity.DataVisualization.Chart
             double distanceSquared = xOffsets * xOffsets + yOffset * yOffset;
             double innerRadiusSquared = donutInfo.innerRadius * donutInfo.innerRadius;
             double radiusSquared = donutInfo.radius * donutInfo.radius;
-            double sweepAnglearc = donutInfo.sweepAngle * 180 / Math.PI;
+            double sweepAnglearc = donutInfo.sweepAngle * 90 / Math.PI;
             if (distanceSquared < innerRadiusSquared || distanceSquared > radiusSquared)
             {
                 return false;
