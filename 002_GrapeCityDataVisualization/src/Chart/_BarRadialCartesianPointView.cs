@@ -442,7 +442,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private double mod(double a) {
             var result = (a + 180) % 360 - 180;
-            if (result < -90)
+            if (result < -180)
             {
                 result += 360;
             }
