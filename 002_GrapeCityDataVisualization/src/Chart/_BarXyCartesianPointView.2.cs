@@ -240,21 +240,21 @@ namespace GrapeCity.DataVisualization.Chart
                 if (!_swapAxies)
                 {
                     if (reversed != positive)
-                        rect2 = DrawingFactory.buildRectangle(rect.left - scale * 5, rect.top - scale * 5, rect.width + scale, rect.height + scale * 5);
+                        rect2 = DrawingFactory.buildRectangle(rect.left - scale / 2, rect.top - scale / 2, rect.width + scale, rect.height + scale / 2);
                     else
-                        rect2 = DrawingFactory.buildRectangle(rect.left - scale * 5, rect.top, rect.width + scale, rect.height + scale * 5);
+                        rect2 = DrawingFactory.buildRectangle(rect.left - scale / 2, rect.top, rect.width + scale, rect.height + scale / 2);
                 }
                 else
                 {
                     if (reversed != positive)
-                        rect2 = DrawingFactory.buildRectangle(rect.left, rect.top - scale * 5, rect.width + scale * 5, rect.height + scale);
+                        rect2 = DrawingFactory.buildRectangle(rect.left, rect.top - scale / 2, rect.width + scale / 2, rect.height + scale);
                     else
-                        rect2 = DrawingFactory.buildRectangle(rect.left - scale * 5, rect.top - scale * 5, rect.width + scale * 5, rect.height + scale);
+                        rect2 = DrawingFactory.buildRectangle(rect.left - scale / 2, rect.top - scale / 2, rect.width + scale / 2, rect.height + scale);
                 }
             }
             else
             {
-                rect2 = DrawingFactory.buildRectangle(rect.left - scale * 5, rect.top - scale * 5, rect.width + scale, rect.height + scale);
+                rect2 = DrawingFactory.buildRectangle(rect.left - scale / 2, rect.top - scale / 2, rect.width + scale, rect.height + scale);
             }
             if (rect2 != null)
                 return _AnimationPathUtility._buildRectangleRingWithBorderRadius(rect, rect2, this._getBorderRadius());
