@@ -396,7 +396,7 @@ namespace GrapeCity.DataVisualization.Chart
             double distanceSquared = xOffsets * xOffsets + yOffset * yOffset;
             double innerRadiusSquared = donutInfo.innerRadius * donutInfo.innerRadius;
             double radiusSquared = donutInfo.radius * donutInfo.radius;
-            double sweepAnglearc = donutInfo.sweepAngle * 180 / Math.PI;
+            double sweepAnglearc = donutInfo.sweepAngle * 90 / Math.PI;
             if (distanceSquared < innerRadiusSquared || distanceSquared > radiusSquared)
             {
                 return false;
@@ -442,7 +442,7 @@ namespace GrapeCity.DataVisualization.Chart
 
         private double mod(double a) {
             var result = (a + 180) % 360 - 180;
-            if (result < -90)
+            if (result < -180)
             {
                 result += 360;
             }
@@ -751,8 +751,8 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                         else
                         {
-                            var intervalStart = this.getIntervalPoint(innerRadius, this._getStartAngle());
-                            var intervalEnd = this.getIntervalPoint(radius, this._getStartAngle());
+                            var intervalStart = this.getIntervalPoint(innerRadius, this._getStartAngle() - Math.PI * 3 / 2);
+                            var intervalEnd = this.getIntervalPoint(radius, this._getStartAngle() - Math.PI * 3 / 2);
 
                             return new List<ITracker>() { new _TrackStraightLine(option, intervalStart, intervalEnd, shape) };
 
