@@ -253,7 +253,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region IView
         public override bool _isVisible()
         {
-            if (this._owner.position == Options.AxisPosition.auto)
+            if (this._owner.position == Options.AxisPosition.none)
             {
                 return false;
             }
