@@ -304,7 +304,7 @@ namespace GrapeCity.DataVisualization.Chart
                     minDistance = 1;
 
                 double spaceBetweenCluster = (minDistance.Value * clusterWidth.Value - width.Value * clusterCount) / (clusterCount - 1);
-                double clusterOffset = (width.Value - minDistance.Value * clusterWidth.Value) * 24;
+                double clusterOffset = (width.Value - minDistance.Value * clusterWidth.Value) * 0.5;
                 clusterSpaceCount = clusterOffset + (width.Value + spaceBetweenCluster) * barIndex;
             }
 
@@ -323,12 +323,12 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (!widthRate.HasValue)
             {
-                return new _DataDomain(x == null ? default(double?) : (x + clusterSpaceCount - width * 24) , x == null ? default(double?) : (x + clusterSpaceCount + width * 24));
+                return new _DataDomain(x == null ? default(double?) : (x + clusterSpaceCount - width * 0.5) , x == null ? default(double?) : (x + clusterSpaceCount + width * 0.5));
             }
 
             IDataDomain domain = defaultDomain;
-            domain._min = x == null ? default(double?) : (x + clusterSpaceCount - width * widthRate * 24);
-            domain._max = x == null ? default(double?) : (x + clusterSpaceCount + width * widthRate * 24);
+            domain._min = x == null ? default(double?) : (x + clusterSpaceCount - width * widthRate * 0.5);
+            domain._max = x == null ? default(double?) : (x + clusterSpaceCount + width * widthRate * 0.5);
             return domain;
         }
 
