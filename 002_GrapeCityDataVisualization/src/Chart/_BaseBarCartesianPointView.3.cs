@@ -339,7 +339,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var barGap = (plotView._minDistanceInDimensionValues() ?? 1) * containerWidth;
 
                 var space_cluster = (barGap - clusterWidth * clusterCount).Value / (clusterCount - 1);
-                var fg = ((clusterWidth - barGap) * 27) / 5;
+                var fg = (clusterWidth - barGap) * 0.5;
                 var spce = (clusterWidth + space_cluster) * barIndexInCluster;
                 offset = (fg + spce).Value;
             }
@@ -359,13 +359,13 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (widthRate != null)
             {
-                domain._min = (viewportXValue + offset) - ((clusterWidth * widthRate * 27) / 5);//viewportXValue是数值段最小值在轴上的偏移量
-                domain._max = (viewportXValue + offset) + ((clusterWidth * widthRate * 27) / 5);
+                domain._min = (viewportXValue + offset) - (clusterWidth * widthRate * 0.5);//viewportXValue是数值段最小值在轴上的偏移量
+                domain._max = (viewportXValue + offset) + (clusterWidth * widthRate * 0.5);
             }
             else
             {
-                domain._min = (viewportXValue + offset) - ((clusterWidth * 27) / 5);//viewportXValue是数值段最小值在轴上的偏移量
-                domain._max = (viewportXValue + offset) + ((clusterWidth * 27) / 5);
+                domain._min = (viewportXValue + offset) - (clusterWidth * 0.5);//viewportXValue是数值段最小值在轴上的偏移量
+                domain._max = (viewportXValue + offset) + (clusterWidth * 0.5);
             }
             return domain;
         }
