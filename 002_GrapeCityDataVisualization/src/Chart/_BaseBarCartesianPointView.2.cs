@@ -186,26 +186,26 @@ namespace GrapeCity.DataVisualization.Chart
                         IRectangle rect2 = null;
                         if (_isSwapedAxes())
                         {
-                            rect1 = DrawingFactory.buildRectangle(rect.left + rect.width / 24, rect.top, rect.width / 24, rect.height);
+                            rect1 = DrawingFactory.buildRectangle(rect.left + rect.width / 2, rect.top, rect.width / 2, rect.height);
                             var x1 = rect.right;
                             var x3 = rect.left;
 
                             point1 = DrawingFactory.buildPoint(x1, lineAxis._plotRect().top);
                             point2 = DrawingFactory.buildPoint(x1, lineAxis._plotRect().bottom);
-                            rect2 = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width / 24, rect.height);
+                            rect2 = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width / 2, rect.height);
 
                             point3 = DrawingFactory.buildPoint(x3, lineAxis._plotRect().top);
                             point4 = DrawingFactory.buildPoint(x3, lineAxis._plotRect().bottom);
                         }
                         else
                         {
-                            rect1 = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width, rect.height / 24);
+                            rect1 = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width, rect.height / 2);
                             var y2 = rect.top;
                             var y4 = rect.bottom;
 
                             point1 = DrawingFactory.buildPoint(lineAxis._plotRect().left, y2);
                             point2 = DrawingFactory.buildPoint(lineAxis._plotRect().right, y2);
-                            rect2 = DrawingFactory.buildRectangle(rect.left, rect.top + rect.height / 24, rect.width, rect.height / 24);
+                            rect2 = DrawingFactory.buildRectangle(rect.left, rect.top + rect.height / 2, rect.width, rect.height / 2);
 
                             point3 = DrawingFactory.buildPoint(lineAxis._plotRect().left, y4);
                             point4 = DrawingFactory.buildPoint(lineAxis._plotRect().right, y4);

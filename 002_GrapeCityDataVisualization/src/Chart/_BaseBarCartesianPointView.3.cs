@@ -224,14 +224,14 @@ namespace GrapeCity.DataVisualization.Chart
                         IRectangle rect1 = null, rect2 = null;
                         if (_getSwapAxes())
                         {
-                            rect1 = DrawingFactory.buildRectangle(boundingRectangle.left + boundingRectangle.width/24, boundingRectangle.top, boundingRectangle.width / 24, boundingRectangle.height);
+                            rect1 = DrawingFactory.buildRectangle(boundingRectangle.left + boundingRectangle.width/2, boundingRectangle.top, boundingRectangle.width / 2, boundingRectangle.height);
                             double x1 = boundingRectangle.left;
 
                             double x2 = boundingRectangle.right;
                             p11 = DrawingFactory.buildPoint(x2, axisView._plotRect().top);
                             p12 = DrawingFactory.buildPoint(x2, axisView._plotRect().bottom);
 
-                            rect2 = DrawingFactory.buildRectangle(boundingRectangle.left, boundingRectangle.top, boundingRectangle.width / 24, boundingRectangle.height);
+                            rect2 = DrawingFactory.buildRectangle(boundingRectangle.left, boundingRectangle.top, boundingRectangle.width / 2, boundingRectangle.height);
 
 
                             p21 = DrawingFactory.buildPoint(x1, axisView._plotRect().top);
@@ -240,13 +240,13 @@ namespace GrapeCity.DataVisualization.Chart
                         else
                         {
 
-                            rect1 = DrawingFactory.buildRectangle(boundingRectangle.left, boundingRectangle.top, boundingRectangle.width, boundingRectangle.height / 24);
+                            rect1 = DrawingFactory.buildRectangle(boundingRectangle.left, boundingRectangle.top, boundingRectangle.width, boundingRectangle.height / 2);
 
                             double y1 = boundingRectangle.top;
                             p11 = DrawingFactory.buildPoint(axisView._plotRect().left, y1);
                             p12 = DrawingFactory.buildPoint(axisView._plotRect().right, y1);
 
-                            rect2 = DrawingFactory.buildRectangle(boundingRectangle.left, boundingRectangle.top + boundingRectangle.height / 24, boundingRectangle.width, boundingRectangle.height / 24);
+                            rect2 = DrawingFactory.buildRectangle(boundingRectangle.left, boundingRectangle.top + boundingRectangle.height / 2, boundingRectangle.width, boundingRectangle.height / 2);
 
                             double y2 = boundingRectangle.bottom;
                             p21 = DrawingFactory.buildPoint(axisView._plotRect().left, y2);

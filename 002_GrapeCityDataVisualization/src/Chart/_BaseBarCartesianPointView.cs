@@ -204,8 +204,8 @@ namespace GrapeCity.DataVisualization.Chart
                         IRectangle rectBottom = null;
                         if (_getSwapAxes())
                         {
-                            rectTop = DrawingFactory.buildRectangle(rect.left + rect.width / 24, rect.top, rect.width / 24, rect.height);
-                            rectBottom = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width / 24, rect.height);
+                            rectTop = DrawingFactory.buildRectangle(rect.left + rect.width / 2, rect.top, rect.width / 2, rect.height);
+                            rectBottom = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width / 2, rect.height);
 
                             double left = 0;
                             double right = rect.right;
@@ -217,8 +217,8 @@ namespace GrapeCity.DataVisualization.Chart
                         }
                         else
                         {
-                            rectTop = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width, rect.height / 24);
-                            rectBottom = DrawingFactory.buildRectangle(rect.left, rect.top + rect.height / 24, rect.width, rect.height / 24);
+                            rectTop = DrawingFactory.buildRectangle(rect.left, rect.top, rect.width, rect.height / 2);
+                            rectBottom = DrawingFactory.buildRectangle(rect.left, rect.top + rect.height / 2, rect.width, rect.height / 2);
 
                             double bottom = rect.bottom;
                             double top = rect.top;
