@@ -110,7 +110,7 @@ namespace GrapeCity.DataVisualization.Chart
                 target._setRuleActionPropertyValue(path, v);
             }
 
-            if ((path != null) && path.startsWith("TempStatistics."))
+            if ((path != null) && path.startsWith("style."))
             {
                 target._traversePointView<ITraverseContext>((p, _) =>
                 {
