@@ -38,7 +38,6 @@ namespace GrapeCity.DataVisualization.Chart
             switch (axisMode)
             {
                 case AxisMode.radar:
-                    return _pointView()._getSwapAxes() == false;
                 case AxisMode.cartesian:
                     return _pointView()._getSwapAxes() == false;
                 default:
