@@ -265,6 +265,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
+            _textBlock = null;
             var textMeasure = this._createTextBlock()._measure(render, null);
             var boundStrokeWidth = this._buildBoundStyle().strokeWidth.Value;
             strokeWidth = boundStrokeWidth;

@@ -255,6 +255,7 @@ _junctionLayouter = value;
 				_bubbleSize=DrawingFactory.buildSize(0, 0);
 				return;
 			}
+			_textBlock = null;
 			IRectangleViewMetricsResult metric=this._getTextBlock()._measure(render, null);
 			_textSize=metric._size.clone();
 			_bubbleSize=metric._size.clone();
