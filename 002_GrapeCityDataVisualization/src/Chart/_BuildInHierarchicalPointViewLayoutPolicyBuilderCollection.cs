@@ -20,7 +20,7 @@ namespace GrapeCity.DataVisualization.Chart
                 _hierarchicalPointViewLayoutPolicyBuilders_cache = new _BuildInHierarchicalPointViewLayoutPolicyBuilderCollection(new List<IHierarchicalPointViewLayoutPolicyBuilder>
                 {
                     _DefaultSunburstPointViewLayoutPolicy._defaultPolicy, _DefaultTreeMapPointViewLayoutPolicy._defaultPolicy
-                }, "");
+                }, _pluginType);
             }
             return _hierarchicalPointViewLayoutPolicyBuilders_cache;
         }
