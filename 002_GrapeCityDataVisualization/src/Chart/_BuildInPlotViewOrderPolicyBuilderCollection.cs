@@ -16,7 +16,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 _builtInPlotViewOrderPolicyBuilders = new _BuildInPlotViewOrderPolicyBuilderCollection(
                     new List<IPlotViewOrderPolicyBuilder>(),
-                    "buildin");
+                    _pluginType);
             }
 
             return _builtInPlotViewOrderPolicyBuilders;
