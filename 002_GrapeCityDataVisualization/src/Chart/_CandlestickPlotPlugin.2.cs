@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
 		public IQueryInterface queryInterface(string name) // (69,3)-(76,4)
 		{
 			// (70,4)-(75,5)
-			if (name == "queryInterface" || name == "plugin")
+			if (name == "plotDefinitionBuilder" || name == "plugin")
 			{
 				// (71,5)-(71,21)
 				return this;

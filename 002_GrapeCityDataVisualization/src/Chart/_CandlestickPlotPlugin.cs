@@ -7,7 +7,7 @@ namespace GrapeCity.DataVisualization.Chart
         public _CandlestickPlotPlugin()
         {
             this.name = "candlestick_plot";
-            this.type = "candlestickPlot";
+            this.type = _BuildInPlotDefinitionBuilderCollection._pluginType;
             this.priority = 0;
         }
 
