@@ -373,4 +373,18 @@ public class CartesianChartTests
         Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx - 10, y)).model.type);
         Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx + 10, y)).model.type);
     }
+
+    [Theory]
+    [InlineData("vertical")]
+    [InlineData("horizontal")]
+    public void LegendMaxWidthWiderThanTheLegendKeepsItsItemNames(string orientation)
+    {
+        var (_, engine) = Paint(@"{
+            ""data"": [{ ""name"": ""sales"", ""values"": [ { ""month"": ""Jan"", ""region"": ""N"", ""amount"": 10 }, { ""month"": ""Jan"", ""region"": ""S"", ""amount"": 5 } ] }],
+            ""plots"": [{ ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" }, ""details"": [{ ""field"": ""region"" }], ""color"": { ""field"": ""region"", ""aggregate"": ""First"" } } }],
+            ""config"": { ""plotAreas"": [{ ""legends"": [{ ""type"": ""color"", ""position"": ""right"", ""maxWidth"": 150, ""orientation"": """ + orientation + @""" }] }] }
+        }");
+        var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
+        Assert.Equal(new[] { "N", "S" }, items.Select(g => g.Value.Trim()));
+    }
 }

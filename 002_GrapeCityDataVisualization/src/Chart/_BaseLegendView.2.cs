@@ -301,7 +301,7 @@ namespace GrapeCity.DataVisualization.Chart {
                 var groupWidth = this._legendListView()._groupWidth();
                 var groupMaxWidthLimit = this._legendListView()._groupMaxWidth();
                 if (groupMaxWidthLimit.HasValue) {
-                    groupMaxWidth = Math.min(groupWidth, size.width);
+                    groupMaxWidth = Math.min(groupMaxWidthLimit, size.width);
                 } else if (groupWidth.HasValue) {
                     groupMaxWidth = groupWidth;
                 }

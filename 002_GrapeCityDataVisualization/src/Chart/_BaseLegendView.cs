@@ -428,7 +428,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var groupMaxWidth = this._legendListView()._groupMaxWidth();
                 if (groupMaxWidth != null)
                 {
-                    titleWidth = TypeScript.Math.min(groupWidth, titleSize.width);
+                    titleWidth = TypeScript.Math.min(groupMaxWidth, titleSize.width);
                 }
                 else if (groupWidth != null)
                 {

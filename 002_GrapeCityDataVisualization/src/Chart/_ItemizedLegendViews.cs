@@ -175,7 +175,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double? groupMaxWidth = _itemizedLegendView()._legendListView()._groupMaxWidth();
                 if ((groupMaxWidth != null))
                 {
-                    maxWidth = GrapeCity.DataVisualization.TypeScript.Math.min(groupWidth, suggestedSize.width);
+                    maxWidth = GrapeCity.DataVisualization.TypeScript.Math.min(groupMaxWidth, suggestedSize.width);
                 }
                 else
                 {

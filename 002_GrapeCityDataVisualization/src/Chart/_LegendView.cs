@@ -392,7 +392,7 @@ namespace GrapeCity.DataVisualization.Chart
                 double? groupMaxWidth = this._legendListView()._groupMaxWidth();
                 if (groupMaxWidth.HasValue)
                 {
-                    maxWidth = Math.min(new double?[] { groupWidth, originSize.width });
+                    maxWidth = Math.min(new double?[] { groupMaxWidth, originSize.width });
                 }
                 else if (groupWidth.HasValue)
                 {
