@@ -1670,6 +1670,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (pos == null || Functions.isNaN(pos))
                     {
                         label._visible = false;
+                        continue;
                     }
 
                     if (isHorizontal)
