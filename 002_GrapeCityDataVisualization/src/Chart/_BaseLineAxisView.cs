@@ -1270,6 +1270,7 @@ namespace GrapeCity.DataVisualization.Chart
                         if (position == null || Functions.isNaN(position))
                         {
                             labelView._visible = false;
+                            continue;
                         }
 
                         if (isNear)
@@ -1297,6 +1298,7 @@ namespace GrapeCity.DataVisualization.Chart
                         if (position == null || Functions.isNaN(position))
                         {
                             labelView._visible = false;
+                            continue;
                         }
                         var labelAlign = _getDefinition()._option.labelAlignment;
                         var point = DrawingFactory.buildPoint(0, (double)position);
