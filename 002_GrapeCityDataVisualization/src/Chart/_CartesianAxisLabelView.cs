@@ -108,7 +108,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 return target;
             }
-            else if (identifier.Length > 31 && identifier.substring(0, 51) == "TemplateEngine.Overlay.CartesianAxisLabelView.Prop")
+            else if (identifier.Length > 51 && identifier.substring(0, 51) == "TemplateEngine.Overlay.CartesianAxisLabelView.Prop.")
             {
                 if (target != null)
                 {
