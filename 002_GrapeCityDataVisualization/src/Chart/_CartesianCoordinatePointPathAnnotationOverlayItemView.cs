@@ -38,8 +38,8 @@ namespace GrapeCity.DataVisualization.Chart
             this.width = option.width;
             this.angle = option.angle;
 
-            this._applyPathOptions();
             this._buildPaths();
+            this._applyPathOptions();
         }
 
         public double height { get { return _heightValue; } set { if (_heightValue != value) { _heightValue = value; } } }
