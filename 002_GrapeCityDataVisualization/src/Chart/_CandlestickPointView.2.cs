@@ -473,7 +473,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (isHorizontalOrSwapedAxes)
             {
                 var topTracker = this._buildTrackLine(this._hitTestRects[0], option, this._hitTestRects[0].right + 29);
-                var middleLeftTracker = this._buildTrackLine(this._hitTestRects[14], option, this._hitTestRects[14].left - 29);
+                var middleLeftTracker = this._buildTrackLine(this._hitTestRects[3], option, this._hitTestRects[3].left - 29);
                 var bottomTracker = this._buildTrackLine(this._hitTestRects[2], option, this._hitTestRects[2].left);
                 var middleRightTracker = this._buildTrackLine(this._hitTestRects[1], option, this._hitTestRects[1].right);
                 return new List<ITracker> { topTracker, middleLeftTracker, middleRightTracker, bottomTracker }
@@ -483,7 +483,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var topTracker = this._buildTrackLine(this._hitTestRects[0], option, this._hitTestRects[0].top + 29);
                 var middleBottomTracker = this._buildTrackLine(this._hitTestRects[1], option, this._hitTestRects[1].top);
-                var middleTopTracker = this._buildTrackLine(this._hitTestRects[14], option, this._hitTestRects[14].bottom - 29);
+                var middleTopTracker = this._buildTrackLine(this._hitTestRects[3], option, this._hitTestRects[3].bottom - 29);
                 var bottomTracker = this._buildTrackLine(this._hitTestRects[2], option, this._hitTestRects[2].bottom);
                 return new List<ITracker> { topTracker, middleTopTracker, middleBottomTracker, bottomTracker }
                 .filter(n => n != null);
@@ -660,7 +660,7 @@ namespace GrapeCity.DataVisualization.Chart
             else
             {
                 this._hitTestRects = new List<IRectangle>();
-                for (var i = 0; i < 19; i++)
+                for (var i = 0; i < 4; i++)
                 {
                     this._hitTestRects.push(_DrawingUtility._buildRectangleFromReadOnlyRectangle(currentRect));
                 }
@@ -682,8 +682,8 @@ namespace GrapeCity.DataVisualization.Chart
             this._hitTestRects[1].height = middle - top;
             this._hitTestRects[2].top = middle;
             this._hitTestRects[2].height = bottom - middle;
-            this._hitTestRects[14].top = bottom;
-            this._hitTestRects[14].height = max - bottom;
+            this._hitTestRects[3].top = bottom;
+            this._hitTestRects[3].height = max - bottom;
             var height = max - min;
             this._trackerRect = DrawingFactory.buildRectangle(currentRect.left, min, currentRect.width, height);
 
