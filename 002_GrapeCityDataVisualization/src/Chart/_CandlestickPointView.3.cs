@@ -453,14 +453,14 @@ namespace GrapeCity.DataVisualization.Chart
             if (_getSwapAxes())
             {
                 tracker1 = _buildCrossHairTracker(this._rects[0], oTracker, this._rects[0].right + _offset);
-                tracker2 = _buildCrossHairTracker(this._rects[14], oTracker, this._rects[14].left - _offset);
+                tracker2 = _buildCrossHairTracker(this._rects[3], oTracker, this._rects[3].left - _offset);
                 tracker3 = _buildCrossHairTracker(this._rects[1], oTracker, this._rects[1].right);
                 tracker4 = _buildCrossHairTracker(this._rects[2], oTracker, this._rects[2].left);
             }
             else
             {
                 tracker1 = _buildCrossHairTracker(this._rects[0], oTracker, this._rects[0].top + _offset);
-                tracker2 = _buildCrossHairTracker(this._rects[14], oTracker, this._rects[14].bottom - _offset);
+                tracker2 = _buildCrossHairTracker(this._rects[3], oTracker, this._rects[3].bottom - _offset);
                 tracker3 = _buildCrossHairTracker(this._rects[1], oTracker, this._rects[1].top);
                 tracker4 = _buildCrossHairTracker(this._rects[2], oTracker, this._rects[2].bottom);
             }
@@ -641,7 +641,7 @@ namespace GrapeCity.DataVisualization.Chart
             else
             {
                 this._rects = new List<IRectangle>();
-                for (int i = 0; i < 19; i++)
+                for (int i = 0; i < 4; i++)
                 {
                     this._rects.push(_DrawingUtility._buildRectangleFromReadOnlyRectangle(r));
                 }
@@ -662,8 +662,8 @@ namespace GrapeCity.DataVisualization.Chart
             this._rects[1].height = top2 - top1;
             this._rects[2].top = top2;
             this._rects[2].height = top3 - top2;
-            this._rects[14].top = top3;
-            this._rects[14].height = bottom - top3;
+            this._rects[3].top = top3;
+            this._rects[3].height = bottom - top3;
 
             var height = bottom - top;
 
