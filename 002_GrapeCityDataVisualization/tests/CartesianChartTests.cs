@@ -373,4 +373,17 @@ public class CartesianChartTests
         Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx - 10, y)).model.type);
         Assert.Equal(ElementType.DataPointLabel, chart.HitTest(new _Point(cx + 10, y)).model.type);
     }
+
+    [Fact]
+    public void CandlestickPointWithNoPricesGivesNoTrackers()
+    {
+        var (chart, _) = Paint(@"{
+            ""data"": [{ ""name"": ""prices"", ""values"": [ { ""day"": ""Mon"", ""high"": 12, ""low"": 3, ""open"": 5, ""close"": 10 }, { ""day"": ""Tue"", ""high"": null, ""low"": null, ""open"": null, ""close"": null } ] }],
+            ""plots"": [{ ""type"": ""candlestickPlot"", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } }, ""config"": { ""trackers"": [{ ""type"": ""CrossY"" }] } }]
+        }");
+        var points = chart.Model.plotAreas.Single().plotsPanes.Single().plots.Single().points.Cast<IShowTrackerViewModel>().ToList();
+        Assert.Equal(2, points.Count);
+        Assert.NotEmpty(points[0]._tracker());
+        Assert.Empty(points[1]._tracker());
+    }
 }

@@ -428,7 +428,8 @@ namespace GrapeCity.DataVisualization.Chart
             this._refresh();
             var trackerOptions = this._getDefinition()._plotConfigOption.trackers;
             if (trackerOptions == null ||
-                trackerOptions.Count == 0)
+                trackerOptions.Count == 0 ||
+                this._hitTestRects.Count == 0)
             {
                 return new List<ITracker>();
             }

@@ -407,7 +407,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var oTrackerOptions = this._getPlotDefinition()._plotConfigOption.trackers;
 
-            if (oTrackerOptions == null || oTrackerOptions.Count == 0)
+            if (oTrackerOptions == null || oTrackerOptions.Count == 0 || this._rects.Count == 0)
             {
                 return trackerReturn;
             }

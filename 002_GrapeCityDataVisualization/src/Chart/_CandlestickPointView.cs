@@ -397,7 +397,7 @@ namespace GrapeCity.DataVisualization.Chart
             trackersBySeries = this._getPlotDefinition()._plotConfigOption.trackers;
             this._refresh();
 
-            if (trackersBySeries == null || trackersBySeries.Count == 0)
+            if (trackersBySeries == null || trackersBySeries.Count == 0 || this._hitRectangles.Count == 0)
             {
                 return trackers;
             }
