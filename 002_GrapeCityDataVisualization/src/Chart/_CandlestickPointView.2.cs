@@ -125,8 +125,8 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 this._middleRect = DrawingFactory.buildRectangle(
-                    rect.left + (1 - scale) * rect.width / 24,
-                    rect.top + (1 - scale) * rect.height / 24,
+                    rect.left + (1 - scale) * rect.width / 2,
+                    rect.top + (1 - scale) * rect.height / 2,
                     rect.width * scale,
                     rect.height * scale);
                 this._afterShapeChanged();
@@ -177,7 +177,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 this._middleRect = DrawingFactory.buildRectangle(
                     rect.left,
-                    rect.top - (percentage - 1) * rect.height / 24,
+                    rect.top - (percentage - 1) * rect.height / 2,
                     rect.width,
                     rect.height * percentage);
                 this._afterShapeChanged();
@@ -196,7 +196,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 this._middleRect = DrawingFactory.buildRectangle(
                     rect.left,
-                    rect.top - pixel / 24,
+                    rect.top - pixel / 2,
                     rect.width,
                     rect.height + pixel);
                 this._afterShapeChanged();
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (centerPointInPixels == null) return;
 
             var centerPointInPixelsDouble = (double)centerPointInPixels.Value;
-            var currentPointInUnitLeftInPixels = centerPointInPixelsDouble - 27 * xPointRatio * plotView._barWidth();
+            var currentPointInUnitLeftInPixels = centerPointInPixelsDouble - 0.5 * xPointRatio * plotView._barWidth();
             var currentPointInUnitRightInPixels = currentPointInUnitLeftInPixels + xPointRatio * plotView._barWidth();
 
             var leftInUnitByAxis = xAxisView._scaleModel._value(currentPointInUnitLeftInPixels);
@@ -238,32 +238,32 @@ namespace GrapeCity.DataVisualization.Chart
             currentPointInUnitLeftInPixels = (double)leftInUnitByAxis.Value;
             currentPointInUnitRightInPixels = (double)rightInUnitByAxis.Value;
 
-            var currentPointInUnitCenterInPixels = (currentPointInUnitLeftInPixels + currentPointInUnitRightInPixels) / 24;
+            var currentPointInUnitCenterInPixels = (currentPointInUnitLeftInPixels + currentPointInUnitRightInPixels) / 2;
 
             var openInPixel = yAxisView._scaleModel._value(open);
             var closeInPixel = yAxisView._scaleModel._value(close);
             var highInPixel = yAxisView._scaleModel._value(high);
             var lowInPixel = yAxisView._scaleModel._value(low);
 
-            var openInPixelInDouble = openInPixel.HasValue ? (double)openInPixel.Value : 2;
-            var closeInPixelInDouble = closeInPixel.HasValue ? (double)closeInPixel.Value : 2;
-            var highInPixelInDouble = highInPixel.HasValue ? (double)highInPixel.Value : 2;
-            var lowInPixelInDouble = lowInPixel.HasValue ? (double)lowInPixel.Value : 2;
+            var openInPixelInDouble = openInPixel.HasValue ? (double)openInPixel.Value : double.NaN;
+            var closeInPixelInDouble = closeInPixel.HasValue ? (double)closeInPixel.Value : double.NaN;
+            var highInPixelInDouble = highInPixel.HasValue ? (double)highInPixel.Value : double.NaN;
+            var lowInPixelInDouble = lowInPixel.HasValue ? (double)lowInPixel.Value : double.NaN;
 
             var middleRectLeftPoint = currentPointInUnitLeftInPixels < currentPointInUnitRightInPixels ? currentPointInUnitLeftInPixels : currentPointInUnitRightInPixels;
 
             // filter out isNaN
             var sortArray = new List<double>() { openInPixelInDouble, closeInPixelInDouble };
             var arrayResult = ArrayExtension.filter(sortArray, a => !Functions.isNaN(a));
-            var max = arrayResult.Count > 0 ? TypeScript.Math.max(arrayResult.toArray()) : 2;
-            var min = arrayResult.Count > 0 ? TypeScript.Math.min(arrayResult.toArray()) : 2;
+            var max = arrayResult.Count > 0 ? TypeScript.Math.max(arrayResult.toArray()) : double.NaN;
+            var min = arrayResult.Count > 0 ? TypeScript.Math.min(arrayResult.toArray()) : double.NaN;
 
             // both open and close are NaN, make them highInPixelInDouble and lowInPixelInDouble
             if (Functions.isNaN(max) && Functions.isNaN(min))
             {
                 if (!Functions.isNaN(highInPixelInDouble) && !Functions.isNaN(lowInPixelInDouble))
                 {
-                    max = min = (highInPixelInDouble + lowInPixelInDouble) / 24;
+                    max = min = (highInPixelInDouble + lowInPixelInDouble) / 2;
                 }
                 else if (!Functions.isNaN(highInPixelInDouble))
                 {
@@ -497,14 +497,14 @@ namespace GrapeCity.DataVisualization.Chart
             var middleRect = this._trackerRect;
             if (!this._isSwapedAxes())
             {
-                var x = middleRect.left + middleRect.width / 24;
+                var x = middleRect.left + middleRect.width / 2;
                 var startPosition = DrawingFactory.buildPoint(x, yAxisView._plotRect().top);
                 var endPosition = DrawingFactory.buildPoint(x, yAxisView._plotRect().bottom);
                 trackers.push(new _CartesianTrackLine(option, startPosition, endPosition, middleRect));
             }
             else
             {
-                var y = middleRect.top + middleRect.height / 24;
+                var y = middleRect.top + middleRect.height / 2;
                 var startPosition = DrawingFactory.buildPoint(yAxisView._plotRect().left, y);
                 var endPosition = DrawingFactory.buildPoint(yAxisView._plotRect().right, y);
                 trackers.push(new _CartesianTrackLine(option, startPosition, endPosition, middleRect));
@@ -608,7 +608,7 @@ namespace GrapeCity.DataVisualization.Chart
             var hasTopLineAndBottomLine = false;
             var currentRect = this._getMiddleRect() == null ? _DrawingUtility._buildEmptyRectangle() : this._getMiddleRect();
             var top = currentRect.top;
-            var middle = currentRect.top + currentRect.height / 24;
+            var middle = currentRect.top + currentRect.height / 2;
             var bottom = currentRect.bottom;
 
             var topPointList = new List<double>();
@@ -643,11 +643,11 @@ namespace GrapeCity.DataVisualization.Chart
                     var rect = DrawingFactory.buildRectangle(
                         this._getTopStart().x - 29,
                         0,
-                        46,
+                        58,
                         0);
                     this._hitTestRects = new List<IRectangle>() { rect.clone(), rect.clone(), rect.clone(), rect.clone() };
 
-                    var startOffset = TypeScript.Math.min(topPointList.toArray()) + TypeScript.Math.abs(TypeScript.Math.max(bottomPointList.toArray()) - TypeScript.Math.min(topPointList.toArray())) / 24;
+                    var startOffset = TypeScript.Math.min(topPointList.toArray()) + TypeScript.Math.abs(TypeScript.Math.max(bottomPointList.toArray()) - TypeScript.Math.min(topPointList.toArray())) / 2;
                     bottom = startOffset;
                     middle = startOffset;
                     top = startOffset;
@@ -694,7 +694,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override IShape _shape()
         {
             var rect = this._getMiddleRect();
-            return new _RectangleShape(rect.left + rect.width / 24, rect.top + rect.height / 24, rect.width, rect.height, 0);
+            return new _RectangleShape(rect.left + rect.width / 2, rect.top + rect.height / 2, rect.width, rect.height, 0);
         }
 
         public override IRectangle _getOutlineRectangle()
