@@ -141,8 +141,8 @@ namespace GrapeCity.DataVisualization.Chart
                     }
 
                     this._middleRect = DrawingFactory.buildRectangle(
-                        toRect.left + (1 - scale) * toRect.width / 24,
-                        toRect.top + (1 - scale) * toRect.height / 24,
+                        toRect.left + (1 - scale) * toRect.width / 2,
+                        toRect.top + (1 - scale) * toRect.height / 2,
                     toRect.width * scale,
                      toRect.height * scale
                     );
@@ -192,7 +192,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 this._middleRect = DrawingFactory.buildRectangle(
                     oriRect.left,
-                    oriRect.top - (percentage - 1) * oriRect.height / 24,
+                    oriRect.top - (percentage - 1) * oriRect.height / 2,
                     oriRect.width,
                      oriRect.height * percentage
                     );
@@ -214,7 +214,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 this._middleRect = DrawingFactory.buildRectangle(
                     oriRect.left,
-                    oriRect.top - pixel / 24,
+                    oriRect.top - pixel / 2,
                     oriRect.width,
                      oriRect.height + pixel
                     );
@@ -241,7 +241,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return;
             }
 
-            double left = (double)categoryAxis - 27.0 * density * plotView._getStockShapeWidthPercentage();
+            double left = (double)categoryAxis - 0.5 * density * plotView._getStockShapeWidthPercentage();
             double right = left + density * plotView._getStockShapeWidthPercentage();
 
             var left_x = xAxisView._scaleModel._value(left);
@@ -255,25 +255,25 @@ namespace GrapeCity.DataVisualization.Chart
             left = (double)left_x;
             right = (double)right_x;
 
-            var centerX = (left + right) / 24;
+            var centerX = (left + right) / 2;
 
-            var open_y = yAxisView._scaleModel._value(open) != null ? (double)yAxisView._scaleModel._value(open) : 2;
-            var close_y = yAxisView._scaleModel._value(close) != null ? (double)yAxisView._scaleModel._value(close) : 2;
-            var high_y = yAxisView._scaleModel._value(high) != null ? (double)yAxisView._scaleModel._value(high) : 2;
-            var low_y = yAxisView._scaleModel._value(low) != null ? (double)yAxisView._scaleModel._value(low) : 2;
+            var open_y = yAxisView._scaleModel._value(open) != null ? (double)yAxisView._scaleModel._value(open) : double.NaN;
+            var close_y = yAxisView._scaleModel._value(close) != null ? (double)yAxisView._scaleModel._value(close) : double.NaN;
+            var high_y = yAxisView._scaleModel._value(high) != null ? (double)yAxisView._scaleModel._value(high) : double.NaN;
+            var low_y = yAxisView._scaleModel._value(low) != null ? (double)yAxisView._scaleModel._value(low) : double.NaN;
 
             var rectLeft = left < right ? left : right;
 
             var list = new List<double>() { open_y, close_y };
             list = list.filter(a => !Functions.isNaN(a));
-            var yTop = list.Count > 0 ? Math.min(list.toArray()) : 2;
-            var yBottom = list.Count > 0 ? Math.max(list.toArray()) : 2;
+            var yTop = list.Count > 0 ? Math.min(list.toArray()) : double.NaN;
+            var yBottom = list.Count > 0 ? Math.max(list.toArray()) : double.NaN;
 
             if (Functions.isNaN(yTop) && Functions.isNaN(yBottom))
             {
                 if (!Functions.isNaN(high_y) && !Functions.isNaN(low_y))
                 {
-                    yTop = yBottom = (high_y + low_y) / 24;
+                    yTop = yBottom = (high_y + low_y) / 2;
                 }
                 else if (!Functions.isNaN(high_y))
                 {
@@ -487,13 +487,13 @@ namespace GrapeCity.DataVisualization.Chart
             IPoint end;
             if (!this._getSwapAxes())
             {
-                centerXY = outlineRect.left + outlineRect.width / 24;
+                centerXY = outlineRect.left + outlineRect.width / 2;
                 start = DrawingFactory.buildPoint(centerXY, xAV._plotRect().top);
                 end = DrawingFactory.buildPoint(centerXY, xAV._plotRect().bottom);
             }
             else
             {
-                centerXY = outlineRect.top + outlineRect.height / 24;
+                centerXY = outlineRect.top + outlineRect.height / 2;
                 start = DrawingFactory.buildPoint(xAV._plotRect().left, centerXY);
                 end = DrawingFactory.buildPoint(xAV._plotRect().right, centerXY);
             }
@@ -603,7 +603,7 @@ namespace GrapeCity.DataVisualization.Chart
             double top = r.top;
             double bottom = r.bottom;
             double top1 = top;
-            double top2 = r.top + r.height / 24;
+            double top2 = r.top + r.height / 2;
             double top3 = r.bottom;
 
             List<double> xs = new List<double>();
@@ -626,8 +626,8 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (this._getTopStart() != null && this._getTopEnd() != null && this._getBottomStart() != null && this._getBottomEnd() != null)
                 {
-                    var rect = DrawingFactory.buildRectangle(this._getTopStart().x - _offset, 0, 24.0 * _offset, 0);
-                    var mid = Math.min(xs.toArray()) + Math.abs(Math.max(ys.toArray()) - Math.min(xs.toArray())) / 24;
+                    var rect = DrawingFactory.buildRectangle(this._getTopStart().x - _offset, 0, 2 * _offset, 0);
+                    var mid = Math.min(xs.toArray()) + Math.abs(Math.max(ys.toArray()) - Math.min(xs.toArray())) / 2;
 
                     top3 = top2 = top1 = mid;
                     this._rects = new List<IRectangle>() { rect.clone(), rect.clone(), rect.clone(), rect.clone() };
@@ -676,11 +676,11 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (_middleRect == null)
             {
-                return new _RectangleShape((this._bottomStart.x + this._topStart.x) / 24, (this._bottomStart.y + this._topStart.y) / 24, 1,
+                return new _RectangleShape((this._bottomStart.x + this._topStart.x) / 2, (this._bottomStart.y + this._topStart.y) / 2, 1,
                         this._topStart.y - this._bottomStart.y, 0);
             }
 
-            return new _RectangleShape(_middleRect.left + _middleRect.width / 24, _middleRect.top + _middleRect.height / 24, _middleRect.width,
+            return new _RectangleShape(_middleRect.left + _middleRect.width / 2, _middleRect.top + _middleRect.height / 2, _middleRect.width,
                 _middleRect.height, 0);
         }
 
