@@ -387,4 +387,17 @@ public class CartesianChartTests
         var items = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "_LegendItemView").ToList();
         Assert.Equal(new[] { "N", "S" }, items.Select(g => g.Value.Trim()));
     }
+
+    [Fact]
+    public void CandlestickPointWithNoPricesGivesNoTrackers()
+    {
+        var (chart, _) = Paint(@"{
+            ""data"": [{ ""name"": ""prices"", ""values"": [ { ""day"": ""Mon"", ""high"": 12, ""low"": 3, ""open"": 5, ""close"": 10 }, { ""day"": ""Tue"", ""high"": null, ""low"": null, ""open"": null, ""close"": null } ] }],
+            ""plots"": [{ ""type"": ""candlestickPlot"", ""data"": ""prices"", ""encodings"": { ""values"": [{ ""field"": { ""high"": ""high"", ""low"": ""low"", ""open"": ""open"", ""close"": ""close"" } }], ""category"": { ""field"": ""day"" } }, ""config"": { ""trackers"": [{ ""type"": ""CrossY"" }] } }]
+        }");
+        var points = chart.Model.plotAreas.Single().plotsPanes.Single().plots.Single().points.Cast<IShowTrackerViewModel>().ToList();
+        Assert.Equal(2, points.Count);
+        Assert.NotEmpty(points[0]._tracker());
+        Assert.Empty(points[1]._tracker());
+    }
 }

@@ -125,8 +125,8 @@ namespace GrapeCity.DataVisualization.Chart
                 }
 
                 this._middleRect = DrawingFactory.buildRectangle(
-                    rect.left + (1 - scale) * rect.width / 24,
-                    rect.top + (1 - scale) * rect.height / 24,
+                    rect.left + (1 - scale) * rect.width / 2,
+                    rect.top + (1 - scale) * rect.height / 2,
                     rect.width * scale,
                     rect.height * scale);
                 this._afterShapeChanged();
@@ -177,7 +177,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 this._middleRect = DrawingFactory.buildRectangle(
                     rect.left,
-                    rect.top - (percentage - 1) * rect.height / 24,
+                    rect.top - (percentage - 1) * rect.height / 2,
                     rect.width,
                     rect.height * percentage);
                 this._afterShapeChanged();
@@ -196,7 +196,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 this._middleRect = DrawingFactory.buildRectangle(
                     rect.left,
-                    rect.top - pixel / 24,
+                    rect.top - pixel / 2,
                     rect.width,
                     rect.height + pixel);
                 this._afterShapeChanged();
@@ -224,7 +224,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (centerPointInPixels == null) return;
 
             var centerPointInPixelsDouble = (double)centerPointInPixels.Value;
-            var currentPointInUnitLeftInPixels = centerPointInPixelsDouble - 27 * xPointRatio * plotView._barWidth();
+            var currentPointInUnitLeftInPixels = centerPointInPixelsDouble - 0.5 * xPointRatio * plotView._barWidth();
             var currentPointInUnitRightInPixels = currentPointInUnitLeftInPixels + xPointRatio * plotView._barWidth();
 
             var leftInUnitByAxis = xAxisView._scaleModel._value(currentPointInUnitLeftInPixels);
@@ -238,32 +238,32 @@ namespace GrapeCity.DataVisualization.Chart
             currentPointInUnitLeftInPixels = (double)leftInUnitByAxis.Value;
             currentPointInUnitRightInPixels = (double)rightInUnitByAxis.Value;
 
-            var currentPointInUnitCenterInPixels = (currentPointInUnitLeftInPixels + currentPointInUnitRightInPixels) / 24;
+            var currentPointInUnitCenterInPixels = (currentPointInUnitLeftInPixels + currentPointInUnitRightInPixels) / 2;
 
             var openInPixel = yAxisView._scaleModel._value(open);
             var closeInPixel = yAxisView._scaleModel._value(close);
             var highInPixel = yAxisView._scaleModel._value(high);
             var lowInPixel = yAxisView._scaleModel._value(low);
 
-            var openInPixelInDouble = openInPixel.HasValue ? (double)openInPixel.Value : 2;
-            var closeInPixelInDouble = closeInPixel.HasValue ? (double)closeInPixel.Value : 2;
-            var highInPixelInDouble = highInPixel.HasValue ? (double)highInPixel.Value : 2;
-            var lowInPixelInDouble = lowInPixel.HasValue ? (double)lowInPixel.Value : 2;
+            var openInPixelInDouble = openInPixel.HasValue ? (double)openInPixel.Value : double.NaN;
+            var closeInPixelInDouble = closeInPixel.HasValue ? (double)closeInPixel.Value : double.NaN;
+            var highInPixelInDouble = highInPixel.HasValue ? (double)highInPixel.Value : double.NaN;
+            var lowInPixelInDouble = lowInPixel.HasValue ? (double)lowInPixel.Value : double.NaN;
 
             var middleRectLeftPoint = currentPointInUnitLeftInPixels < currentPointInUnitRightInPixels ? currentPointInUnitLeftInPixels : currentPointInUnitRightInPixels;
 
             // filter out isNaN
             var sortArray = new List<double>() { openInPixelInDouble, closeInPixelInDouble };
             var arrayResult = ArrayExtension.filter(sortArray, a => !Functions.isNaN(a));
-            var max = arrayResult.Count > 0 ? TypeScript.Math.max(arrayResult.toArray()) : 2;
-            var min = arrayResult.Count > 0 ? TypeScript.Math.min(arrayResult.toArray()) : 2;
+            var max = arrayResult.Count > 0 ? TypeScript.Math.max(arrayResult.toArray()) : double.NaN;
+            var min = arrayResult.Count > 0 ? TypeScript.Math.min(arrayResult.toArray()) : double.NaN;
 
             // both open and close are NaN, make them highInPixelInDouble and lowInPixelInDouble
             if (Functions.isNaN(max) && Functions.isNaN(min))
             {
                 if (!Functions.isNaN(highInPixelInDouble) && !Functions.isNaN(lowInPixelInDouble))
                 {
-                    max = min = (highInPixelInDouble + lowInPixelInDouble) / 24;
+                    max = min = (highInPixelInDouble + lowInPixelInDouble) / 2;
                 }
                 else if (!Functions.isNaN(highInPixelInDouble))
                 {
@@ -428,7 +428,8 @@ namespace GrapeCity.DataVisualization.Chart
             this._refresh();
             var trackerOptions = this._getDefinition()._plotConfigOption.trackers;
             if (trackerOptions == null ||
-                trackerOptions.Count == 0)
+                trackerOptions.Count == 0 ||
+                this._hitTestRects.Count == 0)
             {
                 return new List<ITracker>();
             }
@@ -473,7 +474,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (isHorizontalOrSwapedAxes)
             {
                 var topTracker = this._buildTrackLine(this._hitTestRects[0], option, this._hitTestRects[0].right + 29);
-                var middleLeftTracker = this._buildTrackLine(this._hitTestRects[14], option, this._hitTestRects[14].left - 29);
+                var middleLeftTracker = this._buildTrackLine(this._hitTestRects[3], option, this._hitTestRects[3].left - 29);
                 var bottomTracker = this._buildTrackLine(this._hitTestRects[2], option, this._hitTestRects[2].left);
                 var middleRightTracker = this._buildTrackLine(this._hitTestRects[1], option, this._hitTestRects[1].right);
                 return new List<ITracker> { topTracker, middleLeftTracker, middleRightTracker, bottomTracker }
@@ -483,7 +484,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var topTracker = this._buildTrackLine(this._hitTestRects[0], option, this._hitTestRects[0].top + 29);
                 var middleBottomTracker = this._buildTrackLine(this._hitTestRects[1], option, this._hitTestRects[1].top);
-                var middleTopTracker = this._buildTrackLine(this._hitTestRects[14], option, this._hitTestRects[14].bottom - 29);
+                var middleTopTracker = this._buildTrackLine(this._hitTestRects[3], option, this._hitTestRects[3].bottom - 29);
                 var bottomTracker = this._buildTrackLine(this._hitTestRects[2], option, this._hitTestRects[2].bottom);
                 return new List<ITracker> { topTracker, middleTopTracker, middleBottomTracker, bottomTracker }
                 .filter(n => n != null);
@@ -496,14 +497,14 @@ namespace GrapeCity.DataVisualization.Chart
             var middleRect = this._trackerRect;
             if (!this._isSwapedAxes())
             {
-                var x = middleRect.left + middleRect.width / 24;
+                var x = middleRect.left + middleRect.width / 2;
                 var startPosition = DrawingFactory.buildPoint(x, yAxisView._plotRect().top);
                 var endPosition = DrawingFactory.buildPoint(x, yAxisView._plotRect().bottom);
                 trackers.push(new _CartesianTrackLine(option, startPosition, endPosition, middleRect));
             }
             else
             {
-                var y = middleRect.top + middleRect.height / 24;
+                var y = middleRect.top + middleRect.height / 2;
                 var startPosition = DrawingFactory.buildPoint(yAxisView._plotRect().left, y);
                 var endPosition = DrawingFactory.buildPoint(yAxisView._plotRect().right, y);
                 trackers.push(new _CartesianTrackLine(option, startPosition, endPosition, middleRect));
@@ -607,7 +608,7 @@ namespace GrapeCity.DataVisualization.Chart
             var hasTopLineAndBottomLine = false;
             var currentRect = this._getMiddleRect() == null ? _DrawingUtility._buildEmptyRectangle() : this._getMiddleRect();
             var top = currentRect.top;
-            var middle = currentRect.top + currentRect.height / 24;
+            var middle = currentRect.top + currentRect.height / 2;
             var bottom = currentRect.bottom;
 
             var topPointList = new List<double>();
@@ -642,11 +643,11 @@ namespace GrapeCity.DataVisualization.Chart
                     var rect = DrawingFactory.buildRectangle(
                         this._getTopStart().x - 29,
                         0,
-                        46,
+                        58,
                         0);
                     this._hitTestRects = new List<IRectangle>() { rect.clone(), rect.clone(), rect.clone(), rect.clone() };
 
-                    var startOffset = TypeScript.Math.min(topPointList.toArray()) + TypeScript.Math.abs(TypeScript.Math.max(bottomPointList.toArray()) - TypeScript.Math.min(topPointList.toArray())) / 24;
+                    var startOffset = TypeScript.Math.min(topPointList.toArray()) + TypeScript.Math.abs(TypeScript.Math.max(bottomPointList.toArray()) - TypeScript.Math.min(topPointList.toArray())) / 2;
                     bottom = startOffset;
                     middle = startOffset;
                     top = startOffset;
@@ -660,7 +661,7 @@ namespace GrapeCity.DataVisualization.Chart
             else
             {
                 this._hitTestRects = new List<IRectangle>();
-                for (var i = 0; i < 19; i++)
+                for (var i = 0; i < 4; i++)
                 {
                     this._hitTestRects.push(_DrawingUtility._buildRectangleFromReadOnlyRectangle(currentRect));
                 }
@@ -682,8 +683,8 @@ namespace GrapeCity.DataVisualization.Chart
             this._hitTestRects[1].height = middle - top;
             this._hitTestRects[2].top = middle;
             this._hitTestRects[2].height = bottom - middle;
-            this._hitTestRects[14].top = bottom;
-            this._hitTestRects[14].height = max - bottom;
+            this._hitTestRects[3].top = bottom;
+            this._hitTestRects[3].height = max - bottom;
             var height = max - min;
             this._trackerRect = DrawingFactory.buildRectangle(currentRect.left, min, currentRect.width, height);
 
@@ -693,7 +694,7 @@ namespace GrapeCity.DataVisualization.Chart
         public override IShape _shape()
         {
             var rect = this._getMiddleRect();
-            return new _RectangleShape(rect.left + rect.width / 24, rect.top + rect.height / 24, rect.width, rect.height, 0);
+            return new _RectangleShape(rect.left + rect.width / 2, rect.top + rect.height / 2, rect.width, rect.height, 0);
         }
 
         public override IRectangle _getOutlineRectangle()
