@@ -329,17 +329,17 @@ namespace GrapeCity.DataVisualization.Chart
                 return _getCategoryValueField(subPath);
             }
 
-            if (token == "value")
+            if (token == "color")
             {
                 return _PointViewTokenProxyUtility._getColorFieldProperty(this, _stringFormatting, path);
             }
 
-            if (token == "color")
+            if (token == "shape")
             {
                 return _PointViewTokenProxyUtility._getShapeFieldProperty(this, _stringFormatting, path);
             }
 
-            if (token == "shape")
+            if (token == "size")
             {
                 return _PointViewTokenProxyUtility._getSizeFieldProperty(this, _stringFormatting, path);
             }
