@@ -134,7 +134,10 @@ using GrapeCity.DataVisualization.TypeScript;namespace GrapeCity.DataVisualizati
 							}
 							if ((axisDefinition != null))
 							{
-								coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
+								if ((coordinateSystemDefinition._axisDefinitions.indexOf(axisDefinition) == -1))
+								{
+									coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
+								}
 								plotDefinition._axisOptions.push(primaryAxisOption);
 							}
 						}
@@ -147,7 +150,10 @@ using GrapeCity.DataVisualization.TypeScript;namespace GrapeCity.DataVisualizati
 							}
 							if ((axisDefinition != null))
 							{
-								coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
+								if ((coordinateSystemDefinition._axisDefinitions.indexOf(axisDefinition) == -1))
+								{
+									coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
+								}
 								plotDefinition._axisOptions.push(secondaryAxisOption);
 							}
 						}

@@ -138,7 +138,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 							if (axisDefinition != null)
 							{
-								coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
+								if (coordinateSystemDefinition._axisDefinitions.indexOf(axisDefinition) == -1)
+									coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
 								plotDefinition0._axisOptions.push(xAxisOption);
 							}
 						}
@@ -154,7 +155,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 							if (axisDefinition != null)
 							{
-								coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
+								if (coordinateSystemDefinition._axisDefinitions.indexOf(axisDefinition) == -1)
+									coordinateSystemDefinition._axisDefinitions.push(axisDefinition);
 								plotDefinition0._axisOptions.push(yAxisOption);
 							}
 						}
