@@ -8,6 +8,7 @@ namespace GrapeCity.DataVisualization.Chart
     public abstract class _BaseReferenceLineCartesianOverlayItemView : _CartesianOverlayItemView<IReferenceLineCartesianOverlayView>, IReferenceLineCartesianOverlayItemView, ITemplateProxy
     {
         private string _label1;
+        private string _labelTemplate;
         private string _legendLabel;
         private string _semanticLabel;
         private _ReferenceLineLabelView _referenceLineLabelView;
@@ -65,6 +66,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             if (value != null)
             {
+                _labelTemplate = value;
                 _label1 = value;
             }
             return _label1;
@@ -96,7 +98,7 @@ namespace GrapeCity.DataVisualization.Chart
             this._value1 = value;
 
             this.__updateLegendLabel(_template(_semanticLabel));
-            _label(_template(_label1));
+            _label1 = _template(_labelTemplate);
         }
 
         public _ReferenceLineLabelView _labelView()

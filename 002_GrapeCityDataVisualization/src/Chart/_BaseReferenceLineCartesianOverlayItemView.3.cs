@@ -13,6 +13,7 @@ namespace GrapeCity.DataVisualization.Chart
 	{
 
 		private string ___stringValueOfValue;
+		private string _inputLabel;
 		private string ___legend;
 		private string _inputLegend;
 		private _ReferenceLineLabelView ___labelView;
@@ -68,6 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (value != null)
 			{
+				this._inputLabel = value;
 				this.___stringValueOfValue = value;
 			}
 			return this.___stringValueOfValue;
@@ -98,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			this.___value = value;
 			this.___legend = this._evaluateTemplateString(this._inputLegend);
-			this.___stringValueOfValue = this._evaluateTemplateString(this.___stringValueOfValue);
+			this.___stringValueOfValue = this._evaluateTemplateString(this._inputLabel);
 		}
 
 		public _ReferenceLineLabelView _labelView()

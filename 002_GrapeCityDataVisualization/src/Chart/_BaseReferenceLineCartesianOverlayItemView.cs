@@ -7,6 +7,8 @@ namespace GrapeCity.DataVisualization.Chart
 	{
 		private string labelText;
 
+		private string labelTemplate;
+
 		private string legendLabel;
 
 		private string legendText;
@@ -66,6 +68,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			if (value != null)
 			{
+				labelTemplate = value;
 				labelText = value;
 			}
 			return labelText;
@@ -96,7 +99,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			currentValue = value;
 			legendLabel = evaluateTemplate(legendText);
-			labelText = evaluateTemplate(labelText);
+			labelText = evaluateTemplate(labelTemplate);
 		}
 
 		public _ReferenceLineLabelView _labelView()
