@@ -187,4 +187,15 @@ public class FlowParallelChartTests
         var nodes = RankflowNodes(@"{ ""year"": ""2021"", ""team"": ""a"", ""rank"": ""x"" }, { ""year"": ""2021"", ""team"": ""b"", ""rank"": 2 }, { ""year"": ""2022"", ""team"": ""a"", ""rank"": 2 }, { ""year"": ""2022"", ""team"": ""b"", ""rank"": 1 }", @", ""aggregate"": ""First""");
         Assert.Equal(3, nodes.Count);
     }
+
+    [Fact]
+    public void SankeyFlowWithoutAnAmountIsDrawnWithNoWidth()
+    {
+        var (chart, engine) = Paint(@"""data"": [{ ""name"": ""trips"", ""values"": [ { ""from"": ""A"", ""to"": ""B"", ""amount"": 10 }, { ""from"": ""A"", ""to"": ""C"" }, { ""from"": ""C"", ""to"": ""D"", ""amount"": 4 } ] }]",
+            @"{ ""type"": ""sankey"", ""data"": ""trips"", ""encodings"": { ""values"": [{ ""field"": ""amount"", ""aggregate"": ""First"" }], ""category"": { ""field"": ""from,to"" } } }");
+        var flows = Marks(engine, "path").Select(Numbers).ToList();
+        Assert.Equal(3, flows.Count);
+        // a flow path runs M x0,y0 C .. .. x1,y1 L x1,y2 C .. .. x0,y3: its ends are y2 - y1 and y3 - y0 wide
+        Assert.Single(flows, d => d[7] == d[9] && d[1] == d[15]);
+    }
 }

@@ -189,7 +189,7 @@ namespace GrapeCity.DataVisualization.Chart
             if ((weight == null && showNulls == ShowNulls.Zeros) || (Functions.isNaN(weight) && showNaNs == ShowNulls.Zeros))
                 return 0.0;
 
-            return (double)weight;
+            return weight ?? 0.0;
         }
 
         public string _getDefaultFormat(ISyntaxExpression syntaxExpression)

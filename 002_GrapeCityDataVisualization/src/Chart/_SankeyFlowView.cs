@@ -148,7 +148,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 0.0;
             }
 
-            return (double)weight!;
+            return weight ?? 0.0;
         }
 
         public string? _getDefaultFormat(ISyntaxExpression syntaxExpression)
