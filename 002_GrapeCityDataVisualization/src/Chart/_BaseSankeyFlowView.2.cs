@@ -169,7 +169,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return 0;
             }
 
-            return (double)_weight;
+            return _weight ?? 0.0;
         }
 
         #region  ITextFormatProxy
