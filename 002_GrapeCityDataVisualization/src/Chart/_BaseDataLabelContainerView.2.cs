@@ -34,7 +34,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override void _drawView(IRender render, IRenderContext context)
         {
-            if (!context._renderLabel)
+            if (context._renderLabel)
             {
                 _getOverlapPolicy()._applyOverlap(this);
 
