@@ -100,7 +100,7 @@ namespace GrapeCity.DataVisualization.Chart
             _OptionUtility._applyTextStyleOption(style, _pointView._getPlotView()._getDefinition()._getDvConfigOption().textStyle);
             _OptionUtility._applyTextStyleOption(style, _pointView._getPlotView()._getDefinition()._plotConfigOption.textStyle);
 
-            _OptionUtility._applyTextStyleOption(style, _pointView._getTextOption().textStyle);
+            _OptionUtility._applyTextStyleOption(style, __option.textStyle);
             _OptionUtility._applyTextStyleOption(style, _pointView._getTextOption().textStyle);
 
             _StyleUtility._applyFill(style, _CssColor._none());

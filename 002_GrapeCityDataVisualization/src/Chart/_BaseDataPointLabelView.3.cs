@@ -51,7 +51,7 @@ namespace GrapeCity.DataVisualization.Chart
             _StyleUtility._applyAllStyle(textStyle_overflow, this._getDefaultStyle());
             _OptionUtility._applyTextStyleOption(textStyle_overflow, _pointView._getPlotDefinition()?._getDvConfigOption().textStyle);
             _OptionUtility._applyTextStyleOption(textStyle_overflow, _pointView._getPlotDefinition()?._plotConfigOption.textStyle);
-            _OptionUtility._applyTextStyleOption(textStyle_overflow, _pointView._getTextOption()?.textStyle);
+            _OptionUtility._applyTextStyleOption(textStyle_overflow, this.__option?.textStyle);
             _OptionUtility._applyTextStyleOption(textStyle_overflow, this._pointView._getTextOption()?.textStyle);
             _StyleUtility._applyFill(textStyle_overflow, _CssColor._none());
             _OptionUtility._applyFillStyleFromStyleOption(textStyle_overflow, this._pointView._getPlotDefinition()?._getDvConfigOption().style);

@@ -68,7 +68,7 @@ namespace GrapeCity.DataVisualization.Chart
 			_StyleUtility._applyAllStyle(style, this._getDefaultStyle());
 			_OptionUtility._applyTextStyleOption(style, this._pointView._getPlotDefinition()._getDvConfigOption().textStyle);
 			_OptionUtility._applyTextStyleOption(style, this._pointView._getPlotDefinition()._plotConfigOption.textStyle);
-			_OptionUtility._applyTextStyleOption(style, this._pointView._getTextOption().textStyle);
+			_OptionUtility._applyTextStyleOption(style, this.__option.textStyle);
 			_OptionUtility._applyTextStyleOption(style, this._pointView._getTextOption().textStyle);
 			_StyleUtility._applyFill(style, _CssColor._none());
 			_OptionUtility._applyFillStyleFromStyleOption(style, this._pointView._getPlotDefinition()._getDvConfigOption().style);
