@@ -103,9 +103,9 @@ namespace GrapeCity.DataVisualization.Chart
 
             var center = DrawingFactory.buildPoint(Math.min(x.toArray()) + (w / 2), Math.min(y.toArray()) + (h / 2));
 
-            center = _MatrixUtility._transformPoint(ag, center, null);
             ag.reset();
             ag.rotate(-reverseAngle, null);
+            center = _MatrixUtility._transformPoint(ag, center, null);
             return new _RectangleShape(center.x, center.y, w, h, inner.angle);
         }
     }
