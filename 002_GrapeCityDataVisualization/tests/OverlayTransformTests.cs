@@ -327,4 +327,12 @@ public class OverlayTransformTests
         var tops = new[] { Number(wicks[1], "y1"), Number(wicks[0], "y1"), Number(wicks[1], "y1"), Number(body, "y") + Number(body, "height"), Number(body, "y") };
         Assert.Equal(tops.Select(v => Math.Round(v, 1)).OrderBy(v => v), lines.Select(l => Math.Round(Number(l, "y1"), 1)).OrderBy(v => v));
     }
+
+    // On a radial bar a fitted trendline is laid out and drawn as a curve through more points than the four values.
+    [Fact]
+    public void TrendlineOnARadialPlotIsDrawnAsACurve()
+    {
+        Paint(TrendlineData.Replace("'config': {", "'config': { 'axisMode': 'radial',").Replace("OVERLAY", "{ 'type': 'exponentialTrendline' }"), out var svg);
+        Assert.True(((string)svg.Descendants(Svg + "polyline").Single().Attribute("points")).Split(' ').Length > 4);
+    }
 }

@@ -140,7 +140,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return databaseMinMaxSpread / _interpolationRate;
             }
 
-            return null;
+            return databaseMinMaxSpread / 50;
 
         }
 
