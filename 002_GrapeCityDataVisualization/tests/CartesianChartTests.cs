@@ -400,4 +400,15 @@ public class CartesianChartTests
         Assert.NotEmpty(points[0]._tracker());
         Assert.Empty(points[1]._tracker());
     }
+
+    // A bar fill written as a linear-gradient string is read as a gradient and drawn through its definition.
+    [Fact]
+    public void BarFillWrittenAsALinearGradientIsDrawnAsOne()
+    {
+        var (_, engine) = Paint(@"{ 'data': [{ 'name': 'd', 'values': [ { 'x': 'a', 'y': 1 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'y' }], 'category': { 'field': 'x' } },
+                'config': { 'style': { 'fill': 'linear-gradient(red)' } } }] }");
+        Assert.Equal("url(#" + (string)engine.Document.Descendants(Svg + "linearGradient").Single().Attribute("id") + ")", (string)Marks(engine, "rect").Single().Attribute("fill"));
+        Assert.Equal("#ff0000", (string)engine.Document.Descendants(Svg + "stop").Single().Attribute("stop-color"));
+    }
 }

@@ -134,12 +134,12 @@ namespace GrapeCity.DataVisualization.Chart {
         }
 
         private static ILinearGradientOption _toLinearGradientOptionFromString(string value, IJsonDeserializerContext settings) {
-            var regExpMatchArray = value.match(new RegExp("^linear-gradient\\(((.*),)?(.*)\\)$", ""));
+            var regExpMatchArray = value.match(new RegExp("^(linear-gradient)\\((.*)\\)$", ""));
             if (regExpMatchArray == null) {
                 return null;
             }
             var side_or_corner_1 = regExpMatchArray.@get(1);
-            if (side_or_corner_1 != "to") {
+            if (side_or_corner_1 != "linear-gradient") {
                 return null;
             }
 
@@ -148,12 +148,12 @@ namespace GrapeCity.DataVisualization.Chart {
         }
 
         private static IRadialGradientOption _toRadialGradientOptionFromString(string value, IJsonDeserializerContext settings) {
-            var regExpMatchArray = value.match(new RegExp("^radial-gradient\\(((.*),)?(.*)\\)$", ""));
+            var regExpMatchArray = value.match(new RegExp("^(radial-gradient)\\((.*)\\)$", ""));
             if (regExpMatchArray == null) {
                 return null;
             }
             var position_1 = regExpMatchArray.@get(1);
-            if (position_1 != "at") {
+            if (position_1 != "radial-gradient") {
                 return null;
             }
 
