@@ -74,7 +74,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var digitCount = 0;
-            while (0 < value && value < 1)
+            while (0 < value && value < 1 || this._preDigitalize(value, 10) % 1 != 0 && digitCount < 15)
             {
                 value *= 10;
                 ++digitCount;

@@ -67,7 +67,7 @@ namespace GrapeCity.DataVisualization.Chart
 				return 0;
 			}
 			var e = 0;
-			while (0 < x && x < 1)
+			while (0 < x && x < 1 || this._fixStepValue(x, 10) % 1 != 0 && e < 15)
 			{
 				x *= 10;
 				e += 1;
