@@ -164,7 +164,7 @@ namespace GrapeCity.DataVisualization.Chart
 
                 IVector2d segment = _Vector2dFactory._buildVectorByTwoPoints(start.x, start.y, end.x, end.y);
                 IVector2d toOrigin = _Vector2dFactory._buildVectorByTwoPoints(start.x, start.y, origin.x, origin.y);
-                IVector2d direction = segment._scalar(segment._magnitude());
+                IVector2d direction = segment._normalize();
                 IVector2d projection = direction._scalar(toOrigin._dot(direction));
                 IPoint foot = DrawingFactory.buildPoint(projection._x + start.x, projection._y + start.y);
                 double distance = _ShapeUtil.DisPointToPoint(foot, origin);

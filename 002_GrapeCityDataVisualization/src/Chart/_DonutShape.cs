@@ -132,7 +132,7 @@ namespace GrapeCity.DataVisualization.Chart
             var center = this.center;
             var toCenter = _Vector2dFactory._buildVectorByTwoPoints(start.x, start.y, center.x, center.y);
             var direction = _Vector2dFactory._buildVectorByTwoPoints(start.x, start.y, end.x, end.y);
-            var unit = direction._scalar(direction._magnitude());
+            var unit = direction._normalize();
             var projection = unit._scalar(toCenter._dot(unit));
             var foot = DrawingFactory.buildPoint(projection._x + start.x, projection._y + start.y);
             var sweepAngle = this.sweepAngle;
