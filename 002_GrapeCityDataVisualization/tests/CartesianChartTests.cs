@@ -400,4 +400,15 @@ public class CartesianChartTests
         Assert.NotEmpty(points[0]._tracker());
         Assert.Empty(points[1]._tracker());
     }
+
+    // The first value axis crosses the categories at Feb; the second, on the left too, stands left of the plot, not over the bars.
+    [Fact]
+    public void LeftAxisBesideAnAxisAtAnOriginStandsLeftOfThePlot()
+    {
+        var (_, engine) = Paint("{ " + Sales + @", ""plots"": [{ ""name"": ""p"", ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } },
+            { ""name"": ""q"", ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""cost"" }], ""category"": { ""field"": ""month"" } } }],
+            ""config"": { ""plotAreas"": [{ ""axes"": [{ ""type"": ""x"", ""plots"": [""p"", ""q""] }, { ""type"": ""y"", ""plots"": [""p""], ""origin"": 2 }, { ""type"": ""y"", ""plots"": [""q""] }] }] } }");
+        var axisLine = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "y-axis").Last().Element(Svg + "line");
+        Assert.True(Number(axisLine, "x1") <= Marks(engine, "rect").Min(r => Number(r, "x")));
+    }
 }

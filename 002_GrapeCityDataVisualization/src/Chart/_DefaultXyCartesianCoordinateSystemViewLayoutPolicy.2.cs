@@ -431,7 +431,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if ( baseViewPosition == Position.Left )
                 {
                     var actualOriginValue = originValue.HasValue && !Functions.isNaN( originValue ) ? originValue.Value : ds.d( 0 );
-                    left += Math.max( ds.d( 0 ), actualOriginValue - width - plotLogicRect.left );
+                    left -= Math.max( ds.d( 0 ), plotLogicRect.left - ( actualOriginValue - width ) );
                 }
                 else if ( baseViewPosition == Position.Right )
                 {

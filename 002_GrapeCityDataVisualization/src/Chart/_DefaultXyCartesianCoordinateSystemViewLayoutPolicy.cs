@@ -408,7 +408,7 @@ namespace GrapeCity.DataVisualization.Chart
                     var doubleValue = axisRealOrigin.HasValue && !Functions.isNaN(axisRealOrigin) ? axisRealOrigin.Value : 0.0;
                     if (viewPosition == Position.Left)
                     {
-                        left1 = left1 + Math.max(0.0, doubleValue - position1 - plotLogicRect.left);
+                        left1 = left1 - Math.max(0.0, plotLogicRect.left - (doubleValue - position1));
                     }
                     else if (viewPosition == Position.Right)
                     {
