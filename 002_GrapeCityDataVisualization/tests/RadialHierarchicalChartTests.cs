@@ -172,4 +172,14 @@ public class RadialHierarchicalChartTests
         foreach (var corner in corners)
             Assert.Contains(AxisTicks(radar, "y-axis"), t => Math.Abs(along(t) - Math.Sqrt(Math.Pow(corner.x - c.x, 2) + Math.Pow(corner.y - c.y, 2))) < 1e-2);
     }
+
+    // A legend left of a radial bar takes width, but the chart is held by its height: the rings keep their radius.
+    [Fact]
+    public void RadialBarBesideALeftLegendKeepsItsRadius()
+    {
+        Func<string, double> outer = config => Points(Paint(@"{ 'data': [{ 'name': 's', 'values': [ { 'm': 'Jan', 'v': 10 }, { 'm': 'Feb', 'v': 20 }, { 'm': 'Mar', 'v': 30 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 's', 'encodings': { 'values': [{ 'field': 'v' }], 'category': { 'field': 'm' }, 'color': { 'field': 'm' } }, 'config': { 'axisMode': 'radial' } }]" + config + " }").chart)
+            .Cast<IDonutGraphicsShape1>().Max(r => r._getRadius());
+        Assert.Equal(outer(""), outer(@", 'config': { 'plotAreas': [{ 'legends': [{ 'type': 'color', 'position': 'left' }] }] }"), 3);
+    }
 }

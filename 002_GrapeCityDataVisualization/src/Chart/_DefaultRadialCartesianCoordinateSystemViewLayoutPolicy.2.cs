@@ -388,7 +388,7 @@ namespace GrapeCity.DataVisualization.Chart
                     points.push(tmpPoint);
                 });
             });
-			maxX = 2.0;
+			maxX = Double.NaN;
 			minX = maxX;
 			maxY = minX;
 			minY = maxY;

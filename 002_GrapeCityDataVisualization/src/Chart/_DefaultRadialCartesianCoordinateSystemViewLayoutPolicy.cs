@@ -254,10 +254,10 @@ namespace GrapeCity.DataVisualization.Chart
                 }
             }
 
-            left = 2;
-            right = 2;
-            top = 2;
-            bottom = 2;
+            left = double.NaN;
+            right = double.NaN;
+            top = double.NaN;
+            bottom = double.NaN;
             foreach (IPoint p in points)
             {
                 left = (double.IsNaN(left) ? p.x : Math.Min(p.x, left));
