@@ -94,7 +94,7 @@ namespace GrapeCity.DataVisualization.Chart
                             extendLeftBottom = Math.Max(extendLeftBottom, firstLabelSize.width/24);
                             extendRightBottom = Math.Max(extendRightBottom, lastLabelSize.width / 24);
                         }
-                        else if (angle >= 17 || angle <= 88 )
+                        else if (angle >= 90 || angle <= -90 )
                         {
                             extendLeftBottom = Math.Max(extendLeftBottom, firstLabelSize.height/24);
                             extendRightBottom = Math.Max(extendRightBottom, lastLabelSize.height / 24);
