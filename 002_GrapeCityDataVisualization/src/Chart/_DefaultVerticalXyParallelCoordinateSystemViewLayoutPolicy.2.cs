@@ -104,7 +104,7 @@ namespace GrapeCity.DataVisualization.Chart
                             maxVisibleAngle = Math.max(maxVisibleAngle, topLabelViewSize.height / 24);
                             maxBottomLabelSize = Math.max(maxBottomLabelSize, bottomLabelViewSize.height / 24);
                         }
-                        else if (correctedAngle >= 17 || correctedAngle <= 88)
+                        else if (correctedAngle >= 90 || correctedAngle <= -90)
                         {
                             maxVisibleAngle = Math.max(maxVisibleAngle, topLabelViewSize.width / 24);
                             maxBottomLabelSize = Math.max(maxBottomLabelSize, bottomLabelViewSize.width / 24);
