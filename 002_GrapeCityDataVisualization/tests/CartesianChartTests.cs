@@ -411,4 +411,15 @@ public class CartesianChartTests
         Assert.Equal("url(#" + (string)engine.Document.Descendants(Svg + "linearGradient").Single().Attribute("id") + ")", (string)Marks(engine, "rect").Single().Attribute("fill"));
         Assert.Equal("#ff0000", (string)engine.Document.Descendants(Svg + "stop").Single().Attribute("stop-color"));
     }
+
+    // The first value axis crosses the categories at Feb; the second, on the left too, stands left of the plot, not over the bars.
+    [Fact]
+    public void LeftAxisBesideAnAxisAtAnOriginStandsLeftOfThePlot()
+    {
+        var (_, engine) = Paint("{ " + Sales + @", ""plots"": [{ ""name"": ""p"", ""type"": ""bar"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""amount"" }], ""category"": { ""field"": ""month"" } } },
+            { ""name"": ""q"", ""type"": ""line"", ""data"": ""sales"", ""encodings"": { ""values"": [{ ""field"": ""cost"" }], ""category"": { ""field"": ""month"" } } }],
+            ""config"": { ""plotAreas"": [{ ""axes"": [{ ""type"": ""x"", ""plots"": [""p"", ""q""] }, { ""type"": ""y"", ""plots"": [""p""], ""origin"": 2 }, { ""type"": ""y"", ""plots"": [""q""] }] }] } }");
+        var axisLine = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "y-axis").Last().Element(Svg + "line");
+        Assert.True(Number(axisLine, "x1") <= Marks(engine, "rect").Min(r => Number(r, "x")));
+    }
 }
