@@ -100,4 +100,17 @@ public class ChartTests
     {
         Assert.ThrowsAny<Exception>(() => Option(@"{ ""plots"": 5 }"));
     }
+
+    [Fact]
+    public void ChartTextStyleSizesTheAxisItIsMeasuredFor()
+    {
+        var (_, engine) = Paint(@"{
+            'data': [{ 'name': 's', 'values': [ { 'm': 'Jan', 'a': 10 }, { 'm': 'Feb', 'a': 20 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 's', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' } } }],
+            'config': { 'textStyle': { 'fontSize': 20 } } }");
+        var texts = engine.Document.Descendants(Svg + "g").Where(g => (string)g.Attribute("class") == "x-axis")
+            .SelectMany(g => g.Descendants(Svg + "text")).ToList();
+        Assert.Equal(new[] { "Jan", "Feb", "m" }, texts.Select(t => t.Value));
+        Assert.True(Number(texts[2], "y") - 20 >= Number(texts[0], "y"), "the axis title stands below its labels, not over them");
+    }
 }

@@ -277,13 +277,13 @@ namespace GrapeCity.DataVisualization.Chart
         {
             var style = _StyleCloneMaker._styleCloneMaker._cloneOf(_getDefaultStyle());
 
+            _StyleUtility._applyAllStyle(render, style);
+
             var dvConfigOption = this._getDvConfigOption();
 
             _OptionUtility._applyStyleOption(render, dvConfigOption.style);
 
             _OptionUtility._applyTextStyleOption(render, dvConfigOption.textStyle);
-
-            _StyleUtility._applyAllStyle(render, style);
         }
 
         protected IRectangle _calculateInnerRectangle(IRectangle rectangle)
