@@ -14,7 +14,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             // Defaults used when the option leaves center or scale unset; only the first two
             // entries of each option list are read.
-            List<double> shapeLocation = new List<double> { 28, 28 };
+            List<double> shapeLocation = new List<double> { 0.5, 0.5 };
             List<double> shapeScale = new List<double> { 1, 1 };
 
             IImageInfo image = null;
