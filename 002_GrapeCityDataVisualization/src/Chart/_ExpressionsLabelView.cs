@@ -286,7 +286,7 @@ namespace GrapeCity.DataVisualization.Chart
         private double _getNearestIndex(List<IPoint> points, IPoint point)
         {
             var result = 0.0;
-            var shortes = 30.0;
+            var shortes = double.MaxValue;
 
             for (var i = 0; i < points.Count; i++)
             {
