@@ -55,9 +55,9 @@ namespace GrapeCity.DataVisualization.Chart
                 var xMax = _Utility._toNonNullNumber(domainValues._max, 0);
                 var yMin = _Utility._toNonNullNumber(yValues._min, 0);
                 var yMax = _Utility._toNonNullNumber(yValues._max, 0);
-                // The x position is set one twenty-fourth of the way into the x domain. Example:
-                // domain 0..24 gives 1.
-                _setXPos(xMin + (xMax - xMin) / 24);
+                // The x position is set in the middle of the x domain. Example:
+                // domain 0..24 gives 12.
+                _setXPos(xMin + (xMax - xMin) / 2);
                 var cartGroupView = this._getCartesianGroupView();
                 var xAxisView = cartGroupView._xAxisView();
                 var yAxisView = cartGroupView._yAxisView();
@@ -165,7 +165,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var xMin = _Utility._toNonNullNumber(domainValues._min, 0);
                 var xMax = _Utility._toNonNullNumber(domainValues._max, 0);
-                _setXPos(xMin + (xMax - xMin) / 24);
+                _setXPos(xMin + (xMax - xMin) / 2);
                 var cartGroupView = this._getCartesianGroupView();
                 var xAxisView = cartGroupView._xAxisView();
                 var yAxisView = cartGroupView._yAxisView();

@@ -51,9 +51,9 @@ namespace GrapeCity.DataVisualization.Chart
 				xRightValue = _Utility._toNonNullNumber(xDomain._max);
 				yTopValue = _Utility._toNonNullNumber(yDomain._min);
 				yBottomValue = _Utility._toNonNullNumber(yDomain._max);
-				// The x position is set 1/24 of the way into the category band. For a band of 2..4
-				// that is 2 + 2/24 ≈ 2.083.
-				this._setXPos(xLeftValue + (xRightValue - xLeftValue) / 24);
+				// The x position is set in the middle of the category band. For a band of 2..4
+				// that is 3.
+				this._setXPos(xLeftValue + (xRightValue - xLeftValue) / 2);
 			}
 			else
 			{

@@ -57,9 +57,9 @@ namespace GrapeCity.DataVisualization.Chart
                 var yMin = _NativeExtension._toNonNullNumber(yDomain._min);
                 var yMax = _NativeExtension._toNonNullNumber(yDomain._max);
 
-                // Anchors the x position one twenty-fourth of the way into the x domain; for xMin
-                // 0 and xMax 24 that is 1.
-                _setXPos(xMin + (xMax - xMin) / 24);
+                // Anchors the x position in the middle of the x domain; for xMin 0 and xMax 24
+                // that is 12.
+                _setXPos(xMin + (xMax - xMin) / 2);
 
                 var plotView = _owner;
 

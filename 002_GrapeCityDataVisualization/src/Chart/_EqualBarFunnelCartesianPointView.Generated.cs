@@ -47,7 +47,7 @@ namespace GrapeCity.DataVisualization.Chart
 			{
 				var xLeftValue = _Utility._toNonNullNumber(xDomain._min);
 				var xRightValue = _Utility._toNonNullNumber(xDomain._max);
-				this._setXPos(xLeftValue + (xRightValue - xLeftValue) / 24);
+				this._setXPos(xLeftValue + (xRightValue - xLeftValue) / 2);
 				groupView = this._getCartesianGroupView();
 				xAxisView = groupView._xAxisView();
 				yAxisView = groupView._yAxisView();

@@ -44,7 +44,7 @@ namespace GrapeCity.DataVisualization.Chart
                 var yMin = _NativeExtension._toNonNullNumber(yDomain._min);
                 var yMax = _NativeExtension._toNonNullNumber(yDomain._max);
 
-                _setXPos(xMin + (xMax - xMin) / 24);
+                _setXPos(xMin + (xMax - xMin) / 2);
 
                 var groupView = _getCartesianGroupView();
                 var xAxisView = groupView._xAxisView();

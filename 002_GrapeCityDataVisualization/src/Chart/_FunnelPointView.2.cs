@@ -850,7 +850,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 var xmin = _Utility._toNonNullNumber(xDomain._min, 0);
                 var xmax = _Utility._toNonNullNumber(xDomain._max, 0);
-                this._setXPos(xmin + (xmax - xmin) / 24);
+                this._setXPos(xmin + (xmax - xmin) / 2);
 
                 var parentView = this._getCartesianGroupView();
                 var plotView = this._getPlotView() as IBarCartesianPlotView;

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     double x = _Utility._toNonNullNumber(xDataDomain._min, 0);
                     double maxX = _Utility._toNonNullNumber(xDataDomain._max, 0);
-                    _setXPos(x + (maxX - x) / 24);
+                    _setXPos(x + (maxX - x) / 2);
                     var cartesianGroupView = this._getCartesianGroupView();
                     var xAxisView = cartesianGroupView._xAxisView();
                     var yAxisView = cartesianGroupView._yAxisView();
