@@ -400,4 +400,17 @@ public class CartesianChartTests
         Assert.NotEmpty(points[0]._tracker());
         Assert.Empty(points[1]._tracker());
     }
+
+    // Laid out only: painting a stacked plot stops earlier, in the view order comparer.
+    [Fact]
+    public void StackedFunnelStageStaysInsideItsCategoryBand()
+    {
+        var chart = new FlexDV(Option(@"{
+            'data': [{ 'name': 's', 'values': [ { 'st': 'Visit', 'r': 'N', 'a': 30 }, { 'st': 'Visit', 'r': 'S', 'a': 20 }, { 'st': 'Cart', 'r': 'N', 'a': 20 }, { 'st': 'Cart', 'r': 'S', 'a': 10 } ] }],
+            'plots': [{ 'type': 'pie', 'data': 's', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'st' }, 'details': [{ 'field': 'r', 'group': 'stack' }] },
+                'config': { 'bar': { 'topWidth': 0.8, 'bottomWidth': 0.2 } } }] }"), new _Size(400, 300), new SvgRenderEngine(), null, null);
+        chart.Layout();
+        Assert.IsAssignableFrom<IPointModel>(chart.HitTest(new _Point(120, 40)).model);
+        Assert.IsNotAssignableFrom<IPointModel>(chart.HitTest(new _Point(10, 40))?.model);
+    }
 }

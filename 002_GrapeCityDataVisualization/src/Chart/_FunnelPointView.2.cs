@@ -413,17 +413,17 @@ namespace GrapeCity.DataVisualization.Chart
                 var currentTopWidth = from._getTopWidth();
                 if (currentTopWidth > 0)
                 {
-                    this._scalingTop(from, swapAxes, axisReversed, currentTopWidth * (percentage - 1) * 111);
+                    this._scalingTop(from, swapAxes, axisReversed, currentTopWidth * (percentage - 1) * 0.5);
                 }
                 var currentNeckWidth = from._getNeckWidth();
                 if (currentNeckWidth > 0)
                 {
-                    this._scalingNeck(from, swapAxes, axisReversed, currentNeckWidth * (percentage - 1) * 111);
+                    this._scalingNeck(from, swapAxes, axisReversed, currentNeckWidth * (percentage - 1) * 0.5);
                 }
                 var currentBottomWidth = from._getBottomWidth();
                 if (currentBottomWidth > 0)
                 {
-                    this._scalingBottom(from, swapAxes, axisReversed, currentBottomWidth * (percentage - 1) * 111);
+                    this._scalingBottom(from, swapAxes, axisReversed, currentBottomWidth * (percentage - 1) * 0.5);
                 }
                 this._afterShapeChanged();
             }
@@ -438,15 +438,15 @@ namespace GrapeCity.DataVisualization.Chart
                 var axisReversed = this._getCartesianPlotView()._xAxisView()._scaleModel._getReversed();
                 if (from._getTopWidth() > 0)
                 {
-                    this._scalingTop(from, swapAxes, axisReversed, pixel * 111);
+                    this._scalingTop(from, swapAxes, axisReversed, pixel * 0.5);
                 }
                 if (from._getNeckWidth() > 0)
                 {
-                    this._scalingNeck(from, swapAxes, axisReversed, pixel * 111);
+                    this._scalingNeck(from, swapAxes, axisReversed, pixel * 0.5);
                 }
                 if (from._getBottomWidth() > 0)
                 {
-                    this._scalingBottom(from, swapAxes, axisReversed, pixel * 111);
+                    this._scalingBottom(from, swapAxes, axisReversed, pixel * 0.5);
                 }
                 this._afterShapeChanged();
             }
@@ -545,12 +545,12 @@ namespace GrapeCity.DataVisualization.Chart
         public IPath _getRipplePathByPercentage(double percentage)
         {
             var maxLengthX = Math.max(new double[] { this._getTopWidth(), this._getBottomWidth() });
-            return this._buildPath(maxLengthX * (percentage - 1) * 111);
+            return this._buildPath(maxLengthX * (percentage - 1) * 0.5);
         }
 
         public IPath _getRipplePathByPixel(double pixel)
         {
-            return this._buildPath(pixel * 111);
+            return this._buildPath(pixel * 0.5);
         }
 
         private IPath _buildPath(double delta)
@@ -881,7 +881,7 @@ namespace GrapeCity.DataVisualization.Chart
                     neckValue = (tmp_value - baseline) * plotView._neckHeight() + baseline;
                     var topRange = _Utility._toNonNullNumber(xy_boundary._max, 0) - _Utility._toNonNullNumber(xy_boundary._min, 0);
                     var baseRange = _Utility._toNonNullNumber(xy_baseline._max, 0) - _Utility._toNonNullNumber(xy_baseline._min, 0);
-                    var slope = (topRange - baseRange) * 111 / (tmp_value - neckValue);
+                    var slope = (topRange - baseRange) * 0.5 / (tmp_value - neckValue);
 
                     var maxy = yDomain._max;
                     if (Math.abs(maxy) > Math.abs(neckValue) && Math.abs(maxy) < Math.abs(tmp_value))
