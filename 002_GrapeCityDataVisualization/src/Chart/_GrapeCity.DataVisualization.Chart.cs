@@ -158,7 +158,7 @@ this.__closeEnd = cc.b(fromHloc._getCloseEnd(), toHloc._getCloseEnd(),  scale);
         public  override bool  _contains(IPoint  point)
         {
  foreach(var  rect in __list0) { 
-if (rect.contains(point)) { 
+if (rect != null && rect.contains(point)) { 
 return true; 
 } 
 } 
