@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
 			var rectangleBoxTextSymbolAnnotation = this._rectangleBoxTextSymbolAnnotation();
 			if (this._proxy() != null)
 			{
-				var result = this._proxy().get("text", true);
+				var result = this._proxy().get("symbol", true);
 				if (result != null)
 				{
 					if (result.value == null)
