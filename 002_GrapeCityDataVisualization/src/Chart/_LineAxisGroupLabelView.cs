@@ -11,7 +11,7 @@ namespace GrapeCity.DataVisualization.Chart
 		{
 			get
 			{
-				if (_getAxisView()._getScaleType() == ValueScaleType.Date)
+				if (_getAxisView()._getScaleType() == ValueScaleType.Ordinal)
 				{
 					var content = _getLabelFromTemplate();
 					if(content != null)

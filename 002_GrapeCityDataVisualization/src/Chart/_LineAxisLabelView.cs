@@ -15,7 +15,7 @@ namespace GrapeCity.DataVisualization.Chart
 			get
 			{
 				var axisView = _getAxisView();
-				if (axisView._getScaleType() == ValueScaleType.Date)
+				if (axisView._getScaleType() == ValueScaleType.Ordinal)
 				{
 					var dimensionValue = _getDimensionValueByTick(tick, axisView);
 					if (dimensionValue != null)
