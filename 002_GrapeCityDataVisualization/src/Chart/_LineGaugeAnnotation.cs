@@ -119,7 +119,7 @@ namespace GrapeCity.DataVisualization.Chart
                     IPoint start = info._getStart();
                     end = info._getEnd();
                     direction = _Vector2dFactory._buildVector(end.x - start.x, end.y - start.y);
-                    offset = ((this.endOffset.HasValue && (this.endOffset != 0)) ? this.endOffset.Value : 29);
+                    offset = ((this.endOffset.HasValue && (this.endOffset != 0)) ? this.endOffset.Value : 6);
                     if (start.equalsWith(end))
                         return null;
                     normal = _Vector2dFactory._buildVector(direction._y, -direction._x);
