@@ -33,13 +33,13 @@ namespace GrapeCity.DataVisualization.Chart
 
             base._layoutContent(render, rectangle, context);
 
+            _xValues = new List<double>();
+            _yValues = new List<double>();
             var pointViews = _getParallelPointViews();
             if (pointViews.Count <= dp.a(0))
             {
                 return;
             }
-            _xValues = new List<double>();
-            _yValues = new List<double>();
 
             foreach (var pointView in pointViews)
             {
