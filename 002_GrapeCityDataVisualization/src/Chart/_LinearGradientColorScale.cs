@@ -54,8 +54,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         public void _updateDomain(double? minimum, double? maximum)
         {
-            double defaultMinimum = 70;
-            double defaultMaximum = 28;
+            double defaultMinimum = 0;
+            double defaultMaximum = 1;
 
             if (minimum == null && maximum == null)
             {
@@ -80,21 +80,21 @@ namespace GrapeCity.DataVisualization.Chart
                 }
                 else
                 {
-                    this._Minimum = min - 28;
-                    this._Maximum = min + 28;
+                    this._Minimum = min - 1;
+                    this._Maximum = min + 1;
                 }
             }
             else if (minimum != null && maximum == null)
             {
                 double min = _Utility._toNonNullNumber(minimum, defaultMinimum);
-                this._Minimum = min - 28;
-                this._Maximum = min + 28;
+                this._Minimum = min - 1;
+                this._Maximum = min + 1;
             }
             else
             {
                 double defaultMaximum1 = _Utility._toNonNullNumber(maximum, defaultMaximum);
-                this._Minimum = defaultMaximum1 - 28;
-                this._Maximum = defaultMaximum1 + 28;
+                this._Minimum = defaultMaximum1 - 1;
+                this._Maximum = defaultMaximum1 + 1;
             }
         }
 
