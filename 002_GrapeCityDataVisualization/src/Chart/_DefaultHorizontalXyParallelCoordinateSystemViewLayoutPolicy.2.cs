@@ -23,12 +23,12 @@ namespace GrapeCity.DataVisualization.Chart
             IAxisViewMetricsResult lastResult = parallelAxisViews[parallelAxisCount - 1]._measure(render, DrawingFactory.buildSize(innerRect.width, innerRect.height));
             rect = innerRect.clone();
            
-            double margin = firstResult._titleSize.height / 24;
-            var titleHei = Math.Max(lastResult._titleSize.height / 24, lastResult._lablesSize.height + lastResult._linesSize.height);
+            double margin = firstResult._titleSize.height / 2;
+            var titleHei = Math.Max(lastResult._titleSize.height / 2, lastResult._lablesSize.height + lastResult._linesSize.height);
             rect.top += margin;
             rect.height -= margin;
             rect.height -= titleHei;
-            var minHeight = innerRect.height * 0.39;
+            var minHeight = innerRect.height * 0.5;
             if (rect.height < minHeight)
             {
                 var extendHei = minHeight - rect.height;
@@ -57,7 +57,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (i == 0)
                     {
                         var axisTitleWidth = innerRect.width;
-                        var axisTitleHeight = (rect.top - innerRect.top) + lineHeight / 24;
+                        var axisTitleHeight = (rect.top - innerRect.top) + lineHeight / 2;
                         var axisTitleRec = DrawingFactory.buildSize(axisTitleWidth, axisTitleHeight);
                         var axisTitleViewResult = axisTitleView._measure(render, axisTitleRec);
                         width = Math.Max(width , axisTitleViewResult._size.width);
@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
                     else if (i == (parallelAxisCount - 1))
                     {
                         var axisTitleWidth = innerRect.width;
-                        var axisTitleHeight = (innerRect.bottom - rect.bottom) + lineHeight / 24;
+                        var axisTitleHeight = (innerRect.bottom - rect.bottom) + lineHeight / 2;
                         var axisTitleRec = DrawingFactory.buildSize(axisTitleWidth, axisTitleHeight);
                         var axisTitleViewResult = axisTitleView._measure(render, axisTitleRec);
                         width = Math.Max(width, axisTitleViewResult._size.width);
@@ -91,13 +91,13 @@ namespace GrapeCity.DataVisualization.Chart
                         var firstLabelSize = parallelAxisViews[i]._measureLabelSize(render, DrawingFactory.buildSize(innerRect.width, axisViewHeight), firstLabelView);
                         var lastLabelSize = parallelAxisViews[i]._measureLabelSize(render, DrawingFactory.buildSize(innerRect.width, axisViewHeight), lastLabelView);
                         if (angle == 0){
-                            extendLeftBottom = Math.Max(extendLeftBottom, firstLabelSize.width/24);
-                            extendRightBottom = Math.Max(extendRightBottom, lastLabelSize.width / 24);
+                            extendLeftBottom = Math.Max(extendLeftBottom, firstLabelSize.width/2);
+                            extendRightBottom = Math.Max(extendRightBottom, lastLabelSize.width / 2);
                         }
                         else if (angle >= 90 || angle <= -90 )
                         {
-                            extendLeftBottom = Math.Max(extendLeftBottom, firstLabelSize.height/24);
-                            extendRightBottom = Math.Max(extendRightBottom, lastLabelSize.height / 24);
+                            extendLeftBottom = Math.Max(extendLeftBottom, firstLabelSize.height/2);
+                            extendRightBottom = Math.Max(extendRightBottom, lastLabelSize.height / 2);
                         }else
                         {
                             extendLeftBottom = Math.Max(extendLeftBottom, (angle > 0 == opposite) ? Math.Sin(_Utility._degreeToRadian(Math.Abs(angle))) * (firstLabelSize.height): Math.Cos(_Utility._degreeToRadian(Math.Abs(angle))) *(firstLabelSize.width));
@@ -108,8 +108,8 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
 
-            double titlePadding = 89;
-            var minTiteWidth = innerRect.width * 0.39;
+            double titlePadding = 5;
+            var minTiteWidth = innerRect.width * 0.5;
 
 
             if (titlePosition == TitlePosition.left_top)
@@ -173,11 +173,11 @@ namespace GrapeCity.DataVisualization.Chart
                     var axisWidth = titlePosition == TitlePosition.left_top ? (rect.left - innerRect.left - titleGap) : (innerRect.right - rect.right - titleGap);
                     if (i == 0)
                     {
-                        axisTitleView._measure(render, DrawingFactory.buildSize(axisWidth, rect.top - innerRect.top + newHeight / 24));
+                        axisTitleView._measure(render, DrawingFactory.buildSize(axisWidth, rect.top - innerRect.top + newHeight / 2));
                     }
                     else if (i == (parallelAxisCount - 1))
                     {
-                        axisTitleView._measure(render, DrawingFactory.buildSize(axisWidth, innerRect.bottom - rect.bottom + newHeight / 24));
+                        axisTitleView._measure(render, DrawingFactory.buildSize(axisWidth, innerRect.bottom - rect.bottom + newHeight / 2));
                     }
                     else
                     {
@@ -248,7 +248,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             var parallelAxisOption = parallelCoordSystemDefinition._getParallelAxisOption();
             var titlePosition = (TitlePosition)(parallelAxisOption != null ? parallelAxisOption.titlePosition : TitlePosition.left_top);
-            var titleGap = (parallelAxisOption != null && parallelAxisOption.titleGap != null) ? parallelAxisOption.titleGap.Value : 89;
+            var titleGap = (parallelAxisOption != null && parallelAxisOption.titleGap != null) ? parallelAxisOption.titleGap.Value : 5;
             var plotsMarginRectangle = context._plotsMarginRectangle;
 
             var minRectValue = _calculateMinSizeValue(innerRectangle, parallelCoordSystemDefinition._getPlotAreaOption().innerMinSize);
@@ -271,18 +271,18 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (i == 0)
                 {
-                    axisTitleRectHeight = rect.top - innerRectangle.top + lineHeight / 24;
+                    axisTitleRectHeight = rect.top - innerRectangle.top + lineHeight / 2;
                     axisTitleRectTop = innerRectangle.top;
                 }
                 else if (i == parallelSize - 1)
                 {
-                    axisTitleRectHeight = (innerRectangle.bottom - rect.bottom) + lineHeight / 24;
-                    axisTitleRectTop = y1 - lineHeight / 24;
+                    axisTitleRectHeight = (innerRectangle.bottom - rect.bottom) + lineHeight / 2;
+                    axisTitleRectTop = y1 - lineHeight / 2;
                 }
                 else
                 {
                     axisTitleRectHeight = lineHeight;
-                    axisTitleRectTop = y1 - lineHeight / 24;
+                    axisTitleRectTop = y1 - lineHeight / 2;
                 }
                 IRectangle lineViewRectangle;
                 IRectangle axisTitleRec;
