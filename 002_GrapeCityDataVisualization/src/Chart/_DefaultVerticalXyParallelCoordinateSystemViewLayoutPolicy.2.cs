@@ -21,8 +21,8 @@ namespace GrapeCity.DataVisualization.Chart
             var count = axisViews.Count;
             var measureResult1 = axisViews.get(0)._measure(render, DrawingFactory.buildSize(innerRectangle.width, innerRectangle.height));
             var measureResult2 = axisViews.get(count - 1)._measure(render, DrawingFactory.buildSize(innerRectangle.width, innerRectangle.height));
-            var titleSizeWidth1 = measureResult1._titleSize.width / 24;
-            var titleSizeWidth2 = Math.max(measureResult2._titleSize.width / 24, measureResult2._lablesSize.height + measureResult2._linesSize.height);
+            var titleSizeWidth1 = measureResult1._titleSize.width / 2;
+            var titleSizeWidth2 = Math.max(measureResult2._titleSize.width / 2, measureResult2._lablesSize.height + measureResult2._linesSize.height);
 
             plotRectangle.left = innerRectangle.left + titleSizeWidth1;
             plotRectangle.width = innerRectangle.width - titleSizeWidth1 - titleSizeWidth2;
@@ -56,13 +56,13 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         if (i == 0)
                         {
-                            var currentSize = DrawingFactory.buildSize(plotRectangle.left - innerRectangle.left + maxTitleSive / 24, innerRectangle.height);
+                            var currentSize = DrawingFactory.buildSize(plotRectangle.left - innerRectangle.left + maxTitleSive / 2, innerRectangle.height);
                             var titleViewMeasureResult1 = titleView._measure(render, currentSize);
                             maxTitleSizeWithoutAngle = Math.max(maxTitleSizeWithoutAngle, titleViewMeasureResult1._size.height);
                         }
                         else if (i == count - 1)
                         {
-                            var currentSize = DrawingFactory.buildSize(innerRectangle.right - plotRectangle.right + maxTitleSive / 24, innerRectangle.height);
+                            var currentSize = DrawingFactory.buildSize(innerRectangle.right - plotRectangle.right + maxTitleSive / 2, innerRectangle.height);
                             var titleViewMeasureResult1 = titleView._measure(render, currentSize);
                             maxTitleSizeWithoutAngle = Math.max(maxTitleSizeWithoutAngle, titleViewMeasureResult1._size.height);
                         }
@@ -101,13 +101,13 @@ namespace GrapeCity.DataVisualization.Chart
 
                         if (correctedAngle == 0)
                         {
-                            maxVisibleAngle = Math.max(maxVisibleAngle, topLabelViewSize.height / 24);
-                            maxBottomLabelSize = Math.max(maxBottomLabelSize, bottomLabelViewSize.height / 24);
+                            maxVisibleAngle = Math.max(maxVisibleAngle, topLabelViewSize.height / 2);
+                            maxBottomLabelSize = Math.max(maxBottomLabelSize, bottomLabelViewSize.height / 2);
                         }
                         else if (correctedAngle >= 90 || correctedAngle <= -90)
                         {
-                            maxVisibleAngle = Math.max(maxVisibleAngle, topLabelViewSize.width / 24);
-                            maxBottomLabelSize = Math.max(maxBottomLabelSize, bottomLabelViewSize.width / 24);
+                            maxVisibleAngle = Math.max(maxVisibleAngle, topLabelViewSize.width / 2);
+                            maxBottomLabelSize = Math.max(maxBottomLabelSize, bottomLabelViewSize.width / 2);
                         }
                         else
                         {
@@ -186,11 +186,11 @@ namespace GrapeCity.DataVisualization.Chart
                     var titleHeight = titlePosition == TitlePosition.Top ? plotRectangle.top - innerRectangle.top - titleGap : innerRectangle.bottom - plotRectangle.bottom - titleGap;
                     if (i == 0)
                     {
-                        titleView._measure(render, DrawingFactory.buildSize(plotRectangle.left - innerRectangle.left + adjustedMaxTitleSive / 24, titleHeight));
+                        titleView._measure(render, DrawingFactory.buildSize(plotRectangle.left - innerRectangle.left + adjustedMaxTitleSive / 2, titleHeight));
                     }
                     else if (i == count - 1)
                     {
-                        titleView._measure(render, DrawingFactory.buildSize(innerRectangle.right - plotRectangle.right + adjustedMaxTitleSive / 24, titleHeight));
+                        titleView._measure(render, DrawingFactory.buildSize(innerRectangle.right - plotRectangle.right + adjustedMaxTitleSive / 2, titleHeight));
                     }
                     else
                     {
@@ -267,18 +267,18 @@ namespace GrapeCity.DataVisualization.Chart
                 double width2;
                 if (i == 0)
                 {
-                    width2 = plotRect.left - innerRectangle.left + width / 24;
+                    width2 = plotRect.left - innerRectangle.left + width / 2;
                     left2 = innerRectangle.left;
                 }
                 else if (i == count - 1)
                 {
-                    width2 = innerRectangle.right - plotRect.right + width / 24;
-                    left2 = left1 - width / 24;
+                    width2 = innerRectangle.right - plotRect.right + width / 2;
+                    left2 = left1 - width / 2;
                 }
                 else
                 {
                     width2 = width;
-                    left2 = left1 - width / 24;
+                    left2 = left1 - width / 2;
                 }
 
                 IRectangle plotArea, bounds;
