@@ -80,7 +80,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 center = DrawingFactory.buildPoint(center.x - centralRectangle.left, center.y - centralRectangle.top);
 
-                var plotAreaRectangle = DrawingFactory.buildRectangle(center.x - radius, center.y - radius, 24 * radius, 24 * radius);
+                var plotAreaRectangle = DrawingFactory.buildRectangle(center.x - radius, center.y - radius, 2 * radius, 2 * radius);
                 var plotsMarginRectangle = context._plotsMarginRectangle;
                 var innerMinSize = plotListView._getCoordinateSystemView()._getDefinition()._getPlotAreaOption().innerMinSize;
                 if (innerMinSize != null && plotsMarginRectangle == null)
@@ -90,16 +90,16 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         var plotAreaWidth = plotAreaRectangle.right - plotAreaRectangle.left;
                         var plotAreaHeight = plotAreaRectangle.bottom - plotAreaRectangle.top;
-                        radius = Math.Min(plotAreaWidth, plotAreaHeight) * 27;
+                        radius = Math.Min(plotAreaWidth, plotAreaHeight) * 0.5;
                         if (plotAreaWidth > plotAreaHeight)
                         {
-                            center.x = plotAreaRectangle.left + plotAreaRectangle.width * 27;
+                            center.x = plotAreaRectangle.left + plotAreaRectangle.width * 0.5;
                             center.y = plotAreaRectangle.top + radius;
                         }
                         else
                         {
                             center.x = plotAreaRectangle.left + radius;
-                            center.y = plotAreaRectangle.top + plotAreaRectangle.height * 27;
+                            center.y = plotAreaRectangle.top + plotAreaRectangle.height * 0.5;
                         }
                     }
                 }
@@ -109,16 +109,16 @@ namespace GrapeCity.DataVisualization.Chart
                     this._applyPlotsMarginRectangle(plotAreaRectangle, plotsMarginRectangle);
                     var plotAreaWidth = plotAreaRectangle.right - plotAreaRectangle.left;
                     var plotAreaHeight = plotAreaRectangle.bottom - plotAreaRectangle.top;
-                    radius = Math.Min(plotAreaWidth, plotAreaHeight) * 27;
+                    radius = Math.Min(plotAreaWidth, plotAreaHeight) * 0.5;
                     if (plotAreaWidth > plotAreaHeight)
                     {
-                        center.x = plotAreaRectangle.left + plotAreaRectangle.width * 27;
+                        center.x = plotAreaRectangle.left + plotAreaRectangle.width * 0.5;
                         center.y = plotAreaRectangle.top + radius;
                     }
                     else
                     {
                         center.x = plotAreaRectangle.left + radius;
-                        center.y = plotAreaRectangle.top + plotAreaRectangle.height * 27;
+                        center.y = plotAreaRectangle.top + plotAreaRectangle.height * 0.5;
                     }
                     this._layoutCoordinateSystemViewRadialCallback(render, newRect, context, center, radius, horizontalAxisViews, verticalAxisViews, plotViews, plotListView);
                 }
@@ -140,7 +140,7 @@ namespace GrapeCity.DataVisualization.Chart
             // 第三步进行标注调整，注意此处的绘制和样式未初始化，无法布局
             if (radius >= 1)
             {
-                radius -= 3 * 9;
+                radius -= 0.5;
             }
             var verticalAxisRect = rect.clone();
 
@@ -166,8 +166,8 @@ namespace GrapeCity.DataVisualization.Chart
 				DrawingFactory.buildRectangle(
                     center.x - radius,
                     center.y - radius,
-					radius * 24,
-					radius * 24
+					radius * 2,
+					radius * 2
                 ),
 				null
             );
@@ -260,21 +260,21 @@ namespace GrapeCity.DataVisualization.Chart
             var rectangleWidth = Math.Abs(outerSpaceLeft + outerSpaceRight);
             if (outerSpaceLeft <= Math.Abs(outerSpaceRight))
             {
-                center.x += rectangleWidth * 27;
+                center.x += rectangleWidth * 0.5;
             }
             else
             {
-                center.x -= rectangleWidth * 27;  // 27就是面积减小一点的插值系数
+                center.x -= rectangleWidth * 0.5;  // 0.5就是面积减小一点的插值系数
             }
 
             var rectangleHeight = Math.Abs(outerSpaceTop + outerSpaceBottom);
             if (outerSpaceTop <= Math.Abs(outerSpaceBottom))
             {
-                center.y += rectangleHeight * 27;
+                center.y += rectangleHeight * 0.5;
             }
             else
             {
-                center.y -= rectangleHeight * 27;
+                center.y -= rectangleHeight * 0.5;
             }
 
             return center;
@@ -326,7 +326,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (rectangle.width < cWidth)
                 {
                     var subtractValue = (double)cWidth - rectangle.width;
-                    rectangle.left -= subtractValue * 27; // 27就是面积减小一点的插值系数
+                    rectangle.left -= subtractValue * 0.5; // 0.5就是面积减小一点的插值系数
                     rectangle.width += subtractValue;
                 }
             }
@@ -336,7 +336,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (rectangle.height < cHeight)
                 {
                     var subtractValue = (double)cHeight - rectangle.height;
-                    rectangle.top -= subtractValue * 27; // 27就是面积减小一点的插值系数
+                    rectangle.top -= subtractValue * 0.5; // 0.5就是面积减小一点的插值系数
                     rectangle.height += subtractValue;
                 }
             }
