@@ -113,4 +113,17 @@ public class ChartTests
         Assert.Equal(new[] { "Jan", "Feb", "m" }, texts.Select(t => t.Value));
         Assert.True(Number(texts[2], "y") - 20 >= Number(texts[0], "y"), "the axis title stands below its labels, not over them");
     }
+
+    [Fact]
+    public void PlotAreaLeftWithoutColumnTakesTheFirstColumn()
+    {
+        var option = Option(@"{
+            'data': [{ 'name': 's', 'values': [ { 'm': 'Jan', 'a': 10 }, { 'm': 'Feb', 'a': 20 } ] }],
+            'plots': [{ 'name': 'p', 'type': 'bar', 'data': 's', 'encodings': { 'values': [{ 'field': 'a' }], 'category': { 'field': 'm' } } }],
+            'config': { 'plotAreas': [{ 'axes': [{ 'type': 'x', 'plots': ['p'] }, { 'type': 'y', 'plots': ['p'] }] }] } }");
+        option.config.plotAreas.Single().column = null;
+        var engine = new SvgRendering.SvgRenderEngine();
+        new FlexDV(option, new _Size(400, 300), engine).Paint();
+        Assert.Equal(2, Marks(engine, "rect").Count);
+    }
 }

@@ -65,7 +65,7 @@ namespace GrapeCity.DataVisualization.Chart
                     rowOffset += i < row ? height : 0;
                 }
 
-                plotAreaView._setRectangle(DrawingFactory.buildRectangle(rectangle.left + columnOffset, rectangle.top + rowOffset, ArrayExtension.get(columnWidths, plotAreaOption.column), ArrayExtension.get(rowHeights, plotAreaOption.row)));
+                plotAreaView._setRectangle(DrawingFactory.buildRectangle(rectangle.left + columnOffset, rectangle.top + rowOffset, ArrayExtension.get(columnWidths, column), ArrayExtension.get(rowHeights, row)));
             }
         }
 

@@ -101,10 +101,10 @@ namespace GrapeCity.DataVisualization.Chart
                 double left = rectangle.left + num6;
                 double top = rectangle.top + num8;
                 column2 = plotAreaOption2.column;
-                double? num10 = column2.HasValue ? (double?)column2.GetValueOrDefault() : null;
+                double? num10 = column2.HasValue ? (double?)column2.GetValueOrDefault() : 0;
                 double width = ArrayExtension.@get<double>(widthArr2, num10);
                 column2 = plotAreaOption2.row;
-                double? num12 = column2.HasValue ? (double?)column2.GetValueOrDefault() : null;
+                double? num12 = column2.HasValue ? (double?)column2.GetValueOrDefault() : 0;
                 item2._setRectangle(DrawingFactory.buildRectangle(left, top, width, ArrayExtension.@get<double>(heightArr2, num12)));
             }
         }
