@@ -166,7 +166,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (name[name.Length - 1] == '#' && name.LastIndexOf("__") >= 0)
                     {
                         var lastIndex = name.LastIndexOf("__");
-                        keyString = name.Substring(lastIndex + 1, name.Length - lastIndex - 2);
+                        keyString = name.Substring(lastIndex + 2, name.Length - lastIndex - 3);
                         name = name.Substring(0, lastIndex);
                     }
 
@@ -210,7 +210,7 @@ namespace GrapeCity.DataVisualization.Chart
                 indexValue = new object[] { name };
             }
 
-            return obj.GetType().GetProperty("Item", new[] { typeof(int) }).GetValue(obj, indexValue);
+            return obj.GetType().GetProperty("Item", new[] { indexValue[0].GetType() }).GetValue(obj, indexValue);
         }
 
 
@@ -232,7 +232,7 @@ namespace GrapeCity.DataVisualization.Chart
                     if (name[name.Length - 1] == '#' && name.LastIndexOf("__") >= 0)
                     {
                         int lastIndex2 = name.LastIndexOf("__");
-                        keyString = name.Substring(lastIndex2 + 1, name.Length - lastIndex2 - 2);
+                        keyString = name.Substring(lastIndex2 + 2, name.Length - lastIndex2 - 3);
                         name = name.Substring(0, lastIndex2);
                     }
 

@@ -391,7 +391,7 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 para2 = new object[] { name };
             }
-            var indexer = obj.GetType().GetProperty("Item", new Type[] { typeof(int) });
+            var indexer = obj.GetType().GetProperty("Item", new Type[] { para2[0].GetType() });
             return indexer.GetValue(obj, para2);
         }
 
