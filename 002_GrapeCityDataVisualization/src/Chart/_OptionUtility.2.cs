@@ -346,16 +346,19 @@ namespace GrapeCity.DataVisualization.Chart
                     }
                 }
 
-                keyword = positions.get(1).keyword;
-                if (keyword == GradientPositionKeyword.Top)
+                if (positions.Count > 1)
                 {
-                    position.y = positions.get(1).offset;
-                }
-                else
-                {
-                    if (keyword == GradientPositionKeyword.Bottom)
+                    keyword = positions.get(1).keyword;
+                    if (keyword == GradientPositionKeyword.Top)
                     {
-                        position.y = 1 - positions.get(1).offset;
+                        position.y = positions.get(1).offset;
+                    }
+                    else
+                    {
+                        if (keyword == GradientPositionKeyword.Bottom)
+                        {
+                            position.y = 1 - positions.get(1).offset;
+                        }
                     }
                 }
             }
