@@ -191,7 +191,7 @@ namespace GrapeCity.DataVisualization.Chart
             if (width <= 0) {
                 return;
             }
-            if (height <= 0) {
+            if (height > 0) {
                 base._renderAnnotation(render, context);
             }
 
