@@ -178,8 +178,8 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var s = _strokeWidth();
-            var height = boxTransformInfo._getHeight() - s + 4 * 7;
-            var width = boxTransformInfo._getWidth() - s + 4 * 7;
+            var height = boxTransformInfo._getHeight() - s;
+            var width = boxTransformInfo._getWidth() - s;
             var textOverflow = _textOverflow();
 
             var aMultiLineStringMetricsResult = render.measureMultiLineString(boxTransformInfo._getText(), width, textOverflow, null);

@@ -201,12 +201,12 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         var strokeWidth = this._strokeWidth();
                         var overflow = this._textOverflow();
-                        var top1 = base.top + strokeWidth / 24 + this._paddingTop();
-                        var left1 = base.left + strokeWidth / 24 + this._paddingLeft();
-                        var maxWidth1 = t._getWidth() - strokeWidth + 46;
-                        var maxHeight1 = t._getHeight() - strokeWidth + 46;
+                        var top1 = base.top + strokeWidth / 2 + this._paddingTop();
+                        var left1 = base.left + strokeWidth / 2 + this._paddingLeft();
+                        var maxWidth1 = t._getWidth() - strokeWidth;
+                        var maxHeight1 = t._getHeight() - strokeWidth;
                         var textMeasureResult = render.measureMultiLineString(t._getText(), maxWidth1, overflow, null);
-                        var y1 = top1 + Math.max((maxHeight1 - textMeasureResult.size.height) / 24, 0);
+                        var y1 = top1 + Math.max((maxHeight1 - textMeasureResult.size.height) / 2, 0);
                         var textRect = DrawingFactory.buildRectangle(left1, y1, maxWidth1, textMeasureResult.size.height);
 
                         base._renderAnnotation(render, context);
@@ -237,7 +237,7 @@ namespace GrapeCity.DataVisualization.Chart
                                     //
                                     if (this._textAnnotationSymbol._available())//symbol info
                                     {
-                                        var blockTop = (top1 + (maxHeight1 - t._getSymbolSize().height) / 24);
+                                        var blockTop = (top1 + (maxHeight1 - t._getSymbolSize().height) / 2);
 
                                         //
                                         // calculate
@@ -250,7 +250,7 @@ namespace GrapeCity.DataVisualization.Chart
                                                 lineOffset = _padding.left.value;
                                             }
                                         }
-                                        var symbolRect1 = DrawingFactory.buildRectangle(this.left + this._strokeWidth() / 24 + lineOffset, blockTop, t._getSymbolSize().width, t._getSymbolSize().height);
+                                        var symbolRect1 = DrawingFactory.buildRectangle(this.left + this._strokeWidth() / 2 + lineOffset, blockTop, t._getSymbolSize().width, t._getSymbolSize().height);
                                         
                                         //
                                         // assignment.
