@@ -33,7 +33,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             double innerRadius, outerRadius, startAngle, sweep;
 
-            if (!pointView._getSwapAxes())
+            if (pointView._getSwapAxes())
             {
                 var yDomain = yAxisView._scaleModel._value(yAxisView._scaleModel._minimum);
                 var xDomain = yAxisView._scaleModel._value(yAxisView._scaleModel._maximum);
@@ -52,14 +52,14 @@ namespace GrapeCity.DataVisualization.Chart
                 innerRadius = xDomain ?? 0;
                 outerRadius = yDomain ?? 0;
                 startAngle = rangeInner ?? 0;
-                // Without swapping, x is angular. The band's two mapped ends become the start
+                // With swapping, x is angular. The band's two mapped ends become the start
                 // angle and the sweep.
                 sweep = (rangeOuter ?? 0) - startAngle;
             }
             else
             {
-                // With swapped axes, the radius offset shifts the band centre before it is widened
-                // and clamped.
+                // Without swapping, x is radial: the radius offset shifts the band centre before it
+                // is widened and clamped.
                 var rangeInner = xAxisView._scaleModel._value(Math.max(
                     xCenterScaleValueNotNull + radialAxisViewX._getRadiusOffset() - minDistanceInXValuesScaleValue * 0.3,
                     xAxisView._scaleModel._minimum));
@@ -168,10 +168,10 @@ namespace GrapeCity.DataVisualization.Chart
             double x0 = 0, x1 = 0, y2 = 0, y3 = 0;
 
             var borderRadius = pointView._getStyleBorderRadius();
-            if (!pointView._getSwapAxes())
+            if (pointView._getSwapAxes())
             {
-                // Without swapping, the y scale gives the first pair and the x band the second.
-                // Swapping exchanges them.
+                // With swapping, the y scale gives the first (horizontal) pair and the x band the
+                // second. Without swapping they are exchanged.
                 x0 = y0 != null ? (double)y0 : x0;
                 x1 = y1 != null ? (double)y1 : x1;
                 y2 = rangeInner != null ? (double)rangeInner : y2;
