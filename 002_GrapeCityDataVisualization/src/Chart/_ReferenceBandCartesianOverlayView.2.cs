@@ -99,7 +99,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == "ReferenceBandCartesianOverlayView")
+            if (name == "IReferenceBandCartesianOverlayView")
             {
                 return this;
             }
