@@ -80,4 +80,17 @@ public class CalculationTests
         }");
         Assert.Equal(new[] { "hi", "big", "big" }, svg.Descendants(Svg + "text").Select(t => t.Value).Where(t => t == "hi" || t == "big"));
     }
+
+    [Fact]
+    public void FlowRuleFillsOnlyTheSankeyFlowsAboveTheLimit()
+    {
+        var svg = Paint(@"{
+            'data': [{ 'name': 'd', 'values': [ { 'from': 'A', 'to': 'B', 'amount': 10 }, { 'from': 'A', 'to': 'C', 'amount': 5 }, { 'from': 'B', 'to': 'D', 'amount': 8 } ] }],
+            'plots': [{ 'type': 'sankey', 'data': 'd', 'encodings': { 'values': [{ 'field': 'amount' }], 'category': { 'field': 'from,to' } },
+                'config': { 'rules': [{ 'type': 'flow', 'condition': '%value > 6',
+                    'actions': [{ 'targetElement': 'flow', 'properties': [{ 'name': 'style.fill', 'value': '#ff0000' }] }] }] } }]
+        }");
+        var fills = svg.Descendants(Svg + "path").Select(p => (string)p.Attribute("fill")).ToList();
+        Assert.Equal(2, fills.Count(f => f == "#ff0000"));
+    }
 }

@@ -45,7 +45,7 @@ namespace GrapeCity.DataVisualization.Chart
                     view._applyConditionFormattingRule(conditionalFormattingRule);
                 },null);
             }
-            else if(((bool)(((bool)(conditionalFormattingRule._option.type=="nodeLink"))||((bool)(conditionalFormattingRule._option.type=="flowOrNodeLink")))))
+            else if(((bool)(((bool)(conditionalFormattingRule._option.type=="flow"))||((bool)(conditionalFormattingRule._option.type=="flowLink")))))
             {
                 _traverseFlowView<ITraverseContext>(delegate(ISankeyFlowView view,ITraverseContext ctx)
                 {
