@@ -129,6 +129,8 @@ namespace GrapeCity.DataVisualization.Chart
 
 			render.beginTransform();
 
+			_StyleUtility._clearStyle(render);
+
 			var style = this._getStyle(context);
 
 			_StyleUtility._applyStyle(render, style);
@@ -137,8 +139,6 @@ namespace GrapeCity.DataVisualization.Chart
 			var startControlInternalPoint = this._getStartControlInternal();
 			var endControlOutsidePoint = this._getEndControlOutside();
 			var endControlInternalPoint = this._getEndControlInternal();
-
-			_StyleUtility._clearStyle(render);
 
 			var shouldFillEndControlPoint = startControlInternalPoint.equalsWith(endControlInternalPoint) && startControlOutsidePoint.equalsWith(endControlOutsidePoint);
 			render.drawPath(this._buildPath(this._sankeyPlotView(), startControlInternalPoint, startControlOutsidePoint, endControlInternalPoint, endControlOutsidePoint), shouldFillEndControlPoint? PathFillType.evenOdd: PathFillType.nonZero);
