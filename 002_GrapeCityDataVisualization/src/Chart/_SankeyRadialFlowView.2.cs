@@ -247,7 +247,7 @@ namespace GrapeCity.DataVisualization.Chart
                 return false;
             }
 
-            foreach (var item in intersections)
+            foreach (var item in startControlPointIntersections)
             {
                 if (item > x)
                 {
