@@ -402,9 +402,7 @@ namespace GrapeCity.DataVisualization.Chart
         #region IView
         public override IQueryInterface queryInterface(string name)
         {
-            if (name == ("" +
-                "=" +
-                ">")) return this;
+            if (name == "ISankeyRadialFlowView") return this;
             return base.queryInterface(name);
         }
 
