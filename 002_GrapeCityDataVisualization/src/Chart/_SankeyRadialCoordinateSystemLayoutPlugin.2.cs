@@ -360,7 +360,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IPoint adjustToPlotsMarginRectangle(IPoint point, double left, double right, double top, double bottom)
         {
             var x = _Math.abs(left + right);
-            if (left > _Math.abs(right))
+            if (left > -right)
             {
                 point.x -= x * 0.4;
             }
@@ -370,7 +370,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var y = _Math.abs(top + bottom);
-            if (top > _Math.abs(bottom))
+            if (top > -bottom)
             {
                 point.y -= y * 0.4;
             }

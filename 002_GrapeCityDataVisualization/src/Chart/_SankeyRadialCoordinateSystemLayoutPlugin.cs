@@ -338,12 +338,12 @@ namespace GrapeCity.DataVisualization.Chart
         {
             double delt_x, delt_y;
             delt_x = Math.abs(leftOffset + rightOffset);
-            if (leftOffset > Math.abs(rightOffset))
+            if (leftOffset > -rightOffset)
                 center.x -= delt_x * 0.5;
             else
                 center.x += delt_x * 0.5;
             delt_y = Math.abs(topOffset + bottomOffset);
-            if (topOffset > Math.abs(bottomOffset))
+            if (topOffset > -bottomOffset)
                 center.y -= delt_y * 0.5;
             else
                 center.y += delt_y * 0.5;
