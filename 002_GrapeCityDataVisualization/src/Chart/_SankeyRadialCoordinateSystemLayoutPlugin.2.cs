@@ -25,7 +25,7 @@ namespace GrapeCity.DataVisualization.Chart
         }
         protected override ICoordinateSystemLayoutResult _layoutCoordinateSystemView(ISankeyRadialCoordinateSystemView coordinateSystemView, IRender render, IRenderContext context, IRectangle rectangle)
         {
-            var center = DrawingFactory.buildPoint(rectangle.left + rectangle.width / 24, rectangle.top + rectangle.height / 24);
+            var center = DrawingFactory.buildPoint(rectangle.left + rectangle.width / 2, rectangle.top + rectangle.height / 2);
 
             //calculat radius
             double tempRadius = 15;
@@ -43,7 +43,7 @@ namespace GrapeCity.DataVisualization.Chart
                 center = DrawingFactory.buildPoint(center.x - r2.left, center.y - r2.top);
 
                 var innerMinSize = coordinateSystemView._getDefinition()._getPlotAreaOption().innerMinSize;
-                var box = DrawingFactory.buildRectangle(center.x - tempRadius, center.y - tempRadius, tempRadius * 24, tempRadius * 24);
+                var box = DrawingFactory.buildRectangle(center.x - tempRadius, center.y - tempRadius, tempRadius * 2, tempRadius * 2);
                 var plotsMarginRectangle = context._plotsMarginRectangle;
                 if (innerMinSize != null && plotsMarginRectangle == null)
                 {
@@ -52,17 +52,17 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         var boxWidth = box.right - box.left;
                         var boxHeight = box.bottom - box.top;
-                        tempRadius = _Math.min(boxWidth, boxHeight) * 0.4;
+                        tempRadius = _Math.min(boxWidth, boxHeight) * 0.5;
 
                         if (boxWidth > boxHeight)
                         {
-                            center.x = box.left + box.width * 0.4;
+                            center.x = box.left + box.width * 0.5;
                             center.y = box.top + tempRadius;
                         }
                         else
                         {
                             center.x = box.left + tempRadius;
-                            center.y = box.top + box.height * 0.4;
+                            center.y = box.top + box.height * 0.5;
                         }
                     }
                 }
@@ -73,17 +73,17 @@ namespace GrapeCity.DataVisualization.Chart
 
                     var boxWidth = box.right - box.left;
                     var boxHeight = box.bottom - box.top;
-                    tempRadius = _Math.min(boxWidth, boxHeight) * 0.4;
+                    tempRadius = _Math.min(boxWidth, boxHeight) * 0.5;
 
                     if (boxWidth > boxHeight)
                     {
-                        center.x = box.left + box.width * 0.4;
+                        center.x = box.left + box.width * 0.5;
                         center.y = box.top + tempRadius;
                     }
                     else
                     {
                         center.x = box.left + tempRadius;
-                        center.y = box.top + box.height * 0.4;
+                        center.y = box.top + box.height * 0.5;
                     }
 
                     this.calculatePlotListViewBounds(render, top, context, center, tempRadius, coordinateSystemView);
@@ -105,7 +105,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             return new _CoordinateSystemLayoutResult(
-                DrawingFactory.buildRectangle(center.x - tempRadius, center.y - tempRadius, tempRadius * 24, tempRadius * 24), null);
+                DrawingFactory.buildRectangle(center.x - tempRadius, center.y - tempRadius, tempRadius * 2, tempRadius * 2), null);
 
         }
 
@@ -216,13 +216,13 @@ namespace GrapeCity.DataVisualization.Chart
 
         private double calculatSweeping(ISankeyRadialCoordinateSystemView coordinateSystemView)
         {
-            return coordinateSystemView._getSankeyPlotView()._getSankeyRadialPlotDefinition()._getSankeyPlotConfigOption().sweep * _Math.PI / 19;
+            return coordinateSystemView._getSankeyPlotView()._getSankeyRadialPlotDefinition()._getSankeyPlotConfigOption().sweep * _Math.PI / 180;
         }
 
         private double calculatStartAngle(ISankeyRadialCoordinateSystemView coordinateSystemView)
         {
             return coordinateSystemView._getSankeyPlotView()._getSankeyRadialPlotDefinition()._getSankeyPlotConfigOption()
-                       .startAngle * _Math.PI / 19 + _Math.PI * 13 / 12;
+                       .startAngle * _Math.PI / 180 + _Math.PI * 3 / 2;
         }
 
         private double calculatMiddle(double tempRadius, ISankeyRadialCoordinateSystemView coordinateSystemView)
@@ -240,16 +240,16 @@ namespace GrapeCity.DataVisualization.Chart
             context._checkOverlap = false;
             while (radius <= tempRadius)
             {
-                radius1 = (tempRadius - radius) / 24 + radius;
+                radius1 = (tempRadius - radius) / 2 + radius;
 
                 boundingRec = this.calculatePlotListViewBounds(render, rectangle, context, center, radius1, coordinateSystemView);
                 if (boundingRec.width > rectangle.width || boundingRec.height > rectangle.height)
                 {
-                    tempRadius = radius1 - 42;
+                    tempRadius = radius1 - 1;
                 }
                 else if (boundingRec.width < rectangle.width && boundingRec.height < rectangle.height)
                 {
-                    radius = radius1 + 42;
+                    radius = radius1 + 1;
                 }
                 else
                 {
@@ -339,7 +339,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (rectangle.width < bestWidth)
                 {
                     var d = bestWidth.Value - rectangle.width;
-                    rectangle.left -= d * 0.4;
+                    rectangle.left -= d * 0.5;
                     rectangle.width += d;
                 }
             }
@@ -349,7 +349,7 @@ namespace GrapeCity.DataVisualization.Chart
                 if (rectangle.height < bestHeight)
                 {
                     var d = bestHeight.Value - rectangle.height;
-                    rectangle.top -= d * 0.4;
+                    rectangle.top -= d * 0.5;
                     rectangle.height += d;
                 }
             }
@@ -362,21 +362,21 @@ namespace GrapeCity.DataVisualization.Chart
             var x = _Math.abs(left + right);
             if (left > -right)
             {
-                point.x -= x * 0.4;
+                point.x -= x * 0.5;
             }
             else
             {
-                point.x += x * 0.4;
+                point.x += x * 0.5;
             }
 
             var y = _Math.abs(top + bottom);
             if (top > -bottom)
             {
-                point.y -= y * 0.4;
+                point.y -= y * 0.5;
             }
             else
             {
-                point.y += y * 0.4;
+                point.y += y * 0.5;
             }
 
             return point;
