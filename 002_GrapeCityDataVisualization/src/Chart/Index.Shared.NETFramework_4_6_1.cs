@@ -173,7 +173,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IPoint _adjustCenter(IPoint c, double t, double r, double b, double l)
         {
             var x0 = Math.Abs(t + r);
-            if (t > Math.Abs(r))
+            if (t > -r)
             {
                 c.x -= x0 * 0.25;
             }
@@ -182,7 +182,7 @@ namespace GrapeCity.DataVisualization.Chart
                 c.x += x0 * 0.25;
             }
             var y0 = Math.Abs(b + l);
-            if (b > Math.Abs(l))
+            if (b > -l)
             {
                 c.y -= y0 * 0.25;
             }

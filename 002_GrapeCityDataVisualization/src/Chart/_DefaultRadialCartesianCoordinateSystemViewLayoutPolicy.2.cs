@@ -258,7 +258,7 @@ namespace GrapeCity.DataVisualization.Chart
         private IPoint _adjustCenterPosition(IPoint center, double outerSpaceLeft, double outerSpaceRight, double outerSpaceTop, double outerSpaceBottom)
         {
             var rectangleWidth = Math.Abs(outerSpaceLeft + outerSpaceRight);
-            if (outerSpaceLeft <= Math.Abs(outerSpaceRight))
+            if (outerSpaceLeft <= -outerSpaceRight)
             {
                 center.x += rectangleWidth * 0.5;
             }
@@ -268,7 +268,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             var rectangleHeight = Math.Abs(outerSpaceTop + outerSpaceBottom);
-            if (outerSpaceTop <= Math.Abs(outerSpaceBottom))
+            if (outerSpaceTop <= -outerSpaceBottom)
             {
                 center.y += rectangleHeight * 0.5;
             }

@@ -489,7 +489,7 @@ namespace GrapeCity.DataVisualization.Chart
         {
             //调整圆心
             double width = Math.Abs(dx1 + dx2);
-            if (dx1 > Math.Abs(dx2))
+            if (dx1 > -dx2)
             {
                 center.x -= width * 0.5;
             }
@@ -499,7 +499,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
 
             double height = Math.Abs(dy1 + dy2);
-            if (dy1 > Math.Abs(dy2))
+            if (dy1 > -dy2)
             {
                 center.y -= height * 0.5;
             }

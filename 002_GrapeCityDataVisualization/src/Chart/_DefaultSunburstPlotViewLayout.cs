@@ -119,7 +119,7 @@ public class _DefaultSunburstPlotViewLayout : ISunburstPlotViewLayout
 	private IPoint AdjustCenter(IPoint center, double left, double right, double top, double bottom)
 	{
 		double num = Math.abs(left + right);
-		if (left > Math.abs(right))
+		if (left > -right)
 		{
 			center.x -= num * 0.5;
 		}
@@ -128,7 +128,7 @@ public class _DefaultSunburstPlotViewLayout : ISunburstPlotViewLayout
 			center.x += num * 0.5;
 		}
 		double num2 = Math.abs(top + bottom);
-		if (top > Math.abs(bottom))
+		if (top > -bottom)
 		{
 			center.y -= num2 * 0.5;
 		}
