@@ -114,4 +114,12 @@ public class ShapeAnnotationTests
         Assert.Equal(X(0), (needle[2] + needle[^2]) / 2, 1);
         Assert.Equal(Y(5), (needle[3] + needle[^1]) / 2, 1);
     }
+
+    // Commas separate a path's numbers as well as spaces do: the shape is drawn, the same as with spaces.
+    [Fact]
+    public void PathWrittenWithCommasIsDrawnAsWithSpaces()
+    {
+        var svg = Paint(Chart.Replace("PLOT", "line").Replace("OVERLAY", "{ 'type': 'path', 'pointPath': '@num1', 'width': 20, 'height': 10, 'path': ['M0,0 L20,0 L10,10 Z'] }"));
+        Assert.Equal("M0 0 L20 0 L10 10 Z", (string)svg.Descendants(Svg + "path").Single().Attribute("d"));
+    }
 }

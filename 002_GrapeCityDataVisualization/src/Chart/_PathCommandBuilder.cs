@@ -215,7 +215,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return null;
                 }
-                if (pathCommand.get(0) + pathCommand.slice(1).join("") != pathCommandText.replace(new RegExp(@"\s+", "g"), ""))
+                if (pathCommand.get(0) + pathCommand.slice(1).join("") != pathCommandText.replace(new RegExp(@"[\s,]+", "g"), ""))
                 {
                     return null;
                 }
