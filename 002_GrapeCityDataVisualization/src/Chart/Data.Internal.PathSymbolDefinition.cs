@@ -50,8 +50,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IMatrix _buildMatrix(IRectangle a, IRectangle b, double? c)
         {
-            var sx = b.width / a.width;
-            var sy = b.height / a.height;
+            var sx = a.width == 0 ? 1 : b.width / a.width;
+            var sy = a.height == 0 ? 1 : b.height / a.height;
             var matrix = new Matrix();
 
             matrix.translate(b.center.x - a.center.x, b.center.y - a.center.y);

@@ -36,8 +36,8 @@ namespace GrapeCity.DataVisualization.Chart
 
         private IMatrix buildSymbolMatrix(IRectangle sourceBounds, IRectangle rectangle, double? angle)
         {
-            var xRatio = rectangle.width / sourceBounds.width;
-            var yRatio = rectangle.height / sourceBounds.height;
+            var xRatio = sourceBounds.width == 0 ? 1 : rectangle.width / sourceBounds.width;
+            var yRatio = sourceBounds.height == 0 ? 1 : rectangle.height / sourceBounds.height;
 
             var matrix = new Matrix(null);
             matrix.translate(rectangle.center.x - sourceBounds.center.x, rectangle.center.y - sourceBounds.center.y);

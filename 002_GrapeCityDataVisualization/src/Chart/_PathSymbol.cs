@@ -131,8 +131,8 @@ namespace GrapeCity.DataVisualization.Chart
         #region other method
         private IMatrix buildMatrix(IRectangle bound, IRectangle target, double? angle)
         {
-            var scaleX = target.width / bound.width;
-            var scaleY = target.height / bound.height;
+            var scaleX = bound.width == 0 ? 1 : target.width / bound.width;
+            var scaleY = bound.height == 0 ? 1 : target.height / bound.height;
             var matrixT = new Matrix(null);
             matrixT.translate(target.center.x - bound.center.x,
                                 (target.center.y - bound.center.y));
