@@ -263,6 +263,14 @@ namespace GrapeCity.DataVisualization.Chart
             {
                 sweepAngle = 0;
             }
+            if(sweepFlag == 0 && sweepAngle > 0)
+            {
+                sweepAngle -= 2 * Math.PI;
+            }
+            if(sweepFlag == 1 && sweepAngle < 0)
+            {
+                sweepAngle += 2 * Math.PI;
+            }
             var antiClockwiseFlag = 1 - sweepFlag;
             return new _CanvasArcPathCommand(rx, ry, rotation, cx, cy, startAngle, sweepAngle, antiClockwiseFlag);
         }

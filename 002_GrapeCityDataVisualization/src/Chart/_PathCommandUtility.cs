@@ -278,6 +278,8 @@ namespace GrapeCity.DataVisualization.Chart
 
                 if (_vectorAngle(uStart, uEnd) <= -1.0) th2 = Math.PI;
                 if (_vectorAngle(uStart, uEnd) >= 1.0) th2 = 0.0;
+                if (sweepFlag == 0 && th2 > 0.0) th2 -= 2.0 * Math.PI;
+                if (sweepFlag == 1 && th2 < 0.0) th2 += 2.0 * Math.PI;
 
                 var startAngle = th1;
                 var sweepAngle = th2;
