@@ -255,7 +255,7 @@ namespace GrapeCity.DataVisualization.Chart
 
             startAngle = angleU_V;
             sweepAngle = angleV_W;
-            if(getCosOfLines(V,W) <= Math.pow(10, -5))
+            if(getCosOfLines(V,W) <= -1)
             {
                 sweepAngle = Math.PI;
             }
