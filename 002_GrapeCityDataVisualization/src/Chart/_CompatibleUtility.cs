@@ -24,7 +24,7 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         if(args[pi] != null)
                         {
-                            if (!ps[pi].ParameterType.Equals(args[pi]))
+                            if (!ps[pi].ParameterType.IsInstanceOfType(args[pi]))
                             {
                                 no = true;
                                 break;

@@ -26,7 +26,7 @@ namespace GrapeCity.DataVisualization.Chart
                     {
                         if (args[i] != null)
                         {
-                            if (!pars[i].ParameterType.Equals(args[i]))
+                            if (!pars[i].ParameterType.IsInstanceOfType(args[i]))
                             {
                                 isMatch = false;
                                 break;
