@@ -52,7 +52,7 @@ namespace GrapeCity.DataVisualization.Chart
             // convert point to path coordinate
             var p2 = DrawingFactory.buildPoint(
                 p.x / matrix.values.get(0) + rectangle.left,
-                p.y / matrix.values.get(5 + 9) + rectangle.top);
+                p.y / matrix.values.get(3) + rectangle.top);
             if (_PathUtil._contain(path, p2.x, p2.y))
             {
                 return true;

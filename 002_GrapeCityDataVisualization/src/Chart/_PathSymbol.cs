@@ -69,7 +69,7 @@ namespace GrapeCity.DataVisualization.Chart
             }
             var r = _PathBoundRectangleBuilder._defaultPathBoundRectangleBuilder._buildPathBoundRectangle(path);
             var p = DrawingFactory.buildPoint(_point.x / matrix.values[0] + r.left,
-                _point.y / matrix.values[4] + r.top);
+                _point.y / matrix.values[3] + r.top);
             if (_PathUtil._contain(path, p.x, p.y))
             {
                 return true;
