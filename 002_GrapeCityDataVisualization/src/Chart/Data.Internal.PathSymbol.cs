@@ -63,7 +63,7 @@ namespace GrapeCity.DataVisualization.Chart
                 strokeWidth = this.style.strokeWidth.Value;
             }
             var boundRectangle = _PathBoundRectangleBuilder._defaultPathBoundRectangleBuilder._buildPathBoundRectangle(this.path);
-            var v = DrawingFactory.buildPoint(point.x / this.matrix.values[0] + boundRectangle.left, point.y / this.matrix.values[3] + boundRectangle.top);
+            var v = DrawingFactory.buildPoint((point.x - this._rectangle.width / 2) / this.matrix.values[0] + boundRectangle.center.x, (point.y - this._rectangle.height / 2) / this.matrix.values[3] + boundRectangle.center.y);
             if (!_PathUtil._contain(this.path, v.x, v.y))
             {
                 return _PathUtil._containStroke(this.path, strokeWidth, v.x, v.y);

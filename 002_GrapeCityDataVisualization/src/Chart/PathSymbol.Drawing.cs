@@ -51,8 +51,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             // convert point to path coordinate
             var p2 = DrawingFactory.buildPoint(
-                p.x / matrix.values.get(0) + rectangle.left,
-                p.y / matrix.values.get(3) + rectangle.top);
+                (p.x - _rectangle.width / 2) / matrix.values.get(0) + rectangle.center.x,
+                (p.y - _rectangle.height / 2) / matrix.values.get(3) + rectangle.center.y);
             if (_PathUtil._contain(path, p2.x, p2.y))
             {
                 return true;

@@ -68,8 +68,8 @@ namespace GrapeCity.DataVisualization.Chart
                 lineWidth = style.strokeWidth.Value;
             }
             var r = _PathBoundRectangleBuilder._defaultPathBoundRectangleBuilder._buildPathBoundRectangle(path);
-            var p = DrawingFactory.buildPoint(_point.x / matrix.values[0] + r.left,
-                _point.y / matrix.values[3] + r.top);
+            var p = DrawingFactory.buildPoint((_point.x - _rectangle.width / 2) / matrix.values[0] + r.center.x,
+                (_point.y - _rectangle.height / 2) / matrix.values[3] + r.center.y);
             if (_PathUtil._contain(path, p.x, p.y))
             {
                 return true;
