@@ -255,13 +255,21 @@ namespace GrapeCity.DataVisualization.Chart
 
             startAngle = angleU_V;
             sweepAngle = angleV_W;
-            if(getCosOfLines(V,W) <= Math.pow(10, -5))
+            if(getCosOfLines(V,W) <= -1)
             {
                 sweepAngle = Math.PI;
             }
             if(getCosOfLines(V,W) >= 1)
             {
                 sweepAngle = 0;
+            }
+            if(sweepFlag == 0 && sweepAngle > 0)
+            {
+                sweepAngle -= 2 * Math.PI;
+            }
+            if(sweepFlag == 1 && sweepAngle < 0)
+            {
+                sweepAngle += 2 * Math.PI;
             }
             var antiClockwiseFlag = 1 - sweepFlag;
             return new _CanvasArcPathCommand(rx, ry, rotation, cx, cy, startAngle, sweepAngle, antiClockwiseFlag);
