@@ -435,4 +435,14 @@ public class CartesianChartTests
         Assert.IsAssignableFrom<IPointModel>(chart.HitTest(new _Point(120, 40)).model);
         Assert.IsNotAssignableFrom<IPointModel>(chart.HitTest(new _Point(10, 40))?.model);
     }
+
+    // A Range aggregate draws each month's bar as tall as its largest minus its smallest value.
+    [Fact]
+    public void RangeAggregateBarIsTheMaximumLessTheMinimum()
+    {
+        var (_, engine) = Paint(@"{ 'data': [{ 'name': 'd', 'values': [ { 'm': 'Jan', 'v': 3 }, { 'm': 'Jan', 'v': 10 }, { 'm': 'Feb', 'v': 5 }, { 'm': 'Feb', 'v': 19 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 'd', 'encodings': { 'values': [{ 'field': 'v', 'aggregate': 'Range' }], 'category': { 'field': 'm' } } }] }");
+        var heights = Marks(engine, "rect").Select(r => Number(r, "height")).ToList();
+        Assert.Equal(2.0, heights[1] / heights[0], 3);
+    }
 }

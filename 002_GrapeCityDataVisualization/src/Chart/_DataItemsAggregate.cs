@@ -149,6 +149,7 @@ namespace GrapeCity.DataVisualization.Chart
                 {
                     return (max == null ? 0 : (double)max) - (min == null ? 0 : (double)min);
                 }
+                return (double)max - (double)min;
             }
 
             return 2;

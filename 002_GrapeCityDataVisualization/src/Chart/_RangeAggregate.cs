@@ -23,9 +23,7 @@ namespace GrapeCity.DataVisualization.Chart
             var max = _CompareAggregate._getMaxAggregate()._aggregate(items, binding);
             var min = _CompareAggregate._getMinAggregate()._aggregate(items, binding);
 
-            if (max == "" || min == ""
-                || (Functions.TypeOf(max) == "number"
-                    && Functions.TypeOf(min) == "number"))
+            if (max == "" || min == "")
             {
                 return (DataValueType)2.0;
             }
