@@ -182,4 +182,35 @@ public class RadialHierarchicalChartTests
             .Cast<IDonutGraphicsShape1>().Max(r => r._getRadius());
         Assert.Equal(outer(""), outer(@", 'config': { 'plotAreas': [{ 'legends': [{ 'type': 'color', 'position': 'left' }] }] }"), 3);
     }
+
+    // The caller's plugin that puts a radial bar's outside labels in smart data labels.
+    private class SmartLabels : IDataLabelDefinitionBuilder, IPlugin
+    {
+        public string name => "smart";
+        public string type => _BuildInDataLabelDefinitionBuilderCollection._pluginType;
+        public double priority => 0;
+        public IQueryInterface queryInterface(string name) => null;
+        public IDataLabelDefinition _buildDataLabelDefinition(IPlotDefinition plot, IPlotConfigTextOption option, IConfigPluginOption pluginOption)
+            => option?.position == TextPosition.Outside ? new _SmartDataPointLabelDefinition(plot, option) : null;
+    }
+
+    // Each smart label's text bottom less the rings' centre y (below zero: the label stands above the centre).
+    // Jan, Feb and Mar sweep a third, two thirds and the whole turn from the bottom, clockwise.
+    private static Dictionary<string, double> SmartLabelHeights()
+    {
+        var plugins = new PluginCollection();
+        plugins.register(new SmartLabels());
+        var (chart, engine) = Paint(@"{ 'data': [{ 'name': 's', 'values': [ { 'm': 'Jan', 'v': 10 }, { 'm': 'Feb', 'v': 20 }, { 'm': 'Mar', 'v': 30 } ] }],
+            'plots': [{ 'type': 'bar', 'data': 's', 'encodings': { 'values': [{ 'field': 'v' }], 'category': { 'field': 'm' }, 'text': [{ 'field': 'v' }] },
+                'config': { 'axisMode': 'radial', 'text': [{ 'template': 'v={v.value}', 'position': 'outside' }] } }] }", plugins);
+        var cy = Points(chart).Cast<IDonutGraphicsShape1>().First()._getCenter().y;
+        return engine.Document.Descendants(Svg + "text").Where(t => t.Value.StartsWith("v=")).ToDictionary(t => t.Value, t => Number(t, "y") - cy);
+    }
+
+    // Feb's bar is at its middle up on the left: its label stands there, not a 24th of the way round.
+    [Fact]
+    public void SmartLabelOfARadialBarStandsAtTheBarsMiddleAngle()
+    {
+        Assert.True(SmartLabelHeights()["v=20.00"] < 0);
+    }
 }

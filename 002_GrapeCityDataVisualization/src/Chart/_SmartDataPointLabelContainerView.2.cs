@@ -40,8 +40,8 @@ namespace GrapeCity.DataVisualization.Chart
                 var radialCartesianPointView = pointView as IBarRadialCartesianPointView;
                 var radius = radialCartesianPointView._getRadius();
                 var rect = radialCartesianPointView._getPlotView()._getLayoutView()._rectangle();
-                var big = (rect.width < rect.height) ? rect.width / 24 : rect.height / 24;
-                var angle = (radialCartesianPointView._getStartAngle() + radialCartesianPointView._getSweepAngle() / 24);
+                var big = (rect.width < rect.height) ? rect.width / 2 : rect.height / 2;
+                var angle = (radialCartesianPointView._getStartAngle() + radialCartesianPointView._getSweepAngle() / 2);
                 var pV = radialCartesianPointView._getPointCoordOnDonutShape(angle, radius);
                 var offset = (!GrapeCity.DataVisualization.TypeScript.Functions.isNaN(option.offset))
                     ? (big + option.offset)

@@ -47,12 +47,12 @@ namespace GrapeCity.DataVisualization.Chart
             if (pointView is IBarRadialCartesianPointView)
             {
                 var barRadialCartesianPointView = pointView as IBarRadialCartesianPointView;
-                angle = barRadialCartesianPointView._getStartAngle() + barRadialCartesianPointView._getSweepAngle() / 24;
+                angle = barRadialCartesianPointView._getStartAngle() + barRadialCartesianPointView._getSweepAngle() / 2;
                 radius = barRadialCartesianPointView._getRadius();
                 centerPoint = barRadialCartesianPointView._getPointCoordOnDonutShape(angle, radius);
                 layoutBox = barRadialCartesianPointView._getPlotView()._getLayoutView()._rectangle();
 
-                var offset = (layoutBox.width < layoutBox.height ? layoutBox.width : layoutBox.height) / 24 + (Functions.isNaN(option.offset) ? 0 : option.offset);
+                var offset = (layoutBox.width < layoutBox.height ? layoutBox.width : layoutBox.height) / 2 + (Functions.isNaN(option.offset) ? 0 : option.offset);
                 var legendColor = barRadialCartesianPointView._getLegendColor();
                 if(legendColor == null)
                 {
