@@ -213,4 +213,11 @@ public class RadialHierarchicalChartTests
     {
         Assert.True(SmartLabelHeights()["v=20.00"] < 0);
     }
+
+    // Mar's middle is straight up; moved left off the centre line, its label keeps to the upper half.
+    [Fact]
+    public void SmartLabelMovedSidewaysKeepsItsHalfOfTheCircle()
+    {
+        Assert.True(SmartLabelHeights()["v=30.00"] < 0);
+    }
 }

@@ -129,7 +129,8 @@ namespace GrapeCity.DataVisualization.Chart
                     if (Math.abs(_start.x - _getCenterX()) < _offset)
                     {
                         var offsetx = _start.x - _getCenterX();
-                        _angle = Math.acos(offsetx / _offset);
+                        var calax = Math.acos(offsetx / _offset);
+                        _angle = Math.sin(_angle) < 0 ? _Utility._PI2 - calax : calax;
                         var lasty = _start.y;
                         _start.y = Math.sin(_angle) * (double)_offset + _getCenterY();
                         lastlabelrect.top += _start.y - lasty;
