@@ -115,7 +115,8 @@ namespace GrapeCity.DataVisualization.Chart
 
             if (keepradius) {
                 if (TypeScript.Math.abs(_startPoint.x - _getCenterX())<_offset) {
-                    _angle = TypeScript.Math.acos((_startPoint.x - _getCenterX())/(double)_offset);
+                    var tmp = TypeScript.Math.acos((_startPoint.x - _getCenterX())/(double)_offset);
+                    _angle = TypeScript.Math.sin(_angle) < 0 ? _Utility._PI2 - tmp : tmp;
                     var previousY = _startPoint.y;
                     _startPoint.y = TypeScript.Math.sin(_angle) * (double)_offset + _getCenterY();
 
